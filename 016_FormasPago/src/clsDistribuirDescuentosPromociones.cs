@@ -1,0 +1,107 @@
+using System.Linq;
+using System.Data;
+using System.Windows.Forms;
+
+namespace FormasPago
+{
+    partial class clsDistribuirDescuentosPromociones
+    {
+        /// <summary>
+        /// Privadas
+        /// </summary>
+        #region PRIVADAS
+        DataSet dsTablasPromociones_AUX = new DataSet();
+        public string LogicaNegocios;
+        public string Conexion;
+
+        public DataSet dsTablasPromociones { get => dsTablasPromociones_AUX; set => dsTablasPromociones_AUX = value; }
+        #endregion
+        public decimal ValorTotal;
+        public decimal SubtotalIva;
+        public decimal SubtotalNoIva;
+        public decimal Descuento;
+        public decimal DescuentoIVA;
+        public decimal DescuentoNoIVA;
+        public decimal Cantidad;
+        public decimal totalIva;
+        public decimal tDescProm;
+        public decimal tDescLab;
+        public decimal totalNoIva;
+        public bool gema;
+        public string EsPromocion = "";
+        public string Promocion = "";
+        public string tipoPromocion;
+        string OrigenMedico;
+        public DataTable dtArticulosDescuentos = new DataTable();
+        public DataTable tbMaximoDescuento = new DataTable();
+        public DataTable dtPV_PromocionesDescuentoPromocional = new DataTable();
+
+        public bool es_PromocionalPVP = false;
+        public string cedulaCliente = "";
+        public DataTable dtResultadoCupoPromociones = new DataTable();
+        public DataTable _dtPromocionesLaboratorio = new DataTable();
+
+        /// <summary>
+        /// Applies one promotion's discount to the invoice grid, choosing the routine by the
+        /// promotion's global policy code read from the database. The lookup must return at least
+        /// one row, because Rows[0] is read without a count check.
+        /// </summary>
+        public void distDescuentosPromociones(ref DataGridView dgDetalle, decimal Desc1, bool LePonenPromo, string idpromocion, string tipoArticuloParticipante,
+            DataTable articulosParticipantes, decimal valorExtra, DataTable dtcupon, decimal ivaPorcentaje, bool todosArticulos=false)
+        {
+            // Starts at 1 and is replaced only in policy "2". The other branches never read it.
+            decimal factor = 1;
+            DataTable dtGlobalPolitica = consultaPromociones.ObtenerPROMOCIONESPOLITICAGLOBAL(idpromocion);
+
+            tipoPromocion = dtGlobalPolitica.Rows[0]["Politica_Global"].ToString();
+            switch (tipoPromocion)
+            {
+                // An empty policy code takes the same path as "U". This path puts its result in
+                // dtArticulosDescuentos and leaves tDescProm unchanged, so tDescProm still holds
+                // whatever an earlier call set.
+                case "":
+                case "U":
+                    dsTablasPromociones.Tables[0].DefaultView.Sort = "idpromociones";
+                    // The promotion id is quoted in the filter, and at least one matching row must
+                    // exist, because filaok[0] is read with no check.
+                    DataRow[] filaok = dsTablasPromociones.Tables[0].Select("idPromociones='" + idpromocion + "'");
+
+                    // Only the exact value "S" marks a promotional-PVP promotion. Any other value,
+                    // including empty, clears the flag, so the flag always reflects the latest
+                    // call.
+                    if (filaok[0]["pro_es_promocional"].ToString() == "S")
+                    {
+                        es_PromocionalPVP = true;
+                    }
+                    else
+                    {
+                        es_PromocionalPVP = false;
+                    }
+
+
+                    DataTable ArticulosDF = new DataTable();
+                    DataTable TablaArticulos = DataTablesOperaciones.obtenerTablaVacia_Articulos();
+                    // The backing field is passed by ref, not the property, so the callee can
+                    // replace or fill the dataset that dsTablasPromociones exposes. The
+                    // maximum-discount and promotional-document tables are also passed by ref and
+                    // are read back by the caller afterwards.
+                    TablaArticulos =  distribucion_Descuentos.distribuirDescuentoDetalleFactura_PromocionesDF(dgDetalle, ref dsTablasPromociones_AUX, ref tbMaximoDescuento, ref dtPV_PromocionesDescuentoPromocional, Desc1, LePonenPromo, idpromocion, tipoArticuloParticipante, articulosParticipantes, "F", cedulaCliente,tipoPromocion,dtResultadoCupoPromociones,_dtPromocionesLaboratorio, valorExtra,ivaPorcentaje,0,"",todosArticulos);
+                    dtArticulosDescuentos = TablaArticulos;
+                    break;
+                case "V":
+                    dsTablasPromociones.Tables[0].DefaultView.Sort = "idpromociones";
+
+                    tDescProm = dd.distribuirDescuentoDetalleFactura_PromocionesV2(dgDetalle, Desc1, LePonenPromo, idpromocion, tipoArticuloParticipante, articulosParticipantes, dsTablasPromociones, 0, 0, 0, 0, "F", cedulaCliente);
+                    break;
+                case "2":
+                    dsTablasPromociones.Tables[0].DefaultView.Sort = "idpromociones";
+                    // Policy "2" chooses which amortization factor to pass from the
+                    // amortizacionPVP_PVF flag.
+                    factor = (amortizacionPVP_PVF ? factorAmortizarPVP_PVF : factorAmortizarPVF_PVP);
+                    tDescProm = dd.distribuirDescuentoDetalleFactura_PromocionesClientePote(dgDetalle, Desc1, LePonenPromo, idpromocion, tipoArticuloParticipante, articulosParticipantes, dsTablasPromociones, 0, 0, 0, 0, "F", cedulaCliente,tbMaximoDescuento, factor);
+                    break;
+            }
+        }
+
+    }
+}

@@ -1,0 +1,757 @@
+using EstructuraConvenioExterno.Clases;
+using Newtonsoft.Json;
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Security.Cryptography;
+using System.Text;
+
+public class OauthKeysBody
+{
+    public string consumerSecret;
+    public string validityPeriod;
+}
+
+namespace LogicaNegociosPV.Proxy
+{
+    public class AppMiSueldo
+    {
+        public static long fecha;
+        static string ZMK = "";
+        const string mysecurityKey = "SECURITY_KEY_HEX_PLACEHOLDER";
+
+        public DataTable dt_headers = new DataTable("dt_headers");
+        public DataTable dt_reemplazo = new DataTable("dt_reemplazo");
+        public DataTable dt_param = new DataTable("dt_param");
+        public int numeroCliente = 0;
+
+        DataTable dt_referencia = new DataTable("dt_referencia");
+
+        public RespuestaPagar RespPagar = new RespuestaPagar();
+        public RespuestaValidar RespValidar = new RespuestaValidar();
+        public RespuestaAnular RespAnular = new RespuestaAnular();
+
+        public AppMiSueldo()
+        {
+            dt_headers.Columns.Add(new DataColumn("cpe_nombre_cabecera"));
+            dt_headers.Columns.Add(new DataColumn("cpe_valor_cabecera"));
+
+            dt_reemplazo.Columns.Add(new DataColumn("valor1"));
+            dt_reemplazo.Columns.Add(new DataColumn("valor2"));
+            dt_reemplazo.Columns.Add(new DataColumn("valor3"));
+
+            dt_param.Columns.Add(new DataColumn("pse_nombre_parametro"));
+            dt_param.Columns.Add(new DataColumn("pse_valor_parametro"));
+            dt_param.Columns.Add(new DataColumn("pse_tipo_parametro"));
+        }
+
+        public List<object> login()
+        {
+            List<object> respuesta = new List<object>();
+
+            ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
+
+            DataTable[] dt_respuesta = ws.ejecutarMetodoPrestacionExterna("Login", "MISUELDO", dt_reemplazo, dt_headers, dt_param);
+
+            string responseBody = dt_respuesta[0].Rows[0][0].ToString();
+            try
+            {
+                DataTable dtcabecera = dt_respuesta[1];
+
+
+                dt_headers.Rows.Clear();
+                if (dtcabecera.Rows.Count > 0)
+                {
+                    for (int i = 0; i < dtcabecera.Rows.Count; i++)
+                    {
+                        DataRow dr = dt_headers.NewRow();
+                        dr["cpe_nombre_cabecera"] = dtcabecera.Rows[i]["nombre"].ToString();
+                        dr["cpe_valor_cabecera"] = dtcabecera.Rows[i]["valor"].ToString();
+                        dt_headers.Rows.Add(dr);
+                    }
+                }
+
+                dt_headers.DefaultView.RowFilter = "cpe_nombre_cabecera like '%token%'";
+                dt_headers = dt_headers.DefaultView.ToTable();
+            }
+            catch
+            {
+
+            }
+
+            return respuesta;
+        }
+
+        public List<object> validarCliente(DataTable dt_informacion)
+        {
+
+            List<object> respuesta = new List<object>();
+            dt_headers.TableName = "dt_headers";
+
+            ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
+
+            dt_reemplazo.Rows.Clear();
+
+            
+            DataRow drv1 = dt_reemplazo.NewRow();
+            drv1["valor1"] = "@documento";
+            drv1["valor2"] = @dt_informacion.Rows[0]["documento"];
+            drv1["valor3"] = "body";
+            dt_reemplazo.Rows.Add(drv1);
+
+            DataRow drv2 = dt_reemplazo.NewRow();
+            drv2["valor1"] = "@codigoCaja";
+            drv2["valor2"] = dt_informacion.Rows[0]["caja"];
+            drv2["valor3"] = "body";
+            dt_reemplazo.Rows.Add(drv2);
+
+            DataRow drv5 = dt_reemplazo.NewRow();
+            drv5["valor1"] = "@usuarioCaja";
+            drv5["valor2"] = dt_informacion.Rows[0]["usuario"];
+            drv5["valor3"] = "body";
+            dt_reemplazo.Rows.Add(drv5);
+
+            DataRow drv3 = dt_reemplazo.NewRow();
+            drv3["valor1"] = "@oficina";
+            drv3["valor2"] = dt_informacion.Rows[0]["oficina"];
+            drv3["valor3"] = "body";
+            dt_reemplazo.Rows.Add(drv3);
+
+            DataRow drv7 = dt_reemplazo.NewRow();
+            drv7["valor1"] = "@fechaTransaccion";
+            drv7["valor2"] = @DateTimeToUnix(DateTime.Now);
+            drv7["valor3"] = "body";
+            dt_reemplazo.Rows.Add(drv7);
+
+            DataRow drv13 = dt_reemplazo.NewRow();
+            drv13["valor1"] = "@ruc";
+            drv13["valor2"] = drv13["valor2"] = dt_informacion.Rows[0]["ruc"];
+            drv13["valor3"] = "body";
+            dt_reemplazo.Rows.Add(drv13);
+
+
+            DataTable[] dt_respuesta = ws.ejecutarMetodoPrestacionExterna("Cliente", "MISUELDO", dt_reemplazo, dt_headers, dt_param);
+
+            string responseBody = dt_respuesta[0].Rows[0][0].ToString();
+
+
+            try
+            {
+                DataTable dtcabecera = new DataTable();
+
+                try
+                {
+                    RespValidar = JsonConvert.DeserializeObject<RespuestaValidar>(responseBody);
+                    numeroCliente = RespValidar.codigoInstitucionAut;
+                    dtcabecera = dt_respuesta[1];
+
+                    if (!RespValidar.codigoMensaje.Equals("0"))
+                        respuesta.Add("Respuesta Servicio|" + RespValidar.descripcionMensaje + ".");
+                    else
+                        respuesta.Add("OK");
+
+                    respuesta.Add(RespValidar);
+
+
+
+                }
+                catch (Exception)
+                {
+                    respuesta.Add("ERROR|Error al obtener datos de validación de usuario. Comuníquese con el equipo de soporte técnico.");
+                }
+
+
+                dt_headers.Rows.Clear();
+                if (dtcabecera != null && dtcabecera.Rows.Count > 0)
+                {
+                    for (int i = 0; i < dtcabecera.Rows.Count; i++)
+                    {
+                        DataRow dr = dt_headers.NewRow();
+                        dr["cpe_nombre_cabecera"] = dtcabecera.Rows[i]["nombre"].ToString();
+                        dr["cpe_valor_cabecera"] = dtcabecera.Rows[i]["valor"].ToString();
+                        dt_headers.Rows.Add(dr);
+                    }
+                }
+
+                dt_headers.DefaultView.RowFilter = "cpe_nombre_cabecera like '%token%'";
+                dt_headers = dt_headers.DefaultView.ToTable();
+            }
+            catch
+            {
+
+            }
+
+            return respuesta;
+        }
+
+        public List<object> pagarCredito(DataTable dt_informacion)
+        {
+            List<object> respuesta = new List<object>();
+
+            ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
+
+            dt_reemplazo.Rows.Clear();
+
+
+            DataRow drv1 = dt_reemplazo.NewRow();
+            drv1["valor1"] = "@documento";
+            drv1["valor2"] = dt_informacion.Rows[0]["documento"];
+            drv1["valor3"] = "body";
+            dt_reemplazo.Rows.Add(drv1);
+
+            DataRow drv2 = dt_reemplazo.NewRow();
+            drv2["valor1"] = "@codigoCaja";
+            drv2["valor2"] = dt_informacion.Rows[0]["caja"];
+            drv2["valor3"] = "body";
+            dt_reemplazo.Rows.Add(drv2);
+
+            DataRow drv5 = dt_reemplazo.NewRow();
+            drv5["valor1"] = "@usuarioCaja";
+            drv5["valor2"] = dt_informacion.Rows[0]["usuario"];
+            drv5["valor3"] = "body";
+            dt_reemplazo.Rows.Add(drv5);
+
+            DataRow drv6 = dt_reemplazo.NewRow();
+            drv6["valor1"] = "@monto";
+            drv6["valor2"] = Convert.ToDouble(dt_informacion.Rows[0]["monto"]) * 100;
+            drv6["valor3"] = "body";
+            dt_reemplazo.Rows.Add(drv6);
+
+            DataRow drv3 = dt_reemplazo.NewRow();
+            drv3["valor1"] = "@oficina";
+            drv3["valor2"] = dt_informacion.Rows[0]["oficina"];
+            drv3["valor3"] = "body";
+            dt_reemplazo.Rows.Add(drv3);
+
+            DataRow drs1 = dt_reemplazo.NewRow();
+            drs1["valor1"] = "@serie";
+            drs1["valor2"] = dt_informacion.Rows[0]["serie"];
+            drs1["valor3"] = "body";
+            dt_reemplazo.Rows.Add(drs1);
+
+            fecha = DateTimeToUnix(DateTime.Now);
+            DataRow drv7 = dt_reemplazo.NewRow();
+            drv7["valor1"] = "@fechaTransaccion";
+            drv7["valor2"] = fecha.ToString() + "000";
+            drv7["valor3"] = "body";
+            dt_reemplazo.Rows.Add(drv7);
+
+            DataRow dr13 = dt_reemplazo.NewRow();
+            dr13["valor1"] = "@FirmaRespuesta";
+            dr13["valor2"] = Convert.ToBase64String(GenerarFirma(Convert.ToDouble(dt_informacion.Rows[0]["monto"]), dt_headers, dt_informacion, RespValidar.codigoInstitucionAut));
+            dr13["valor3"] = "body";
+            dt_reemplazo.Rows.Add(dr13);
+
+            DataRow drv9 = dt_reemplazo.NewRow();
+            drv9["valor1"] = "@institucion";
+            drv9["valor2"] = RespValidar.codigoInstitucionAut;
+            drv9["valor3"] = "body";
+            dt_reemplazo.Rows.Add(drv9);
+
+            DataTable[] dt_respuesta = ws.ejecutarMetodoPrestacionExterna("Credito", "MISUELDO", dt_reemplazo, dt_headers, dt_param);
+
+            string responseBody = dt_respuesta[0].Rows[0][0].ToString();
+
+            try
+            {
+                DataTable dtcabecera = new DataTable();
+
+                try
+                {
+                    RespPagar = JsonConvert.DeserializeObject<RespuestaPagar>(responseBody);
+                    dtcabecera = dt_respuesta[1];
+
+                    if (!RespPagar.codigoMensaje.Equals("0"))
+                        respuesta.Add("Respuesta Servicio|" + RespPagar.descripcionMensaje + ".");
+                    else
+                        respuesta.Add("OK");
+
+                    respuesta.Add(RespPagar);
+                }
+                catch (Exception)
+                {
+                    respuesta.Add("ERROR|Error al obtener datos de pago de crédito. Comuníquese con el equipo de soporte técnico.");
+                }
+                dtcabecera = dt_respuesta[1];
+
+
+                dt_headers.Rows.Clear();
+                if (dtcabecera.Rows.Count > 0)
+                {
+                    for (int i = 0; i < dtcabecera.Rows.Count; i++)
+                    {
+                        DataRow dr = dt_headers.NewRow();
+                        dr["cpe_nombre_cabecera"] = dtcabecera.Rows[i]["nombre"].ToString();
+                        dr["cpe_valor_cabecera"] = dtcabecera.Rows[i]["valor"].ToString();
+                        dt_headers.Rows.Add(dr);
+                    }
+                }
+
+                dt_headers.DefaultView.RowFilter = "cpe_nombre_cabecera like '%token%'";
+                dt_headers = dt_headers.DefaultView.ToTable();
+            }
+            catch
+            {
+
+            }
+
+            return respuesta;
+        }
+
+        public List<object> reversarCredito()
+        {
+            List<object> respuesta = new List<object>();
+            ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
+
+
+            DataTable[] dt_respuesta = ws.ejecutarMetodoPrestacionExterna("Reverso", "MISUELDO", dt_reemplazo, dt_headers, dt_param);
+
+            string responseBody = dt_respuesta[0].Rows[0][0].ToString();
+            try
+            {
+                DataTable dtcabecera = dt_respuesta[1];
+
+
+                dt_headers.Rows.Clear();
+                if (dtcabecera.Rows.Count > 0)
+                {
+                    for (int i = 0; i < dtcabecera.Rows.Count; i++)
+                    {
+                        DataRow dr = dt_headers.NewRow();
+                        dr["cpe_nombre_cabecera"] = dtcabecera.Rows[i]["nombre"].ToString();
+                        dr["cpe_valor_cabecera"] = dtcabecera.Rows[i]["valor"].ToString();
+                        dt_headers.Rows.Add(dr);
+                    }
+                }
+
+                dt_headers.DefaultView.RowFilter = "cpe_nombre_cabecera like '%token%'";
+                dt_headers = dt_headers.DefaultView.ToTable();
+            }
+            catch
+            {
+
+            }
+
+            return respuesta;
+        }
+        public List<object> anularCredito(DataTable dt_informacion)
+        {
+            List<object> respuesta = new List<object>();
+
+
+            dt_reemplazo.Rows.Clear();
+
+
+            DataRow drv1 = dt_reemplazo.NewRow();
+            drv1["valor1"] = "@documento";
+            drv1["valor2"] = dt_informacion.Rows[0]["documento"];
+            drv1["valor3"] = "body";
+            dt_reemplazo.Rows.Add(drv1);
+
+            DataRow drv2 = dt_reemplazo.NewRow();
+            drv2["valor1"] = "@codigoCaja";
+            drv2["valor2"] = dt_informacion.Rows[0]["caja"];
+            drv2["valor3"] = "body";
+            dt_reemplazo.Rows.Add(drv2);
+
+            DataRow drv5 = dt_reemplazo.NewRow();
+            drv5["valor1"] = "@usuarioCaja";
+            drv5["valor2"] = dt_informacion.Rows[0]["usuario"];
+            drv5["valor3"] = "body";
+            dt_reemplazo.Rows.Add(drv5);
+
+            DataRow drv6 = dt_reemplazo.NewRow();
+            drv6["valor1"] = "@monto";
+            drv6["valor2"] = Convert.ToDouble(dt_informacion.Rows[0]["monto"]) * 100;
+            drv6["valor3"] = "body";
+            dt_reemplazo.Rows.Add(drv6);
+
+
+            DataRow drv3 = dt_reemplazo.NewRow();
+            drv3["valor1"] = "@oficina";
+            drv3["valor2"] = dt_informacion.Rows[0]["oficina"];
+            drv3["valor3"] = "body";
+            dt_reemplazo.Rows.Add(drv3);
+
+            DataRow drs1 = dt_reemplazo.NewRow();
+            drs1["valor1"] = "@serie";
+            drs1["valor2"] = dt_informacion.Rows[0]["serie"];
+            drs1["valor3"] = "body";
+            dt_reemplazo.Rows.Add(drs1);
+
+            DataRow drv8 = dt_reemplazo.NewRow();
+            drv8["valor1"] = "@numeroLote";
+            drv8["valor2"] = RespPagar.numeroLote;
+            drv8["valor3"] = "body";
+            dt_reemplazo.Rows.Add(drv8);
+
+            DataRow drv9 = dt_reemplazo.NewRow();
+            drv9["valor1"] = "@institucion";
+            drv9["valor2"] = RespPagar.codigoInstitucionAut;
+            drv9["valor3"] = "body";
+            dt_reemplazo.Rows.Add(drv9);
+
+
+            DataRow drv10 = dt_reemplazo.NewRow();
+            drv10["valor1"] = "@codigoAnular";
+            drv10["valor2"] = RespPagar.codigoAutorizacion;
+            drv10["valor3"] = "body";
+            dt_reemplazo.Rows.Add(drv10);
+
+
+            DataRow drv11 = dt_reemplazo.NewRow();
+            drv11["valor1"] = "@fechaAnular";
+            drv11["valor2"] = RespPagar.fechaHoraTransaccion;
+            drv11["valor3"] = "body";
+            dt_reemplazo.Rows.Add(drv11);
+
+
+            DataRow drv12 = dt_reemplazo.NewRow();
+            drv12["valor1"] = "@referenciaAnular";
+            drv12["valor2"] = RespPagar.referenciaTransaccion;
+            drv12["valor3"] = "body";
+            dt_reemplazo.Rows.Add(drv12);
+
+            fecha = DateTimeToUnix(DateTime.Now);
+            DataRow drv7 = dt_reemplazo.NewRow();
+            drv7["valor1"] = "@fechaTransaccion";
+            drv7["valor2"] = fecha.ToString()+"000";
+            drv7["valor3"] = "body";
+            dt_reemplazo.Rows.Add(drv7);
+
+
+            DataRow dr13 = dt_reemplazo.NewRow();
+            dr13["valor1"] = "@FirmaRespuesta";
+            dr13["valor2"] = Convert.ToBase64String(GenerarFirma(Convert.ToDouble(dt_informacion.Rows[0]["monto"]), dt_headers, dt_informacion, RespValidar.codigoInstitucionAut));
+            dr13["valor3"] = "body";
+            dt_reemplazo.Rows.Add(dr13);
+
+            ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
+            DataTable[] dt_respuesta = ws.ejecutarMetodoPrestacionExterna("Anular", "MISUELDO", dt_reemplazo, dt_headers, dt_param);
+
+            string responseBody = dt_respuesta[0].Rows[0][0].ToString();
+
+            try
+            {
+                DataTable dtcabecera = new DataTable();
+
+                try
+                {
+                    RespAnular = JsonConvert.DeserializeObject<RespuestaAnular>(responseBody);
+                    dtcabecera = dt_respuesta[1];
+
+                    if (!RespAnular.codigoMensaje.Equals("0"))
+                        respuesta.Add("Respuesta Servicio|" + RespAnular.descripcionMensaje + ".");
+                    else
+                        respuesta.Add("OK");
+
+                    respuesta.Add(RespAnular);
+
+
+
+                }
+                catch (Exception)
+                {
+                    respuesta.Add("ERROR|Error al obtener datos de anulación de crédito. Comuníquese con el equipo de soporte técnico.");
+                }
+                dtcabecera = dt_respuesta[1];
+
+
+                dt_headers.Rows.Clear();
+                if (dtcabecera.Rows.Count > 0)
+                {
+                    for (int i = 0; i < dtcabecera.Rows.Count; i++)
+                    {
+                        DataRow dr = dt_headers.NewRow();
+                        dr["cpe_nombre_cabecera"] = dtcabecera.Rows[i]["nombre"].ToString();
+                        dr["cpe_valor_cabecera"] = dtcabecera.Rows[i]["valor"].ToString();
+                        dt_headers.Rows.Add(dr);
+                    }
+                }
+
+                dt_headers.DefaultView.RowFilter = "cpe_nombre_cabecera like '%token%'";
+                dt_headers = dt_headers.DefaultView.ToTable();
+            }
+            catch
+            {
+
+            }
+
+            return respuesta;
+        }
+
+        public long DateTimeToUnix(DateTime MyDateTime)
+        {
+            MyDateTime = MyDateTime.AddHours(5);
+            return (long)(MyDateTime - new DateTime(1970, 1, 1, 0, 0, 0)).TotalSeconds;
+        }
+
+        public static long DateTimeToUnixStatic(DateTime MyDateTime)
+        {
+            MyDateTime = MyDateTime.AddHours(5);
+            return (long)(MyDateTime - new DateTime(1970, 1, 1, 0, 0, 0)).TotalSeconds;
+        }
+
+        public static string ObtenerLlave(DataTable dt_cab)
+        {
+            ZMK = "";
+            dt_cab.DefaultView.RowFilter = "cpe_nombre_cabecera like '%ZPK%'";
+            DataTable dt = dt_cab.DefaultView.ToTable();
+            dt_cab.DefaultView.RowFilter = "";
+            string LLAVE_DESENCRIPTADA_ZPK = AppMiSueldo.Decrypt2(dt.Rows[0]["cpe_valor_cabecera"].ToString());
+            LLAVE_DESENCRIPTADA_ZPK = LLAVE_DESENCRIPTADA_ZPK.Replace("TripleDES:", "");
+            string LLAVE_DESENCRIPTADA_ZPK2 = AppMiSueldo.Decrypt3(LLAVE_DESENCRIPTADA_ZPK);
+            byte[] textDataAsByteArr = Convert.FromBase64String(LLAVE_DESENCRIPTADA_ZPK2);
+            var llave_en_hexa = BitConverter.ToString(textDataAsByteArr);
+            return llave_en_hexa.Replace("-", "");
+        }
+
+        public static byte[] GenerarFirma(double valor, DataTable dt_cab, DataTable dt_informacion, int institucion)
+        {
+
+            string cadena = "";
+            if (dt_informacion.Rows[0]["serie"].ToString().Contains("F"))
+                cadena = "RET9622000022" + dt_informacion.Rows[0]["oficina"]?.ToString() + dt_informacion.Rows[0]["caja"]?.ToString() + "01" + dt_informacion.Rows[0]["documento"]?.ToString() + fecha.ToString()+"000" + dt_informacion.Rows[0]["serie"]?.ToString() + institucion.ToString() + "840" + (valor * 100).ToString();
+            else
+                cadena = "RET9822000022" + dt_informacion.Rows[0]["oficina"]?.ToString() + dt_informacion.Rows[0]["caja"]?.ToString() + fecha.ToString() + "000" + dt_informacion.Rows[0]["serie"]?.ToString() + institucion.ToString() + "840" + (valor * 100).ToString();
+
+
+            byte[] primero = System.Text.Encoding.ASCII.GetBytes(cadena);
+            string gs = "02" + ToHexString(primero) + "03";
+            byte[] sha256 = null;
+            using (var mySHA256 = SHA256.Create())
+            {
+
+                sha256 = mySHA256.ComputeHash(FromHexString(gs));
+
+            }
+            string digestoSha256 = ToHexString(sha256);
+            byte[] result = Encrypt(digestoSha256, AppMiSueldo.KeyType.ZMK, dt_cab);
+            return result;
+        }
+        public static byte[] FromHexString(string tc)
+        {
+            byte[] bytes = new byte[tc.Length / 2];
+            for (int i = 0; i < tc.Length; i += 2)
+            {
+                bytes[i / 2] = Convert.ToByte(tc.Substring(i, 2), 16);
+            }
+            return bytes;
+        }
+        public static string ToHexString(byte[] bytes)
+        {
+            return BitConverter.ToString(bytes).Replace("-", "");
+        }
+        public static byte[] Encrypt(string toEncrypt, KeyType key, DataTable dt_cab)
+        {
+            string myKey = ObtenerLlave(dt_cab);
+            if (key == KeyType.ZPK)
+            {
+                string ZPK_CLAVE_ENCRIPTADA = "ZPK_ENCRYPTED_KEY_PLACEHOLDER";
+                byte[] data = Convert.FromBase64String(ZPK_CLAVE_ENCRIPTADA);
+                string hexString = ToHexString(data);
+                myKey = ToHexString(Decrypt(hexString, AppMiSueldo.KeyType.ZMK));
+            }
+
+            byte[] plaintextBytes;
+            plaintextBytes = FromHexString(toEncrypt);
+            byte[] keyBytes = FromHexString(myKey);
+            TripleDES tdes = TripleDES.Create();
+
+            tdes.Key = keyBytes;
+
+            tdes.Mode = CipherMode.ECB;
+            tdes.Padding = PaddingMode.PKCS7;
+
+
+            ICryptoTransform crypt = tdes.CreateEncryptor();
+            byte[] cipherBytes = crypt.TransformFinalBlock(plaintextBytes, 0, plaintextBytes.Length);
+            tdes.Clear();
+            return cipherBytes;
+        }
+
+
+        public static byte[] Decrypt(string toDecrypt, KeyType key)
+        {
+            string myKey = "ZMK";
+            if (key == KeyType.ZPK)
+            {
+                myKey = ToHexString(Decrypt(toDecrypt, AppMiSueldo.KeyType.ZMK));
+            }
+
+            byte[] encryptedBytes = FromHexString(toDecrypt);
+            byte[] keyBytes = FromHexString(myKey);
+            TripleDES tdes = TripleDES.Create();
+
+            tdes.Key = keyBytes;
+            tdes.Mode = CipherMode.ECB;
+            tdes.Padding = PaddingMode.PKCS7;
+
+            ICryptoTransform crypt = tdes.CreateDecryptor();
+            byte[] decryptedBytes = crypt.TransformFinalBlock(encryptedBytes, 0, encryptedBytes.Length);
+            tdes.Clear();
+            return decryptedBytes;
+        }
+
+        public static string Decrypt2(string TextToDecrypt)
+        {
+            byte[] encryptedBytes = Convert.FromBase64String(TextToDecrypt);
+            MD5CryptoServiceProvider hashmd5 = new MD5CryptoServiceProvider();
+            byte[] keyBytes = FromHexString(mysecurityKey);
+            hashmd5.Clear();
+            TripleDES tdes = TripleDES.Create();
+
+            tdes.Key = keyBytes;
+            tdes.Mode = CipherMode.ECB;
+            tdes.Padding = PaddingMode.PKCS7;
+
+            ICryptoTransform crypt = tdes.CreateDecryptor();
+            byte[] decryptedBytes = crypt.TransformFinalBlock(encryptedBytes, 0, encryptedBytes.Length);
+            tdes.Clear();
+            String strutf8 = Encoding.UTF8.GetString(decryptedBytes);
+            return strutf8;
+        }
+
+        public static string Decrypt3(string TextToDecrypt)
+        {
+            byte[] encryptedBytes = Convert.FromBase64String(TextToDecrypt);
+            MD5CryptoServiceProvider hashmd5 = new MD5CryptoServiceProvider();
+            byte[] keyBytes = FromHexString(mysecurityKey);
+            hashmd5.Clear();
+            TripleDES tdes = TripleDES.Create();
+
+            tdes.Key = keyBytes;
+            tdes.Mode = CipherMode.ECB;
+            tdes.Padding = PaddingMode.PKCS7;
+
+            ICryptoTransform crypt = tdes.CreateDecryptor();
+            byte[] decryptedBytes = crypt.TransformFinalBlock(encryptedBytes, 0, encryptedBytes.Length);
+            tdes.Clear();
+            string strutf8 = Convert.ToBase64String(decryptedBytes);
+            return strutf8;
+        }
+
+        public string GenerarLoginToken(string username, string password)
+        {
+            String password_string;
+            byte[] passblockenc = GenerarPassblockEncriptado(password, username, AppMiSueldo.KeyType.ZMK);
+            password_string = System.Convert.ToBase64String(passblockenc);
+
+            string plainText = string.Format("{0}:{1}", username, password_string);
+
+            plainText = ToHexString(Encoding.UTF8.GetBytes(plainText));
+
+            plainText = System.Convert.ToBase64String(Encrypt(plainText, AppMiSueldo.KeyType.ZMK));
+
+            return plainText;
+        }
+        public enum KeyType
+        {
+            ZPK,
+            ZMK
+        }
+
+        public static byte[] GenerarPassblockEncriptado(string pin, string pan, KeyType keytype)
+        {
+            byte[] passblock = GenerarPassblock(pin, pan);
+            string ptstr = ToHexString(passblock);
+
+            return Encrypt(ptstr, keytype);
+        }
+
+        public static byte[] Encrypt(string toEncrypt, KeyType key)
+        {
+            string myKey = mysecurityKey;
+            if (key == KeyType.ZPK)
+            {
+                string ZPK_CLAVE_ENCRIPTADA = "ZPK_ENCRYPTED_KEY_PLACEHOLDER";
+                byte[] data = Convert.FromBase64String(ZPK_CLAVE_ENCRIPTADA);
+                string hexString = ToHexString(data);
+                myKey = ToHexString(Decrypt(hexString, AppMiSueldo.KeyType.ZMK));
+            }
+
+            byte[] plaintextBytes;
+            plaintextBytes = FromHexString(toEncrypt);
+            byte[] keyBytes = FromHexString(myKey);
+            TripleDES tdes = TripleDES.Create();
+
+            tdes.Key = keyBytes;
+
+            tdes.Mode = CipherMode.ECB;
+            tdes.Padding = PaddingMode.PKCS7;
+
+
+            ICryptoTransform crypt = tdes.CreateEncryptor();
+            byte[] cipherBytes = crypt.TransformFinalBlock(plaintextBytes, 0, plaintextBytes.Length);
+            tdes.Clear();
+            return cipherBytes;
+        }
+
+        public static byte[] GenerarPassblock(string PIN, string PAN)
+        {
+            string formattedPIN = FormatPIN(PIN);
+            string formattedPAN = FormatPAN(PAN);
+
+            //Evaluamos cuanta longitud vamos a usar el inicialmente planteado o le pin
+            int iLen = PIN.Length + 2;
+
+            if (PAN.Length > iLen)
+            {
+                iLen = PAN.Length;
+            }
+
+            if (formattedPAN.Length > (iLen * 2))
+            {
+                formattedPAN = formattedPAN.Substring(0, iLen * 2);
+            }
+            else
+            {
+                formattedPAN = formattedPAN.PadRight(iLen * 2, '0');
+            }
+            formattedPIN = formattedPIN.PadRight(iLen * 2, 'f');
+
+            byte[] pinBytes = FromHexString(formattedPIN);
+            byte[] panBytes = FromHexString(formattedPAN);
+
+            byte[] xoredBytes = new byte[pinBytes.Length];
+
+            for (int i = 0; i < pinBytes.Length; i++)
+            {
+                xoredBytes[i] = (byte)(panBytes[i] ^ pinBytes[i]);
+            }
+
+            return xoredBytes;
+        }
+
+        private static string FormatPIN(string clearPin)
+        {
+            StringBuilder sb = new StringBuilder();
+            byte[] pinBytes = Encoding.UTF8.GetBytes(clearPin);
+            string hexPin = ToHexString(pinBytes);
+
+            int pinLen = hexPin.Length / 2;
+            sb.Append('0');
+            sb.Append(pinLen.ToString().PadLeft(2, '0'));
+            sb.Append(hexPin);
+
+            return sb.ToString();
+        }
+
+        private static string FormatPAN(string clearPan)
+        {
+            StringBuilder sb = new StringBuilder();
+            byte[] panBytes = Encoding.UTF8.GetBytes(clearPan);
+            string hexPan = ToHexString(panBytes);
+
+            sb.Append(string.Empty.PadLeft(4, '0'));
+            sb.Append(hexPan.Length > 3 ? hexPan.Substring(3) : hexPan);
+
+            return sb.ToString();
+        }
+
+
+
+    }
+}

@@ -1,0 +1,661 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Security.Cryptography;
+using System.Text;
+using LogicaNegociosPV;
+using LogicaNegociosPV.Proxy.ws_pventa;
+using EstructuraDispensacion.Clases;
+using Newtonsoft.Json;
+
+namespace LogicaNegociosPV.Proxy
+{
+    public class DispensarProducto
+    {
+        DataTable dt_metodos = new DataTable();
+        DataTable dt_parametros = new DataTable();
+        DataTable dt_cabeceras = new DataTable();
+        DataTable dt_puntos = new DataTable();
+        String urlServicio = "";
+        String oficina = "";
+        String sucursal = "";
+        private byte[] key = new byte[32];
+        private byte[] iv = new byte[16];
+        Encriptador encr = new Encriptador();
+
+        FacturacionPV facturaPV = new FacturacionPV(null, null);
+        ws_pventaSoapClient ws_ventaCon = new ws_pventaSoapClient();
+
+        public DispensarProducto(String UbicacionLogicaNegocios, Object Conexion, String urlServicio, int convenio, String oficina)
+        {
+            facturaPV = new FacturacionPV(UbicacionLogicaNegocios, Conexion);
+            dt_metodos = facturaPV.buscarMetodosServicioExterno(convenio);
+            dt_parametros = facturaPV.buscarParametrosServicioExterno(convenio);
+            dt_cabeceras = facturaPV.buscarHeadersServicioExterno(convenio);
+            dt_puntos = facturaPV.buscarEndPointServicioExterno(convenio);
+            this.urlServicio = urlServicio;
+            this.oficina = oficina;
+            DataTable dato = facturaPV.ObtenerOficinas("", " Oficina='" + (oficina ?? "").Replace("'", "''") + "'");
+            sucursal = dato.Rows[0]["Sucursal"].ToString();
+        }
+
+        public DataSet obtenerTablasReceta(String receta)
+        {
+            DataSet tablaCliente = new DataSet();
+            tablaCliente.Tables.Clear();
+            dt_metodos.DefaultView.RowFilter = "mse_nombre_metodo='Obtener'";
+            DataTable dtmetodo = dt_metodos.DefaultView.ToTable();
+            dt_metodos.DefaultView.RowFilter = "";
+            String encripta = dtmetodo.Rows[0]["mse_encriptacion"].ToString();
+
+            String servicio = dtmetodo.Rows[0]["mse_servicio"].ToString();
+            if (!servicio.Trim().Equals("")) ws_ventaCon.Endpoint.Address = new System.ServiceModel.EndpointAddress("http://" + servicio + "/ws_puntoventa/ws_pventa.asmx");
+
+            String variable = ws_ventaCon.obtenerRecetaDispensacion(Convert.ToInt32(dtmetodo.Rows[0]["mse_id_metodo"].ToString()),
+                 dtmetodo.Rows[0]["mse_url_metodo"].ToString().Replace("@num_receta", receta), dtmetodo.Rows[0]["mse_tipo_metodo"].ToString(), dt_metodos, dt_parametros, dt_cabeceras, dt_puntos, urlServicio);
+            try
+            {
+                if (encripta != null && !encripta.Equals(""))
+                {
+                    RespuestaEncripta respuestaCifrada = JsonConvert.DeserializeObject<RespuestaEncripta>(variable);
+                    if (respuestaCifrada.data != null)
+                        variable = encr.Decrypt(respuestaCifrada.data, encripta);
+                    else
+                        variable = encr.Decrypt(respuestaCifrada.error, encripta);
+
+                }
+            }
+            catch (Exception)
+            {
+
+            }
+
+            try
+            {
+                String respuesta = guardarLogsDispensacion("I", sucursal, oficina, receta, variable, "", receta, "OBTENER");
+            }
+            catch
+            {
+
+            }
+
+            if (!variable.Contains("'error'") && !variable.Contains("\"error\""))
+            {
+                RespuestaExitosa respuestaExito = JsonConvert.DeserializeObject<RespuestaExitosa>(variable);
+                DataTable clienteDispensar = new DataTable();
+                clienteDispensar.Columns.Add(new DataColumn("oid"));
+                clienteDispensar.Columns.Add(new DataColumn("organico_id"));
+                clienteDispensar.Columns.Add(new DataColumn("fecha_receta"));
+                clienteDispensar.Columns.Add(new DataColumn("fecha_caducidad"));
+                clienteDispensar.Columns.Add(new DataColumn("fuente_datos_id"));
+                clienteDispensar.Columns.Add(new DataColumn("establecimiento_id"));
+                clienteDispensar.Columns.Add(new DataColumn("codigoZona"));
+                clienteDispensar.Columns.Add(new DataColumn("acompaniante_cedula"));
+                clienteDispensar.Columns.Add(new DataColumn("acompaniante"));
+                clienteDispensar.Columns.Add(new DataColumn("tipo_identificacion_id"));
+                clienteDispensar.Columns.Add(new DataColumn("id_cliente"));
+                clienteDispensar.Columns.Add(new DataColumn("nombres"));
+                clienteDispensar.Columns.Add(new DataColumn("apellidos"));
+                clienteDispensar.Columns.Add(new DataColumn("json_receta"));
+
+                DataRow cliente = clienteDispensar.NewRow();
+                cliente["oid"] = respuestaExito.oid;
+                cliente["organico_id"] = respuestaExito.organico_id;
+                cliente["fecha_receta"] = respuestaExito.fecha_receta.AddHours(-5);
+                cliente["fecha_caducidad"] = respuestaExito.fecha_caducidad.AddHours(-5);
+                cliente["fuente_datos_id"] = respuestaExito.fuente_datos_id;
+                try
+                {
+                    cliente["codigoZona"] = respuestaExito.organico.codigoZona;
+                }
+                catch (Exception)
+                {
+                    cliente["codigoZona"] = "";
+                }
+                try
+                {
+                    cliente["establecimiento_id"] = respuestaExito.establecimiento_id;
+                }
+                catch (Exception)
+                {
+                    cliente["establecimiento_id"] = "";
+                }
+                cliente["acompaniante_cedula"] = respuestaExito.acompaniante_cedula;
+                cliente["acompaniante"] = respuestaExito.acompaniante;
+                cliente["tipo_identificacion_id"] = respuestaExito.paciente.persona.tipo_identificacion_id;
+                cliente["id_cliente"] = respuestaExito.paciente.persona.identificacion;
+                cliente["nombres"] = respuestaExito.paciente.persona.nombres;
+                cliente["apellidos"] = respuestaExito.paciente.persona.apellidos;
+                cliente["json_receta"] = variable;
+                clienteDispensar.Rows.Add(cliente);
+                clienteDispensar.TableName = "tbl_Cliente";
+                tablaCliente.Tables.Add(clienteDispensar);
+
+
+                DataTable recetaDispensar = new DataTable();
+                recetaDispensar.Columns.Add(new DataColumn("id_medicamento"));
+                recetaDispensar.Columns.Add(new DataColumn("codigo_externo"));
+                recetaDispensar.Columns.Add(new DataColumn("cantidad"));
+                recetaDispensar.Columns.Add(new DataColumn("dosis"));
+                recetaDispensar.Columns.Add(new DataColumn("precio"));
+                foreach (RecetaDetalleExitosa receta1 in respuestaExito.recetaDetalle)
+                {
+                    DataRow receta2 = recetaDispensar.NewRow();
+                    receta2["id_medicamento"] = receta1.id;
+                    receta2["codigo_externo"] = receta1.medicamento_id;
+                    receta2["cantidad"] = receta1.cantidad_prescrita;
+                    receta2["dosis"] = receta1.dosis_cantidad;
+                    recetaDispensar.Rows.Add(receta2);
+                }
+                recetaDispensar.TableName = "tbl_Productos";
+                tablaCliente.Tables.Add(recetaDispensar);
+            }
+            else
+            {
+                DataTable respuestaError = new DataTable();
+                respuestaError.Columns.Add(new DataColumn("tipo"));
+                respuestaError.Columns.Add(new DataColumn("mensaje"));
+                DataRow erroresR = respuestaError.NewRow();
+                try
+                {
+                    RespuestaError respuestaErrores = JsonConvert.DeserializeObject<RespuestaError>(variable);
+                    erroresR["tipo"] = "ERROR";
+                    erroresR["mensaje"] = respuestaErrores.error.error + " - " + respuestaErrores.error.message;
+                }
+                catch (Exception)
+                {
+                    RespuestaError2 respuestaErrores = JsonConvert.DeserializeObject<RespuestaError2>(variable);
+                    erroresR["tipo"] = "ERROR";
+                    erroresR["mensaje"] = respuestaErrores.detalle;
+                }
+                respuestaError.Rows.Add(erroresR);
+                tablaCliente.Tables.Add(respuestaError);
+            }
+
+            return tablaCliente;
+        }
+
+        public DataTable validarReceta(String receta, int farmacia, DataTable dt_productos)
+        {
+            EnvioValidacion enviarValidar = new EnvioValidacion();
+            enviarValidar.oid = receta;
+            enviarValidar.farmacia_id = farmacia;
+            List<EnvioValidacionDetalle> detalle = new List<EnvioValidacionDetalle>();
+            for (int fila = 0; fila < dt_productos.Rows.Count; fila++)
+            {
+                EnvioValidacionDetalle item = new EnvioValidacionDetalle();
+                item.id = Convert.ToInt32(dt_productos.Rows[fila]["id_medicamento"].ToString());
+                item.medicamento_id = Convert.ToInt32(dt_productos.Rows[fila]["codigo_externo"].ToString());
+                item.cantidad_prescrita = Convert.ToInt32(dt_productos.Rows[fila]["cantidad"].ToString());
+                item.precio_farmacia = Convert.ToDecimal(dt_productos.Rows[fila]["precio"].ToString());
+                detalle.Add(item);
+            }
+            enviarValidar.recetaDetalle = detalle;
+
+            dt_metodos.DefaultView.RowFilter = "mse_nombre_metodo='Validar'";
+            DataTable dtmetodo = dt_metodos.DefaultView.ToTable();
+            dt_metodos.DefaultView.RowFilter = "";
+            String encripta = dtmetodo.Rows[0]["mse_encriptacion"].ToString(); 
+
+            String servicio = dtmetodo.Rows[0]["mse_servicio"].ToString();
+            if (!servicio.Trim().Equals("")) ws_ventaCon.Endpoint.Address = new System.ServiceModel.EndpointAddress("http://" + servicio + "/ws_puntoventa/ws_pventa.asmx");
+
+            String envioSinEncriptar = "";
+            String variablejson = "";
+            if (encripta!=null && !encripta.Equals(""))
+            {
+                envioSinEncriptar = Newtonsoft.Json.JsonConvert.SerializeObject(enviarValidar);
+                variablejson = encr.Encrypt(envioSinEncriptar, encripta);
+                EnvioSeguridad envioFinal = new EnvioSeguridad();
+                envioFinal.data = variablejson;
+                variablejson = Newtonsoft.Json.JsonConvert.SerializeObject(envioFinal);
+            }
+            else
+            {
+                envioSinEncriptar = Newtonsoft.Json.JsonConvert.SerializeObject(enviarValidar);
+                variablejson = Newtonsoft.Json.JsonConvert.SerializeObject(enviarValidar);
+            }
+
+            String respuestaLog = "";
+            try
+            {
+                respuestaLog = guardarLogsDispensacion("I", sucursal, oficina, envioSinEncriptar, "", "", receta, "VALIDAR");
+            }
+            catch
+            {
+
+            }
+
+            String variable = ws_ventaCon.validarRecetaDispensacion(Convert.ToInt32(dtmetodo.Rows[0]["mse_id_metodo"].ToString()),
+                dtmetodo.Rows[0]["mse_url_metodo"].ToString(), dtmetodo.Rows[0]["mse_tipo_metodo"].ToString(), dt_metodos, dt_parametros, dt_cabeceras, dt_puntos, urlServicio, variablejson);
+           
+            try
+            {
+                if (encripta != null && !encripta.Equals(""))
+                {
+                    RespuestaEncripta respuestaCifrada = JsonConvert.DeserializeObject<RespuestaEncripta>(variable);
+                    if (respuestaCifrada.data != null)
+                        variable = encr.Decrypt(respuestaCifrada.data, encripta);
+                    else
+                        variable = encr.Decrypt(respuestaCifrada.error, encripta);
+
+                }
+            }
+            catch (Exception)
+            {
+
+            }
+
+            try
+            {
+                String respuesta = guardarLogsDispensacion("U", sucursal, oficina, "", variable, respuestaLog, "", "");
+            }
+            catch
+            {
+
+            }
+            if (!variable.Contains("'error'") && !variable.Contains("\"error\""))
+            {
+                respuestaAutorizacion respuestaExito = JsonConvert.DeserializeObject<respuestaAutorizacion>(variable);
+
+                DataTable autorizacion = new DataTable();
+                autorizacion.Columns.Add(new DataColumn("tipo"));
+                autorizacion.Columns.Add(new DataColumn("mensaje"));
+                DataRow detalleA = autorizacion.NewRow();
+                detalleA["tipo"] = "AUTORIZACION";
+                detalleA["mensaje"] = respuestaExito.codigo_autorizacion;
+                autorizacion.Rows.Add(detalleA);
+
+                return autorizacion;
+            }
+            else
+            {
+                DataTable respuestaError = new DataTable();
+                respuestaError.Columns.Add(new DataColumn("tipo"));
+                respuestaError.Columns.Add(new DataColumn("mensaje"));
+                DataRow erroresR = respuestaError.NewRow();
+                try
+                {
+                    RespuestaError respuestaErrores = JsonConvert.DeserializeObject<RespuestaError>(variable);
+                    erroresR["tipo"] = "ERROR";
+                    erroresR["mensaje"] = respuestaErrores.error.error + " - " + respuestaErrores.error.message;
+                }
+                catch (Exception)
+                {
+                    RespuestaError2 respuestaErrores = JsonConvert.DeserializeObject<RespuestaError2>(variable);
+                    erroresR["tipo"] = "ERROR";
+                    erroresR["mensaje"] = respuestaErrores.detalle;
+                }
+                respuestaError.Rows.Add(erroresR);
+                return respuestaError;
+
+            }
+
+
+        }
+
+        public DataTable dispensarRecetaReceta(String receta, int autorizacion, int farmacia_id, String numero_orden, String cedula_cajero, String cajero, String observacion, int fuente_datos
+            , String cedula_receptor, String receptor, decimal valor_total)
+        {
+            String errores = "";
+            EnvioDispensacion envioDispensacion = new EnvioDispensacion();
+            envioDispensacion.receta_oid = receta;
+            envioDispensacion.codigo_autorizacion = autorizacion;
+            envioDispensacion.farmacia_id = farmacia_id;
+            envioDispensacion.numero_orden = numero_orden;
+            envioDispensacion.identificacion_dispensador = cedula_cajero;
+            envioDispensacion.dispensador = cajero;
+            envioDispensacion.observacion = observacion;
+            envioDispensacion.identificador_receptor = cedula_receptor;
+            envioDispensacion.receptor = receptor;
+            envioDispensacion.valor_total = valor_total;
+
+            dt_metodos.DefaultView.RowFilter = "mse_nombre_metodo='Dispensar'";
+            DataTable dtmetodo = dt_metodos.DefaultView.ToTable();
+            dt_metodos.DefaultView.RowFilter = "";
+            String encripta = dtmetodo.Rows[0]["mse_encriptacion"].ToString();
+           
+            String servicio = dtmetodo.Rows[0]["mse_servicio"].ToString();
+            if (!servicio.Trim().Equals("")) ws_ventaCon.Endpoint.Address = new System.ServiceModel.EndpointAddress("http://" + servicio + "/ws_puntoventa/ws_pventa.asmx");
+
+            envioDispensacion.fecha_dispensacion = ws_ventaCon.LN_GENERAL_ObtenerFecha().AddHours(5).ToString().Replace("/", "-").Replace(" ", "T") + ".000Z";
+
+
+            String envioSinEncriptar = "";
+            String variablejson = "";
+            if (encripta != null && !encripta.Equals(""))
+            {
+                envioSinEncriptar = Newtonsoft.Json.JsonConvert.SerializeObject(envioDispensacion);
+                variablejson = encr.Encrypt(envioSinEncriptar, encripta);
+                EnvioSeguridad envioFinal = new EnvioSeguridad();
+                envioFinal.data = variablejson;
+                variablejson = Newtonsoft.Json.JsonConvert.SerializeObject(envioFinal);
+            }
+            else
+            {
+                envioSinEncriptar = Newtonsoft.Json.JsonConvert.SerializeObject(envioDispensacion);
+                variablejson = Newtonsoft.Json.JsonConvert.SerializeObject(envioDispensacion);
+            }
+
+            String respuestaLog = "";
+            try
+            {
+                respuestaLog = guardarLogsDispensacion("I", sucursal, oficina, envioSinEncriptar, "", "", receta, "DISPENSAR");
+              }
+            catch
+            {
+
+            }
+
+            String variable = ws_ventaCon.ConfirmarRecetaDispensacion(Convert.ToInt32(dtmetodo.Rows[0]["mse_id_metodo"].ToString()),
+                dtmetodo.Rows[0]["mse_url_metodo"].ToString(), dtmetodo.Rows[0]["mse_tipo_metodo"].ToString(), dt_metodos, dt_parametros, dt_cabeceras, dt_puntos, urlServicio, variablejson);
+
+            try
+            {
+                if (encripta != null && !encripta.Equals(""))
+                {
+                    RespuestaEncripta respuestaCifrada = JsonConvert.DeserializeObject<RespuestaEncripta>(variable);
+                    if (respuestaCifrada.data != null)
+                        variable = encr.Decrypt(respuestaCifrada.data, encripta);
+                    else
+                        variable = encr.Decrypt(respuestaCifrada.error, encripta);
+
+                }
+            }
+            catch (Exception)
+            {
+
+            }
+
+
+            try
+            {
+                String respuesta = guardarLogsDispensacion("U", sucursal, oficina, "", variable, respuestaLog, "", "");
+             }
+            catch
+            {
+
+            }
+            if (!variable.Contains("'error'") && !variable.Contains("\"error\""))
+            {
+                RespuestaDispensar respuestaExito = JsonConvert.DeserializeObject<RespuestaDispensar>(variable);
+
+                DataTable dispensado = new DataTable();
+                dispensado.Columns.Add(new DataColumn("tipo"));
+                dispensado.Columns.Add(new DataColumn("mensaje"));
+                DataRow detalleA = dispensado.NewRow();
+                detalleA["tipo"] = "OK";
+                detalleA["mensaje"] = respuestaExito.mensaje_autorizacion;
+                dispensado.Rows.Add(detalleA);
+
+                return dispensado;
+            }
+            else
+            {
+                DataTable respuestaError = new DataTable();
+                respuestaError.Columns.Add(new DataColumn("tipo"));
+                respuestaError.Columns.Add(new DataColumn("mensaje"));
+                DataRow erroresR = respuestaError.NewRow();
+                try
+                {
+                    RespuestaError respuestaErrores = JsonConvert.DeserializeObject<RespuestaError>(variable);
+                    erroresR["tipo"] = "ERROR";
+                    erroresR["mensaje"] = respuestaErrores.error.error + " - " + respuestaErrores.error.message;
+                }
+                catch (Exception)
+                {
+                    RespuestaError2 respuestaErrores = JsonConvert.DeserializeObject<RespuestaError2>(variable);
+                    erroresR["tipo"] = "ERROR";
+                    erroresR["mensaje"] = respuestaErrores.detalle;
+                }
+                respuestaError.Rows.Add(erroresR);
+                return respuestaError;
+
+            }
+
+        }
+
+        public void anularReceta(String receta, int establecimiento)
+        {
+            DataSet tablaCliente = new DataSet();
+            tablaCliente.Tables.Clear();
+            dt_metodos.DefaultView.RowFilter = "mse_nombre_metodo='Anular'";
+            DataTable dtmetodo = dt_metodos.DefaultView.ToTable();
+            dt_metodos.DefaultView.RowFilter = "";
+
+            dt_parametros.DefaultView.RowFilter = "pse_id_metodo=" + dtmetodo.Rows[0]["mse_id_metodo"].ToString();
+            DataTable dtparametro = dt_parametros.DefaultView.ToTable();
+            dt_parametros.DefaultView.RowFilter = "";
+
+            dt_cabeceras.DefaultView.RowFilter = "cse_id_metodo=" + dtmetodo.Rows[0]["mse_id_metodo"].ToString();
+            DataTable dtheader = dt_cabeceras.DefaultView.ToTable();
+            dt_cabeceras.DefaultView.RowFilter = "";
+
+            for (int i = 0; i < dtparametro.Rows.Count; i++)
+            {
+                dtparametro.Rows[i]["pse_valor_parametro"] = dtparametro.Rows[i]["pse_valor_parametro"].ToString().Replace("@num_receta", receta).Replace("@establecimiento", establecimiento.ToString()); ;
+            }
+
+            String variable = ws_ventaCon.anularRecetaDispensacion(Convert.ToInt32(dtmetodo.Rows[0]["mse_id_metodo"].ToString()),
+                dtmetodo.Rows[0]["mse_url_metodo"].ToString().Replace("@num_receta", receta), dtmetodo.Rows[0]["mse_tipo_metodo"].ToString(), dt_metodos, dtparametro, dtheader, urlServicio);
+        }
+
+        public String EncryptStringToBytes_Aes(string plainText, string password)
+        {
+            try
+            {
+                //Create a new instance of the Aes
+                //class.  This generates a new key and initialization 
+                //vector (IV).
+                Aes myAes = Aes.Create();
+
+                myAes.Mode = CipherMode.CBC;
+                SHA256 sha256 = SHA256.Create();
+                byte[] passwordBytes = sha256.ComputeHash(Encoding.UTF8.GetBytes(password));
+                byte[] initVectorBytes = new byte[16];
+                byte[] key = new byte[32];
+                Array.Copy(passwordBytes, 0, key, 0, 32);
+                myAes.Key = key;
+                myAes.IV = initVectorBytes;
+                // Create an encryptor to perform the stream transform.
+                MemoryStream memoryStream = new MemoryStream();
+                ICryptoTransform encryptor = myAes.CreateEncryptor();
+                CryptoStream cryptoStream = new CryptoStream(memoryStream,
+                    encryptor, CryptoStreamMode.Write);
+
+                string textoEncriptado = String.Empty;
+                try
+                {
+                    //Convert the data to a byte array.
+                    byte[] textoArreglo = Encoding.UTF8.GetBytes(plainText);
+                    //Write all data to the crypto stream and flush it.
+                    cryptoStream.Write(textoArreglo, 0, textoArreglo.Length);
+                    cryptoStream.FlushFinalBlock();
+                    // Get encrypted array of bytes.
+                    byte[] encrypted = memoryStream.ToArray();
+                    //Cerramos stream
+                    memoryStream.Close();
+                    cryptoStream.Close();
+                    //Convertimos a base 64
+                    textoEncriptado = Convert.ToBase64String(encrypted, 0, encrypted.Length);
+                }
+                catch (Exception)
+                {
+                    memoryStream.Close();
+                    cryptoStream.Close();
+                }
+
+                //Devolvemos el string encriptado
+                return textoEncriptado;
+            }
+            catch (Exception ex)
+            {
+                return ex.Message;
+            }
+        }
+
+        public String DecryptStringFromBytes_Aes(string cipherText, string password)
+        {
+            try
+            {
+                // Create a new instance of the Aes
+                // class.  This generates a new key and initialization 
+                // vector (IV).
+                Aes myAes = Aes.Create();
+                myAes.Mode = CipherMode.ECB;
+                SHA256 sha256 = SHA256.Create();
+                key = sha256.ComputeHash(Encoding.UTF8.GetBytes(password));
+                byte[] key1 = new byte[16];
+                Array.Copy(key, 0, key1, 0, 16);
+                myAes.Key = key1;
+
+                // Create a decrytor to perform the stream transform.
+                MemoryStream memoryStream = new MemoryStream();
+                ICryptoTransform decryptor = myAes.CreateDecryptor();
+                CryptoStream cryptoStream = new CryptoStream(memoryStream,
+                    decryptor, CryptoStreamMode.Write);
+
+                //Inicializamos el string a devolver
+                string textoOriginal = String.Empty;
+                try
+                {
+                    //Convertimos el texto encriptado a bytes
+                    byte[] textoArreglo = Convert.FromBase64String(cipherText);
+                    //Escirbimos todos los datos en el stream case y lo limpiamos
+                    cryptoStream.Write(textoArreglo, 0, textoArreglo.Length);
+                    cryptoStream.FlushFinalBlock();
+                    //Obtenemos un arreglo de la informacion solicitada
+                    byte[] decrypted = memoryStream.ToArray();
+                    textoOriginal = Encoding.UTF8.GetString(decrypted, 0, decrypted.Length);
+                }
+                finally
+                {
+                    //Limpiamos 
+                    memoryStream.Close();
+                    cryptoStream.Close();
+                }
+                //Devolvemos el string solicitado
+                return textoOriginal;
+            }
+            catch (Exception ex)
+            {
+                return ex.Message;
+            }
+        }
+
+        public String guardarLogsDispensacion(String estado, String sucursal, String oficina, String logEnviado, String logRespuesta, String secuencialLog, String receta, String accion)
+        {
+            DateTime fechaSistema = facturaPV.ObtenerFecha();
+            DataTable dtliquidacion = new DataTable();
+            DataSet dtsobjeto = new DataSet();
+            dtsobjeto.Tables.Clear();
+            int secuencia = 1;
+            String resultado = "OK";
+            try
+            {
+                if (estado.Equals("I"))
+                {
+                    dtliquidacion = facturaPV.EjecutarConsulta(" select top(0) * from EasyGestionEmpresarial.gob.tbl_RegistroLogs with(nolock) ");
+                    dtliquidacion.TableName = "EasyGestionEmpresarial.gob.tbl_RegistroLogs";
+                    dtliquidacion.PrimaryKey = new DataColumn[] { dtliquidacion.Columns["rlg_id_log"] };
+                    try
+                    {
+                        secuencia = Convert.ToInt32(facturaPV.EjecutarConsulta("select isnull( max(rlg_id_log),0) as secuencia from EasyGestionEmpresarial.gob.tbl_RegistroLogs with(nolock) ").Rows[0]["secuencia"].ToString()) + 1;
+                    }
+                    catch
+                    {
+
+                    }
+                    secuencialLog = "DM000" + secuencia.ToString();
+                    DataRow dr = dtliquidacion.NewRow();
+                    dr["rlg_id_log"] = secuencia;
+                    dr["rlg_sucursal"] = sucursal;
+                    dr["rlg_oficina"] = oficina;
+                    dr["rlg_json_enviado"] = logEnviado;
+                    dr["rlg_json_recibido"] = logRespuesta;
+                    dr["rlg_fecha_registra"] = fechaSistema;
+                    dr["rlg_fecha_modifica"] = Convert.ToDateTime("1900-01-01");
+                    dr["rlg_secuencial_log"] = secuencialLog;
+                    dr["rlg_num_receta"] = receta;
+                    dr["rlg_accion"] = accion;
+                    dr["envio_pos"] = "A";
+                    dtliquidacion.Rows.Add(dr);
+                    dtliquidacion.AcceptChanges();
+                    foreach (DataRow row1 in dtliquidacion.Rows)
+                    {
+                        row1.AcceptChanges();
+                        row1.SetAdded();
+                    }
+                }
+                else if (estado.Equals("U"))
+                {
+                    dtliquidacion = facturaPV.EjecutarConsulta("select * from EasyGestionEmpresarial.gob.tbl_RegistroLogs with(nolock) where rlg_secuencial_log='" + (secuencialLog ?? "").Replace("'", "''") + "'");
+                    dtliquidacion.TableName = "EasyGestionEmpresarial.gob.tbl_RegistroLogs";
+                    dtliquidacion.PrimaryKey = new DataColumn[] { dtliquidacion.Columns["rlg_id_log"] };
+                    dtliquidacion.Rows[0]["rlg_json_recibido"] = logRespuesta;
+                    dtliquidacion.Rows[0]["rlg_fecha_modifica"] = fechaSistema;
+                    dtliquidacion.Rows[0]["envio_pos"] = "A";
+                    dtliquidacion.AcceptChanges();
+                    foreach (DataRow row1 in dtliquidacion.Rows)
+                    {
+                        row1.AcceptChanges();
+                        row1.SetModified();
+                    }
+                }
+
+                dtsobjeto.Tables.Add(dtliquidacion);
+ 
+                resultado = facturaPV.GrabarDataSet(dtsobjeto);
+                if (resultado.Equals("OK"))
+                {
+                    return secuencialLog;
+                }
+                else
+                {
+                    System.Diagnostics.EventLog objLog1 = new System.Diagnostics.EventLog();
+                    if (!System.Diagnostics.EventLog.SourceExists("DISPENSACION"))
+                        System.Diagnostics.EventLog.CreateEventSource("DISPENSACION", "Application");
+
+                    objLog1.Source = "DISPENSACION";
+                    objLog1.WriteEntry("Respuesta: "+resultado, System.Diagnostics.EventLogEntryType.Information);
+                    if (estado.Equals("I"))
+                    {
+                        objLog1.WriteEntry("Json Enviado: " + logEnviado, System.Diagnostics.EventLogEntryType.Information);
+                    }
+                    else if (estado.Equals("U"))
+                    {
+                        objLog1.WriteEntry("Secuencial: " + secuencialLog + " - JSon Recibido: " + logRespuesta, System.Diagnostics.EventLogEntryType.Information);
+                    }
+                    return "Error";
+                }
+            }
+            catch (Exception ex)
+            {
+                System.Diagnostics.EventLog objLog1 = new System.Diagnostics.EventLog();
+                if (!System.Diagnostics.EventLog.SourceExists("DISPENSACION"))
+                    System.Diagnostics.EventLog.CreateEventSource("DISPENSACION", "Application");
+
+                objLog1.Source = "DISPENSACION";
+                objLog1.WriteEntry("Respuesta: " + ex.Message, System.Diagnostics.EventLogEntryType.Information);
+                if (estado.Equals("I"))
+                {
+                    objLog1.WriteEntry("Json Enviado: " + logEnviado, System.Diagnostics.EventLogEntryType.Information);
+                }
+                else if (estado.Equals("U"))
+                {
+                    objLog1.WriteEntry("Secuencial: " + secuencialLog + " - JSon Recibido: " + logRespuesta, System.Diagnostics.EventLogEntryType.Information);
+                }
+                return "Error";
+            }
+
+        }
+
+
+
+
+    }
+
+
+}

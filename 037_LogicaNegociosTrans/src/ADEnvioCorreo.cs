@@ -1,0 +1,66 @@
+using System;
+using System.Net.Mail;
+
+public class ADEnvioCorreo
+{
+
+    public string EnviarCorreo(string correoDE, string correoPARA, string CC, string Saludo, string Mensaje, string ruta_archivo)
+    {
+        // Failures in building the message, such as a bad address or missing attachment file,
+        // return their message instead of "OK".
+        try
+        {
+            System.Net.Mail.MailMessage correo;
+
+            // Saludo is the subject and Mensaje the body; IsBodyHtml below makes the body render
+            // as HTML rather than plain text.
+            correo = new System.Net.Mail.MailMessage(correoDE, correoPARA, Saludo, Mensaje);
+            correo.IsBodyHtml = true;
+            System.Net.Mail.Attachment archivo_adjunto = new System.Net.Mail.Attachment(ruta_archivo, System.Net.Mime.MediaTypeNames.Application.Octet);
+            correo.Attachments.Add(archivo_adjunto);
+
+            if (!CC.Equals(""))
+            {
+                string[] datosCarga = CC.Split(';');
+                for (int i = 0; i < datosCarga.Length; i++)
+                {
+                    if (!datosCarga[i].Equals(""))
+                        correo.CC.Add(datosCarga[i]);
+                }
+            }
+
+            System.Net.Mail.SmtpClient smtp = new System.Net.Mail.SmtpClient("192.168.238.254");
+
+
+            // The server is reached with the current Windows account's credentials, not a stored
+            // user and password.
+            smtp.UseDefaultCredentials = true;
+            try
+            {
+                smtp.Send(correo);
+                return "OK";
+            }
+
+            catch (System.Net.Mail.SmtpFailedRecipientsException exception_0)
+            {
+                return exception_0.Message;
+            }
+
+            catch (System.Exception exception_0)
+            {
+                return exception_0.Message;
+            }
+
+
+
+
+
+
+        }
+        catch (Exception ex)
+        {
+            return ex.Message;
+
+        }
+    }
+}

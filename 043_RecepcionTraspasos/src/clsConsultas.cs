@@ -1,0 +1,404 @@
+namespace RecepcionTraspasos
+{
+    using Bodega.LogicaNegocios;
+    using LogicaNegociosRecepcionProxy;
+    using System;
+    using System.Data;
+    using System.IO;
+    using System.Net;
+
+    public static class clsConsultas
+    {
+        private static string cajas;
+        private static string fundas;
+        private static string pacas;
+        private static string totalGuia;
+        private static string compania;
+        private static string sucursal;
+        private static string oficina;
+        private static string numeroguiaremision;
+        private static string numserial;
+        private static string serie_factura;
+        public static string DirGuiaRemision = "";
+        public static string DigitosSRI = "";
+        private static string DatosGuia = "";
+        private static string idBodegaDestino = "";
+        private static string oficinaoc = "";
+        private static string sucursaloc = "";
+        private static string numerooc = "";
+        private static string tipooc = "";
+        private static string SERIEGUIA = "";
+        public static string OFICINA = "115";
+        public static string IDBODEGA = "115";
+        public static string CODCAJAREGISTRADOR = "0";
+        public static string CENTRO_COSTO = "610";
+        public static string MONEDA = "USD";
+        public static string SUCURSAL = "003";
+        public static string COMPANIA = "002";
+        public static string IDBODEGAORG = "";
+        public static string USUARIO = "";
+        public static string IDBODEGADES = "";
+        private static string MOVIMIENTO = "";
+
+        private static string EscaparSql(string valor)
+        {
+            if (valor == null)
+            {
+                return valor;
+            }
+            return valor.Replace("'", "''");
+        }
+
+        private static string xmlGuiaCabecera(DataTable dtDatos, string datosORG, string datosDES, DateTime FECHA, string USUARIO)
+        {
+            string str = "";
+            if (Directory.Exists(DirGuiaRemision))
+            {
+                str = File.ReadAllText(DirGuiaRemision + @"\xmlMaestroGuia.xml");
+            }
+            else
+            {
+                throw new Exception("No se ha encontrado la ruta C:\\EasyCashManagement\\GuiaRemision...");
+            }
+            DataRow row = dtDatos.Rows[0];
+            str = str.Replace("'@SucursalDestino'", "'" + datosDES.Split(new char[] { '|' })[1].ToString() + "'");
+            str = str.Replace("@OficinaDestino", datosDES.Split(new char[] { '|' })[2].ToString());
+            str = str.Replace("@IdBodegaDestino", datosDES.Split(new char[] { '|' })[3].ToString());
+            str = str.Replace("@Compania", datosORG.Split(new char[] { '|' })[0].ToString());
+            str = str.Replace("@Sucursal", datosORG.Split(new char[] { '|' })[1].ToString());
+            str = str.Replace("@Oficina", datosORG.Split(new char[] { '|' })[2].ToString());
+            str = str.Replace("@NumeroGuiaRemision", "-1");
+            str = str.Replace("@Fecha_Emision", FECHA.ToString("yyyy-MM-ddT00:00:00"));
+            str = str.Replace("@tipo_mov", "M");
+            str = str.Replace("@codigo_vendedor", "");
+            str = str.Replace("@IdBodega", datosORG.Split(new char[] { '|' })[3].ToString());
+            str = str.Replace("@FechaInicioTraslado", FECHA.ToString("yyyy-MM-ddT00:00:00"));
+            str = str.Replace("@FechaFinTraslado", FECHA.ToString("yyyy-MM-ddT00:00:00"));
+            str = str.Replace("@Motivo", "TF");
+            str = str.Replace("@NombreDestinatario", "");
+            str = str.Replace("@NumeroIdDestinatario", "");
+            str = str.Replace("@PuntoLLegada", row["TR_DIRBODH"].ToString());
+            str = str.Replace("@NombreTransporte", "");
+            str = str.Replace("@IdTransporte", "");
+            str = str.Replace("@Comentario", "TRASPASO DE MERCADERIA A FARMACIAS");
+            str = str.Replace("@NumBultos", "0");
+            str = str.Replace("@Observacion", row["TR_OBS"].ToString());
+            str = str.Replace("@serie_factura", "");
+            str = str.Replace("@TotalGuia", totalGuia);
+            str = str.Replace("@Tipo_idcliente", "");
+            str = str.Replace("@Numero_idcliente", "");
+            str = str.Replace("@Cajas", row["TR_CAJA"].ToString());
+            str = str.Replace("@Fundas", row["TR_FUNDA"].ToString());
+            str = str.Replace("@Pacas", row["TR_PACA"].ToString());
+            str = str.Replace("@placa", "");
+            str = str.Replace("@userid", USUARIO);
+            compania = datosORG.Split(new char[] { '|' })[0].ToString();
+            sucursal = datosORG.Split(new char[] { '|' })[1].ToString();
+            oficina = datosORG.Split(new char[] { '|' })[2].ToString();
+            numeroguiaremision = "-1";
+            numserial = SERIEGUIA;
+            string str2 = compania;
+            string str3 = sucursal;
+            string str4 = oficina;
+            string str5 = CODCAJAREGISTRADOR;
+            string str6 = USUARIO;
+            string str7 = datosORG.Split(new char[] { '|' })[3].ToString();
+            string str8 = "num_guiaremision";
+            string str9 = "NumeroGuiaRemision";
+            string str10 = Dns.GetHostByName(Dns.GetHostName()).AddressList[0].ToString();
+            string str11 = "select top 0 * from tbl_maestroguiaremision ";
+            string str12 = "select top 0 * from tbl_detalleguiaremision ";
+            string str13 = "Secuencial";
+            string[] textArray1 = new string[] { 
+                str2, "|", str3, "|", str4, "|", CODCAJAREGISTRADOR, "|", str6, "|", str7, "|", str8, "|", str9, "|", str10, 
+                "|", str11, "|", str12, "|", str13, "|", RecepcionTraspasos.Properties.Settings.Default.IpServer
+             };
+            DatosGuia = string.Concat(textArray1);
+            str = str.Replace("@estado_ingreso", "");
+            return str;
+        }
+
+        private static string xmlGuiaDetalle(DataTable dtDatos, DataTable dtArt)
+        {
+            string str = "";
+            if (Directory.Exists(DirGuiaRemision))
+            {
+                str = File.ReadAllText(DirGuiaRemision + @"\xmlDetalleGuia.xml");
+            }
+            else
+            {
+                throw new Exception("No se ha encontrado la ruta C:\\EasyCashManagement\\GuiaRemision...");
+            }
+            dtDatos.DefaultView.RowFilter = "trd_canf > 0";
+            dtDatos = dtDatos.DefaultView.ToTable();
+            string str2 = "";
+            dtArt.PrimaryKey = new DataColumn[] { dtArt.Columns["codigo"] };
+            DataRow row = null;
+            foreach (DataRow row2 in dtDatos.Rows)
+            {
+                row = dtArt.Rows.Find(row2["pr_cod"]);
+                str2 = row["descripcion"].ToString().Trim();
+                str = str.Replace("@NuevaFila", "<z:row Compania='" + compania + "' Sucursal='" + sucursal + "' Oficina='" + oficina + "' NumeroGuiaRemision='" + numeroguiaremision + "' codigo_producto='" + row2["pr_cod"].ToString().Trim() + "' cantidad='" + row2["TRD_CANF"] + "' Num_Serial='" + numserial + "' secuencial='0' serie_factura='' PVP='" + row2["PVP"] + "' PVF='" + row2["PVF"] + "' PPP='0' Bonificacion='0' Descripcion='" + str2 + "' fraccion='" + row2["TRD_CANFF"] + "'/>\n@NuevaFila ");
+            }
+            str = str.Replace("@NuevaFila", "");
+            return str;
+        }
+
+        public static DataTable getArticulos(string codigo, string codbarra, string descripcion, string TOP, string IdBodega)
+        {
+            return new LN_EASY().EjecutarSQL("select es_principal, art.codigo,cb.codigo_barra, art.descripcion, pvp,pvf,ppp,valor_pos, um.unidadmedida, art.iva,CONVERT(int,(bp.existencias/valor_POS)) AS enteros,  (bp.existencias  -  (CONVERT(int,(bp.existencias/valor_POS))*valor_POS)) AS fracciones from tbl_articulos art (nolock)  left join tbl_articulos_codigosbarra cb (nolock) on  art.codigo =cb.codigo and es_principal = 'S'  inner join tbl_unidadmedida um (nolock) on  art.unidad_pos = um.idunidadmedida  INNER JOIN dbo.tbl_bodegaproducto bp (nolock) ON art.codigo = bp.codigo AND idbodega = '" + EscaparSql(IdBodega) + "' where art.codigo like '" + EscaparSql(codigo) + "%' and art.descripcion like '%" + EscaparSql(descripcion) + "%' and cb.codigo_barra like '" + EscaparSql(codbarra) + "%' and idbodega = '" + EscaparSql(IdBodega) + "'");
+        }
+
+        public static string getCentroCosto(string COMPANIA, string SUCURSAL, string OFICINA)
+        {
+            string sQL = "select * from easycontabilidad.dbo.ctcosto (nolock)where compania = '" + EscaparSql(COMPANIA) + "' and sucursal = '" + EscaparSql(SUCURSAL) + "'  and oficina = '" + EscaparSql(OFICINA) + "'";
+            DataTable table = new LN_EASY().EjecutarSQL(sQL);
+            if (table.Rows.Count > 0)
+            {
+                return table.Rows[0]["ctcosto"].ToString();
+            }
+            return "NO EXISTE";
+        }
+
+        public static string getCiudad(string Oficina)
+        {
+            string sQL = "select c.*,ofi.direccion1 from oficina ofi (nolock) left join tbl_ciudad c (nolock) on ofi.canton = c.ciudad where oficina  = '" + EscaparSql(Oficina) + "'";
+            DataTable table = new LN_EASY().EjecutarSQL(sQL);
+            if (table.Rows.Count > 0)
+            {
+                return (table.Rows[0]["descripcion"].ToString() + "|" + table.Rows[0]["direccion1"]);
+            }
+            return "S/A|S/D";
+        }
+
+        public static string getIdZona(string oficina)
+        {
+            string strWhere = " azt_oficina = '" + EscaparSql(oficina) + "'";
+            DataTable table = new LN_Zona().ObtenerZonasOficinas("", strWhere);
+            if (table.Rows.Count > 0)
+            {
+                return table.Rows[0]["azt_zona"].ToString();
+            }
+            return "777";
+        }
+
+        public static string getNombreZona(string idZona)
+        {
+            string strWhere = " id_zona = '" + EscaparSql(idZona) + "'";
+            DataTable table = new LN_Zona().ObtenerZona("", strWhere);
+            if (table.Rows.Count > 0)
+            {
+                return table.Rows[0]["z_desc"].ToString();
+            }
+            return "SIN ZONA";
+        }
+
+        public static DataTable get_VirtTraspasoCab(string TOP, string Where)
+        {
+            string sQL = "select " + TOP + " * from dbo.VIRT_TRASPASOCAB (nolock) " + Where;
+            return new LN_EASY().EjecutarSQL(sQL);
+        }
+
+        public static DataTable get_VirtTraspasoDet(string TOP, string Where)
+        {
+            string sQL = "select " + TOP + " * from dbo.VIRT_TRASPASODET (nolock) " + Where;
+            return new LN_EASY().EjecutarSQL(sQL);
+        }
+
+        public static string GrabarTabla(DataTable dtVirCab)
+        {
+            try
+            {
+                return new LN_EASY().GrabarTabla(dtVirCab).ToString();
+            }
+            catch (Exception exception)
+            {
+                return exception.Message;
+            }
+        }
+
+        public static DataTable getTraspasocab(string TOP, string Where)
+        {
+            return new LN_Traspasos().ObtenerTraspasosCabecera(TOP, Where);
+        }
+
+        public static DataTable getTraspasodet(string TOP, string Where)
+        {
+            return new LN_Traspasos().ObtenerTraspasosDetalle(TOP, Where);
+        }
+
+        public static DataTable getUbicaciones(string codigos)
+        {
+            string sQL = "select * from ubicacion (nolock) where pr_cod in (" + codigos + ")";
+            return new LN_GENERAL().EjecutarConsulta(sQL);
+        }
+
+        public static string GrabarTraspasoFarmacia(DataTable dtVirCab, DataTable dtVirDet, DataTable dtCab, DataTable dtDet, string datosORG, string datosDES, DateTime FECHA, DataTable dtArt, decimal TotGuia, string CAJAPV, string dirGuiaRemision)
+        {
+            try
+            {
+                DirGuiaRemision = dirGuiaRemision;
+                CODCAJAREGISTRADOR = CAJAPV;
+                totalGuia = TotGuia.ToString();
+                COMPANIA = datosORG.Split(new char[] { '|' })[0];
+                SUCURSAL = datosORG.Split(new char[] { '|' })[1];
+                OFICINA = datosORG.Split(new char[] { '|' })[2];
+                IDBODEGAORG = datosORG.Split(new char[] { '|' })[3];
+                USUARIO = dtCab.Rows[0]["TR_USUD"].ToString();
+                CENTRO_COSTO = getCentroCosto(COMPANIA, SUCURSAL, OFICINA);
+                DataSet set = TableKardex(dtDet, COMPANIA, SUCURSAL, OFICINA, IDBODEGAORG, USUARIO, CODCAJAREGISTRADOR, MONEDA, CENTRO_COSTO, "STRASPASOS", IDBODEGADES);
+                COMPANIA = datosDES.Split(new char[] { '|' })[0];
+                SUCURSAL = datosDES.Split(new char[] { '|' })[1];
+                OFICINA = datosDES.Split(new char[] { '|' })[2];
+                IDBODEGADES = datosDES.Split(new char[] { '|' })[3];
+                CENTRO_COSTO = getCentroCosto(COMPANIA, SUCURSAL, OFICINA);
+                DataSet set2 = TableKardex(dtDet, COMPANIA, SUCURSAL, OFICINA, IDBODEGADES, USUARIO, CODCAJAREGISTRADOR, MONEDA, CENTRO_COSTO, "TRASPASOS", IDBODEGADES);
+                set.Tables["tbl_maestromovinvent"].Merge(set2.Tables["tbl_maestromovinvent"]);
+                set.Tables["tbl_movinvent"].Merge(set2.Tables["tbl_movinvent"]);
+                set.Tables["tbl_bodegaproducto"].Merge(set2.Tables["tbl_bodegaproducto"]);
+                object[] dsK = new object[] { set.Tables["tbl_maestromovinvent"].Copy(), set.Tables["tbl_movinvent"].Copy(), set.Tables["tbl_articulos"].Copy(), set.Tables["tbl_bodegaproducto"].Copy() };
+                string xmlstrGuia_cabecera = xmlGuiaCabecera(dtCab, datosORG, datosDES, FECHA, USUARIO);
+                string xmlstrGuia_det = xmlGuiaDetalle(dtDet, dtArt);
+                return new LN_EASY().GrabarTraspasoFarmacia(dtVirCab, dtVirDet, dtCab, dtDet, dsK, DatosGuia, xmlstrGuia_cabecera, xmlstrGuia_det).ToString();
+            }
+            catch (Exception exception)
+            {
+                return exception.Message;
+            }
+        }
+
+        public static DataSet TableKardex(DataTable dtDetalle, string COMPANIA, string SUCURSAL, string OFICINA, string IDBODEGA, string USUARIO, string CAJA, string MONEDA, string CENTRO_COSTO, string TIPOMOV, string BODEGADES)
+        {
+            string str = "";
+            DateTime time = new LN_GENERAL().FechaServer();
+            KardexProxy proxy = new KardexProxy("PLBODEGA");
+            DataTable table = proxy.crearCabeceraK();
+            DataTable table2 = proxy.crearDetalleK();
+            string str2 = "";
+            string str3 = "";
+            foreach (DataRow row in dtDetalle.Rows)
+            {
+                if ((Convert.ToDecimal(row["trd_canf"].ToString()) > 0) || (Convert.ToDecimal(row["trd_cod"]) > 0))
+                {
+                    str3 = str3 + "'" + row["pr_cod"].ToString().Trim() + "',";
+                }
+            }
+            str3 = str3.Substring(0, str3.Length - 1);
+            str2 = "codigo in (" + str3 + ")";
+            object obj2 = new LN_EASY().ObtenerArticulos(" distinct ", str2);
+            DataTable table3 = (DataTable) obj2;
+            table3.PrimaryKey = new DataColumn[] { table3.Columns["codigo"] };
+            decimal num = 0;
+            int num2 = 0;
+            long numMovInvent = proxy.SacarNumMaestroMovInvent(COMPANIA, SUCURSAL, OFICINA, IDBODEGA, TIPOMOV);
+            string str4 = numMovInvent.ToString();
+            if (TIPOMOV.Equals("STRASPASOS"))
+            {
+                str = COMPANIA + "STF" + OFICINA + str4.PadLeft(Convert.ToInt32(DigitosSRI), '0');
+            }
+            else
+            {
+                str = COMPANIA + "ETF" + OFICINA + str4.PadLeft(Convert.ToInt32(DigitosSRI), '0');
+            }
+            DataRow row2 = table.NewRow();
+            row2["compania"] = COMPANIA;
+            row2["sucursal"] = SUCURSAL;
+            row2["oficina"] = OFICINA;
+            row2["tipo_mov"] = TIPOMOV;
+            row2["num_mov"] = numMovInvent;
+            row2["fecha_mov"] = time;
+            row2["tx_referencia"] = "REF. TRASPASO# " + str4;
+            row2["tipo_idcliente"] = "R";
+            row2["numero_idcliente"] = "9999999999999";
+            row2["tipo_documento"] = "F";
+            row2["num_documento"] = str4;
+            row2["monto"] = 0;
+            row2["idbodega"] = IDBODEGA;
+            row2["contabilizado"] = null;
+            row2["fechacontabilizacion"] = DBNull.Value;
+            row2["tipocomprobante"] = null;
+            row2["numerocomprobante"] = DBNull.Value;
+            row2["estacionid"] = CAJA;
+            row2["userid"] = USUARIO;
+            row2["fecharegistro"] = time;
+            row2["fecha_ingreso_aduana"] = DBNull.Value;
+            row2["dui"] = null;
+            row2["orden_compra"] = "";
+            row2["factura_exterior"] = "";
+            row2["numero_referencia"] = null;
+            row2["fecha_vencimiento_pago"] = DBNull.Value;
+            row2["fecha_pago"] = DBNull.Value;
+            row2["idbodegadestino"] = BODEGADES;
+            row2["tipo_mov_prod"] = null;
+            row2["num_mov_prod"] = DBNull.Value;
+            row2["excedente"] = DBNull.Value;
+            row2["tipo_mov_exc"] = null;
+            row2["num_mov_exc"] = DBNull.Value;
+            row2["ctcosto"] = CENTRO_COSTO;
+            row2["cuenta_motivo"] = null;
+            row2["estado"] = "A";
+            row2["seriefactura"] = "";
+            row2["noautorizacionsri"] = "";
+            row2["tipo_doc_inv"] = "";
+            row2["numero_doc_inv"] = "";
+            row2["tipo_doc_exterior"] = "";
+            row2["serie_factura"] = str;
+            row2["tipo_causa"] = "TRASPASOS";
+            row2["sucursalasiento"] = SUCURSAL;
+            row2["oficinaasiento"] = OFICINA;
+            row2["ctcostoasiento"] = CENTRO_COSTO;
+            table.Rows.Add(row2);
+            long num4 = 1L;
+            foreach (DataRow row3 in dtDetalle.Select("trd_canf > 0 or trd_cod > 0"))
+            {
+                num = (Convert.ToDecimal(row3["trd_canf"]) * Convert.ToDecimal(table3.Rows.Find(row3["pr_cod"])["valor_POS"])) + Convert.ToDecimal(row3["trd_cod"]);
+                row2 = table2.NewRow();
+                row2["compania"] = COMPANIA;
+                row2["sucursal"] = SUCURSAL;
+                row2["oficina"] = OFICINA;
+                row2["tipo_mov"] = TIPOMOV;
+                row2["num_mov"] = numMovInvent;
+                row2["codigo_producto"] = row3["pr_cod"];
+                row2["secuencial"] = num2;
+                row2["fecha_mov"] = time;
+                row2["cantidad"] = num;
+                row2["precio"] = Math.Round((Convert.ToDecimal(table3.Rows.Find(row3["pr_cod"])["PPP"]) / Convert.ToDecimal(table3.Rows.Find(row3["pr_cod"])["valor_POS"])), 4);
+                row2["tx_referencia"] = "REF. TRASPASO# " + str4;
+                row2["moneda"] = MONEDA;
+                row2["idbodega"] = IDBODEGA;
+                row2["estacionid"] = CAJA;
+                row2["userid"] = USUARIO;
+                row2["fechaingreso"] = time;
+                row2["fob"] = DBNull.Value;
+                row2["flete"] = DBNull.Value;
+                row2["otros_costos_importacion"] = DBNull.Value;
+                row2["costo_importacion_unitario"] = DBNull.Value;
+                row2["idbodegadestino"] = BODEGADES;
+                row2["saldoexistencias"] = DBNull.Value;
+                row2["costopromedio"] = 0;
+                row2["otros_gastos_nacionalizacion"] = DBNull.Value;
+                row2["numerosecuencialmovimiento"] = num4;
+                row2["iva_unitario"] = 0;
+                row2["tbl_movinvent"] = 0;
+                row2["cantidad_total"] = 0;
+                row2["estado"] = "ACTIVO";
+                row2["ice_unitario"] = 0;
+                row2["serie_factura"] = str;
+                row2["tipo_causa"] = "TRASPASOS";
+                row2["entero"] = 0;
+                row2["fraccion"] = 0;
+                row2["costo_inv"] = num * Convert.ToDecimal(table3.Rows.Find(row3["pr_cod"])["PPP"]);
+                row2["costo_total"] = 0;
+                row2["costo_unitario"] = 0;
+                table2.Rows.Add(row2);
+                num4++;
+                num2++;
+            }
+            if ((table != null) && (table.Rows.Count > 0))
+            {
+                return proxy.TablasKardex(table, table2, false, OFICINA, IDBODEGA, COMPANIA, SUCURSAL, true);
+            }
+            return null;
+        }
+    }
+}
