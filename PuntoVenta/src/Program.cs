@@ -1,0 +1,73 @@
+using System;
+using System.Collections.Generic;
+using System.Configuration;
+using System.Windows.Forms;
+
+namespace PuntoVenta
+{
+    /// <summary>
+    /// The start of the program: opens the screen named by the first argument, with the real classes,
+    /// as the host screen of the point of sale would. The screens register themselves in the partial
+    /// class Pantallas (one file per part); with no argument the list is printed.
+    /// </summary>
+    public static partial class Program
+    {
+        /// <summary>Screens by name: each builds its form from the arguments that follow the name.</summary>
+        static readonly SortedDictionary<string, Func<string[], Form>> pantallas = new SortedDictionary<string, Func<string[], Form>>(StringComparer.OrdinalIgnoreCase);
+
+        internal static object Registrar(string nombre, Func<string[], Form> crear)
+        {
+            pantallas[nombre] = crear;
+            return nombre;
+        }
+
+        /// <summary>A setting of App.config (appSettings), or the default when it is not there.</summary>
+        public static string Parametro(string clave, string porDefecto)
+        {
+            string valor = ConfigurationManager.AppSettings[clave];
+            return string.IsNullOrEmpty(valor) ? porDefecto : valor;
+        }
+
+        /// <summary>Builds the named screen, or returns null when no screen has that name.</summary>
+        public static Form CrearPantalla(string nombre, string[] argumentos)
+        {
+            Pantallas.Cargar();
+            Func<string[], Form> crear;
+            return pantallas.TryGetValue(nombre, out crear) ? crear(argumentos ?? new string[0]) : null;
+        }
+
+        [STAThread]
+        static int Main(string[] args)
+        {
+            Pantallas.Cargar();
+            if (args.Length == 0 || !pantallas.ContainsKey(args[0]))
+            {
+                if (args.Length > 0)
+                    Console.Error.WriteLine("No hay una pantalla llamada " + args[0]);
+                Console.WriteLine("Uso: PuntoVenta <pantalla> [argumentos]");
+                Console.WriteLine("Pantallas:");
+                foreach (string nombre in pantallas.Keys)
+                    Console.WriteLine("  " + nombre);
+                return args.Length == 0 ? 0 : 1;
+            }
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            string[] resto = new string[args.Length - 1];
+            Array.Copy(args, 1, resto, 0, resto.Length);
+            Application.Run(CrearPantalla(args[0], resto));
+            return 0;
+        }
+    }
+
+    /// <summary>
+    /// The screens. Each part's file adds static fields initialised with Program.Registrar(...);
+    /// Cargar runs those initialisers.
+    /// </summary>
+    static partial class Pantallas
+    {
+        // The explicit static constructor makes the first call to Cargar run every field initialiser.
+        static Pantallas() { }
+
+        internal static void Cargar() { }
+    }
+}
