@@ -14,6 +14,17 @@ namespace EstructuraConvenioExterno.Clases
         public Credito Credito { get; set; }
     }
 
+    /// <summary>
+    /// Invoice and credit blocks of the registration: sent as they are, nothing in the program reads them.
+    /// </summary>
+    public class Factura
+    {
+    }
+
+    public class Credito
+    {
+    }
+
     public class MedicamentoCredito
     {
         public string CodigoProducto { get; set; }

@@ -13,6 +13,11 @@ namespace EstructuraConvenioExterno.Clases
     }
   
     
+    public class Datos
+    {
+        public string IdItem { get; set; }
+    }
+
     /// <summary>
     /// Has no members, so message content is dropped when deserialised into it.
     /// </summary>

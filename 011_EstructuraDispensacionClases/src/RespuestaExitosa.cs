@@ -36,4 +36,12 @@ namespace EstructuraDispensacion.Clases
     {
         public PersonaExitosa persona { get; set; }
     }
+
+    public class PersonaExitosa
+    {
+        public Int32 tipo_identificacion_id { get; set; }
+        public String identificacion { get; set; }
+        public String nombres { get; set; }
+        public String apellidos { get; set; }
+    }
 }

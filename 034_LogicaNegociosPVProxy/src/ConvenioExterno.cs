@@ -10,8 +10,7 @@ using System.Diagnostics;
 using System.Xml;
 using EstructuraConvenioExterno.Clases;
 using System.ServiceModel;
-using LogicaNegociosPV.Proxy.ws_pventa;
-using RestSharp.Deserializers;
+using RestSharp.Serialization.Json;
 using EstructuraRenvovel.Clases;
 using EstructuraRecetaElectronica.GEN;
 

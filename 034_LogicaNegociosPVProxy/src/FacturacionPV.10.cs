@@ -8,10 +8,6 @@ namespace LogicaNegociosPV.Proxy
 {
     public partial class FacturacionPV
     {
-        private static string EscaparSql(string valor)
-        {
-            return valor == null ? null : valor.Replace("'", "''");
-        }
 
         #region "Nuevo consulta generica BDD"
         #region "Seguridad"

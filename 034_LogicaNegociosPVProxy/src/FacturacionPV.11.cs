@@ -1,11 +1,8 @@
 using System;
 using System.Data;
 using System.Linq;
-using LogicaNegociosPV.Proxy.ws_interfazpv;
 using System.Data.SqlClient;
 using ConsultasRenvovel;
-using EstructuraServicioExpress;
-using Convenio.CE;
 
 namespace LogicaNegociosPV.Proxy
 {

@@ -7,10 +7,6 @@ namespace LogicaNegociosPV.Proxy
 {
     public partial class FacturacionPV
     {
-        private static string EscaparSql(string valor)
-        {
-            return valor == null ? null : valor.Replace("'", "''");
-        }
 
         #region OBTENER CONVENIO FERIA SALUD
         public DataTable ObtenerConvenioFeriaSalud(string id_convenio, string oficina)

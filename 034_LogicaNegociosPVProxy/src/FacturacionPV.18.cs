@@ -638,9 +638,5 @@ namespace LogicaNegociosPV.Proxy
             }
         }
 
-        private static string EscaparTextoSql(string valor)
-        {
-            return valor == null ? null : valor.Replace("'", "''");
-        }
     }
 }

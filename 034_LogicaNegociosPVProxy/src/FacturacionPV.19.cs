@@ -698,9 +698,5 @@ namespace LogicaNegociosPV.Proxy
             }
         }
 
-        private static string EscaparValorSql(string valor)
-        {
-            return valor == null ? null : valor.Replace("'", "''");
-        }
     }
 }

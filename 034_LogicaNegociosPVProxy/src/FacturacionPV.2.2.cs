@@ -879,10 +879,6 @@ namespace LogicaNegociosPV.Proxy
         /// </summary>
         /// <param name="valor">valor de texto</param>
         /// <returns>valor con comillas escapadas</returns>
-        private static string EscaparTextoSql(string valor)
-        {
-            return valor == null ? null : valor.Replace("'", "''");
-        }
 
 
 

@@ -8,11 +8,9 @@ using LogicaNegocios_PV;
 using LogicaNegociosPV.Proxy;
 using LogicaNegociosSchema;
 
-using LogicaNegociosPV.Proxy.wsCGPV;
 using System.Net.Http;
 using Farma_Convenio;
 using EstructuraRenvovel;
-using EstructuraServicioExpress;
 using ConsultasRenvovel;
 
 namespace LogicaNegociosPV.Proxy

@@ -4,10 +4,7 @@ using System.Data;
 using System.Linq;
 using EstructuraRecetaElectronica;
 using LogicaNegocios_PV;
-using LogicaNegocios_PV.Clases;
 using System.Globalization;
-using LogicaNegocios_PV.Clases.PagoElectronico;
-using PagoElectronico.Clases;
 using LogicaNegociosPV.Proxy.Clases.Servientrega;
 
 namespace LogicaNegociosPV.Proxy

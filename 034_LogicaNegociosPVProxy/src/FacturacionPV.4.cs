@@ -133,7 +133,7 @@ namespace LogicaNegociosPV.Proxy
             if (UbicacionLogicaNegocio == "LOCAL")
                 return new LogicaNegocios_PV.LN_Promociones().guardarAperturaCaja(dsTablas, dsKardex, esFacturacion, stripServer, notacred, ipCliente(), out resultadorecarga);
             else
-                return new ws_pventa.ws_pventaSoapClient().LN_Promociones_guardarAperturaCaja(dsTablas, dsKardex, esFacturacion, stripServer, notacred, ipCliente(), out resultadorecarga);
+                return new ws_pventa.ws_pventaSoapClient().LN_Promociones_guardarAperturaCaja(dsTablas, dsKardex, esFacturacion, stripServer, notacred, ipCliente(), ref resultadorecarga);
         }
 
         public bool guardarAperturaCaja(DataTable dtTipoPromocion, DataTable dtPromocionDerivada, DataSet dsKardex, DataTable dtNumFact, DataTable dtClientesAuxiliar, bool esFacturacion, DataTable dtConveniosFacts, DataTable dtMedicosFacturas, DataTable dtSecuencial, DataTable dtCabeceraXML, DataTable dtDetalles, DataTable dtFormasPagoXML, string stripServer, string notacred, DataTable dtFacturasCanjeMF, DataTable dtReimprCab, DataTable dtReimprDet, DataTable dtReimprMF, DataTable dtReimprFPago, DataTable dtReimprDSCTOS, DataTable PlanInv, DataTable PlanArt, DataTable PlanOfic, DataTable dtPlanFacturas, DataTable dtSaldosFacturas, DataTable dtCabRecetas, DataTable dtFacPsicotropicos, DataTable dtFacVendedores, DataTable dtAutorizacionSalud, DataTable dtVentasNovartis, DataTable dtPV_PROMOCIONES_MOVPREMIOS, DataTable PV_PROMOCIONES_FAC_SOLIDARIA, DataTable PV_FacturaRecetaElectronica, DataTable dtRecetaElectronicaDet, DataTable dtPV_PromocionesMovimientoBoletos, DataTable dtPV_PromocionesDescuentoPromocional, DataTable dtPV_PromocionesRecargasGanadas, DataTable dtPV_PAR_PromocionesPines, DataTable dtPV_PromocionesVentasCliente, DataSet dsTablas)
@@ -199,9 +199,9 @@ namespace LogicaNegociosPV.Proxy
             else
             {
                 if (hay_tarjetaregalo)
-                    return new ws_pventa.ws_pventaSoapClient().LN_TR_guardarAperturaCaja(dsTablas1, dsKardex, out resultadorecarga);
+                    return new ws_pventa.ws_pventaSoapClient().LN_TR_guardarAperturaCaja(dsTablas1, dsKardex, ref resultadorecarga);
                 else
-                    return new ws_pventa.ws_pventaSoapClient().LN_Promociones_guardarAperturaCaja(dsTablas1, dsKardex, esFacturacion, stripServer, notacred, ipCliente(), out resultadorecarga);
+                    return new ws_pventa.ws_pventaSoapClient().LN_Promociones_guardarAperturaCaja(dsTablas1, dsKardex, esFacturacion, stripServer, notacred, ipCliente(), ref resultadorecarga);
             }
         }
 

@@ -615,10 +615,6 @@ namespace LogicaNegociosPV.Proxy
                 tipo_envio, tipo_mensaje, estado, nombreSucursal);
         }
 
-        private static string EscaparSql(string valor)
-        {
-            return valor == null ? null : valor.Replace("'", "''");
-        }
 
         private static string ListaValoresSql(string valores)
         {

@@ -3,7 +3,7 @@ using System.Data;
 using ConsultasRenvovel;
 namespace LogicaNegociosPV.Proxy
 {
-    public class FacturacionPV
+    public partial class FacturacionPV
     {
         string UbicacionLogicaNegocio;
 

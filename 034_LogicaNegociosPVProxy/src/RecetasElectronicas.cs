@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using EstructuraRecetaElectronica.MSP;
 using System.Data;
-using EstructuraDespacho;
-using EstructuraEntrega;
-using EstructuraRecetaElectronica.util;
 using System.Diagnostics;
 using System.Security.Cryptography.X509Certificates;
 using System.Net;
@@ -14,10 +11,9 @@ using System.Net.Mail;
 using System.Data.SqlClient;
 using System.Windows.Forms;
 using Newtonsoft.Json;
-using SchemaBLL;
-using SchemaBLL.Enumeradores;
-using SchemaBLL.Modelos;
 using EstructuraRecetaElectronica.BELMETRA;
+using CabeceraReceta = EstructuraRecetaElectronica.MSP.CabeceraReceta;
+using DetalleReceta = EstructuraRecetaElectronica.MSP.DetalleReceta;
 using RestSharp;
 
 
@@ -60,7 +56,7 @@ namespace LogicaNegociosPV.Proxy
         
         /// <summary>
         /// This fetches a prescription through the central sales service, copies it into the local
-        /// MSP model, and replaces each product's CodigoTorrarex with its internal code when a
+        /// MSP model, and replaces each product's CodigoFarmaenlace with its internal code when a
         /// mapping exists. Errors are rethrown to the caller.
         /// </summary>
         public EstructuraRecetaElectronica.MSP.CabeceraReceta ObtenerRecetaElectronica(string usuario, string contrasena, string usuario_ext, string contrasena_ext, string ruc, string num_establecimiento, string receta, string idservicio)
@@ -74,7 +70,7 @@ namespace LogicaNegociosPV.Proxy
                     detalle = receta_obtenida.detalle.Select(l => new DetalleReceta
                     {
                         Cantidad = l.Cantidad,
-                        CodigoTorrarex = l.CodigoTorrarex,
+                        CodigoFarmaenlace = l.CodigoTorrarex,
                         CodigoProducto = l.CodigoProducto,
                         NombreProducto = l.NombreProducto,
                         Precio = l.Precio,
@@ -107,14 +103,14 @@ namespace LogicaNegociosPV.Proxy
                 foreach (DetalleReceta item in cabecera_respuesta.detalle)
                 {
                     // The mapping is looked up by the external product code together with the
-                    // service id. When no row matches, the CodigoTorrarex value from the service is
+                    // service id. When no row matches, the CodigoFarmaenlace value from the service is
                     // kept.
                     dt= fact.EjecutarConsulta("select * from [dbo].[PV_HomologacionRecetaElectronica] with(nolock) where [hre_codigo_externo]='" + (item.CodigoProducto ?? "").Replace("'", "''") + "' and [hre_id_receta]='" + (idservicio ?? "").Replace("'", "''") + "'");
                     if (dt != null)
                     {
                         if (dt.Rows.Count != 0)
                         {
-                            item.CodigoTorrarex = dt.Rows[0]["hre_codigo"].ToString();
+                            item.CodigoFarmaenlace = dt.Rows[0]["hre_codigo"].ToString();
                         }
                     }
                 }
@@ -829,7 +825,7 @@ namespace LogicaNegociosPV.Proxy
                                 urlMetodo = urlMetodo.Replace(dt_reemplazos.Rows[i][0].ToString(), dt_reemplazos.Rows[i][1].ToString());
                         }
                         log2.WriteEntry("Realiza reemplazos método: " + urlMetodo, EventLogEntryType.Warning);
-                        RestSharp.Deserializers.JsonDeserializer deserial = new RestSharp.Deserializers.JsonDeserializer();
+                        RestSharp.Serialization.Json.JsonDeserializer deserial = new RestSharp.Serialization.Json.JsonDeserializer();
                         // The configured parameters and headers are loaded for the whole reference
                         // and then narrowed to this method. This keeps the database queries
                         // independent of the method id.
@@ -839,7 +835,7 @@ namespace LogicaNegociosPV.Proxy
                         DataTable dt_cabecera_1 = dt_cabecera.DefaultView.ToTable();
 
                         RestSharp.RestClient client = new RestSharp.RestClient(urlServicio);
-                        deserial = new RestSharp.Deserializers.JsonDeserializer();
+                        deserial = new RestSharp.Serialization.Json.JsonDeserializer();
                         RestSharp.RestRequest request = new RestSharp.RestRequest();
                         // For any method type other than POST or GET, the RestRequest built above
                         // is used without a resource. The request then goes to the base service

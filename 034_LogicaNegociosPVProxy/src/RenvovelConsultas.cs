@@ -2,7 +2,7 @@ using EstructuraRenvovel;
 using LogicaNegociosPV.Proxy;
 using Newtonsoft.Json;
 using RestSharp;
-using RestSharp.Deserializers;
+using RestSharp.Authenticators;
 using RestSharp.Serializers;
 using System;
 using System.Net;
@@ -35,9 +35,9 @@ namespace LogicaNegociosPV.Proxy
             var client = new RestClient(Url);
             // Basic credentials are sent in addition to the login body.
             client.Authenticator = new HttpBasicAuthenticator("<RENVOVEL_USER>", "<RENVOVEL_PASSWORD>");
-            RestSharp.Deserializers.JsonDeserializer deserializer = new RestSharp.Deserializers.JsonDeserializer();
+            RestSharp.Serialization.Json.JsonDeserializer deserializer = new RestSharp.Serialization.Json.JsonDeserializer();
             // The serialized text in json is not used; AddBody serializes datosLogin again.
-            RestSharp.Serializers.JsonSerializer serializer = new RestSharp.Serializers.JsonSerializer();
+            RestSharp.Serialization.Json.JsonSerializer serializer = new RestSharp.Serialization.Json.JsonSerializer();
             var json = serializer.Serialize(datosLogin);
 
             var request = new RestRequest("/api/protected/login/business", Method.POST);

@@ -302,4 +302,22 @@ namespace LogicaNegociosPV.Proxy.ws_pventa {
             this.extencion = extencion;
         }
     }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="getfilesResponse", WrapperNamespace="http://tempuri.org/", IsWrapped=true)]
+    public partial class getfilesResponse {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")]
+        public byte[] getfilesResult;
+        
+        public getfilesResponse() {
+        }
+        
+        public getfilesResponse(byte[] getfilesResult) {
+            this.getfilesResult = getfilesResult;
+        }
+    }
 }

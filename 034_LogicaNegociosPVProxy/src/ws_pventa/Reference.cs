@@ -1088,4 +1088,419 @@ namespace LogicaNegociosPV.Proxy.ws_pventa {
             }
         }
     }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
+    public partial class PV_IPCLIENTES : object, System.ComponentModel.INotifyPropertyChanged {
+        
+        private string ipClienteField;
+        
+        private string ipServidorField;
+        
+        private System.Nullable<long> numCajaField;
+        
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public string ipCliente {
+            get {
+                return this.ipClienteField;
+            }
+            set {
+                this.ipClienteField = value;
+                this.RaisePropertyChanged("ipCliente");
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        public string ipServidor {
+            get {
+                return this.ipServidorField;
+            }
+            set {
+                this.ipServidorField = value;
+                this.RaisePropertyChanged("ipServidor");
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true, Order=2)]
+        public System.Nullable<long> numCaja {
+            get {
+                return this.numCajaField;
+            }
+            set {
+                this.numCajaField = value;
+                this.RaisePropertyChanged("numCaja");
+            }
+        }
+        
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+        
+        protected void RaisePropertyChanged(string propertyName) {
+            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
+            if ((propertyChanged != null)) {
+                propertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
+            }
+        }
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
+    public partial class Usuario : object, System.ComponentModel.INotifyPropertyChanged {
+        
+        private string apellidoField;
+        
+        private string cedulaField;
+        
+        private string emailField;
+        
+        private string estadoField;
+        
+        private string grupoField;
+        
+        private string nombreField;
+        
+        private string nombreCortoField;
+        
+        private string perfil_ReferenciaField;
+        
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public string Apellido {
+            get {
+                return this.apellidoField;
+            }
+            set {
+                this.apellidoField = value;
+                this.RaisePropertyChanged("Apellido");
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        public string Cedula {
+            get {
+                return this.cedulaField;
+            }
+            set {
+                this.cedulaField = value;
+                this.RaisePropertyChanged("Cedula");
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        public string Email {
+            get {
+                return this.emailField;
+            }
+            set {
+                this.emailField = value;
+                this.RaisePropertyChanged("Email");
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        public string Estado {
+            get {
+                return this.estadoField;
+            }
+            set {
+                this.estadoField = value;
+                this.RaisePropertyChanged("Estado");
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Order=4)]
+        public string Grupo {
+            get {
+                return this.grupoField;
+            }
+            set {
+                this.grupoField = value;
+                this.RaisePropertyChanged("Grupo");
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Order=5)]
+        public string Nombre {
+            get {
+                return this.nombreField;
+            }
+            set {
+                this.nombreField = value;
+                this.RaisePropertyChanged("Nombre");
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Order=6)]
+        public string NombreCorto {
+            get {
+                return this.nombreCortoField;
+            }
+            set {
+                this.nombreCortoField = value;
+                this.RaisePropertyChanged("NombreCorto");
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Order=7)]
+        public string Perfil_Referencia {
+            get {
+                return this.perfil_ReferenciaField;
+            }
+            set {
+                this.perfil_ReferenciaField = value;
+                this.RaisePropertyChanged("Perfil_Referencia");
+            }
+        }
+        
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+        
+        protected void RaisePropertyChanged(string propertyName) {
+            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
+            if ((propertyChanged != null)) {
+                propertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
+            }
+        }
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
+    public partial class BC_Cajas : object, System.ComponentModel.INotifyPropertyChanged {
+        
+        private string cja_descuento_aplicadoField;
+        
+        private string cja_estado_cierreField;
+        
+        private string cja_estado_cuadreField;
+        
+        private System.DateTime cja_fecha_hora_aperturaField;
+        
+        private System.Nullable<System.DateTime> cja_fecha_hora_cierreField;
+        
+        private string cja_id_bodegaField;
+        
+        private string cja_id_cajaField;
+        
+        private string cja_ip_maquinaField;
+        
+        private System.Nullable<decimal> cja_monto_descuadreField;
+        
+        private System.Nullable<decimal> cja_monto_descuadre_chequeField;
+        
+        private System.Nullable<decimal> cja_monto_descuadre_efectivoField;
+        
+        private string cja_observacionField;
+        
+        private string cja_observacion_sobrantesField;
+        
+        private string cja_oficinaField;
+        
+        private string cja_secuenciaField;
+        
+        private string cja_sucursalField;
+        
+        private string cja_usuarioField;
+        
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public string cja_descuento_aplicado {
+            get {
+                return this.cja_descuento_aplicadoField;
+            }
+            set {
+                this.cja_descuento_aplicadoField = value;
+                this.RaisePropertyChanged("cja_descuento_aplicado");
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        public string cja_estado_cierre {
+            get {
+                return this.cja_estado_cierreField;
+            }
+            set {
+                this.cja_estado_cierreField = value;
+                this.RaisePropertyChanged("cja_estado_cierre");
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        public string cja_estado_cuadre {
+            get {
+                return this.cja_estado_cuadreField;
+            }
+            set {
+                this.cja_estado_cuadreField = value;
+                this.RaisePropertyChanged("cja_estado_cuadre");
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        public System.DateTime cja_fecha_hora_apertura {
+            get {
+                return this.cja_fecha_hora_aperturaField;
+            }
+            set {
+                this.cja_fecha_hora_aperturaField = value;
+                this.RaisePropertyChanged("cja_fecha_hora_apertura");
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true, Order=4)]
+        public System.Nullable<System.DateTime> cja_fecha_hora_cierre {
+            get {
+                return this.cja_fecha_hora_cierreField;
+            }
+            set {
+                this.cja_fecha_hora_cierreField = value;
+                this.RaisePropertyChanged("cja_fecha_hora_cierre");
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Order=5)]
+        public string cja_id_bodega {
+            get {
+                return this.cja_id_bodegaField;
+            }
+            set {
+                this.cja_id_bodegaField = value;
+                this.RaisePropertyChanged("cja_id_bodega");
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Order=6)]
+        public string cja_id_caja {
+            get {
+                return this.cja_id_cajaField;
+            }
+            set {
+                this.cja_id_cajaField = value;
+                this.RaisePropertyChanged("cja_id_caja");
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Order=7)]
+        public string cja_ip_maquina {
+            get {
+                return this.cja_ip_maquinaField;
+            }
+            set {
+                this.cja_ip_maquinaField = value;
+                this.RaisePropertyChanged("cja_ip_maquina");
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true, Order=8)]
+        public System.Nullable<decimal> cja_monto_descuadre {
+            get {
+                return this.cja_monto_descuadreField;
+            }
+            set {
+                this.cja_monto_descuadreField = value;
+                this.RaisePropertyChanged("cja_monto_descuadre");
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true, Order=9)]
+        public System.Nullable<decimal> cja_monto_descuadre_cheque {
+            get {
+                return this.cja_monto_descuadre_chequeField;
+            }
+            set {
+                this.cja_monto_descuadre_chequeField = value;
+                this.RaisePropertyChanged("cja_monto_descuadre_cheque");
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true, Order=10)]
+        public System.Nullable<decimal> cja_monto_descuadre_efectivo {
+            get {
+                return this.cja_monto_descuadre_efectivoField;
+            }
+            set {
+                this.cja_monto_descuadre_efectivoField = value;
+                this.RaisePropertyChanged("cja_monto_descuadre_efectivo");
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Order=11)]
+        public string cja_observacion {
+            get {
+                return this.cja_observacionField;
+            }
+            set {
+                this.cja_observacionField = value;
+                this.RaisePropertyChanged("cja_observacion");
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Order=12)]
+        public string cja_observacion_sobrantes {
+            get {
+                return this.cja_observacion_sobrantesField;
+            }
+            set {
+                this.cja_observacion_sobrantesField = value;
+                this.RaisePropertyChanged("cja_observacion_sobrantes");
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Order=13)]
+        public string cja_oficina {
+            get {
+                return this.cja_oficinaField;
+            }
+            set {
+                this.cja_oficinaField = value;
+                this.RaisePropertyChanged("cja_oficina");
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Order=14)]
+        public string cja_secuencia {
+            get {
+                return this.cja_secuenciaField;
+            }
+            set {
+                this.cja_secuenciaField = value;
+                this.RaisePropertyChanged("cja_secuencia");
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Order=15)]
+        public string cja_sucursal {
+            get {
+                return this.cja_sucursalField;
+            }
+            set {
+                this.cja_sucursalField = value;
+                this.RaisePropertyChanged("cja_sucursal");
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Order=16)]
+        public string cja_usuario {
+            get {
+                return this.cja_usuarioField;
+            }
+            set {
+                this.cja_usuarioField = value;
+                this.RaisePropertyChanged("cja_usuario");
+            }
+        }
+        
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+        
+        protected void RaisePropertyChanged(string propertyName) {
+            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
+            if ((propertyChanged != null)) {
+                propertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
+            }
+        }
+    }
 }

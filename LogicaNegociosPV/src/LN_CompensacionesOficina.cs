@@ -1,0 +1,17 @@
+using System;
+using System.Data;
+using LogicaDatos_PV;
+
+namespace LogicaNegocios_PV
+{
+    /// <summary>
+    /// Business class over LD_CompensacionesOficina of the point-of-sale database: each call is handed on to it.
+    /// </summary>
+    public class LN_CompensacionesOficina
+    {
+        public string GrabarDataSet(DataSet ds)
+        {
+            return new LD_CompensacionesOficina("PUNTOVENTA", "CONPVEASY").GrabarDataSet(ds);
+        }
+    }
+}
