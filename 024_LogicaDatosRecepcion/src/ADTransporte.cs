@@ -4,7 +4,6 @@ using System.Data;
 
 
 using EasySoft.LogicaDatos;
-using GeneraGuiaDraneVia;
 
 namespace LogicaDatosRecepcion
 {

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Data.SqlClient;
 using EasySoft.LogicaDatos;
 
 namespace CALRIRO.LogicaDatos
@@ -142,6 +143,28 @@ namespace CALRIRO.LogicaDatos
             catch (Exception ex)
             {
                 new Exception("Error pa_BuscarNotaCreditoCupon", ex);
+                return null;
+            }
+        }
+        /// <summary>
+        /// The article's stock (tbl_articulos.existencias, in fractions) when it covers the quantity asked;
+        /// an empty table when it does not, null on error.
+        /// </summary>
+        public DataTable buscarStockProducto(string codigo, int cantidad)
+        {
+            try
+            {
+                DataTable dt = new DataTable("tbl_articulos");
+                string sql = "SELECT codigo, descripcion, existencias, valor_POS FROM dbo.tbl_articulos WITH(NOLOCK) WHERE codigo = @codigo AND existencias >= @cantidad";
+                ComandoSelect = CrearComando(sql, CommandType.Text);
+                ComandoSelect.Parameters.Add(new SqlParameter("@codigo", codigo));
+                ComandoSelect.Parameters.Add(new SqlParameter("@cantidad", cantidad));
+                Recuperar(dt);
+                return dt;
+            }
+            catch (Exception ex)
+            {
+                new Exception("Error buscarStockProducto", ex);
                 return null;
             }
         }
