@@ -819,7 +819,7 @@ namespace LogicaDatosRecepcion
                     DataSet dsDioFactingreso = this.obtenerTablasKardex(header, details, dtParametros, dtArticulosValorposBodegaOrigen, tipo_M, tipo_c, "Destino", txt_Referencia);
 
                     ADEnvioCorreo eC = new ADEnvioCorreo();
-                    eC.servidorcorreos = "192.168.238.87";
+                    eC.servidorcorreos = EasySoft.Util.AccessPoint.GetParametro("RECEPCION", "SERVIDORCORREO");
                     string Correoenviado;
                     string Titulo;
                     string contenido;

@@ -76,7 +76,7 @@ namespace LogicaNegociosRecepcionProxy
         // devuelve la tabla de avances detalle
         public DataTable sacaravancesdet(string idavance)
         {
-            return adPuntoVenta.sacaravancesdet(idavance);
+            return adPuntoVenta.sacarAvancesDet(idavance);
         }
 
         // devuelve la tabla de avances cabecera
