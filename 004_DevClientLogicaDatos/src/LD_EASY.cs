@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.Diagnostics;
-using ValdaLor.LogicaDatos;
+using EasySoft.LogicaDatos;
 
 namespace DevClient.LogicaDatos
 {

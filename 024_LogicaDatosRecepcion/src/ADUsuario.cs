@@ -3,9 +3,9 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Data.Odbc;
 using System.Windows.Forms;
-using ValdaLor.LogicaDatos;
+using EasySoft.LogicaDatos;
 using System.Data.Common;
-using ValdaLor.Excepciones;
+using EasySoft.Excepciones;
 
 namespace LogicaDatosRecepcion
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Data;
-using ValdaLor.LogicaDatos;
-using ValdaLor.Util;
+using EasySoft.LogicaDatos;
+using EasySoft.Util;
 
 namespace LogicaDatosSchema
 {

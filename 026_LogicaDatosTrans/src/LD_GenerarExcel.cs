@@ -1,4 +1,4 @@
-using ValdaLor.LogicaDatos;
+using EasySoft.LogicaDatos;
 using System;
 using System.Data;
 using System.Text.RegularExpressions;
@@ -88,7 +88,7 @@ namespace LogicaDatosTrans
                 return true;
             } catch (Exception ex) {
                 if (Transacion != null) { Transacion.Rollback(); }
-                throw new ValdaLor.Excepciones.EasyExcepcion("Error al Grabar ", ex);
+                throw new EasySoft.Excepciones.EasyExcepcion("Error al Grabar ", ex);
             }
         }
         public System.Data.DataTable SacarArticulosExistentes(string compania,string codigos)

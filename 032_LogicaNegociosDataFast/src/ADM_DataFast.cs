@@ -1,6 +1,6 @@
 using System;
 using System.Data;
-using ValdaLor.Util;
+using EasySoft.Util;
 using LogicaDatosDataFast;
 
 namespace LogicaNegociosDataFast
