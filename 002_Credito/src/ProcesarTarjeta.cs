@@ -1,12 +1,9 @@
 using System;
 using System.Linq;
-using System.Security.Cryptography;
-using System.Runtime.InteropServices;
 using System.Data;
 using LogicaNegociosDataFast;
 using System.Diagnostics;
 using System.Windows.Forms;
-using System.Globalization;
 using System.IO;
 using System.Threading;
 using Microsoft.VisualBasic;
