@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
+using LogicaConeccion;
 #pragma warning disable 108, 114
 
 namespace InvInicialPDA
@@ -142,7 +143,7 @@ namespace InvInicialPDA
                 // count the label shows just the box number.
                 if (parametros.conteo > 1)
                 {
-                    cls_coneccion c = new cls_coneccion(parametros.IpServer, parametros.Bdd, parametros.User, parametros.Pass);
+                    cls_conexion c = new cls_conexion(parametros.IpServer, parametros.Bdd, parametros.User, parametros.Pass);
                     DataTable d=c.ejecutarSql("SELECT COUNT(*)cantidad FROM dbo.solicitud_articulo_usuario with(nolock) WHERE conteo=" + parametros.conteo + " AND usuario='" + (parametros.usuariosis ?? "").Replace("'", "''") + "' AND caja=" + info["caja"] + " AND contado='N' and cod_zona=" + info["cod_zona"] + " AND solicitud=" + parametros.solicitud, "cajas_zonas");
                     if (d != null && d.Rows.Count > 0)
                     {
@@ -167,7 +168,7 @@ namespace InvInicialPDA
         {
             try
             {
-                 cls_coneccion c = new cls_coneccion(parametros.IpServer, parametros.Bdd, parametros.User, parametros.Pass);
+                 cls_conexion c = new cls_conexion(parametros.IpServer, parametros.Bdd, parametros.User, parametros.Pass);
                  DataTable d = c.ejecutarSql("SELECT * FROM cajas_zonas WHERE solicitud=" + parametros.solicitud + " AND caja=" + info["caja"] + " AND cod_zona="+info["cod_zona"], "cajas_zonas");
                 if (d != null)
                 {

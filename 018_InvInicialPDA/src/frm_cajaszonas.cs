@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Data;
+using LogicaConeccion;
 
 namespace InvInicialPDA
 {
@@ -208,7 +209,7 @@ namespace InvInicialPDA
                         item.Visible = false;
                     }
                 }
-                cls_coneccion con = new cls_coneccion(parametros.IpServer, parametros.Bdd, parametros.User, parametros.Pass);
+                cls_conexion con = new cls_conexion(parametros.IpServer, parametros.Bdd, parametros.User, parametros.Pass);
                 string filtro = "";
                 // From the second count on, only boxes that have rows for this user, count and
                 // zone are listed; if none are found the filter stays empty and every box of the
@@ -340,7 +341,7 @@ namespace InvInicialPDA
                                      MessageBoxDefaultButton.Button1) ==
                 DialogResult.OK)
             {
-                cls_coneccion con=new cls_coneccion(parametros.IpServer, parametros.Bdd, parametros.User, parametros.Pass);
+                cls_conexion con=new cls_conexion(parametros.IpServer, parametros.Bdd, parametros.User, parametros.Pass);
                 DataTable mycaja=con.ejecutarSql("SELECT TOP 0 * FROM cajas_zonas WITH(NOLOCK)","cajas_zonas");
                 if (mycaja != null)
                 {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
+using LogicaConeccion;
 #pragma warning disable 108, 114
 
 namespace InvInicialPDA
@@ -29,7 +30,7 @@ namespace InvInicialPDA
         private System.Windows.Forms.Label label3;
         int sol = 0;
         string IpServer = "";
-        private cls_coneccion coneccion = null;
+        private cls_conexion coneccion = null;
         private System.ComponentModel.IContainer components = null;
         /// <summary>
         /// sol is used only by the logout query; loading uses parametros.solicitud instead.
@@ -45,7 +46,7 @@ namespace InvInicialPDA
             try
             {
                 txtusuario.Text = parametros.usuariosis;
-                coneccion = new cls_coneccion(IpServer, parametros.Bdd, parametros.User, parametros.Pass);
+                coneccion = new cls_conexion(IpServer, parametros.Bdd, parametros.User, parametros.Pass);
                 string filter = "";
                 // From the second count onward, only zones holding articles assigned to this user
                 // for this count are shown.
@@ -123,7 +124,7 @@ namespace InvInicialPDA
         {
             try
             {
-                coneccion = new cls_coneccion(IpServer,parametros.Bdd, parametros.User, parametros.Pass);
+                coneccion = new cls_conexion(IpServer,parametros.Bdd, parametros.User, parametros.Pass);
                 DataTable dt = coneccion.ejecutarSql("SELECT * FROM dbo.usuarios_solicitud WITH(NOLOCK) WHERE usuario='" + (parametros.usuariosis ?? "").Replace("'", "''") + "' AND solicitud=" + sol, "usuarios_solicitud");
                 if (dt != null)
                 {

@@ -85,6 +85,26 @@ namespace LogicaConeccion
         }
 
         /// <summary>
+        /// Como EjecturaSQL, con los valores en los parametros @p0, @p1...; devuelve null si la consulta falla
+        /// </summary>
+        public DataTable ejecutarSql(string SQLQUERY, string tabla, params object[] valores)
+        {
+            try
+            {
+                DataTable dt = new DataTable(tabla);
+                SqlCommand comand = new SqlCommand(SQLQUERY, objCon);
+                for (int i = 0; i < valores.Length; i++)
+                    comand.Parameters.AddWithValue("@p" + i, valores[i]);
+                new SqlDataAdapter(comand).Fill(dt);
+                return dt;
+            }
+            catch (Exception)
+            {
+                return null;
+            }
+        }
+
+        /// <summary>
         /// Funcion que ejecuta el query  y devuelve un dataTabla
         /// </summary>
         /// <param name="SQLQUERY"></param>
