@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using EasySoft.LogicaDatos;
-using LogicaNegocios.Common;
 using EasySoft.Excepciones;
 using System.Data.OleDb;
 using System.Data.SqlTypes;
@@ -38,7 +37,7 @@ namespace LogicaDatos_PV
              }
              catch (Exception ex)
              {
-                 new EasyExcepcion(ex, ex.Message);
+                 new EasyExcepcion(ex.Message, ex);
                  return null;
              }
 
@@ -358,10 +357,10 @@ namespace LogicaDatos_PV
          {
              try
              {
-                string sucursal_difa = "pedidos-db.example";
+                string sucursal_difa = EasySoft.Util.AccessPoint.GetParametro("PUNTOVENTA", "SERVIDORPEDIDOS");
                 string bdd_difa = "EasyGestionEmpresarial";
                 string usuario_difa = "sa";
-                string pasword_difa = "<password>";
+                string pasword_difa = EasySoft.Util.AccessPoint.GetParametro("PUNTOVENTA", "CLAVEPEDIDOS");
 
                 cls_conexion difar = new cls_conexion(sucursal_difa, bdd_difa, usuario_difa, pasword_difa);
 

@@ -793,7 +793,7 @@ namespace LogicaDatos_PV
                                 if (rec["recarga"].ToString().Split('|')[0].Equals("S"))//edicion 20102013
                                 {
                                     System.Net.NetworkInformation.Ping objSocket = new System.Net.NetworkInformation.Ping();
-                                    string strIP = "servidor-recargas.example";
+                                    string strIP = EasySoft.Util.AccessPoint.GetParametro("PUNTOVENTA", "SERVIDORRECARGAS");
                                     // The host must answer a ping within 1000 ms. Any other status
                                     // rolls back the sale and returns false before a client is
                                     // opened.
@@ -918,7 +918,7 @@ namespace LogicaDatos_PV
                                     }
                                     else
                                     {
-                                        result = "No hay enlace hacia el servidor servidor-recargas.example";
+                                        result = "No hay enlace hacia el servidor " + EasySoft.Util.AccessPoint.GetParametro("PUNTOVENTA", "SERVIDORRECARGAS");
                                         respuesta = "Error al realizar recarga " + result;
                                         log.WriteEntry(sucursal + " " + oficina + " " + estacion.ToString() + respuesta, EventLogEntryType.Error);
                                         if (trn != null) trn.Rollback();
@@ -986,7 +986,7 @@ namespace LogicaDatos_PV
                                         if (dtPromocionCanasta != null && dtPromocionCanasta.Rows.Count > 0)
                                         {
                                             System.Net.NetworkInformation.Ping objSocket = new System.Net.NetworkInformation.Ping();
-                                            string strIP = "servidor-recargas.example";
+                                            string strIP = EasySoft.Util.AccessPoint.GetParametro("PUNTOVENTA", "SERVIDORRECARGAS");
                                             System.Net.NetworkInformation.PingReply objPing = objSocket.Send(strIP, 1000);
                                             string strinfoRespuesta = objPing.Status.ToString();
                                             if (strinfoRespuesta.Equals("Success"))

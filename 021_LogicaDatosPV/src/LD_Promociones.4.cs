@@ -5,7 +5,6 @@ using System.Data;
 using EasySoft.LogicaDatos;
 using EasySoft.Excepciones;
 using System.Diagnostics;
-using LogicaNegociosSchema;
 
 namespace LogicaDatos_PV
 {

@@ -6,7 +6,6 @@ using EasySoft.Excepciones;
 using System.Diagnostics;
 using System.Net.Sockets;
 using Farma_Facturacion;
-using LogicaNegociosSchema;
 using LogicaNegociosRecepcionProxy;
 using CALRIRO.LogicaNegocios;
 

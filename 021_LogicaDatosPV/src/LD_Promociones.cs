@@ -6,14 +6,11 @@ using System.Data;
 using EasySoft.LogicaDatos;
 using System.Diagnostics;
 using EasySoft.Excepciones;
-using EasySoft.Seguridad;
 using System.Data.SqlClient;
 using CALRIRO.LogicaNegocios;
-using TDESProvider;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using System.Web.Services;
-using CentradorFacturas.LogiacaNegocios;
 using System.ServiceModel;
 
 

@@ -155,6 +155,51 @@ namespace LogicaDatosSchema
         }
 
         /// <summary>
+        /// Saves the tables in one transaction, in their order: "OK", or the error's message.
+        /// </summary>
+        public string GrabarTablas(params DataTable[] tablas)
+        {
+            IDbTransaction TransaccionEv = CrearTransaccion();
+            try
+            {
+                foreach (DataTable dtTable in tablas)
+                    Grabar(dtTable);
+                TransaccionEv.Commit();
+                return "OK";
+            }
+            catch (Exception Ex)
+            {
+                TransaccionEv.Rollback();
+                return Ex.Message;
+            }
+            finally
+            {
+                if (TransaccionEv.Connection != null)
+                    TransaccionEv.Connection.Close();
+            }
+        }
+
+        /// <summary>
+        /// The forms of payment (code and abbreviation)
+        /// </summary>
+        public DataTable ObtenerFormasPago()
+        {
+            DataTable tabla = new DataTable("tbl_formapago");
+            ComandoSelect = CrearComando("select forma_pago, abreviatura from tbl_formapago (nolock)", CommandType.Text);
+            Recuperar(tabla);
+            return tabla;
+        }
+
+        /// <summary>
+        /// The next number of a payment transaction (tbl_desglosecanc.num_transcanc)
+        /// </summary>
+        public long ObtenerSiguienteNumTransCanc()
+        {
+            ComandoSelect = CrearComando("select isnull(max(num_transcanc), 0) + 1 from tbl_desglosecanc (nolock)", CommandType.Text);
+            return Convert.ToInt64(EjecutarEscalar(ComandoSelect));
+        }
+
+        /// <summary>
         /// Método que recupera datos del cliente de la base de datos
         /// </summary>
         /// <returns>
