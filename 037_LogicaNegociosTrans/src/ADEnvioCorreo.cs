@@ -29,7 +29,7 @@ public class ADEnvioCorreo
                 }
             }
 
-            System.Net.Mail.SmtpClient smtp = new System.Net.Mail.SmtpClient("192.168.238.254");
+            System.Net.Mail.SmtpClient smtp = new System.Net.Mail.SmtpClient(EasySoft.Util.AccessPoint.GetParametro("PUNTOVENTA", "SERVIDORCORREO"));
 
 
             // The server is reached with the current Windows account's credentials, not a stored

@@ -6,10 +6,8 @@ using System.Drawing;
 using LogicaDatosTrans;
 using LogicaNegociosFileDraneVia;
 using Stimulsoft.Report;
-using Stimulsoft.Report.Dictionary;
 using Stimulsoft.Report.Components;
 using Stimulsoft.Report.Components.TextFormats;
-using Stimulsoft.Report.Engine;
 
 namespace LogicaNegociosTrans
 {
