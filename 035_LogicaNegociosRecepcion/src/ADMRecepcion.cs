@@ -189,6 +189,12 @@ namespace LogicaNegociosRecepcion
             return obj.ADMRP_RC_SacarArticulosB(compania);
         }
 
+        public DataTable sacarBodegaProducto(string compania, string sucursal, string oficina, string idbodega, string articulos)
+        {
+            ws_pventa.ws_pventaSoapClient obj = new ws_pventa.ws_pventaSoapClient();
+            return obj.ADMRP_RC_sacarBodegaProducto(compania, sucursal, oficina, idbodega, articulos);
+        }
+
         public DataTable SacarArticulos(string descrip, string codigo, string cla, string lin,bool kit)
         {
             ws_pventa.ws_pventaSoapClient obj = new ws_pventa.ws_pventaSoapClient();

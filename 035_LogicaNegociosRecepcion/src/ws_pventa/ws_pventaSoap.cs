@@ -175,6 +175,10 @@ namespace LogicaNegociosRecepcion.ws_pventa {
         [System.ServiceModel.XmlSerializerFormatAttribute()]
         System.Data.DataTable ADMRP_RC_SacarArticulosB(string compania);
         
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ADMRP_RC_sacarBodegaProducto", ReplyAction="*")]
+        [System.ServiceModel.XmlSerializerFormatAttribute()]
+        System.Data.DataTable ADMRP_RC_sacarBodegaProducto(string compania, string sucursal, string oficina, string idbodega, string articulos);
+        
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ADMRP_RC_SacarArticulos5", ReplyAction="*")]
         [System.ServiceModel.XmlSerializerFormatAttribute()]
         System.Data.DataTable ADMRP_RC_SacarArticulos5(string descrip, string codigo, string cla, string lin, bool kit);

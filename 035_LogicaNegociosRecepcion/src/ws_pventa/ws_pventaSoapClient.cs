@@ -193,6 +193,10 @@ namespace LogicaNegociosRecepcion.ws_pventa {
             return base.Channel.ADMRP_RC_SacarArticulosB(compania);
         }
         
+        public System.Data.DataTable ADMRP_RC_sacarBodegaProducto(string compania, string sucursal, string oficina, string idbodega, string articulos) {
+            return base.Channel.ADMRP_RC_sacarBodegaProducto(compania, sucursal, oficina, idbodega, articulos);
+        }
+        
         public System.Data.DataTable ADMRP_RC_SacarArticulos5(string descrip, string codigo, string cla, string lin, bool kit) {
             return base.Channel.ADMRP_RC_SacarArticulos5(descrip, codigo, cla, lin, kit);
         }
