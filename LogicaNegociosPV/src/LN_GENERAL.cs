@@ -1,11 +1,13 @@
 using System;
 using System.Data;
 using LogicaDatos_PV;
+using EasySoft.Util;
 
 namespace LogicaNegocios_PV
 {
     /// <summary>
-    /// General business class of the point of sale: date, generic SQL, offices, payment forms, cards and document pouches. What LD_Seguridad already reads is handed on to it, the rest to LD_GENERAL.
+    /// General business class of the point of sale: date, generic SQL, offices, payment forms, cards and document pouches. What LD_Seguridad already reads is handed on to it, the rest to LD_GENERAL; the EasyCash data is the
+    /// program's parameter of that application and key.
     /// </summary>
     public class LN_GENERAL
     {
@@ -21,7 +23,7 @@ namespace LogicaNegocios_PV
 
         public DataTable EjecutarSQL(string sql, string NameTable)
         {
-            return new LD_Seguridad("PUNTOVENTA", "CONPVEASY").EjecutarSQL(sql, NameTable);
+            return new LD_GENERAL("PUNTOVENTA", "CONPVEASY").EjecutarSQL(sql, NameTable);
         }
 
         public DataTable ObtenerDatos(string TableName, string Top, string Where)
@@ -31,7 +33,7 @@ namespace LogicaNegocios_PV
 
         public string DatosEsyCash(string App, string Clave)
         {
-            return new LD_GENERAL("PUNTOVENTA", "CONPVEASY").DatosEsyCash(App, Clave);
+            return AccessPoint.GetParametro(App, Clave);
         }
 
         public DataTable ObtenerDatosOficina(string where)
