@@ -74,5 +74,79 @@ namespace LogicaDatos_PV
                 return -1;
             }
         }
+    
+
+        /// <summary>Saves every table of each data set (the plan's, then its kardex) in one transaction: "OK", or the error's message.</summary>
+        private string GrabarTablas(params DataSet[] conjuntos)
+        {
+            IDbTransaction tran = base.CrearTransaccion();
+            try
+            {
+                foreach (DataSet ds in conjuntos)
+                    if (ds != null)
+                        foreach (DataTable dt in ds.Tables)
+                            base.Grabar(dt);
+                tran.Commit();
+                return "OK";
+            }
+            catch (Exception ex)
+            {
+                tran.Rollback();
+                return ex.Message;
+            }
+        }
+
+        public string GrabarPlanInventario(DataSet dsPlanInventario, DataSet dsKardex)
+        {
+            return GrabarTablas(dsPlanInventario, dsKardex);
+        }
+
+        public string ModificarPlanArticulo(DataSet dsPlanArticulo)
+        {
+            return GrabarTablas(dsPlanArticulo);
+        }
+
+        public string GuardarPlanDescuentos(DataSet dsPlanDescuentos)
+        {
+            return GrabarTablas(dsPlanDescuentos);
+        }
+
+        /// <summary>The articles of a plan of the office in the given state, to print it.</summary>
+        public DataTable ObtenerImprimirPlan(string ID_PLAN, string OFICINA, string ESTADO)
+        {
+            DataTable dt = new DataTable("PLAN_ARTICULOS");
+            this.ComandoSelect = base.CrearComando("SELECT a.* FROM PLAN_ARTICULOS a WITH(NOLOCK) INNER JOIN PLAN_INVENTARIO p WITH(NOLOCK) ON p.ID_PLAN = a.ID_PLAN AND p.OFICINA = a.OFICINA WHERE a.ID_PLAN = @plan AND a.OFICINA = @oficina AND p.ESTADO = @estado", CommandType.Text);
+            this.ComandoSelect.Parameters.Add(new SqlParameter("@plan", ID_PLAN));
+            this.ComandoSelect.Parameters.Add(new SqlParameter("@oficina", OFICINA));
+            this.ComandoSelect.Parameters.Add(new SqlParameter("@estado", ESTADO));
+            base.Recuperar(dt);
+            return dt;
+        }
+
+        public DataTable ObtenerPlanDescuentoCabecera(string TOP, string Where)
+        {
+            return Obtener("PLAN_DESCUENTOCAB", TOP, Where);
+        }
+
+        public DataTable ObtenerPlanDescuentoDetalle(string TOP, string Where)
+        {
+            return Obtener("PLAN_DESCUENTODET", TOP, Where);
+        }
+
+        public DataTable ObtenerValorDescuento(string TOP, string Where)
+        {
+            return Obtener("PLAN_DESCUENTODET", TOP, Where);
+        }
+
+        /// <summary>The invoicing days (PLAN_FACTURACION) of a plan of the office.</summary>
+        public DataTable ObtenerPlanFacturacion(string oficina, string id_plan)
+        {
+            DataTable dt = new DataTable("PLAN_FACTURACION");
+            this.ComandoSelect = base.CrearComando("SELECT * FROM PLAN_FACTURACION WITH(NOLOCK) WHERE OFICINA = @oficina AND ID_PLAN = @plan", CommandType.Text);
+            this.ComandoSelect.Parameters.Add(new SqlParameter("@oficina", oficina));
+            this.ComandoSelect.Parameters.Add(new SqlParameter("@plan", id_plan));
+            base.Recuperar(dt);
+            return dt;
+        }
     }
 }
