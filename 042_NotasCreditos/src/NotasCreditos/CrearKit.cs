@@ -4,8 +4,7 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using PuntoVenta.Controles;
-using MessageBox.WPF.Controls;
-using MessageBoxWPF = MessageBox.WPF.Controls;
+using MessageBoxWPF;
 
 namespace NotasCreditos
 {

@@ -26,8 +26,9 @@ namespace NotasCreditos
             // Pads single-digit months, so month 7 gives "07" and the start date becomes day 01 of
             // the current month.
             string mes = DateTime.Today.Month.ToString().Length == 1 ? "0" + DateTime.Today.Month : DateTime.Today.Month.ToString();
-            dttFechaI.Text = DateTime.Parse(DateTime.Today.Year + "/" + mes + "/01").ToString();
-            dttFechaF.Text = DateTime.Today.ToString("yyyy/MM/dd");
+            // Mono's DateTimePicker.Text takes only its own display format, so dates go in through Value.
+            dttFechaI.Value = DateTime.Parse(DateTime.Today.Year + "/" + mes + "/01");
+            dttFechaF.Value = DateTime.Today;
 
             this.compania = compania;
             this.sucursal = sucursal;
@@ -104,7 +105,7 @@ namespace NotasCreditos
                 }
                 if (DateTime.Parse(dttFechaF.Text) > DateTime.Now)
                 {
-                    dttFechaF.Text = DateTime.Today.ToString("yyyy/MM/dd");
+                    dttFechaF.Value = DateTime.Today;
                 }
             }
         }

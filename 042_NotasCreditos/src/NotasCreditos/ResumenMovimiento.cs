@@ -15,8 +15,9 @@ namespace NotasCreditos
         {
             InitializeComponent();
             string month = DateTime.Today.Month.ToString().Length == 1 ? "0" + DateTime.Today.Month : DateTime.Today.Month.ToString();
-            dttFechaI.Text = DateTime.Parse(DateTime.Today.Year + "/" + month + "/01").ToString();
-            dttFechaF.Text = DateTime.Today.ToString("yyyy/MM/dd");
+            // Mono's DateTimePicker.Text takes only its own display format, so dates go in through Value.
+            dttFechaI.Value = DateTime.Parse(DateTime.Today.Year + "/" + month + "/01");
+            dttFechaF.Value = DateTime.Today;
             this.compania = compania;
             this.sucursal = sucursal;
             if (farmacia)Cargar_Oficinas(oficina);
