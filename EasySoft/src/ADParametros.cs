@@ -49,7 +49,7 @@ namespace EasySoft.LogicaDatos
             return comando;
         }
 
-        /// <summary>"@p0, @p1..." for the codes of the list, whose parameters are appended to valores.</summary>
+        /// <summary>"@p0, @p1..." for the codes of the list, whose parameters are appended to valores ('' for none).</summary>
         public static string Lista(List<object> valores, string lista)
         {
             List<string> nombres = new List<string>();
@@ -60,7 +60,7 @@ namespace EasySoft.LogicaDatos
                 nombres.Add("@p" + valores.Count);
                 valores.Add(valor);
             }
-            return nombres.Count == 0 ? "NULL" : string.Join(", ", nombres.ToArray());
+            return nombres.Count == 0 ? "''" : string.Join(", ", nombres.ToArray());
         }
 
         public static string Columna(string columna)
