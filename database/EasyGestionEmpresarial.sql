@@ -33,3 +33,7 @@ CREATE TABLE tbl_tablas (id_tabla varchar(30) NOT NULL, cx_argumento varchar(50)
 CREATE TABLE promo.tbl_ImagenCuponPromocion (icp_id_imagen varchar(50) NOT NULL PRIMARY KEY, icp_imagen varbinary(max))
 CREATE TABLE pv.tbl_Reimpresion (reim_id_reimpresion int NOT NULL PRIMARY KEY, reim_numero_documento varchar(50), reim_modulo varchar(30),
     reim_cadena_impresion varchar(max), reim_fecha datetime, reim_tipo_impresora varchar(50))
+-- 029/020 credit notes (issue 6): the store's environment (validity of credit notes), delivery articles, offices that receive returns.
+CREATE TABLE tbl_ambiente (dias_vigencia_nc int)
+CREATE TABLE pv_articulodelivery (ard_codigo varchar(20) NOT NULL PRIMARY KEY, ard_descripcion varchar(200), ard_estado char(1))
+CREATE TABLE RM_OFICINADEV (bodegadev varchar(5) NOT NULL, oficina varchar(5) NOT NULL, descripcion varchar(100), PRIMARY KEY (bodegadev, oficina))
