@@ -3,6 +3,7 @@
 # starts the hosts that the program talks to on this machine, when they are not running.
 set -euo pipefail
 RAIZ=$(cd "$(dirname "${BASH_SOURCE[0]}")/.." && pwd)
+PG_BIN=/usr/lib/postgresql/15/bin
 export MONO_IOMAP=all
 export DOTNET_CLI_TELEMETRY_OPTOUT=1 DOTNET_NOLOGO=1
 
@@ -11,6 +12,7 @@ instalar() {
     command -v mono >/dev/null || falta+=(mono-complete)
     command -v xsp4 >/dev/null || falta+=(mono-xsp4)
     command -v xvfb-run >/dev/null || falta+=(xvfb xauth)
+    [ -x "$PG_BIN/postgres" ] || falta+=(postgresql-15)
     if [ ${#falta[@]} -gt 0 ]; then
         echo "Instalando: ${falta[*]}"
         local sudo=""; [ "$(id -u)" = 0 ] || sudo=sudo
@@ -23,6 +25,51 @@ compilar() {
     dotnet build "$RAIZ/PuntoVenta.sln" -nologo -v q -clp:ErrorsOnly
 }
 
+# PostgreSQL 15 (one cluster for the machine, under /tmp) and the SQL Server stand-in (stubs/SqlServer) on
+# 127.0.0.1:1433, which runs T-SQL on it. Every worktree on the machine shares them.
+PG_DIR=/tmp/puntoventa-pg
+PG_PUERTO=5439
+SQLSERVER_PID=/tmp/puntoventa-sqlserver.pid
+
+escucha() { (exec 3<>"/dev/tcp/127.0.0.1/$1") 2>/dev/null; }
+
+postgres_iniciar() {
+    "$PG_BIN/pg_isready" -q -h 127.0.0.1 -p $PG_PUERTO && return 0
+    local como=()
+    if [ "$(id -u)" = 0 ]; then como=(runuser -u postgres --); fi
+    mkdir -p "$PG_DIR"
+    [ "$(id -u)" = 0 ] && chown postgres "$PG_DIR"
+    if [ ! -f "$PG_DIR/datos/PG_VERSION" ]; then
+        (cd "$PG_DIR" && "${como[@]}" "$PG_BIN/initdb" -D "$PG_DIR/datos" -A trust -U postgres -E UTF8 --locale=C.UTF-8 >/dev/null)
+    fi
+    (cd "$PG_DIR" && "${como[@]}" "$PG_BIN/pg_ctl" -D "$PG_DIR/datos" -l "$PG_DIR/log" -w \
+        -o "-p $PG_PUERTO -k $PG_DIR -c listen_addresses=127.0.0.1" start >/dev/null)
+}
+
+sqlserver_parar() {
+    if [ -f "$SQLSERVER_PID" ]; then
+        kill "$(cat "$SQLSERVER_PID")" 2>/dev/null || true
+        rm -f "$SQLSERVER_PID"
+        for _ in $(seq 50); do escucha 1433 || break; sleep 0.1; done
+    fi
+}
+
+# Builds the stand-in of this checkout, re-creates the databases from database/*.sql and starts it.
+sqlserver_iniciar() {
+    local dll="$RAIZ/stubs/SqlServer/bin/Debug/net10.0/SqlServer.dll"
+    dotnet build "$RAIZ/stubs/SqlServer/SqlServer.csproj" -nologo -v q -clp:ErrorsOnly >/dev/null
+    dotnet "$dll" --esquema "$RAIZ/database"
+    nohup dotnet "$dll" 1433 >/tmp/puntoventa-sqlserver.log 2>&1 &
+    echo $! > "$SQLSERVER_PID"
+    for _ in $(seq 100); do escucha 1433 && return 0; sleep 0.2; done
+    echo "El SQL Server de reemplazo no arrancó (ver /tmp/puntoventa-sqlserver.log)" >&2
+    return 1
+}
+
+# Starts what is not running; with "reiniciar", the stand-in is started again from this checkout.
 servicios() {
-    :
+    postgres_iniciar
+    if [ "${1:-}" = reiniciar ]; then sqlserver_parar; sqlserver_iniciar
+    elif ! escucha 1433; then sqlserver_iniciar
+    fi
 }
