@@ -7,7 +7,6 @@ using System.Linq;
 using System.Data;
 using System.Data.SqlClient;
 using System.Windows.Forms;
-using modGeneral;
 using LogicaNegociosPV.Proxy;
 
 namespace FormasPago

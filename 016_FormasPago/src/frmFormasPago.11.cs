@@ -3,16 +3,11 @@ namespace FormasPago
     using Clases;
     using FormasPago.Clases;
     using Generales;
-    using modArticulos;
     using modClientes;
     using modControles;
-    using modDataSets;
-    using modMiSalud;
-    using PVentas.IngresoKardex;
     using Promociones;
     using Promociones.PremiosGanados;
     using Promociones.Reportes;
-    using RemotingConnectionNC;
     using LogicaNegociosPV.Proxy;
     using System;
     using System.Collections.Generic;

@@ -6,13 +6,10 @@ using System.Collections.Generic;
 using modControles;
 using FormasPago.Clases;
 using Promociones;
-using Promociones.PromocionRealizada;
 using Promociones.PremiosGanados;
-using Promociones.PromocionMuestra;
 using LogicaNegociosPV.Proxy;
 using System.Linq;
 using modClientes;
-using modGeneralCaja;
 
 namespace FormasPago
 {

@@ -24,7 +24,7 @@ namespace FormasPago
             // The proforma helper is rebuilt on every call from the current price list, branch and
             // IVA. It receives the detail grid by ref, so later calls through it reprice the same
             // grid this form shows.
-            proforma = new FormasPago.Clases.clsProforma(strUbicacionLogicaNegocios, objConexion, ipOficina, listaPreciosCargada, strSucursalPrecios, IVA1, ref dgDetalle, strSucursal, proformaRecuperada, porcentajeProformaInicial);
+            proforma = new FormasPago.Clases.clsProforma(strUbicacionLogicaNegocios, objConexion, ipOficina, listaPreciosCargada, sucursalPrecios, IVA1, ref dgDetalle, strSucursal, proformaRecuperada, porcentajeProformaInicial);
 
             // This leaves dtConvenios.DefaultView filtered to this agreement. Later code that
             // reads dtConvenios.DefaultView.ToTable() without setting a filter relies on that.

@@ -6,18 +6,10 @@ using System.Drawing;
 using System.Windows.Forms;
 using LogicaNegociosPV.Proxy;
 using Promociones;
-using DataTableOperaciones;
-using Componentes;
 using System.Xml.Serialization;
-using TransaccionesWeb;
-using ObjetosNegocioWeb.Generales;
-using CommonEntidadesNegocio;
 using modClientes;
 using IngresoKardex;
-using modDataSets;
-using modArticulos;
 using modControles;
-using UC_CAJA;
 using System.Net.NetworkInformation;
 
 

@@ -6,15 +6,10 @@ using System.Windows.Forms;
 using System.Xml.Linq;
 using System.Xml.Serialization;
 using Generales;
-using IdentificacionCliente;
-using LogicaNegociosPV.Clases.Articulos;
-using LogicaNegociosPV.Proxy.Facturacion;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
-using modArticulos;
 using modClientes;
 using modControles;
-using modDataSets;
 using MedicacionFrecuente;
 
 namespace FormasPago

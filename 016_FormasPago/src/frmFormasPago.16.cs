@@ -3,11 +3,8 @@ using System.Data;
 using System.Windows.Forms;
 using System.Net.NetworkInformation;
 
-using DataTableOperaciones;
 using modControles;
 using FormasPago.WSCreditoPV;
-using modDataSets;
-using UC_CAJA;
 
 namespace FormasPago
 {

@@ -3,20 +3,13 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using LogicaNegociosPV;
-using WscCredito;
-using DataTableOperaciones;
 using System.Data.OleDb;
 using System.Data;
 using FormasPago.Clases;
 using System.Xml;
 using System.IO;
-using FormasPago.WSISPoli;
-using UC_CAJA;
 using Promociones;
-using CapaNegocios;
 using System.ServiceModel;
-using Empleados;
-using Convenios;
 namespace FormasPago
 {
     public partial class frmFormasPago : Form

@@ -4,16 +4,11 @@ using System.Drawing;
 using System.Windows.Forms;
 using LogicaNegociosPV.Proxy;
 using System.ServiceModel;
-using DataTableOperaciones;
 using modControles;
-using modDataSets;
 using Generales;
 using Microsoft.VisualBasic;
-using modArticulos;
 using IngresoKardex;
 using Promociones;
-using Promociones.Beneficios;
-using UC_CAJA;
 using System.Data.SqlClient;
 using System.Media;
 

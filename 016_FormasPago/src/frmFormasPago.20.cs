@@ -3,23 +3,14 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using MedicacionFrecuente;
-using modFunciones;
-using Core.Clases.Utils;
-using PalcoMsg;
-using Core.Clases;
 using Promociones;
-using Data.Config;
-using CompData.Operaciones;
-using CompData.Documentos;
 using System.Net.Sockets;
 using System.Linq;
 using System.Diagnostics;
 using System.Net.NetworkInformation;
 using modClientes;
 using System.Globalization;
-using modArticulos;
 using System.Media;
-using modDataSets;
 using FormasPago.Clases;
 
 namespace FormasPago

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using LogicaNegociosPV.Proxy;
 using modControles;
 using System.Net.NetworkInformation;
-using FormasPago.wsAfiliados;
 using FormasPago.Clases;
 using FormasPago.WSCreditoPV;
 using System.Linq.Expressions;

@@ -4,7 +4,6 @@ using System.Data;
 using System.ServiceModel;
 using System.Windows.Forms;
 using System.Diagnostics;
-using modArticulos;
 
 namespace FormasPago
 {

@@ -1,5 +1,4 @@
 using LogicaNegociosPV.Proxy;
-using modArticulos;
 using modClientes;
 using Promociones;
 using System;

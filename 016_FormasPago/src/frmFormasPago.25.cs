@@ -5,7 +5,6 @@ using System.Net.Sockets;
 using System.Windows.Forms;
 using LogicaNegociosPV;
 using LogicaNegociosPV.Proxy;
-using modArticulos;
 
 namespace FormasPago
 {

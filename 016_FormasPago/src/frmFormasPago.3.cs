@@ -3,34 +3,14 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
-using LogicaNegocios;
-using Reportes;
-using ToolBut;
-using Redimenciona;
-using PuntoVenta.clases;
-using modControlesZendetor;
-using PuntoVenta.Empresa;
-using PuntoVenta.LogicaNegocios;
 using IngresoKardex;
-using CapturaTotalFarma;
 using MedicacionFrecuente;
-using PlantillasControles;
 using Promociones.Reportes;
 using Promociones.Clases;
-using Promociones.BuscarMedicoPaciente;
-using Promociones.PromocionesDescuento;
-using Promociones.FE;
-using Datafast;
-using actualizarPrecios;
-using FactoresVenta;
 using Promociones.CodigoBarra;
 using FormasPago.Clases;
-using Promociones.Ingresar;
-using Promociones.Ver;
 using Promociones;
-using Promociones.IngresarCodigoBarra;
 using Generales;
-using DataTableOperaciones;
 
 namespace FormasPago
 {
@@ -38,415 +18,58 @@ namespace FormasPago
     public partial class frmFormasPago : Form
     {
 
-        DataTable dtValorPorPromocionAux = new DataTable();
-        DataTable dtValorPorPromocion = new DataTable(); 
-        decimal valorSubtotalNoIva = 0;
-        decimal valorFPPar = 0;
-        bool valorVPEncontrado = false;
         #region Relacionados Servicios Ventas
-         private Boolean sd_esPedido = false;
-        private string sd_ipServidorF = "";
-        Boolean SD_esFactura = true;
-        DataTable sd_dtAutorizacion=new DataTable();
-        DataTable sd_tar_aut = new DataTable();
-        string sd_PreciosSucursal="";
         #endregion
-        DataTable dtGE_PAR_ComprobantesRetencion = new DataTable("GE_PAR_ComprobantesRetencion");
     }
     #endregion
-
-
 
     public partial class frmFormasPago : Form
     {
 
         #region Variables
-        string strUbicacionLogicaNegocios = "";
-        string strUbicacionSistema = "";
-        Boolean pagoTarCheque = false;
-        string aplicaCupon = string.Empty;
-        string serieFact = "";
-        string codCajaRegistradora = "";
-        DataTable cuponesqsedebenimprimir = new DataTable();
-        string convenioTMF = "S";
-        string convenioTP = "S";
-        decimal ValorIva = 0;
-        decimal ValorSubtotalIva = 0;
-        decimal valorTarjetaCredito = 0;
         string consultaSql;
-
-        DataTable dtcupocliente;
-        string plazoCredito = "";
-        string noaplicacupon = "";
-        string numautorizacion = "";
-        DataTable dtbonoscarga = null;
-        string estadoAceptar = "";
-
-
-        bool aceptaPago = false;
 
 		#region Mapejo Datafast autorizacion automatica
 
         string autorizacionCupon;
 
-        bool aplicret = false;
-        string trackI;
-
-
-        bool listaprecio = false;
-        decimal descuento = 0, descuentob = 0, valdescuento = 0, valdescuentobar = 0;
-        string barrasdesc = "";
-        string es_factura_alquiler = "NO";
-        string trackII;
-
-
-        string strautorizacion2 = "";
-
         #endregion
 
-
-        DataTable dtFormasPago = new DataTable("FORMAS_PAGO");
-        DataTable dtformapconv = null;
-        decimal recargo = 0;
-
         #region variables de promocion
-        DataSet dsTablasPromociones = new DataSet();
-
-        DateTime dtFechaActual = DateTime.Now;
-
-
-        decimal valorExtra = 0;
-
-        decimal pago = 0;
-
-        decimal cambio = 0, totalDescuento = 0;
-
-        bool banCancelarpromociones = false;
-        decimal valTotalAux = 0;
-
-        DataTable dtPremios = new DataTable();
-        DataTable dtPremiosIva = new DataTable();
-
-        DataTable dtDescuentosTabla = new DataTable();
-        DataTable dtPromocionesCupon = new DataTable();
-        DataTable dtArticulosCupon = new DataTable();
-        DataTable dtPremiosCupon_O = new DataTable();
-
-        bool esClienteEspecifico = false;
-
-        string cedulaCliente = "";
-        string tipo_idcliente = "";
-
-        bool opcionTab = false;
-
-        DialogResult promocionYESNO = DialogResult.Abort;
-
-
-        DataTable dtPV_PROMOCIONES_MOVPREMIOS = new DataTable();
-        DataTable dtPV_PROMOCIONES_MOVPREMIOS_1 = new DataTable();
-        DataTable dtPV_PROMOCIONES_MOVPREMIOS_ACTUAL_1 = new DataTable();
-        DataTable dtPV_PROMOCIONES_MOVPREMIOS_DISP_1 = new DataTable();
-        DataTable dtPremiosSeleccionados_1 = new DataTable();
-
-        string strOficina = "";
-        string strCaja = "";
-        string ipServidorFarmacia = "";
-
-        
-        int codCajaRegistrador;
-        string strIpServer = "";
-        string strUsuario = "";
-        string strSucursal = "";
-        string strCompania = "";
-        string autorizacionSRI = "";
-        bool permitePromociones = true;
-        decimal base0 = 0;
-        decimal base12 = 0;
-        decimal valorExtraIva = 0;
-        List<string> lstPromCBUnica = new List<string>();
-
-        DataTable dtDatosPromocionesTarjetasAux = new DataTable();
-
-        string idPromocionesSinTarjeta = "";
-
-        List<string> lstPromoCBSintarjeta = new List<string>();
-
-        bool es_promocionalPVP = false;
-
-
-        DataTable dtMFNovartis = null;
-
-        DataSet dsVentasPfizer = new DataSet();
-        DataTable dtMFPfizer = null;
-        DataTable dtMFPfizerDevBon = null;
-        string strFormaPagoRecuperadaProformaFact = "";
-        DataTable dtPV_PromocionesDescuentoPromocional = new DataTable();
-        DataTable dtPV_PromocionesRecargasGanadas = new DataTable();
-
-        decimal valorPVP = 0.00m;
-        decimal SUBTOTALIVA = 0.00m;
-        decimal SUBTOTALNOIVA = 0.00m;
-        decimal IVAREAL = 0.00m;
-        decimal DESCUENTOREAL = 0.00m;
-        decimal TOTALFACT = 0.00m; 
-
-        List<string> lstPromocionSinPregunta = new List<string>();
-
-        bool PAF = false;
-        decimal valorDescuento = 0;
-        bool proformaRecuperada = false;
-        string listaselect = "";
-        string formaPagoRecuperada = "";
-        bool cantidadDiferente = false;
-        string articuloEliminados = "";
-        string formaPago = "";
-        decimal porcentajeProformaInicial = 0;
-        bool promocionProforma = false;
-
-
-
-        decimal dsctoConvProforma;
-        string tipopa = "";
-        DataTable dtPremiosConfirmadosTarjetas = new DataTable();
-        decimal valorAnteriorDescuento = 0;
-
-
-        string valorFacturaPVP = "0";
-
-
-        bool esRecetaElectronica = false;
-        string rucRecetaElectronica = "";
-        decimal copagoReceta = 0;
-        bool esValorCopagoReceta = false;
-        decimal valorCopagoReceta = 0;
-        int idConvenioRecetaElectronica = 0;
-
-
-
-
-        bool aceptaMF = false;
-
-        int nroReimpresionesMF = 0;
-
-    
-        DataTable dtLaboratorioConsentimiento = new DataTable();
-        bool productosNovartis = false;
-        DataTable dtConsentimiento = new DataTable();
-        bool aplicaConsentimiento = false;
-        string consentimiento = "Doy mi consentimiento expreso y sin reserva para uso de la información personal, contenida en este documento para el Programa Medicación Frecuente";
-
-        bool esClienteNuevo = false;
-        decimal ValorConsentimiento = 0.00m;
-        bool esProforma = false;
-        bool aplicaretencionProforma = false;
-        Boolean iniciarProforma = false;
-        bool aplicaRetencionProforma = false;
-
-        string formaPagoProforma = "";
-        string requiereDocumentos = "" ;
-        string autorizacionDescuento = "";
-        string pacienteConv = "";
 
         #region NuevosParticipanteClases
 
-        DataTable dtArticulosParticipantes = new DataTable();
-        DataTable dtClasesPArticipantes = new DataTable();
-        DataTable dtLineasParticipantes = new DataTable();
-        string tipoArticuloParticipante = "";
-        DataTable dtSegmentosParticipantes = new DataTable();
-
-
         #endregion
 
-        DataSet dsCondiciones = new DataSet();
-        DataSet dsPremios = new DataSet();
-        DataSet dsPremios1 = new DataSet();
-
-
-        DataSet dsCondicionesSinTarjeta = new DataSet();
-        DataSet dsPremiosSinTarjeta = new DataSet();
-        DataSet dsPremios1SinTarjeta = new DataSet();
-
-        DataTable dtTablaResultadoPromocionSinTarjeta = new DataTable();
-        DataTable dtPremiosSinTarjeta = new DataTable();
-        DataTable dtPremiosCupon_OSinTarjeta = new DataTable();
-        DataTable dtDatosPromocionesSinTarjeta = new DataTable();
-
-        DataTable dtTablaResultadoPromocion = new DataTable();
-
-        DataTable dtPromocionesCumplidas = new DataTable();
-        DataTable dtPromocionesCumplidasAux = new DataTable();
-
-        DataTable dtPV_PROMOCIONES_FACTURAS= new DataTable();
-        DataTable dtDescuentosTabla2 = new DataTable();
-
-
         DataTable dtUsuariosEspcial;
-
-
 
         string OBSERVACION;
         string TIPO;
 
-        clsPromociones consultaPromociones;
-        clsGeneral consultasGenerales;
-        clsMedicacionFrecuente consultasMF;
-
-        private void ver_premiosPromocionesDescuento()
-        {
-            dtPromocionesCupon.Columns.Clear();
-            dtPromocionesCupon.Rows.Clear();
-
-            dtArticulosCupon.Columns.Clear();
-            dtArticulosCupon.Rows.Clear();
-
-            dtPremiosCupon_O.Columns.Clear();
-            dtPremiosCupon_O.Rows.Clear();
-
-            dtPremiosCupon_O.Columns.Add("idpromociones");
-            dtPremiosCupon_O.Columns.Add("Codigoarticulo");
-            dtPremiosCupon_O.Columns.Add("Descripcion");
-            dtPremiosCupon_O.Columns.Add("cantidad");
-            dtPremiosCupon_O.Columns.Add("porcentajedescuento");
-            dtPremiosCupon_O.Columns.Add("maximodescuento");
-            dtPremiosCupon_O.Columns.Add("valorunitario");
-            dtPremiosCupon_O.Columns.Add("ValorReferencial");
-            dtPremiosCupon_O.Columns.Add("Total");
-            dtPremiosCupon_O.Columns.Add("OrigenPromoIntercambiable");
-
-            dtPremiosCupon_O.Columns.Add("TipoPremio", System.Type.GetType("System.Decimal"));
-            dtPremiosCupon_O.Columns.Add("Verificador");
-
-            dtPremiosCupon_O.Columns.Add("cupon");
-            dtPremiosCupon_O.Columns.Add("requiereCupon");
-
-            dtPremiosCupon_O.Columns.Add("idpromocion");
-            dtPremiosCupon_O.Columns.Add("idcupones");
-
-
-
-            // DATOS DEL CUPON
-            dtCuponesFacturaDisponiblesH = new DataTable();
-            if (dtCuponesFacturaDisponiblesH.Columns.Count == 0)
-            {
-                dtCuponesFacturaDisponiblesH.Columns.Add("IDCUPON");
-                dtCuponesFacturaDisponiblesH.Columns.Add("IDCAB_FACTURA");
-                dtCuponesFacturaDisponiblesH.Columns.Add("IDDET_FACTURA");
-                dtCuponesFacturaDisponiblesH.Columns.Add("idpromocion");
-                dtCuponesFacturaDisponiblesH.Columns.Add("nombre");
-                dtCuponesFacturaDisponiblesH.Columns.Add("ValordescuentoDetalle");
-                dtCuponesFacturaDisponiblesH.Columns.Add("Descripcion");
-                dtCuponesFacturaDisponiblesH.Columns.Add("codigoArticulo");
-                dtCuponesFacturaDisponiblesH.Columns.Add("EstadoCupon");
-                dtCuponesFacturaDisponiblesH.Columns.Add("pro_tipo_valor");
-                dtCuponesFacturaDisponiblesH.Columns.Add("fechaGeneracion");
-
-                dtCuponesFacturaDisponiblesH.Columns.Add("idcondicion");
-                dtCuponesFacturaDisponiblesH.Columns.Add("ValorDescuento");
-                
-                dtCuponesFacturaDisponiblesH.Columns.Add("ContadorPromocion");
-                dtCuponesFacturaDisponiblesH.Columns.Add("TipoGenerado");
-            }
-        }
-
-
-
         #endregion
         #endregion
-        private decimal valorPorcentajeProformaDif, valAntesDesc = 0;
 
         #region Atributos
 
-        bool bancerrar = false;
-        bool CreditoBuscado = false;
-        string strListaPrecio = string.Empty;
-        string strNoCopias = string.Empty;
-        string strCubreIva = string.Empty;
-        string strLeyenda = string.Empty;
-        string strTodasFP = string.Empty;
-        string strTodasOficinas = string.Empty;
-        string strRUCtipo = string.Empty;
-        string strIdConvenio = string.Empty;
-        string strNombreConv = string.Empty;
-        string strPorConv = string.Empty;
-        string strRucConvenio = string.Empty;
-        string strFacturaA = string.Empty;
-        string strTodasPromociones = string.Empty;
-        string tiponombreconvenio = string.Empty;
         #endregion
         #region Datatables a utilizar CE
-        decimal valorFormaPago = 0;
-        DataTable dtResultados = new DataTable();
-        DataTable dtCon = null, dtTar = null, dtRet = null, dtDatosFP = new DataTable("dtDatosFP"),
-                dtConvenioPromo = null, dtartconvenio = null, dtsegconvenio = null, dtartmfconvenio = null, dtartconveniopromo=null;
-        DataTable dtNiveles = new DataTable("TBL_NIVELES");
-        DataTable dtNIVELESARTICULOS = new DataTable();
         #endregion
-        Boolean SD_EsPedido;
-        string ipOficina = string.Empty;
 
         #region Instanciar FacturaPuntoVenta con conexion
-        FormasPago.Clases.Generales gen = new FormasPago.Clases.Generales();
-        LogicaNegociosPV.Proxy.FacturacionPV facturaPV;
         #endregion
-        bool esTarjetaDescuento = false;
-        bool esTarjeta = false;
-        bool existeCupoEfectivo = false;
-        Decimal totalCorpConvProforma = 0;
-        DataTable dtFacturasCupoEfectivo = new DataTable();
-        FormasPago.Clases.clsDistrDescuentos clsDistrDesc;
-        DataTable dtBaseConsFinal = new DataTable("dtBaseConsFinal");
-        decimal ValorIva_tarjetas = 0;
-        decimal ValorSubtotalIva_tarjetas = 0;
-        decimal valorSubtotalNoIva_tarjetas = 0;
-        decimal valormontominimo_tarjeta = 0;
-        string procesatarjetas = "";
-        DataTable dtDataFast = new DataTable("DATAFAST");
-        Boolean esManual = true;
-        Boolean tarjetaauto = false;
-    	PuntoVenta.BddPuntoVenta.PV_VOUCHERDataTable dtVoucher = new PuntoVenta.BddPuntoVenta.PV_VOUCHERDataTable();
-        string ProcesaAutorizacion = "";
-        int numEnter = 0;
-        string numtarX = "";
-        DataTable dtTipoCredito = new DataTable("VTC_TipoCredito");
-        DataTable dtPlazoTipoCredito = new DataTable("VTC_TipoCredito");
-        bool esTarjetaCreditoAutomatico = false;
-        decimal vigencia_notascredito = 0;
-        string notascredito_pago = "";
-        DataTable dtCheque = null;
-        Boolean desdeTarjeta = false;
-        DataTable dtConvenioInstitucion = new DataTable();
-        DataTable dtConvenios = new DataTable("dtConvenios");
-        int idConvCredInstituciones = 0;
-        string numeroGrupo = string.Empty;
-        int idConvCliente = 0;
-        string nombreConvCliente = "";
-        string promocionesconvenio = "";
-        bool conveniorestmf = false;
-        Boolean esCorporativo = false;
-        Boolean esConvenio = false;
-        DataTable dtDatosPromociones;
      
-        DataTable dtProductosAsignados = new DataTable();
-
-        DataTable dtClientesFact = new DataTable();
-        public bool esFacturacionServicios = false;
-
-        string FormaPagoRecuperadaProforma = "";
-        string sucursalPrecios = "";
-        
         decimal valorSobrante;
         
+        // The insurance-cover boxes that limpiaCamposSeguro clears; no designer part creates them.
+        System.Windows.Forms.TextBox txtCoberturaTotalSeguro, txtValorCoberturaTotalSeguro;
+
         private void limpiaCamposSeguro() {
             txtCoberturaTotalSeguro.Text = "";
             txtValorCoberturaTotalSeguro.Text = "";
         }
-        string listaPreciosCargada= "";
 
         #region Instanciar Promociones
         clsDistrDescuentos clsDistrDesc1;
-        PromocionesMethodos promoMet;
-        Promociones.Clases.clsProcesarDatos procesar;
         #endregion
         string usuarioCheque;
         string passcheque;

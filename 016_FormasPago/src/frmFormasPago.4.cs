@@ -6,20 +6,15 @@ using System.ServiceModel;
 using System.Windows.Forms;
 using System.Security.Cryptography;
 using System.Net.NetworkInformation;
-using modArticulos;
 using modClientes;
-using LogicaNegociosPV.Negocios;
 using LogicaNegociosPV.Proxy;
-using UC_CAJA;
 using Generales;
 using Promociones;
 using System.Linq.Expressions;
 using MedicacionFrecuente;
 using modControles;
 using System.ComponentModel;
-using DataTableOperaciones;
 using IngresoKardex;
-using modDataSets;
 
 namespace FormasPago
 {

@@ -1,5 +1,4 @@
 using MedicacionFrecuente;
-using modArticulos;
 using modClientes;
 using System;
 using System.ComponentModel;
@@ -7,7 +6,6 @@ using System.Data;
 using System.Linq;
 using System.Net.NetworkInformation;
 using System.Windows.Forms;
-using UC_CAJA;
 
 namespace FormasPago
 {

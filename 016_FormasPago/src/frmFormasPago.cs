@@ -568,12 +568,12 @@ namespace FormasPago
         {
             get
             {
-                return esFacturacionServiciosFact;
+                return esFacturacionServicios;
             }
 
             set
             {
-                esFacturacionServiciosFact = value;
+                esFacturacionServicios = value;
             }
         }
 
@@ -594,12 +594,12 @@ namespace FormasPago
         {
             get
             {
-                return dtArticulosDes;
+                return dtArticulosDesc;
             }
 
             set
             {
-                dtArticulosDes = value;
+                dtArticulosDesc = value;
             }
         }
 
@@ -655,19 +655,19 @@ namespace FormasPago
         }
 
         /// <summary>
-        /// Despite the txt prefix, txtDescuento is a string field and not a text box. Setting this
+        /// Despite the txt prefix, this is the string strTxtDescuento and not a text box. Setting this
         /// property changes no control on the screen.
         /// </summary>
         public string TxtDescuento
         {
             get
             {
-                return txtDescuento;
+                return strTxtDescuento;
             }
 
             set
             {
-                txtDescuento = value;
+                strTxtDescuento = value;
             }
         }
 

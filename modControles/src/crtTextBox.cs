@@ -8,5 +8,62 @@ namespace modControles
     /// </summary>
     public class crtTextBox : TextBox
     {
+        /// <summary>The kind of text the box takes (016's designers set one per box).</summary>
+        public enum TipoTB { Texto, TEXTO_MUTILINEA, Alfabetico, SoloAlfab, Numerico, SoloNumeros, Entero, ENTERO, NumEntero, SoloEnteros, CEDULA, TELEFONO, NUMEROS_PUNTOS, Decimal, Decimales, DecimalPositivo, NumDecimal, SoloNumDecimal, ECONOMICO }
+
+        public enum ValidationModes { None, Ninguno, NO_VALIDA, Basic, Locked }
+
+        /// <summary>What the box takes: keys that do not fit the kind are dropped as they are typed.</summary>
+        public TipoTB TIPOTEXTBOX { get; set; }
+
+        public ValidationModes ValidationMode { get; set; }
+
+        public string ValidationText { get; set; }
+
+        /// <summary>The box's text, under the name the payment screens use.</summary>
+        public string Texto
+        {
+            get { return Text; }
+            set { Text = value; }
+        }
+
+        protected override void OnKeyPress(KeyPressEventArgs e)
+        {
+            char c = e.KeyChar;
+            if (!char.IsControl(c))
+            {
+                switch (TIPOTEXTBOX)
+                {
+                    case TipoTB.Alfabetico:
+                    case TipoTB.SoloAlfab:
+                        e.Handled = !(char.IsLetter(c) || c == ' ');
+                        break;
+                    case TipoTB.Numerico:
+                    case TipoTB.SoloNumeros:
+                    case TipoTB.Entero:
+                    case TipoTB.ENTERO:
+                    case TipoTB.NumEntero:
+                    case TipoTB.SoloEnteros:
+                    case TipoTB.CEDULA:
+                    case TipoTB.TELEFONO:
+                        e.Handled = !char.IsDigit(c);
+                        break;
+                    case TipoTB.NUMEROS_PUNTOS:
+                        e.Handled = !(char.IsDigit(c) || c == '.');
+                        break;
+                    case TipoTB.Decimal:
+                    case TipoTB.Decimales:
+                    case TipoTB.DecimalPositivo:
+                    case TipoTB.NumDecimal:
+                    case TipoTB.SoloNumDecimal:
+                    case TipoTB.ECONOMICO:
+                        bool separador = (c == '.' || c == ',') && Text.IndexOf('.') < 0 && Text.IndexOf(',') < 0;
+                        bool signo = c == '-' && TIPOTEXTBOX == TipoTB.Decimal && SelectionStart == 0 && !Text.StartsWith("-");
+                        e.Handled = !(char.IsDigit(c) || separador || signo);
+                        break;
+                }
+            }
+            base.OnKeyPress(e);
+        }
     }
 }

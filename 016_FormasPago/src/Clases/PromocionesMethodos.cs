@@ -2,14 +2,12 @@
 
 namespace FormasPago.Clases
 {
-    using UC_CAJA;
     using System;
     using System.Collections.Generic;
     using System.Data;
     using System.Linq;
     using System.Windows.Forms;
     using PuntoVenta;
-    using FormasPago.Reportes;
     using Promociones;
     using Promociones.Reportes;
     /// <summary>

@@ -1,10 +1,9 @@
 using System;
 using System.Windows.Forms;
-using modControles;
 
-namespace PuntoVenta.Controles
+namespace modControles
 {
-    internal static class clsControlValidator
+    public static class clsControlValidator
     {
         public static bool ErrorVacio(ref crtTextBox tb,ref ErrorProvider ep)
         {
