@@ -1,0 +1,99 @@
+using System;
+using System.Data;
+using System.Windows.Forms;
+using FormasPago;
+using LogicaNegociosPV.Proxy;
+
+namespace PuntoVenta
+{
+    static partial class Pantallas
+    {
+        /// <summary>
+        /// 016's payment screen, as the invoice screen opens it once the lines are entered:
+        /// PuntoVenta FormasPago cliente articulo cantidad[+fraccion] [articulo cantidad[+fraccion] ...].
+        /// The customer and the articles are looked up, and the articles priced, through the facade (in the mode of
+        /// the setting UbicacionLogicaNegocio); office, till, user and the like come from the settings. On accept the
+        /// payment rows that the screen hands back are written to the output.
+        /// </summary>
+        static readonly object FormasPago = Program.Registrar("FormasPago", args =>
+        {
+            if (args.Length < 3 || args.Length % 2 == 0)
+                throw new ArgumentException("Uso: PuntoVenta FormasPago <cliente> <articulo> <cantidad[+fraccion]> [<articulo> <cantidad[+fraccion]> ...]");
+            string ubicacion = Program.Parametro("UbicacionLogicaNegocio", "LOCAL");
+            string oficina = Program.Parametro("Oficina", "001"), sucursal = Program.Parametro("Sucursal", "003");
+            decimal iva = decimal.Parse(Program.Parametro("IVA", "12"), System.Globalization.CultureInfo.InvariantCulture);
+            FacturacionPV facturaPV = new FacturacionPV(ubicacion, null);
+
+            DataTable clientes = facturaPV.ObtenerCliente("", args[0], "");
+            if (clientes == null || clientes.Rows.Count == 0 || !clientes.Columns.Contains("numero_idcliente"))
+                throw new ArgumentException("No hay un cliente " + args[0]);
+            clientes.DefaultView.RowFilter = "numero_idcliente = '" + args[0].Replace("'", "''") + "'";
+            clientes = clientes.DefaultView.ToTable();
+
+            // The invoice screen's grid, in the columns the payment screen reads (it reads pvf and vtotalI also as
+            // columns 6 and 11), and the articles assigned to the sale.
+            DataGridView detalle = new DataGridView { AllowUserToAddRows = false };
+            foreach (string columna in new[] { "codarticulo", "Nombre", "cantidad", "fraccion", "valor_pos", "iva", "pvf", "vu", "vt", "vDescuento",
+                "vtotalPVP", "vtotalI", "pvfAux", "PrecioMadre", "vdescProm", "vdescCab", "descAcumulado", "tieneProm", "idProm", "aplicaDsctos",
+                "idClase", "idLinea", "cod_nivel", "descArticulo" })
+                detalle.Columns.Add(columna, columna);
+            DataTable asignados = new DataTable("dtProductosAsignados");
+            foreach (string columna in new[] { "codigo", "es_mf", "codigonovartis", "estadoMF_anterior" })
+                asignados.Columns.Add(columna);
+
+            decimal subtotalIva = 0, subtotalNoIva = 0, totalPVP = 0;
+            for (int i = 1; i < args.Length; i += 2)
+            {
+                DataTable articulos = facturaPV.ObtenerArticulo(args[i], "", "", oficina, "", sucursal);
+                DataRow articulo = articulos == null || !articulos.Columns.Contains("codigo") ? null
+                    : Array.Find(articulos.Select(), a => a["codigo"].ToString() == args[i]);
+                if (articulo == null)
+                    throw new ArgumentException("No hay un artículo " + args[i]);
+                string[] cantidades = args[i + 1].Split('+');
+                int cantidad = int.Parse(cantidades[0]), fraccion = cantidades.Length > 1 ? int.Parse(cantidades[1]) : 0;
+                int valorPos = Math.Max(1, Convert.ToInt32(articulo["valor_pos"]));
+                string conIva = articulo["iva"].ToString() == "S" || articulo["iva"].ToString() == "1" ? "S" : "N";
+                decimal unidades = cantidad * valorPos + fraccion;
+                decimal pvf = Math.Round(Convert.ToDecimal(articulo["pvf"]) / valorPos, 4);
+                decimal pvp = articulos.Columns.Contains("pvp") && articulo["pvp"] != DBNull.Value ? Math.Round(Convert.ToDecimal(articulo["pvp"]) / valorPos, 4) : pvf;
+                decimal vt = Math.Round(unidades * pvf, 4), vtPVP = Math.Round(unidades * pvp, 4);
+                decimal factorIva = conIva == "S" ? 1 + iva / 100 : 1;
+                detalle.Rows.Add(articulo["codigo"], articulo["descripcion"], cantidad, fraccion, valorPos, conIva, pvf, pvf, vt, vt,
+                    Math.Round(vtPVP * factorIva, 4), Math.Round(vt * factorIva, 4), pvf, "0", null, null, 0, "", "", "S",
+                    articulo["clase"], articulo["linea"], articulos.Columns.Contains("cod_nivel") ? articulo["cod_nivel"] : "", 0);
+                asignados.Rows.Add(articulo["codigo"], articulos.Columns.Contains("es_mf") ? articulo["es_mf"] : "N", "", 0);
+                if (conIva == "S")
+                    subtotalIva += vt;
+                else
+                    subtotalNoIva += vt;
+                totalPVP += Math.Round(vtPVP * factorIva, 4);
+            }
+            subtotalIva = Math.Round(subtotalIva, 2);
+            subtotalNoIva = Math.Round(subtotalNoIva, 2);
+            decimal valorIva = Math.Round(subtotalIva * iva / 100, 2);
+
+            // The sale's facts for the promotion engine, and the promotions in force: none are loaded here.
+            DataTable datosFacturacion = new DataTable("dtDatosPromociones");
+            foreach (string columna in new[] { "CODIGO", "CODARTICULO", "VALOR", "Valor_pos", "PVP", "PCADENA", "VTOTAL", "IVA", "TIPO", "CLASE", "LINEA" })
+                datosFacturacion.Columns.Add(columna);
+
+            frmFormasPago pago = new frmFormasPago(ubicacion, null, subtotalIva + subtotalNoIva + valorIva, valorIva, subtotalIva, subtotalNoIva,
+                ref detalle, asignados, clientes, iva, new DataSet(), datosFacturacion, args[0], oficina, Program.Parametro("IdBodega", "001"),
+                Program.Parametro("Caja", "1"), Program.Parametro("Usuario", "usuario_demo"), sucursal, Program.Parametro("Compania", "002"),
+                false, Program.Parametro("TipoDocumento", "1"), false, "", false, Program.Parametro("UbicacionSistema", "FARMACIA"),
+                Program.Parametro("UsuarioCheque", ""), Program.Parametro("NombreOficina", ""), Program.Parametro("NombreSucursal", ""),
+                Program.Parametro("CentroCosto", ""), 0, Program.Parametro("ClaveCheque", ""), Program.Parametro("Moneda", "USD"),
+                Program.Parametro("Usuario", "usuario_demo"));
+            pago.DtClientes = clientes;
+            pago.ValorFacturaPVP = Math.Round(totalPVP, 2).ToString();
+            pago.FormClosed += (s, e) =>
+            {
+                if (!pago.bancerrar)
+                    return;
+                foreach (DataRow fila in pago.dtFormasPago.Rows)
+                    Console.WriteLine(string.Join("\t", Array.ConvertAll(fila.ItemArray, Convert.ToString)));
+            };
+            return pago;
+        });
+    }
+}
