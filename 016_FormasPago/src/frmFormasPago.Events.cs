@@ -430,6 +430,7 @@ namespace FormasPago
                     else
                         nuevafila[3] = 1;
                     dgFormasPago.Rows.Add(nuevafila);
+                    nuevafila[2] = 0;
                     dtFormasPago.Rows.Add(nuevafila);
 
                     DataRow filas = dtDatosFP.NewRow();
@@ -593,6 +594,7 @@ namespace FormasPago
                         else
                             nuevafila[3] = 1;
                         dgFormasPago.Rows.Add(nuevafila);
+                        nuevafila[2] = 0;
                         dtFormasPago.Rows.Add(nuevafila);
                         DataRow filas = dtDatosFP.NewRow();
                         filas["ABREVIATURA"] = "BON";

@@ -38,6 +38,9 @@ namespace PuntoVenta
                 "idClase", "idLinea", "cod_nivel", "descArticulo" })
                 detalle.Columns.Add(columna, columna);
             DataTable asignados = new DataTable("dtProductosAsignados");
+            // The sale's virtual articles (services: top-ups and the like), which the withholding takes apart from goods.
+            DataTable virtuales = new DataTable("dtArticulosVirtualesRecargas");
+            virtuales.Columns.Add("codigo");
             foreach (string columna in new[] { "codigo", "es_mf", "codigonovartis", "estadoMF_anterior" })
                 asignados.Columns.Add(columna);
 
@@ -54,7 +57,9 @@ namespace PuntoVenta
                 int valorPos = Math.Max(1, Convert.ToInt32(articulo["valor_pos"]));
                 string conIva = articulo["iva"].ToString() == "S" || articulo["iva"].ToString() == "1" ? "S" : "N";
                 decimal unidades = cantidad * valorPos + fraccion;
-                decimal pvf = Math.Round(Convert.ToDecimal(articulo["pvf"]) / valorPos, 4);
+                // The branch's price (PRECIO_ACT) comes as pvf, after the article's own columns: where those hold a pvf
+                // too, the branch's is the second (pvf1).
+                decimal pvf = Math.Round(Convert.ToDecimal(articulo[articulos.Columns.Contains("pvf1") ? "pvf1" : "pvf"]) / valorPos, 4);
                 decimal pvp = articulos.Columns.Contains("pvp") && articulo["pvp"] != DBNull.Value ? Math.Round(Convert.ToDecimal(articulo["pvp"]) / valorPos, 4) : pvf;
                 decimal vt = Math.Round(unidades * pvf, 4), vtPVP = Math.Round(unidades * pvp, 4);
                 decimal factorIva = conIva == "S" ? 1 + iva / 100 : 1;
@@ -62,6 +67,8 @@ namespace PuntoVenta
                     Math.Round(vtPVP * factorIva, 4), Math.Round(vt * factorIva, 4), pvf, "0", null, null, 0, "", "", "S",
                     articulo["clase"], articulo["linea"], articulos.Columns.Contains("cod_nivel") ? articulo["cod_nivel"] : "", 0);
                 asignados.Rows.Add(articulo["codigo"], articulos.Columns.Contains("es_mf") ? articulo["es_mf"] : "N", "", 0);
+                if (articulos.Columns.Contains("es_virtual") && articulo["es_virtual"].ToString() == "S")
+                    virtuales.Rows.Add(articulo["codigo"]);
                 if (conIva == "S")
                     subtotalIva += vt;
                 else
@@ -85,6 +92,10 @@ namespace PuntoVenta
                 Program.Parametro("CentroCosto", ""), 0, Program.Parametro("ClaveCheque", ""), Program.Parametro("Moneda", "USD"),
                 Program.Parametro("Usuario", "usuario_demo"));
             pago.DtClientes = clientes;
+            pago.dtArticulosVirtualesRecargas = virtuales;
+            // The sale is priced with the branch's list, which the card and cheque prices start from.
+            pago.StrSucursalPrecios = sucursal;
+            pago.StrlistaPreciosCargada = sucursal;
             pago.ValorFacturaPVP = Math.Round(totalPVP, 2).ToString();
             pago.FormClosed += (s, e) =>
             {
