@@ -10,15 +10,24 @@ namespace PuntoVenta
     {
         /// <summary>
         /// 016's payment screen, as the invoice screen opens it once the lines are entered:
-        /// PuntoVenta FormasPago cliente articulo cantidad[+fraccion] [articulo cantidad[+fraccion] ...].
+        /// PuntoVenta FormasPago [proforma] cliente articulo cantidad[+fraccion] [articulo cantidad[+fraccion] ...].
         /// The customer and the articles are looked up, and the articles priced, through the facade (in the mode of
         /// the setting UbicacionLogicaNegocio); office, till, user and the like come from the settings. On accept the
-        /// payment rows that the screen hands back are written to the output.
+        /// payment rows that the screen hands back are written to the output. With "proforma" it is opened as the
+        /// quotation screen opens it, to price the quotation for the form of payment chosen, which is written out
+        /// with the lines' prices (the list's, and the form of payment's).
         /// </summary>
-        static readonly object FormasPago = Program.Registrar("FormasPago", args =>
+        static readonly object FormasPago = Program.Registrar("FormasPago", argumentos =>
         {
+            bool proforma = argumentos.Length > 0 && argumentos[0] == "proforma";
+            string[] args = argumentos;
+            if (proforma)
+            {
+                args = new string[argumentos.Length - 1];
+                Array.Copy(argumentos, 1, args, 0, args.Length);
+            }
             if (args.Length < 3 || args.Length % 2 == 0)
-                throw new ArgumentException("Uso: PuntoVenta FormasPago <cliente> <articulo> <cantidad[+fraccion]> [<articulo> <cantidad[+fraccion]> ...]");
+                throw new ArgumentException("Uso: PuntoVenta FormasPago [proforma] <cliente> <articulo> <cantidad[+fraccion]> [<articulo> <cantidad[+fraccion]> ...]");
             string ubicacion = Program.Parametro("UbicacionLogicaNegocio", "LOCAL");
             string oficina = Program.Parametro("Oficina", "001"), sucursal = Program.Parametro("Sucursal", "003");
             decimal iva = decimal.Parse(Program.Parametro("IVA", "12"), System.Globalization.CultureInfo.InvariantCulture);
@@ -31,12 +40,19 @@ namespace PuntoVenta
             clientes = clientes.DefaultView.ToTable();
 
             // The invoice screen's grid, in the columns the payment screen reads (it reads pvf and vtotalI also as
-            // columns 6 and 11), and the articles assigned to the sale.
-            DataGridView detalle = new DataGridView { AllowUserToAddRows = false };
-            foreach (string columna in new[] { "codarticulo", "Nombre", "cantidad", "fraccion", "valor_pos", "iva", "pvf", "vu", "vt", "vDescuento",
+            // columns 6 and 11; the quotation screen's grid has the article's discount before them, at 6, so 7 and 12),
+            // and the articles assigned to the sale.
+            string[] columnas = { "codarticulo", "Nombre", "cantidad", "fraccion", "valor_pos", "iva", "pvf", "vu", "vt", "vDescuento",
                 "vtotalPVP", "vtotalI", "pvfAux", "PrecioMadre", "vdescProm", "vdescCab", "descAcumulado", "tieneProm", "idProm", "aplicaDsctos",
-                "idClase", "idLinea", "cod_nivel", "descArticulo" })
+                "idClase", "idLinea", "cod_nivel", "descArticulo" };
+            DataGridView detalle = new DataGridView { AllowUserToAddRows = false };
+            foreach (string columna in columnas)
                 detalle.Columns.Add(columna, columna);
+            if (proforma)
+            {
+                detalle.Columns.Remove("descArticulo");
+                detalle.Columns.Insert(6, new DataGridViewTextBoxColumn { Name = "descArticulo" });
+            }
             DataTable asignados = new DataTable("dtProductosAsignados");
             // The sale's virtual articles (services: top-ups and the like), which the withholding takes apart from goods.
             DataTable virtuales = new DataTable("dtArticulosVirtualesRecargas");
@@ -63,9 +79,12 @@ namespace PuntoVenta
                 decimal pvp = articulos.Columns.Contains("pvp") && articulo["pvp"] != DBNull.Value ? Math.Round(Convert.ToDecimal(articulo["pvp"]) / valorPos, 4) : pvf;
                 decimal vt = Math.Round(unidades * pvf, 4), vtPVP = Math.Round(unidades * pvp, 4);
                 decimal factorIva = conIva == "S" ? 1 + iva / 100 : 1;
-                detalle.Rows.Add(articulo["codigo"], articulo["descripcion"], cantidad, fraccion, valorPos, conIva, pvf, pvf, vt, vt,
+                DataGridViewRow linea = detalle.Rows[detalle.Rows.Add()];
+                object[] valores = { articulo["codigo"], articulo["descripcion"], cantidad, fraccion, valorPos, conIva, pvf, pvf, vt, vt,
                     Math.Round(vtPVP * factorIva, 4), Math.Round(vt * factorIva, 4), pvf, "0", null, null, 0, "", "", "S",
-                    articulo["clase"], articulo["linea"], articulos.Columns.Contains("cod_nivel") ? articulo["cod_nivel"] : "", 0);
+                    articulo["clase"], articulo["linea"], articulos.Columns.Contains("cod_nivel") ? articulo["cod_nivel"] : "", 0 };
+                for (int c = 0; c < columnas.Length; c++)
+                    linea.Cells[columnas[c]].Value = valores[c];
                 asignados.Rows.Add(articulo["codigo"], articulos.Columns.Contains("es_mf") ? articulo["es_mf"] : "N", "", 0);
                 if (articulos.Columns.Contains("es_virtual") && articulo["es_virtual"].ToString() == "S")
                     virtuales.Rows.Add(articulo["codigo"]);
@@ -97,12 +116,18 @@ namespace PuntoVenta
             pago.StrSucursalPrecios = sucursal;
             pago.StrlistaPreciosCargada = sucursal;
             pago.ValorFacturaPVP = Math.Round(totalPVP, 2).ToString();
+            pago.IniciarProformas = proforma;
             pago.FormClosed += (s, e) =>
             {
-                if (!pago.bancerrar)
-                    return;
-                foreach (DataRow fila in pago.dtFormasPago.Rows)
-                    Console.WriteLine(string.Join("\t", Array.ConvertAll(fila.ItemArray, Convert.ToString)));
+                if (pago.bancerrar)
+                    foreach (DataRow fila in pago.dtFormasPago.Rows)
+                        Console.WriteLine(string.Join("\t", Array.ConvertAll(fila.ItemArray, Convert.ToString)));
+                if (proforma && pago.bancerrarFP)
+                {
+                    Console.WriteLine(pago.FormaPagoProforma);
+                    foreach (DataGridViewRow linea in detalle.Rows)
+                        Console.WriteLine(linea.Cells["codarticulo"].Value + "\t" + linea.Cells["pvf"].Value + "\t" + linea.Cells["pvfAux"].Value);
+                }
             };
             return pago;
         });
