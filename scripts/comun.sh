@@ -24,5 +24,22 @@ compilar() {
 }
 
 servicios() {
-    :
+    impresora
+}
+
+# The printer stand-in (stubs/Etiquetas): a CUPS queue "Etiquetas", the default printer, that keeps each
+# job as <temp>/Etiquetas/<job>.ps (043's labels print on the default printer).
+impresora() {
+    if ! command -v cupsd >/dev/null || ! command -v lpadmin >/dev/null; then
+        echo "Instalando: cups-daemon cups-client"
+        DEBIAN_FRONTEND=noninteractive apt-get install -y -qq --no-install-recommends cups-daemon cups-client >/dev/null
+    fi
+    install -m 755 "$RAIZ/stubs/Etiquetas/etiquetas" /usr/lib/cups/backend/etiquetas
+    if ! lpstat -r 2>/dev/null | grep -qx "scheduler is running"; then
+        mkdir -p /run/cups
+        /usr/sbin/cupsd
+        for _ in $(seq 50); do lpstat -r 2>/dev/null | grep -qx "scheduler is running" && break; sleep 0.1; done
+    fi
+    lpstat -p Etiquetas >/dev/null 2>&1 || lpadmin -p Etiquetas -E -v "etiquetas:${TMPDIR:-/tmp}/Etiquetas"
+    lpadmin -d Etiquetas
 }
