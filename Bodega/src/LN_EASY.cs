@@ -39,9 +39,9 @@ namespace Bodega.LogicaNegocios
         /// the rows), saves the header and detail on the WMS database, and on the ERP database the
         /// virtual transfer that the pharmacy receives, the kardex tables (exit at the origin, entry at
         /// the destination) and the remission guide that xmlCabecera and xmlDetalle describe (ADO rows),
-        /// numbered from the office's active sequence of its kind. datosGuia is
-        /// "compania|sucursal|oficina|caja|usuario|idbodega|documento|columna del número|ip|consulta de
-        /// la cabecera|consulta del detalle|columna de la secuencia|servidor". Answers "OK|folio" or the error.
+        /// numbered from the active sequence (Secuencia) of its kind at the user's emission point. datosGuia
+        /// is "compania|sucursal|oficina|punto de emisión|usuario|idbodega|documento|columna del número|ip|
+        /// consulta de la cabecera|consulta del detalle|...". Answers "OK|folio" or the error.
         /// </summary>
         public object GrabarTraspasoFarmacia(DataTable dtVirtCab, DataTable dtVirtDet, DataTable dtCab, DataTable dtDet, object[] kardex,
             string datosGuia, string xmlCabecera, string xmlDetalle)
@@ -72,17 +72,19 @@ namespace Bodega.LogicaNegocios
                 DataTable guia = Filas(LN_GENERAL.Consultar(easy, "tbl_maestroguiaremision", datos[9]), xmlCabecera);
                 DataTable guiaDet = Filas(LN_GENERAL.Consultar(easy, "tbl_detalleguiaremision", datos[10]), xmlDetalle);
                 DataRow cabecera = guia.Rows[0];
-                string secuencia = ADParametros.Columna(datos[11]);
-                string filtro = " FROM Secuencia WHERE Oficina = @p0 AND tipo_doc = @p1 AND estado_autorizacion = 'Activa' AND estado_secuencia = 'Activa'";
                 DataTable dtSecuencia = new DataTable("Secuencia");
-                easy.ComandoSelect = ADParametros.Agregar(easy.CrearComando("SELECT " + secuencia + " + 1, digitos_secuencia_SRI" + filtro, CommandType.Text), datos[2], cabecera["tipo_mov"]);
+                string filtro = " FROM Secuencia WHERE Compania = @p0 AND Sucursal = @p1 AND Oficina = @p2 AND NumeroSerieOficina = @p3 AND tipo_doc = @p4"
+                    + " AND estado_autorizacion = 'Activa' AND estado_secuencia = 'Activa'";
+                object[] clave = { datos[0], datos[1], datos[2], datos[3], cabecera["tipo_mov"] };
+                easy.ComandoSelect = ADParametros.Agregar(easy.CrearComando("SELECT ISNULL(numero_doc, 0) + 1, NumeroSerieSucursal, digitos_secuencia_SRI" + filtro, CommandType.Text), clave);
                 easy.Recuperar(dtSecuencia);
                 if (dtSecuencia.Rows.Count == 0)
-                    throw new Exception("No existe una secuencia activa de guías de remisión para la oficina " + datos[2]);
-                long numero = Convert.ToInt64(dtSecuencia.Rows[0][0]);
-                easy.EjecutarNoQuery(ADParametros.Agregar(easy.CrearComando("UPDATE Secuencia SET " + secuencia + " = @p2" + filtro.Substring(" FROM Secuencia".Length), CommandType.Text),
-                    datos[2], cabecera["tipo_mov"], numero));
-                cabecera["no_guia"] = datos[2] + "-" + datos[3].PadLeft(3, '0') + "-" + numero.ToString().PadLeft(Convert.ToInt32(dtSecuencia.Rows[0][1]), '0');
+                    throw new Exception("No existe una secuencia activa de guías de remisión para el punto de emisión " + datos[2] + "-" + datos[3]);
+                DataRow secuencia = dtSecuencia.Rows[0];
+                long numero = Convert.ToInt64(secuencia[0]);
+                easy.EjecutarNoQuery(ADParametros.Agregar(easy.CrearComando("UPDATE Secuencia SET numero_doc = @p5" + filtro.Substring(" FROM Secuencia".Length), CommandType.Text),
+                    datos[0], datos[1], datos[2], datos[3], cabecera["tipo_mov"], numero));
+                cabecera["no_guia"] = secuencia[1] + "-" + datos[3] + "-" + numero.ToString().PadLeft(Convert.ToInt32(secuencia[2]), '0');
                 cabecera["num_mov"] = folio;
                 foreach (DataTable dt in new DataTable[] { guia, guiaDet })
                     foreach (DataRow fila in dt.Rows)

@@ -1,0 +1,3 @@
+-- 043 transfers (issue 13): the cost centre of each office.
+CREATE TABLE ctcosto (compania varchar(5) NOT NULL, sucursal varchar(5) NOT NULL, oficina varchar(5) NOT NULL, ctcosto varchar(20) NOT NULL,
+    descripcion varchar(100), PRIMARY KEY (compania, sucursal, oficina, ctcosto))
