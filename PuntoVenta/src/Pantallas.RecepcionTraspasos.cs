@@ -29,13 +29,14 @@ namespace PuntoVenta
         });
 
         // The pharmacy's screens (receive a transfer, verify the packages of the pending ones): its office and
-        // warehouse (the settings OficinaFarmacia and IdBodegaFarmacia, or the arguments [oficina idbodega]),
-        // company, branch, user and currency from the settings.
+        // warehouse (the settings OficinaFarmacia and IdBodegaFarmacia, or the arguments [oficina idbodega]; the
+        // screens look for the transfers whose destination warehouse is the office's code), company, branch, user
+        // and currency from the settings.
         static readonly object RecepcionTraspaso = Program.Registrar("RecepcionTraspaso", args => new frm_RecepcionTraspaso
         {
             USUARIO = Program.Parametro("Usuario", "usuario_demo"),
-            OFICINA = args.Length > 0 ? args[0] : Program.Parametro("OficinaFarmacia", "118"),
-            IDBODEGA = args.Length > 1 ? args[1] : Program.Parametro("IdBodegaFarmacia", "168"),
+            OFICINA = args.Length > 0 ? args[0] : Program.Parametro("OficinaFarmacia", "115"),
+            IDBODEGA = args.Length > 1 ? args[1] : Program.Parametro("IdBodegaFarmacia", "115"),
             COMPANIA = Program.Parametro("Compania", "002"),
             SUCURSAL = Program.Parametro("Sucursal", "003"),
             MONEDA = Program.Parametro("Moneda", "USD")
@@ -44,8 +45,8 @@ namespace PuntoVenta
         static readonly object VerificMercaderia = Program.Registrar("VerificMercaderia", args => new frmVerificMercaderia
         {
             USUARIO = Program.Parametro("Usuario", "usuario_demo"),
-            OFICINA = args.Length > 0 ? args[0] : Program.Parametro("OficinaFarmacia", "118"),
-            IDBODEGA = args.Length > 1 ? args[1] : Program.Parametro("IdBodegaFarmacia", "168")
+            OFICINA = args.Length > 0 ? args[0] : Program.Parametro("OficinaFarmacia", "115"),
+            IDBODEGA = args.Length > 1 ? args[1] : Program.Parametro("IdBodegaFarmacia", "115")
         });
 
         // The check of one transfer's packages: its boxes, bales and bags from its header (VIRT_TRASPASOCAB),
