@@ -4,7 +4,7 @@ CREATE TABLE tbl_familias (idfamilia int NOT NULL PRIMARY KEY, descripcion varch
 CREATE TABLE tbl_concentracion (idconcentracion int NOT NULL PRIMARY KEY, descripcion varchar(100), estado char(1));
 CREATE TABLE tbl_empaques (idempaque int NOT NULL PRIMARY KEY, descripcion varchar(100), estado char(1));
 CREATE TABLE tbl_presentacion (idpresentacion int NOT NULL PRIMARY KEY, descripcion varchar(100), estado char(1));
-CREATE TABLE tbl_niveles (codigo varchar(20) NOT NULL PRIMARY KEY, descripcion varchar(100), codigo_padre varchar(20), profundidad int, estado char(1));
+CREATE TABLE tbl_nivel (cod_nivel int NOT NULL PRIMARY KEY, cod_Padre int, descripcion varchar(100), profundidad int);
 CREATE TABLE tbl_articulos_psicotropicos (codigo varchar(20) NOT NULL PRIMARY KEY, codigo_psicotropico int, descripcion varchar(200), estado char(1));
 CREATE TABLE tbl_usuarios_bodegas (usuario varchar(30) NOT NULL PRIMARY KEY, compania varchar(3), sucursal varchar(3), oficina varchar(3), idbodega varchar(3));
 -- 033 and 037: the seeding of a pharmacy's stock (tipo 'S'), one header a pharmacy, and its articles.

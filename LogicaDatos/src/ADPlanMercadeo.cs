@@ -145,8 +145,8 @@ namespace LogicaDatos
             string descripcion)
         {
             return ADParametros.Consultar(this, "tbl_articulos", "SELECT codigo, descripcion, clase, linea FROM " + Easy + "tbl_articulos WITH(NOLOCK) " +
-                "WHERE compania=@p0 AND linea=@p1 AND clase=@p2 AND " + ADParametros.Columna(columna) + " LIKE @p3 ORDER BY descripcion",
-                compania, Convert.ToInt32(linea), clase, "%" + descripcion + "%");
+                "WHERE compania=@p0 AND CONVERT(VARCHAR(10),linea)=@p1 AND clase=@p2 AND " + ADParametros.Columna(columna) + " LIKE @p3 ORDER BY descripcion",
+                compania, linea, clase, "%" + descripcion + "%");
         }
 
         /// <summary>Active offices of the company; each empty filter takes all.</summary>
@@ -293,7 +293,7 @@ namespace LogicaDatos
         public DataTable sacarVLineas(string Abr, string idPlan)
         {
             return ADParametros.Consultar(this, "Plan_Mercadeo_Lineas", "SELECT p.clase, p.linea, l.descripcion FROM Plan_Mercadeo_Lineas p WITH(NOLOCK) LEFT JOIN " + Easy + "tbl_lineas l WITH(NOLOCK) " +
-                "ON l.clase=p.clase AND l.linea=p.linea WHERE p.abreviatura=@p0 AND p.id_plan=@p1 ORDER BY p.clase, p.linea", Abr, Convert.ToInt64(idPlan));
+                "ON l.clase=p.clase AND CONVERT(VARCHAR(10),l.linea)=p.linea WHERE p.abreviatura=@p0 AND p.id_plan=@p1 ORDER BY p.clase, p.linea", Abr, Convert.ToInt64(idPlan));
         }
 
         public DataTable sacarVClases(string Abr, string idPlan)

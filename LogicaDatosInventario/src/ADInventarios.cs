@@ -24,14 +24,14 @@ namespace LogicaDatosInventario
         {
             { "marca", "tbl_marcas" }, { "familia", "tbl_familias" }, { "concentracion", "tbl_concentracion" },
             { "empaque", "tbl_empaques" }, { "unidadmedida", "tbl_unidadmedida" }, { "presentacion", "tbl_presentacion" },
-            { "clase", "tbl_clases" }, { "linea", "tbl_lineas" }, { "nivel", "tbl_niveles" }
+            { "clase", "tbl_clases" }, { "linea", "tbl_lineas" }, { "nivel", "tbl_nivel" }
         };
 
         private static readonly Dictionary<string, string[]> claves = new Dictionary<string, string[]>(StringComparer.OrdinalIgnoreCase)
         {
             { "tbl_marcas", new[] { "idmarca" } }, { "tbl_familias", new[] { "idfamilia" } }, { "tbl_concentracion", new[] { "idconcentracion" } },
             { "tbl_empaques", new[] { "idempaque" } }, { "tbl_unidadmedida", new[] { "idunidadmedida" } }, { "tbl_presentacion", new[] { "idpresentacion" } },
-            { "tbl_clases", new[] { "clase" } }, { "tbl_lineas", new[] { "clase", "linea" } }, { "tbl_niveles", new[] { "codigo" } },
+            { "tbl_clases", new[] { "clase" } }, { "tbl_lineas", new[] { "clase", "linea" } }, { "tbl_nivel", new[] { "cod_nivel" } },
             { "tbl_articulos", new[] { "compania", "codigo" } }, { "tbl_articulos_codigosbarra", new[] { "codigo", "codigo_barra" } },
             { "tbl_articulos_psicotropicos", new[] { "codigo" } }, { "tbl_Inventario_Siembra", new[] { "id_siembra", "Compania", "idbodega" } },
             { "tbl_articulos_inventario_siembra", new[] { "id_siembra", "Compania", "idbodega", "codigo" } },
@@ -77,7 +77,7 @@ namespace LogicaDatosInventario
 
         public DataTable SacarEmpaque(String id) { return PorId("tbl_empaques", "idempaque", id); }
 
-        public DataTable SacarUnidadMedida(String id) { return PorId("tbl_unidadmedida", "idunidadmedida", id); }
+        public DataTable SacarUnidadMedida(String id) { return ADParametros.Consultar(this, "tbl_unidadmedida", "SELECT * FROM tbl_unidadmedida WITH(NOLOCK) WHERE idunidadmedida=@p0", id); }
 
         public DataTable SacarPresentacion(String id) { return PorId("tbl_presentacion", "idpresentacion", id); }
 
@@ -152,47 +152,47 @@ namespace LogicaDatosInventario
         /// <summary>The levels under the parent whose description contains the text.</summary>
         public DataTable sacarDescripcionNivelPadre(string codpadre, string descr)
         {
-            return ADParametros.Consultar(this, "tbl_niveles", "SELECT * FROM tbl_niveles WITH(NOLOCK) WHERE codigo_padre=@p0 AND descripcion LIKE @p1 ORDER BY codigo", codpadre, "%" + descr + "%");
+            return ADParametros.Consultar(this, "tbl_nivel", "SELECT * FROM tbl_nivel WITH(NOLOCK) WHERE cod_Padre=@p0 AND descripcion LIKE @p1 ORDER BY cod_nivel", Convert.ToInt32(codpadre), "%" + descr + "%");
         }
 
         /// <summary>The levels of the depth whose description contains the text.</summary>
         public DataTable sacarDescripcionNivel(string profun, string descr)
         {
-            return ADParametros.Consultar(this, "tbl_niveles", "SELECT * FROM tbl_niveles WITH(NOLOCK) WHERE profundidad=@p0 AND descripcion LIKE @p1 ORDER BY codigo", Convert.ToInt32(profun), "%" + descr + "%");
+            return ADParametros.Consultar(this, "tbl_nivel", "SELECT * FROM tbl_nivel WITH(NOLOCK) WHERE profundidad=@p0 AND descripcion LIKE @p1 ORDER BY cod_nivel", Convert.ToInt32(profun), "%" + descr + "%");
         }
 
         public DataTable SacarNivel(String cod)
         {
-            return ADParametros.Consultar(this, "tbl_niveles", "SELECT * FROM tbl_niveles WITH(NOLOCK) WHERE codigo=@p0", cod);
+            return ADParametros.Consultar(this, "tbl_nivel", "SELECT * FROM tbl_nivel WITH(NOLOCK) WHERE cod_nivel=@p0", Convert.ToInt32(cod));
         }
 
         public DataTable SacarNiveles()
         {
-            return ADParametros.Consultar(this, "tbl_niveles", "SELECT * FROM tbl_niveles WITH(NOLOCK) ORDER BY profundidad, codigo");
+            return ADParametros.Consultar(this, "tbl_nivel", "SELECT * FROM tbl_nivel WITH(NOLOCK) ORDER BY profundidad, cod_nivel");
         }
 
         public bool VerificarNivel(String codigo)
         {
-            return ADParametros.Escalar(this, "SELECT COUNT(*) FROM tbl_niveles WITH(NOLOCK) WHERE codigo=@p0", codigo) > 0;
+            return ADParametros.Escalar(this, "SELECT COUNT(*) FROM tbl_nivel WITH(NOLOCK) WHERE cod_nivel=@p0", Convert.ToInt32(codigo)) > 0;
         }
 
         /// <summary>The deepest level there is.</summary>
         public int MaximoNivel()
         {
-            return (int)ADParametros.Escalar(this, "SELECT ISNULL(MAX(profundidad),0) FROM tbl_niveles WITH(NOLOCK)");
+            return (int)ADParametros.Escalar(this, "SELECT ISNULL(MAX(profundidad),0) FROM tbl_nivel WITH(NOLOCK)");
         }
 
         /// <summary>The articles with a level whose description and code contain the texts, of the brand and line (empty: all).</summary>
         public DataTable SacarArticulosNivel(String descrip, String codigo, String lab, String lin)
         {
-            return ADParametros.Consultar(this, "tbl_articulos", Articulos + "WHERE ISNULL(a.nivel,'')<>'' AND a.descripcion LIKE @p0 AND a.codigo LIKE @p1 AND (@p2='' OR CONVERT(VARCHAR(10),a.idmarca)=@p2) " +
+            return ADParametros.Consultar(this, "tbl_articulos", Articulos + "WHERE ISNULL(a.cod_nivel,0)<>0 AND a.descripcion LIKE @p0 AND a.codigo LIKE @p1 AND (@p2='' OR CONVERT(VARCHAR(10),a.idmarca)=@p2) " +
                 "AND (@p3='' OR CONVERT(VARCHAR(10),a.linea)=@p3) ORDER BY a.descripcion", "%" + descrip + "%", "%" + codigo + "%", lab ?? "", lin ?? "");
         }
 
         /// <summary>The articles of the level.</summary>
         public DataTable SacarArticulosNivel(String codigo)
         {
-            return ADParametros.Consultar(this, "tbl_articulos", Articulos + "WHERE a.nivel=@p0 ORDER BY a.descripcion", codigo);
+            return ADParametros.Consultar(this, "tbl_articulos", Articulos + "WHERE a.cod_nivel=@p0 ORDER BY a.descripcion", Convert.ToInt32(codigo));
         }
 
         #endregion
@@ -200,12 +200,12 @@ namespace LogicaDatosInventario
         #region Articulos
 
         /// <summary>Articles with the names of their brand, class and line.</summary>
-        private const string Articulos = "SELECT a.compania, a.codigo, a.descripcion, a.clase, a.linea, a.idmarca, m.descripcion AS marca, a.nivel, a.es_generico, a.es_psicotropico, a.valor_pos " +
+        private const string Articulos = "SELECT a.compania, a.codigo, a.descripcion, a.clase, a.linea, a.idmarca, m.descripcion AS marca, a.cod_nivel, a.es_generico, a.es_psicotropico, a.valor_pos " +
             "FROM tbl_articulos a WITH(NOLOCK) LEFT JOIN tbl_marcas m WITH(NOLOCK) ON m.idmarca=a.idmarca ";
 
         public DataTable SacarArticulos_clase_linea(String clase, String linea)
         {
-            return ADParametros.Consultar(this, "tbl_articulos", Articulos + "WHERE a.clase=@p0 AND a.linea=@p1 ORDER BY a.descripcion", clase, Convert.ToInt32(linea));
+            return ADParametros.Consultar(this, "tbl_articulos", Articulos + "WHERE a.clase=@p0 AND CONVERT(VARCHAR(10),a.linea)=@p1 ORDER BY a.descripcion", clase, linea);
         }
 
         /// <summary>The article with the names of all its catalogs.</summary>
@@ -264,7 +264,7 @@ namespace LogicaDatosInventario
         public DataTable Saca_Articulos_Sin_Asig(String descripcion, String codigo, String codigono, String lab, String lin)
         {
             List<object> valores = Filtros(descripcion, codigo, lab, lin);
-            return ADParametros.Consultar(this, "tbl_articulos", Articulos + FiltroArticulos + "AND ISNULL(a.nivel,'')='' AND a.codigo NOT IN (" + ADParametros.Lista(valores, codigono) + ") " +
+            return ADParametros.Consultar(this, "tbl_articulos", Articulos + FiltroArticulos + "AND ISNULL(a.cod_nivel,0)=0 AND a.codigo NOT IN (" + ADParametros.Lista(valores, codigono) + ") " +
                 "ORDER BY a.descripcion", valores.ToArray());
         }
 
@@ -764,7 +764,7 @@ namespace LogicaDatosInventario
 
         private int UltimoId(string tabla, string columna)
         {
-            return (int)ADParametros.Escalar(this, "SELECT ISNULL(MAX(" + columna + "),0)+1 FROM " + tabla + " WITH(NOLOCK)");
+            return (int)ADParametros.Escalar(this, "SELECT ISNULL(MAX(CONVERT(INT," + columna + ")),0)+1 FROM " + tabla + " WITH(NOLOCK)");
         }
 
         /// <summary>Saves in one transaction, each table keyed as it is stored.</summary>
