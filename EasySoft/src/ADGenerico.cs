@@ -99,7 +99,8 @@ namespace EasySoft.LogicaDatos
 
         /// <summary>
         /// Saves the rows of dt by their state, for the kinds of change that the flags allow: Added rows are
-        /// inserted (AutoIncrement columns left to the database), Modified rows updated and Deleted rows
+        /// inserted (AutoIncrement columns and null values left to the database: its identity columns and
+        /// defaults), Modified rows updated and Deleted rows
         /// deleted, both found by the table's PrimaryKey. Only the columns that the database table has
         /// are written. Each saved row is accepted.
         /// </summary>
@@ -122,7 +123,7 @@ namespace EasySoft.LogicaDatos
                     StringBuilder valores = new StringBuilder();
                     foreach (DataColumn c in columnas)
                     {
-                        if (c.AutoIncrement) continue;
+                        if (c.AutoIncrement || fila[c, DataRowVersion.Current] == DBNull.Value) continue;
                         if (n > 0) { sql.Append(", "); valores.Append(", "); }
                         sql.Append("[").Append(c.ColumnName).Append("]");
                         valores.Append(Parametro(comando, n++, fila[c, DataRowVersion.Current]));

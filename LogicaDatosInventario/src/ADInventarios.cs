@@ -200,7 +200,7 @@ namespace LogicaDatosInventario
         #region Articulos
 
         /// <summary>Articles with the names of their brand, class and line.</summary>
-        private const string Articulos = "SELECT a.compania, a.codigo, a.descripcion, a.clase, a.linea, a.idmarca, m.descripcion AS marca, a.cod_nivel, a.es_generico, a.es_psicotropico, a.valor_pos " +
+        private const string Articulos = "SELECT a.compania, a.codigo, a.descripcion, a.clase, a.linea, a.idmarca, m.descripcion AS nombre_marca, a.cod_nivel, a.es_generico, a.es_psicotropico, a.valor_pos " +
             "FROM tbl_articulos a WITH(NOLOCK) LEFT JOIN tbl_marcas m WITH(NOLOCK) ON m.idmarca=a.idmarca ";
 
         public DataTable SacarArticulos_clase_linea(String clase, String linea)
@@ -211,8 +211,8 @@ namespace LogicaDatosInventario
         /// <summary>The article with the names of all its catalogs.</summary>
         public DataTable ProductosMaster(string codigo)
         {
-            return ADParametros.Consultar(this, "tbl_articulos", "SELECT a.*, m.descripcion AS marca, f.descripcion AS familia, co.descripcion AS concentracion, e.descripcion AS empaque, " +
-                "u.unidadmedida, p.descripcion AS presentacion, c.descripcion AS desc_clase FROM tbl_articulos a WITH(NOLOCK) " +
+            return ADParametros.Consultar(this, "tbl_articulos", "SELECT a.*, m.descripcion AS nombre_marca, f.descripcion AS nombre_familia, co.descripcion AS nombre_concentracion, e.descripcion AS nombre_empaque, " +
+                "u.unidadmedida AS nombre_unidadmedida, p.descripcion AS nombre_presentacion, c.descripcion AS nombre_clase FROM tbl_articulos a WITH(NOLOCK) " +
                 "LEFT JOIN tbl_marcas m WITH(NOLOCK) ON m.idmarca=a.idmarca LEFT JOIN tbl_familias f WITH(NOLOCK) ON f.idfamilia=a.idfamilia " +
                 "LEFT JOIN tbl_concentracion co WITH(NOLOCK) ON co.idconcentracion=a.idconcentracion LEFT JOIN tbl_empaques e WITH(NOLOCK) ON e.idempaque=a.idempaque " +
                 "LEFT JOIN tbl_unidadmedida u WITH(NOLOCK) ON u.idunidadmedida=a.idunidadmedida LEFT JOIN tbl_presentacion p WITH(NOLOCK) ON p.idpresentacion=a.idpresentacion " +
