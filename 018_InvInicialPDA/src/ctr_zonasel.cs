@@ -12,7 +12,7 @@ namespace InvInicialPDA
     /// </summary>
     public class ctr_zonasel : UserControl
     {
-        private const int alto = 17;
+        private const int alto = 24;
         private Button btnSel;
         public DataTable info;
 
@@ -37,8 +37,8 @@ namespace InvInicialPDA
             this.btnSel = new Button();
             this.btnSel.Name = "btnSel";
             this.btnSel.Text = info.Rows[0]["sel"].ToString();
-            this.btnSel.Location = new Point(205, (y - alto) / 2);
-            this.btnSel.Size = new Size(24, alto);
+            this.btnSel.Location = new Point(203, (y - alto) / 2);
+            this.btnSel.Size = new Size(28, alto);
             this.btnSel.Click += new EventHandler(this.btnSel_Click);
             this.Controls.Add(this.btnSel);
             this.Size = new Size(233, y);

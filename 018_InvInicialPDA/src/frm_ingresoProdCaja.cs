@@ -14,7 +14,6 @@ namespace InvInicialPDA
     /// </summary>
     public class frm_ingresoProdCaja : Form
     {
-        private MainMenu mainMenu1;
         private Label lblCaja;
         private Label lblSubcategoria;
         private Label label1;
@@ -43,7 +42,6 @@ namespace InvInicialPDA
 
         private void InitializeComponent()
         {
-            this.mainMenu1 = new MainMenu();
             this.lblCaja = new Label();
             this.lblSubcategoria = new Label();
             this.label1 = new Label();
@@ -72,25 +70,32 @@ namespace InvInicialPDA
             this.txtCantidad.Location = new Point(55, 64);
             this.txtCantidad.Name = "txtCantidad";
             this.txtCantidad.Size = new Size(90, 20);
-            this.btnGrabar.Location = new Point(155, 64);
+            this.btnGrabar.Location = new Point(155, 62);
             this.btnGrabar.Name = "btnGrabar";
-            this.btnGrabar.Size = new Size(82, 20);
+            this.btnGrabar.Size = new Size(82, 24);
             this.btnGrabar.Text = "Grabar";
             this.btnGrabar.Click += new EventHandler(this.btnGrabar_Click);
+            this.dgArticulos.AutoGenerateColumns = false;
+            this.dgArticulos.Columns.Add("codigo", "Código");
+            this.dgArticulos.Columns[0].DataPropertyName = "codigo";
+            this.dgArticulos.Columns[0].Width = 150;
+            this.dgArticulos.Columns.Add("cantidad", "Cantidad");
+            this.dgArticulos.Columns[1].DataPropertyName = "cantidad";
+            this.dgArticulos.Columns[1].Width = 70;
             this.dgArticulos.AllowUserToAddRows = false;
             this.dgArticulos.ReadOnly = true;
             this.dgArticulos.RowHeadersVisible = false;
             this.dgArticulos.Location = new Point(3, 90);
             this.dgArticulos.Name = "dgArticulos";
-            this.dgArticulos.Size = new Size(234, 150);
-            this.btnCerrarCaja.Location = new Point(1, 247);
+            this.dgArticulos.Size = new Size(234, 148);
+            this.btnCerrarCaja.Location = new Point(1, 243);
             this.btnCerrarCaja.Name = "btnCerrarCaja";
-            this.btnCerrarCaja.Size = new Size(82, 20);
+            this.btnCerrarCaja.Size = new Size(90, 24);
             this.btnCerrarCaja.Text = "Cerrar Caja";
             this.btnCerrarCaja.Click += new EventHandler(this.btnCerrarCaja_Click);
-            this.btnAtras.Location = new Point(167, 247);
+            this.btnAtras.Location = new Point(167, 243);
             this.btnAtras.Name = "btnAtras";
-            this.btnAtras.Size = new Size(72, 20);
+            this.btnAtras.Size = new Size(72, 24);
             this.btnAtras.Text = "Atras";
             this.btnAtras.Click += new EventHandler(this.btnAtras_Click);
             this.AutoScaleDimensions = new SizeF(96F, 96F);
@@ -99,7 +104,6 @@ namespace InvInicialPDA
             this.ControlBox = false;
             this.Controls.AddRange(new Control[] { this.lblCaja, this.lblSubcategoria, this.label1, this.txtCodigo,
                 this.label2, this.txtCantidad, this.btnGrabar, this.dgArticulos, this.btnCerrarCaja, this.btnAtras });
-            this.Menu = this.mainMenu1;
             this.Name = "frm_ingresoProdCaja";
             this.Text = "Ingreso de Productos";
             this.Load += new EventHandler(this.frm_ingresoProdCaja_Load);
