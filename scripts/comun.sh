@@ -25,6 +25,23 @@ compilar() {
     dotnet build "$RAIZ/PuntoVenta.sln" -nologo -v q -clp:ErrorsOnly
 }
 
+# The printer stand-in (stubs/Etiquetas): a CUPS queue "Etiquetas", the default printer, that keeps each
+# job as <temp>/Etiquetas/<job>.ps (043's labels print on the default printer).
+impresora() {
+    if ! command -v cupsd >/dev/null || ! command -v lpadmin >/dev/null; then
+        echo "Instalando: cups-daemon cups-client"
+        DEBIAN_FRONTEND=noninteractive apt-get install -y -qq --no-install-recommends cups-daemon cups-client >/dev/null
+    fi
+    install -m 755 "$RAIZ/stubs/Etiquetas/etiquetas" /usr/lib/cups/backend/etiquetas
+    if ! lpstat -r 2>/dev/null | grep -qx "scheduler is running"; then
+        mkdir -p /run/cups
+        /usr/sbin/cupsd
+        for _ in $(seq 50); do lpstat -r 2>/dev/null | grep -qx "scheduler is running" && break; sleep 0.1; done
+    fi
+    lpstat -p Etiquetas >/dev/null 2>&1 || lpadmin -p Etiquetas -E -v "etiquetas:${TMPDIR:-/tmp}/Etiquetas"
+    lpadmin -d Etiquetas
+}
+
 # PostgreSQL 15 (one cluster for the machine, under /tmp) and the SQL Server stand-in (stubs/SqlServer) on
 # 127.0.0.1:1433, which runs T-SQL on it. Every worktree on the machine shares them.
 PG_DIR=/tmp/puntoventa-pg
@@ -58,6 +75,7 @@ sqlserver_parar() {
 sqlserver_iniciar() {
     local dll="$RAIZ/stubs/SqlServer/bin/Debug/net10.0/SqlServer.dll"
     dotnet build "$RAIZ/stubs/SqlServer/SqlServer.csproj" -nologo -v q -clp:ErrorsOnly >/dev/null
+    if escucha 1433; then echo "El puerto 1433 está ocupado por otro proceso" >&2; return 1; fi
     dotnet "$dll" --esquema "$RAIZ/database"
     nohup dotnet "$dll" 1433 >/tmp/puntoventa-sqlserver.log 2>&1 &
     echo $! > "$SQLSERVER_PID"
@@ -68,6 +86,7 @@ sqlserver_iniciar() {
 
 # Starts what is not running; with "reiniciar", the stand-in is started again from this checkout.
 servicios() {
+    impresora
     postgres_iniciar
     if [ "${1:-}" = reiniciar ]; then sqlserver_parar; sqlserver_iniciar
     elif ! escucha 1433; then sqlserver_iniciar
