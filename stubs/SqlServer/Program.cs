@@ -34,25 +34,28 @@ namespace SqlServerStandIn
                         using (NpgsqlCommand crear = new NpgsqlCommand("CREATE DATABASE \"" + nombreBase + "\"", c)) crear.ExecuteNonQuery();
             }
             NpgsqlDataSource fuente = NpgsqlDataSource.Create(conexion);
+            bool esquema = args.Length == 2 && args[0] == "--esquema";
+            string soporte;
             using (StreamReader r = new StreamReader(Assembly.GetExecutingAssembly().GetManifestResourceStream("Soporte.sql")))
+                soporte = r.ReadToEnd();
+            if (esquema)
+            {
+                // every database anew, from these files only
+                soporte = "DO $$ DECLARE e text; BEGIN FOR e IN SELECT nspname FROM pg_namespace WHERE nspname NOT LIKE 'pg\\_%' "
+                    + "AND nspname NOT IN ('information_schema', 'public') LOOP EXECUTE 'DROP SCHEMA ' || quote_ident(e) || ' CASCADE'; END LOOP; END $$;" + soporte;
+            }
             using (NpgsqlConnection c = fuente.OpenConnection())
-            using (NpgsqlCommand q = new NpgsqlCommand(r.ReadToEnd(), c))
+            using (NpgsqlCommand q = new NpgsqlCommand(soporte, c))
                 q.ExecuteNonQuery();
 
-            if (args.Length == 2 && args[0] == "--esquema")
+            if (esquema)
             {
                 foreach (string archivo in Directory.GetFiles(args[1], "*.sql"))
                 {
                     string db = Path.GetFileNameWithoutExtension(archivo);
-                    string esquema = Traductor.Esquema(db, "dbo");
                     using (NpgsqlConnection c = fuente.OpenConnection())
-                    {
-                        string sql = "DO $$ DECLARE e text; BEGIN FOR e IN SELECT nspname FROM pg_namespace WHERE nspname = '" + esquema
-                            + "' OR nspname LIKE '" + esquema + "\\_%' LOOP EXECUTE 'DROP SCHEMA ' || quote_ident(e) || ' CASCADE'; END LOOP; END $$;"
-                            + "DELETE FROM tsql.procedimientos WHERE esquema = '" + esquema + "' OR esquema LIKE '" + esquema + "\\_%';"
-                            + "CREATE SCHEMA \"" + esquema + "\";";
-                        using (NpgsqlCommand q = new NpgsqlCommand(sql, c)) q.ExecuteNonQuery();
-                    }
+                    using (NpgsqlCommand q = new NpgsqlCommand("CREATE SCHEMA \"" + Traductor.Esquema(db, "dbo") + "\"", c))
+                        q.ExecuteNonQuery();
                     try { new Sesion(Stream.Null, fuente).Script(db, File.ReadAllText(archivo)); }
                     catch (Exception e)
                     {

@@ -39,9 +39,6 @@ CREATE OR REPLACE FUNCTION tsql.isnumeric(text) RETURNS integer LANGUAGE sql IMM
   AS 'SELECT CASE WHEN $1 ~ ''^\s*[-+]?(\d+\.?\d*|\.\d+)([eE][-+]?\d+)?\s*$'' THEN 1 ELSE 0 END';
 CREATE OR REPLACE FUNCTION tsql.newid() RETURNS uuid LANGUAGE sql VOLATILE AS 'SELECT gen_random_uuid()';
 CREATE OR REPLACE FUNCTION tsql.round(double precision, integer) RETURNS double precision LANGUAGE sql IMMUTABLE AS 'SELECT round($1::numeric, $2)::double precision';
-CREATE OR REPLACE FUNCTION tsql.year(timestamp) RETURNS integer LANGUAGE sql IMMUTABLE AS 'SELECT extract(year from $1)::integer';
-CREATE OR REPLACE FUNCTION tsql.month(timestamp) RETURNS integer LANGUAGE sql IMMUTABLE AS 'SELECT extract(month from $1)::integer';
-CREATE OR REPLACE FUNCTION tsql.day(timestamp) RETURNS integer LANGUAGE sql IMMUTABLE AS 'SELECT extract(day from $1)::integer';
 CREATE OR REPLACE FUNCTION tsql.scope_identity() RETURNS numeric LANGUAGE plpgsql VOLATILE
   AS 'BEGIN RETURN lastval(); EXCEPTION WHEN object_not_in_prerequisite_state THEN RETURN NULL; END';
 
@@ -51,23 +48,29 @@ CREATE OR REPLACE FUNCTION tsql.truncar(double precision) RETURNS numeric LANGUA
 CREATE OR REPLACE FUNCTION tsql.truncar(text) RETURNS numeric LANGUAGE sql IMMUTABLE AS 'SELECT trunc(btrim($1)::numeric)';
 CREATE OR REPLACE FUNCTION tsql.truncar(boolean) RETURNS numeric LANGUAGE sql IMMUTABLE AS 'SELECT CASE WHEN $1 THEN 1 ELSE 0 END';
 
--- DATEADD, DATEDIFF, DATEPART, DATENAME: the part comes as text ('day', 'dd', ...); a date given as a number
--- counts days from 1900-01-01.
+-- DATEADD, DATEDIFF, DATEPART, DATENAME, YEAR, MONTH, DAY: the part comes as text ('day', 'dd', ...); a date may
+-- come as a datetime, as text, or as a number of days from 1900-01-01.
 CREATE OR REPLACE FUNCTION tsql.parte(text) RETURNS text LANGUAGE sql IMMUTABLE AS $$
   SELECT CASE lower($1) WHEN 'yy' THEN 'year' WHEN 'yyyy' THEN 'year' WHEN 'qq' THEN 'quarter' WHEN 'q' THEN 'quarter'
     WHEN 'mm' THEN 'month' WHEN 'm' THEN 'month' WHEN 'dy' THEN 'dayofyear' WHEN 'y' THEN 'dayofyear'
     WHEN 'dd' THEN 'day' WHEN 'd' THEN 'day' WHEN 'wk' THEN 'week' WHEN 'ww' THEN 'week' WHEN 'dw' THEN 'weekday'
     WHEN 'w' THEN 'weekday' WHEN 'hh' THEN 'hour' WHEN 'mi' THEN 'minute' WHEN 'n' THEN 'minute'
     WHEN 'ss' THEN 'second' WHEN 's' THEN 'second' WHEN 'ms' THEN 'millisecond' ELSE lower($1) END $$;
-CREATE OR REPLACE FUNCTION tsql.fecha(numeric) RETURNS timestamp LANGUAGE sql IMMUTABLE AS 'SELECT timestamp ''1900-01-01'' + $1 * interval ''1 day''';
-CREATE OR REPLACE FUNCTION tsql.dateadd(text, numeric, timestamp) RETURNS timestamp LANGUAGE sql IMMUTABLE AS $$
-  SELECT $3 + CASE tsql.parte($1) WHEN 'year' THEN make_interval(years => trunc($2)::int)
+CREATE OR REPLACE FUNCTION tsql.a_fecha(v anyelement) RETURNS timestamp LANGUAGE plpgsql IMMUTABLE AS $$
+BEGIN
+  IF v IS NULL THEN RETURN NULL; END IF;
+  IF pg_typeof(v) IN ('integer'::regtype, 'smallint'::regtype, 'bigint'::regtype, 'numeric'::regtype, 'double precision'::regtype, 'real'::regtype) THEN
+    RETURN timestamp '1900-01-01' + v::text::numeric * interval '1 day';
+  END IF;
+  RETURN v::text::timestamp;
+END $$;
+CREATE OR REPLACE FUNCTION tsql.dateadd(text, numeric, anyelement) RETURNS timestamp LANGUAGE sql IMMUTABLE AS $$
+  SELECT tsql.a_fecha($3) + CASE tsql.parte($1) WHEN 'year' THEN make_interval(years => trunc($2)::int)
     WHEN 'quarter' THEN make_interval(months => 3 * trunc($2)::int) WHEN 'month' THEN make_interval(months => trunc($2)::int)
     WHEN 'week' THEN make_interval(weeks => trunc($2)::int) WHEN 'hour' THEN make_interval(hours => trunc($2)::int)
     WHEN 'minute' THEN make_interval(mins => trunc($2)::int) WHEN 'second' THEN make_interval(secs => trunc($2))
     WHEN 'millisecond' THEN make_interval(secs => trunc($2) / 1000) ELSE make_interval(days => trunc($2)::int) END $$;
-CREATE OR REPLACE FUNCTION tsql.dateadd(text, numeric, numeric) RETURNS timestamp LANGUAGE sql IMMUTABLE AS 'SELECT tsql.dateadd($1, $2, tsql.fecha($3))';
-CREATE OR REPLACE FUNCTION tsql.datediff(text, timestamp, timestamp) RETURNS integer LANGUAGE sql IMMUTABLE AS $$
+CREATE OR REPLACE FUNCTION tsql.diferencia(text, timestamp, timestamp) RETURNS integer LANGUAGE sql IMMUTABLE AS $$
   SELECT CASE tsql.parte($1)
     WHEN 'year' THEN extract(year from $3) - extract(year from $2)
     WHEN 'quarter' THEN (extract(year from $3) - extract(year from $2)) * 4 + extract(quarter from $3) - extract(quarter from $2)
@@ -78,15 +81,17 @@ CREATE OR REPLACE FUNCTION tsql.datediff(text, timestamp, timestamp) RETURNS int
     WHEN 'second' THEN floor(extract(epoch from date_trunc('second', $3) - date_trunc('second', $2)))
     WHEN 'millisecond' THEN floor(extract(epoch from $3 - $2) * 1000)
     ELSE $3::date - $2::date END::integer $$;
-CREATE OR REPLACE FUNCTION tsql.datediff(text, numeric, timestamp) RETURNS integer LANGUAGE sql IMMUTABLE AS 'SELECT tsql.datediff($1, tsql.fecha($2), $3)';
-CREATE OR REPLACE FUNCTION tsql.datediff(text, timestamp, numeric) RETURNS integer LANGUAGE sql IMMUTABLE AS 'SELECT tsql.datediff($1, $2, tsql.fecha($3))';
-CREATE OR REPLACE FUNCTION tsql.datepart(text, timestamp) RETURNS integer LANGUAGE sql IMMUTABLE AS $$
-  SELECT CASE tsql.parte($1) WHEN 'weekday' THEN extract(dow from $2) + 1 WHEN 'dayofyear' THEN extract(doy from $2)
-    WHEN 'millisecond' THEN extract(milliseconds from $2)::integer % 1000
-    ELSE date_part(tsql.parte($1), $2) END::integer $$;
-CREATE OR REPLACE FUNCTION tsql.datename(text, timestamp) RETURNS text LANGUAGE sql IMMUTABLE AS $$
-  SELECT CASE tsql.parte($1) WHEN 'month' THEN trim(to_char($2, 'Month')) WHEN 'weekday' THEN trim(to_char($2, 'Day'))
+CREATE OR REPLACE FUNCTION tsql.datediff(text, anyelement, anycompatible) RETURNS integer LANGUAGE sql IMMUTABLE AS 'SELECT tsql.diferencia($1, tsql.a_fecha($2), tsql.a_fecha($3))';
+CREATE OR REPLACE FUNCTION tsql.datepart(text, anyelement) RETURNS integer LANGUAGE sql IMMUTABLE AS $$
+  SELECT CASE tsql.parte($1) WHEN 'weekday' THEN extract(dow from tsql.a_fecha($2)) + 1 WHEN 'dayofyear' THEN extract(doy from tsql.a_fecha($2))
+    WHEN 'millisecond' THEN extract(milliseconds from tsql.a_fecha($2))::integer % 1000
+    ELSE date_part(tsql.parte($1), tsql.a_fecha($2)) END::integer $$;
+CREATE OR REPLACE FUNCTION tsql.datename(text, anyelement) RETURNS text LANGUAGE sql IMMUTABLE AS $$
+  SELECT CASE tsql.parte($1) WHEN 'month' THEN trim(to_char(tsql.a_fecha($2), 'Month')) WHEN 'weekday' THEN trim(to_char(tsql.a_fecha($2), 'Day'))
     ELSE tsql.datepart($1, $2)::text END $$;
+CREATE OR REPLACE FUNCTION tsql.year(anyelement) RETURNS integer LANGUAGE sql IMMUTABLE AS 'SELECT extract(year from tsql.a_fecha($1))::integer';
+CREATE OR REPLACE FUNCTION tsql.month(anyelement) RETURNS integer LANGUAGE sql IMMUTABLE AS 'SELECT extract(month from tsql.a_fecha($1))::integer';
+CREATE OR REPLACE FUNCTION tsql.day(anyelement) RETURNS integer LANGUAGE sql IMMUTABLE AS 'SELECT extract(day from tsql.a_fecha($1))::integer';
 
 -- CONVERT(char type, value, style) and CONVERT(datetime, text, style).
 CREATE OR REPLACE FUNCTION tsql.convertir_texto(valor anyelement, estilo integer) RETURNS text LANGUAGE plpgsql IMMUTABLE AS $$

@@ -44,6 +44,7 @@ namespace SqlServerStandIn
             Traducida r = new Traducida();
             QuitarSugerencias();
             Nombres();
+            Concatenar();
             ForXml(r);
             Funciones();
             Top(0, t.Count);
@@ -64,6 +65,7 @@ namespace SqlServerStandIn
             t = new List<Tok>(expr);
             QuitarSugerencias();
             Nombres();
+            Concatenar();
             Funciones();
             Top(0, t.Count);
             Variables();
@@ -152,6 +154,44 @@ namespace SqlServerStandIn
             return t;
         }
 
+        /// <summary>(SELECT e FROM ... [ORDER BY o] FOR XML PATH('')[, TYPE])[.value(...)], the string-joining idiom:
+        /// (SELECT string_agg(v, '' ORDER BY n) FROM (SELECT e AS v, row_number() OVER (ORDER BY o) AS n FROM ...) x).</summary>
+        void Concatenar()
+        {
+            Stack<int> abiertos = new Stack<int>();
+            for (int i = 0; i + 5 < t.Count; i++)
+            {
+                if (t[i].Sim("(")) { abiertos.Push(i); continue; }
+                if (t[i].Sim(")")) { if (abiertos.Count > 0) abiertos.Pop(); continue; }
+                if (!(t[i].Es("for") && t[i + 1].Es("xml") && t[i + 2].Es("path") && t[i + 4].Tipo == T.Cadena && t[i + 4].Texto == "" && abiertos.Count > 0)) continue;
+                int abre = abiertos.Peek(), cierra = Lexico.Cierre(t, abre);
+                if (!t[abre + 1].Es("select")) continue;
+                int desde = -1, orden = -1, nivel = 0;
+                for (int j = abre + 2; j < i; j++)
+                {
+                    if (t[j].Sim("(")) nivel++; else if (t[j].Sim(")")) nivel--;
+                    else if (nivel == 0 && t[j].Es("from") && desde < 0) desde = j;
+                    else if (nivel == 0 && t[j].Es("order") && t[j + 1].Es("by")) orden = j;
+                }
+                if (desde < 0) continue;
+                int finExpr = desde;
+                if (t[finExpr - 2].Es("as")) finExpr -= 2;
+                List<Tok> nuevo = Lexico.Tokens("(select string_agg(forxml.v, '' order by forxml.n) from (select cast((");
+                nuevo.AddRange(t.GetRange(abre + 2, finExpr - abre - 2));
+                nuevo.AddRange(Lexico.Tokens(") as text) as v, row_number() over ("));
+                if (orden > 0) nuevo.AddRange(t.GetRange(orden, i - orden));
+                nuevo.AddRange(Lexico.Tokens(") as n"));
+                nuevo.AddRange(t.GetRange(desde, (orden > 0 ? orden : i) - desde));
+                nuevo.AddRange(Lexico.Tokens(") as forxml)"));
+                int fin = cierra;
+                if (fin + 3 < t.Count && t[fin + 1].Sim(".") && t[fin + 2].Es("value") && t[fin + 3].Sim("(")) fin = Lexico.Cierre(t, fin + 3);
+                t.RemoveRange(abre, fin - abre + 1);
+                t.InsertRange(abre, nuevo);
+                abiertos.Clear();
+                i = -1;
+            }
+        }
+
         /// <summary>A top-level FOR XML PATH('fila'), ROOT('raiz'): dropped; the session builds the XML.</summary>
         void ForXml(Traducida r)
         {
@@ -195,8 +235,17 @@ namespace SqlServerStandIn
                 if (a.Tipo != T.Palabra || i + 1 >= t.Count || !t[i + 1].Sim("(")) continue;
                 if (i > 0 && t[i - 1].Sim(".")) continue;
                 int fin = Lexico.Cierre(t, i + 1);
-                if (a.Es("dateadd", "datediff", "datepart", "datename") && t[i + 2].EsNombre)
-                    t[i + 2] = Tok.Cadena(t[i + 2].Texto);
+                if (a.Es("dateadd", "datediff", "datepart", "datename", "year", "month", "day"))
+                {
+                    if (!a.Es("year", "month", "day") && t[i + 2].EsNombre) t[i + 2] = Tok.Cadena(t[i + 2].Texto);
+                    // a date written as a string: typed, as the functions take a datetime, a text or a number
+                    for (int j = i + 2; j < fin; j++)
+                        if (t[j].Tipo == T.Cadena && (t[j - 1].Sim(",") || t[j - 1].Sim("(")) && (t[j + 1].Sim(",") || t[j + 1].Sim(")")) && !(a.Es("dateadd", "datediff", "datepart", "datename") && j == i + 2))
+                        {
+                            t.InsertRange(j + 1, new[] { Tok.Simbolo("::"), Tok.Palabra("timestamp") });
+                            fin += 2;
+                        }
+                }
                 else if (a.Es("count") && !(fin + 1 < t.Count && t[fin + 1].Es("over")))
                     t.InsertRange(fin + 1, new[] { Tok.Simbolo("::"), Tok.Palabra("integer") });
                 else if (a.Es("convert"))
