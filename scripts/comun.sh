@@ -23,6 +23,34 @@ compilar() {
     dotnet build "$RAIZ/PuntoVenta.sln" -nologo -v q -clp:ErrorsOnly
 }
 
+# The ws_pventa replacement (stubs/ws_pventa, an ASMX service under Mono's System.Web) on 127.0.0.1:8081, at
+# /ws_puntoventa/ws_pventa.asmx; the settings point the clients at it. Every worktree on the machine shares it.
+WSPVENTA_PUERTO=8081
+WSPVENTA_PID=/tmp/puntoventa-wspventa.pid
+
+wspventa_parar() {
+    if [ -f "$WSPVENTA_PID" ]; then
+        kill "$(cat "$WSPVENTA_PID")" 2>/dev/null || true
+        rm -f "$WSPVENTA_PID"
+        for _ in $(seq 50); do escucha $WSPVENTA_PUERTO || break; sleep 0.1; done
+    fi
+}
+
+# Builds the service of this checkout (with the settings of its PuntoVenta/App.config) and starts it.
+wspventa_iniciar() {
+    dotnet build "$RAIZ/stubs/ws_pventa/ws_pventa.csproj" -nologo -v q -clp:ErrorsOnly >/dev/null
+    nohup mono "$RAIZ/stubs/ws_pventa/bin/ws_pventa.dll" $WSPVENTA_PUERTO >/tmp/puntoventa-wspventa.log 2>&1 &
+    echo $! > "$WSPVENTA_PID"
+    for _ in $(seq 100); do escucha $WSPVENTA_PUERTO && return 0; sleep 0.2; done
+    echo "ws_pventa no arrancó (ver /tmp/puntoventa-wspventa.log)" >&2
+    return 1
+}
+
+escucha() { (exec 3<>"/dev/tcp/127.0.0.1/$1") 2>/dev/null; }
+
+# Starts what is not running; with "reiniciar", ws_pventa is started again from this checkout.
 servicios() {
-    :
+    if [ "${1:-}" = reiniciar ]; then wspventa_parar; wspventa_iniciar
+    elif ! escucha $WSPVENTA_PUERTO; then wspventa_iniciar
+    fi
 }

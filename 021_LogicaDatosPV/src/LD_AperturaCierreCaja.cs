@@ -92,6 +92,13 @@ namespace LogicaDatos_PV
         }
 
         /// <summary>The till discount movements (CodigoTransaccion 'DSC') up to a date.</summary>
+        /// <summary>The users who opened a till of the office on that day (dbo.m_log).</summary>
+        public DataTable ObtenerUsuarios(string fechaTransaccion, string sucursal, string oficina)
+        {
+            return Consultar("SELECT DISTINCT UserID FROM dbo.m_log WITH(NOLOCK) WHERE CodigoTransaccion = 'APERTURA' AND FechaTransaccion = @p0 AND Sucursal = @p1 AND Agencia = @p2",
+                "m_log", fechaTransaccion, sucursal, oficina);
+        }
+
         public DataTable ObtenerTodosDsctosCaja(string fechaHasta)
         {
             return Consultar("SELECT * FROM dbo.C_MOVIMIENTOS WITH(NOLOCK) WHERE CodigoTransaccion = 'DSC' AND FechaProceso <= @p0", "C_MOVIMIENTOS", fechaHasta);

@@ -40,6 +40,11 @@ namespace LogicaNegocios_PV
             return new LD_AperturaCierreCaja("PUNTOVENTA", "BDDEASYPAGOS").ObtenerTodosDsctosCaja(fechaHasta);
         }
 
+        public DataTable ObtenerUsuarios(string fechaTransaccion, string sucursal, string Oficina)
+        {
+            return new LD_AperturaCierreCaja("PUNTOVENTA", "BDDEASYPAGOS").ObtenerUsuarios(fechaTransaccion, sucursal, Oficina);
+        }
+
         public DataTable ObtenerAperturaAnterior(string userID, string fechaFactura)
         {
             return new LD_AperturaCierreCaja("PUNTOVENTA", "BDDEASYPAGOS").ObtenerAperturaAnterior(userID, fechaFactura);

@@ -14,6 +14,11 @@ namespace LogicaNegocios_PV
             return new LD_DineroElectronico("PUNTOVENTA", "CONPVEASY").GrabarDataSetDE(ds);
         }
 
+        public DataTable obtenerEsquemaC_Movimientos()
+        {
+            return new LD_DineroElectronico("PUNTOVENTA", "CONPVEASY").obtenerEsquemaC_Movimientos();
+        }
+
         public long obtenerSecuencial(string nombre_secuencia)
         {
             return new LD_DineroElectronico("PUNTOVENTA", "CONPVEASY").obtenerSecuencial(nombre_secuencia);

@@ -200,6 +200,36 @@ namespace LogicaNegocios_PV
             return new LD_PuntoVenta("PUNTOVENTA", "CONPVEASY").ObtenerVentasDiarias(fechaInic, fechaFin, sucursal, oficina, usuario);
         }
 
+        public DataTable ObtenerVentasDiariasSD(string fechaInic, string fechaFin, string sucursal, string oficina, string usuario)
+        {
+            return new LD_PuntoVenta("PUNTOVENTA", "CONPVEASY").ObtenerVentasDiariasSD(fechaInic, fechaFin, sucursal, oficina, usuario);
+        }
+
+        public DataTable ObtenerVentasDiariasSinSD(string fechaInic, string fechaFin, string sucursal, string oficina, string usuario)
+        {
+            return new LD_PuntoVenta("PUNTOVENTA", "CONPVEASY").ObtenerVentasDiariasSinSD(fechaInic, fechaFin, sucursal, oficina, usuario);
+        }
+
+        public DataTable ObtenerVentasTarjetas(string fechaInic, string fechaFin, string sucursal, string oficina, int estacionID, string usuario)
+        {
+            return new LD_PuntoVenta("PUNTOVENTA", "CONPVEASY").ObtenerVentasTarjetas(fechaInic, fechaFin, sucursal, oficina, estacionID, usuario);
+        }
+
+        public DataTable ObtenerVentasConvSeg(string fechaInic, string fechaFin, string sucursal, string oficina, int estacionID, string usuario, string formapago)
+        {
+            return new LD_PuntoVenta("PUNTOVENTA", "CONPVEASY").ObtenerVentasConvSeg(fechaInic, fechaFin, sucursal, oficina, estacionID, usuario, formapago);
+        }
+
+        public DataTable ObtenerFacturasPsicotropicos(string FechaDesde, string fechaHasta, string estacionId, string tipoMedico, string usuario)
+        {
+            return new LD_PuntoVenta("PUNTOVENTA", "CONPVEASY").ObtenerFacturasPsicotropicos(FechaDesde, fechaHasta, estacionId, tipoMedico, usuario);
+        }
+
+        public DataTable ObtenerFacturasPromociones(string FechaDesde, string fechaHasta, string estacionId, string usuario)
+        {
+            return new LD_PuntoVenta("PUNTOVENTA", "CONPVEASY").ObtenerFacturasPromociones(FechaDesde, fechaHasta, estacionId, usuario);
+        }
+
         public DataTable ObtenerVentasPines(string fechaInic, string fechaFin, string sucursal, string oficina, string prods, string usuario)
         {
             return new LD_PuntoVenta("PUNTOVENTA", "CONPVEASY").ObtenerVentasPines(fechaInic, fechaFin, sucursal, oficina, prods, usuario);
