@@ -17,6 +17,13 @@ namespace WsPventa
     [WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
     public partial class ws_pventa : WebService
     {
+        /// <summary>The service's greeting, which 030 asks for to know that it answers.</summary>
+        [WebMethod]
+        public string HolaMundo()
+        {
+            return "Hola Mundo";
+        }
+
         // Generic SQL: the statement that the facade builds, run on the point-of-sale database.
 
         [WebMethod]
