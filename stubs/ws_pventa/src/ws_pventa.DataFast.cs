@@ -5,7 +5,8 @@ using LogicaNegocios_PV;
 
 namespace WsPventa
 {
-    // Card payments: the DataFast frames and parameters (LN_DataFast) and 002's pinpad (Credito.ProcesarTarjeta), as the facade's LOCAL branch.
+    // Card payments: the DataFast frames and parameters (LN_DataFast) and 002's pinpad
+    // (Credito.ProcesarTarjeta), as the facade's LOCAL branch.
     public partial class ws_pventa
     {
         [WebMethod]

@@ -11,7 +11,8 @@ namespace WsPventa
     // settings names, and that no class of the tree does: online payments (PayPhone, Paymentez, De Una,
     // bonus accounts), electronic money, Western Union, cheque guarantees, insurance sales (SETEC), the
     // insurers' prescription and authorisation services (EMEDIC, MSP, InMedical, GEN, health-service XML),
-    // Novartis' loyalty card, top-up states and suppliers' commission payments. An invoice's top-ups are read from the
+    // Novartis' loyalty card, top-up states and suppliers' commission payments. An invoice's top-ups are read
+    // from the
     // point-of-sale database. They are plain stand-ins:
     // each answers in the form its caller reads that the partner did not authorise or found nothing
     // ("ERROR|..." or the reply's own status fields), so no payment, sale or authorisation is ever granted.

@@ -6,7 +6,8 @@ using LogicaNegociosSchema;
 
 namespace WsPventa
 {
-    // Invoicing: the invoice documents (LogicaNegociosSchema.LN_Facturacion) and the saving of a sale with its kardex (LN_Promociones, LN_TarjetaRegalo), as the facade's LOCAL branch.
+    // Invoicing: the invoice documents (LogicaNegociosSchema.LN_Facturacion) and the saving of a sale with
+    // its kardex (LN_Promociones, LN_TarjetaRegalo), as the facade's LOCAL branch.
     public partial class ws_pventa
     {
         [WebMethod]

@@ -6,7 +6,8 @@ using Farma_Convenio;
 
 namespace WsPventa
 {
-    // The point-of-sale business classes (LogicaNegocios_PV.LN_*, 013's Convenio_Farma): each operation runs what the facade's LOCAL branch runs.
+    // The point-of-sale business classes (LogicaNegocios_PV.LN_*, 013's Convenio_Farma): each operation runs
+    // what the facade's LOCAL branch runs.
     public partial class ws_pventa
     {
         [WebMethod]

@@ -1,11 +1,11 @@
-using System;
 using System.Data;
 using System.Web.Services;
 using LogicaNegocios_PV;
 
 namespace WsPventa
 {
-    // The cash desk and the sales reports: LN_PuntoVenta, LN_AperturaCierreCaja, LN_ReimprimirFacturas, as the facade's LOCAL branch.
+    // The cash desk and the sales reports: LN_PuntoVenta, LN_AperturaCierreCaja, LN_ReimprimirFacturas, as
+    // the facade's LOCAL branch.
     public partial class ws_pventa
     {
         [WebMethod]

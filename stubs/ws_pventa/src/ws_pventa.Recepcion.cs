@@ -1,11 +1,12 @@
-using System;
 using System.Data;
 using System.Web.Services;
 using LogicaNegociosRecepcionProxy;
 
 namespace WsPventa
 {
-    // The warehouse's operations (035's ADM* classes): each hands on to 036's class of the same part, ADMRP_* to ADMRecepcionProxy, ADMTU_* to ADMTurnosProxy, ADMT_* to ADMTransporteProxy, ADMU_* to ADMUsuarioProxy, ADMCPD_* to ADMCDPProxy, ADMPVP_* to ADMPuntoVentaProxy.
+    // The warehouse's operations (035's ADM* classes): each hands on to 036's class of the same part, ADMRP_*
+    // to ADMRecepcionProxy, ADMTU_* to ADMTurnosProxy, ADMT_* to ADMTransporteProxy, ADMU_* to
+    // ADMUsuarioProxy, ADMCPD_* to ADMCDPProxy, ADMPVP_* to ADMPuntoVentaProxy.
     public partial class ws_pventa
     {
         [WebMethod]
