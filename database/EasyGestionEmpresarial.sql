@@ -66,18 +66,14 @@ CREATE TABLE md_TRAMAS (secuencial varchar(10) NOT NULL, mid varchar(20) NOT NUL
     numero_tarjeta varchar(30), autorizacion varchar(10), codigo_respuesta varchar(5), respuesta varchar(100), tipo_credito varchar(5), tipo_tx varchar(5),
     grupo_tarjeta varchar(10), red_adquiriente varchar(10), interes varchar(20), comision varchar(20), terminal varchar(10), tram_estado_anulado varchar(5),
     tram_origen varchar(10), PRIMARY KEY (secuencial, mid, tid))
-CREATE TABLE VTC_TipoCredito (Codigo_MediaNet varchar(5) NOT NULL PRIMARY KEY, descripcion varchar(100))
 CREATE TABLE par.tbl_par_CodigoTarjetaRegalo_cab (ctr_id varchar(20) NOT NULL PRIMARY KEY, ctr_descripcion varchar(200), ctr_cantidad int, ctr_fecha datetime)
 CREATE TABLE PV_PedidoCalravex_Cab (numero_pedido bigint NOT NULL PRIMARY KEY, oficina varchar(5), numero_idcliente varchar(20), fecha_pedido datetime,
     total decimal(18,2), estado varchar(20))
-CREATE TABLE CONVENIO_FAC (ID_CONVENIO int NOT NULL PRIMARY KEY, NOMBRE_CONVENIO varchar(200), ID_INSTITUCION int, tcon_id int, FORMA_PAGO int,
-    ES_INDEFINIDO char(1), FECHA_INICIO_CONVENIO datetime, FECHA_FIN_CONVENIO datetime, ESTADO varchar(10), id_conv_barra int)
 CREATE TABLE tbl_tablas (id_tabla varchar(30) NOT NULL, cx_argumento varchar(50) NOT NULL, tx_descripcion varchar(500), PRIMARY KEY (id_tabla, cx_argumento))
 CREATE TABLE promo.tbl_ImagenCuponPromocion (icp_id_imagen varchar(50) NOT NULL PRIMARY KEY, icp_imagen varbinary(max))
 CREATE TABLE pv.tbl_Reimpresion (reim_id_reimpresion int NOT NULL PRIMARY KEY, reim_numero_documento varchar(50), reim_modulo varchar(30),
     reim_cadena_impresion varchar(max), reim_fecha datetime, reim_tipo_impresora varchar(50))
 -- 029/020 credit notes (issue 6): the store's environment (validity of credit notes), delivery articles, offices that receive returns.
-CREATE TABLE tbl_ambiente (dias_vigencia_nc int)
 CREATE TABLE pv_articulodelivery (ard_codigo varchar(20) NOT NULL PRIMARY KEY, ard_descripcion varchar(200), ard_estado char(1))
 CREATE TABLE RM_OFICINADEV (bodegadev varchar(5) NOT NULL, oficina varchar(5) NOT NULL, descripcion varchar(100), PRIMARY KEY (bodegadev, oficina))
 -- 016 the payment screen (frmFormasPago) and the start that opens it: customers and their addresses, prices by branch.
@@ -92,7 +88,7 @@ CREATE TABLE tbl_formapago (forma_pago int NOT NULL PRIMARY KEY, descripcion var
 CREATE TABLE tbl_tarjetas (tarjeta varchar(10) NOT NULL PRIMARY KEY, nombre varchar(100), forma_pago int, porcentaje_comision decimal(9,4), codigo_alterno varchar(10), plazo_vencimiento int, tipo_idemisor varchar(5), numero_idemisor varchar(20));
 CREATE TABLE PV_PAR_ValorFormasPago (vfp_id int NOT NULL PRIMARY KEY, vfp_estado char(1), vfp_es_indefinida int, vfp_fecha_Hora_Inicio datetime, vfp_fecha_Hora_Fin datetime);
 CREATE TABLE PV_PAR_ValorFormasPagoOficina (vfp_id int NOT NULL, oficina varchar(3) NOT NULL, forma_pago int NOT NULL, vfpo_valor decimal(18,2), PRIMARY KEY (vfp_id, oficina, forma_pago));
-CREATE TABLE CONVENIO_FAC (ID_CONVENIO int NOT NULL PRIMARY KEY, NOMBRE_CONVENIO varchar(200), ID_INSTITUCION varchar(20), tipoConvenio varchar(20), tipo varchar(20), TIPO_FACTURACION varchar(20), ID_LISTAPRECIO varchar(10), FORMA_PAGO int, tarjeta varchar(10), estado char(1), ES_INDEFINIDO char(1), FECHA_INICIO_CONVENIO datetime, FECHA_FIN_CONVENIO datetime, DESCUENTO_ADICIONAL decimal(9,2), INCREMENTO_ADICIONAL decimal(9,2), DEDUCIBLE decimal(18,2), COPAGO decimal(9,2), PORC_COMISION decimal(9,2), MONTO_MAX_FACTURA decimal(18,2), MONTO_MIN_FACTURA decimal(18,2), MONTO_RECARGO_ADICIONAL decimal(18,2), NOMBRE_RECARGO_ADICIONAL varchar(100), DESCUENTO_TARJETA char(1), PORC_VALIDA_PLAZO char(1), CUBRE_IVA char(1), NO_COPIAS int, LEYENDA varchar(200), TODAS_FORMAPAGO char(1), TODAS_MF char(1), TODAS_OFICINA char(1), TODAS_PROMO char(1), SOLICITA_PACIENTE char(1), AUTORIZACION_MATRIZ char(1), AUTORIZACION_CONVENIO char(1), AUTORIZACIONDESCUENTO char(1), DOCUMENTOSREQUERIDOS char(1));
+CREATE TABLE CONVENIO_FAC (ID_CONVENIO int NOT NULL PRIMARY KEY, NOMBRE_CONVENIO varchar(200), ID_INSTITUCION varchar(20), tipoConvenio varchar(20), tipo varchar(20), TIPO_FACTURACION varchar(20), ID_LISTAPRECIO varchar(10), FORMA_PAGO int, tarjeta varchar(10), estado char(1), ES_INDEFINIDO char(1), FECHA_INICIO_CONVENIO datetime, FECHA_FIN_CONVENIO datetime, DESCUENTO_ADICIONAL decimal(9,2), INCREMENTO_ADICIONAL decimal(9,2), DEDUCIBLE decimal(18,2), COPAGO decimal(9,2), PORC_COMISION decimal(9,2), MONTO_MAX_FACTURA decimal(18,2), MONTO_MIN_FACTURA decimal(18,2), MONTO_RECARGO_ADICIONAL decimal(18,2), NOMBRE_RECARGO_ADICIONAL varchar(100), DESCUENTO_TARJETA char(1), PORC_VALIDA_PLAZO char(1), CUBRE_IVA char(1), NO_COPIAS int, LEYENDA varchar(200), TODAS_FORMAPAGO char(1), TODAS_MF char(1), TODAS_OFICINA char(1), TODAS_PROMO char(1), SOLICITA_PACIENTE char(1), AUTORIZACION_MATRIZ char(1), AUTORIZACION_CONVENIO char(1), AUTORIZACIONDESCUENTO char(1), DOCUMENTOSREQUERIDOS char(1), tcon_id int, id_conv_barra int);
 CREATE TABLE CONVENIO_OFICINA (ID_CONVENIO int NOT NULL, OFICINA varchar(3) NOT NULL, ESTADO varchar(10), PRIMARY KEY (ID_CONVENIO, OFICINA));
 CREATE TABLE CONVENIO_FORMAPAGO (ID_CONVENIO int NOT NULL, FORMA_PAGO int NOT NULL, abreviatura varchar(10), PRIMARY KEY (ID_CONVENIO, FORMA_PAGO));
 CREATE TABLE PV_BancoGestionaFarma (bgf_codigo_banco_farma varchar(10) NOT NULL PRIMARY KEY, bgf_codigo_banco_gestiona varchar(10), bgf_nombre_banco varchar(100));

@@ -40,8 +40,8 @@ namespace PuntoVenta.Tests
         public void TramaAprobadaDelPagoConTarjeta()
         {
             BaseDatos.Ejecutar(Db, "DELETE FROM md_TRAMAS WHERE mid = 'MID61'");
-            BaseDatos.Ejecutar(Db, "DELETE FROM VTC_TipoCredito WHERE Codigo_MediaNet = '61'");
-            BaseDatos.Ejecutar(Db, "INSERT INTO VTC_TipoCredito (Codigo_MediaNet, descripcion) VALUES ('61', 'CORRIENTE')");
+            BaseDatos.Ejecutar(Db, "DELETE FROM VTC_TipoCredito WHERE tipo_credito = 'T61'");
+            BaseDatos.Ejecutar(Db, "INSERT INTO VTC_TipoCredito (tipo_credito, codigo_medianet, descripcion) VALUES ('T61', '61', 'CORRIENTE')");
             BaseDatos.Ejecutar(Db, "INSERT INTO md_TRAMAS (secuencial, mid, tid, lote, fecha_tx, numero_tarjeta, autorizacion, codigo_respuesta, tipo_credito) VALUES "
                 + "('1', 'MID61', 'TID1', '7', '0305', '4111XXXX1111', 'A61', '00', '61'), ('2', 'MID61', 'TID1', '7', '0305', '4111XXXX1111', 'A62', '05', '61')");
 
@@ -84,7 +84,7 @@ namespace PuntoVenta.Tests
         public void ConvenioPorSuCodigo()
         {
             BaseDatos.Ejecutar(Db, "DELETE FROM CONVENIO_FAC WHERE ID_CONVENIO IN (6101, 6102)");
-            BaseDatos.Ejecutar(Db, "INSERT INTO CONVENIO_FAC (ID_CONVENIO, NOMBRE_CONVENIO, ESTADO, ES_INDEFINIDO) VALUES (6101, 'SEGURO T61', 'ACTIVO', 'S'), (6102, 'OTRO T61', 'ACTIVO', 'S')");
+            BaseDatos.Ejecutar(Db, "INSERT INTO CONVENIO_FAC (ID_CONVENIO, NOMBRE_CONVENIO, ESTADO, ES_INDEFINIDO) VALUES (6101, 'SEGURO T61', 'A', 'S'), (6102, 'OTRO T61', 'A', 'S')");
 
             DataTable convenio = Fachada().ObtenerConvenio("ID_CONVENIO = 6101", "top 1 ");
 
