@@ -124,3 +124,14 @@ CREATE TABLE PV_MOVIMIENTOS_ALQUILER (num_mov bigint IDENTITY(1,1) PRIMARY KEY, 
     tipo_mov varchar(20), codigo_producto varchar(20), codigo_barra varchar(50), fecha_movi datetime, UserId varchar(30), unidad_tiempo varchar(20),
     Nro_Documento varchar(20), tipo_documento varchar(5), caja varchar(5), causa varchar(50))
 CREATE TABLE BorrarCargainicialNuevaFarmacia (codigo varchar(20) NOT NULL PRIMARY KEY, TOTAL int, FACTOR int)
+
+-- ws_pventa (stubs/ws_pventa): the users of a planning (generic SQL), an invoice's top-ups.
+CREATE TABLE PLAN_USUARIO (ID_PLAN varchar(20) NOT NULL, ORIGEN varchar(10) NOT NULL, USUARIO varchar(30) NOT NULL, ESTADO char(1))
+
+CREATE TABLE PV_Recargas (rec_secuencial int IDENTITY(1,1) NOT NULL PRIMARY KEY, rec_serie_factura varchar(30), rec_cuenta varchar(30),
+    rec_valor decimal(18,2), rec_autorizacion varchar(10), rec_respuesta varchar(200), rec_fecha datetime, rec_codigo_producto varchar(20),
+    rec_proveedor varchar(30), rec_factura_auxiliar varchar(30))
+
+-- 039/040 frequent medication (CALRIRO): the customers' auxiliary invoices.
+CREATE TABLE vmaestrofact_auxiliar (TIPO_ID_CIENTE varchar(2), NUMERO_IDCLIENTE varchar(20), NOMBRE_CLIENTE varchar(200), codigo_producto varchar(20),
+    tipo_mf varchar(10))
