@@ -5,7 +5,7 @@ CREATE TABLE tbl_articulos (codigo varchar(20) NOT NULL PRIMARY KEY, descripcion
     UNIDAD_POS varchar(10), valor_POS int, unidad_proveedor varchar(10), valor_proveedor int, existencias int, status varchar(10),
     ppp decimal(18,4), PVF decimal(18,4), PVP decimal(18,4), RESTRINGIDO_INVENTARIO char(1), es_psicotropico char(1), es_virtual char(1),
     es_generico char(1), iva char(1), fecha_ingreso datetime, fecha_modificacion datetime, idmarca int, marca int, cod_nivel int,
-    principio_activo varchar(200), unidadmedida varchar(10), compania varchar(5), estado varchar(10))
+    principio_activo varchar(200), unidadmedida varchar(10), compania varchar(5))
 
 CREATE TABLE tbl_articulos_codigosbarra (codigo varchar(20) NOT NULL, codigo_barra varchar(30) NOT NULL, es_principal char(1), estado char(1), es_caja char(1))
 
@@ -153,3 +153,23 @@ CREATE TABLE PV_Recargas (rec_secuencial int IDENTITY(1,1) NOT NULL PRIMARY KEY,
 -- 039/040 frequent medication (CALRIRO): the customers' auxiliary invoices.
 CREATE TABLE vmaestrofact_auxiliar (TIPO_ID_CIENTE varchar(2), NUMERO_IDCLIENTE varchar(20), NOMBRE_CLIENTE varchar(200), codigo_producto varchar(20),
     tipo_mf varchar(10))
+
+-- 013 agreements through 034 (issue 6): the plan of an agreement's article, who issues an agreement's invoices, its deferred terms,
+-- the segment levels of the articles.
+ALTER TABLE CONVENIO_ARTICULOS ADD cnva_tipo_plan varchar(20)
+ALTER TABLE CONVENIO_FAC ADD conv_emision_factura varchar(20)
+CREATE TABLE CON_Diferidos (id_convenio int NOT NULL, cdf_plazo int NOT NULL, cdf_monto_minimo decimal(18,2), PRIMARY KEY (id_convenio, cdf_plazo))
+CREATE TABLE tbl_niveles (cod_nivel_segmento int NOT NULL PRIMARY KEY, cod_nivel1 int, cod_nivel2 int, cod_nivel3 int, cod_nivel4 int)
+-- 034 promotions of a quotation (issue 6).
+CREATE TABLE promo.tbl_FacturaPromocionesProforma (fpp_numero_proforma varchar(30) NOT NULL, fpp_codigo_promocion varchar(20) NOT NULL, fpp_valor decimal(18,2),
+    PRIMARY KEY (fpp_numero_proforma, fpp_codigo_promocion))
+-- 020/029 credit notes (issue 6): an invoice's electronic prescription, the guarantees of its services, its promotion tickets.
+CREATE TABLE PV_RecetaElectronica_Cab (serie_factura varchar(30) NOT NULL PRIMARY KEY, num_receta varchar(30), estado_receta varchar(20), fecha_factura datetime, cre_id int)
+CREATE TABLE PV_RecetaElectronica_Det (serie_factura varchar(30) NOT NULL, CODIGO_PRODUCTO varchar(20) NOT NULL, principio varchar(200), cantidad_facturada int,
+    valor decimal(18,4), PRIMARY KEY (serie_factura, CODIGO_PRODUCTO))
+CREATE TABLE PV_GARANTIAS_SERVICIOS (numero_garantia varchar(30) NOT NULL PRIMARY KEY, codigo_producto varchar(20), forma_pago int, valor decimal(18,2),
+    fecha_ingreso_garantia datetime, usuario_ingreso varchar(30), fecha_devolucion datetime, usuario_devolucion varchar(30), estado char(1))
+CREATE TABLE PV_PromocionesMovimientoBoletos (pmb_compania varchar(3) NOT NULL, pmb_sucursal varchar(3) NOT NULL, pmb_oficina varchar(3) NOT NULL,
+    pmb_codigo_premio varchar(20) NOT NULL, idpromociones int NOT NULL, pmb_numero_caja varchar(5) NOT NULL, pmb_numero_boleto int NOT NULL,
+    pmb_id_cliente varchar(20), pmb_estado char(1), pmb_serie_factura varchar(30),
+    PRIMARY KEY (pmb_compania, pmb_sucursal, pmb_oficina, pmb_codigo_premio, idpromociones, pmb_numero_caja, pmb_numero_boleto))

@@ -2,6 +2,7 @@ using System;
 using System.Configuration;
 using System.Data;
 using System.IO;
+using System.Linq;
 using LogicaNegociosPV.Proxy;
 using Xunit;
 
@@ -90,6 +91,121 @@ namespace PuntoVenta.Tests
 
             Assert.Single(convenio.Rows);
             Assert.Equal("SEGURO T61", convenio.Rows[0]["NOMBRE_CONVENIO"]);
+        }
+
+        [Fact]
+        public void ClienteGrabadoConSuDireccionYBuscado()
+        {
+            BaseDatos.Ejecutar(Db, "DELETE FROM tbl_direcciones WHERE numero_idcliente = '0961000001'");
+            BaseDatos.Ejecutar(Db, "DELETE FROM tbl_clientes WHERE numero_idcliente = '0961000001'");
+            FacturacionPV fachada = Fachada();
+            DataTable cliente = fachada.SchemaClientes();
+            cliente.TableName = "tbl_clientes";
+            DataRow fila = cliente.NewRow();
+            fila["compania"] = "002"; fila["tipo_idcliente"] = "C"; fila["numero_idcliente"] = "0961000001"; fila["nombre_razon"] = "PEREZ T61 ANA"; fila["estatus"] = 1;
+            cliente.Rows.Add(fila);
+            DataTable direccion = fachada.SchemaDirecciones();
+            direccion.TableName = "tbl_direcciones";
+            fila = direccion.NewRow();
+            fila["tipo_idcliente"] = "C"; fila["numero_idcliente"] = "0961000001"; fila["id_direccion"] = 1; fila["direccion"] = "AV. T61"; fila["num_fono1"] = "042610000";
+            direccion.Rows.Add(fila);
+
+            Assert.Equal("OK", fachada.GrabarCliente(cliente, direccion));
+            DataTable leido = fachada.ObtenerCliente("", "0961000001", "");
+
+            Assert.Equal("PEREZ T61 ANA", leido.Rows[0]["nombre_razon"]);
+            Assert.Equal("AV. T61", leido.Rows[0]["direccion"]);
+        }
+
+        [Fact]
+        public void ArticuloConSuPrecioBarraYExistencia()
+        {
+            BaseDatos.Ejecutar(Db, "DELETE FROM tbl_articulos WHERE codigo = 'T61ART'");
+            BaseDatos.Ejecutar(Db, "DELETE FROM tbl_articulos_codigosbarra WHERE codigo = 'T61ART'");
+            BaseDatos.Ejecutar(Db, "DELETE FROM TBL_PRECIOS_SUCURSALES WHERE COD_ARTICULO = 'T61ART'");
+            BaseDatos.Ejecutar(Db, "DELETE FROM tbl_movinvent WHERE codigo_producto = 'T61ART'");
+            BaseDatos.Ejecutar(Db, "DELETE FROM tbl_clases WHERE clase = 'T61'");
+            BaseDatos.Ejecutar(Db, "DELETE FROM tbl_unidadmedida WHERE idunidadmedida = 'T61'");
+            BaseDatos.Ejecutar(Db, "INSERT INTO tbl_clases (clase, descripcion) VALUES ('T61', 'ANALGESICOS')");
+            BaseDatos.Ejecutar(Db, "INSERT INTO tbl_unidadmedida (idunidadmedida, unidadmedida, abreviatura) VALUES ('T61', 'CAJA', 'CJ')");
+            BaseDatos.Ejecutar(Db, "INSERT INTO tbl_articulos (codigo, descripcion, clase, UNIDAD_POS, valor_POS) VALUES ('T61ART', 'PARACETAMOL T61', 'T61', 'T61', 10)");
+            BaseDatos.Ejecutar(Db, "INSERT INTO tbl_articulos_codigosbarra (codigo, codigo_barra, es_principal, estado) VALUES ('T61ART', '786100000001', 'S', 'A')");
+            BaseDatos.Ejecutar(Db, "INSERT INTO TBL_PRECIOS_SUCURSALES (SUCURSAL, COD_ARTICULO, PRECIO_ACT, DSC_APLICADO) VALUES ('T61', 'T61ART', 2.35, 0)");
+            BaseDatos.Ejecutar(Db, "INSERT INTO tbl_movinvent (idbodega, codigo_producto, NumeroSecuencialMovimiento, Cantidad_Total, Estado) VALUES ('T61', 'T61ART', 1, 40, 'ACTIVO'), ('T61', 'T61ART', 2, 25, 'ACTIVO')");
+
+            DataTable articulo = Fachada().ObtenerArticulo("T61ART", "", "", "T61", "", "T61");
+
+            Assert.Single(articulo.Rows);
+            Assert.Equal("ANALGESICOS", articulo.Rows[0]["nombreClase"]);
+            Assert.Equal("786100000001", articulo.Rows[0]["codigo_barra"]);
+            Assert.Equal(new[] { 2, 5 }, new[] { Convert.ToInt32(articulo.Rows[0]["entero"]), Convert.ToInt32(articulo.Rows[0]["fraccion"]) });
+        }
+
+        [Fact]
+        public void PromocionesDeLaProforma()
+        {
+            BaseDatos.Ejecutar(Db, "DELETE FROM promo.tbl_FacturaPromocionesProforma WHERE fpp_numero_proforma LIKE 'T61%'");
+            BaseDatos.Ejecutar(Db, "INSERT INTO promo.tbl_FacturaPromocionesProforma (fpp_numero_proforma, fpp_codigo_promocion, fpp_valor) VALUES ('T61-1', 'P61A', 1.5), ('T61-1', 'P61B', 2), ('T61-2', 'P61A', 3)");
+
+            DataTable promociones = Fachada().ObtenerFacturaPromocionesProforma("T61-1");
+
+            Assert.Equal(new[] { "P61A", "P61B" }, promociones.Rows.Cast<DataRow>().Select(f => f["fpp_codigo_promocion"].ToString()).OrderBy(c => c).ToArray());
+        }
+
+        [Fact]
+        public void ConveniosDeLaOficinaConSusFormasDePago()
+        {
+            BaseDatos.Ejecutar(Db, "DELETE FROM CONVENIO_FAC WHERE ID_CONVENIO IN (6111, 6112)");
+            BaseDatos.Ejecutar(Db, "DELETE FROM CONVENIO_OFICINA WHERE ID_CONVENIO IN (6111, 6112)");
+            BaseDatos.Ejecutar(Db, "DELETE FROM CONVENIO_FORMAPAGO WHERE ID_CONVENIO IN (6111, 6112)");
+            BaseDatos.Ejecutar(Db, "INSERT INTO CONVENIO_FAC (ID_CONVENIO, NOMBRE_CONVENIO, FORMA_PAGO, estado, ES_INDEFINIDO, TODAS_OFICINA) VALUES "
+                + "(6111, 'SEGURO T61', 6, 'A', 'S', 'N'), (6112, 'EMPRESA T61', 6, 'A', 'S', 'N')");
+            BaseDatos.Ejecutar(Db, "INSERT INTO CONVENIO_OFICINA (ID_CONVENIO, OFICINA, ESTADO) VALUES (6111, 'T61', 'ACTIVO'), (6112, 'T62', 'ACTIVO')");
+            BaseDatos.Ejecutar(Db, "INSERT INTO CONVENIO_FORMAPAGO (ID_CONVENIO, FORMA_PAGO, abreviatura) VALUES (6111, 6, 'CTA'), (6112, 6, 'CTA')");
+            FacturacionPV fachada = Fachada();
+
+            DataTable convenios = fachada.ObtenerConveniosAll("T61");
+            DataTable formas = fachada.ObtenerFormaPagoConvenios("T61");
+
+            Assert.Equal(new object[] { "SEGURO T61" }, convenios.Select("oficina = 'T61'").Select(f => f["NOMBRE_CONVENIO"]).ToArray());
+            Assert.Empty(convenios.Select("NOMBRE_CONVENIO = 'EMPRESA T61'"));
+            Assert.Equal(new object[] { 6111 }, formas.Rows.Cast<DataRow>().Select(f => (object)Convert.ToInt32(f["ID_CONVENIO"])).ToArray());
+        }
+
+        [Fact]
+        public void ArticulosDelCarritoFueraDelConvenio()
+        {
+            BaseDatos.Ejecutar(Db, "DELETE FROM tbl_articulos WHERE codigo IN ('T61A', 'T61B')");
+            BaseDatos.Ejecutar(Db, "INSERT INTO tbl_articulos (codigo, descripcion) VALUES ('T61A', 'CREMA T61'), ('T61B', 'GOTAS T61')");
+            BaseDatos.Ejecutar(Db, "DELETE FROM CONVENIO_ARTICULOS WHERE ID_CONVENIO = 6121");
+            BaseDatos.Ejecutar(Db, "DELETE FROM CONVENIO_SEGMENTOS WHERE ID_CONVENIO = 6121");
+            BaseDatos.Ejecutar(Db, "DELETE FROM CONVENIO_MF WHERE ID_CONVENIO = 6121");
+            BaseDatos.Ejecutar(Db, "INSERT INTO CONVENIO_ARTICULOS (ID_CONVENIO, COD_ARTICULOS, ESTADO, cnva_tipo_plan) VALUES (6121, 'T61A', 'ACTIVO', 'ORO'), (6121, 'T61B', 'INACTIVO', '')");
+            BaseDatos.Ejecutar(Db, "INSERT INTO CONVENIO_MF (ID_CONVENIO, COD_ARTICULOS) VALUES (6121, 'T61A')");
+            DataTable carrito = new DataTable();
+            carrito.Columns.Add("codarticulo");
+            carrito.Rows.Add("T61A");
+            carrito.Rows.Add("T61B");
+            FacturacionPV fachada = Fachada();
+
+            Farma_Convenio.ResultadoConvenio resultado = fachada.validarArticulosConvenioFarma(6121, carrito);
+            Farma_Convenio.ResultadoConvenio mf = fachada.validarArticulosConvenioFarma_MF(6121, carrito);
+
+            Assert.Equal("ERROR", resultado.strRespuesta);
+            Assert.Equal("T61B", resultado.dtArticulosError.Rows.Cast<DataRow>().Single()["codigo"]);
+            Assert.Equal("ORO", resultado.dtproductotipoPlan.Rows.Cast<DataRow>().Single()["codigoPlan"]);
+            Assert.Equal("T61A", mf.dtArticulosError.Rows.Cast<DataRow>().Single()["codigo"]);
+        }
+
+        [Fact]
+        public void PlazosDiferidosDelConvenioSegunElMonto()
+        {
+            BaseDatos.Ejecutar(Db, "DELETE FROM CON_Diferidos WHERE id_convenio = 6131");
+            BaseDatos.Ejecutar(Db, "INSERT INTO CON_Diferidos (id_convenio, cdf_plazo, cdf_monto_minimo) VALUES (6131, 3, 50), (6131, 6, 100), (6131, 12, 300)");
+
+            DataTable plazos = Fachada().ObtenerDiferidosConvenios(6131, "150");
+
+            Assert.Equal(new[] { 3, 6 }, plazos.Rows.Cast<DataRow>().Select(f => Convert.ToInt32(f["Meses"])).OrderBy(m => m).ToArray());
         }
 
         [Fact]

@@ -1,5 +1,7 @@
+using System;
 using System.Configuration;
 using System.Data;
+using System.Linq;
 using LogicaNegocios_NC;
 using Xunit;
 
@@ -48,6 +50,46 @@ namespace PuntoVenta.Tests
 
             Assert.Single(tablas.Rows);
             Assert.Equal("2", tablas.Rows[0]["tx_descripcion"]);
+        }
+
+        [Fact]
+        public void RecetaElectronicaDeLaFactura()
+        {
+            BaseDatos.Ejecutar(Db, "DELETE FROM PV_RecetaElectronica_Cab WHERE serie_factura LIKE '001-T61%'");
+            BaseDatos.Ejecutar(Db, "DELETE FROM PV_RecetaElectronica_Det WHERE serie_factura LIKE '001-T61%'");
+            BaseDatos.Ejecutar(Db, "INSERT INTO PV_RecetaElectronica_Cab (serie_factura, num_receta, estado_receta, cre_id) VALUES ('001-T61-1', 'R61', 'CONFIRMADA', 1), ('001-T61-2', 'R62', 'CONFIRMADA', 1)");
+            BaseDatos.Ejecutar(Db, "INSERT INTO PV_RecetaElectronica_Det (serie_factura, principio, CODIGO_PRODUCTO, cantidad_facturada, valor) VALUES "
+                + "('001-T61-1', 'PARACETAMOL', 'P61', 2, 1.5), ('001-T61-1', 'IBUPROFENO', 'I61', 1, 3), ('001-T61-2', 'PARACETAMOL', 'P61', 5, 4)");
+
+            DataTable receta = NotasCredito().Obtener_RecetaElectronicaFactura("001-T61-1");
+
+            Assert.Equal(new[] { "I61:R61", "P61:R61" }, receta.Rows.Cast<DataRow>().Select(f => f["CODIGO_PRODUCTO"] + ":" + f["num_receta"]).OrderBy(c => c).ToArray());
+        }
+
+        [Fact]
+        public void GarantiaDelServicioFacturado()
+        {
+            BaseDatos.Ejecutar(Db, "DELETE FROM PV_GARANTIAS_SERVICIOS WHERE numero_garantia LIKE '001-T61%'");
+            BaseDatos.Ejecutar(Db, "INSERT INTO PV_GARANTIAS_SERVICIOS (numero_garantia, codigo_producto, forma_pago, valor, estado) VALUES ('001-T61-1', 'ALQ61', 1, 20, 'A'), ('001-T61-2', 'ALQ61', 1, 35, 'A')");
+
+            DataTable garantia = NotasCredito().Obtener_GarantiasServicos("001-T61-1");
+
+            Assert.Equal(20m, Convert.ToDecimal(garantia.Rows.Cast<DataRow>().Single()["valor"]));
+        }
+
+        [Fact]
+        public void BoletosDePromocionDeLaFacturaConSuClave()
+        {
+            BaseDatos.Ejecutar(Db, "DELETE FROM PV_PromocionesMovimientoBoletos WHERE pmb_id_cliente = '0961000002'");
+            BaseDatos.Ejecutar(Db, "INSERT INTO PV_PromocionesMovimientoBoletos (pmb_compania, pmb_sucursal, pmb_oficina, pmb_codigo_premio, idpromociones, pmb_numero_caja, pmb_numero_boleto, pmb_id_cliente, pmb_estado, pmb_serie_factura) VALUES "
+                + "('002', '003', '001', 'PR61', 61, '1', 1, '0961000002', 'A', '001-T61-1'), ('002', '003', '001', 'PR61', 61, '1', 2, '0961000002', 'I', '001-T61-1'), "
+                + "('002', '003', '001', 'PR61', 61, '1', 3, '0961000002', 'A', '001-T61-2')");
+
+            DataTable boletos = NotasCredito().Obtener_PromocionesMovBoletos("0961000002", "001-T61-1");
+
+            Assert.Equal(1, Convert.ToInt32(boletos.Rows.Cast<DataRow>().Single()["pmb_numero_boleto"]));
+            Assert.Equal("PV_PROMOCIONESMOVIMIENTOBOLETOS", boletos.TableName);
+            Assert.Equal(7, boletos.PrimaryKey.Length);
         }
     }
 }
