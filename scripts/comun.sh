@@ -5,6 +5,8 @@ set -euo pipefail
 RAIZ=$(cd "$(dirname "${BASH_SOURCE[0]}")/.." && pwd)
 PG_BIN=/usr/lib/postgresql/15/bin
 export MONO_IOMAP=all
+# The Windows event log that the parts write to (EventLog): Mono keeps each entry as a file under this folder.
+export MONO_EVENTLOG_TYPE=local:/tmp/puntoventa-eventlog
 export DOTNET_CLI_TELEMETRY_OPTOUT=1 DOTNET_NOLOGO=1
 
 instalar() {
@@ -117,4 +119,34 @@ servicios() {
         escucha 1433 || sqlserver_iniciar
         escucha $WSPVENTA_PUERTO || wspventa_iniciar
     fi
+    reemplazos "$@"
+}
+
+# The stand-ins of the devices and partners' services (console programs under Mono, stubs/<nombre>/bin/<nombre>.exe)
+# at the addresses that the settings and database/ give the code: the partners' REST services (stubs/Socios; the
+# URLs of par.tbl_*, tbl_tablas RENVOVEL, PV_PAR_ClaveRecetaElectronica), the Medianet card switch (stubs/Medianet;
+# DF_PARAMETROSCOMPANIA), the customer display (stubs/PantallaCliente; tbl_tablas MONITOR), the mail server
+# (stubs/Correo; mailSettings in PuntoVenta/App.config) and the DataFast terminal (stubs/DataFast, no port: it
+# watches the folder CarpetaDataFast). Every worktree on the machine shares them.
+REEMPLAZOS="Medianet:8071 PantallaCliente:8072 Correo:2525 DataFast:"
+
+reemplazos() {
+    local s nombre puerto pid
+    for s in $REEMPLAZOS; do
+        nombre=${s%:*} puerto=${s#*:} pid=/tmp/puntoventa-${s%:*}.pid
+        if [ "${1:-}" = reiniciar ] && [ -f "$pid" ]; then
+            kill "$(cat "$pid")" 2>/dev/null || true
+            rm -f "$pid"
+            for _ in $(seq 50); do [ -n "$puerto" ] && escucha $puerto || break; sleep 0.1; done
+        fi
+        if [ -n "$puerto" ]; then escucha $puerto && continue
+        else [ -f "$pid" ] && kill -0 "$(cat "$pid")" 2>/dev/null && continue
+        fi
+        [ -f "$RAIZ/stubs/$nombre/bin/$nombre.exe" ] || dotnet build "$RAIZ/stubs/$nombre/$nombre.csproj" -nologo -v q -clp:ErrorsOnly >/dev/null
+        nohup mono "$RAIZ/stubs/$nombre/bin/$nombre.exe" $puerto >/tmp/puntoventa-$nombre.log 2>&1 &
+        echo $! > "$pid"
+        [ -n "$puerto" ] || continue
+        for _ in $(seq 100); do escucha $puerto && break; sleep 0.2; done
+        escucha $puerto || { echo "$nombre no arrancó (ver /tmp/puntoventa-$nombre.log)" >&2; return 1; }
+    done
 }

@@ -26,7 +26,7 @@ namespace LogicaDatosRecepcion
                 if (!ruta_archivo.Equals(""))
                     correo.Attachments.Add(new Attachment(ruta_archivo, System.Net.Mime.MediaTypeNames.Application.Octet));
                 SmtpClient smtp = new SmtpClient(servidorcorreos);
-                smtp.UseDefaultCredentials = true;
+                smtp.Credentials = System.Net.CredentialCache.DefaultNetworkCredentials;
                 smtp.Send(correo);
                 return "OK";
             }

@@ -34,7 +34,7 @@ public class ADEnvioCorreo
 
             // The server is reached with the current Windows account's credentials, not a stored
             // user and password.
-            smtp.UseDefaultCredentials = true;
+            smtp.Credentials = System.Net.CredentialCache.DefaultNetworkCredentials;
             try
             {
                 smtp.Send(correo);
