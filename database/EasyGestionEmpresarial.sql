@@ -153,3 +153,5 @@ CREATE TABLE PV_Recargas (rec_secuencial int IDENTITY(1,1) NOT NULL PRIMARY KEY,
 -- 039/040 frequent medication (CALRIRO): the customers' auxiliary invoices.
 CREATE TABLE vmaestrofact_auxiliar (TIPO_ID_CIENTE varchar(2), NUMERO_IDCLIENTE varchar(20), NOMBRE_CLIENTE varchar(200), codigo_producto varchar(20),
     tipo_mf varchar(10))
+-- Issue 15, the stand-ins of devices and partners on this machine (scripts/comun.sh): the customer display's address.
+INSERT INTO tbl_tablas (id_tabla, cx_argumento, tx_descripcion) VALUES ('MONITOR', 'IPADDRESS_PUERTO', '127.0.0.1|8072');

@@ -1,7 +1,7 @@
 // Stand-in for the customer display that 034's ProcesosMonitor signals over TCP (at the IP|port of tbl_tablas
 // MONITOR/IPADDRESS_PUERTO): after writing what to show beside the program, ProcesosMonitor connects, sends
 // "leer" and closes. The display program is not rebuilt: this one accepts each connection and appends what
-// arrived, with the time, to <carpeta>/senales.txt, where it can be looked at.
+// arrived (if anything), with the time, to <carpeta>/senales.txt, where it can be looked at.
 // Start: mono bin/PantallaCliente.exe [puerto] [carpeta] (8072, <temp>/PantallaCliente).
 using System;
 using System.IO;
@@ -40,6 +40,8 @@ namespace PantallaCliente
                     MemoryStream recibido = new MemoryStream();
                     cliente.GetStream().CopyTo(recibido);
                     string senal = Encoding.ASCII.GetString(recibido.ToArray());
+                    if (senal.Length == 0)
+                        return;
                     lock (Bloqueo)
                         File.AppendAllText(archivo, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "\t" + senal + Environment.NewLine);
                     Console.WriteLine("Señal: " + senal);
