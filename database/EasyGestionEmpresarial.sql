@@ -81,3 +81,5 @@ CREATE TABLE PV_MOVIMIENTOS_ALQUILER (num_mov bigint IDENTITY(1,1) PRIMARY KEY, 
     tipo_mov varchar(20), codigo_producto varchar(20), codigo_barra varchar(50), fecha_movi datetime, UserId varchar(30), unidad_tiempo varchar(20),
     Nro_Documento varchar(20), tipo_documento varchar(5), caja varchar(5), causa varchar(50))
 CREATE TABLE BorrarCargainicialNuevaFarmacia (codigo varchar(20) NOT NULL PRIMARY KEY, TOTAL int, FACTOR int)
+-- The point-of-sale server's invoicing service (stubs/FarmaInvoincing, issue 14) is on this machine at the port of its settings.
+UPDATE PV_IPSERVIDOR SET ipcomponente = '127.0.0.1:8082' WHERE ipServidor = '127.0.0.1';

@@ -23,8 +23,35 @@ compilar() {
     dotnet build "$RAIZ/PuntoVenta.sln" -nologo -v q -clp:ErrorsOnly
 }
 
+# Starts what is not running; with "reiniciar", the services are started again from this checkout.
 servicios() {
     impresora
+    wcf "$@"
+}
+
+escucha() { (exec 3<>"/dev/tcp/127.0.0.1/$1") 2>/dev/null; }
+
+# The replacements of the maker's WCF services: the cash vault (stubs/WcfBoxVault), invoicing (stubs/FarmaInvoincing)
+# and the top-ups' stand-in (stubs/wcfRecargas), console programs under Mono, each at the address that
+# PuntoVenta/App.config gives its clients (these ports). Every worktree on the machine shares them.
+WCF_SERVICIOS="WcfBoxVault:8080 FarmaInvoincing:8082 wcfRecargas:8083"
+
+wcf() {
+    local s nombre puerto pid
+    for s in $WCF_SERVICIOS; do
+        nombre=${s%:*} puerto=${s#*:} pid=/tmp/puntoventa-${s%:*}.pid
+        if [ "${1:-}" = reiniciar ] && [ -f "$pid" ]; then
+            kill "$(cat "$pid")" 2>/dev/null || true
+            rm -f "$pid"
+            for _ in $(seq 50); do escucha $puerto || break; sleep 0.1; done
+        fi
+        escucha $puerto && continue
+        [ -f "$RAIZ/stubs/$nombre/bin/$nombre.exe" ] || dotnet build "$RAIZ/stubs/$nombre/$nombre.csproj" -nologo -v q -clp:ErrorsOnly >/dev/null
+        nohup mono "$RAIZ/stubs/$nombre/bin/$nombre.exe" >/tmp/puntoventa-$nombre.log 2>&1 &
+        echo $! > "$pid"
+        for _ in $(seq 100); do escucha $puerto && break; sleep 0.2; done
+        escucha $puerto || { echo "$nombre no arrancó (ver /tmp/puntoventa-$nombre.log)" >&2; return 1; }
+    done
 }
 
 # The printer stand-in (stubs/Etiquetas): a CUPS queue "Etiquetas", the default printer, that keeps each
