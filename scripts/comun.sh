@@ -39,7 +39,7 @@ wspventa_parar() {
 # Builds the service of this checkout (with the settings of its PuntoVenta/App.config) and starts it.
 wspventa_iniciar() {
     dotnet build "$RAIZ/stubs/ws_pventa/ws_pventa.csproj" -nologo -v q -clp:ErrorsOnly >/dev/null
-    nohup mono "$RAIZ/stubs/ws_pventa/bin/ws_pventa.dll" $WSPVENTA_PUERTO >/tmp/puntoventa-wspventa.log 2>&1 &
+    nohup mono "$RAIZ/stubs/ws_pventa/bin/ws_pventa.dll" $WSPVENTA_PUERTO >/tmp/puntoventa-wspventa.log 2>&1 9>&- &
     echo $! > "$WSPVENTA_PID"
     for _ in $(seq 100); do escucha $WSPVENTA_PUERTO && return 0; sleep 0.2; done
     echo "ws_pventa no arrancó (ver /tmp/puntoventa-wspventa.log)" >&2
@@ -47,6 +47,8 @@ wspventa_iniciar() {
 }
 
 escucha() { (exec 3<>"/dev/tcp/127.0.0.1/$1") 2>/dev/null; }
+
+# The services started here outlive the run: they do not keep scripts/test's lock (descriptor 9) open.
 
 # Starts what is not running; with "reiniciar", the services are started again from this checkout.
 servicios() {
@@ -73,7 +75,7 @@ wcf() {
         fi
         escucha $puerto && continue
         [ -f "$RAIZ/stubs/$nombre/bin/$nombre.exe" ] || dotnet build "$RAIZ/stubs/$nombre/$nombre.csproj" -nologo -v q -clp:ErrorsOnly >/dev/null
-        nohup mono "$RAIZ/stubs/$nombre/bin/$nombre.exe" >/tmp/puntoventa-$nombre.log 2>&1 &
+        nohup mono "$RAIZ/stubs/$nombre/bin/$nombre.exe" >/tmp/puntoventa-$nombre.log 2>&1 9>&- &
         echo $! > "$pid"
         for _ in $(seq 100); do escucha $puerto && break; sleep 0.2; done
         escucha $puerto || { echo "$nombre no arrancó (ver /tmp/puntoventa-$nombre.log)" >&2; return 1; }

@@ -17,7 +17,7 @@ static class Anfitrion
             if (cliente.Contract == contratoCliente)
                 direccion = cliente.Address.ToString();
         ServiceHost host = new ServiceHost(servicio, new Uri(direccion));
-        host.AddServiceEndpoint(contrato, new BasicHttpBinding { MaxReceivedMessageSize = int.MaxValue, ReaderQuotas = { MaxStringContentLength = int.MaxValue } }, "");
+        host.AddServiceEndpoint(contrato, new BasicHttpBinding { HostNameComparisonMode = HostNameComparisonMode.Exact, MaxReceivedMessageSize = int.MaxValue, ReaderQuotas = { MaxStringContentLength = int.MaxValue } }, "");
         host.Open();
         Console.WriteLine(servicio.Name + " escuchando en " + direccion);
         Thread.Sleep(Timeout.Infinite);
