@@ -110,8 +110,7 @@ sqlserver_iniciar() {
 }
 
 # Starts what is not running; with "reiniciar", the SQL Server stand-in, ws_pventa, the WCF services and the stand-ins of
-# the devices and partners are started
-# again from this checkout.
+# the devices and partners are started again from this checkout.
 servicios() {
     impresora
     postgres_iniciar
