@@ -48,12 +48,13 @@ namespace SqlServerStandIn
             ForXml(r);
             Funciones();
             Top(0, t.Count);
-            if (t[0].Es("select") || t[0].Es("with")) { r.Nombres = ListaSelect(); SelectInto(); }
+            if (t[0].Es("select") || t[0].Es("with")) { IgualComoAlias(); r.Nombres = ListaSelect(); SelectInto(); }
             if (t[0].Es("insert") && !t[1].Es("into")) t.Insert(1, Tok.Palabra("into"));
             if (t[0].Es("delete")) Delete();
             if (t[0].Es("update")) UpdateFrom();
             if (t[0].Es("merge")) Merge();
             if (t[0].Es("create") && t.Count > 2 && t[1].Es("table")) CrearTabla(r);
+            if (t[0].Es("alter") && t.Count > 4 && t[1].Es("table")) AlterarTabla();
             Variables();
             r.Sql = Lexico.Texto(t);
             return r;
@@ -390,6 +391,38 @@ namespace SqlServerStandIn
             }
         }
 
+        /// <summary>Items "alias = expression" of the top-level select list as "expression AS alias".</summary>
+        void IgualComoAlias()
+        {
+            int i = 0, nivel = 0;
+            for (; i < t.Count; i++)
+            {
+                if (t[i].Sim("(")) nivel++; else if (t[i].Sim(")")) nivel--;
+                else if (nivel == 0 && t[i].Es("select")) break;
+            }
+            if (++i < t.Count && t[i].Es("distinct", "all")) i++;
+            int ini = i;
+            nivel = 0;
+            for (; i <= t.Count; i++)
+            {
+                bool fin = i == t.Count || (nivel == 0 && (t[i].Es("from", "into", "where", "group", "order", "union", "limit", "having") || t[i].Sim(";")));
+                if (i < t.Count && t[i].Sim("(")) nivel++;
+                else if (i < t.Count && t[i].Sim(")")) nivel--;
+                if (fin || (nivel == 0 && t[i].Sim(",")))
+                {
+                    if (i - ini > 2 && t[ini].EsNombre && t[ini + 1].Sim("="))
+                    {
+                        Tok alias = t[ini];
+                        t.Insert(i, alias);
+                        t.Insert(i, Tok.Palabra("as"));
+                        t.RemoveRange(ini, 2);
+                    }
+                    ini = i + 1;
+                    if (fin) break;
+                }
+            }
+        }
+
         /// <summary>The names that the outermost select list gives its columns, as written ("" where SQL Server
         /// gives none); null when the list has a *.</summary>
         List<string> ListaSelect()
@@ -565,6 +598,28 @@ namespace SqlServerStandIn
                     QuitarCalificadorEnSet(i + 2, fin);
                 }
             }
+        }
+
+        /// <summary>ALTER TABLE name ADD column type [...], ...: each column added with its type mapped as in CREATE TABLE.</summary>
+        void AlterarTabla()
+        {
+            int add = 2;
+            while (add < t.Count && !t[add].Es("add")) add++;
+            if (add >= t.Count || (add + 1 < t.Count && t[add + 1].Es("constraint", "primary", "unique", "foreign", "check"))) return;
+            List<List<Tok>> items = Argumentos(add, t.Count);
+            List<Tok> nuevo = t.GetRange(0, add);
+            for (int k = 0; k < items.Count; k++)
+            {
+                List<Tok> item = items[k];
+                if (k > 0) nuevo.Add(Tok.Simbolo(","));
+                nuevo.Add(Tok.Palabra("add"));
+                nuevo.Add(item[0]);
+                int finTipo = 2;
+                if (item.Count > 2 && item[2].Sim("(")) finTipo = Lexico.Cierre(item, 2) + 1;
+                nuevo.Add(Tok.Palabra(TipoPg(item.GetRange(1, finTipo - 1), true)));
+                nuevo.AddRange(item.Skip(finTipo));
+            }
+            t = nuevo;
         }
 
         /// <summary>CREATE TABLE: types mapped, IDENTITY as an identity column, CLUSTERED/ON [PRIMARY]/WITH (...) dropped;
