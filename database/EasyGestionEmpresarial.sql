@@ -124,3 +124,169 @@ CREATE TABLE PV_MOVIMIENTOS_ALQUILER (num_mov bigint IDENTITY(1,1) PRIMARY KEY, 
     tipo_mov varchar(20), codigo_producto varchar(20), codigo_barra varchar(50), fecha_movi datetime, UserId varchar(30), unidad_tiempo varchar(20),
     Nro_Documento varchar(20), tipo_documento varchar(5), caja varchar(5), causa varchar(50))
 CREATE TABLE BorrarCargainicialNuevaFarmacia (codigo varchar(20) NOT NULL PRIMARY KEY, TOTAL int, FACTOR int)
+-- 021/024/036 kardex (issue 5): movement headers and lines, stock by warehouse, movement types and causes.
+CREATE TABLE tbl_maestromovinvent (compania varchar(5) NOT NULL, sucursal varchar(5) NOT NULL, oficina varchar(5) NOT NULL, tipo_mov varchar(20) NOT NULL,
+    num_mov bigint NOT NULL, fecha_mov datetime, tx_referencia varchar(200), tipo_idcliente varchar(5), numero_idcliente varchar(20), tipo_documento varchar(5),
+    num_documento varchar(30), monto decimal(18,4), idbodega varchar(5), contabilizado char(1), fechacontabilizacion datetime, tipocomprobante varchar(5),
+    numerocomprobante bigint, estacionid int, userid varchar(30), fecharegistro datetime, fecha_ingreso_aduana datetime, dui varchar(30),
+    orden_compra varchar(30), factura_exterior varchar(30), numero_referencia varchar(30), fecha_vencimiento_pago datetime, fecha_pago datetime,
+    idbodegadestino varchar(5), tipo_mov_prod varchar(20), num_mov_prod bigint, excedente decimal(18,4), tipo_mov_exc varchar(20), num_mov_exc bigint,
+    ctcosto varchar(20), cuenta_motivo varchar(30), estado char(1), seriefactura varchar(30), noautorizacionsri varchar(50), tipo_doc_inv varchar(5),
+    numero_doc_inv varchar(50), tipo_doc_exterior varchar(5), serie_factura varchar(50) NOT NULL, tipo_causa varchar(20) NOT NULL, sucursalasiento varchar(5),
+    oficinaasiento varchar(5), ctcostoasiento varchar(20), observaciones varchar(500),
+    PRIMARY KEY (compania, sucursal, oficina, tipo_mov, num_mov, serie_factura, tipo_causa))
+CREATE TABLE tbl_bodegaproducto (compania varchar(5) NOT NULL, sucursal varchar(5) NOT NULL, oficina varchar(5) NOT NULL, idbodega varchar(5) NOT NULL,
+    codigo varchar(20) NOT NULL, existencias bigint, reservados bigint, estado char(1), PRIMARY KEY (compania, sucursal, oficina, idbodega, codigo))
+CREATE TABLE tbl_tipomov (TIPO_MOV varchar(20) NOT NULL PRIMARY KEY, DESCRIPCION varchar(100), ESTADO varchar(10), naturaleza char(1), afecta_costo char(1),
+    tipo_costo char(1))
+CREATE TABLE tbl_tipocausa (TIPO_CAUSA varchar(20) NOT NULL PRIMARY KEY, DESCRIPCION varchar(100), estado varchar(10), abreviatura varchar(10), DESCONTABLE char(1))
+CREATE TABLE tbl_tipomovcausa (TIPO_MOV varchar(20) NOT NULL, TIPO_CAUSA varchar(20) NOT NULL, PRIMARY KEY (TIPO_MOV, TIPO_CAUSA))
+ALTER TABLE tbl_articulos ADD fecha_mod_precios datetime, tipoproducto char(1), es_kit char(1), pertenece_kit char(1)
+ALTER TABLE tbl_movinvent ADD tbl_movinvent int
+-- 021/025 invoices (issue 5): the document sequences, the invoices with their lines and payments, forms of payment, cards, banks.
+CREATE TABLE Secuencia (Compania varchar(5) NOT NULL, Sucursal varchar(5) NOT NULL, Oficina varchar(5) NOT NULL, NumeroSerieSucursal varchar(3) NOT NULL,
+    NumeroSerieOficina varchar(3) NOT NULL, tipo_doc varchar(5) NOT NULL, IdBodega varchar(5) NOT NULL, Numero_Autorizacion_Doc varchar(50) NOT NULL,
+    numero_doc bigint, estado_autorizacion varchar(10), estado_secuencia varchar(10), FechaInicioSistema datetime, FechaFinSistema datetime,
+    Rango_inicial bigint, Rango_final bigint, Caducidad_Autorizacion_Doc datetime, digitos_secuencia_SRI int,
+    PRIMARY KEY (Compania, Sucursal, Oficina, NumeroSerieSucursal, NumeroSerieOficina, tipo_doc, IdBodega, Numero_Autorizacion_Doc))
+CREATE TABLE tbl_detallefact (Compania varchar(5) NOT NULL, Sucursal varchar(5) NOT NULL, Oficina varchar(5) NOT NULL, tipo_documento varchar(5) NOT NULL,
+    numero_factura varchar(30) NOT NULL, codigo_producto varchar(20) NOT NULL, secuencial int NOT NULL, cantidad int, precio decimal(18,4), descuento decimal(18,4),
+    precio_total decimal(18,4), codigo_motivo varchar(10), cantidad_devuelta int, cantidad_entregada int, excento_iva char(1), costo decimal(18,4),
+    tipoproducto char(1), comision decimal(18,4), IdTaxGroup varchar(10), tipolinea varchar(10), comentario varchar(200), Descripcion varchar(200),
+    valor_ice decimal(18,4), valor_iva decimal(18,4), tipo varchar(10), rangos varchar(50), Rangos_Referencia varchar(50), Serie_Factura varchar(30),
+    Total_Ice_Item decimal(18,4), Total_Iva_Item decimal(18,4), Observacion_det varchar(200), Descuento_Factura decimal(18,4),
+    PRIMARY KEY (Compania, Sucursal, Oficina, tipo_documento, numero_factura, codigo_producto, secuencial))
+ALTER TABLE tbl_maestrofact ADD compania varchar(5), Oficina varchar(5), fecha_factura datetime, subtotalventa decimal(18,4), subtotal decimal(18,4),
+    subtotal_noiva decimal(18,4), IVA decimal(18,4), descuento decimal(18,4), totalfactura decimal(18,4), subtotalice decimal(18,4), moneda varchar(5),
+    formapago varchar(10), estatus char(1), Direccion varchar(200), SaldoFactura decimal(18,4), plazo int, estatuspago varchar(5), codigo_vendedor varchar(20),
+    comision_ventas decimal(18,4), codigo_entrega varchar(20), tipo_cambio decimal(18,4), lista_precios varchar(10), numeropedido varchar(30),
+    NumeroGuiaRemision varchar(30), flete decimal(18,4), NombreTransporte varchar(100), numeroBultos int, EstacionID int, UserId varchar(30),
+    fecharegistro datetime, impreso char(1), comentario varchar(500), centrocosto varchar(20), tipocomprobante varchar(5), numerocomprobante varchar(30),
+    NumeroOrdenInst varchar(30), Numero_Aut_Factura varchar(50), Caducidad_Aut_Factura varchar(30), Descuento_Factura decimal(18,4), ValorIva decimal(18,4),
+    envio_pos char(1), fechaHora_Factura datetime
+ALTER TABLE tbl_formapago ADD image varbinary(max), GeneraArchivoTexto char(1)
+ALTER TABLE PV_IPSERVIDOR ADD ips_genera_guia_remision bit, pem_codigo varchar(10)
+CREATE TABLE tbl_desglosecanc (Compania varchar(5), Sucursal varchar(5), Oficina varchar(5), tipo_documento varchar(5), numero_documento bigint,
+    tip_transcanc char(1), num_transcanc bigint, secuencial int, forma_pago int, Valor decimal(18,4), fecha_registro_documento datetime, fecha_cheque datetime,
+    tipo_cuenta varchar(10), tipo_retencion varchar(10), fecha_retencion varchar(30), numero_tarjeta varchar(30), numero_retencion varchar(30), Cuenta varchar(30),
+    tarjeta varchar(10), banco varchar(10), expiracion_tarjeta varchar(10), autorizacion_tarjeta varchar(20), cheque varchar(30),
+    nombreClienteRetiene varchar(200), rucClienteRetiene varchar(20), comentario varchar(200), Serie_Factura varchar(30))
+CREATE TABLE tbl_bancos (banco varchar(10) NOT NULL PRIMARY KEY, nombre varchar(100))
+GO
+CREATE VIEW v_tbl_maestromovinvent AS SELECT * FROM tbl_maestromovinvent
+GO
+-- 021 reprint of invoices (issue 5): what the sale saves to print it again, and the archive (_1) of it and of the invoices.
+CREATE TABLE PV_REIMPR_CABECERA (SERIE_FACTURA varchar(30) NOT NULL, fecha_Factura datetime)
+CREATE TABLE PV_REIMPR_DETALLES (SERIE_FACTURA varchar(30) NOT NULL, codigo varchar(20), descripcion varchar(200), cantidad int, valor decimal(18,4))
+CREATE TABLE PV_REIMPR_FORMAPAGO (SERIE_FACTURA varchar(30) NOT NULL, forma_pago varchar(10), valor decimal(18,4))
+CREATE TABLE PV_REIMPR_DSCTOS (SERIE_FACTURA varchar(30) NOT NULL, descripcion varchar(200), valor decimal(18,4))
+CREATE TABLE PV_REIMPR_MEDFRECUENTE (SERIE_FACTURA varchar(30) NOT NULL, codigo varchar(20))
+CREATE TABLE PV_REIMPR_CABECERA_1 (SERIE_FACTURA varchar(30) NOT NULL, fecha_Factura datetime)
+CREATE TABLE PV_REIMPR_DETALLES_1 (SERIE_FACTURA varchar(30) NOT NULL, codigo varchar(20), descripcion varchar(200), cantidad int, valor decimal(18,4))
+CREATE TABLE PV_REIMPR_FORMAPAGO_1 (SERIE_FACTURA varchar(30) NOT NULL, forma_pago varchar(10), valor decimal(18,4))
+CREATE TABLE PV_REIMPR_DSCTOS_1 (SERIE_FACTURA varchar(30) NOT NULL, descripcion varchar(200), valor decimal(18,4))
+CREATE TABLE PV_REIMPR_MEDFRECUENTE_1 (SERIE_FACTURA varchar(30) NOT NULL, codigo varchar(20))
+CREATE TABLE tbl_maestrofact_1 (Serie_Factura varchar(30) NOT NULL, tipo_documento char(1) NOT NULL, Sucursal varchar(5), Oficina varchar(5),
+    numero_factura varchar(30), fecha_factura datetime, totalfactura decimal(18,4), estatus char(1), PRIMARY KEY (Serie_Factura, tipo_documento))
+-- 021 cash desk (issue 5): openings, advances and closings of the tills with their details; staff discount plans.
+CREATE TABLE PV_APERTURACAJA (IDAPERTURACAJA bigint NOT NULL PRIMARY KEY, SUCURSAL varchar(5), OFICINA varchar(5), USUARIOCREACION varchar(30), CODCAJAREG int,
+    TIPO varchar(20), ESTADO varchar(20), FECHAHORAAPERTURA datetime, FECHAHORACERRADA datetime, FECHA_APERTURA datetime, VALORAPERTURA decimal(18,2))
+CREATE TABLE PV_DETALLES_APERTURA_CAJA (IDAPERTURACAJA bigint NOT NULL, OFICINA varchar(5), SUCURSAL varchar(5), USUARIOCREACION varchar(30), CODCAJAREG int,
+    TIPO varchar(20), ESTADO varchar(20), DENOMINACION varchar(30), CANTIDAD int, VALOR decimal(18,2), FECHA datetime)
+CREATE TABLE PLAN_DESCUENTOCAB (ID_PLAN bigint NOT NULL, SUCURSAL varchar(5) NOT NULL, OFICINA varchar(5) NOT NULL, fecha datetime, hora varchar(10),
+    usuario varchar(30), estado char(1), TOTALDSC decimal(18,2), TIPO varchar(5), ENVIO_POS char(1), IDBODEGA varchar(5), origen varchar(5),
+    PRIMARY KEY (ID_PLAN, SUCURSAL, OFICINA))
+CREATE TABLE PLAN_DESCUENTODET (ID_PLAN bigint NOT NULL, ID_ITEM int NOT NULL, SUCURSAL varchar(5) NOT NULL, OFICINA varchar(5) NOT NULL, CEDULA varchar(20),
+    nombre varchar(100), apellido varchar(100), porcentaje decimal(9,2), estado char(1), VALDSC decimal(18,2), TIPO varchar(5), IDBODEGA varchar(5),
+    PRIMARY KEY (ID_PLAN, ID_ITEM, SUCURSAL, OFICINA))
+-- 021 articles (issue 5): branch prices, article complements.
+-- 021 gift cards (issue 5): batches of card codes.
+CREATE TABLE par.tbl_par_CodigoTarjetaRegalo_cab (ctr_id bigint NOT NULL PRIMARY KEY, ctr_descripcion varchar(200), ctr_cantidad int, ctr_fecha datetime,
+    ctr_usuario varchar(30))
+CREATE TABLE par.tbl_par_CodigoTarjetaRegalo_det (ctrd_id bigint NOT NULL, ctrd_numero_tarjeta varchar(30) NOT NULL, ctrd_trackI varchar(100),
+    ctrd_trackII varchar(100), ctrd_estado char(1), PRIMARY KEY (ctrd_id, ctrd_numero_tarjeta))
+-- 021 card payments (issue 5): the card switch's transactions.
+CREATE TABLE md_TRAMAS (secuencial bigint NOT NULL, terminal varchar(20) NOT NULL, mid varchar(20) NOT NULL, tram_origen int, lote varchar(10), fecha_tx datetime,
+    numero_tarjeta varchar(30), autorizacion varchar(20), codigo_respuesta varchar(5), tipo_tx varchar(5), tipo_credito varchar(5), valor decimal(18,2),
+    tram_estado_anulado varchar(30))
+-- 021 sequences of the application (issue 5), print log, Calravex orders, insurer invoices.
+CREATE TABLE tbl_Ambiente_Secuenciales (nombre_secuencia varchar(50) NOT NULL PRIMARY KEY, secuencia bigint)
+CREATE TABLE CM_LOG (serie_factura varchar(30), usuario varchar(30), fecha datetime, descripcion varchar(200))
+CREATE TABLE PV_PedidoCalravex_Cab (numero_pedido bigint NOT NULL PRIMARY KEY, sucursal varchar(5), oficina varchar(5), idbodega varchar(5), estado_pedido varchar(5),
+    usuario varchar(30))
+CREATE TABLE PV_PedidoCalravex_Det (numero_pedido bigint NOT NULL, codigo varchar(20) NOT NULL, estadoitem varchar(5), cantidad int, pvf decimal(18,4),
+    descuento2 decimal(18,4), convertibilidad int, iva char(1), total decimal(18,4), PRIMARY KEY (numero_pedido, codigo))
+CREATE TABLE CONVENIO_FACTURAS (id_convenio int NOT NULL, serie_factura varchar(30) NOT NULL, cnf_estado_valija varchar(20), nombre_convenio varchar(200),
+    NUMERO_IDPACIENTE varchar(20), NOMBRE_PACIENTE varchar(200), AUTORIZACIONCONVENIO varchar(50), PRIMARY KEY (id_convenio, serie_factura))
+-- 021 returns and transfers (issue 5): the pharmacies' returns, the remission guides with their carrier, the offices and the company.
+CREATE TABLE PV_CAB_DEVFARMACIAS (IDDEVOLUCIONES bigint NOT NULL, OFICINA varchar(5) NOT NULL, NOMBRE_OFICINA varchar(100), SUCURSAL varchar(5) NOT NULL,
+    NOMBRE_SUCURSAL varchar(100), FECHA_DEVOLUCION datetime, USUARIO_CREACION varchar(30), FECHA_MODIFICACION datetime, USUARIO_MODIFICACION varchar(30),
+    COD_CAUSA varchar(20), CAUSA varchar(100), TIPO_MOVIMIENTO varchar(20), DESCRIPCION_MOVIMIENTO varchar(100), NOMBRE_USUARIO varchar(100),
+    NUMERO_FACTURA varchar(30), NUMERO_IDPROVEEDOR varchar(20), DESCONTABLE char(1), SECUENCIA bigint NOT NULL, ESTADO varchar(20), IDBODEGA varchar(5) NOT NULL,
+    CAJAS int, PACAS int, BULTOS int, ESTADO_TRANSPORTE varchar(20), devf_permite_kardex char(1), devf_guia_remision varchar(20),
+    devf_serie_guia_remision varchar(30), PRIMARY KEY (IDDEVOLUCIONES, OFICINA, SUCURSAL, SECUENCIA, IDBODEGA))
+CREATE TABLE PV_DET_DEVFARMACIAS (CODIGO_PRODUCTO varchar(20) NOT NULL, IDDEVOLUCIONES bigint NOT NULL, SECUENCIA bigint NOT NULL, OFICINA varchar(5) NOT NULL,
+    SUCURSAL varchar(5) NOT NULL, IDBODEGA varchar(5) NOT NULL, descripcion_producto varchar(200), enteros int, unidades int, valor_convertido int,
+    unidad_medida varchar(10), unidad_pos varchar(10), valor_pos int, linea varchar(10), clase varchar(10), idmarca int, espsicotropico char(1),
+    VALORDIFERENCIA decimal(18,4), enteros_dev int, unidades_dev int, valor_convertido_dev int, estado varchar(20), codigos_barra_auxiliares varchar(200),
+    fechaproducto datetime, OBSERVACION_PRODUCTO varchar(200), PRIMARY KEY (CODIGO_PRODUCTO, IDDEVOLUCIONES, SECUENCIA, OFICINA, SUCURSAL, IDBODEGA))
+ALTER TABLE tbl_maestroguiaremision ADD NombreDestinatario2 varchar(200), TipoIdDestinatario varchar(5), PuntoLLegada2 varchar(200), Comentario2 varchar(200),
+    UnidadMedidaBultos varchar(10), Direccion_Matriz varchar(200), Telefono_Matriz varchar(20), impreso int, contribuyente_especial varchar(10),
+    razon_social varchar(200), mtg_tipo_id_transportista varchar(5)
+ALTER TABLE tbl_ambiente ADD nombre_compania varchar(200), direccionempresa1 varchar(200), RucEmpresa varchar(20)
+CREATE TABLE PV_TransportistaGuiaRemision (tgr_nombre_transportista varchar(200), tgr_numero_idtransportista varchar(20), tgr_placa varchar(20),
+    tgr_tipo_idtransportista varchar(5))
+CREATE TABLE Oficina (Compania varchar(5), Sucursal varchar(5), Oficina varchar(5) NOT NULL PRIMARY KEY, Nombre varchar(100), estado char(1),
+    tipo_idFranquiciado varchar(5), numero_idFranquiciado varchar(20), establecimiento_SRI varchar(3), direccion1 varchar(200), canton varchar(10),
+    provincia varchar(10), zona varchar(10), ofi_tipo_facturacion varchar(20), codigonovartis varchar(20))
+-- 021 inventory plans (issue 5): counts of an office's articles, by office and by invoicing day.
+CREATE TABLE PLAN_INVENTARIO (ID_PLAN bigint NOT NULL, NOMBRE varchar(100), FECHA_INICIO datetime, FECHA_FIN datetime, SOLICITANTE varchar(30), ESTADO varchar(20),
+    NOCONTEO int, TIPO varchar(20), DESCONTABLE char(1), USUARIO varchar(30), FECHA_CREACION datetime, USUARIO_MODIFICA varchar(30), FECHA_MODIFICA datetime,
+    USUARIO_IMPRESO varchar(30), FECHA_IMPRESO datetime, USUARIO_RECONTEO varchar(30), FECHA_RECONTEO datetime, USUARIO_DESCUENTO varchar(30),
+    FECHA_DESCUENTO datetime, USUARIO_FINALIZADO varchar(30), FECHA_FINALIZADO datetime, OFICINA varchar(5) NOT NULL, SUCURSAL varchar(5) NOT NULL,
+    IDBODEGA varchar(5) NOT NULL, NUMERO_DOCUMENTO varchar(30), PROCESO varchar(20), ORIGEN varchar(5) NOT NULL, ENVIO_POS char(1),
+    PRIMARY KEY (ID_PLAN, OFICINA, SUCURSAL, IDBODEGA, ORIGEN))
+CREATE TABLE PLAN_ARTICULOS (ID_PLAN bigint NOT NULL, COD_ARTICULO varchar(20) NOT NULL, CLASE varchar(10) NOT NULL, LINEA varchar(10) NOT NULL, ESTADO varchar(20),
+    CANTIDAD int, CONTEO int, DIFERENCIA int, ENTERO int, FRACCION int, FECHA_RECONTEO datetime, USUARIO_RECONTEO varchar(30), FECHA_FINALIZADO datetime,
+    USUARIO_FINALIZADO varchar(30), VALORDIFERENCIA decimal(18,4), OFICINA varchar(5) NOT NULL, SUCURSAL varchar(5) NOT NULL, IDBODEGA varchar(5) NOT NULL,
+    PROCESO varchar(20), ORIGEN varchar(5) NOT NULL, PRIMARY KEY (ID_PLAN, COD_ARTICULO, CLASE, LINEA, OFICINA, SUCURSAL, IDBODEGA, ORIGEN))
+CREATE TABLE PLAN_OFICINAS (ID_PLAN bigint NOT NULL, SUCURSAL varchar(5) NOT NULL, OFICINA varchar(5) NOT NULL, IDBODEGA varchar(5) NOT NULL,
+    SUCURSAL_CREACION varchar(5) NOT NULL, OFICINA_CREACION varchar(5) NOT NULL, IDBODEGA_CREACION varchar(5) NOT NULL, ORIGEN varchar(5) NOT NULL,
+    PRIMARY KEY (ID_PLAN, SUCURSAL, OFICINA, IDBODEGA, SUCURSAL_CREACION, OFICINA_CREACION, IDBODEGA_CREACION, ORIGEN))
+CREATE TABLE PLAN_FACTURACION (ID_PLAN bigint NOT NULL, FECHA_INICIO datetime, FECHA_FIN datetime, ESTADO varchar(20), OFICINA varchar(5) NOT NULL,
+    SUCURSAL varchar(5), IDBODEGA varchar(5), ORIGEN varchar(5), PRIMARY KEY (ID_PLAN, OFICINA))
+GO
+CREATE VIEW VOficina AS SELECT * FROM Oficina
+GO
+-- 024 warehouse (issue 5): purchase orders, goods receipts, transfer flags of the warehouses, minimum cash advances of the offices.
+CREATE TABLE tbl_mesacompras (numero_orden_compra bigint NOT NULL, compania varchar(5) NOT NULL, tipo varchar(5) NOT NULL, oficina_org varchar(5), idbodega_org varchar(5),
+    numero_idproveedor varchar(20), tipo_idproveedor varchar(5), estado varchar(20), total decimal(18,2), fecha datetime,
+    PRIMARY KEY (numero_orden_compra, compania, tipo))
+CREATE TABLE tbl_mesacompras_detalle (id_orden_compra_detalle int NOT NULL, numero_orden_compra bigint NOT NULL, compania varchar(5), tipo varchar(5),
+    oficina_org varchar(5), idbodega_org varchar(5), codigo_producto varchar(20), cantidad_pedida decimal(18,2), precio_compra decimal(18,4),
+    PRIMARY KEY (id_orden_compra_detalle, numero_orden_compra))
+CREATE TABLE RM_RECIBIR_CABECERA (IDRECIBIR int NOT NULL PRIMARY KEY, NUMERO_ORDEN_COMPRA varchar(30), NUMERO_IDPROVEEDOR varchar(20), FECHA datetime,
+    USUARIO varchar(30), ESTADO varchar(20), NUMERO_TURNO varchar(20))
+CREATE TABLE RM_RECIBIR_DETALLE (IDRECIBIR int NOT NULL, IDRECIBIRDETALLE int NOT NULL, CODIGO_PRODUCTO varchar(20), CANTIDAD int, COSTO decimal(18,4),
+    ESTADO varchar(20), PRIMARY KEY (IDRECIBIR, IDRECIBIRDETALLE))
+CREATE TABLE RM_RECIBIR_DETALLE_FACTURA (IDRECIBIR int NOT NULL, IDRECIBIRDETALLE int NOT NULL, NUM_FACT varchar(30), ESTADO varchar(20))
+CREATE TABLE PL_PAR_TransferenciasBodegas (ptb_id_bodega varchar(5) NOT NULL, ptb_id_oficina varchar(5) NOT NULL, pbt_estado char(1),
+    PRIMARY KEY (ptb_id_bodega, ptb_id_oficina))
+CREATE TABLE PV_MINAVANCESVALORES (IDMINAVANCES bigint NOT NULL PRIMARY KEY, descripcion varchar(100), VALOR decimal(18,2), FECHAINICIO datetime, FECHAFIN datetime,
+    ESTADO varchar(20))
+CREATE TABLE PV_MINAVANCESDETALLES (IDMINAVANCES bigint NOT NULL, COMPANIA varchar(5) NOT NULL, SUCURSAL varchar(5) NOT NULL, OFICINA varchar(5) NOT NULL,
+    VALOR decimal(18,2), PRIMARY KEY (IDMINAVANCES, COMPANIA, SUCURSAL, OFICINA))
+GO
+CREATE VIEW vmovinvent_varticulos AS SELECT * FROM tbl_movinvent
+GO
+-- 039/040 frequent-medication promotions (issue 5): the invoices that count towards a promotion, copied to the head office.
+CREATE TABLE tbl_maestrofact_auxiliar (COMPANIA varchar(5) NOT NULL, SUCURSAL varchar(5) NOT NULL, OFICINA varchar(5) NOT NULL, NUMERO_FACTURA varchar(30) NOT NULL,
+    CODIGO_ARTICULO varchar(20) NOT NULL, CODIGO_BODEGA varchar(5), NOMBRE_CLIENTE varchar(200), TIPO_ID_CIENTE varchar(5), NUMERO_IDCLIENTE varchar(20),
+    DIRECCION_CLIENTE varchar(200), DESCRIPCION_ARTICULO varchar(200), CANTIDAD_ARTICULO int, CODIGO_MEDICO varchar(20), CIUDAD varchar(50),
+    PROVINCIA varchar(50), ESTADO varchar(20), DEVOLUCION varchar(5), OBSERVACION varchar(200), FECHA_FACTURA datetime, FECHA_CARGA datetime,
+    FECHA_INGRESO datetime, FECHA_CANGE datetime, NUMERO_AUTORIZACION int, NUMERO_FACTURA_CANJE varchar(30), ORIGEN varchar(20), USUARIO_INGRESO varchar(30),
+    ESTABLECIMIENTO_SRI varchar(3), PRIMARY KEY (COMPANIA, SUCURSAL, OFICINA, NUMERO_FACTURA, CODIGO_ARTICULO))
+-- 024/026/036 suppliers and the company's services (issue 5): where each service's database is, and with which user.
+CREATE TABLE tbl_proveedores (tipo_idproveedor varchar(5) NOT NULL, numero_idproveedor varchar(20) NOT NULL, nombre_razon varchar(200), nombre_comercial varchar(200),
+    contribuyente_especial char(1), pro_estado_cuarentena char(1), PRIMARY KEY (tipo_idproveedor, numero_idproveedor))
+CREATE TABLE VTA_GEN_DatosEmpresaServicios (servicio varchar(50) NOT NULL PRIMARY KEY, ip varchar(100), usuario varchar(30), clave varchar(50))

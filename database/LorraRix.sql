@@ -8,3 +8,14 @@ CREATE TABLE TRASPASODET (TRD_CODL int NOT NULL, TR_FOL int NOT NULL, TR_TIPOMOV
     PVP decimal(18,4), PVF decimal(18,4), IVA int, PRIMARY KEY (TRD_CODL, TR_FOL, TR_TIPOMOV))
 CREATE TABLE ZONA (ID_ZONA varchar(10) NOT NULL PRIMARY KEY, Z_DESC varchar(100))
 CREATE TABLE ASIGNACION_ZONA_TIENDA (AZT_OFICINA varchar(5) NOT NULL PRIMARY KEY, AZT_ZONA varchar(10))
+-- 024/036 the warehouse's locations (issue 5): groups of locations and where each article lies.
+CREATE TABLE UBGRUPOS (GR_ID varchar(10) NOT NULL PRIMARY KEY, GR_INICIO varchar(10), GR_FIN varchar(10))
+CREATE TABLE UBICACION (PR_COD varchar(20) NOT NULL, UB_ID varchar(20) NOT NULL, UB_DETAL varchar(30), UB_CAJA int, stockdet int, stockcaja int, min int, max int,
+    PRIMARY KEY (PR_COD, UB_ID))
+-- 024/036 transfers between warehouses (issue 5): their numbering, headers and lines.
+CREATE TABLE CONTADORES (NombreTabla varchar(50) NOT NULL, Tipo varchar(50) NOT NULL, Contador bigint, PRIMARY KEY (NombreTabla, Tipo))
+CREATE TABLE DEVOLUCION_CAB (DVC_COD int NOT NULL, GR_ID varchar(10) NOT NULL, DVC_FEC datetime, DVC_NOART int, DVC_NOART_FRAC int, DVC_ESTADO char(1),
+    DVC_USUPER varchar(30), DVC_USUDIGI varchar(30), DVC_bodega_origen varchar(5), DVC_bodega_destino varchar(5), DVC_genera_kardex char(1),
+    dvc_observaciones varchar(200), dvc_usuario_revision varchar(30), dvc_tipo_empresa varchar(10), PRIMARY KEY (DVC_COD, GR_ID))
+CREATE TABLE DEVOLUCION_DET (DVD_ITEM int NOT NULL, DVC_COD int NOT NULL, GR_ID varchar(10) NOT NULL, PR_COD varchar(20), UB_ID varchar(20), CANTIDAD int,
+    CANTIDADFRAC int, PRIMARY KEY (DVD_ITEM, DVC_COD, GR_ID))
