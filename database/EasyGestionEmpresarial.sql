@@ -58,6 +58,24 @@ CREATE TABLE tbl_parametrizacion_general (id_param bigint NOT NULL, compania var
 CREATE TABLE tbl_dias_reposicion (id_param bigint NOT NULL, compania varchar(3) NOT NULL, idbodega varchar(3) NOT NULL, dia int NOT NULL, PRIMARY KEY (id_param, compania, idbodega, dia));
 CREATE TABLE tbl_parametrizacion_especial (id_param bigint NOT NULL PRIMARY KEY, descripcion varchar(200), fecha_inicio datetime, fecha_fin datetime, dias_inventario int, cantidad_maxima int, nivel_servicio decimal(9,4), usuario varchar(30), fecha datetime, estado char(1), observacion varchar(500));
 CREATE TABLE tbl_parametrizacion_especial_detalle (id_param bigint NOT NULL, idbodega varchar(3) NOT NULL, codigo varchar(20) NOT NULL, descripcion varchar(200), cantidad_maxima int, PRIMARY KEY (id_param, idbodega, codigo));
+-- 034 point-of-sale facade (issue 6): till openings and cash advances, card frames, gift-card codes,
+-- distributor orders, agreements, the settings table and the reprint store of the dispensing receipts.
+CREATE TABLE PV_APERTURACAJA (IDAPERTURACAJA bigint NOT NULL PRIMARY KEY, SUCURSAL varchar(5), OFICINA varchar(5), CODCAJAREG int, TIPO varchar(30),
+    ESTADO varchar(10), USUARIOCREACION varchar(30), FECHA_APERTURA datetime, FECHAHORACERRADA datetime, VALORAPERTURA decimal(18,2))
+CREATE TABLE md_TRAMAS (secuencial varchar(10) NOT NULL, mid varchar(20) NOT NULL, tid varchar(10) NOT NULL, lote varchar(10), fecha_tx varchar(10),
+    numero_tarjeta varchar(30), autorizacion varchar(10), codigo_respuesta varchar(5), respuesta varchar(100), tipo_credito varchar(5), tipo_tx varchar(5),
+    grupo_tarjeta varchar(10), red_adquiriente varchar(10), interes varchar(20), comision varchar(20), terminal varchar(10), tram_estado_anulado varchar(5),
+    tram_origen varchar(10), PRIMARY KEY (secuencial, mid, tid))
+CREATE TABLE par.tbl_par_CodigoTarjetaRegalo_cab (ctr_id varchar(20) NOT NULL PRIMARY KEY, ctr_descripcion varchar(200), ctr_cantidad int, ctr_fecha datetime)
+CREATE TABLE PV_PedidoCalravex_Cab (numero_pedido bigint NOT NULL PRIMARY KEY, oficina varchar(5), numero_idcliente varchar(20), fecha_pedido datetime,
+    total decimal(18,2), estado varchar(20))
+CREATE TABLE tbl_tablas (id_tabla varchar(30) NOT NULL, cx_argumento varchar(50) NOT NULL, tx_descripcion varchar(500), PRIMARY KEY (id_tabla, cx_argumento))
+CREATE TABLE promo.tbl_ImagenCuponPromocion (icp_id_imagen varchar(50) NOT NULL PRIMARY KEY, icp_imagen varbinary(max))
+CREATE TABLE pv.tbl_Reimpresion (reim_id_reimpresion int NOT NULL PRIMARY KEY, reim_numero_documento varchar(50), reim_modulo varchar(30),
+    reim_cadena_impresion varchar(max), reim_fecha datetime, reim_tipo_impresora varchar(50))
+-- 029/020 credit notes (issue 6): the store's environment (validity of credit notes), delivery articles, offices that receive returns.
+CREATE TABLE pv_articulodelivery (ard_codigo varchar(20) NOT NULL PRIMARY KEY, ard_descripcion varchar(200), ard_estado char(1))
+CREATE TABLE RM_OFICINADEV (bodegadev varchar(5) NOT NULL, oficina varchar(5) NOT NULL, descripcion varchar(100), PRIMARY KEY (bodegadev, oficina))
 -- 016 the payment screen (frmFormasPago) and the start that opens it: customers and their addresses, prices by branch.
 CREATE TABLE tbl_clientes (compania varchar(3), tipo_idcliente varchar(5) NOT NULL, numero_idcliente varchar(20) NOT NULL, nombre_razon varchar(200), tipo_cliente varchar(5), estatus int, tipo_idgrupo varchar(5), numeroid_grupo varchar(20), esgrupo char(1), email varchar(100), esempleado char(1), estado_cartera varchar(5), cli_logica_convenios char(1), cli_fecha_nacimiento datetime, cli_sexo char(1), cve_id_estado_validacion int, cli_id_lugar_referencia int, nombre_comercial varchar(200), id_cliente int, esproveedor char(1), contribuyente_especial char(1), codigo_vendedor varchar(10), ciudad varchar(10), PRIMARY KEY (tipo_idcliente, numero_idcliente));
 CREATE TABLE tbl_direcciones (tipo_idcliente varchar(5) NOT NULL, numero_idcliente varchar(20) NOT NULL, id_direccion int NOT NULL, direccion varchar(200), num_fono1 varchar(20), num_fono2 varchar(20), PRIMARY KEY (tipo_idcliente, numero_idcliente, id_direccion));
@@ -70,7 +88,7 @@ CREATE TABLE tbl_formapago (forma_pago int NOT NULL PRIMARY KEY, descripcion var
 CREATE TABLE tbl_tarjetas (tarjeta varchar(10) NOT NULL PRIMARY KEY, nombre varchar(100), forma_pago int, porcentaje_comision decimal(9,4), codigo_alterno varchar(10), plazo_vencimiento int, tipo_idemisor varchar(5), numero_idemisor varchar(20));
 CREATE TABLE PV_PAR_ValorFormasPago (vfp_id int NOT NULL PRIMARY KEY, vfp_estado char(1), vfp_es_indefinida int, vfp_fecha_Hora_Inicio datetime, vfp_fecha_Hora_Fin datetime);
 CREATE TABLE PV_PAR_ValorFormasPagoOficina (vfp_id int NOT NULL, oficina varchar(3) NOT NULL, forma_pago int NOT NULL, vfpo_valor decimal(18,2), PRIMARY KEY (vfp_id, oficina, forma_pago));
-CREATE TABLE CONVENIO_FAC (ID_CONVENIO int NOT NULL PRIMARY KEY, NOMBRE_CONVENIO varchar(200), ID_INSTITUCION varchar(20), tipoConvenio varchar(20), tipo varchar(20), TIPO_FACTURACION varchar(20), ID_LISTAPRECIO varchar(10), FORMA_PAGO int, tarjeta varchar(10), estado char(1), ES_INDEFINIDO char(1), FECHA_INICIO_CONVENIO datetime, FECHA_FIN_CONVENIO datetime, DESCUENTO_ADICIONAL decimal(9,2), INCREMENTO_ADICIONAL decimal(9,2), DEDUCIBLE decimal(18,2), COPAGO decimal(9,2), PORC_COMISION decimal(9,2), MONTO_MAX_FACTURA decimal(18,2), MONTO_MIN_FACTURA decimal(18,2), MONTO_RECARGO_ADICIONAL decimal(18,2), NOMBRE_RECARGO_ADICIONAL varchar(100), DESCUENTO_TARJETA char(1), PORC_VALIDA_PLAZO char(1), CUBRE_IVA char(1), NO_COPIAS int, LEYENDA varchar(200), TODAS_FORMAPAGO char(1), TODAS_MF char(1), TODAS_OFICINA char(1), TODAS_PROMO char(1), SOLICITA_PACIENTE char(1), AUTORIZACION_MATRIZ char(1), AUTORIZACION_CONVENIO char(1), AUTORIZACIONDESCUENTO char(1), DOCUMENTOSREQUERIDOS char(1));
+CREATE TABLE CONVENIO_FAC (ID_CONVENIO int NOT NULL PRIMARY KEY, NOMBRE_CONVENIO varchar(200), ID_INSTITUCION varchar(20), tipoConvenio varchar(20), tipo varchar(20), TIPO_FACTURACION varchar(20), ID_LISTAPRECIO varchar(10), FORMA_PAGO int, tarjeta varchar(10), estado char(1), ES_INDEFINIDO char(1), FECHA_INICIO_CONVENIO datetime, FECHA_FIN_CONVENIO datetime, DESCUENTO_ADICIONAL decimal(9,2), INCREMENTO_ADICIONAL decimal(9,2), DEDUCIBLE decimal(18,2), COPAGO decimal(9,2), PORC_COMISION decimal(9,2), MONTO_MAX_FACTURA decimal(18,2), MONTO_MIN_FACTURA decimal(18,2), MONTO_RECARGO_ADICIONAL decimal(18,2), NOMBRE_RECARGO_ADICIONAL varchar(100), DESCUENTO_TARJETA char(1), PORC_VALIDA_PLAZO char(1), CUBRE_IVA char(1), NO_COPIAS int, LEYENDA varchar(200), TODAS_FORMAPAGO char(1), TODAS_MF char(1), TODAS_OFICINA char(1), TODAS_PROMO char(1), SOLICITA_PACIENTE char(1), AUTORIZACION_MATRIZ char(1), AUTORIZACION_CONVENIO char(1), AUTORIZACIONDESCUENTO char(1), DOCUMENTOSREQUERIDOS char(1), tcon_id int, id_conv_barra int);
 CREATE TABLE CONVENIO_OFICINA (ID_CONVENIO int NOT NULL, OFICINA varchar(3) NOT NULL, ESTADO varchar(10), PRIMARY KEY (ID_CONVENIO, OFICINA));
 CREATE TABLE CONVENIO_FORMAPAGO (ID_CONVENIO int NOT NULL, FORMA_PAGO int NOT NULL, abreviatura varchar(10), PRIMARY KEY (ID_CONVENIO, FORMA_PAGO));
 CREATE TABLE PV_BancoGestionaFarma (bgf_codigo_banco_farma varchar(10) NOT NULL PRIMARY KEY, bgf_codigo_banco_gestiona varchar(10), bgf_nombre_banco varchar(100));
@@ -290,3 +308,14 @@ CREATE TABLE tbl_maestrofact_auxiliar (COMPANIA varchar(5) NOT NULL, SUCURSAL va
 CREATE TABLE tbl_proveedores (tipo_idproveedor varchar(5) NOT NULL, numero_idproveedor varchar(20) NOT NULL, nombre_razon varchar(200), nombre_comercial varchar(200),
     contribuyente_especial char(1), pro_estado_cuarentena char(1), PRIMARY KEY (tipo_idproveedor, numero_idproveedor))
 CREATE TABLE VTA_GEN_DatosEmpresaServicios (servicio varchar(50) NOT NULL PRIMARY KEY, ip varchar(100), usuario varchar(30), clave varchar(50))
+
+-- ws_pventa (stubs/ws_pventa): the users of a planning (generic SQL), an invoice's top-ups.
+CREATE TABLE PLAN_USUARIO (ID_PLAN varchar(20) NOT NULL, ORIGEN varchar(10) NOT NULL, USUARIO varchar(30) NOT NULL, ESTADO char(1))
+
+CREATE TABLE PV_Recargas (rec_secuencial int IDENTITY(1,1) NOT NULL PRIMARY KEY, rec_serie_factura varchar(30), rec_cuenta varchar(30),
+    rec_valor decimal(18,2), rec_autorizacion varchar(10), rec_respuesta varchar(200), rec_fecha datetime, rec_codigo_producto varchar(20),
+    rec_proveedor varchar(30), rec_factura_auxiliar varchar(30))
+
+-- 039/040 frequent medication (CALRIRO): the customers' auxiliary invoices.
+CREATE TABLE vmaestrofact_auxiliar (TIPO_ID_CIENTE varchar(2), NUMERO_IDCLIENTE varchar(20), NOMBRE_CLIENTE varchar(200), codigo_producto varchar(20),
+    tipo_mf varchar(10))
