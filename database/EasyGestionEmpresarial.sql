@@ -207,8 +207,7 @@ CREATE TABLE PV_REIMPR_MEDFRECUENTE_1 (SERIE_FACTURA varchar(30) NOT NULL, codig
 CREATE TABLE tbl_maestrofact_1 (Serie_Factura varchar(30) NOT NULL, tipo_documento char(1) NOT NULL, Sucursal varchar(5), Oficina varchar(5),
     numero_factura varchar(30), fecha_factura datetime, totalfactura decimal(18,4), estatus char(1), PRIMARY KEY (Serie_Factura, tipo_documento))
 -- 021 cash desk (issue 5): openings, advances and closings of the tills with their details; staff discount plans.
-CREATE TABLE PV_APERTURACAJA (IDAPERTURACAJA bigint NOT NULL PRIMARY KEY, SUCURSAL varchar(5), OFICINA varchar(5), USUARIOCREACION varchar(30), CODCAJAREG int,
-    TIPO varchar(20), ESTADO varchar(20), FECHAHORAAPERTURA datetime, FECHAHORACERRADA datetime, FECHA_APERTURA datetime, VALORAPERTURA decimal(18,2))
+ALTER TABLE PV_APERTURACAJA ADD FECHAHORAAPERTURA datetime
 CREATE TABLE PV_DETALLES_APERTURA_CAJA (IDAPERTURACAJA bigint NOT NULL, OFICINA varchar(5), SUCURSAL varchar(5), USUARIOCREACION varchar(30), CODCAJAREG int,
     TIPO varchar(20), ESTADO varchar(20), DENOMINACION varchar(30), CANTIDAD int, VALOR decimal(18,2), FECHA datetime)
 CREATE TABLE PLAN_DESCUENTOCAB (ID_PLAN bigint NOT NULL, SUCURSAL varchar(5) NOT NULL, OFICINA varchar(5) NOT NULL, fecha datetime, hora varchar(10),
@@ -217,21 +216,14 @@ CREATE TABLE PLAN_DESCUENTOCAB (ID_PLAN bigint NOT NULL, SUCURSAL varchar(5) NOT
 CREATE TABLE PLAN_DESCUENTODET (ID_PLAN bigint NOT NULL, ID_ITEM int NOT NULL, SUCURSAL varchar(5) NOT NULL, OFICINA varchar(5) NOT NULL, CEDULA varchar(20),
     nombre varchar(100), apellido varchar(100), porcentaje decimal(9,2), estado char(1), VALDSC decimal(18,2), TIPO varchar(5), IDBODEGA varchar(5),
     PRIMARY KEY (ID_PLAN, ID_ITEM, SUCURSAL, OFICINA))
--- 021 articles (issue 5): branch prices, article complements.
 -- 021 gift cards (issue 5): batches of card codes.
-CREATE TABLE par.tbl_par_CodigoTarjetaRegalo_cab (ctr_id bigint NOT NULL PRIMARY KEY, ctr_descripcion varchar(200), ctr_cantidad int, ctr_fecha datetime,
-    ctr_usuario varchar(30))
-CREATE TABLE par.tbl_par_CodigoTarjetaRegalo_det (ctrd_id bigint NOT NULL, ctrd_numero_tarjeta varchar(30) NOT NULL, ctrd_trackI varchar(100),
+ALTER TABLE par.tbl_par_CodigoTarjetaRegalo_cab ADD ctr_usuario varchar(30)
+CREATE TABLE par.tbl_par_CodigoTarjetaRegalo_det (ctrd_id varchar(20) NOT NULL, ctrd_numero_tarjeta varchar(30) NOT NULL, ctrd_trackI varchar(100),
     ctrd_trackII varchar(100), ctrd_estado char(1), PRIMARY KEY (ctrd_id, ctrd_numero_tarjeta))
--- 021 card payments (issue 5): the card switch's transactions.
-CREATE TABLE md_TRAMAS (secuencial bigint NOT NULL, terminal varchar(20) NOT NULL, mid varchar(20) NOT NULL, tram_origen int, lote varchar(10), fecha_tx datetime,
-    numero_tarjeta varchar(30), autorizacion varchar(20), codigo_respuesta varchar(5), tipo_tx varchar(5), tipo_credito varchar(5), valor decimal(18,2),
-    tram_estado_anulado varchar(30))
 -- 021 sequences of the application (issue 5), print log, Calravex orders, insurer invoices.
 CREATE TABLE tbl_Ambiente_Secuenciales (nombre_secuencia varchar(50) NOT NULL PRIMARY KEY, secuencia bigint)
 CREATE TABLE CM_LOG (serie_factura varchar(30), usuario varchar(30), fecha datetime, descripcion varchar(200))
-CREATE TABLE PV_PedidoCalravex_Cab (numero_pedido bigint NOT NULL PRIMARY KEY, sucursal varchar(5), oficina varchar(5), idbodega varchar(5), estado_pedido varchar(5),
-    usuario varchar(30))
+ALTER TABLE PV_PedidoCalravex_Cab ADD sucursal varchar(5), idbodega varchar(5), estado_pedido varchar(5), usuario varchar(30)
 CREATE TABLE PV_PedidoCalravex_Det (numero_pedido bigint NOT NULL, codigo varchar(20) NOT NULL, estadoitem varchar(5), cantidad int, pvf decimal(18,4),
     descuento2 decimal(18,4), convertibilidad int, iva char(1), total decimal(18,4), PRIMARY KEY (numero_pedido, codigo))
 CREATE TABLE CONVENIO_FACTURAS (id_convenio int NOT NULL, serie_factura varchar(30) NOT NULL, cnf_estado_valija varchar(20), nombre_convenio varchar(200),
