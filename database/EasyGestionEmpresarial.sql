@@ -300,6 +300,8 @@ CREATE TABLE tbl_maestrofact_auxiliar (COMPANIA varchar(5) NOT NULL, SUCURSAL va
 CREATE TABLE tbl_proveedores (tipo_idproveedor varchar(5) NOT NULL, numero_idproveedor varchar(20) NOT NULL, nombre_razon varchar(200), nombre_comercial varchar(200),
     contribuyente_especial char(1), pro_estado_cuarentena char(1), PRIMARY KEY (tipo_idproveedor, numero_idproveedor))
 CREATE TABLE VTA_GEN_DatosEmpresaServicios (servicio varchar(50) NOT NULL PRIMARY KEY, ip varchar(100), usuario varchar(30), clave varchar(50))
+-- The point-of-sale server's invoicing service (stubs/FarmaInvoincing, issue 14) is on this machine at the port of its settings.
+UPDATE PV_IPSERVIDOR SET ipcomponente = '127.0.0.1:8082' WHERE ipServidor = '127.0.0.1';
 
 -- ws_pventa (stubs/ws_pventa): the users of a planning (generic SQL), an invoice's top-ups.
 CREATE TABLE PLAN_USUARIO (ID_PLAN varchar(20) NOT NULL, ORIGEN varchar(10) NOT NULL, USUARIO varchar(30) NOT NULL, ESTADO char(1))
