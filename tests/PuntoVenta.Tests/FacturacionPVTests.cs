@@ -94,6 +94,25 @@ namespace PuntoVenta.Tests
         }
 
         [Fact]
+        public void FacturaGrabadaDesdeSuXml()
+        {
+            FacturacionTests.FormasDePago();
+            BaseDatos.Ejecutar(Db, "DELETE FROM tbl_maestrofact WHERE Oficina = 'T61'");
+            BaseDatos.Ejecutar(Db, "DELETE FROM tbl_detallefact WHERE Oficina = 'T61'");
+            BaseDatos.Ejecutar(Db, "DELETE FROM tbl_desglosecanc WHERE Oficina = 'T61'");
+            DataSet venta = FacturacionTests.Factura("T61", 61, "061001000000061", "T61ART", "EFE", "11.20");
+            FacturacionPV fachada = Fachada();
+
+            string xml = fachada.ObtenerXMLFactura(venta.Tables[1], venta.Tables[2], venta.Tables[3]);
+            string resultado = fachada.GrabarFacturaXML(xml, "pos61", "N", "10.0.0.61");
+
+            Assert.Equal("OK|061001000000061", resultado);
+            Assert.Equal(11.20m, BaseDatos.Consultar(Db, "SELECT totalfactura FROM tbl_maestrofact WHERE Oficina = 'T61'").Rows[0][0]);
+            Assert.Equal(4, BaseDatos.Consultar(Db, "SELECT cantidad FROM tbl_detallefact WHERE Oficina = 'T61' AND codigo_producto = 'T61ART'").Rows[0][0]);
+            Assert.Equal(11.20m, BaseDatos.Consultar(Db, "SELECT Valor FROM tbl_desglosecanc WHERE Oficina = 'T61'").Rows[0][0]);
+        }
+
+        [Fact]
         public void ClienteGrabadoConSuDireccionYBuscado()
         {
             BaseDatos.Ejecutar(Db, "DELETE FROM tbl_direcciones WHERE numero_idcliente = '0961000001'");
