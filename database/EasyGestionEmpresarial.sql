@@ -335,3 +335,6 @@ CREATE TABLE PV_PromocionesMovimientoBoletos (pmb_compania varchar(3) NOT NULL, 
     PRIMARY KEY (pmb_compania, pmb_sucursal, pmb_oficina, pmb_codigo_premio, idpromociones, pmb_numero_caja, pmb_numero_boleto))
 -- Issue 15, the stand-ins of devices and partners on this machine (scripts/comun.sh): the customer display's address.
 INSERT INTO tbl_tablas (id_tabla, cx_argumento, tx_descripcion) VALUES ('MONITOR', 'IPADDRESS_PUERTO', '127.0.0.1|8072');
+-- 020/029 (issue 6): a frequent-medication redemption or coupon (tipo_MF) of an invoice (serie_factura).
+ALTER TABLE tbl_maestrofact_auxiliar ADD tipo_MF varchar(10)
+ALTER TABLE tbl_maestrofact_auxiliar ADD serie_factura varchar(30)

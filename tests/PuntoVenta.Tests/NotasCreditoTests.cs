@@ -91,5 +91,21 @@ namespace PuntoVenta.Tests
             Assert.Equal("PV_PROMOCIONESMOVIMIENTOBOLETOS", boletos.TableName);
             Assert.Equal(7, boletos.PrimaryKey.Length);
         }
+
+        [Fact]
+        public void CanjeDeMedicacionFrecuenteDeLaFacturaEnLaFarmaciaYEnLaMatriz()
+        {
+            BaseDatos.Ejecutar(Db, "DELETE FROM tbl_maestrofact_auxiliar WHERE OFICINA = 'T61'");
+            BaseDatos.Ejecutar(Db, "INSERT INTO tbl_maestrofact_auxiliar (COMPANIA, SUCURSAL, OFICINA, NUMERO_FACTURA, CODIGO_ARTICULO, tipo_MF, serie_factura, NUMERO_FACTURA_CANJE) VALUES "
+                + "('002', '003', 'T61', '61', 'MF61', 'CANJE', '001-T61-1', '001-T61-9'), ('002', '003', 'T61', '61', 'MF62', 'CUPON', '001-T61-1', ''), "
+                + "('002', '003', 'T61', '62', 'MF61', 'CANJE', '001-T61-2', '')");
+            LN_NotasCredito notas = NotasCredito();
+
+            DataTable local = notas.Obtener_MaestroFactAuxiliarCanjeLocal("001-T61-1");
+            DataTable matriz = notas.Obtener_MaestroFactAuxiliarCanjeMatriz("001-T61-1");
+
+            Assert.Equal("MF61", local.Rows.Cast<DataRow>().Single()["CODIGO_ARTICULO"]);
+            Assert.Equal("001-T61-9", matriz.Rows.Cast<DataRow>().Single()["NUMERO_FACTURA_CANJE"]);
+        }
     }
 }
