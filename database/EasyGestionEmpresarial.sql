@@ -315,3 +315,60 @@ CREATE TABLE vmaestrofact_auxiliar (TIPO_ID_CIENTE varchar(2), NUMERO_IDCLIENTE 
     tipo_mf varchar(10))
 -- Issue 15, the stand-ins of devices and partners on this machine (scripts/comun.sh): the customer display's address.
 INSERT INTO tbl_tablas (id_tabla, cx_argumento, tx_descripcion) VALUES ('MONITOR', 'IPADDRESS_PUERTO', '127.0.0.1|8072');
+-- The partners' services (their stand-in stubs/Socios, 127.0.0.1:8070): the courier of the transfers (tbl_tablas RENVOVEL),
+-- the external agreements' methods, parameters and headers (par.tbl_*ServicioExterno: 901 the insurer's credit, 902 the
+-- MSP's dispensing) with their addresses (PV_PAR_ClaveRecetaElectronica), the external services of par.tbl_*PrestacionExterna
+-- (1 BELMETRA's prescriptions, 2 MiSueldo's payroll credit); the logs of the courier's bookings, the online orders and dispensing.
+CREATE TABLE par.tbl_MetodoServicioExterno (mse_id_convenio int NOT NULL, mse_id_metodo int NOT NULL, mse_nombre_metodo varchar(50), mse_url_metodo varchar(300),
+    mse_tipo_metodo varchar(10), mse_puerto varchar(10), mse_tipo_respuesta varchar(20), mse_metodo_respuesta varchar(50), mse_encriptacion varchar(100),
+    mse_servicio varchar(100), PRIMARY KEY (mse_id_convenio, mse_id_metodo))
+CREATE TABLE par.tbl_ParametroServicioExterno (pse_id_convenio int NOT NULL, pse_id_metodo int NOT NULL, pse_nombre_parametro varchar(100) NOT NULL,
+    pse_valor_parametro varchar(1000), pse_tipo_parametro varchar(20), PRIMARY KEY (pse_id_convenio, pse_id_metodo, pse_nombre_parametro))
+CREATE TABLE par.tbl_CabeceraServicioExterno (cse_id_convenio int NOT NULL, cse_id_metodo int NOT NULL, cse_id_cabecera int NOT NULL, cse_nombre_cabecera varchar(100),
+    cse_valor_cabecera varchar(1000), cse_codigo_param varchar(50), PRIMARY KEY (cse_id_convenio, cse_id_metodo, cse_id_cabecera))
+CREATE TABLE par.tbl_SeguroServicioExterno (sse_id_convenio int NOT NULL, sse_id_punto int NOT NULL, sse_url varchar(300), PRIMARY KEY (sse_id_convenio, sse_id_punto))
+CREATE TABLE PV_PAR_ClaveRecetaElectronica (cre_id int NOT NULL PRIMARY KEY, cre_id_convenio int, cre_tipo varchar(20), cre_estado varchar(20), cre_descripcion varchar(200),
+    cre_url_wservices varchar(300))
+CREATE TABLE gob.tbl_TokenConvenioExterno (tce_id_convenio int NOT NULL PRIMARY KEY, tce_token varchar(2000), tce_tipo_token varchar(20))
+CREATE TABLE gob.tbl_RegistroLogs (rlg_id_log int NOT NULL PRIMARY KEY, rlg_sucursal varchar(5), rlg_oficina varchar(5), rlg_json_enviado varchar(max), rlg_json_recibido varchar(max),
+    rlg_fecha_registra datetime, rlg_fecha_modifica datetime, rlg_secuencial_log varchar(20), rlg_num_receta varchar(50), rlg_accion varchar(20), envio_pos varchar(2))
+CREATE TABLE par.tbl_PrestacionExterna (pex_id_referencia int NOT NULL PRIMARY KEY, pex_detalle varchar(50), pex_url_servicio varchar(300))
+CREATE TABLE par.tbl_MetodoPrestacionExterna (mpe_id_referencia int NOT NULL, mpe_id_metodo int NOT NULL, mpe_nombre_metodo varchar(50), mpe_url_metodo varchar(300),
+    mpe_tipo_metodo varchar(10), mpe_maneja_header char(1), mpe_tipo_respuesta varchar(20), PRIMARY KEY (mpe_id_referencia, mpe_id_metodo))
+CREATE TABLE par.tbl_ParametroPrestacionExterna (ppe_id_referencia int NOT NULL, ppe_id_metodo int NOT NULL, ppe_nombre_parametro varchar(100) NOT NULL,
+    ppe_valor_parametro varchar(2000), ppe_tipo_parametro varchar(20), PRIMARY KEY (ppe_id_referencia, ppe_id_metodo, ppe_nombre_parametro))
+CREATE TABLE par.tbl_CabeceraPrestacionExterna (cpe_id_referencia int NOT NULL, cpe_id_metodo int NOT NULL, cpe_nombre_cabecera varchar(100) NOT NULL,
+    cpe_valor_cabecera varchar(1000), PRIMARY KEY (cpe_id_referencia, cpe_id_metodo, cpe_nombre_cabecera))
+CREATE TABLE log.tbl_SeguimientoMotorizado (sgm_id int NOT NULL, id_comprobanteTransferencia varchar(50) NOT NULL, sgm_codigo_externo varchar(50), sgm_fecha_envio datetime,
+    sgm_bookingStatus varchar(30), sgm_bookingStatusName varchar(50), sgm_driverId varchar(30), sgm_driverName varchar(100), sgm_driverMobileNumber varchar(30),
+    sgm_driverTransport varchar(50), sgm_driverTransportModeName varchar(50), sgm_firstPointInitialTime datetime, sgm_firstPointArrivalTime datetime,
+    sgm_lastPointArrivalTime datetime, sgm_json_respuesta varchar(max), sgm_pointInitialTime datetime, sgm_pointArrivalTime datetime, sgm_tipo_motorizado varchar(20),
+    PRIMARY KEY (sgm_id, id_comprobanteTransferencia))
+CREATE TABLE log.tbl_SeguimientoConfirmarPedido (scp_serie_factura varchar(30) NOT NULL, scp_codigo_pedido varchar(50) NOT NULL, scp_oficina varchar(5) NOT NULL,
+    scp_sucursal varchar(5) NOT NULL, scp_json varchar(max), scp_respuesta varchar(max), scp_observacion varchar(50), scp_fecha datetime, envio_pos varchar(2),
+    PRIMARY KEY (scp_serie_factura, scp_codigo_pedido, scp_oficina, scp_sucursal))
+INSERT INTO tbl_tablas (id_tabla, cx_argumento, tx_descripcion) VALUES ('RENVOVEL', 'URL', 'http://127.0.0.1:8070/renvovel'), ('RENVOVEL', 'RUC', '1790012345001'),
+    ('RENVOVEL', 'APIKEY', 'clave-de-la-empresa'), ('RENVOVEL', 'EMAIL', 'bodega@cliente.example'), ('RENVOVEL', 'USER', 'bodega@cliente.example');
+INSERT INTO PV_PAR_ClaveRecetaElectronica (cre_id, cre_id_convenio, cre_tipo, cre_estado, cre_descripcion, cre_url_wservices) VALUES
+    (1, 901, 'CONSULTAR', 'Activo', 'Crédito de la aseguradora', 'http://127.0.0.1:8070/convenio/'), (2, 902, 'CONSULTAR', 'Activo', 'Dispensación del MSP', 'http://127.0.0.1:8070/msp/');
+INSERT INTO par.tbl_MetodoServicioExterno (mse_id_convenio, mse_id_metodo, mse_nombre_metodo, mse_url_metodo, mse_tipo_metodo, mse_puerto, mse_tipo_respuesta,
+    mse_metodo_respuesta, mse_encriptacion, mse_servicio) VALUES (901, 1, 'Token', 'token', 'POST', '', 'TOKEN', '2,3,4,5', '', ''),
+    (901, 2, 'Contrato', 'contratos/@tipoDocumento/@documento', 'GET', '', '', '', '', ''), (901, 3, 'Validar', 'coberturas', 'POST', '', '', '', '', ''),
+    (901, 4, 'Confirmar', 'creditos', 'POST', '', '', '', '', ''), (901, 5, 'Anular', 'creditos/anular', 'POST', '', '', '', '', ''),
+    (902, 1, 'Obtener', 'recetas/@num_receta', 'GET', '', '', '', '', ''), (902, 2, 'Validar', 'recetas/validar', 'POST', '', '', '', '', ''),
+    (902, 3, 'Dispensar', 'recetas/dispensar', 'POST', '', '', '', '', ''), (902, 4, 'Anular', 'recetas/@num_receta/anular', 'POST', '', '', '', '', '');
+INSERT INTO par.tbl_ParametroServicioExterno (pse_id_convenio, pse_id_metodo, pse_nombre_parametro, pse_valor_parametro, pse_tipo_parametro) VALUES
+    (901, 1, 'grant_type', 'password', 'form'), (901, 1, 'username', 'farmacia', 'form'), (901, 1, 'password', 'clave-de-la-farmacia', 'form'),
+    (901, 1, 'client_id', 'puntoventa', 'form');
+INSERT INTO par.tbl_CabeceraServicioExterno (cse_id_convenio, cse_id_metodo, cse_id_cabecera, cse_nombre_cabecera, cse_valor_cabecera) VALUES
+    (901, 2, 1, 'Accept', 'application/json'), (902, 1, 1, 'Accept', 'application/json');
+INSERT INTO par.tbl_PrestacionExterna (pex_id_referencia, pex_detalle, pex_url_servicio) VALUES (1, 'BELMETRA', 'http://127.0.0.1:8070/belmetra/'),
+    (2, 'MISUELDO', 'http://127.0.0.1:8070/misueldo/');
+INSERT INTO par.tbl_MetodoPrestacionExterna (mpe_id_referencia, mpe_id_metodo, mpe_nombre_metodo, mpe_url_metodo, mpe_tipo_metodo, mpe_maneja_header, mpe_tipo_respuesta) VALUES
+    (1, 1, 'Receta', 'recetas/@codigoReceta', 'GET', 'N', ''), (1, 2, 'Cliente', 'clientes/@codigoCliente/recetas', 'GET', 'N', ''),
+    (1, 3, 'Confirmar', 'ventas', 'POST', 'N', ''), (1, 4, 'RecetaPDF', 'recetas/@codigoReceta/pdf', 'GET', 'N', 'PDF'),
+    (2, 1, 'Login', 'login', 'POST', 'S', ''), (2, 2, 'Cliente', 'clientes', 'POST', 'S', ''), (2, 3, 'Reverso', 'reverso', 'POST', 'S', '');
+INSERT INTO par.tbl_ParametroPrestacionExterna (ppe_id_referencia, ppe_id_metodo, ppe_nombre_parametro, ppe_valor_parametro, ppe_tipo_parametro) VALUES
+    (2, 1, 'application/json', '{"usuario":"farmacia","clave":"clave-de-la-farmacia"}', 'body'),
+    (2, 2, 'application/json', '{"documento":"@documento","codigoCaja":"@codigoCaja","usuarioCaja":"@usuarioCaja","oficina":"@oficina","fechaTransaccion":"@fechaTransaccion","ruc":"@ruc"}', 'body'),
+    (2, 3, 'application/json', '{"documento":"@documento","monto":"@monto","referencia":"@referenciaAnular"}', 'body');

@@ -152,7 +152,7 @@ wcf() {
 # DF_PARAMETROSCOMPANIA), the customer display (stubs/PantallaCliente; tbl_tablas MONITOR), the mail server
 # (stubs/Correo; mailSettings in PuntoVenta/App.config) and the DataFast terminal (stubs/DataFast, no port: it
 # watches the folder CarpetaDataFast). Every worktree on the machine shares them.
-REEMPLAZOS="Medianet:8071 PantallaCliente:8072 Correo:2525 DataFast:"
+REEMPLAZOS="Socios:8070 Medianet:8071 PantallaCliente:8072 Correo:2525 DataFast:"
 
 reemplazos() {
     local s nombre puerto pid

@@ -2025,7 +2025,8 @@ namespace LogicaDatosRecepcion
                     eventLog.WriteEntry("Grabar xml despues de instancias y antes de llamar funcion", System.Diagnostics.EventLogEntryType.Warning);
                     object resultado = Microsoft.VisualBasic.Interaction.CallByName(objComponente, "f_LlamadaPreviaCrearCXP", Microsoft.VisualBasic.CallType.Method, argumentos);
                     eventLog.WriteEntry("Grabar xml despues de llamar funcion", System.Diagnostics.EventLogEntryType.Warning);
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(objComponente);
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(objComponente))
+                        System.Runtime.InteropServices.Marshal.ReleaseComObject(objComponente);
                     return resultado.ToString();
                 }
                 else
@@ -2105,7 +2106,8 @@ namespace LogicaDatosRecepcion
                     eventLog.WriteEntry("Grabar xml despues de instancias y antes de llamar funcion", System.Diagnostics.EventLogEntryType.Warning);
                     object resultado = Microsoft.VisualBasic.Interaction.CallByName(objComponente, "f_LlamadaPreviaCrearCXP", Microsoft.VisualBasic.CallType.Method, argumentos);
                     eventLog.WriteEntry("Grabar xml despues de llamar funcion", System.Diagnostics.EventLogEntryType.Warning);
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(objComponente);
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(objComponente))
+                        System.Runtime.InteropServices.Marshal.ReleaseComObject(objComponente);
                     return resultado.ToString();
                 }
                 else

@@ -3,6 +3,9 @@ using System.Data;
 using ConsultasRenvovel;
 namespace LogicaNegociosPV.Proxy
 {
+    // The COM object "FacturacionPV" that 002's and 016's ProcesarTarjeta create on the server (CreateObject) is this
+    // class: under Mono, CreateObject makes the class whose ProgId it is, with the constructor below.
+    [System.Runtime.InteropServices.ProgId("FacturacionPV")]
     public partial class FacturacionPV
     {
         string UbicacionLogicaNegocio;
@@ -23,6 +26,10 @@ namespace LogicaNegociosPV.Proxy
             {
             }
 
+        }
+        /// <summary>As the component that runs on the server: its business classes in process.</summary>
+        public FacturacionPV() : this("LOCAL", null)
+        {
         }
         ~FacturacionPV()
         {

@@ -1,7 +1,9 @@
 using System;
+using System.Data;
 using System.IO;
 using System.Linq;
 using LogicaNegociosPV.Proxy;
+using LogicaNegociosRecepcionProxy;
 using Xunit;
 
 namespace PuntoVenta.Tests
@@ -44,6 +46,31 @@ namespace PuntoVenta.Tests
 
             Assert.Equal("OK", respuesta);
             Assert.Contains("X-Destinatario: laboratorio@proveedor.example", CorreoRecibido(asunto));
+        }
+
+        /// <summary>A class of the ERP's database (tbl_clases) to save with a receipt.</summary>
+        static DataSet Clase(string clase)
+        {
+            DataTable t = new DataTable("tbl_clases");
+            t.Columns.Add("clase");
+            t.Columns.Add("descripcion");
+            t.Rows.Add(clase, "Compra recibida");
+            DataSet ds = new DataSet();
+            ds.Tables.Add(t);
+            return ds;
+        }
+
+        [Fact]
+        public void Recepcion_LaCuentaPorPagarDelErpConfirmaLaGrabacionOLaDeshace()
+        {
+            BaseDatos.Ejecutar("EasyGestionEmpresarial", "DELETE FROM tbl_clases WHERE clase IN ('X151', 'X152')");
+            ADMRecepcionProxy recepcion = new ADMRecepcionProxy();
+
+            Assert.True(recepcion.grabarconTRCDP(Clase("X151"), new DataSet(), new[] { "<factura numero='001-001-151'/>", "<detalle/>", "0991234567001", "001-001-151" }, "127.0.0.1"));
+            Assert.False(recepcion.grabarconTRCDP(Clase("X152"), new DataSet(), new[] { "<factura numero='001-001-152'>", "<detalle/>", "0991234567001", "001-001-152" }, "127.0.0.1"));
+
+            Assert.Single(BaseDatos.Consultar("EasyGestionEmpresarial", "SELECT clase FROM tbl_clases WHERE clase = 'X151'").Rows);
+            Assert.Empty(BaseDatos.Consultar("EasyGestionEmpresarial", "SELECT clase FROM tbl_clases WHERE clase = 'X152'").Rows);
         }
 
         [Fact]

@@ -1,0 +1,218 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using EstructuraConvenioExterno.Clases;
+using EstructuraRecetaElectronica.BELMETRA;
+using EstructuraRenvovel;
+using LogicaNegociosPV.Proxy;
+using Xunit;
+
+namespace PuntoVenta.Tests
+{
+    /// <summary>The jobs that reach the partners' REST services (their stand-in stubs/Socios), directly or through ws_pventa,
+    /// at the addresses of the database (tbl_tablas, par.*, PV_PAR_ClaveRecetaElectronica).</summary>
+    [Collection("BaseDatos")]
+    public class SociosTests
+    {
+        const string Db = "EasyGestionEmpresarial";
+        const string Cedula = "1710034065";
+
+        static string Unico(string prefijo)
+        {
+            return prefijo + DateTime.Now.ToString("HHmmssfff");
+        }
+
+        static string Url(string tabla, string argumento)
+        {
+            return new FacturacionPV("LOCAL", null).Obtener_tbl_tablas(tabla, argumento).Rows[0]["tx_descripcion"].ToString();
+        }
+
+        [Fact]
+        public void Motorizado_LaTransferenciaReservaSuRutaYQuedaRegistrada()
+        {
+            string comprobante = Unico("TF");
+
+            Assert.Equal("OK", new FacturacionPV("LOCAL", null).guardarTransferenciaRenvovelMotorizado("001", "115", comprobante, "I", null));
+
+            DataRow fila = BaseDatos.Consultar(Db, "SELECT sgm_codigo_externo, sgm_bookingStatus FROM log.tbl_SeguimientoMotorizado WHERE id_comprobanteTransferencia = @p0", comprobante).Rows[0];
+            Assert.Equal("GENERADO", fila["sgm_bookingStatus"]);
+            Assert.True(int.Parse(fila["sgm_codigo_externo"].ToString()) > 1000);
+        }
+
+        [Fact]
+        public void Motorizado_ReservaConsultaYCancelaUnDomicilio()
+        {
+            RenvovelConsultas renvovel = new RenvovelConsultas { Url = Url("RENVOVEL", "URL") };
+
+            Assert.True(renvovel.ingresoRenvovel(new Login { ruc = "1790012345001", apiKey = "clave", email = "bodega@cliente.example", lang = "es" }).status);
+            RespuestaEnvioDomicilio reserva = renvovel.crearDomicilio(new EnvioDomicilio { businessBranchNamesToTransfer = new[] { "001", "115", "120" }, orderReference = "PED-1" });
+            Assert.True(reserva.status);
+            RespuestaDetalleOrden detalle = renvovel.consultarOrden(new DetalleOrden { bookingId = reserva.bookingId });
+            Assert.Equal("001", detalle.firstPointAddress);
+            Assert.Equal("120", detalle.lastPointAddress);
+            Assert.Equal("115", detalle.extraPoints[0].address);
+            Assert.True(renvovel.cancelarOrden(new EnvioCancelar { bookingId = reserva.bookingId, cancelReason = "Cliente ausente" }).status);
+            Assert.False(renvovel.cancelarOrden(new EnvioCancelar { bookingId = reserva.bookingId, cancelReason = "Otra vez" }).status);
+        }
+
+        [Fact]
+        public void Motorizado_PorElServicioWebReservaYCancela()
+        {
+            RenvovelConsultas renvovel = new RenvovelConsultas { Url = Url("RENVOVEL", "URL") };
+
+            Assert.False(renvovel.ingresoRenvovelTransferencia(new LoginTransferencia { ruc = "179", apiKey = "clave", email = "bodega@cliente.example" }).status);
+            string token = renvovel.ingresoRenvovelTransferencia(new LoginTransferencia { ruc = "1790012345001", apiKey = "clave", email = "bodega@cliente.example" }).jwtToken;
+            RespuestaEnvioDomicilioTransferencia reserva = renvovel.crearDomicilioTransferencia(token, new EnvioDomicilioTransferencia { businessBranchNamesToTransfer = new[] { "001", "115" }, orderReference = "TF-2" });
+            Assert.True(reserva.status);
+            Assert.Equal("PENDING", renvovel.consultarOrdenTransferencia(token, new DetalleOrdenTransferencia { bookingId = reserva.bookingId }).bookingStatus);
+            Assert.True(renvovel.cancelarOrdenTransferencia(token, new EnvioCancelarTransferencia { bookingId = reserva.bookingId, cancelReason = "Sin mercadería" }).status);
+            Assert.Equal("CANCELLED", renvovel.consultarOrdenTransferencia(token, new DetalleOrdenTransferencia { bookingId = reserva.bookingId }).bookingStatus);
+        }
+
+        static DataTable Productos()
+        {
+            DataTable t = new DataTable("dt_productos");
+            t.Columns.Add("codigo");
+            t.Columns.Add("descripcion");
+            t.Rows.Add("P150", "Amoxicilina 500 mg");
+            return t;
+        }
+
+        static DataTable Diagnosticos()
+        {
+            DataTable t = new DataTable("dt_diagnosticos");
+            t.Columns.Add("diag_codigo");
+            t.Columns.Add("diag_nombre_diagnostico");
+            t.Rows.Add("J02", "Faringitis aguda");
+            return t;
+        }
+
+        static IngresoCredito Credito(string cobertura)
+        {
+            return new IngresoCredito { CodigoCobertura = cobertura, Medicamentos = new List<MedicamentoCredito> { new MedicamentoCredito { CodigoProducto = "P150", Cantidad = 1, Valor = 4.5m } } };
+        }
+
+        [Fact]
+        public void Aseguradora_ContratoCoberturaYCreditoDeLaVenta()
+        {
+            ConvenioExterno convenio = new ConvenioExterno("LOCAL", null, "001", 901);
+            convenio.urlServicio = new FacturacionPV("LOCAL", null).BuscarRecetaElectronica("901").Rows[0]["cre_url_wservices"].ToString();
+
+            RespuestaConvenio contrato = convenio.obtenerInformacion1("C", Cedula);
+            Assert.Equal("OK", contrato.Estado);
+            Dato plan = contrato.Datos[0];
+            Assert.Equal("20", convenio.retornarCopago(Cedula, "MEDICINAS", plan.CodigoPlan));
+            RespuestaCredito cobertura = convenio.VerificarVenta1(Productos(), Diagnosticos(), 901, plan.Codigo, plan.Titular.Numero);
+            Assert.True(cobertura.Datos.CreditoGeneral);
+            Assert.StartsWith("OK|", convenio.ConfirmarVenta1(Credito(cobertura.Datos.CodigoCobertura)));
+            Assert.StartsWith("ERROR|", convenio.ConfirmarVenta1(Credito(cobertura.Datos.CodigoCobertura)));
+            Assert.False(convenio.VerificarVenta1(Productos(), Diagnosticos().Clone(), 901, plan.Codigo, plan.Titular.Numero).Datos.CreditoGeneral);
+        }
+
+        [Fact]
+        public void Aseguradora_PorElServicioWebConfirmaYAnulaElCredito()
+        {
+            ConvenioExterno convenio = new ConvenioExterno("LOCAL", null, "001", 901);
+            convenio.urlServicio = new FacturacionPV("LOCAL", null).BuscarRecetaElectronica("901").Rows[0]["cre_url_wservices"].ToString();
+
+            Assert.Equal("ERROR", convenio.obtenerInformacion("C", "1710034066").Estado);
+            Dato plan = convenio.obtenerInformacion("C", Cedula).Datos[0];
+            RespuestaCredito cobertura = convenio.VerificarVenta(Productos(), Diagnosticos(), 901, plan.Codigo, plan.Titular.Numero, plan.CodigoPlan);
+            RespuestaCreditoID credito = Newtonsoft.Json.JsonConvert.DeserializeObject<RespuestaCreditoID>(convenio.ConfirmarVenta(Credito(cobertura.Datos.CodigoCobertura)));
+            Assert.Equal("1", credito.Datos.autorizacion);
+            string anulacion = convenio.AnularVenta(new Anulacion { NumeroConvenio = 901, IdCredito = int.Parse(credito.Datos.IdCredito), Observacion = "Devolución" });
+            Assert.True(Newtonsoft.Json.JsonConvert.DeserializeObject<RespuestaAnulacion>(anulacion).Datos.Anulado);
+        }
+    
+        [Fact]
+        public void Dispensacion_AutorizaYDispensaLaRecetaUnaVezYGuardaElIntercambio()
+        {
+            BaseDatos.Ejecutar(Db, "DELETE FROM Oficina WHERE Oficina = 'T15'");
+            BaseDatos.Ejecutar(Db, "INSERT INTO Oficina (Compania, Sucursal, Oficina, Nombre, estado) VALUES ('002', '003', 'T15', 'Farmacia 15', 'A')");
+            string receta = Unico("MSP");
+            DataTable productos = new DataTable();
+            foreach (string columna in new[] { "id_medicamento", "codigo_externo", "cantidad", "precio" })
+                productos.Columns.Add(columna);
+            productos.Rows.Add("1", "150", "2", "3.25");
+            FacturacionPV facturaPV = new FacturacionPV("LOCAL", null);
+
+            DataRow autorizacion = facturaPV.validarRecetaDispensacion(902, receta, 15, productos, "T15").Rows[0];
+            Assert.Equal("AUTORIZACION", autorizacion["tipo"]);
+            int codigo = int.Parse(autorizacion["mensaje"].ToString());
+            Assert.Equal("OK", facturaPV.dispensarReceta(902, receta, codigo, 15, "ORD-15", "0912345678", "Cajero", "", 1, Cedula, "Paciente", 6.50m, "T15").Rows[0]["tipo"]);
+            Assert.Equal("ERROR", facturaPV.dispensarReceta(902, receta, codigo, 15, "ORD-15", "0912345678", "Cajero", "", 1, Cedula, "Paciente", 6.50m, "T15").Rows[0]["tipo"]);
+
+            DataTable logs = BaseDatos.Consultar(Db, "SELECT rlg_accion, rlg_json_recibido FROM gob.tbl_RegistroLogs WHERE rlg_num_receta = @p0 ORDER BY rlg_id_log", receta);
+            Assert.Equal(new[] { "VALIDAR", "DISPENSAR", "DISPENSAR" }, logs.Rows.Cast<DataRow>().Select(f => f["rlg_accion"].ToString()));
+            Assert.Contains(codigo.ToString(), logs.Rows[0]["rlg_json_recibido"].ToString());
+        }
+
+        static DataTable Informacion(string documento)
+        {
+            DataTable t = new DataTable("dt_informacion");
+            foreach (string columna in new[] { "documento", "caja", "usuario", "oficina", "ruc" })
+                t.Columns.Add(columna);
+            t.Rows.Add(documento, "001", "cajero", "001", "1790012345001");
+            return t;
+        }
+
+        [Fact]
+        public void MiSueldo_ValidaAlClienteConLaSesionDeLaFarmacia()
+        {
+            AppMiSueldo miSueldo = new AppMiSueldo();
+            miSueldo.login();
+            Assert.Equal(1, miSueldo.dt_headers.Rows.Count);
+
+            List<object> cliente = miSueldo.validarCliente(Informacion(Cedula));
+            Assert.Equal("OK", cliente[0]);
+            Assert.True(((RespuestaValidar)cliente[1]).codigoInstitucionAut >= 100);
+            Assert.StartsWith("Respuesta Servicio|", miSueldo.validarCliente(Informacion("1710034066"))[0].ToString());
+        }
+
+        [Fact]
+        public void Belmetra_LaRecetaSeVendeUnaVezYQuedaEnLasDelCliente()
+        {
+            string codigo = Unico("BR");
+            RecetasElectronicas recetas = new RecetasElectronicas();
+            DataTable cabecera = new DataTable(), detalles = new DataTable();
+            foreach (string columna in new[] { "serieReceta", "fechaFactura", "serieFactura", "totalIva", "totalVenta", "numeroCliente", "nombreCliente", "fechaConsulta" })
+                cabecera.Columns.Add(columna, typeof(object));
+            cabecera.Rows.Add(codigo, DateTime.Today, "001-001-000000150", 0.39m, 3.64m, Cedula, "Paciente", DateTime.Today);
+            foreach (string columna in new[] { "nombre_producto", "cantidad", "precio_unitario" })
+                detalles.Columns.Add(columna, typeof(object));
+            detalles.Rows.Add("Amoxicilina 500 mg", 1, 3.25m);
+
+            Assert.Equal("VIGENTE", ((Receta)recetas.obtenerReceta(codigo)[1]).data.estado);
+            EnvioVenta venta = recetas.convertirReceta(cabecera, detalles);
+            Assert.Equal("OK", recetas.procesarReceta(venta)[0]);
+            Assert.Equal("ERROR", recetas.procesarReceta(venta)[0]);
+            Assert.Equal("DESPACHADA", ((Receta)new RecetasElectronicas().obtenerReceta(codigo)[1]).data.estado);
+            Assert.Contains(((RecetaCliente)new RecetasElectronicas().obtenerRecetasCliente(Cedula)[1]).data, d => d.prescriptionId == codigo);
+            List<object> pdf = new RecetasElectronicas().obtenerRecetaPDF(codigo);
+            Assert.Equal("OK", pdf[0]);
+            Assert.StartsWith("25-50-44-46", pdf[1].ToString());
+        }
+
+        [Fact]
+        public void CanalDigital_AnulaUnPedidoYConfirmaLaFacturaDeOtro()
+        {
+            const string Canal = "http://127.0.0.1:8070/canaldigital/pedidos/";
+            string pedido = Unico("WEB");
+            DataTable maestro = new DataTable(), detalle = new DataTable();
+            foreach (string columna in new[] { "fecha_factura", "serie_factura", "total", "iva", "tarifa12" })
+                maestro.Columns.Add(columna, typeof(object));
+            maestro.Rows.Add(DateTime.Now, "001-001-000000151", 7.28m, 0.78m, 6.50m);
+            foreach (string columna in new[] { "codigo_producto", "Descripcion", "cantidadEntero", "cantidadFraccion", "pcadena", "total", "valor_iva", "base12" })
+                detalle.Columns.Add(columna, typeof(object));
+            detalle.Rows.Add("P150", "Amoxicilina 500 mg", 2, 0, 3.25m, 7.28m, 0.78m, 6.50m);
+            CanalDigital canal = new CanalDigital();
+
+            Assert.Equal("Pedido " + pedido + "A anulado: Cliente desiste", canal.anulacionPedido(pedido + "A", 2, "Cliente desiste", "2026-01-05", Canal + "anular", "001", pedido + "A", "127.0.0.1:8081", pedido + "A", ""));
+            Assert.Equal("OK", canal.ConfirmarFacturaPedido(pedido, maestro, detalle, Canal + "facturar", "001", "003", "127.0.0.1:8081", Cedula, "Paciente", pedido));
+
+            string respuesta = BaseDatos.Consultar(Db, "SELECT scp_respuesta FROM log.tbl_SeguimientoConfirmarPedido WHERE scp_codigo_pedido = @p0", pedido).Rows[0][0].ToString();
+            Assert.Contains("facturado con 001-001-000000151: 1 líneas por 7.28", respuesta);
+        }
+    }
+}
