@@ -25,9 +25,12 @@ compilar() {
     dotnet build "$RAIZ/PuntoVenta.sln" -nologo -v q -clp:ErrorsOnly
 }
 
-# The ws_pventa replacement (stubs/ws_pventa, an ASMX service under Mono's System.Web) on 127.0.0.1:8081, at
-# /ws_puntoventa/ws_pventa.asmx; the settings point the clients at it. Every worktree on the machine shares it.
+# The ASMX replacements under Mono's System.Web on 127.0.0.1:8081, served by ws_pventa's host (stubs/ws_pventa/src/
+# Servidor.cs) at these paths: ws_pventa (/ws_puntoventa/ws_pventa.asmx), WS_Credito (/WS_Credito/Service.asmx),
+# ws_bodega (/ws_bodega/ws_bodega.asmx), ws_ordenconsumo (/ws_ordenconsumo/wsordenconsumo.asmx); the settings point
+# the clients at them. Every worktree on the machine shares them.
 WSPVENTA_PUERTO=8081
+WSPVENTA_APLICACIONES="ws_puntoventa:ws_pventa WS_Credito:WS_Credito ws_bodega:ws_bodega ws_ordenconsumo:ws_ordenconsumo"
 WSPVENTA_PID=/tmp/puntoventa-wspventa.pid
 
 wspventa_parar() {
@@ -38,13 +41,17 @@ wspventa_parar() {
     fi
 }
 
-# Builds the service of this checkout (with the settings of its PuntoVenta/App.config) and starts it.
+# Builds the services of this checkout (with the settings of its PuntoVenta/App.config) and starts them.
 wspventa_iniciar() {
-    dotnet build "$RAIZ/stubs/ws_pventa/ws_pventa.csproj" -nologo -v q -clp:ErrorsOnly >/dev/null
-    nohup mono "$RAIZ/stubs/ws_pventa/bin/ws_pventa.dll" $WSPVENTA_PUERTO >/tmp/puntoventa-wspventa.log 2>&1 &
+    local a aplicaciones=()
+    for a in $WSPVENTA_APLICACIONES; do
+        dotnet build "$RAIZ/stubs/${a#*:}/${a#*:}.csproj" -nologo -v q -clp:ErrorsOnly >/dev/null
+        aplicaciones+=("/${a%:*}:$RAIZ/stubs/${a#*:}")
+    done
+    nohup mono "$RAIZ/stubs/ws_pventa/bin/ws_pventa.dll" $WSPVENTA_PUERTO "${aplicaciones[@]}" >/tmp/puntoventa-wspventa.log 2>&1 &
     echo $! > "$WSPVENTA_PID"
     for _ in $(seq 100); do escucha $WSPVENTA_PUERTO && return 0; sleep 0.2; done
-    echo "ws_pventa no arrancó (ver /tmp/puntoventa-wspventa.log)" >&2
+    echo "Los servicios ASMX no arrancaron (ver /tmp/puntoventa-wspventa.log)" >&2
     return 1
 }
 
