@@ -116,8 +116,8 @@ sqlserver_iniciar() {
     return 1
 }
 
-# Starts what is not running; with "reiniciar", the SQL Server stand-in, ws_pventa, the WCF services and the stand-ins of
-# the devices and partners are started again from this checkout.
+# Starts what is not running; with "reiniciar", the SQL Server stand-in, the ASMX services, the WCF services and the
+# stand-ins of the devices and partners are started again from this checkout.
 servicios() {
     impresora
     postgres_iniciar
@@ -126,40 +126,18 @@ servicios() {
         escucha 1433 || sqlserver_iniciar
         escucha $WSPVENTA_PUERTO || wspventa_iniciar
     fi
-    wcf "$@"
     reemplazos "$@"
 }
 
-# The replacements of the maker's WCF services: the cash vault (stubs/WcfBoxVault), invoicing (stubs/FarmaInvoincing)
-# and the top-ups' stand-in (stubs/wcfRecargas), console programs under Mono, each at the address that
-# PuntoVenta/App.config gives its clients (these ports). Every worktree on the machine shares them.
-WCF_SERVICIOS="WcfBoxVault:8080 FarmaInvoincing:8082 wcfRecargas:8083"
-
-wcf() {
-    local s nombre puerto pid
-    for s in $WCF_SERVICIOS; do
-        nombre=${s%:*} puerto=${s#*:} pid=/tmp/puntoventa-${s%:*}.pid
-        if [ "${1:-}" = reiniciar ] && [ -f "$pid" ]; then
-            kill "$(cat "$pid")" 2>/dev/null || true
-            rm -f "$pid"
-            for _ in $(seq 50); do escucha $puerto || break; sleep 0.1; done
-        fi
-        escucha $puerto && continue
-        [ -f "$RAIZ/stubs/$nombre/bin/$nombre.exe" ] || dotnet build "$RAIZ/stubs/$nombre/$nombre.csproj" -nologo -v q -clp:ErrorsOnly >/dev/null
-        nohup mono "$RAIZ/stubs/$nombre/bin/$nombre.exe" >/tmp/puntoventa-$nombre.log 2>&1 &
-        echo $! > "$pid"
-        for _ in $(seq 100); do escucha $puerto && break; sleep 0.2; done
-        escucha $puerto || { echo "$nombre no arrancó (ver /tmp/puntoventa-$nombre.log)" >&2; return 1; }
-    done
-}
-
-# The stand-ins of the devices and partners' services (console programs under Mono, stubs/<nombre>/bin/<nombre>.exe)
-# at the addresses that the settings and database/ give the code: the partners' REST services (stubs/Socios; the
-# URLs of par.tbl_*, tbl_tablas RENVOVEL, PV_PAR_ClaveRecetaElectronica), the Medianet card switch (stubs/Medianet;
-# DF_PARAMETROSCOMPANIA), the customer display (stubs/PantallaCliente; tbl_tablas MONITOR), the mail server
-# (stubs/Correo; mailSettings in PuntoVenta/App.config) and the DataFast terminal (stubs/DataFast, no port: it
-# watches the folder CarpetaDataFast). Every worktree on the machine shares them.
-REEMPLAZOS="Medianet:8071 PantallaCliente:8072 Correo:2525 DataFast:"
+# The replacements of the maker's WCF services and the stand-ins of the devices and partners' services (console
+# programs under Mono, stubs/<nombre>/bin/<nombre>.exe) at the addresses that the settings and database/ give the code:
+# the cash vault (stubs/WcfBoxVault), invoicing (stubs/FarmaInvoincing) and the top-ups (stubs/wcfRecargas) at their
+# clients' endpoints in PuntoVenta/App.config, the partners' REST services (stubs/Socios; the URLs of par.tbl_*,
+# tbl_tablas RENVOVEL, PV_PAR_ClaveRecetaElectronica), the Medianet card switch (stubs/Medianet; DF_PARAMETROSCOMPANIA),
+# the customer display (stubs/PantallaCliente; tbl_tablas MONITOR), the mail server (stubs/Correo; mailSettings in
+# PuntoVenta/App.config) and the DataFast terminal (stubs/DataFast, no port: it watches the folder CarpetaDataFast).
+# Every worktree on the machine shares them.
+REEMPLAZOS="WcfBoxVault:8080 FarmaInvoincing:8082 wcfRecargas:8083 Medianet:8071 PantallaCliente:8072 Correo:2525 DataFast:"
 
 reemplazos() {
     local s nombre puerto pid
