@@ -9,7 +9,7 @@ namespace PuntoVenta.Tests
 {
     /// <summary>
     /// 031's ClsCajas, as the pharmacy's programs use it ("FARMACIA": the endpoint of the settings), against the cash-vault
-    /// service's replacement (stubs/WcfBoxVault) on the vault's database, on rows of offices of their own (T14, T16).
+    /// service's replacement (stubs/WcfBoxVault) on the vault's database, on rows of offices of their own (T14, T16, T17).
     /// </summary>
     [Collection("BaseDatos")]
     public class CajasTests
@@ -87,7 +87,26 @@ namespace PuntoVenta.Tests
         }
 
         [Fact]
-        public void UsuariosYCustodiosDeLaOficina()
+        public void CierreDeCaja_LoQueCobraronLasFacturasDelTurnoEnLaFormaDePago()
+        {
+            const string Db = "EasyGestionEmpresarial";
+            string efectivo = BaseDatos.Consultar(Db, "SELECT forma_pago FROM tbl_formapago WHERE abreviatura = 'EFE'").Rows[0][0].ToString();
+            string cheque = BaseDatos.Consultar(Db, "SELECT forma_pago FROM tbl_formapago WHERE abreviatura = 'CHQ'").Rows[0][0].ToString();
+            BaseDatos.Ejecutar(Db, "INSERT INTO tbl_maestrofact (Serie_Factura, tipo_documento, Sucursal, Oficina, fecha_factura, UserId) VALUES "
+                + "('T17F1', 'F', '003', 'T17', @p0, 'cajera17'), ('T17F2', 'F', '003', 'T17', @p1, 'cajero18'), ('T17F3', 'F', '003', 'T17', @p2, 'cajera17')",
+                Dia.AddHours(9), Dia.AddHours(10), Dia.AddDays(2));
+            BaseDatos.Ejecutar(Db, "INSERT INTO tbl_desglosecanc (Serie_Factura, tipo_documento, forma_pago, Valor) VALUES ('T17F1', 'F', @p0, 10.25), "
+                + "('T17F1', 'F', @p1, 5), ('T17F2', 'F', @p0, 7), ('T17F3', 'F', @p0, 100)", efectivo, cheque);
+            ClsCajas cajas = new ClsCajas("FARMACIA");
+            GeneralMovimiento turno = Filtro("T17");
+            turno.Usuario = "cajera17";
+
+            Assert.Equal(10.25m, cajas.ObtenerVentasCierreCaja(turno, "EFE"));
+            Assert.Equal(17.25m, cajas.ObtenerVentasCierreCajaGeneral(turno, "EFE"));
+        }
+
+        [Fact]
+        public void OficinasUsuariosYCustodios()
         {
             BaseDatos.Ejecutar("EasySeguridad", "INSERT INTO Usuarios (NombreCorto, Nombre, Apellido, Oficina_Banco) VALUES ('cajera14', 'ANA', 'PAZ', 'T14'), ('otro14', 'LUIS', 'MORA', 'T15')");
             BaseDatos.Ejecutar(Boveda, "INSERT INTO BC_PAR_Custodios (cus_usuario_custodio, cus_nombres, cus_sucursal, cus_estado) VALUES ('custodio14', 'PEDRO ROSA', '003', 'ACTIVO'), "
@@ -95,8 +114,10 @@ namespace PuntoVenta.Tests
             BaseDatos.Ejecutar(Boveda, "INSERT INTO BC_PAR_CustodiosPeriodo (cusp_id, cus_usuario_custodio, cusp_estado) VALUES (1401, 'custodio14', 'ACTIVO'), "
                 + "(1402, 'custodio15', 'CERRADO'), (1403, 'custodio16', 'ACTIVO')");
             BaseDatos.Ejecutar(Boveda, "INSERT INTO BC_PAR_CustodiosOficina (cusp_id, co_oficina, co_estado) VALUES (1401, 'T14', 'ACTIVO'), (1402, 'T14', 'ACTIVO'), (1403, 'T14', 'ACTIVO')");
+            BaseDatos.Ejecutar("EasyGestionEmpresarial", "INSERT INTO Oficina (Compania, Sucursal, Oficina, Nombre) VALUES ('002', '003', 'T14', 'FARMACIA T14')");
             ClsCajas cajas = new ClsCajas("FARMACIA");
 
+            Assert.Equal("FARMACIA T14", cajas.ObtenerOficinas().Single(o => o.Oficina1 == "T14").Nombre);
             Usuario usuario = Assert.Single(cajas.ObtenerUsuarioOficina("T14"));
             Assert.Equal("cajera14", usuario.NombreCorto);
             Assert.Equal("PAZ", usuario.Apellido);

@@ -1,0 +1,143 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using RecepcionTraspasos;
+using Xunit;
+
+namespace PuntoVenta.Tests
+{
+    /// <summary>
+    /// 043's transfer screens, opened as the start opens them and driven as a user would (under Xvfb):
+    /// codes typed and Enter, keys and buttons pressed; the message boxes they show are read and accepted.
+    /// The pharmacy's screens reach the warehouse's services (stubs/ws_bodega) as the settings give them.
+    /// </summary>
+    [Collection("BaseDatos")]
+    public class RecepcionTraspasosTests
+    {
+        const BindingFlags Miembro = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
+
+        static T Campo<T>(object objeto, string nombre)
+        {
+            return (T)objeto.GetType().GetField(nombre, Miembro).GetValue(objeto);
+        }
+
+        /// <summary>Types texto in the box and presses Enter.</summary>
+        static void Teclear(TextBox caja, string texto)
+        {
+            caja.Text = texto;
+            typeof(Control).GetMethod("OnKeyPress", Miembro).Invoke(caja, new object[] { new KeyPressEventArgs('\r') });
+        }
+
+        /// <summary>While it lives, every message box that opens is read (Textos) and answered with its first button.</summary>
+        sealed class Mensajes : IDisposable
+        {
+            public readonly List<string> Textos = new List<string>();
+            readonly Timer reloj = new Timer { Interval = 50 };
+
+            public Mensajes()
+            {
+                reloj.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                    {
+                        Textos.Add(Campo<string>(f, "msgbox_text"));
+                        Campo<Button[]>(f, "buttons")[0].PerformClick();
+                    }
+                };
+                reloj.Start();
+            }
+
+            public void Dispose()
+            {
+                reloj.Dispose();
+            }
+        }
+
+        [Fact]
+        public void VerificarMercaderia_ReconoceLosBultosDelTraspasoYRechazaLosAjenos()
+        {
+            BaseDatos.Ejecutar("EasyGestionEmpresarial", "DELETE FROM VIRT_TRASPASOCAB WHERE TR_TIPOMOV = 'TF' AND TR_FOL = 9101");
+            BaseDatos.Ejecutar("EasyGestionEmpresarial", "INSERT INTO VIRT_TRASPASOCAB (TR_FOL, TR_TIPOMOV, ID_BODEGA_ORG, ID_BODEGA, TR_CAJA, TR_FUNDA, TR_PACA) " +
+                "VALUES (9101, 'TF', '001', '168', @p0, @p1, @p2)", 2, 1, 0);
+            var pantalla = (frmVerificarMercaderia)Program.CrearPantalla("VerificarMercaderia", new[] { "TF", "9101" });
+            using (var mensajes = new Mensajes())
+            {
+                pantalla.Show();
+                TextBox codigo = Campo<TextBox>(pantalla, "txtCajas");
+                Teclear(codigo, "TF9101C1");
+                Teclear(codigo, "TF9102C1");
+                Teclear(codigo, "TF9101F1");
+                Assert.Equal(new[] { "La mercadería TF9102C1 no pertenece a éste movimiento" }, mensajes.Textos);
+                Teclear(codigo, "TF9101C2");
+                Campo<Button>(pantalla, "btnAceptar").PerformClick();
+            }
+            Assert.Equal("OK", pantalla.estadoVerificacion);
+            Assert.Equal(new[] { "TF9101C1|VERIFICADO|C", "TF9101C2|VERIFICADO|C", "TF9101F1|VERIFICADO|F" },
+                pantalla.dtMercaderia.Rows.Cast<DataRow>().Select(f => f["idMercaderiaVerificada"] + "|" + f["estado"] + "|" + f["tipoMercaderia"]).OrderBy(t => t));
+        }
+
+        /// <summary>Presses the key on the screen, as its KeyPreview takes it.</summary>
+        static void Tecla(Form pantalla, Keys tecla)
+        {
+            typeof(Control).GetMethod("OnKeyDown", Miembro).Invoke(pantalla, new object[] { new KeyEventArgs(tecla) });
+        }
+
+        [Fact]
+        public void VerificMercaderia_LosBultosDeLasGuiasPendientesDeLaFarmacia()
+        {
+            // The warehouse's transfers to V14, through ws_bodega: one pending (two boxes and a bag), one already received.
+            BaseDatos.Ejecutar("EasyGestionEmpresarial", "INSERT INTO VIRT_TRASPASOCAB (TR_FOL, TR_TIPOMOV, ID_BODEGA_ORG, ID_BODEGA, TR_FECEM, TR_CAJA, TR_FUNDA, TR_PACA, envio_pos) "
+                + "VALUES (9141, 'TA', '001', 'V14', @p0, 2, 1, 0, NULL), (9140, 'TA', '001', 'V14', @p0, 1, 0, 0, 'R')", DateTime.Today);
+            var pantalla = (frmVerificMercaderia)Program.CrearPantalla("VerificMercaderia", new[] { "V14", "V14" });
+            using (var mensajes = new Mensajes())
+            {
+                pantalla.Show();
+                DataGridViewRow guia = Assert.Single(Campo<DataGridView>(pantalla, "dgArticulos").Rows.Cast<DataGridViewRow>());
+                Assert.Equal("TA9141", guia.Cells["numTraspaso"].Value);
+                Assert.Equal("TA9141C1,TA9141C2,TA9141F1,", guia.Cells["pendiente"].Value);
+                TextBox codigo = Campo<TextBox>(pantalla, "txtCodigo");
+                Teclear(codigo, "TA9141C2");
+                Teclear(codigo, "TA9140C1");
+                Campo<Button>(pantalla, "btnAceptar").PerformClick();
+                Assert.Equal(new[] { "La mercadería no pertenece a la farmacia.", "La mercaderia fue registrada correctamente." }, mensajes.Textos);
+            }
+            DataRow guardada = BaseDatos.Consultar("EasyGestionEmpresarial", "SELECT procesado, pendiente FROM VIRT_TRASPASOVERIFMERCADERIA WHERE numTraspaso = 'TA9141'").Rows[0];
+            Assert.Equal("TA9141C2,", guardada["procesado"]);
+            Assert.Equal("TA9141C1,TA9141F1,", guardada["pendiente"]);
+        }
+
+        [Fact]
+        public void RecepcionTraspaso_LaFarmaciaRecibeElTraspasoConSuKardex()
+        {
+            const string Db = "EasyGestionEmpresarial";
+            RecepcionTests.TiposDeMovimiento();
+            BaseDatos.Ejecutar(Db, "INSERT INTO tbl_articulos (compania, codigo, descripcion, clase, linea, valor_POS, ppp, PVF, PVP, existencias, es_psicotropico, es_virtual, "
+                + "RESTRINGIDO_INVENTARIO, tipoproducto) VALUES ('002', 'R14A', 'GASA ESTERIL', 'C1', 'L1', 10, 5.00, 5.80, 6.50, 0, 'N', 'N', 'N', 'N')");
+            BaseDatos.Ejecutar(Db, "INSERT INTO VIRT_TRASPASOCAB (TR_FOL, TR_TIPOMOV, ID_BODEGA_ORG, ID_BODEGA, TR_FECEM, TR_NOMBODD, TR_NOMBODH, TR_OBS, TR_ESTCONF, TR_CAJA, "
+                + "TR_FUNDA, TR_PACA) VALUES (9142, 'TA', '001', 'R14', @p0, 'BODEGA MATRIZ', 'FARMACIA R14', 'REPOSICION', 'D', 1, 0, 0)", DateTime.Today);
+            BaseDatos.Ejecutar(Db, "INSERT INTO VIRT_TRASPASODET (TRD_CODL, TR_FOL, TR_TIPOMOV, ID_BODEGA_ORG, PR_COD, TRD_CANF, TRD_CANFF, PVP, PVF) "
+                + "VALUES (1, 9142, 'TA', '001', 'R14A', 2, 3, 6.50, 5.80)");
+            var pantalla = (frm_RecepcionTraspaso)Program.CrearPantalla("RecepcionTraspaso", new[] { "R14", "R14" });
+            using (var mensajes = new Mensajes())
+            {
+                pantalla.Show();
+                ComboBox guias = Campo<ComboBox>(pantalla, "cboNoGuia");
+                Assert.Equal(new object[] { "TA - 9142" }, guias.Items.Cast<object>());
+                guias.SelectedIndex = 0;
+                Tecla(pantalla, Keys.F2);
+                // Two boxes at 6.50 and three of ten units.
+                Assert.Equal("14.95", Campo<TextBox>(pantalla, "txttotal").Text);
+                Tecla(pantalla, Keys.F3);
+                Assert.StartsWith("La recepción de la guía se ha realizado correctamente", mensajes.Textos.Last());
+            }
+            DataRow cabecera = Assert.Single(BaseDatos.Consultar(Db, "SELECT envio_pos, TR_USUD FROM VIRT_TRASPASOCAB WHERE TR_FOL = 9142").Rows.Cast<DataRow>());
+            Assert.Equal("R", cabecera["envio_pos"]);
+            Assert.Equal("usuario_demo", cabecera["TR_USUD"]);
+            Assert.Equal(23L, Assert.Single(BaseDatos.Consultar(Db, "SELECT existencias FROM tbl_bodegaproducto WHERE oficina = 'R14' AND codigo = 'R14A'").Rows.Cast<DataRow>())[0]);
+            Assert.Single(BaseDatos.Consultar(Db, "SELECT 1 FROM tbl_maestromovinvent WHERE oficina = 'R14' AND tipo_mov = 'TRASPASOS' AND num_documento = '9142'").Rows);
+        }
+    }
+}
