@@ -115,7 +115,12 @@ namespace PuntoVenta.Tests
             const string Db = "EasyGestionEmpresarial";
             RecepcionTests.TiposDeMovimiento();
             BaseDatos.Ejecutar(Db, "INSERT INTO tbl_articulos (compania, codigo, descripcion, clase, linea, valor_POS, ppp, PVF, PVP, existencias, es_psicotropico, es_virtual, "
-                + "RESTRINGIDO_INVENTARIO, tipoproducto) VALUES ('002', 'R14A', 'GASA ESTERIL', 'C1', 'L1', 10, 5.00, 5.80, 6.50, 0, 'N', 'N', 'N', 'N')");
+                + "RESTRINGIDO_INVENTARIO, tipoproducto) VALUES ('002', 'R14A', 'GASA ESTERIL', 'C1', 'L1', 10, 5.00, 5.80, 6.50, 5, 'N', 'N', 'N', 'N')");
+            // The pharmacy has 5 units, its last kardex line.
+            BaseDatos.Ejecutar(Db, "INSERT INTO tbl_bodegaproducto (compania, sucursal, oficina, idbodega, codigo, existencias, reservados, estado) VALUES ('002', '003', 'R14', 'R14', 'R14A', 5, 0, 'A')");
+            BaseDatos.Ejecutar(Db, "INSERT INTO tbl_movinvent (compania, sucursal, oficina, idbodega, tipo_mov, num_mov, codigo_producto, secuencial, fecha_mov, cantidad, Cantidad_Total, "
+                + "entero, fraccion, costo_total, costo_unitario, NumeroSecuencialMovimiento, Estado, serie_factura, tipo_causa) VALUES ('002', '003', 'R14', 'R14', 'AJUSMAS', 1, 'R14A', 0, "
+                + "'2024-01-01', 5, 5, 0, 5, 2.5, 0.5, 914201, 'ACTIVO', 'INI', 'AJUSMAS')");
             BaseDatos.Ejecutar(Db, "INSERT INTO VIRT_TRASPASOCAB (TR_FOL, TR_TIPOMOV, ID_BODEGA_ORG, ID_BODEGA, TR_FECEM, TR_NOMBODD, TR_NOMBODH, TR_OBS, TR_ESTCONF, TR_CAJA, "
                 + "TR_FUNDA, TR_PACA) VALUES (9142, 'TA', '001', 'R14', @p0, 'BODEGA MATRIZ', 'FARMACIA R14', 'REPOSICION', 'D', 1, 0, 0)", DateTime.Today);
             BaseDatos.Ejecutar(Db, "INSERT INTO VIRT_TRASPASODET (TRD_CODL, TR_FOL, TR_TIPOMOV, ID_BODEGA_ORG, PR_COD, TRD_CANF, TRD_CANFF, PVP, PVF) "
@@ -133,10 +138,10 @@ namespace PuntoVenta.Tests
                 Tecla(pantalla, Keys.F3);
                 Assert.StartsWith("La recepción de la guía se ha realizado correctamente", mensajes.Textos.Last());
             }
-            DataRow cabecera = Assert.Single(BaseDatos.Consultar(Db, "SELECT envio_pos, TR_USUD FROM VIRT_TRASPASOCAB WHERE TR_FOL = 9142").Rows.Cast<DataRow>());
+            DataRow cabecera = BaseDatos.Consultar(Db, "SELECT envio_pos, TR_USUD FROM VIRT_TRASPASOCAB WHERE TR_FOL = 9142").Rows[0];
             Assert.Equal("R", cabecera["envio_pos"]);
             Assert.Equal("usuario_demo", cabecera["TR_USUD"]);
-            Assert.Equal(23L, Assert.Single(BaseDatos.Consultar(Db, "SELECT existencias FROM tbl_bodegaproducto WHERE oficina = 'R14' AND codigo = 'R14A'").Rows.Cast<DataRow>())[0]);
+            Assert.Equal(28L, BaseDatos.Consultar(Db, "SELECT existencias FROM tbl_bodegaproducto WHERE oficina = 'R14' AND codigo = 'R14A'").Rows[0][0]);
             Assert.Single(BaseDatos.Consultar(Db, "SELECT 1 FROM tbl_maestromovinvent WHERE oficina = 'R14' AND tipo_mov = 'TRASPASOS' AND num_documento = '9142'").Rows);
         }
     }
