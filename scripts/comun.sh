@@ -27,9 +27,12 @@ compilar() {
     dotnet build "$RAIZ/PuntoVenta.sln" -nologo -v q -clp:ErrorsOnly
 }
 
-# The ws_pventa replacement (stubs/ws_pventa, an ASMX service under Mono's System.Web) on 127.0.0.1:8081, at
-# /ws_puntoventa/ws_pventa.asmx; the settings point the clients at it. Every worktree on the machine shares it.
+# The ASMX replacements under Mono's System.Web on 127.0.0.1:8081, served by ws_pventa's host (stubs/ws_pventa/src/
+# Servidor.cs) at these paths: ws_pventa (/ws_puntoventa/ws_pventa.asmx), WS_Credito (/WS_Credito/Service.asmx),
+# ws_bodega (/ws_bodega/ws_bodega.asmx), ws_ordenconsumo (/ws_ordenconsumo/wsordenconsumo.asmx); the settings point
+# the clients at them. Every worktree on the machine shares them.
 WSPVENTA_PUERTO=8081
+WSPVENTA_APLICACIONES="ws_puntoventa:ws_pventa WS_Credito:WS_Credito ws_bodega:ws_bodega ws_ordenconsumo:ws_ordenconsumo"
 WSPVENTA_PID=/tmp/puntoventa-wspventa.pid
 
 wspventa_parar() {
@@ -40,13 +43,17 @@ wspventa_parar() {
     fi
 }
 
-# Builds the service of this checkout (with the settings of its PuntoVenta/App.config) and starts it.
+# Builds the services of this checkout (with the settings of its PuntoVenta/App.config) and starts them.
 wspventa_iniciar() {
-    dotnet build "$RAIZ/stubs/ws_pventa/ws_pventa.csproj" -nologo -v q -clp:ErrorsOnly >/dev/null
-    nohup mono "$RAIZ/stubs/ws_pventa/bin/ws_pventa.dll" $WSPVENTA_PUERTO >/tmp/puntoventa-wspventa.log 2>&1 &
+    local a aplicaciones=()
+    for a in $WSPVENTA_APLICACIONES; do
+        dotnet build "$RAIZ/stubs/${a#*:}/${a#*:}.csproj" -nologo -v q -clp:ErrorsOnly >/dev/null
+        aplicaciones+=("/${a%:*}:$RAIZ/stubs/${a#*:}")
+    done
+    nohup mono "$RAIZ/stubs/ws_pventa/bin/ws_pventa.dll" $WSPVENTA_PUERTO "${aplicaciones[@]}" >/tmp/puntoventa-wspventa.log 2>&1 &
     echo $! > "$WSPVENTA_PID"
     for _ in $(seq 100); do escucha $WSPVENTA_PUERTO && return 0; sleep 0.2; done
-    echo "ws_pventa no arrancó (ver /tmp/puntoventa-wspventa.log)" >&2
+    echo "Los servicios ASMX no arrancaron (ver /tmp/puntoventa-wspventa.log)" >&2
     return 1
 }
 
@@ -109,8 +116,8 @@ sqlserver_iniciar() {
     return 1
 }
 
-# Starts what is not running; with "reiniciar", the SQL Server stand-in, ws_pventa, the WCF services and the stand-ins of
-# the devices and partners are started again from this checkout.
+# Starts what is not running; with "reiniciar", the SQL Server stand-in, the ASMX services, the WCF services and the
+# stand-ins of the devices and partners are started again from this checkout.
 servicios() {
     impresora
     postgres_iniciar
@@ -119,40 +126,18 @@ servicios() {
         escucha 1433 || sqlserver_iniciar
         escucha $WSPVENTA_PUERTO || wspventa_iniciar
     fi
-    wcf "$@"
     reemplazos "$@"
 }
 
-# The replacements of the maker's WCF services: the cash vault (stubs/WcfBoxVault), invoicing (stubs/FarmaInvoincing)
-# and the top-ups' stand-in (stubs/wcfRecargas), console programs under Mono, each at the address that
-# PuntoVenta/App.config gives its clients (these ports). Every worktree on the machine shares them.
-WCF_SERVICIOS="WcfBoxVault:8080 FarmaInvoincing:8082 wcfRecargas:8083"
-
-wcf() {
-    local s nombre puerto pid
-    for s in $WCF_SERVICIOS; do
-        nombre=${s%:*} puerto=${s#*:} pid=/tmp/puntoventa-${s%:*}.pid
-        if [ "${1:-}" = reiniciar ] && [ -f "$pid" ]; then
-            kill "$(cat "$pid")" 2>/dev/null || true
-            rm -f "$pid"
-            for _ in $(seq 50); do escucha $puerto || break; sleep 0.1; done
-        fi
-        escucha $puerto && continue
-        [ -f "$RAIZ/stubs/$nombre/bin/$nombre.exe" ] || dotnet build "$RAIZ/stubs/$nombre/$nombre.csproj" -nologo -v q -clp:ErrorsOnly >/dev/null
-        nohup mono "$RAIZ/stubs/$nombre/bin/$nombre.exe" >/tmp/puntoventa-$nombre.log 2>&1 &
-        echo $! > "$pid"
-        for _ in $(seq 100); do escucha $puerto && break; sleep 0.2; done
-        escucha $puerto || { echo "$nombre no arrancó (ver /tmp/puntoventa-$nombre.log)" >&2; return 1; }
-    done
-}
-
-# The stand-ins of the devices and partners' services (console programs under Mono, stubs/<nombre>/bin/<nombre>.exe)
-# at the addresses that the settings and database/ give the code: the partners' REST services (stubs/Socios; the
-# URLs of par.tbl_*, tbl_tablas RENVOVEL, PV_PAR_ClaveRecetaElectronica), the Medianet card switch (stubs/Medianet;
-# DF_PARAMETROSCOMPANIA), the customer display (stubs/PantallaCliente; tbl_tablas MONITOR), the mail server
-# (stubs/Correo; mailSettings in PuntoVenta/App.config) and the DataFast terminal (stubs/DataFast, no port: it
-# watches the folder CarpetaDataFast). Every worktree on the machine shares them.
-REEMPLAZOS="Socios:8070 Medianet:8071 PantallaCliente:8072 Correo:2525 DataFast:"
+# The replacements of the maker's WCF services and the stand-ins of the devices and partners' services (console
+# programs under Mono, stubs/<nombre>/bin/<nombre>.exe) at the addresses that the settings and database/ give the code:
+# the cash vault (stubs/WcfBoxVault), invoicing (stubs/FarmaInvoincing) and the top-ups (stubs/wcfRecargas) at their
+# clients' endpoints in PuntoVenta/App.config, the partners' REST services (stubs/Socios; the URLs of par.tbl_*,
+# tbl_tablas RENVOVEL, PV_PAR_ClaveRecetaElectronica), the Medianet card switch (stubs/Medianet; DF_PARAMETROSCOMPANIA),
+# the customer display (stubs/PantallaCliente; tbl_tablas MONITOR), the mail server (stubs/Correo; mailSettings in
+# PuntoVenta/App.config) and the DataFast terminal (stubs/DataFast, no port: it watches the folder CarpetaDataFast).
+# Every worktree on the machine shares them.
+REEMPLAZOS="WcfBoxVault:8080 FarmaInvoincing:8082 wcfRecargas:8083 Socios:8070 Medianet:8071 PantallaCliente:8072 Correo:2525 DataFast:"
 
 reemplazos() {
     local s nombre puerto pid
