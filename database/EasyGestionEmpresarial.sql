@@ -314,13 +314,10 @@ CREATE TABLE PV_Recargas (rec_secuencial int IDENTITY(1,1) NOT NULL PRIMARY KEY,
 CREATE TABLE vmaestrofact_auxiliar (TIPO_ID_CIENTE varchar(2), NUMERO_IDCLIENTE varchar(20), NOMBRE_CLIENTE varchar(200), codigo_producto varchar(20),
     tipo_mf varchar(10))
 
--- 028, 033, 037 (issue 8): offices, branches, warehouses and their stock, suppliers, lines, orders, invoices' lines, client machines.
-CREATE TABLE Oficina (Compania varchar(3), Sucursal varchar(3) NOT NULL, Oficina varchar(3) NOT NULL, Nombre varchar(100), estado char(1), provincia varchar(50),
-    canton varchar(50), zona varchar(50), es_franquicia char(1), IP_Server varchar(30), ofi_tipo_facturacion varchar(20), direccion1 varchar(200), PRIMARY KEY (Sucursal, Oficina));
+-- 028, 033, 037 (issue 8): the offices' franchise and server, branches, warehouses, lines, orders, client machines.
+ALTER TABLE Oficina ADD es_franquicia char(1), IP_Server varchar(30);
 CREATE TABLE VSucursal (Sucursal varchar(3) NOT NULL PRIMARY KEY, Nombre varchar(100));
 CREATE TABLE tbl_bodegas (idbodega varchar(5) NOT NULL PRIMARY KEY, nombre varchar(100), Oficina varchar(3), Compania varchar(3), Sucursal varchar(3));
-CREATE TABLE tbl_bodegaproducto (compania varchar(3) NOT NULL, sucursal varchar(3), oficina varchar(3), idbodega varchar(3) NOT NULL, codigo varchar(20) NOT NULL, existencias int, reservados int, estado char(1), PRIMARY KEY (compania, idbodega, codigo));
-CREATE TABLE tbl_proveedores (tipo_idproveedor char(1), numero_idproveedor varchar(20) NOT NULL PRIMARY KEY, nombre_razon varchar(200), nombre_comercial varchar(200), contribuyente_especial char(1), pro_estado_cuarentena char(1));
 CREATE TABLE tbl_lineas (linea int NOT NULL PRIMARY KEY, clase varchar(10), descripcion varchar(100));
 CREATE TABLE tbl_ordencompra (numero_orden_compra varchar(20) NOT NULL, compania varchar(3) NOT NULL, tipo varchar(20) NOT NULL, estado varchar(20), tipo_idproveedor char(1),
     numero_idproveedor varchar(20), numero_idcomprador varchar(20), tipo_idcomprador varchar(5), idbodega varchar(3), iva decimal(18,4), subtotal decimal(18,4), descuento decimal(18,4),
@@ -333,15 +330,7 @@ CREATE TABLE tbl_ordencompra_detalle (id_orden_compra_detalle bigint IDENTITY(1,
     porcentaje_descuento1 decimal(18,4), porcentaje_descuento2 decimal(18,4), porcentaje_bonificacion float, precio_compra decimal(18,4), unidad_medida_bodega varchar(20),
     unidad_medida_empaque_proveedor varchar(20), cantidad_bonificacion decimal(18,4), costo_compra decimal(18,4), utilidad decimal(18,4), oficina_org varchar(3), idbodega_org varchar(3),
     cantidad_enviada int, PVP decimal(18,4), PVF decimal(18,4), iva decimal(18,4));
-CREATE TABLE tbl_detallefact (Compania varchar(3), Sucursal varchar(3), Oficina varchar(3), tipo_documento char(1), numero_factura varchar(20), codigo_producto varchar(20), secuencial int NOT NULL,
-    cantidad decimal(18,4), precio decimal(18,4), descuento decimal(18,4), precio_total decimal(18,4), codigo_motivo varchar(5), cantidad_devuelta decimal(18,4), cantidad_entregada decimal(18,4),
-    excento_iva char(1), costo decimal(18,4), tipoproducto varchar(5), comision decimal(18,4), IdTaxGroup varchar(5), tipolinea varchar(5), comentario varchar(200), Descripcion varchar(200),
-    valor_ice decimal(18,4), valor_iva int, tipo varchar(5), Rangos_Referencia varchar(50), Serie_Factura varchar(20) NOT NULL, Total_Ice_Item decimal(18,4), Total_Iva_Item decimal(18,4),
-    Observacion_det varchar(50), Descuento_Factura decimal(18,4), PRIMARY KEY (Serie_Factura, secuencial));
 CREATE TABLE PV_IPCLIENTES (ipCliente varchar(30) NOT NULL PRIMARY KEY, ipServidor varchar(30), numCaja bigint);
-ALTER TABLE tbl_maestrofact ADD Compania varchar(3);
-ALTER TABLE tbl_maestrofact ADD Oficina varchar(3);
-ALTER TABLE tbl_maestrofact ADD fecha_factura date;
 ALTER TABLE tbl_articulos ADD reservados int;
 ALTER TABLE tbl_articulos ADD idfamilia int;
 ALTER TABLE tbl_articulos ADD idconcentracion int;
@@ -355,8 +344,6 @@ CREATE TABLE tbl_ClienteCupoPorOficina (cpo_oficina varchar(3) NOT NULL PRIMARY 
 CREATE TABLE TBL_PEDIDOSFOLIOS (minFolio int, maxFolio int, pef_cantidad_items int, pef_cantidad_articulos int);
 CREATE TABLE tbl_UbicacionesCortes (pasillo varchar(10) NOT NULL, estanteini varchar(10) NOT NULL, estantefin varchar(10) NOT NULL, orden int, estado varchar(10), PRIMARY KEY (pasillo, estanteini, estantefin));
 CREATE TABLE tbl_UbicacionesPL (UbiBodega varchar(10) NOT NULL PRIMARY KEY);
-CREATE TABLE VTA_GEN_DatosEmpresaServicios (servicio varchar(50) NOT NULL PRIMARY KEY, ip varchar(50), usuario varchar(30), clave varchar(30));
-ALTER TABLE tbl_ambiente ADD RucEmpresa varchar(13);
 CREATE TABLE tbl_NOVEDADES_TRASPASOS (id_Traspaso varchar(20) NOT NULL, codigo varchar(20) NOT NULL, descripcion varchar(200), tipo varchar(500), cantidadPedida int, cantidadEnviada int,
     oficina varchar(3), nombreOficina varchar(100), sucursal varchar(3), nombreSucursal varchar(100), Eliminar varchar(2), usuarioCreacion varchar(30), fechaCreacion datetime,
     Cambio_Generico varchar(300), PRIMARY KEY (id_Traspaso, codigo));

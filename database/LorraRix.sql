@@ -8,8 +8,6 @@ CREATE TABLE TRASPASODET (TRD_CODL int NOT NULL, TR_FOL int NOT NULL, TR_TIPOMOV
     PVP decimal(18,4), PVF decimal(18,4), IVA int, PRIMARY KEY (TRD_CODL, TR_FOL, TR_TIPOMOV))
 CREATE TABLE ZONA (ID_ZONA varchar(10) NOT NULL PRIMARY KEY, Z_DESC varchar(100))
 CREATE TABLE ASIGNACION_ZONA_TIENDA (AZT_OFICINA varchar(5) NOT NULL PRIMARY KEY, AZT_ZONA varchar(10))
--- 037 (issue 8): the warehouse's picking location of each article.
-CREATE TABLE UBICACION (PR_COD varchar(20) NOT NULL, UB_ID int NOT NULL, UB_DETAL varchar(20), PRIMARY KEY (PR_COD, UB_ID));
 -- 024/036 the warehouse's locations (issue 5): groups of locations and where each article lies.
 CREATE TABLE UBGRUPOS (GR_ID varchar(10) NOT NULL PRIMARY KEY, GR_INICIO varchar(10), GR_FIN varchar(10))
 CREATE TABLE UBICACION (PR_COD varchar(20) NOT NULL, UB_ID varchar(20) NOT NULL, UB_DETAL varchar(30), UB_CAJA int, stockdet int, stockcaja int, min int, max int,
