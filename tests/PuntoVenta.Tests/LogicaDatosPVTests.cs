@@ -12,7 +12,7 @@ namespace PuntoVenta.Tests
         const string Db = "EasyGestionEmpresarial";
 
         /// <summary>The tables of a sale in the order guardarAperturaCaja reads them: sequence (6), invoice (7, 8, 9), reprint (11).</summary>
-        static DataSet Venta(string oficina, long numero, string codigo, int cantidad, bool conReimpresion)
+        internal static DataSet Venta(string oficina, long numero, string codigo, int cantidad, bool conReimpresion)
         {
             string serie = "07" + oficina.Substring(1) + "003" + numero.ToString().PadLeft(9, '0');
             DataSet factura = FacturacionTests.Factura(oficina, numero, serie, codigo, "EFE", "11.20");

@@ -32,5 +32,32 @@ namespace PuntoVenta.Tests
             Assert.Equal(11.20m, Convert.ToDecimal(BaseDatos.Consultar(Db, "SELECT Valor FROM tbl_desglosecanc WHERE Serie_Factura = '014003000000041'").Rows[0][0]));
             Assert.Equal(41L, BaseDatos.Consultar(Db, "SELECT numero_doc FROM Secuencia WHERE Oficina = 'F14'").Rows[0][0]);
         }
+        [Fact]
+        public void Venta_ConRecargaLaHaceElServicioDeRecargasYSeFactura()
+        {
+            RecepcionTests.TiposDeMovimiento();
+            RecepcionTests.Articulo("V15", "O15", 20);
+            BaseDatos.Ejecutar(Db, "INSERT INTO PV_IPSERVIDOR (ipServidor, ipcomponente, sucursal, oficina) VALUES ('pos15', '127.0.0.1:8082', '02', 'O15')");
+            DataSet venta = LogicaDatosPVTests.Venta("O15", 15, "V15", 2, true);
+            // The sale's top-up of 5.00 to 0991234567 (operator 01), a row of the top-ups that the invoice screen keeps.
+            DataTable recargas = venta.Tables[12];
+            recargas.TableName = "PV_Recargas";
+            recargas.Columns.Add("rec_secuencial", typeof(int)).AutoIncrement = true;
+            recargas.PrimaryKey = new[] { recargas.Columns["rec_secuencial"] };
+            foreach (string columna in new[] { "rec_serie_factura", "rec_cuenta", "rec_valor", "recarga", "CODIGO_PRODUCTO" })
+                recargas.Columns.Add(columna);
+            string serie = venta.Tables[7].Rows[0]["Serie_Factura"].ToString();
+            recargas.Rows.Add(null, serie, "0991234567", "5.00", "S|01|1||5.00||||0991234567|", "RECARGA");
+            string resultado = "";
+
+            bool grabada = new LD_Promociones("PUNTOVENTA", "CONPVEASY").guardarAperturaCaja(venta, new DataSet(), false, "pos15", "N", "10.0.0.15", ref resultado);
+
+            Assert.True(grabada, resultado);
+            Assert.StartsWith("ok|", resultado);
+            DataRow recarga = BaseDatos.Consultar(Db, "SELECT rec_autorizacion, rec_respuesta FROM PV_Recargas WHERE rec_serie_factura = @p0 AND rec_proveedor = 'B'", "002F" + serie).Rows[0];
+            Assert.Equal(resultado, recarga["rec_respuesta"]);
+            Assert.EndsWith(recarga["rec_autorizacion"].ToString(), resultado);
+            Assert.Single(BaseDatos.Consultar(Db, "SELECT 1 FROM tbl_maestrofact WHERE Serie_Factura = @p0", serie).Rows);
+        }
     }
 }
