@@ -115,7 +115,7 @@ namespace PuntoVenta.Tests
             const string Db = "EasyGestionEmpresarial";
             RecepcionTests.TiposDeMovimiento();
             BaseDatos.Ejecutar(Db, "INSERT INTO tbl_articulos (compania, codigo, descripcion, clase, linea, valor_POS, ppp, PVF, PVP, existencias, es_psicotropico, es_virtual, "
-                + "RESTRINGIDO_INVENTARIO, tipoproducto) VALUES ('002', 'R14A', 'GASA ESTERIL', 'C1', 'L1', 10, 5.00, 5.80, 6.50, 5, 'N', 'N', 'N', 'N')");
+                + "RESTRINGIDO_INVENTARIO, tipoproducto) VALUES ('002', 'R14A', 'GASA ESTERIL', 'C1', 1, 10, 5.00, 5.80, 6.50, 5, 'N', 'N', 'N', 'N')");
             // The pharmacy has 5 units, its last kardex line.
             BaseDatos.Ejecutar(Db, "INSERT INTO tbl_bodegaproducto (compania, sucursal, oficina, idbodega, codigo, existencias, reservados, estado) VALUES ('002', '003', 'R14', 'R14', 'R14A', 5, 0, 'A')");
             BaseDatos.Ejecutar(Db, "INSERT INTO tbl_movinvent (compania, sucursal, oficina, idbodega, tipo_mov, num_mov, codigo_producto, secuencial, fecha_mov, cantidad, Cantidad_Total, "
