@@ -195,7 +195,7 @@ namespace FormasPago
             Ping enviarping = new Ping();
             string ipPing = "";
             if (ipPing.Equals(""))
-                ipPing = "192.168.238.159";
+                ipPing = System.Configuration.ConfigurationManager.AppSettings["IpEnlaceMatriz"];
 
             // This is a single ping with a 1000 ms timeout. Anything but Success returns the
             // IPStatus name, e.g. "TimedOut".

@@ -414,7 +414,7 @@ namespace FormasPago
 
                 string direccionIP = "";
                 if (direccionIP.Equals(""))
-                    direccionIP = "192.168.238.159";
+                    direccionIP = System.Configuration.ConfigurationManager.AppSettings["IpEnlaceMatriz"];
                 // Ping.Send throws PingException when the host cannot be reached at all, and
                 // nothing here catches it. A non-Success status is returned by its name; success
                 // returns "OK".
