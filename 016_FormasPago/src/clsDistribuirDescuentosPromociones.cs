@@ -40,6 +40,20 @@ namespace FormasPago
         public string cedulaCliente = "";
         public DataTable dtResultadoCupoPromociones = new DataTable();
         public DataTable _dtPromocionesLaboratorio = new DataTable();
+        public bool amortizacionPVP_PVF;
+        public decimal factorAmortizarPVP_PVF = 1;
+        public decimal factorAmortizarPVF_PVP = 1;
+
+        // The promotion lookups are 016's clsPromociones; the distribution over the invoice grid is Clases.clsDistrDescuentos.
+        clsPromociones consultaPromociones { get { return new clsPromociones(LogicaNegocios, Conexion); } }
+        Clases.clsDistrDescuentos dd
+        {
+            get
+            {
+                return new Clases.clsDistrDescuentos { LogicaNegocios = LogicaNegocios, Conexion = Conexion, dsTablasPromociones = dsTablasPromociones,
+                    cedulaCliente = cedulaCliente, dtResultadoCupoPromociones = dtResultadoCupoPromociones };
+            }
+        }
 
         /// <summary>
         /// Applies one promotion's discount to the invoice grid, choosing the routine by the
@@ -80,28 +94,40 @@ namespace FormasPago
 
 
                     DataTable ArticulosDF = new DataTable();
-                    DataTable TablaArticulos = DataTablesOperaciones.obtenerTablaVacia_Articulos();
+                    DataTable TablaArticulos;
                     // The backing field is passed by ref, not the property, so the callee can
                     // replace or fill the dataset that dsTablasPromociones exposes. The
                     // maximum-discount and promotional-document tables are also passed by ref and
                     // are read back by the caller afterwards.
-                    TablaArticulos =  distribucion_Descuentos.distribuirDescuentoDetalleFactura_PromocionesDF(dgDetalle, ref dsTablasPromociones_AUX, ref tbMaximoDescuento, ref dtPV_PromocionesDescuentoPromocional, Desc1, LePonenPromo, idpromocion, tipoArticuloParticipante, articulosParticipantes, "F", cedulaCliente,tipoPromocion,dtResultadoCupoPromociones,_dtPromocionesLaboratorio, valorExtra,ivaPorcentaje,0,"",todosArticulos);
+                    Clases.clsDistrDescuentos distribucion_Descuentos = dd;
+                    distribucion_Descuentos.distDescuentosPromociones(ref dgDetalle, Desc1, LePonenPromo, idpromocion, tipoArticuloParticipante, articulosParticipantes, valorExtra, dtcupon, ivaPorcentaje, es_PromocionalPVP);
+                    TablaArticulos = distribucion_Descuentos.dtArticulosDescuentos;
+                    dtPV_PromocionesDescuentoPromocional = distribucion_Descuentos.dtPV_PromocionesDescuentoPromocional;
                     dtArticulosDescuentos = TablaArticulos;
                     break;
                 case "V":
                     dsTablasPromociones.Tables[0].DefaultView.Sort = "idpromociones";
 
-                    tDescProm = dd.distribuirDescuentoDetalleFactura_PromocionesV2(dgDetalle, Desc1, LePonenPromo, idpromocion, tipoArticuloParticipante, articulosParticipantes, dsTablasPromociones, 0, 0, 0, 0, "F", cedulaCliente);
+                    tDescProm = Distribuir(ref dgDetalle, Desc1, LePonenPromo, idpromocion, tipoArticuloParticipante, articulosParticipantes, valorExtra, dtcupon, ivaPorcentaje);
                     break;
                 case "2":
                     dsTablasPromociones.Tables[0].DefaultView.Sort = "idpromociones";
                     // Policy "2" chooses which amortization factor to pass from the
                     // amortizacionPVP_PVF flag.
                     factor = (amortizacionPVP_PVF ? factorAmortizarPVP_PVF : factorAmortizarPVF_PVP);
-                    tDescProm = dd.distribuirDescuentoDetalleFactura_PromocionesClientePote(dgDetalle, Desc1, LePonenPromo, idpromocion, tipoArticuloParticipante, articulosParticipantes, dsTablasPromociones, 0, 0, 0, 0, "F", cedulaCliente,tbMaximoDescuento, factor);
+                    tDescProm = Distribuir(ref dgDetalle, Desc1, LePonenPromo, idpromocion, tipoArticuloParticipante, articulosParticipantes, valorExtra, dtcupon, ivaPorcentaje);
                     break;
             }
         }
 
+        // The distribution of a promotion's discount over the grid's lines; its promotional total.
+        decimal Distribuir(ref DataGridView dgDetalle, decimal Desc1, bool LePonenPromo, string idpromocion, string tipoArticuloParticipante,
+            DataTable articulosParticipantes, decimal valorExtra, DataTable dtcupon, decimal ivaPorcentaje)
+        {
+            Clases.clsDistrDescuentos distribucion = dd;
+            distribucion.distDescuentosPromociones(ref dgDetalle, Desc1, LePonenPromo, idpromocion, tipoArticuloParticipante, articulosParticipantes, valorExtra, dtcupon, ivaPorcentaje);
+            dtArticulosDescuentos = distribucion.dtArticulosDescuentos;
+            return distribucion.tDescProm;
+        }
     }
 }

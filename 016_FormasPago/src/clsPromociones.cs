@@ -119,6 +119,12 @@ namespace FormasPago
             return ds;
         }
 
+        // The promotion's global policy (U or empty: by article, V: by value, 2: amortised between PVP and PVF).
+        public DataTable ObtenerPROMOCIONESPOLITICAGLOBAL(string idpromocion)
+        {
+            return facturaPV.EjecutarConsulta("SELECT Politica_Global FROM dbo.PV_PROMOCIONES WITH(NOLOCK) WHERE IDPROMOCIONES = " + int.Parse(idpromocion));
+        }
+
         //campos facturacion
         public DataTable ObtenerPROMOCIONES_CAMPOSFACTURACION() 
         {

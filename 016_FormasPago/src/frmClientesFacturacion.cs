@@ -4,7 +4,6 @@ using modControles;
 using LogicaNegociosPV.Proxy;
 using System.Data;
 using Generales;
-using DataTableOperaciones;
 using modArticulos;
 
 namespace FormasPago

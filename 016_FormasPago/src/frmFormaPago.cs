@@ -3,11 +3,8 @@ using System.Windows.Forms;
 using System.Threading;
 using modControles;
 using LogicaNegociosPV.Proxy;
-using LogicaNegociosPV.Proxy.WSBalanza;
-using modDataSets;
 using MedicacionFrecuente;
 using IngresoKardex;
-using LogicaNegociosPV.Proxy.SoaService;
 
 namespace FormasPago
 {

@@ -8,9 +8,20 @@ namespace Generales
     /// </summary>
     public class Validaciones
     {
+        /// <summary>Whether the last document that validarDocumento checked is a public body's RUC (third digit 6).</summary>
+        public bool publica;
+
+        /// <summary>Whether the text is a cédula: ten digits, a province's code and its check digit.</summary>
+        public bool validarCI(string cedula)
+        {
+            cedula = (cedula ?? "").Trim();
+            return cedula.Length == 10 && validarDocumento(cedula) == "OK";
+        }
+
         /// <summary>"OK" when the cédula or RUC is well formed and its check digit fits, else what is wrong.</summary>
         public string validarDocumento(string documento)
         {
+            publica = false;
             documento = (documento ?? "").Trim();
             if (documento.Length != 10 && documento.Length != 13)
                 return "El documento debe tener 10 o 13 dígitos";
@@ -33,6 +44,7 @@ namespace Generales
                 return "Una cédula no puede tener el tercer dígito mayor que 5";
             if (tercero == 9)
                 return DigitoModulo11(documento, new int[] { 4, 3, 2, 7, 6, 5, 4, 3, 2 }) && documento.Substring(10) != "000" ? "OK" : "El RUC no es válido";
+            publica = tercero == 6;
             if (tercero == 6)
                 return DigitoModulo11(documento, new int[] { 3, 2, 7, 6, 5, 4, 3, 2 }) && documento.Substring(9) != "0000" ? "OK" : "El RUC no es válido";
             return "El tercer dígito no es válido";

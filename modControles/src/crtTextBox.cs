@@ -9,7 +9,7 @@ namespace modControles
     public class crtTextBox : TextBox
     {
         /// <summary>The kind of text the box takes (016's designers set one per box).</summary>
-        public enum TipoTB { Texto, TEXTO_MUTILINEA, Alfabetico, SoloAlfab, Numerico, SoloNumeros, Entero, ENTERO, NumEntero, SoloEnteros, CEDULA, TELEFONO, NUMEROS_PUNTOS, Decimal, Decimales, DecimalPositivo, NumDecimal, SoloNumDecimal, ECONOMICO }
+        public enum TipoTB { Texto, TEXTO_MUTILINEA, Alfabetico, SoloAlfab, SoloAlfabético, Numerico, SoloNumeros, Entero, ENTERO, NumEntero, SoloEnteros, CEDULA, TELEFONO, NUMEROS_PUNTOS, Decimal, Decimales, DecimalPositivo, NumDecimal, SoloNumDecimal, ECONOMICO }
 
         public enum ValidationModes { None, Ninguno, NO_VALIDA, Basic, Locked }
 
@@ -36,6 +36,7 @@ namespace modControles
                 {
                     case TipoTB.Alfabetico:
                     case TipoTB.SoloAlfab:
+                    case TipoTB.SoloAlfabético:
                         e.Handled = !(char.IsLetter(c) || c == ' ');
                         break;
                     case TipoTB.Numerico:
