@@ -1,0 +1,3 @@
+-- Issue 4 (023, 027): the offices (with their e-mail, and whether they run the new system) and their servers' addresses.
+CREATE TABLE OFICINAS (CODIGO_SUCURSAL varchar(3) NOT NULL, CODIGO_OFICINA varchar(3) NOT NULL, NOMBRE varchar(100), EMAIL varchar(100), migrada bit, PRIMARY KEY (CODIGO_SUCURSAL, CODIGO_OFICINA));
+CREATE TABLE OFICINA_IP_SERVER (oficina varchar(3) NOT NULL PRIMARY KEY, ip_red varchar(30));
