@@ -15,66 +15,6 @@ CREATE TABLE tbl_parametrizacion_general (id_param bigint NOT NULL, compania var
 CREATE TABLE tbl_dias_reposicion (id_param bigint NOT NULL, compania varchar(3) NOT NULL, idbodega varchar(3) NOT NULL, dia int NOT NULL, PRIMARY KEY (id_param, compania, idbodega, dia));
 CREATE TABLE tbl_parametrizacion_especial (id_param bigint NOT NULL PRIMARY KEY, descripcion varchar(200), fecha_inicio datetime, fecha_fin datetime, dias_inventario int, cantidad_maxima int, nivel_servicio decimal(9,4), usuario varchar(30), fecha datetime, estado char(1), observacion varchar(500));
 CREATE TABLE tbl_parametrizacion_especial_detalle (id_param bigint NOT NULL, idbodega varchar(3) NOT NULL, codigo varchar(20) NOT NULL, descripcion varchar(200), cantidad_maxima int, PRIMARY KEY (id_param, idbodega, codigo));
--- Issue 4 (001, 004/005, 007/008, 015/023, 022/032, 026, 030/027): offices, branches, zones and cities.
-CREATE TABLE oficina (compania varchar(3), sucursal varchar(3) NOT NULL, oficina varchar(3) NOT NULL, nombre varchar(100), estado char(1), PRIMARY KEY (sucursal, oficina));
-CREATE TABLE sucursal (sucursal varchar(3) NOT NULL PRIMARY KEY, nombre varchar(100));
-CREATE TABLE tbl_zona (zona varchar(3) NOT NULL PRIMARY KEY, descripcion varchar(100));
-CREATE TABLE tbl_ciudad (ciudad varchar(5) NOT NULL PRIMARY KEY, descripcion varchar(100), provincia varchar(3));
-CREATE TABLE tbl_bodegas (idbodega varchar(5) NOT NULL PRIMARY KEY, nombre varchar(100), Oficina varchar(3), Compania varchar(3), Sucursal varchar(3));
--- Issue 4: articles, their barcodes, units, classes, brands (tbl_marca) and segments (tbl_marcas.marca), prices, bonuses, stock.
-CREATE TABLE tbl_articulos (codigo varchar(20) NOT NULL PRIMARY KEY, compania varchar(3), descripcion varchar(200), clase varchar(5), linea int, valor_POS int, unidad_POS varchar(5), unidad_distribucion varchar(5), unidad_proveedor varchar(5), valor_proveedor int, pvp decimal(18,4), pvf decimal(18,4), iva int, es_psicotropico char(1), idmarca int, marca int, fecha_ingreso datetime, fecha_modificacion datetime);
-CREATE VIEW varticulos_sinprecio AS SELECT * FROM tbl_articulos;
-CREATE TABLE tbl_articulos_codigosbarra (codigo varchar(20) NOT NULL, codigo_barra varchar(30) NOT NULL, es_principal char(1), estado char(1), es_caja char(1), PRIMARY KEY (codigo, codigo_barra));
-CREATE TABLE tbl_unidadmedida (idunidadmedida varchar(5) NOT NULL PRIMARY KEY, unidadmedida varchar(50), abreviatura varchar(10));
-CREATE TABLE tbl_clases (clase varchar(5) NOT NULL PRIMARY KEY, descripcion varchar(100));
-CREATE TABLE tbl_marca (idmarca int NOT NULL PRIMARY KEY, descripcion varchar(100));
-ALTER TABLE tbl_marcas ADD marca int;
-CREATE TABLE TBL_PRECIOS_SUCURSALES (SUCURSAL varchar(3) NOT NULL, COD_ARTICULO varchar(20) NOT NULL, PRECIO_ACT decimal(18,4), PRECIO_FACTOR decimal(18,4), DSC_APLICADO decimal(18,4), PRIMARY KEY (SUCURSAL, COD_ARTICULO));
-CREATE TABLE com_bonificaciones (codigo varchar(20) NOT NULL, nivel_bonificacion varchar(5) NOT NULL, cantidad_minima decimal(18,4), bonificacion decimal(18,4), PRIMARY KEY (codigo, nivel_bonificacion));
-CREATE TABLE tbl_bodegaproducto (compania varchar(3) NOT NULL, sucursal varchar(3), oficina varchar(3), idbodega varchar(3) NOT NULL, codigo varchar(20) NOT NULL, existencias int, reservados int, estado char(1), PRIMARY KEY (compania, idbodega, codigo));
-CREATE TABLE tbl_movinvent (compania varchar(3), sucursal varchar(3), oficina varchar(3), idbodega varchar(3), tipo_mov varchar(5), num_mov bigint, codigo_producto varchar(20), secuencial int, NumeroSecuencialMovimiento bigint, CANTIDAD_TOTAL bigint, entero int, fraccion int, Estado varchar(10));
-CREATE TABLE pv_articulos_reservados (compania varchar(3), codigo varchar(20) NOT NULL PRIMARY KEY, reservado int);
--- Issue 4 (004/005): invoices (header, lines) and the catalogues of customer returns.
-CREATE TABLE tbl_maestrofact (Compania varchar(3), Sucursal varchar(3), Oficina varchar(3), Serie_Factura varchar(20) NOT NULL PRIMARY KEY, tipo_documento char(1), numero_factura varchar(20), numero_nota varchar(20), estatus char(1), tipo_idcliente char(1), numero_idcliente varchar(13), NombreTransporte varchar(50), fecha_factura datetime, retencion varchar(20));
-CREATE TABLE tbl_detallefact (Compania varchar(3), Sucursal varchar(3), Oficina varchar(3), tipo_documento char(1), numero_factura varchar(20), codigo_producto varchar(20), secuencial int NOT NULL, cantidad decimal(18,4), precio decimal(18,4), descuento decimal(18,4), precio_total decimal(18,4), codigo_motivo varchar(5), cantidad_devuelta decimal(18,4), cantidad_entregada decimal(18,4), excento_iva char(1), costo decimal(18,4), tipoproducto varchar(5), comision decimal(18,4), IdTaxGroup varchar(5), tipolinea varchar(5), comentario varchar(200), Descripcion varchar(200), valor_ice decimal(18,4), valor_iva int, tipo varchar(5), Rangos_Referencia varchar(50), Serie_Factura varchar(20) NOT NULL, Total_Ice_Item decimal(18,4), Total_Iva_Item decimal(18,4), Observacion_det varchar(50), Descuento_Factura decimal(18,4), PRIMARY KEY (Serie_Factura, secuencial));
-CREATE TABLE tbl_tipodevclientes (tipo varchar(5) NOT NULL PRIMARY KEY, descripcion varchar(100));
-CREATE TABLE tbl_tipocausa (tipo_causa varchar(5) NOT NULL PRIMARY KEY, abreviatura varchar(10), descripcion varchar(100), estado varchar(10));
-CREATE TABLE tbl_tipomovcausa (TIPO_MOV varchar(5) NOT NULL, TIPO_CAUSA varchar(5) NOT NULL, PRIMARY KEY (TIPO_MOV, TIPO_CAUSA));
--- Issue 4 (007/008): corporate credit: clients and their limits, authorisations (11 columns in this order), payment
--- schemes, receivables, the change log (CM_LOG: 11 columns in this order, then its number) and gift vouchers.
-CREATE TABLE tbl_clientes (id_cliente int NOT NULL PRIMARY KEY, tipo_idcliente char(1), numero_idcliente varchar(13), nombre_razon varchar(200), estatus int, tipo_idgrupo char(1), numeroid_grupo varchar(13), esgrupo char(1), cupo_credito decimal(18,4), saldo_actual decimal(18,4), estado_cartera varchar(5), plazo_credito int, extension_dias_cartera int);
-CREATE TABLE tbl_clientes_cupos_totales (id_cliente int NOT NULL PRIMARY KEY, monto_autorizado decimal(18,4), monto_utilizado decimal(18,4), monto_sobregiro decimal(18,4), monto_utilizado_relacionado decimal(18,4), fechaactualizacion datetime);
-CREATE TABLE tbl_clientes_cupos_compania (id_cliente int NOT NULL, linea int NOT NULL, monto_autorizado decimal(18,4), monto_utilizado decimal(18,4), monto_sobregiro decimal(18,4), monto_utilizado_relacionado decimal(18,4), fechaactualizacion datetime, PRIMARY KEY (id_cliente, linea));
-CREATE TABLE tbl_lineas (linea int NOT NULL PRIMARY KEY, descripcion varchar(100));
-CREATE TABLE tbl_tipodoc (tipo_doc varchar(5) NOT NULL PRIMARY KEY, descripcion varchar(100));
-CREATE TABLE tbl_autorizaciones (numero_autorizacion bigint NOT NULL PRIMARY KEY, tipo_idcliente char(1), numero_idcliente varchar(13), fecha_ingreso datetime, usuario varchar(30), valor decimal(18,4), referencia varchar(100), fecha_aplicacion datetime, estado varchar(20), bodega varchar(5), solicitante varchar(100));
-CREATE TABLE tbl_formapago (forma_pago int NOT NULL PRIMARY KEY, descripcion varchar(100));
-CREATE TABLE tbl_esquema_pago (tipo_idcliente char(1), numero_idcliente varchar(13), dias int, forma_pago int, porcentaje decimal(9,4), tipo_aplicacion varchar(5), estado int, id_esquema int IDENTITY(1,1) PRIMARY KEY);
-CREATE TABLE tbl_cxcobrar (tipo_idcliente char(1), numero_idcliente varchar(13), numero_factura_origen varchar(20), fecha_documento datetime, fecha_apagar datetime, valor_apagar decimal(18,4), estado char(1), tipo_documento_origen char(1), tipo_pago_origen char(1));
-CREATE TABLE CM_LOG (fecha varchar(10), hora varchar(10), aplicacion varchar(20), transaccion varchar(20), usuario varchar(30), maquina varchar(30), descripcion varchar(500), nodo varchar(20), valor1 int, valor2 int, valor3 int, id_log bigint IDENTITY(1,1) PRIMARY KEY);
-CREATE TABLE bon_cabecera (cod_bono_cab varchar(10) NOT NULL PRIMARY KEY, descripcion varchar(100));
-CREATE TABLE bon_detalle (cod_bono_cab varchar(10) NOT NULL, cod_bono varchar(20) NOT NULL, valor_bono decimal(18,4), saldo_bono decimal(18,4), estado varchar(20), PRIMARY KEY (cod_bono_cab, cod_bono));
-CREATE TABLE bon_kardex_bono (cod_bono_cab varchar(10) NOT NULL, cod_bono varchar(20) NOT NULL, cod_movimiento bigint NOT NULL, sec_movimiento int IDENTITY(1,1), compania varchar(3), sucursal varchar(3), oficina varchar(3), bodega varchar(5), serie_factura varchar(30), monto decimal(18,4), saldo decimal(18,4), usuario varchar(30), fecha_registro datetime, referencia varchar(100), estado varchar(20), PRIMARY KEY (cod_bono_cab, cod_bono, cod_movimiento));
--- Issue 4 (022/032): the card terminal's settings, answers and frames (DF_TRAMAS in this column order).
-CREATE TABLE DF_PARAMETROSCAJA (oficina varchar(3) NOT NULL, caja varchar(3) NOT NULL, tid varchar(8), pca_ip_pinpad varchar(30), PRIMARY KEY (oficina, caja));
-CREATE TABLE DF_PARAMETROSCOMPANIA (Compania varchar(3) NOT NULL, oficina varchar(3) NOT NULL, mid varchar(12), fecha_vigencia datetime);
-CREATE TABLE DF_RESPUESTAS (codigo_respuesta varchar(2) NOT NULL PRIMARY KEY, mensaje varchar(100));
-CREATE TABLE DF_TRAMAS (transaccion varchar(1), longitud varchar(2), numero_tarjeta varchar(20), fecha_caducidad varchar(4), valor varchar(12), fecha_transaccion varchar(4), hora_transaccion varchar(6), codigo_local varchar(3), codigo_caja varchar(3), tipo_credito varchar(2), numero_meses varchar(2), numero_autorizacion varchar(6), numero_auditoria varchar(6), codigo_respuesta varchar(2), terminal_id varchar(8), longitud_trackII varchar(2), trackII varchar(100), iva varchar(12), lote varchar(6), interes varchar(12), cvv varchar(4), trackI varchar(100), banco varchar(50), emisor varchar(50), total varchar(12), mensaje_promocional varchar(200));
--- Issue 4 (015/023, 026): transfer orders ("pedido puntual") and the service that gives their type.
-CREATE TABLE tbl_ordencompra (numero_orden_compra varchar(20) NOT NULL, compania varchar(3) NOT NULL, tipo varchar(20) NOT NULL, estado varchar(20), oficina_org varchar(3) NOT NULL, idbodega_org varchar(3) NOT NULL, PRIMARY KEY (numero_orden_compra, compania, tipo, oficina_org, idbodega_org));
-CREATE TABLE tbl_ordencompra_detalle (id_orden_compra_detalle bigint NOT NULL PRIMARY KEY, numero_orden_compra varchar(20), compania varchar(3), tipo varchar(20), codigo_producto varchar(20), cantidad_enviada int, oficina_org varchar(3), idbodega_org varchar(3));
-CREATE TABLE VTA_GEN_DatosEmpresaServicios (servicio varchar(50) NOT NULL PRIMARY KEY, ip varchar(50));
--- Issue 4 (030/027): transfers between pharmacies: groups of offices, the transfers an office sends, the requests it
--- receives (keyed by the transfer and the office of origin), the users logged on to receive them; stores' returns.
-CREATE TABLE TRANSF_GRUPO (IDGRUPO int NOT NULL PRIMARY KEY, NOMBRE varchar(100), ESTADO varchar(10));
-CREATE TABLE TRANSF_GRUPO_FARMACIAS (IDGRUPOFARMACIA int NOT NULL PRIMARY KEY, IDGRUPO int, SUCURSAL varchar(3), OFICINA varchar(3), ESTADO varchar(10), tgf_es_hub bit, tgf_aplica_motorizado bit);
-CREATE TABLE TRANSF_TRANSFERENCIASCAB (IDTRANSFERENCIA int NOT NULL PRIMARY KEY, COMPANIA varchar(3), SUCURSAL varchar(3), OFICINA varchar(3), SUCURSAL_DESTINO varchar(3), OFICINA_DESTINO varchar(3), USUARIO_PETICION varchar(30), USUARIO_RECEPCION varchar(30), FECHA_CREACION datetime, FECHA_MODIFICACION datetime, USUARIO_MODIFICACION varchar(30), ESTADO varchar(20), IP_SERVER_DESTINO varchar(30), MOTIVO varchar(200), ESTADO_MENSAJE char(1), ESTADO_MENSAJE_ENTREGA char(1), CONFIRMADO char(1), NUMERO_MOVIMIENTO varchar(20), tmc_guia_remision varchar(20), tmc_serie_guia_remision varchar(30));
-CREATE TABLE TRANSF_TRANSFERENCIASDET (IDTRANSFERENCIA int NOT NULL, CODIGO_ARTICULO varchar(20) NOT NULL, CANTIDAD_ENTERO int, CANTIDAD_UNIDAD int, VALOR_POS int, ESTADO varchar(20), PRIMARY KEY (IDTRANSFERENCIA, CODIGO_ARTICULO));
-CREATE TABLE TRANSF_PETICIONES (IDTRANSFERENCIA int NOT NULL, COMPANIA varchar(3), SUCURSAL varchar(3) NOT NULL, OFICINA varchar(3) NOT NULL, USUARIO_PETICION varchar(30), USUARIO_RECEPCION varchar(30), ESTADO varchar(20), FECHA datetime, IP_SERVER_ORIGEN varchar(30), IP_CAJA varchar(30), COMPROBANTE varchar(30), SUCURSAL_DESTINO varchar(3), OFICINA_DESTINO varchar(3), RETIRA_DESTINO bit, NUMERO_MOVIMIENTO varchar(20), MOTIVO varchar(200), USUARIO_MODIFICACION varchar(30), seriefactura varchar(30), PRIMARY KEY (IDTRANSFERENCIA, SUCURSAL, OFICINA));
-CREATE TABLE PV_TransferenciaPeticiones_Det (IDTRANSFERENCIA int NOT NULL, SUCURSAL varchar(3) NOT NULL, OFICINA varchar(3) NOT NULL, CODIGO_ARTICULO varchar(20) NOT NULL, CANTIDAD_ENTERO int, CANTIDAD_UNIDAD int, VALOR_POS int, ESTADO varchar(20), PRIMARY KEY (IDTRANSFERENCIA, SUCURSAL, OFICINA, CODIGO_ARTICULO));
-CREATE TABLE TRANSF_REGISTRO_USUARIO (nombreUsuario varchar(30) NOT NULL PRIMARY KEY, Ipcaja varchar(30), Estado varchar(10));
-CREATE TABLE PV_CAB_DEVFARMACIAS (IDDEVOLUCIONES int NOT NULL, OFICINA varchar(3) NOT NULL, SUCURSAL varchar(3) NOT NULL, SECUENCIA int NOT NULL, IDBODEGA varchar(3) NOT NULL, ESTADO varchar(20), PRIMARY KEY (IDDEVOLUCIONES, OFICINA, SUCURSAL, SECUENCIA, IDBODEGA));
-CREATE TABLE PV_DET_DEVFARMACIAS (CODIGO_PRODUCTO varchar(20) NOT NULL, IDDEVOLUCIONES int NOT NULL, SECUENCIA int NOT NULL, OFICINA varchar(3) NOT NULL, SUCURSAL varchar(3) NOT NULL, IDBODEGA varchar(3) NOT NULL, enteros int, unidades int, PRIMARY KEY (CODIGO_PRODUCTO, IDDEVOLUCIONES, SECUENCIA, OFICINA, SUCURSAL, IDBODEGA));
 -- 016 the payment screen (frmFormasPago) and the start that opens it: customers and their addresses, prices by branch.
 CREATE TABLE tbl_clientes (compania varchar(3), tipo_idcliente varchar(5) NOT NULL, numero_idcliente varchar(20) NOT NULL, nombre_razon varchar(200), tipo_cliente varchar(5), estatus int, tipo_idgrupo varchar(5), numeroid_grupo varchar(20), esgrupo char(1), email varchar(100), esempleado char(1), estado_cartera varchar(5), cli_logica_convenios char(1), cli_fecha_nacimiento datetime, cli_sexo char(1), cve_id_estado_validacion int, cli_id_lugar_referencia int, nombre_comercial varchar(200), id_cliente int, esproveedor char(1), contribuyente_especial char(1), codigo_vendedor varchar(10), ciudad varchar(10), PRIMARY KEY (tipo_idcliente, numero_idcliente));
 CREATE TABLE tbl_direcciones (tipo_idcliente varchar(5) NOT NULL, numero_idcliente varchar(20) NOT NULL, id_direccion int NOT NULL, direccion varchar(200), num_fono1 varchar(20), num_fono2 varchar(20), PRIMARY KEY (tipo_idcliente, numero_idcliente, id_direccion));
@@ -141,3 +81,70 @@ CREATE TABLE PV_MOVIMIENTOS_ALQUILER (num_mov bigint IDENTITY(1,1) PRIMARY KEY, 
     tipo_mov varchar(20), codigo_producto varchar(20), codigo_barra varchar(50), fecha_movi datetime, UserId varchar(30), unidad_tiempo varchar(20),
     Nro_Documento varchar(20), tipo_documento varchar(5), caja varchar(5), causa varchar(50))
 CREATE TABLE BorrarCargainicialNuevaFarmacia (codigo varchar(20) NOT NULL PRIMARY KEY, TOTAL int, FACTOR int)
+-- Issue 4 (001, 004/005, 007/008, 015/023, 022/032, 026, 030/027): offices, branches, zones and cities.
+CREATE TABLE oficina (compania varchar(3), sucursal varchar(3) NOT NULL, oficina varchar(3) NOT NULL, nombre varchar(100), estado char(1), PRIMARY KEY (sucursal, oficina));
+CREATE TABLE sucursal (sucursal varchar(3) NOT NULL PRIMARY KEY, nombre varchar(100));
+CREATE TABLE tbl_zona (zona varchar(3) NOT NULL PRIMARY KEY, descripcion varchar(100));
+CREATE TABLE tbl_ciudad (ciudad varchar(5) NOT NULL PRIMARY KEY, descripcion varchar(100), provincia varchar(3));
+CREATE TABLE tbl_bodegas (idbodega varchar(5) NOT NULL PRIMARY KEY, nombre varchar(100), Oficina varchar(3), Compania varchar(3), Sucursal varchar(3));
+-- Issue 4: articles, their barcodes, units, classes, brands (tbl_marca) and segments (tbl_marcas.marca), prices, bonuses, stock.
+CREATE TABLE tbl_articulos (codigo varchar(20) NOT NULL PRIMARY KEY, compania varchar(3), descripcion varchar(200), clase varchar(5), linea int, valor_POS int, unidad_POS varchar(5), unidad_distribucion varchar(5), unidad_proveedor varchar(5), valor_proveedor int, pvp decimal(18,4), pvf decimal(18,4), iva int, es_psicotropico char(1), idmarca int, marca int, fecha_ingreso datetime, fecha_modificacion datetime);
+CREATE VIEW varticulos_sinprecio AS SELECT * FROM tbl_articulos;
+CREATE TABLE tbl_articulos_codigosbarra (codigo varchar(20) NOT NULL, codigo_barra varchar(30) NOT NULL, es_principal char(1), estado char(1), es_caja char(1), PRIMARY KEY (codigo, codigo_barra));
+CREATE TABLE tbl_unidadmedida (idunidadmedida varchar(5) NOT NULL PRIMARY KEY, unidadmedida varchar(50), abreviatura varchar(10));
+CREATE TABLE tbl_clases (clase varchar(5) NOT NULL PRIMARY KEY, descripcion varchar(100));
+CREATE TABLE tbl_marca (idmarca int NOT NULL PRIMARY KEY, descripcion varchar(100));
+ALTER TABLE tbl_marcas ADD marca int;
+CREATE TABLE com_bonificaciones (codigo varchar(20) NOT NULL, nivel_bonificacion varchar(5) NOT NULL, cantidad_minima decimal(18,4), bonificacion decimal(18,4), PRIMARY KEY (codigo, nivel_bonificacion));
+CREATE TABLE tbl_bodegaproducto (compania varchar(3) NOT NULL, sucursal varchar(3), oficina varchar(3), idbodega varchar(3) NOT NULL, codigo varchar(20) NOT NULL, existencias int, reservados int, estado char(1), PRIMARY KEY (compania, idbodega, codigo));
+CREATE TABLE tbl_movinvent (compania varchar(3), sucursal varchar(3), oficina varchar(3), idbodega varchar(3), tipo_mov varchar(5), num_mov bigint, codigo_producto varchar(20), secuencial int, NumeroSecuencialMovimiento bigint, CANTIDAD_TOTAL bigint, entero int, fraccion int, Estado varchar(10));
+CREATE TABLE pv_articulos_reservados (compania varchar(3), codigo varchar(20) NOT NULL PRIMARY KEY, reservado int);
+-- Issue 4 (004/005): invoices (header, lines) and the catalogues of customer returns.
+ALTER TABLE tbl_maestrofact ADD Compania varchar(3);
+ALTER TABLE tbl_maestrofact ADD Oficina varchar(3);
+ALTER TABLE tbl_maestrofact ADD numero_nota varchar(20);
+ALTER TABLE tbl_maestrofact ADD estatus char(1);
+ALTER TABLE tbl_maestrofact ADD NombreTransporte varchar(50);
+ALTER TABLE tbl_maestrofact ADD fecha_factura datetime;
+ALTER TABLE tbl_maestrofact ADD retencion varchar(20);
+CREATE TABLE tbl_detallefact (Compania varchar(3), Sucursal varchar(3), Oficina varchar(3), tipo_documento char(1), numero_factura varchar(20), codigo_producto varchar(20), secuencial int NOT NULL, cantidad decimal(18,4), precio decimal(18,4), descuento decimal(18,4), precio_total decimal(18,4), codigo_motivo varchar(5), cantidad_devuelta decimal(18,4), cantidad_entregada decimal(18,4), excento_iva char(1), costo decimal(18,4), tipoproducto varchar(5), comision decimal(18,4), IdTaxGroup varchar(5), tipolinea varchar(5), comentario varchar(200), Descripcion varchar(200), valor_ice decimal(18,4), valor_iva int, tipo varchar(5), Rangos_Referencia varchar(50), Serie_Factura varchar(20) NOT NULL, Total_Ice_Item decimal(18,4), Total_Iva_Item decimal(18,4), Observacion_det varchar(50), Descuento_Factura decimal(18,4), PRIMARY KEY (Serie_Factura, secuencial));
+CREATE TABLE tbl_tipodevclientes (tipo varchar(5) NOT NULL PRIMARY KEY, descripcion varchar(100));
+CREATE TABLE tbl_tipocausa (tipo_causa varchar(5) NOT NULL PRIMARY KEY, abreviatura varchar(10), descripcion varchar(100), estado varchar(10));
+CREATE TABLE tbl_tipomovcausa (TIPO_MOV varchar(5) NOT NULL, TIPO_CAUSA varchar(5) NOT NULL, PRIMARY KEY (TIPO_MOV, TIPO_CAUSA));
+-- Issue 4 (007/008): corporate credit: clients and their limits, authorisations (11 columns in this order), payment
+-- schemes, receivables, the change log (CM_LOG: 11 columns in this order, then its number) and gift vouchers.
+ALTER TABLE tbl_clientes ADD cupo_credito decimal(18,4);
+ALTER TABLE tbl_clientes ADD saldo_actual decimal(18,4);
+ALTER TABLE tbl_clientes ADD plazo_credito int;
+ALTER TABLE tbl_clientes ADD extension_dias_cartera int;
+CREATE TABLE tbl_clientes_cupos_totales (id_cliente int NOT NULL PRIMARY KEY, monto_autorizado decimal(18,4), monto_utilizado decimal(18,4), monto_sobregiro decimal(18,4), monto_utilizado_relacionado decimal(18,4), fechaactualizacion datetime);
+CREATE TABLE tbl_clientes_cupos_compania (id_cliente int NOT NULL, linea int NOT NULL, monto_autorizado decimal(18,4), monto_utilizado decimal(18,4), monto_sobregiro decimal(18,4), monto_utilizado_relacionado decimal(18,4), fechaactualizacion datetime, PRIMARY KEY (id_cliente, linea));
+CREATE TABLE tbl_lineas (linea int NOT NULL PRIMARY KEY, descripcion varchar(100));
+CREATE TABLE tbl_tipodoc (tipo_doc varchar(5) NOT NULL PRIMARY KEY, descripcion varchar(100));
+CREATE TABLE tbl_autorizaciones (numero_autorizacion bigint NOT NULL PRIMARY KEY, tipo_idcliente char(1), numero_idcliente varchar(13), fecha_ingreso datetime, usuario varchar(30), valor decimal(18,4), referencia varchar(100), fecha_aplicacion datetime, estado varchar(20), bodega varchar(5), solicitante varchar(100));
+CREATE TABLE tbl_esquema_pago (tipo_idcliente char(1), numero_idcliente varchar(13), dias int, forma_pago int, porcentaje decimal(9,4), tipo_aplicacion varchar(5), estado int, id_esquema int IDENTITY(1,1) PRIMARY KEY);
+CREATE TABLE tbl_cxcobrar (tipo_idcliente char(1), numero_idcliente varchar(13), numero_factura_origen varchar(20), fecha_documento datetime, fecha_apagar datetime, valor_apagar decimal(18,4), estado char(1), tipo_documento_origen char(1), tipo_pago_origen char(1));
+CREATE TABLE CM_LOG (fecha varchar(10), hora varchar(10), aplicacion varchar(20), transaccion varchar(20), usuario varchar(30), maquina varchar(30), descripcion varchar(500), nodo varchar(20), valor1 int, valor2 int, valor3 int, id_log bigint IDENTITY(1,1) PRIMARY KEY);
+CREATE TABLE bon_cabecera (cod_bono_cab varchar(10) NOT NULL PRIMARY KEY, descripcion varchar(100));
+CREATE TABLE bon_detalle (cod_bono_cab varchar(10) NOT NULL, cod_bono varchar(20) NOT NULL, valor_bono decimal(18,4), saldo_bono decimal(18,4), estado varchar(20), PRIMARY KEY (cod_bono_cab, cod_bono));
+CREATE TABLE bon_kardex_bono (cod_bono_cab varchar(10) NOT NULL, cod_bono varchar(20) NOT NULL, cod_movimiento bigint NOT NULL, sec_movimiento int IDENTITY(1,1), compania varchar(3), sucursal varchar(3), oficina varchar(3), bodega varchar(5), serie_factura varchar(30), monto decimal(18,4), saldo decimal(18,4), usuario varchar(30), fecha_registro datetime, referencia varchar(100), estado varchar(20), PRIMARY KEY (cod_bono_cab, cod_bono, cod_movimiento));
+-- Issue 4 (022/032): the card terminal's settings, answers and frames (DF_TRAMAS in this column order).
+CREATE TABLE DF_PARAMETROSCAJA (oficina varchar(3) NOT NULL, caja varchar(3) NOT NULL, tid varchar(8), pca_ip_pinpad varchar(30), PRIMARY KEY (oficina, caja));
+CREATE TABLE DF_PARAMETROSCOMPANIA (Compania varchar(3) NOT NULL, oficina varchar(3) NOT NULL, mid varchar(12), fecha_vigencia datetime);
+CREATE TABLE DF_RESPUESTAS (codigo_respuesta varchar(2) NOT NULL PRIMARY KEY, mensaje varchar(100));
+CREATE TABLE DF_TRAMAS (transaccion varchar(1), longitud varchar(2), numero_tarjeta varchar(20), fecha_caducidad varchar(4), valor varchar(12), fecha_transaccion varchar(4), hora_transaccion varchar(6), codigo_local varchar(3), codigo_caja varchar(3), tipo_credito varchar(2), numero_meses varchar(2), numero_autorizacion varchar(6), numero_auditoria varchar(6), codigo_respuesta varchar(2), terminal_id varchar(8), longitud_trackII varchar(2), trackII varchar(100), iva varchar(12), lote varchar(6), interes varchar(12), cvv varchar(4), trackI varchar(100), banco varchar(50), emisor varchar(50), total varchar(12), mensaje_promocional varchar(200));
+-- Issue 4 (015/023, 026): transfer orders ("pedido puntual") and the service that gives their type.
+CREATE TABLE tbl_ordencompra (numero_orden_compra varchar(20) NOT NULL, compania varchar(3) NOT NULL, tipo varchar(20) NOT NULL, estado varchar(20), oficina_org varchar(3) NOT NULL, idbodega_org varchar(3) NOT NULL, PRIMARY KEY (numero_orden_compra, compania, tipo, oficina_org, idbodega_org));
+CREATE TABLE tbl_ordencompra_detalle (id_orden_compra_detalle bigint NOT NULL PRIMARY KEY, numero_orden_compra varchar(20), compania varchar(3), tipo varchar(20), codigo_producto varchar(20), cantidad_enviada int, oficina_org varchar(3), idbodega_org varchar(3));
+CREATE TABLE VTA_GEN_DatosEmpresaServicios (servicio varchar(50) NOT NULL PRIMARY KEY, ip varchar(50));
+-- Issue 4 (030/027): transfers between pharmacies: groups of offices, the transfers an office sends, the requests it
+-- receives (keyed by the transfer and the office of origin), the users logged on to receive them; stores' returns.
+CREATE TABLE TRANSF_GRUPO (IDGRUPO int NOT NULL PRIMARY KEY, NOMBRE varchar(100), ESTADO varchar(10));
+CREATE TABLE TRANSF_GRUPO_FARMACIAS (IDGRUPOFARMACIA int NOT NULL PRIMARY KEY, IDGRUPO int, SUCURSAL varchar(3), OFICINA varchar(3), ESTADO varchar(10), tgf_es_hub bit, tgf_aplica_motorizado bit);
+CREATE TABLE TRANSF_TRANSFERENCIASCAB (IDTRANSFERENCIA int NOT NULL PRIMARY KEY, COMPANIA varchar(3), SUCURSAL varchar(3), OFICINA varchar(3), SUCURSAL_DESTINO varchar(3), OFICINA_DESTINO varchar(3), USUARIO_PETICION varchar(30), USUARIO_RECEPCION varchar(30), FECHA_CREACION datetime, FECHA_MODIFICACION datetime, USUARIO_MODIFICACION varchar(30), ESTADO varchar(20), IP_SERVER_DESTINO varchar(30), MOTIVO varchar(200), ESTADO_MENSAJE char(1), ESTADO_MENSAJE_ENTREGA char(1), CONFIRMADO char(1), NUMERO_MOVIMIENTO varchar(20), tmc_guia_remision varchar(20), tmc_serie_guia_remision varchar(30));
+CREATE TABLE TRANSF_TRANSFERENCIASDET (IDTRANSFERENCIA int NOT NULL, CODIGO_ARTICULO varchar(20) NOT NULL, CANTIDAD_ENTERO int, CANTIDAD_UNIDAD int, VALOR_POS int, ESTADO varchar(20), PRIMARY KEY (IDTRANSFERENCIA, CODIGO_ARTICULO));
+CREATE TABLE TRANSF_PETICIONES (IDTRANSFERENCIA int NOT NULL, COMPANIA varchar(3), SUCURSAL varchar(3) NOT NULL, OFICINA varchar(3) NOT NULL, USUARIO_PETICION varchar(30), USUARIO_RECEPCION varchar(30), ESTADO varchar(20), FECHA datetime, IP_SERVER_ORIGEN varchar(30), IP_CAJA varchar(30), COMPROBANTE varchar(30), SUCURSAL_DESTINO varchar(3), OFICINA_DESTINO varchar(3), RETIRA_DESTINO bit, NUMERO_MOVIMIENTO varchar(20), MOTIVO varchar(200), USUARIO_MODIFICACION varchar(30), seriefactura varchar(30), PRIMARY KEY (IDTRANSFERENCIA, SUCURSAL, OFICINA));
+CREATE TABLE PV_TransferenciaPeticiones_Det (IDTRANSFERENCIA int NOT NULL, SUCURSAL varchar(3) NOT NULL, OFICINA varchar(3) NOT NULL, CODIGO_ARTICULO varchar(20) NOT NULL, CANTIDAD_ENTERO int, CANTIDAD_UNIDAD int, VALOR_POS int, ESTADO varchar(20), PRIMARY KEY (IDTRANSFERENCIA, SUCURSAL, OFICINA, CODIGO_ARTICULO));
+CREATE TABLE TRANSF_REGISTRO_USUARIO (nombreUsuario varchar(30) NOT NULL PRIMARY KEY, Ipcaja varchar(30), Estado varchar(10));
+CREATE TABLE PV_CAB_DEVFARMACIAS (IDDEVOLUCIONES int NOT NULL, OFICINA varchar(3) NOT NULL, SUCURSAL varchar(3) NOT NULL, SECUENCIA int NOT NULL, IDBODEGA varchar(3) NOT NULL, ESTADO varchar(20), PRIMARY KEY (IDDEVOLUCIONES, OFICINA, SUCURSAL, SECUENCIA, IDBODEGA));
+CREATE TABLE PV_DET_DEVFARMACIAS (CODIGO_PRODUCTO varchar(20) NOT NULL, IDDEVOLUCIONES int NOT NULL, SECUENCIA int NOT NULL, OFICINA varchar(3) NOT NULL, SUCURSAL varchar(3) NOT NULL, IDBODEGA varchar(3) NOT NULL, enteros int, unidades int, PRIMARY KEY (CODIGO_PRODUCTO, IDDEVOLUCIONES, SECUENCIA, OFICINA, SUCURSAL, IDBODEGA));
