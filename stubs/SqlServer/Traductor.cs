@@ -54,6 +54,7 @@ namespace SqlServerStandIn
             if (t[0].Es("update")) UpdateFrom();
             if (t[0].Es("merge")) Merge();
             if (t[0].Es("create") && t.Count > 2 && t[1].Es("table")) CrearTabla(r);
+            if (t[0].Es("alter") && t.Count > 2 && t[1].Es("table")) AgregarColumna();
             Variables();
             r.Sql = Lexico.Texto(t);
             return r;
@@ -610,6 +611,19 @@ namespace SqlServerStandIn
             }
             nuevo.Add(Tok.Simbolo(")"));
             t = nuevo;
+        }
+
+        /// <summary>ALTER TABLE t ADD column type ...: the type mapped as in CREATE TABLE.</summary>
+        void AgregarColumna()
+        {
+            int add = 3;
+            while (add < t.Count && !t[add].Es("add")) add++;
+            if (add + 2 >= t.Count || t[add + 1].Es("constraint", "primary", "unique", "foreign", "check")) return;
+            int finTipo = add + 3;
+            if (finTipo < t.Count && t[finTipo].Sim("(")) finTipo = Lexico.Cierre(t, finTipo) + 1;
+            string tipo = TipoPg(t.GetRange(add + 2, finTipo - add - 2), true);
+            t.RemoveRange(add + 2, finTipo - add - 2);
+            t.Insert(add + 2, Tok.Palabra(tipo));
         }
 
         /// <summary>@variables and @@functions as their values.</summary>
