@@ -40,7 +40,7 @@ namespace SqlServerStandIn
                 if (nivel == 0 && a.Sim(";")) { cerrar(); continue; }
                 if (nivel == 0 && a.Es("case")) casos++;
                 else if (nivel == 0 && a.Es("end") && casos > 0) { casos--; actual.Add(a); continue; }
-                if (nivel == 0 && a.Tipo == T.Palabra && a.Es(Inicios) && actual.Count > 0 && !Sigue(a, actual, tipo, conSet, conOrigen, principal, EsCte(t, i)))
+                if (nivel == 0 && casos == 0 && a.Tipo == T.Palabra && a.Es(Inicios) && actual.Count > 0 && !Sigue(a, actual, tipo, conSet, conOrigen, principal, EsCte(t, i)))
                     cerrar();
                 if (nivel == 0 && a.Tipo == T.Palabra)
                 {

@@ -13,12 +13,21 @@ CREATE OR REPLACE FUNCTION tsql.bit_distinto(boolean, integer) RETURNS boolean L
 CREATE OR REPLACE FUNCTION tsql.bit_distinto(integer, boolean) RETURNS boolean LANGUAGE sql IMMUTABLE AS 'SELECT $2 <> ($1 <> 0)';
 CREATE OR REPLACE FUNCTION tsql.mas_dias(timestamp, numeric) RETURNS timestamp LANGUAGE sql IMMUTABLE AS 'SELECT $1 + $2 * interval ''1 day''';
 CREATE OR REPLACE FUNCTION tsql.menos_dias(timestamp, numeric) RETURNS timestamp LANGUAGE sql IMMUTABLE AS 'SELECT $1 - $2 * interval ''1 day''';
+-- A text column compared with a number is converted to a number, as in SQL Server ('' is 0).
+CREATE OR REPLACE FUNCTION tsql.texto_igual(tsql.citext, integer) RETURNS boolean LANGUAGE sql IMMUTABLE AS 'SELECT coalesce(nullif(btrim($1::text), ''''), ''0'')::numeric = $2';
+CREATE OR REPLACE FUNCTION tsql.texto_igual(integer, tsql.citext) RETURNS boolean LANGUAGE sql IMMUTABLE AS 'SELECT tsql.texto_igual($2, $1)';
+CREATE OR REPLACE FUNCTION tsql.texto_distinto(tsql.citext, integer) RETURNS boolean LANGUAGE sql IMMUTABLE AS 'SELECT NOT tsql.texto_igual($1, $2)';
+CREATE OR REPLACE FUNCTION tsql.texto_distinto(integer, tsql.citext) RETURNS boolean LANGUAGE sql IMMUTABLE AS 'SELECT NOT tsql.texto_igual($2, $1)';
 DO $$ BEGIN
   CREATE OPERATOR tsql.+ (LEFTARG = text, RIGHTARG = text, FUNCTION = textcat);
   CREATE OPERATOR tsql.= (LEFTARG = boolean, RIGHTARG = integer, FUNCTION = tsql.bit_igual);
   CREATE OPERATOR tsql.= (LEFTARG = integer, RIGHTARG = boolean, FUNCTION = tsql.bit_igual);
   CREATE OPERATOR tsql.<> (LEFTARG = boolean, RIGHTARG = integer, FUNCTION = tsql.bit_distinto);
   CREATE OPERATOR tsql.<> (LEFTARG = integer, RIGHTARG = boolean, FUNCTION = tsql.bit_distinto);
+  CREATE OPERATOR tsql.= (LEFTARG = tsql.citext, RIGHTARG = integer, FUNCTION = tsql.texto_igual);
+  CREATE OPERATOR tsql.= (LEFTARG = integer, RIGHTARG = tsql.citext, FUNCTION = tsql.texto_igual);
+  CREATE OPERATOR tsql.<> (LEFTARG = tsql.citext, RIGHTARG = integer, FUNCTION = tsql.texto_distinto);
+  CREATE OPERATOR tsql.<> (LEFTARG = integer, RIGHTARG = tsql.citext, FUNCTION = tsql.texto_distinto);
   CREATE OPERATOR tsql.+ (LEFTARG = timestamp, RIGHTARG = numeric, FUNCTION = tsql.mas_dias);
   CREATE OPERATOR tsql.- (LEFTARG = timestamp, RIGHTARG = numeric, FUNCTION = tsql.menos_dias);
 EXCEPTION WHEN duplicate_function OR duplicate_object THEN NULL;
@@ -27,6 +36,8 @@ END $$;
 CREATE OR REPLACE FUNCTION tsql.getdate() RETURNS timestamp LANGUAGE sql STABLE AS 'SELECT statement_timestamp()::timestamp(3)';
 CREATE OR REPLACE FUNCTION tsql.sysdatetime() RETURNS timestamp LANGUAGE sql STABLE AS 'SELECT statement_timestamp()::timestamp';
 CREATE OR REPLACE FUNCTION tsql.isnull(anycompatible, anycompatible) RETURNS anycompatible LANGUAGE sql IMMUTABLE AS 'SELECT coalesce($1, $2)';
+CREATE OR REPLACE FUNCTION tsql.isnull(tsql.citext, integer) RETURNS tsql.citext LANGUAGE sql IMMUTABLE AS 'SELECT coalesce($1, $2::text)';
+CREATE OR REPLACE FUNCTION tsql.isnull(boolean, integer) RETURNS boolean LANGUAGE sql IMMUTABLE AS 'SELECT coalesce($1, $2 <> 0)';
 CREATE OR REPLACE FUNCTION tsql.len(text) RETURNS integer LANGUAGE sql IMMUTABLE AS 'SELECT length(rtrim($1))';
 CREATE OR REPLACE FUNCTION tsql.len(numeric) RETURNS integer LANGUAGE sql IMMUTABLE AS 'SELECT length($1::text)';
 CREATE OR REPLACE FUNCTION tsql.datalength(text) RETURNS integer LANGUAGE sql IMMUTABLE AS 'SELECT octet_length($1)';

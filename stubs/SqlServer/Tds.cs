@@ -337,7 +337,7 @@ namespace SqlServerStandIn
             foreach (Columna c in columnas)
             {
                 w.Write(0);
-                w.Write((ushort)0x0001);
+                w.Write((ushort)0x0009);   // nullable, updatability unknown (not read-only)
                 if (xml) { w.Write((byte)0x63); w.Write(int.MaxValue); w.Write(Intercalacion); w.Write((byte)0); }
                 else EscribirTipo(c, filas);
                 Cadena8(w, c.Nombre.Length > 128 ? c.Nombre.Substring(0, 128) : c.Nombre);

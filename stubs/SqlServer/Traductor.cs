@@ -46,6 +46,7 @@ namespace SqlServerStandIn
             Nombres();
             Concatenar();
             ForXml(r);
+            AliasIgual();
             Funciones();
             Top(0, t.Count);
             if (t[0].Es("select") || t[0].Es("with")) { r.Nombres = ListaSelect(); SelectInto(); }
@@ -220,6 +221,36 @@ namespace SqlServerStandIn
 
         static readonly Regex FechaConMilisegundos = new Regex(@"^(\d{4}[-/]\d{1,2}[-/]\d{1,2} \d{1,2}:\d{2}:\d{2}):(\d{1,3})\s*$");
 
+        static readonly string[] AntesDeValor = { "then", "else", "when", "like", "and", "or", "not", "select", "distinct", "values", "set",
+            "by", "is", "between", "as", "return", "print", "case", "top", "where", "on", "having", "collate", "in", "escape", "all" };
+
+        /// <summary>A string right after a select item's expression, ending it (expression 'alias'): its alias.</summary>
+        bool AliasSinAs(int i)
+        {
+            if (i == 0 || t[0].Es("exec", "execute", "print")) return false;
+            bool fin = i + 1 == t.Count || t[i + 1].Sim(",") || t[i + 1].Sim(";") || t[i + 1].Es("from", "into");
+            Tok antes = t[i - 1];
+            return fin && (antes.Tipo == T.Ident || antes.Tipo == T.Numero || antes.Sim(")") || (antes.Tipo == T.Palabra && !antes.Es(AntesDeValor)));
+        }
+
+        /// <summary>'alias' = expression in a select list: expression AS 'alias'.</summary>
+        void AliasIgual()
+        {
+            for (int i = 1; i + 2 < t.Count; i++)
+            {
+                if (t[i].Tipo != T.Cadena || !t[i + 1].Sim("=") || !(t[i - 1].Es("select", "distinct") || t[i - 1].Sim(","))) continue;
+                Tok alias = t[i];
+                t.RemoveRange(i, 2);
+                int fin = i, nivel = 0;
+                for (; fin < t.Count; fin++)
+                {
+                    if (t[fin].Sim("(")) nivel++; else if (t[fin].Sim(")")) { if (--nivel < 0) break; }
+                    else if (nivel == 0 && (t[fin].Sim(",") || t[fin].Sim(";") || t[fin].Es("from", "into", "where", "group", "order", "union", "having"))) break;
+                }
+                t.InsertRange(fin, new[] { Tok.Palabra("as"), alias });
+            }
+        }
+
         /// <summary>CONVERT, CAST, DATEADD/DATEDIFF/DATEPART/DATENAME, COUNT, 'alias' and datetime literals.</summary>
         void Funciones()
         {
@@ -231,6 +262,7 @@ namespace SqlServerStandIn
                     Match m = FechaConMilisegundos.Match(a.Texto);
                     if (m.Success) a.Texto = m.Groups[1].Value + "." + m.Groups[2].Value.PadLeft(3, '0');
                     if (i > 0 && t[i - 1].Es("as")) t[i] = Tok.Nombre(a.Texto);
+                    else if (AliasSinAs(i)) { t[i] = Tok.Nombre(a.Texto); t.Insert(i, Tok.Palabra("as")); i++; }
                     continue;
                 }
                 if (a.Tipo != T.Palabra || i + 1 >= t.Count || !t[i + 1].Sim("(")) continue;
