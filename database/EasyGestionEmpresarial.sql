@@ -130,18 +130,13 @@ CREATE TABLE sucursal (sucursal varchar(3) NOT NULL PRIMARY KEY, nombre varchar(
 CREATE TABLE tbl_zona (zona varchar(3) NOT NULL PRIMARY KEY, descripcion varchar(100));
 CREATE TABLE tbl_ciudad (ciudad varchar(5) NOT NULL PRIMARY KEY, descripcion varchar(100), provincia varchar(3));
 CREATE TABLE tbl_bodegas (idbodega varchar(5) NOT NULL PRIMARY KEY, nombre varchar(100), Oficina varchar(3), Compania varchar(3), Sucursal varchar(3));
--- Issue 4: articles, their barcodes, units, classes, brands (tbl_marca) and segments (tbl_marcas.marca), prices, bonuses, stock.
-CREATE TABLE tbl_articulos (codigo varchar(20) NOT NULL PRIMARY KEY, compania varchar(3), descripcion varchar(200), clase varchar(5), linea int, valor_POS int, unidad_POS varchar(5), unidad_distribucion varchar(5), unidad_proveedor varchar(5), valor_proveedor int, pvp decimal(18,4), pvf decimal(18,4), iva int, es_psicotropico char(1), idmarca int, marca int, fecha_ingreso datetime, fecha_modificacion datetime);
-CREATE VIEW varticulos_sinprecio AS SELECT * FROM tbl_articulos;
-CREATE TABLE tbl_articulos_codigosbarra (codigo varchar(20) NOT NULL, codigo_barra varchar(30) NOT NULL, es_principal char(1), estado char(1), es_caja char(1), PRIMARY KEY (codigo, codigo_barra));
-CREATE TABLE tbl_unidadmedida (idunidadmedida varchar(5) NOT NULL PRIMARY KEY, unidadmedida varchar(50), abreviatura varchar(10));
-CREATE TABLE tbl_clases (clase varchar(5) NOT NULL PRIMARY KEY, descripcion varchar(100));
+-- Issue 4: articles' distribution unit, brands (tbl_marca) and segments (tbl_marcas.marca), bonuses, warehouse stock, reserving company.
+ALTER TABLE tbl_articulos ADD unidad_distribucion varchar(10);
 CREATE TABLE tbl_marca (idmarca int NOT NULL PRIMARY KEY, descripcion varchar(100));
 ALTER TABLE tbl_marcas ADD marca int;
 CREATE TABLE com_bonificaciones (codigo varchar(20) NOT NULL, nivel_bonificacion varchar(5) NOT NULL, cantidad_minima decimal(18,4), bonificacion decimal(18,4), PRIMARY KEY (codigo, nivel_bonificacion));
 CREATE TABLE tbl_bodegaproducto (compania varchar(3) NOT NULL, sucursal varchar(3), oficina varchar(3), idbodega varchar(3) NOT NULL, codigo varchar(20) NOT NULL, existencias int, reservados int, estado char(1), PRIMARY KEY (compania, idbodega, codigo));
-CREATE TABLE tbl_movinvent (compania varchar(3), sucursal varchar(3), oficina varchar(3), idbodega varchar(3), tipo_mov varchar(5), num_mov bigint, codigo_producto varchar(20), secuencial int, NumeroSecuencialMovimiento bigint, CANTIDAD_TOTAL bigint, entero int, fraccion int, Estado varchar(10));
-CREATE TABLE pv_articulos_reservados (compania varchar(3), codigo varchar(20) NOT NULL PRIMARY KEY, reservado int);
+ALTER TABLE pv_articulos_reservados ADD compania varchar(5);
 -- Issue 4 (004/005): invoices (header, lines) and the catalogues of customer returns.
 ALTER TABLE tbl_maestrofact ADD Compania varchar(3);
 ALTER TABLE tbl_maestrofact ADD Oficina varchar(3);
@@ -181,13 +176,12 @@ CREATE TABLE tbl_ordencompra (numero_orden_compra varchar(20) NOT NULL, compania
 CREATE TABLE tbl_ordencompra_detalle (id_orden_compra_detalle bigint NOT NULL PRIMARY KEY, numero_orden_compra varchar(20), compania varchar(3), tipo varchar(20), codigo_producto varchar(20), cantidad_enviada int, oficina_org varchar(3), idbodega_org varchar(3));
 CREATE TABLE VTA_GEN_DatosEmpresaServicios (servicio varchar(50) NOT NULL PRIMARY KEY, ip varchar(50));
 -- Issue 4 (030/027): transfers between pharmacies: groups of offices, the transfers an office sends, the requests it
--- receives (keyed by the transfer and the office of origin), the users logged on to receive them; stores' returns.
+-- receives (keyed by the transfer and the office of origin); stores' returns.
 CREATE TABLE TRANSF_GRUPO (IDGRUPO int NOT NULL PRIMARY KEY, NOMBRE varchar(100), ESTADO varchar(10));
 CREATE TABLE TRANSF_GRUPO_FARMACIAS (IDGRUPOFARMACIA int NOT NULL PRIMARY KEY, IDGRUPO int, SUCURSAL varchar(3), OFICINA varchar(3), ESTADO varchar(10), tgf_es_hub bit, tgf_aplica_motorizado bit);
 CREATE TABLE TRANSF_TRANSFERENCIASCAB (IDTRANSFERENCIA int NOT NULL PRIMARY KEY, COMPANIA varchar(3), SUCURSAL varchar(3), OFICINA varchar(3), SUCURSAL_DESTINO varchar(3), OFICINA_DESTINO varchar(3), USUARIO_PETICION varchar(30), USUARIO_RECEPCION varchar(30), FECHA_CREACION datetime, FECHA_MODIFICACION datetime, USUARIO_MODIFICACION varchar(30), ESTADO varchar(20), IP_SERVER_DESTINO varchar(30), MOTIVO varchar(200), ESTADO_MENSAJE char(1), ESTADO_MENSAJE_ENTREGA char(1), CONFIRMADO char(1), NUMERO_MOVIMIENTO varchar(20), tmc_guia_remision varchar(20), tmc_serie_guia_remision varchar(30));
 CREATE TABLE TRANSF_TRANSFERENCIASDET (IDTRANSFERENCIA int NOT NULL, CODIGO_ARTICULO varchar(20) NOT NULL, CANTIDAD_ENTERO int, CANTIDAD_UNIDAD int, VALOR_POS int, ESTADO varchar(20), PRIMARY KEY (IDTRANSFERENCIA, CODIGO_ARTICULO));
 CREATE TABLE TRANSF_PETICIONES (IDTRANSFERENCIA int NOT NULL, COMPANIA varchar(3), SUCURSAL varchar(3) NOT NULL, OFICINA varchar(3) NOT NULL, USUARIO_PETICION varchar(30), USUARIO_RECEPCION varchar(30), ESTADO varchar(20), FECHA datetime, IP_SERVER_ORIGEN varchar(30), IP_CAJA varchar(30), COMPROBANTE varchar(30), SUCURSAL_DESTINO varchar(3), OFICINA_DESTINO varchar(3), RETIRA_DESTINO bit, NUMERO_MOVIMIENTO varchar(20), MOTIVO varchar(200), USUARIO_MODIFICACION varchar(30), seriefactura varchar(30), PRIMARY KEY (IDTRANSFERENCIA, SUCURSAL, OFICINA));
 CREATE TABLE PV_TransferenciaPeticiones_Det (IDTRANSFERENCIA int NOT NULL, SUCURSAL varchar(3) NOT NULL, OFICINA varchar(3) NOT NULL, CODIGO_ARTICULO varchar(20) NOT NULL, CANTIDAD_ENTERO int, CANTIDAD_UNIDAD int, VALOR_POS int, ESTADO varchar(20), PRIMARY KEY (IDTRANSFERENCIA, SUCURSAL, OFICINA, CODIGO_ARTICULO));
-CREATE TABLE TRANSF_REGISTRO_USUARIO (nombreUsuario varchar(30) NOT NULL PRIMARY KEY, Ipcaja varchar(30), Estado varchar(10));
 CREATE TABLE PV_CAB_DEVFARMACIAS (IDDEVOLUCIONES int NOT NULL, OFICINA varchar(3) NOT NULL, SUCURSAL varchar(3) NOT NULL, SECUENCIA int NOT NULL, IDBODEGA varchar(3) NOT NULL, ESTADO varchar(20), PRIMARY KEY (IDDEVOLUCIONES, OFICINA, SUCURSAL, SECUENCIA, IDBODEGA));
 CREATE TABLE PV_DET_DEVFARMACIAS (CODIGO_PRODUCTO varchar(20) NOT NULL, IDDEVOLUCIONES int NOT NULL, SECUENCIA int NOT NULL, OFICINA varchar(3) NOT NULL, SUCURSAL varchar(3) NOT NULL, IDBODEGA varchar(3) NOT NULL, enteros int, unidades int, PRIMARY KEY (CODIGO_PRODUCTO, IDDEVOLUCIONES, SECUENCIA, OFICINA, SUCURSAL, IDBODEGA));

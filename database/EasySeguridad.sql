@@ -1,11 +1,3 @@
--- Issue 4 (001, 027): the security catalogue: applications, modules, transactions, users and their profiles'
--- permissions (atribuciones, by profile in NombreCorto), and the offices' working hours.
-CREATE TABLE aplicaciones (aplicacion varchar(5) NOT NULL PRIMARY KEY, descripcion varchar(100));
-CREATE TABLE modulos (aplicacion varchar(5) NOT NULL, modulo varchar(20) NOT NULL, descripcion varchar(100), PRIMARY KEY (aplicacion, modulo));
-CREATE TABLE transacciones (aplicacion varchar(5) NOT NULL, modulo varchar(20), transaccion varchar(50) NOT NULL, descripcion varchar(100), PRIMARY KEY (aplicacion, transaccion));
-CREATE TABLE Usuarios (NombreCorto varchar(30) NOT NULL PRIMARY KEY, Nombre varchar(100), Apellido varchar(100), cedula varchar(13), perfil_Referencia varchar(30), Oficina_Banco varchar(3));
-CREATE TABLE atribuciones (aplicacion varchar(5) NOT NULL, NombreCorto varchar(30) NOT NULL, Transaccion varchar(50) NOT NULL, Habilitado bit, PRIMARY KEY (aplicacion, NombreCorto, Transaccion));
-CREATE TABLE Oficina_Parametrizacion (sucursal varchar(3) NOT NULL, oficina varchar(3) NOT NULL, horaini varchar(5), horafin varchar(5), saltos int, estado bit, PRIMARY KEY (sucursal, oficina));
 -- EasySeguridad: users and their permissions by application and transaction.
 -- T-SQL, applied through the SQL Server stand-in (README). One statement per table.
 
@@ -13,3 +5,8 @@ CREATE TABLE Usuarios (NombreCorto varchar(30) NOT NULL PRIMARY KEY, Nombre varc
     perfil_Referencia varchar(30), Oficina_Banco varchar(5))
 
 CREATE TABLE Atribuciones (Aplicacion varchar(10) NOT NULL, NombreCorto varchar(30) NOT NULL, Transaccion varchar(60) NOT NULL, Habilitado bit)
+-- Issue 4 (001): the security catalogue's applications, modules and transactions, and the offices' working hours.
+CREATE TABLE aplicaciones (aplicacion varchar(5) NOT NULL PRIMARY KEY, descripcion varchar(100));
+CREATE TABLE modulos (aplicacion varchar(5) NOT NULL, modulo varchar(20) NOT NULL, descripcion varchar(100), PRIMARY KEY (aplicacion, modulo));
+CREATE TABLE transacciones (aplicacion varchar(5) NOT NULL, modulo varchar(20), transaccion varchar(50) NOT NULL, descripcion varchar(100), PRIMARY KEY (aplicacion, transaccion));
+CREATE TABLE Oficina_Parametrizacion (sucursal varchar(3) NOT NULL, oficina varchar(3) NOT NULL, horaini varchar(5), horafin varchar(5), saltos int, estado bit, PRIMARY KEY (sucursal, oficina));

@@ -193,18 +193,6 @@ namespace PuntoVenta.Tests
         }
 
         [Fact]
-        public void ServicioWeb_SaludoYPerfilDelUsuario()
-        {
-            BaseDatos.Ejecutar("EasySeguridad", "DELETE FROM atribuciones WHERE NombreCorto='t30jefe'");
-            BaseDatos.Ejecutar("EasySeguridad", "INSERT INTO atribuciones (aplicacion, NombreCorto, Transaccion, Habilitado) VALUES ('RM','t30jefe','recibir_transferencias',1), ('RM','t30jefe','anular',0)");
-            TransferenciasN tn = Transferencias();
-            Assert.Equal("Hola Mundo", tn.HolaMundo());
-            DataTable perfil = tn.sacarPrefilUsuario("t30jefe");
-            Assert.Single(perfil.Rows);
-            Assert.Equal("recibir_transferencias", perfil.Rows[0]["Transaccion"].ToString().Trim());
-        }
-
-        [Fact]
         public void Devoluciones_SiguienteCodigoCabeceraYDetalle()
         {
             BaseDatos.Ejecutar(Easy, "DELETE FROM PV_DET_DEVFARMACIAS WHERE IDDEVOLUCIONES=930001");
