@@ -50,8 +50,7 @@ namespace PuntoVenta.Tests
         {
             BaseDatos.Ejecutar(Easy, "DELETE FROM sucursal WHERE sucursal='T30'");
             BaseDatos.Ejecutar(Easy, "INSERT INTO sucursal (sucursal, nombre) VALUES ('T30','SUCURSAL T30')");
-            BaseDatos.Ejecutar(Easy, "DELETE FROM oficina WHERE sucursal='T30'");
-            BaseDatos.Ejecutar(Easy, "INSERT INTO oficina (compania, sucursal, oficina, nombre, estado) VALUES ('002','T30','301','FARMACIA 301','A'), ('002','T30','309','CERRADA 309','I')");
+            BaseDatos.Ejecutar(Easy, "INSERT INTO oficina (compania, sucursal, oficina, nombre, estado) VALUES ('002','T30','T31','FARMACIA T31','A'), ('002','T30','T39','CERRADA T39','I')");
             BaseDatos.Ejecutar(Easy, "DELETE FROM tbl_zona WHERE zona='T3'");
             BaseDatos.Ejecutar(Easy, "INSERT INTO tbl_zona (zona, descripcion) VALUES ('T3','ZONA T30')");
             BaseDatos.Ejecutar(Easy, "DELETE FROM tbl_ciudad WHERE ciudad='T30'");

@@ -46,10 +46,8 @@ namespace PuntoVenta.Tests
         [Fact]
         public void OficinasParametrizacion_MarcaLasNuevas()
         {
-            BaseDatos.Ejecutar("EasyGestionEmpresarial", "DELETE FROM oficina WHERE sucursal='T01'");
-            BaseDatos.Ejecutar("EasyGestionEmpresarial", "INSERT INTO oficina (compania, sucursal, oficina, nombre, estado) VALUES ('002','T01','101','Centro','A'), ('002','T01','102','Norte','A')");
-            BaseDatos.Ejecutar(Seguridad, "DELETE FROM Oficina_Parametrizacion WHERE sucursal='T01'");
-            BaseDatos.Ejecutar(Seguridad, "INSERT INTO Oficina_Parametrizacion (sucursal, oficina, horaini, horafin, saltos, estado) VALUES ('T01','101','08:00','20:00',2,1)");
+            BaseDatos.Ejecutar("EasyGestionEmpresarial", "INSERT INTO oficina (compania, sucursal, oficina, nombre, estado) VALUES ('002','T01','T11','Centro','A'), ('002','T01','T12','Norte','A')");
+            BaseDatos.Ejecutar(Seguridad, "INSERT INTO Oficina_Parametrizacion (sucursal, oficina, horaini, horafin, saltos, estado) VALUES ('T01','T11','08:00','20:00',2,1)");
 
             DataTable oficinas = Datos().ObtenerOFICINASPARAMETRIZACION("WHERE o.sucursal='T01' ORDER BY o.oficina");
             Assert.Equal(2, oficinas.Rows.Count);

@@ -75,9 +75,9 @@ namespace PuntoVenta.Tests
         public void FacturaDet_LoQueQuedaPorDevolverEnEnterosYFracciones()
         {
             Articulo();
-            Factura(Easy, "002-T04-0000011", "F", "0000011", "2024-04-01", null, null);
+            Factura(Easy, "002-T04-0000011", "F", "0000011", "2023-04-01", null, null);
             Linea("002-T04-0000011", "F", "0000011", 3, 75, "3+1");
-            Factura(Easy, "002-T04-0000012", "D", "0000012", "2024-04-02", "0000011", "002-T04-0000011");
+            Factura(Easy, "002-T04-0000012", "D", "0000012", "2023-04-02", "0000011", "002-T04-0000011");
             Linea("002-T04-0000012", "D", "0000012", 5, 0, "0");
 
             DataTable lineas = new LN_EASY().SacarFacturaDet("002-T04-0000011");

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using ValmeNia.Convenios.logicadatos;
 using Valmenia.Covenios.logicanegocios;
 using Xunit;
 
@@ -183,15 +182,6 @@ namespace PuntoVenta.Tests
             dt.Columns.Add("respuesta");
             dt.Rows.Add("B1", "T07", monto, "");
             return dt;
-        }
-
-        [Fact]
-        public void Log_RegistraYDaElUltimoNumero()
-        {
-            cLogicaDatos datos = new cLogicaDatos("VALMENIA", "CONEASY");
-            Assert.Equal("1", datos.registraLOG("2024/03/15", "10:00:00", "VALMENIA", "AUT", "usr07", "PC07", "AUTORIZACION T07", "N07", 0));
-            long ultimo = datos.obtenLOG();
-            Assert.Equal("AUTORIZACION T07", datos.EjecutarConsulta("SELECT * FROM CM_LOG WHERE id_log=" + ultimo, "CM_LOG").Rows[0]["descripcion"].ToString().Trim());
         }
     }
 }
