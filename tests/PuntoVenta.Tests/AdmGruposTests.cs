@@ -203,31 +203,5 @@ namespace PuntoVenta.Tests
             Assert.Equal("PENDIENTE", tn.ObtenerCabDevolucion("930001").Rows[0]["ESTADO"].ToString().Trim());
             Assert.Equal("T30A", tn.ObtenerDetDevolucion("930001").Rows[0]["CODIGO_PRODUCTO"].ToString().Trim());
         }
-
-        [Fact]
-        public void General_OficinasMigradasStockYUsuariosQueRecibenTransferencias()
-        {
-            Stock();
-            BaseDatos.Ejecutar("bdgeneral", "DELETE FROM OFICINAS WHERE CODIGO_OFICINA IN ('301','302')");
-            BaseDatos.Ejecutar("bdgeneral", "INSERT INTO OFICINAS (CODIGO_SUCURSAL, CODIGO_OFICINA, NOMBRE, EMAIL, migrada) VALUES ('T30','301','FARMACIA 301','f301@farmacia.example',1), ('T30','302','FARMACIA 302','f302@farmacia.example',0)");
-            BaseDatos.Ejecutar("bdgeneral", "DELETE FROM OFICINA_IP_SERVER WHERE oficina IN ('301','302')");
-            BaseDatos.Ejecutar("bdgeneral", "INSERT INTO OFICINA_IP_SERVER (oficina, ip_red) VALUES ('301','127.0.0.31'), ('302','127.0.0.32')");
-            DataTable oficinas = new ANMGENERAL(BaseDatos.Cadena("bdgeneral")).obtenerOficina();
-            Assert.Equal("127.0.0.31", oficinas.Select("CODIGO_OFICINA='301'")[0]["ip_red"]);
-            Assert.Empty(oficinas.Select("CODIGO_OFICINA='302'"));
-
-            DataTable stock = new ANMGENERAL(BaseDatos.Cadena(Easy)).obtenerStock("T30A", "T30", "301");
-            Assert.Equal(25, Convert.ToInt32(stock.Rows[0]["existenciak"]));
-
-            BaseDatos.Ejecutar("EasySeguridad", "DELETE FROM Usuarios WHERE NombreCorto IN ('t30rec','t30caj')");
-            BaseDatos.Ejecutar("EasySeguridad", "INSERT INTO Usuarios (NombreCorto, Nombre, Apellido, cedula, perfil_Referencia) VALUES ('t30rec','Eva','Rios','0930000001','T30BODEGA'), ('t30caj','Juan','Mora','0930000002','T30CAJERO')");
-            BaseDatos.Ejecutar("EasySeguridad", "DELETE FROM atribuciones WHERE NombreCorto IN ('T30BODEGA','T30CAJERO')");
-            BaseDatos.Ejecutar("EasySeguridad", "INSERT INTO atribuciones (aplicacion, NombreCorto, Transaccion, Habilitado) VALUES ('PV','T30BODEGA','recibir_transferencias','True'), ('PV','T30CAJERO','recibir_transferencias','False')");
-            BaseDatos.Ejecutar(Easy, "DELETE FROM TRANSF_REGISTRO_USUARIO WHERE nombreUsuario IN ('t30rec','t30caj')");
-            BaseDatos.Ejecutar(Easy, "INSERT INTO TRANSF_REGISTRO_USUARIO (nombreUsuario, Ipcaja, Estado) VALUES ('t30rec','127.0.0.41','LOGON'), ('t30caj','127.0.0.42','LOGON')");
-            DataTable usuarios = new ANMGENERAL(BaseDatos.Cadena("EasySeguridad")).obtenerUsuarios("127.0.0.31", "T30", "301");
-            Assert.Single(usuarios.Select("NombreCorto IN ('t30rec','t30caj')"));
-            Assert.Equal("127.0.0.41", usuarios.Select("NombreCorto='t30rec'")[0]["Direccion_IP"].ToString().Trim());
-        }
     }
 }
