@@ -6,3 +6,5 @@ CREATE TABLE OFICINAS (CODIGO_OFICINA varchar(5) NOT NULL, CODIGO_SUCURSAL varch
 CREATE TABLE OFICINA_IP_SERVER (oficina varchar(5) NOT NULL, ip_red varchar(30))
 -- Issue 4 (023): the offices' e-mail.
 ALTER TABLE OFICINAS ADD EMAIL varchar(100);
+-- 037 (issue 8): the offices' mail, that the transfer orders' issues go to.
+ALTER TABLE OFICINAS ADD correo_electronico varchar(100);
