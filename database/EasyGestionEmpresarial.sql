@@ -142,11 +142,10 @@ CREATE TABLE PV_MOVIMIENTOS_ALQUILER (num_mov bigint IDENTITY(1,1) PRIMARY KEY, 
     tipo_mov varchar(20), codigo_producto varchar(20), codigo_barra varchar(50), fecha_movi datetime, UserId varchar(30), unidad_tiempo varchar(20),
     Nro_Documento varchar(20), tipo_documento varchar(5), caja varchar(5), causa varchar(50))
 CREATE TABLE BorrarCargainicialNuevaFarmacia (codigo varchar(20) NOT NULL PRIMARY KEY, TOTAL int, FACTOR int)
--- Issue 4 (001, 004/005, 007/008, 015/023, 022/032, 026, 030/027): branches, zones, cities and warehouses.
+-- Issue 4 (001, 004/005, 007/008, 015/023, 022/032, 026, 030/027): branches, zones and cities.
 CREATE TABLE sucursal (sucursal varchar(3) NOT NULL PRIMARY KEY, nombre varchar(100));
 CREATE TABLE tbl_zona (zona varchar(3) NOT NULL PRIMARY KEY, descripcion varchar(100));
 CREATE TABLE tbl_ciudad (ciudad varchar(5) NOT NULL PRIMARY KEY, descripcion varchar(100), provincia varchar(3));
-CREATE TABLE tbl_bodegas (idbodega varchar(5) NOT NULL PRIMARY KEY, nombre varchar(100), Oficina varchar(3), Compania varchar(3), Sucursal varchar(3));
 -- Issue 4: articles' distribution unit, brands (tbl_marca) and segments (tbl_marcas.marca), bonuses, reserving company.
 ALTER TABLE tbl_articulos ADD unidad_distribucion varchar(10);
 CREATE TABLE tbl_marca (idmarca int NOT NULL PRIMARY KEY, descripcion varchar(100));
@@ -165,7 +164,6 @@ ALTER TABLE tbl_clientes ADD plazo_credito int;
 ALTER TABLE tbl_clientes ADD extension_dias_cartera int;
 CREATE TABLE tbl_clientes_cupos_totales (id_cliente int NOT NULL PRIMARY KEY, monto_autorizado decimal(18,4), monto_utilizado decimal(18,4), monto_sobregiro decimal(18,4), monto_utilizado_relacionado decimal(18,4), fechaactualizacion datetime);
 CREATE TABLE tbl_clientes_cupos_compania (id_cliente int NOT NULL, linea int NOT NULL, monto_autorizado decimal(18,4), monto_utilizado decimal(18,4), monto_sobregiro decimal(18,4), monto_utilizado_relacionado decimal(18,4), fechaactualizacion datetime, PRIMARY KEY (id_cliente, linea));
-CREATE TABLE tbl_lineas (linea int NOT NULL PRIMARY KEY, descripcion varchar(100));
 CREATE TABLE tbl_tipodoc (tipo_doc varchar(5) NOT NULL PRIMARY KEY, descripcion varchar(100));
 CREATE TABLE tbl_autorizaciones (numero_autorizacion bigint NOT NULL PRIMARY KEY, tipo_idcliente char(1), numero_idcliente varchar(13), fecha_ingreso datetime, usuario varchar(30), valor decimal(18,4), referencia varchar(100), fecha_aplicacion datetime, estado varchar(20), bodega varchar(5), solicitante varchar(100));
 CREATE TABLE tbl_esquema_pago (tipo_idcliente char(1), numero_idcliente varchar(13), dias int, forma_pago int, porcentaje decimal(9,4), tipo_aplicacion varchar(5), estado int, id_esquema int IDENTITY(1,1) PRIMARY KEY);
@@ -178,9 +176,6 @@ CREATE TABLE DF_PARAMETROSCAJA (oficina varchar(3) NOT NULL, caja varchar(3) NOT
 CREATE TABLE DF_PARAMETROSCOMPANIA (Compania varchar(3) NOT NULL, oficina varchar(3) NOT NULL, mid varchar(12), fecha_vigencia datetime);
 CREATE TABLE DF_RESPUESTAS (codigo_respuesta varchar(2) NOT NULL PRIMARY KEY, mensaje varchar(100));
 CREATE TABLE DF_TRAMAS (transaccion varchar(1), longitud varchar(2), numero_tarjeta varchar(20), fecha_caducidad varchar(4), valor varchar(12), fecha_transaccion varchar(4), hora_transaccion varchar(6), codigo_local varchar(3), codigo_caja varchar(3), tipo_credito varchar(2), numero_meses varchar(2), numero_autorizacion varchar(6), numero_auditoria varchar(6), codigo_respuesta varchar(2), terminal_id varchar(8), longitud_trackII varchar(2), trackII varchar(100), iva varchar(12), lote varchar(6), interes varchar(12), cvv varchar(4), trackI varchar(100), banco varchar(50), emisor varchar(50), total varchar(12), mensaje_promocional varchar(200));
--- Issue 4 (015/023, 026): transfer orders ("pedido puntual") and the service that gives their type.
-CREATE TABLE tbl_ordencompra (numero_orden_compra varchar(20) NOT NULL, compania varchar(3) NOT NULL, tipo varchar(20) NOT NULL, estado varchar(20), oficina_org varchar(3) NOT NULL, idbodega_org varchar(3) NOT NULL, PRIMARY KEY (numero_orden_compra, compania, tipo, oficina_org, idbodega_org));
-CREATE TABLE tbl_ordencompra_detalle (id_orden_compra_detalle bigint NOT NULL PRIMARY KEY, numero_orden_compra varchar(20), compania varchar(3), tipo varchar(20), codigo_producto varchar(20), cantidad_enviada int, oficina_org varchar(3), idbodega_org varchar(3));
 -- Issue 4 (030/027): transfers between pharmacies: groups of offices, the transfers an office sends, the requests it
 -- receives (keyed by the transfer and the office of origin); stores' returns.
 CREATE TABLE TRANSF_GRUPO (IDGRUPO int NOT NULL PRIMARY KEY, NOMBRE varchar(100), ESTADO varchar(10));

@@ -14,7 +14,7 @@ namespace PuntoVenta.Tests
         static void Orden()
         {
             BaseDatos.Ejecutar(Easy, "DELETE FROM tbl_ordencompra_detalle WHERE tipo='T15'");
-            BaseDatos.Ejecutar(Easy, "INSERT INTO tbl_ordencompra_detalle (id_orden_compra_detalle, numero_orden_compra, compania, tipo, codigo_producto, cantidad_enviada) VALUES (91501,'915','002','T15','T15A',4), (91502,'915','002','T15','T15B',0)");
+            BaseDatos.Ejecutar(Easy, "INSERT INTO tbl_ordencompra_detalle (numero_orden_compra, compania, tipo, codigo_producto, cantidad_enviada) VALUES ('915','002','T15','T15A',4), ('915','002','T15','T15B',0)");
             BaseDatos.Ejecutar(Easy, "DELETE FROM tbl_articulos WHERE codigo IN ('T15A','T15B')");
             BaseDatos.Ejecutar(Easy, "INSERT INTO tbl_articulos (codigo, compania, descripcion, valor_POS, unidad_POS, unidad_proveedor, valor_proveedor, pvp, iva, idmarca, marca, es_psicotropico, fecha_ingreso, fecha_modificacion) VALUES "
                 + "('T15A','002','AMOXICILINA T15',10,'T5U','T5C',100,3.5,0,915,915,'N',@p0,@p0), ('T15B','002','IBUPROFENO T15',20,'T5U','T5C',200,1.5,1,915,915,'N',@p0,@p0)", new DateTime(2024, 1, 5));

@@ -25,8 +25,8 @@ namespace PuntoVenta.Tests
             DataTable cab = datos.sacarPedidoPuntualnumero("0");
             DataTable det = datos.sacarPedidoPuntualDetalle("0");
             cab.Rows.Add(Fila(cab, "926001", "T26"));
-            det.Rows.Add(Fila(det, "926001", "T26A", 91));
-            det.Rows.Add(Fila(det, "926001", "T26B", 92));
+            det.Rows.Add(Fila(det, "926001", "T26A"));
+            det.Rows.Add(Fila(det, "926001", "T26B"));
             Assert.True(datos.grabarPedidosValravioValdaLor(cab, det));
             Assert.Single(Datos().sacarPedidoPuntualnumero("926001").Rows);
             Assert.Equal(2, Datos().sacarPedidoPuntualDetalle("926001").Rows.Count);
@@ -34,7 +34,7 @@ namespace PuntoVenta.Tests
             DataSet ds = new DataSet();
             DataTable cab2 = cab.Clone(), det2 = det.Clone();
             cab2.Rows.Add(Fila(cab2, "926002", "T26"));
-            det2.Rows.Add(Fila(det2, "926002", "T26A", 93));
+            det2.Rows.Add(Fila(det2, "926002", "T26A"));
             ds.Tables.Add(cab2);
             ds.Tables.Add(det2);
             Assert.True(Datos().grabarPedidosValravioValdaLor(ds));
@@ -55,10 +55,9 @@ namespace PuntoVenta.Tests
             return f;
         }
 
-        static DataRow Fila(DataTable t, string numero, string codigo, int id)
+        static DataRow Fila(DataTable t, string numero, string codigo)
         {
             DataRow f = t.NewRow();
-            f["id_orden_compra_detalle"] = id + 926000;
             f["numero_orden_compra"] = numero;
             f["compania"] = "002";
             f["tipo"] = "TM";
@@ -77,9 +76,9 @@ namespace PuntoVenta.Tests
             BaseDatos.Ejecutar(Easy, "DELETE FROM tbl_ordencompra WHERE tipo IN ('T26','T27')");
             BaseDatos.Ejecutar(Easy, "INSERT INTO tbl_ordencompra (numero_orden_compra, compania, tipo, estado, oficina_org, idbodega_org) VALUES ('12','002','T26','P','T26','T26'), ('5','002','T26','P','T26','T26'), ('500','002','T27','P','T26','T26')");
             Assert.Equal(13, Datos().sacarUltimoIdPedidoPuntualAUT());
-            BaseDatos.Ejecutar(Easy, "DELETE FROM tbl_ordencompra_detalle WHERE id_orden_compra_detalle=926999");
-            BaseDatos.Ejecutar(Easy, "INSERT INTO tbl_ordencompra_detalle (id_orden_compra_detalle, numero_orden_compra, compania, tipo, codigo_producto, cantidad_enviada) VALUES (926999,'12','002','T26','T26A',1)");
-            Assert.True(Datos().sacarUltimoIdPedidoPuntualDetalle() > 926999);
+            BaseDatos.Ejecutar(Easy, "INSERT INTO tbl_ordencompra_detalle (numero_orden_compra, compania, tipo, codigo_producto, cantidad_enviada) VALUES ('12','002','T26','T26A',1)");
+            long ultimo = Convert.ToInt64(BaseDatos.Consultar(Easy, "SELECT MAX(id_orden_compra_detalle) FROM tbl_ordencompra_detalle").Rows[0][0]);
+            Assert.Equal(ultimo + 1, Datos().sacarUltimoIdPedidoPuntualDetalle());
         }
 
         [Fact]
