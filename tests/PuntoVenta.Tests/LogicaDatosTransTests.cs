@@ -25,8 +25,8 @@ namespace PuntoVenta.Tests
             DataTable cab = datos.sacarPedidoPuntualnumero("0");
             DataTable det = datos.sacarPedidoPuntualDetalle("0");
             cab.Rows.Add(Fila(cab, "926001", "T26"));
-            det.Rows.Add(Fila(det, "926001", "T26A"));
-            det.Rows.Add(Fila(det, "926001", "T26B"));
+            det.Rows.Add(Detalle(det, "926001", "T26A"));
+            det.Rows.Add(Detalle(det, "926001", "T26B"));
             Assert.True(datos.grabarPedidosValravioValdaLor(cab, det));
             Assert.Single(Datos().sacarPedidoPuntualnumero("926001").Rows);
             Assert.Equal(2, Datos().sacarPedidoPuntualDetalle("926001").Rows.Count);
@@ -34,7 +34,7 @@ namespace PuntoVenta.Tests
             DataSet ds = new DataSet();
             DataTable cab2 = cab.Clone(), det2 = det.Clone();
             cab2.Rows.Add(Fila(cab2, "926002", "T26"));
-            det2.Rows.Add(Fila(det2, "926002", "T26A"));
+            det2.Rows.Add(Detalle(det2, "926002", "T26A"));
             ds.Tables.Add(cab2);
             ds.Tables.Add(det2);
             Assert.True(Datos().grabarPedidosValravioValdaLor(ds));
@@ -55,7 +55,7 @@ namespace PuntoVenta.Tests
             return f;
         }
 
-        static DataRow Fila(DataTable t, string numero, string codigo)
+        static DataRow Detalle(DataTable t, string numero, string codigo)
         {
             DataRow f = t.NewRow();
             f["numero_orden_compra"] = numero;
