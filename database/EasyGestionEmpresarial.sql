@@ -142,6 +142,48 @@ CREATE TABLE PV_MOVIMIENTOS_ALQUILER (num_mov bigint IDENTITY(1,1) PRIMARY KEY, 
     tipo_mov varchar(20), codigo_producto varchar(20), codigo_barra varchar(50), fecha_movi datetime, UserId varchar(30), unidad_tiempo varchar(20),
     Nro_Documento varchar(20), tipo_documento varchar(5), caja varchar(5), causa varchar(50))
 CREATE TABLE BorrarCargainicialNuevaFarmacia (codigo varchar(20) NOT NULL PRIMARY KEY, TOTAL int, FACTOR int)
+-- Issue 4 (001, 004/005, 007/008, 015/023, 022/032, 026, 030/027): branches, zones and cities.
+CREATE TABLE sucursal (sucursal varchar(3) NOT NULL PRIMARY KEY, nombre varchar(100));
+CREATE TABLE tbl_zona (zona varchar(3) NOT NULL PRIMARY KEY, descripcion varchar(100));
+CREATE TABLE tbl_ciudad (ciudad varchar(5) NOT NULL PRIMARY KEY, descripcion varchar(100), provincia varchar(3));
+-- Issue 4: articles' distribution unit, brands (tbl_marca) and segments (tbl_marcas.marca), bonuses, reserving company.
+ALTER TABLE tbl_articulos ADD unidad_distribucion varchar(10);
+CREATE TABLE tbl_marca (idmarca int NOT NULL PRIMARY KEY, descripcion varchar(100));
+ALTER TABLE tbl_marcas ADD marca int;
+CREATE TABLE com_bonificaciones (codigo varchar(20) NOT NULL, nivel_bonificacion varchar(5) NOT NULL, cantidad_minima decimal(18,4), bonificacion decimal(18,4), PRIMARY KEY (codigo, nivel_bonificacion));
+ALTER TABLE pv_articulos_reservados ADD compania varchar(5);
+-- Issue 4 (004/005): an invoice's note and withholding, the archive of invoices, the types of customer returns.
+ALTER TABLE tbl_maestrofact ADD numero_nota varchar(20);
+ALTER TABLE tbl_maestrofact ADD retencion varchar(20);
+CREATE TABLE tbl_tipodevclientes (tipo varchar(5) NOT NULL PRIMARY KEY, descripcion varchar(100));
+-- Issue 4 (007/008): corporate credit: clients and their limits, authorisations (11 columns in this order), payment
+-- schemes (their number last), receivables and gift vouchers.
+ALTER TABLE tbl_clientes ADD cupo_credito decimal(18,4);
+ALTER TABLE tbl_clientes ADD saldo_actual decimal(18,4);
+ALTER TABLE tbl_clientes ADD plazo_credito int;
+ALTER TABLE tbl_clientes ADD extension_dias_cartera int;
+CREATE TABLE tbl_clientes_cupos_totales (id_cliente int NOT NULL PRIMARY KEY, monto_autorizado decimal(18,4), monto_utilizado decimal(18,4), monto_sobregiro decimal(18,4), monto_utilizado_relacionado decimal(18,4), fechaactualizacion datetime);
+CREATE TABLE tbl_clientes_cupos_compania (id_cliente int NOT NULL, linea int NOT NULL, monto_autorizado decimal(18,4), monto_utilizado decimal(18,4), monto_sobregiro decimal(18,4), monto_utilizado_relacionado decimal(18,4), fechaactualizacion datetime, PRIMARY KEY (id_cliente, linea));
+CREATE TABLE tbl_tipodoc (tipo_doc varchar(5) NOT NULL PRIMARY KEY, descripcion varchar(100));
+CREATE TABLE tbl_autorizaciones (numero_autorizacion bigint NOT NULL PRIMARY KEY, tipo_idcliente char(1), numero_idcliente varchar(13), fecha_ingreso datetime, usuario varchar(30), valor decimal(18,4), referencia varchar(100), fecha_aplicacion datetime, estado varchar(20), bodega varchar(5), solicitante varchar(100));
+CREATE TABLE tbl_esquema_pago (tipo_idcliente char(1), numero_idcliente varchar(13), dias int, forma_pago int, porcentaje decimal(9,4), tipo_aplicacion varchar(5), estado int, id_esquema int IDENTITY(1,1) PRIMARY KEY);
+CREATE TABLE tbl_cxcobrar (tipo_idcliente char(1), numero_idcliente varchar(13), numero_factura_origen varchar(20), fecha_documento datetime, fecha_apagar datetime, valor_apagar decimal(18,4), estado char(1), tipo_documento_origen char(1), tipo_pago_origen char(1));
+CREATE TABLE bon_cabecera (cod_bono_cab varchar(10) NOT NULL PRIMARY KEY, descripcion varchar(100));
+CREATE TABLE bon_detalle (cod_bono_cab varchar(10) NOT NULL, cod_bono varchar(20) NOT NULL, valor_bono decimal(18,4), saldo_bono decimal(18,4), estado varchar(20), PRIMARY KEY (cod_bono_cab, cod_bono));
+CREATE TABLE bon_kardex_bono (cod_bono_cab varchar(10) NOT NULL, cod_bono varchar(20) NOT NULL, cod_movimiento bigint NOT NULL, sec_movimiento int IDENTITY(1,1), compania varchar(3), sucursal varchar(3), oficina varchar(3), bodega varchar(5), serie_factura varchar(30), monto decimal(18,4), saldo decimal(18,4), usuario varchar(30), fecha_registro datetime, referencia varchar(100), estado varchar(20), PRIMARY KEY (cod_bono_cab, cod_bono, cod_movimiento));
+-- Issue 4 (022/032): the card terminal's settings, answers and frames (DF_TRAMAS in this column order).
+CREATE TABLE DF_PARAMETROSCAJA (oficina varchar(3) NOT NULL, caja varchar(3) NOT NULL, tid varchar(8), pca_ip_pinpad varchar(30), PRIMARY KEY (oficina, caja));
+CREATE TABLE DF_PARAMETROSCOMPANIA (Compania varchar(3) NOT NULL, oficina varchar(3) NOT NULL, mid varchar(12), fecha_vigencia datetime);
+CREATE TABLE DF_RESPUESTAS (codigo_respuesta varchar(2) NOT NULL PRIMARY KEY, mensaje varchar(100));
+CREATE TABLE DF_TRAMAS (transaccion varchar(1), longitud varchar(2), numero_tarjeta varchar(20), fecha_caducidad varchar(4), valor varchar(12), fecha_transaccion varchar(4), hora_transaccion varchar(6), codigo_local varchar(3), codigo_caja varchar(3), tipo_credito varchar(2), numero_meses varchar(2), numero_autorizacion varchar(6), numero_auditoria varchar(6), codigo_respuesta varchar(2), terminal_id varchar(8), longitud_trackII varchar(2), trackII varchar(100), iva varchar(12), lote varchar(6), interes varchar(12), cvv varchar(4), trackI varchar(100), banco varchar(50), emisor varchar(50), total varchar(12), mensaje_promocional varchar(200));
+-- Issue 4 (030/027): transfers between pharmacies: groups of offices, the transfers an office sends, the requests it
+-- receives (keyed by the transfer and the office of origin); stores' returns.
+CREATE TABLE TRANSF_GRUPO (IDGRUPO int NOT NULL PRIMARY KEY, NOMBRE varchar(100), ESTADO varchar(10));
+CREATE TABLE TRANSF_GRUPO_FARMACIAS (IDGRUPOFARMACIA int NOT NULL PRIMARY KEY, IDGRUPO int, SUCURSAL varchar(3), OFICINA varchar(3), ESTADO varchar(10), tgf_es_hub bit, tgf_aplica_motorizado bit);
+CREATE TABLE TRANSF_TRANSFERENCIASCAB (IDTRANSFERENCIA int NOT NULL PRIMARY KEY, COMPANIA varchar(3), SUCURSAL varchar(3), OFICINA varchar(3), SUCURSAL_DESTINO varchar(3), OFICINA_DESTINO varchar(3), USUARIO_PETICION varchar(30), USUARIO_RECEPCION varchar(30), FECHA_CREACION datetime, FECHA_MODIFICACION datetime, USUARIO_MODIFICACION varchar(30), ESTADO varchar(20), IP_SERVER_DESTINO varchar(30), MOTIVO varchar(200), ESTADO_MENSAJE char(1), ESTADO_MENSAJE_ENTREGA char(1), CONFIRMADO char(1), NUMERO_MOVIMIENTO varchar(20), tmc_guia_remision varchar(20), tmc_serie_guia_remision varchar(30));
+CREATE TABLE TRANSF_TRANSFERENCIASDET (IDTRANSFERENCIA int NOT NULL, CODIGO_ARTICULO varchar(20) NOT NULL, CANTIDAD_ENTERO int, CANTIDAD_UNIDAD int, VALOR_POS int, ESTADO varchar(20), PRIMARY KEY (IDTRANSFERENCIA, CODIGO_ARTICULO));
+CREATE TABLE TRANSF_PETICIONES (IDTRANSFERENCIA int NOT NULL, COMPANIA varchar(3), SUCURSAL varchar(3) NOT NULL, OFICINA varchar(3) NOT NULL, USUARIO_PETICION varchar(30), USUARIO_RECEPCION varchar(30), ESTADO varchar(20), FECHA datetime, IP_SERVER_ORIGEN varchar(30), IP_CAJA varchar(30), COMPROBANTE varchar(30), SUCURSAL_DESTINO varchar(3), OFICINA_DESTINO varchar(3), RETIRA_DESTINO bit, NUMERO_MOVIMIENTO varchar(20), MOTIVO varchar(200), USUARIO_MODIFICACION varchar(30), seriefactura varchar(30), PRIMARY KEY (IDTRANSFERENCIA, SUCURSAL, OFICINA));
+CREATE TABLE PV_TransferenciaPeticiones_Det (IDTRANSFERENCIA int NOT NULL, SUCURSAL varchar(3) NOT NULL, OFICINA varchar(3) NOT NULL, CODIGO_ARTICULO varchar(20) NOT NULL, CANTIDAD_ENTERO int, CANTIDAD_UNIDAD int, VALOR_POS int, ESTADO varchar(20), PRIMARY KEY (IDTRANSFERENCIA, SUCURSAL, OFICINA, CODIGO_ARTICULO));
 -- 021/024/036 kardex (issue 5): movement headers and lines, stock by warehouse, movement types and causes.
 CREATE TABLE tbl_maestromovinvent (compania varchar(5) NOT NULL, sucursal varchar(5) NOT NULL, oficina varchar(5) NOT NULL, tipo_mov varchar(20) NOT NULL,
     num_mov bigint NOT NULL, fecha_mov datetime, tx_referencia varchar(200), tipo_idcliente varchar(5), numero_idcliente varchar(20), tipo_documento varchar(5),
