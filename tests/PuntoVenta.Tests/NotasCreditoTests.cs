@@ -107,5 +107,19 @@ namespace PuntoVenta.Tests
             Assert.Equal("MF61", local.Rows.Cast<DataRow>().Single()["CODIGO_ARTICULO"]);
             Assert.Equal("001-T61-9", matriz.Rows.Cast<DataRow>().Single()["NUMERO_FACTURA_CANJE"]);
         }
+        [Fact]
+        public void FacturaPorRevertirConLoQueYaDevolvieronSusNotas()
+        {
+            BaseDatos.Ejecutar(Db, "DELETE FROM tbl_maestrofact WHERE Oficina = 'T61'");
+            BaseDatos.Ejecutar(Db, "INSERT INTO tbl_maestrofact (Serie_Factura, tipo_documento, Oficina, estatus, subtotal, subtotal_noiva, ValorIva, totalfactura, NombreTransporte) VALUES "
+                + "('001-T61-3', 'F', 'T61', 'A', 100, 10, 12, 122, NULL), ('001-T61-4', 'N', 'T61', 'A', 30, 0, 3.6, 33.6, '001-T61-3'), "
+                + "('001-T61-5', 'N', 'T61', 'A', 20, 10, 2.4, 32.4, '001-T61-3'), ('001-T61-6', 'F', 'T61', 'X', 50, 0, 6, 56, NULL)");
+            LN_NotasCredito notas = NotasCredito();
+
+            Assert.Single(notas.SacarFacturaCab("F", "001-T61-3").Rows);
+            Assert.Empty(notas.SacarFacturaCab("F", "001-T61-6").Rows);
+            DataRow saldo = Assert.Single(notas.SacarTotalesFactura("001-T61-3").Rows.Cast<DataRow>());
+            Assert.Equal(new[] { 50m, 0m, 6m, 56m }, new[] { "total12", "total0", "iva", "totalfactura" }.Select(c => Convert.ToDecimal(saldo[c])));
+        }
     }
 }
