@@ -19,7 +19,7 @@ CREATE TABLE tbl_movinvent (compania varchar(5), sucursal varchar(5), oficina va
     codigo_producto varchar(20), secuencial int, fecha_mov datetime, cantidad int, precio decimal(18,4), tx_referencia varchar(100), moneda varchar(5),
     estacionid int, userid varchar(30), fechaingreso datetime, fob decimal(18,4), flete decimal(18,4), otros_costos_importacion decimal(18,4),
     costo_importacion_unitario decimal(18,4), idbodegadestino varchar(5), saldoexistencias int, costopromedio decimal(18,4),
-    otros_gastos_nacionalizacion decimal(18,4), NumeroSecuencialMovimiento bigint, iva_unitario decimal(18,4), Cantidad_Total int, Estado varchar(10),
+    otros_gastos_nacionalizacion decimal(18,4), NumeroSecuencialMovimiento bigint IDENTITY, iva_unitario decimal(18,4), Cantidad_Total int, Estado varchar(10),
     ice_unitario decimal(18,4), serie_factura varchar(30), tipo_causa varchar(5), entero int, fraccion int, costo_inv decimal(18,4),
     costo_total decimal(18,4), costo_unitario decimal(18,4))
 
@@ -62,11 +62,11 @@ CREATE TABLE tbl_parametrizacion_especial_detalle (id_param bigint NOT NULL, idb
 -- distributor orders, agreements, the settings table and the reprint store of the dispensing receipts.
 CREATE TABLE PV_APERTURACAJA (IDAPERTURACAJA bigint NOT NULL PRIMARY KEY, SUCURSAL varchar(5), OFICINA varchar(5), CODCAJAREG int, TIPO varchar(30),
     ESTADO varchar(10), USUARIOCREACION varchar(30), FECHA_APERTURA datetime, FECHAHORACERRADA datetime, VALORAPERTURA decimal(18,2))
-CREATE TABLE md_TRAMAS (secuencial varchar(10) NOT NULL, mid varchar(20) NOT NULL, tid varchar(10) NOT NULL, lote varchar(10), fecha_tx varchar(10),
+CREATE TABLE md_TRAMAS (secuencial int NOT NULL, mid varchar(20) NOT NULL, tid varchar(10) NOT NULL, lote varchar(10), fecha_tx varchar(10),
     numero_tarjeta varchar(30), autorizacion varchar(10), codigo_respuesta varchar(5), respuesta varchar(100), tipo_credito varchar(5), tipo_tx varchar(5),
     grupo_tarjeta varchar(10), red_adquiriente varchar(10), interes varchar(20), comision varchar(20), terminal varchar(10), tram_estado_anulado varchar(5),
-    tram_origen varchar(10), PRIMARY KEY (secuencial, mid, tid))
-CREATE TABLE par.tbl_par_CodigoTarjetaRegalo_cab (ctr_id varchar(20) NOT NULL PRIMARY KEY, ctr_descripcion varchar(200), ctr_cantidad int, ctr_fecha datetime)
+    tram_origen int, PRIMARY KEY (secuencial, mid, tid))
+CREATE TABLE par.tbl_par_CodigoTarjetaRegalo_cab (ctr_id bigint NOT NULL PRIMARY KEY, ctr_descripcion varchar(200), ctr_cantidad int, ctr_fecha datetime)
 CREATE TABLE PV_PedidoCalravex_Cab (numero_pedido bigint NOT NULL PRIMARY KEY, oficina varchar(5), numero_idcliente varchar(20), fecha_pedido datetime,
     total decimal(18,2), estado varchar(20))
 CREATE TABLE tbl_tablas (id_tabla varchar(30) NOT NULL, cx_argumento varchar(50) NOT NULL, tx_descripcion varchar(500), PRIMARY KEY (id_tabla, cx_argumento))
@@ -218,7 +218,7 @@ CREATE TABLE PLAN_DESCUENTODET (ID_PLAN bigint NOT NULL, ID_ITEM int NOT NULL, S
     PRIMARY KEY (ID_PLAN, ID_ITEM, SUCURSAL, OFICINA))
 -- 021 gift cards (issue 5): batches of card codes.
 ALTER TABLE par.tbl_par_CodigoTarjetaRegalo_cab ADD ctr_usuario varchar(30)
-CREATE TABLE par.tbl_par_CodigoTarjetaRegalo_det (ctrd_id varchar(20) NOT NULL, ctrd_numero_tarjeta varchar(30) NOT NULL, ctrd_trackI varchar(100),
+CREATE TABLE par.tbl_par_CodigoTarjetaRegalo_det (ctrd_id bigint NOT NULL, ctrd_numero_tarjeta varchar(30) NOT NULL, ctrd_trackI varchar(100),
     ctrd_trackII varchar(100), ctrd_estado char(1), PRIMARY KEY (ctrd_id, ctrd_numero_tarjeta))
 -- 021 sequences of the application (issue 5), print log, Calravex orders, insurer invoices.
 CREATE TABLE tbl_Ambiente_Secuenciales (nombre_secuencia varchar(50) NOT NULL PRIMARY KEY, secuencia bigint)

@@ -57,14 +57,14 @@ namespace PuntoVenta.Tests
         [Fact]
         public void CodigosDeTarjetasDeRegaloPorDescripcion()
         {
-            BaseDatos.Ejecutar(Db, "DELETE FROM par.tbl_par_CodigoTarjetaRegalo_cab WHERE ctr_id LIKE 'T61%'");
+            BaseDatos.Ejecutar(Db, "DELETE FROM par.tbl_par_CodigoTarjetaRegalo_cab WHERE ctr_id IN (6101, 6102)");
             BaseDatos.Ejecutar(Db, "INSERT INTO par.tbl_par_CodigoTarjetaRegalo_cab (ctr_id, ctr_descripcion, ctr_cantidad, ctr_fecha) VALUES "
-                + "('T61A', 'NAVIDAD T61', 10, @p0), ('T61B', 'MADRES T61', 5, @p0)", new DateTime(2024, 3, 5));
+                + "(6101, 'NAVIDAD T61', 10, @p0), (6102, 'MADRES T61', 5, @p0)", new DateTime(2024, 3, 5));
 
             DataTable codigos = Fachada().TR_BuscarCodigosCabTarjetaRegalo("", "%NAVIDAD T61%", "", "");
 
             Assert.Single(codigos.Rows);
-            Assert.Equal("T61A", codigos.Rows[0]["ctr_id"]);
+            Assert.Equal(6101L, codigos.Rows[0]["ctr_id"]);
             Assert.Equal(10, Convert.ToInt32(codigos.Rows[0]["ctr_cantidad"]));
         }
 
@@ -131,7 +131,7 @@ namespace PuntoVenta.Tests
             BaseDatos.Ejecutar(Db, "INSERT INTO tbl_articulos (codigo, descripcion, clase, UNIDAD_POS, valor_POS) VALUES ('T61ART', 'PARACETAMOL T61', 'T61', 'T61', 10)");
             BaseDatos.Ejecutar(Db, "INSERT INTO tbl_articulos_codigosbarra (codigo, codigo_barra, es_principal, estado) VALUES ('T61ART', '786100000001', 'S', 'A')");
             BaseDatos.Ejecutar(Db, "INSERT INTO TBL_PRECIOS_SUCURSALES (SUCURSAL, COD_ARTICULO, PRECIO_ACT, DSC_APLICADO) VALUES ('T61', 'T61ART', 2.35, 0)");
-            BaseDatos.Ejecutar(Db, "INSERT INTO tbl_movinvent (idbodega, codigo_producto, NumeroSecuencialMovimiento, Cantidad_Total, Estado) VALUES ('T61', 'T61ART', 1, 40, 'ACTIVO'), ('T61', 'T61ART', 2, 25, 'ACTIVO')");
+            BaseDatos.Ejecutar(Db, "INSERT INTO tbl_movinvent (idbodega, codigo_producto, Cantidad_Total, Estado) VALUES ('T61', 'T61ART', 40, 'ACTIVO'), ('T61', 'T61ART', 25, 'ACTIVO')");
 
             DataTable articulo = Fachada().ObtenerArticulo("T61ART", "", "", "T61", "", "T61");
 

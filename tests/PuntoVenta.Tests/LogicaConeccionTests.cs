@@ -31,10 +31,10 @@ namespace PuntoVenta.Tests
                 codigo, "Articulo " + codigo, restringido, virtual_);
         }
 
-        static void Movimiento(string codigo, string oficina, DateTime fecha, long secuencia, int total)
+        static void Movimiento(string codigo, string oficina, DateTime fecha, int total)
         {
-            BaseDatos.Ejecutar("EasyGestionEmpresarial", "INSERT INTO tbl_movinvent (sucursal, oficina, idbodega, codigo_producto, fecha_mov, NumeroSecuencialMovimiento, Cantidad_Total, Estado) VALUES ('S01', @p0, @p0, @p1, @p2, @p3, @p4, 'ACTIVO')",
-                oficina, codigo, fecha, secuencia, total);
+            BaseDatos.Ejecutar("EasyGestionEmpresarial", "INSERT INTO tbl_movinvent (sucursal, oficina, idbodega, codigo_producto, fecha_mov, Cantidad_Total, Estado) VALUES ('S01', @p0, @p0, @p1, @p2, @p3, 'ACTIVO')",
+                oficina, codigo, fecha, total);
         }
 
         [Fact]
@@ -71,11 +71,11 @@ namespace PuntoVenta.Tests
             Articulo("T19I2");
             Articulo("T19I3", restringido: "S");
             Articulo("T19I4", virtual_: "S");
-            Movimiento("T19I1", "I19", new DateTime(2024, 5, 1), 1, 40);
-            Movimiento("T19I1", "I19", new DateTime(2024, 5, 2), 2, 35);
-            Movimiento("T19I2", "I19", new DateTime(2024, 5, 1), 3, 12);
-            Movimiento("T19I3", "I19", new DateTime(2024, 5, 1), 4, 7);
-            Movimiento("T19I4", "I19", new DateTime(2024, 5, 1), 5, 7);
+            Movimiento("T19I1", "I19", new DateTime(2024, 5, 1), 40);
+            Movimiento("T19I1", "I19", new DateTime(2024, 5, 2), 35);
+            Movimiento("T19I2", "I19", new DateTime(2024, 5, 1), 12);
+            Movimiento("T19I3", "I19", new DateTime(2024, 5, 1), 7);
+            Movimiento("T19I4", "I19", new DateTime(2024, 5, 1), 7);
             BaseDatos.Ejecutar("EasyGestionEmpresarial", "INSERT INTO PV_INVENTARIO_PROCESO (id_proceso, estado) VALUES (1901, 'PROCESANDO')");
 
             string r = Conexion().ingresarinvnetariototal("S01", "I19", "I19", "Inventario de prueba", "TOTAL", "bodeguero", "", " ORDER BY k.codigo_producto", "", "2", "1901");

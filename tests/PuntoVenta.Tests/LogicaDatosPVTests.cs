@@ -118,9 +118,9 @@ namespace PuntoVenta.Tests
             BaseDatos.Ejecutar(Db, "INSERT INTO tbl_unidadmedida (idunidadmedida, unidadmedida) VALUES ('U64', 'Caja')");
             BaseDatos.Ejecutar(Db, "INSERT INTO tbl_articulos (compania, codigo, descripcion, clase, UNIDAD_POS, valor_POS, es_psicotropico) VALUES ('01', 'A64', 'Ibuprofeno', 'C64', 'U64', 10, 'N')");
             BaseDatos.Ejecutar(Db, "INSERT INTO tbl_articulos_codigosbarra (codigo, codigo_barra, es_principal, estado) VALUES ('A64', '786064', 'S', 'A')");
-            string mov = "INSERT INTO tbl_movinvent (idbodega, codigo_producto, NumeroSecuencialMovimiento, Cantidad_Total, Estado) VALUES ('B64', 'A64', @p0, @p1, 'ACTIVO')";
-            BaseDatos.Ejecutar(Db, mov, 6401L, 40);
-            BaseDatos.Ejecutar(Db, mov, 6402L, 25);
+            string mov = "INSERT INTO tbl_movinvent (idbodega, codigo_producto, Cantidad_Total, Estado) VALUES ('B64', 'A64', @p0, 'ACTIVO')";
+            BaseDatos.Ejecutar(Db, mov, 40);
+            BaseDatos.Ejecutar(Db, mov, 25);
             BaseDatos.Ejecutar(Db, "INSERT INTO pv_articulos_reservados (codigo, reservado) VALUES ('A64', 3)");
 
             DataTable dt = new LD_Articulos("PUNTOVENTA", "CONPVEASY").ObtenerArticulo("A64", "", "", "B64", "", "02", false);
@@ -157,7 +157,7 @@ namespace PuntoVenta.Tests
         public void TarjetasRegalo_UnLoteNuevoConSusTarjetas()
         {
             LD_TarjetaRegalo ld = new LD_TarjetaRegalo("PUNTOVENTA", "CONPVEASY");
-            string lote = "65";
+            string lote = ld.SecuencialCodigoTarjetasRegalo();
             DataTable cab = new DataTable("par.tbl_par_CodigoTarjetaRegalo_cab"), det = new DataTable("par.tbl_par_CodigoTarjetaRegalo_det");
             foreach (string col in new[] { "ctr_id", "ctr_descripcion", "ctr_cantidad", "ctr_fecha", "ctr_usuario" }) cab.Columns.Add(col);
             foreach (string col in new[] { "ctrd_id", "ctrd_numero_tarjeta", "ctrd_trackI", "ctrd_trackII", "ctrd_estado" }) det.Columns.Add(col);
@@ -169,6 +169,7 @@ namespace PuntoVenta.Tests
 
             Assert.Equal("OK", ld.GrabarDataSet(ds));
 
+            Assert.Equal((long.Parse(lote) + 1).ToString(), ld.SecuencialCodigoTarjetasRegalo());
             DataTable tarjetas = ld.BuscarCodigosDetTarjetaRegalo(lote);
             Assert.Equal(2, tarjetas.Rows.Count);
             Assert.Equal("admin65", tarjetas.Rows[0]["Usuario"]);
@@ -188,16 +189,17 @@ namespace PuntoVenta.Tests
         }
 
         [Fact]
-        public void DataFast_TramaGuardadaSeAnula()
+        public void DataFast_TramaGuardadaAvanzaLaSecuenciaYSeAnula()
         {
             LD_DataFast ld = new LD_DataFast("PUNTOVENTA", "CONPVEASY");
             DataTable trama = ld.ObtenerEstructuraTabla("md_TRAMAS");
             DataRow t = trama.NewRow();
-            t["secuencial"] = "1"; t["terminal"] = "TID67"; t["tid"] = "TID67"; t["mid"] = "MID67"; t["tram_origen"] = 2;
+            t["secuencial"] = ld.ObtenerSiguienteSecuenciaTrama("MID67", "TID67"); t["terminal"] = "TID67"; t["tid"] = "TID67"; t["mid"] = "MID67"; t["tram_origen"] = 2;
             t["autorizacion"] = "AU67"; t["tipo_tx"] = "01"; t["tram_estado_anulado"] = "PENDIENTE";
             trama.Rows.Add(t);
 
             Assert.Equal("OK", ld.Grabar_md_Tramas(trama));
+            Assert.Equal("2", ld.ObtenerSiguienteSecuenciaTrama("MID67", "TID67"));
             Assert.Equal("OK", ld.ModificarEstadoTrama("AU67", "1", "MID67", "TID67", "F671"));
             Assert.Equal("F671", BaseDatos.Consultar(Db, "SELECT tram_estado_anulado FROM md_TRAMAS WHERE mid = 'MID67'").Rows[0][0]);
         }

@@ -51,10 +51,10 @@ namespace PuntoVenta.Tests
             BaseDatos.Ejecutar("EasyGestionEmpresarial", "INSERT INTO tbl_clases (clase, descripcion) VALUES ('T27C', 'Analgesicos')");
             BaseDatos.Ejecutar("EasyGestionEmpresarial", "INSERT INTO tbl_unidadmedida (idunidadmedida, unidadmedida, abreviatura) VALUES ('UN', 'Unidad', 'U')");
             BaseDatos.Ejecutar("EasyGestionEmpresarial", "INSERT INTO tbl_articulos_codigosbarra (codigo, codigo_barra, es_principal, estado, es_caja) VALUES ('T27S', '7861', 'S', 'A', 'N')");
-            string mov = "INSERT INTO tbl_movinvent (idbodega, codigo_producto, NumeroSecuencialMovimiento, Cantidad_Total, Estado) VALUES ('T27', 'T27S', @p0, @p1, @p2)";
-            BaseDatos.Ejecutar("EasyGestionEmpresarial", mov, 2701L, 90, "ACTIVO");
-            BaseDatos.Ejecutar("EasyGestionEmpresarial", mov, 2702L, 127, "ACTIVO");
-            BaseDatos.Ejecutar("EasyGestionEmpresarial", mov, 2703L, 500, "ANULADO");
+            string mov = "INSERT INTO tbl_movinvent (idbodega, codigo_producto, Cantidad_Total, Estado) VALUES ('T27', 'T27S', @p0, @p1)";
+            BaseDatos.Ejecutar("EasyGestionEmpresarial", mov, 90, "ACTIVO");
+            BaseDatos.Ejecutar("EasyGestionEmpresarial", mov, 127, "ACTIVO");
+            BaseDatos.Ejecutar("EasyGestionEmpresarial", mov, 500, "ANULADO");
             BaseDatos.Ejecutar("EasyGestionEmpresarial", "INSERT INTO pv_articulos_reservados (codigo, reservado) VALUES ('T27S', 5)");
 
             DataTable dt = new ADMGENERAL(BaseDatos.Cadena("EasyGestionEmpresarial")).obtenerStock("T27S", "S01", "T27");

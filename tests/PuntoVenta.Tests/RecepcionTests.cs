@@ -11,15 +11,12 @@ namespace PuntoVenta.Tests
     {
         const string Db = "EasyGestionEmpresarial";
 
-        // The kardex lines are found by their movement number (NumeroSecuencialMovimiento), unique in the table.
-        static long movimientos = 500000;
-
         /// <summary>An article of 10 units a box at 5.00 a box, with stock and its last kardex line at the office's warehouse.</summary>
         internal static void Articulo(string codigo, string oficina, long existencias)
         {
             BaseDatos.Ejecutar(Db, "INSERT INTO tbl_articulos (compania, codigo, descripcion, clase, linea, valor_POS, ppp, PVF, existencias, es_psicotropico, es_virtual) VALUES ('01', @p0, 'Paracetamol', 'C1', 1, 10, 5.00, 6.50, @p1, 'N', 'N')", codigo, existencias);
             BaseDatos.Ejecutar(Db, "INSERT INTO tbl_bodegaproducto (compania, sucursal, oficina, idbodega, codigo, existencias, reservados, estado) VALUES ('01', '02', @p0, 'B1', @p1, @p2, 0, 'A')", oficina, codigo, existencias);
-            BaseDatos.Ejecutar(Db, "INSERT INTO tbl_movinvent (compania, sucursal, oficina, idbodega, tipo_mov, num_mov, codigo_producto, secuencial, fecha_mov, cantidad, Cantidad_Total, entero, fraccion, costo_total, costo_unitario, NumeroSecuencialMovimiento, Estado, serie_factura, tipo_causa) VALUES ('01', '02', @p0, 'B1', 'AJUSMAS', 1, @p1, 0, '2024-01-01', @p2, @p2, @p3, 0, @p4, 0.5, @p5, 'ACTIVO', 'INI', 'AJUSMAS')", oficina, codigo, existencias, existencias / 10, existencias * 0.5m, ++movimientos);
+            BaseDatos.Ejecutar(Db, "INSERT INTO tbl_movinvent (compania, sucursal, oficina, idbodega, tipo_mov, num_mov, codigo_producto, secuencial, fecha_mov, cantidad, Cantidad_Total, entero, fraccion, costo_total, costo_unitario, Estado, serie_factura, tipo_causa) VALUES ('01', '02', @p0, 'B1', 'AJUSMAS', 1, @p1, 0, '2024-01-01', @p2, @p2, @p3, 0, @p4, 0.5, 'ACTIVO', 'INI', 'AJUSMAS')", oficina, codigo, existencias, existencias / 10, existencias * 0.5m);
         }
 
         internal static void TiposDeMovimiento()

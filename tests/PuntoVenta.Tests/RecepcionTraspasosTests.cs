@@ -119,8 +119,8 @@ namespace PuntoVenta.Tests
             // The pharmacy has 5 units, its last kardex line.
             BaseDatos.Ejecutar(Db, "INSERT INTO tbl_bodegaproducto (compania, sucursal, oficina, idbodega, codigo, existencias, reservados, estado) VALUES ('002', '003', 'R14', 'R14', 'R14A', 5, 0, 'A')");
             BaseDatos.Ejecutar(Db, "INSERT INTO tbl_movinvent (compania, sucursal, oficina, idbodega, tipo_mov, num_mov, codigo_producto, secuencial, fecha_mov, cantidad, Cantidad_Total, "
-                + "entero, fraccion, costo_total, costo_unitario, NumeroSecuencialMovimiento, Estado, serie_factura, tipo_causa) VALUES ('002', '003', 'R14', 'R14', 'AJUSMAS', 1, 'R14A', 0, "
-                + "'2024-01-01', 5, 5, 0, 5, 2.5, 0.5, 914201, 'ACTIVO', 'INI', 'AJUSMAS')");
+                + "entero, fraccion, costo_total, costo_unitario, Estado, serie_factura, tipo_causa) VALUES ('002', '003', 'R14', 'R14', 'AJUSMAS', 1, 'R14A', 0, "
+                + "'2024-01-01', 5, 5, 0, 5, 2.5, 0.5, 'ACTIVO', 'INI', 'AJUSMAS')");
             BaseDatos.Ejecutar(Db, "INSERT INTO VIRT_TRASPASOCAB (TR_FOL, TR_TIPOMOV, ID_BODEGA_ORG, ID_BODEGA, TR_FECEM, TR_NOMBODD, TR_NOMBODH, TR_OBS, TR_ESTCONF, TR_CAJA, "
                 + "TR_FUNDA, TR_PACA) VALUES (9142, 'TA', '001', 'R14', @p0, 'BODEGA MATRIZ', 'FARMACIA R14', 'REPOSICION', 'D', 1, 0, 0)", DateTime.Today);
             BaseDatos.Ejecutar(Db, "INSERT INTO VIRT_TRASPASODET (TRD_CODL, TR_FOL, TR_TIPOMOV, ID_BODEGA_ORG, PR_COD, TRD_CANF, TRD_CANFF, PVP, PVF) "

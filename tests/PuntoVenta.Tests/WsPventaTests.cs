@@ -66,10 +66,10 @@ namespace PuntoVenta.Tests
         [Fact]
         public void Kardex_ElUltimoMovimientoDeCadaArticuloEnLaBodega()
         {
-            string ins = "INSERT INTO tbl_movinvent (compania, sucursal, oficina, idbodega, tipo_mov, codigo_producto, fecha_mov, cantidad, saldoexistencias, NumeroSecuencialMovimiento, Estado) VALUES ('T9', 'T9', 'T91', 'T9', 'EN', @p0, @p1, @p2, @p3, @p4, 'ACTIVO')";
-            BaseDatos.Ejecutar("EasyGestionEmpresarial", ins, "T9K", new DateTime(2024, 3, 1), 10, 10, 9001);
-            BaseDatos.Ejecutar("EasyGestionEmpresarial", ins, "T9K", new DateTime(2024, 3, 2), -4, 6, 9002);
-            BaseDatos.Ejecutar("EasyGestionEmpresarial", ins, "T9L", new DateTime(2024, 3, 1), 7, 7, 9003);
+            string ins = "INSERT INTO tbl_movinvent (compania, sucursal, oficina, idbodega, tipo_mov, codigo_producto, fecha_mov, cantidad, saldoexistencias, Estado) VALUES ('T9', 'T9', 'T91', 'T9', 'EN', @p0, @p1, @p2, @p3, 'ACTIVO')";
+            BaseDatos.Ejecutar("EasyGestionEmpresarial", ins, "T9K", new DateTime(2024, 3, 1), 10, 10);
+            BaseDatos.Ejecutar("EasyGestionEmpresarial", ins, "T9K", new DateTime(2024, 3, 2), -4, 6);
+            BaseDatos.Ejecutar("EasyGestionEmpresarial", ins, "T9L", new DateTime(2024, 3, 1), 7, 7);
 
             DataTable dt = new Kardex("RECEPCION").SacarKardexArt("'T9K','T9L'", "T91", "T9", "T9", "T9");
 
