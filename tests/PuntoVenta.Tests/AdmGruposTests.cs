@@ -80,8 +80,8 @@ namespace PuntoVenta.Tests
             BaseDatos.Ejecutar(Easy, "DELETE FROM tbl_clases WHERE clase='T3'");
             BaseDatos.Ejecutar(Easy, "INSERT INTO tbl_clases (clase, descripcion) VALUES ('T3','CLASE T30')");
             BaseDatos.Ejecutar(Easy, "DELETE FROM tbl_movinvent WHERE codigo_producto='T30A'");
-            BaseDatos.Ejecutar(Easy, "INSERT INTO tbl_movinvent (compania, sucursal, oficina, idbodega, tipo_mov, num_mov, codigo_producto, secuencial, NumeroSecuencialMovimiento, CANTIDAD_TOTAL, Estado) VALUES "
-                + "('002','T30','301','301','E',1,'T30A',1,930001,50,'ACTIVO'), ('002','T30','301','301','S',2,'T30A',1,930002,35,'ACTIVO'), ('002','T30','302','302','E',3,'T30A',1,930003,99,'ACTIVO')");
+            BaseDatos.Ejecutar(Easy, "INSERT INTO tbl_movinvent (compania, sucursal, oficina, idbodega, tipo_mov, num_mov, codigo_producto, secuencial, CANTIDAD_TOTAL, Estado) VALUES "
+                + "('002','T30','301','301','E',1,'T30A',1,50,'ACTIVO'), ('002','T30','301','301','S',2,'T30A',1,35,'ACTIVO'), ('002','T30','302','302','E',3,'T30A',1,99,'ACTIVO')");
             BaseDatos.Ejecutar(Easy, "DELETE FROM pv_articulos_reservados WHERE codigo='T30A'");
             BaseDatos.Ejecutar(Easy, "INSERT INTO pv_articulos_reservados (compania, codigo, reservado) VALUES ('002','T30A',10)");
         }
