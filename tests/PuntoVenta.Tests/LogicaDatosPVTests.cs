@@ -51,6 +51,25 @@ namespace PuntoVenta.Tests
             Assert.Empty(BaseDatos.Consultar(Db, "SELECT 1 FROM tbl_maestromovinvent WHERE oficina = 'O21'").Rows);
         }
         [Fact]
+        public void Venta_ElServicioDeFacturacionLaGuardaConSuKardexYSuStock()
+        {
+            RecepcionTests.TiposDeMovimiento();
+            RecepcionTests.Articulo("V22", "O22", 20);
+            FacturacionTests.FormasDePago();
+            BaseDatos.Ejecutar(Db, "INSERT INTO PV_IPSERVIDOR (ipServidor, ipcomponente, sucursal, oficina) VALUES ('pos22', '127.0.0.1:8082', '02', 'O22')");
+            string resultado = "";
+
+            bool grabada = new LD_Promociones("PUNTOVENTA", "CONPVEASY").guardarAperturaCaja(Venta("O22", 9, "V22", 4, true), new DataSet(), false, "pos22", "N", "10.0.0.22", ref resultado);
+
+            Assert.True(grabada, resultado);
+            Assert.Equal(11.20m, Convert.ToDecimal(BaseDatos.Consultar(Db, "SELECT totalfactura FROM tbl_maestrofact WHERE Serie_Factura = '0722003000000009'").Rows[0][0]));
+            Assert.Single(BaseDatos.Consultar(Db, "SELECT 1 FROM tbl_maestromovinvent WHERE oficina = 'O22' AND tipo_mov = 'F'").Rows);
+            DataTable kardex = BaseDatos.Consultar(Db, "SELECT cantidad, Cantidad_Total FROM tbl_movinvent WHERE codigo_producto = 'V22' AND tipo_mov = 'F'");
+            Assert.Equal(new long[] { 4, 16 }, new[] { Convert.ToInt64(kardex.Rows[0][0]), Convert.ToInt64(kardex.Rows[0][1]) });
+            Assert.Equal(16L, BaseDatos.Consultar(Db, "SELECT existencias FROM tbl_bodegaproducto WHERE codigo = 'V22'").Rows[0][0]);
+            Assert.Equal(16, Convert.ToInt64(BaseDatos.Consultar(Db, "SELECT existencias FROM tbl_articulos WHERE codigo = 'V22'").Rows[0][0]));
+        }
+        [Fact]
         public void Caja_AperturaGuardadaQuedaActivaParaElCajero()
         {
             LD_PuntoVenta pv = new LD_PuntoVenta("PUNTOVENTA", "CONPVEASY");
