@@ -12,6 +12,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Threading;
+using Medianet;
 
 namespace DataFast
 {
@@ -93,48 +94,20 @@ namespace DataFast
             return (peticion.Substring(0, 3) + Enmascarar(pan).PadRight(l).Substring(0, l) + peticion.Substring(3 + l, 36)
                 + autorizacion + peticion.Substring(45 + l, 6) + codigo + peticion.Substring(53 + l, 22 + t2)
                 + hoy.ToString("yyMMdd", CultureInfo.InvariantCulture) + "000000000000"
-                + Marca(pan).PadRight(50) + "DATAFAST".PadRight(50) + valor + texto.PadRight(80)).PadRight(LargoArchivo, ' ');
+                + Tarjeta.Marca(pan).PadRight(50) + "DATAFAST".PadRight(50) + valor + texto.PadRight(80)).PadRight(LargoArchivo, ' ');
         }
 
         static string Revisar(string peticion, int l, DateTime hoy)
         {
-            if (peticion.Length < 97 + l || (peticion[0] != '1' && peticion[0] != '3') || !Digitos(peticion.Substring(1, 2)))
+            if (peticion.Length < 97 + l || (peticion[0] != '1' && peticion[0] != '3') || !Tarjeta.Digitos(peticion.Substring(1, 2)))
                 return "30";
-            if (!Digitos(peticion.Substring(7 + l, 12)) || !Digitos(peticion.Substring(19 + l, 10)) || !Digitos(peticion.Substring(45 + l, 6))
-                || !Digitos(peticion.Substring(61 + l, 2)) || (peticion[0] == '3' && !Digitos(peticion.Substring(39 + l, 6))))
+            if (!Tarjeta.Digitos(peticion.Substring(7 + l, 12)) || !Tarjeta.Digitos(peticion.Substring(19 + l, 10)) || !Tarjeta.Digitos(peticion.Substring(45 + l, 6))
+                || !Tarjeta.Digitos(peticion.Substring(61 + l, 2)) || (peticion[0] == '3' && !Tarjeta.Digitos(peticion.Substring(39 + l, 6))))
                 return "30";
             int t2 = int.Parse(peticion.Substring(61 + l, 2));
-            if (peticion.Length < 97 + l + t2 || !Digitos(peticion.Substring(63 + l + t2, 12)))
+            if (peticion.Length < 97 + l + t2 || !Tarjeta.Digitos(peticion.Substring(63 + l + t2, 12)))
                 return "30";
-            string[] track = peticion.Substring(63 + l, t2).Split('=');
-            if (track.Length != 2 || track[0].Length < 13 || track[0].Length > 19 || !Digitos(track[0]) || track[1].Length < 4 || !Digitos(track[1]))
-                return "30";
-            if (!Luhn(track[0]))
-                return "14";
-            int anio = 2000 + int.Parse(track[1].Substring(0, 2)), mes = int.Parse(track[1].Substring(2, 2));
-            if (mes < 1 || mes > 12)
-                return "30";
-            if (anio < hoy.Year || (anio == hoy.Year && mes < hoy.Month))
-                return "54";
-            return "00";
-        }
-
-        static bool Digitos(string valor)
-        {
-            return valor.Length > 0 && valor.All(char.IsDigit);
-        }
-
-        static bool Luhn(string pan)
-        {
-            int suma = 0;
-            for (int i = 0; i < pan.Length; i++)
-            {
-                int d = pan[pan.Length - 1 - i] - '0';
-                if (i % 2 == 1 && (d *= 2) > 9)
-                    d -= 9;
-                suma += d;
-            }
-            return suma % 10 == 0;
+            return Tarjeta.Revisar(peticion.Substring(63 + l, t2), hoy);
         }
 
         static string Enmascarar(string pan)
@@ -146,19 +119,7 @@ namespace DataFast
         static string NumeroAutorizacion(string peticion)
         {
             int l = Largo(peticion);
-            long n = 29;
-            foreach (char c in peticion.Substring(7 + l, 12) + peticion.Substring(29 + l, 6) + peticion.Substring(45 + l, 6) + peticion.Substring(63 + l, int.Parse(peticion.Substring(61 + l, 2))))
-                n = (n * 31 + c) % 999983;
-            return (n % 900000 + 100000).ToString(CultureInfo.InvariantCulture);
-        }
-
-        static string Marca(string pan)
-        {
-            if (pan.StartsWith("4")) return "VISA";
-            if (pan.StartsWith("34") || pan.StartsWith("37")) return "AMERICAN EXPRESS";
-            if (pan.StartsWith("36") || pan.StartsWith("38")) return "DINERS";
-            if (pan[0] == '5' && pan[1] >= '1' && pan[1] <= '5') return "MASTERCARD";
-            return "TARJETA";
+            return Tarjeta.Autorizacion(peticion.Substring(7 + l, 12) + peticion.Substring(29 + l, 6) + peticion.Substring(45 + l, 6) + peticion.Substring(63 + l, int.Parse(peticion.Substring(61 + l, 2))));
         }
     }
 }

@@ -6,7 +6,6 @@
 // with 30 (format error), a card number that fails the Luhn check with 14, an expired card with 54.
 // Start: mono bin/Medianet.exe [puerto] (8071; DF_PARAMETROSCOMPANIA.ipservidor/puerto point here).
 using System;
-using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -74,73 +73,27 @@ namespace Medianet
             if (codigo != "00")
                 return (tipo + codigo + Texto(codigo).PadRight(20)).PadRight(LargoTrama);
             string pan = Campo(trama, Track2, 37).Split('=')[0];
-            string autorizacion = tipo == "03" ? Campo(trama, Autorizacion, 6) : NumeroAutorizacion(trama);
+            string autorizacion = tipo == "03" ? Campo(trama, Autorizacion, 6) : Tarjeta.Autorizacion(trama.Substring(Tid, 23) + trama.Substring(Secuencial, 6) + trama.Substring(Monto, 12) + trama.Substring(Track2, 37));
             return tipo + codigo + "APROBADA".PadRight(20) + trama.Substring(Secuencial, 20) + autorizacion + new string(' ', 8)
                 + "000000000000" + "000000000000"
                 + ("APROBADA AUT " + autorizacion + " TARJETA XXXX" + pan.Substring(pan.Length - 4)).PadRight(80)
-                + Marca(pan).PadRight(60) + "MEDIANET".PadRight(60) + new string(' ', 14) + trama.Substring(Tid, 8);
+                + Tarjeta.Marca(pan).PadRight(60) + "MEDIANET".PadRight(60) + new string(' ', 14) + trama.Substring(Tid, 8);
         }
 
         static string Revisar(string trama, DateTime hoy)
         {
             if (trama.Length != LargoTrama || !new[] { "01", "02", "03", "04" }.Contains(trama.Substring(TipoTx, 2))
-                || !new[] { Monto, BaseIva, BaseNoIva, Iva }.All(i => Digitos(Campo(trama, i, 12)))
-                || !Digitos(Campo(trama, Secuencial, 6)) || !Digitos(Campo(trama, Hora, 6)) || !Digitos(Campo(trama, Fecha, 8))
-                || !Digitos(Campo(trama, Lote, 6)) || Campo(trama, Tid, 8).Trim() == "" || Campo(trama, Mid, 15).Trim() == ""
-                || (trama.Substring(TipoTx, 2) == "03" && !Digitos(Campo(trama, Autorizacion, 6))))
+                || !new[] { Monto, BaseIva, BaseNoIva, Iva }.All(i => Tarjeta.Digitos(Campo(trama, i, 12)))
+                || !Tarjeta.Digitos(Campo(trama, Secuencial, 6)) || !Tarjeta.Digitos(Campo(trama, Hora, 6)) || !Tarjeta.Digitos(Campo(trama, Fecha, 8))
+                || !Tarjeta.Digitos(Campo(trama, Lote, 6)) || Campo(trama, Tid, 8).Trim() == "" || Campo(trama, Mid, 15).Trim() == ""
+                || (trama.Substring(TipoTx, 2) == "03" && !Tarjeta.Digitos(Campo(trama, Autorizacion, 6))))
                 return "30";
-            string[] track = Campo(trama, Track2, 37).Trim().Split('=');
-            if (track.Length != 2 || track[0].Length < 13 || track[0].Length > 19 || !Digitos(track[0]) || track[1].Length < 4 || !Digitos(track[1].Substring(0, 4)))
-                return "30";
-            if (!Luhn(track[0]))
-                return "14";
-            int anio = 2000 + int.Parse(track[1].Substring(0, 2)), mes = int.Parse(track[1].Substring(2, 2));
-            if (mes < 1 || mes > 12)
-                return "30";
-            if (anio < hoy.Year || (anio == hoy.Year && mes < hoy.Month))
-                return "54";
-            return "00";
+            return Tarjeta.Revisar(Campo(trama, Track2, 37), hoy);
         }
 
         static string Campo(string trama, int inicio, int largo)
         {
             return trama.Substring(inicio, largo);
-        }
-
-        static bool Digitos(string valor)
-        {
-            return valor.Length > 0 && valor.All(char.IsDigit);
-        }
-
-        static bool Luhn(string pan)
-        {
-            int suma = 0;
-            for (int i = 0; i < pan.Length; i++)
-            {
-                int d = pan[pan.Length - 1 - i] - '0';
-                if (i % 2 == 1 && (d *= 2) > 9)
-                    d -= 9;
-                suma += d;
-            }
-            return suma % 10 == 0;
-        }
-
-        /// <summary>Six digits from the terminal, merchant, sequence, amount and card of the frame.</summary>
-        static string NumeroAutorizacion(string trama)
-        {
-            long n = 17;
-            foreach (char c in trama.Substring(Tid, 23) + trama.Substring(Secuencial, 6) + trama.Substring(Monto, 12) + trama.Substring(Track2, 37))
-                n = (n * 31 + c) % 999983;
-            return (n % 900000 + 100000).ToString(CultureInfo.InvariantCulture);
-        }
-
-        static string Marca(string pan)
-        {
-            if (pan.StartsWith("4")) return "VISA";
-            if (pan.StartsWith("34") || pan.StartsWith("37")) return "AMERICAN EXPRESS";
-            if (pan.StartsWith("36") || pan.StartsWith("38")) return "DINERS";
-            if (pan.Length > 1 && pan[0] == '5' && pan[1] >= '1' && pan[1] <= '5') return "MASTERCARD";
-            return "TARJETA";
         }
 
         static string Texto(string codigo)
