@@ -12,8 +12,8 @@ namespace PuntoVenta.Tests
 {
     /// <summary>
     /// 002's card payments with the DataFast terminal (its stand-in stubs/DataFast watches the folder CarpetaDataFast):
-    /// the authorisation and the close's settlement file through FacturacionPV in LOCAL mode as the start makes it,
-    /// and the void from the Anulacion dialog as the start opens it.
+    /// the close's settlement file through FacturacionPV in LOCAL mode as the start makes it, and the void from the
+    /// Anulacion dialog as the start opens it (the payment and its void through FacturacionPV are in DataFastTests).
     /// </summary>
     [Collection("BaseDatos")]
     public class CreditoTests
@@ -38,45 +38,6 @@ namespace PuntoVenta.Tests
         static DataRow[] Tramas(string oficina)
         {
             return BaseDatos.Consultar(Db, "SELECT * FROM DF_TRAMAS WHERE codigo_local = @p0", oficina).Rows.Cast<DataRow>().ToArray();
-        }
-
-        [Fact]
-        public void AutorizacionDelPagoConTarjetaPorLaCarpetaDelTerminal()
-        {
-            Terminal("T62", "TID62001");
-            int auditoria = Convert.ToInt32(BaseDatos.Consultar(Db, "SELECT ISNULL(MAX(numero_auditoria), 0) FROM DF_TRAMAS").Rows[0][0]) + 1;
-            string[] tarjeta = { "%B4111111111111111^PEREZ/JUAN^28121010000000000000?", ";4111111111111111=28121010000000000000?", "" };
-
-            DataTable respuesta = Fachada().Requerimiento_autorizacion("T62", "101", Carpeta, tarjeta, "12.50", "00", "0", "1.34", "123");
-
-            DataRow pago = Assert.Single(respuesta.Rows.Cast<DataRow>());
-            Assert.Matches("^[1-9][0-9]{5}$", pago["numero_autorizacion"].ToString());
-            Assert.Equal(auditoria.ToString().PadLeft(6, '0'), pago["numero_auditoria"]);
-            Assert.Equal("TID62001", pago["tid"]);
-            Assert.Equal("411111XXXXXX1111", pago["numero_tarjeta"]);
-            Assert.Equal("28/12", pago["fecha_caducidad"]);
-            Assert.Equal(12.50m, Convert.ToDecimal(pago["total"]));
-            Assert.Equal("PEREZ/JUAN", pago["nombre_cliente"]);
-            Assert.StartsWith("APROBADA", pago["mensaje"].ToString());
-            // The request and the terminal's answer are both logged, under the same audit number.
-            DataRow[] tramas = Tramas("T62");
-            Assert.Equal(new[] { "000000", pago["numero_autorizacion"] }, tramas.Select(t => t["numero_autorizacion"]).OrderBy(a => a));
-            Assert.All(tramas, t => Assert.Equal(pago["numero_auditoria"], t["numero_auditoria"]));
-            Assert.All(tramas, t => Assert.Equal("000000001250", t["valor"]));
-        }
-
-        [Fact]
-        public void TarjetaRechazadaPorElTerminalMuestraElTextoDeSuRespuesta()
-        {
-            Terminal("T62", "TID62001");
-            BaseDatos.Ejecutar(Db, "DELETE FROM DF_RESPUESTAS WHERE codigo_respuesta = '14'");
-            BaseDatos.Ejecutar(Db, "INSERT INTO DF_RESPUESTAS (codigo_respuesta, mensaje) VALUES ('14', 'TARJETA INVALIDA')");
-            string[] tarjeta = { "%B4111111111111112^PEREZ/JUAN^28121010000000000000?", ";4111111111111112=28121010000000000000?", "" };
-
-            DataTable respuesta = Fachada().Requerimiento_autorizacion("T62", "101", Carpeta, tarjeta, "12.50", "00", "0", "1.34", "123");
-
-            Assert.Equal("TARJETA INVALIDA", Assert.Single(respuesta.Rows.Cast<DataRow>())["error"]);
-            Assert.Contains(Tramas("T62"), t => t["codigo_respuesta"].ToString() == "14");
         }
 
         [Fact]
