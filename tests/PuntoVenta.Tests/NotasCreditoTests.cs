@@ -121,5 +121,17 @@ namespace PuntoVenta.Tests
             DataRow saldo = Assert.Single(notas.SacarTotalesFactura("001-T61-3").Rows.Cast<DataRow>());
             Assert.Equal(new[] { 50m, 0m, 6m, 56m }, new[] { "total12", "total0", "iva", "totalfactura" }.Select(c => Convert.ToDecimal(saldo[c])));
         }
+        [Fact]
+        public void CuposDelClientePorCompaniaYTotales()
+        {
+            BaseDatos.Ejecutar(Db, "DELETE FROM tbl_clientes_cupos_compania WHERE id_cliente IN (6101, 6102)");
+            BaseDatos.Ejecutar(Db, "DELETE FROM tbl_clientes_cupos_totales WHERE id_cliente IN (6101, 6102)");
+            BaseDatos.Ejecutar(Db, "INSERT INTO tbl_clientes_cupos_compania (id_cliente, linea, monto_autorizado, monto_utilizado) VALUES (6101, 1, 300, 120), (6101, 2, 200, 0), (6102, 1, 50, 50)");
+            BaseDatos.Ejecutar(Db, "INSERT INTO tbl_clientes_cupos_totales (id_cliente, monto_autorizado, monto_utilizado) VALUES (6101, 500, 120), (6102, 50, 50)");
+            LN_NotasCredito notas = NotasCredito();
+
+            Assert.Equal(new[] { 1, 2 }, notas.Obtener_ClientesCuposCompania("6101").Rows.Cast<DataRow>().Select(f => Convert.ToInt32(f["linea"])).OrderBy(l => l));
+            Assert.Equal(120m, Convert.ToDecimal(Assert.Single(notas.Obtener_ClientesCuposTotales("6101").Rows.Cast<DataRow>())["monto_utilizado"]));
+        }
     }
 }
