@@ -332,7 +332,7 @@ CREATE VIEW vmovinvent_varticuloshist AS SELECT * FROM vmovinvent_varticulos WHE
 GO
 -- The head office and its warehouse, where the back office's screens start (settings Oficina, IdBodega), and the initial load's
 -- movement type and cause (042 CargaInicial).
-INSERT INTO Oficina (Compania, Sucursal, Oficina, Nombre, estado) VALUES ('002', '003', '001', 'MATRIZ', 'A');
+INSERT INTO Oficina (Compania, Sucursal, Oficina, Nombre, estado, direccion1) VALUES ('002', '003', '001', 'MATRIZ', 'A', 'Matriz 1');
 INSERT INTO tbl_bodegas (idbodega, nombre, Oficina, Compania, Sucursal) VALUES ('001', 'BODEGA MATRIZ', '001', '002', '003');
 INSERT INTO tbl_tipomov (TIPO_MOV, DESCRIPCION, ESTADO, naturaleza, afecta_costo, tipo_costo) VALUES ('I', 'CARGA INICIAL', 'ACTIVO', 'I', 'N', 'K');
 INSERT INTO tbl_tipocausa (TIPO_CAUSA, DESCRIPCION, estado, abreviatura) VALUES ('I', 'CARGA INICIAL', 'ACTIVO', 'CI');
