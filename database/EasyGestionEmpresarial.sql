@@ -313,29 +313,6 @@ CREATE TABLE PV_Recargas (rec_secuencial int IDENTITY(1,1) NOT NULL PRIMARY KEY,
 -- 039/040 frequent medication (CALRIRO): the customers' auxiliary invoices.
 CREATE TABLE vmaestrofact_auxiliar (TIPO_ID_CIENTE varchar(2), NUMERO_IDCLIENTE varchar(20), NOMBRE_CLIENTE varchar(200), codigo_producto varchar(20),
     tipo_mf varchar(10))
--- 042 inventory screens (issue 12): the warehouses and their view, the kits' components, and the kardex lines with their
--- article and their header's document (the view re-created with those columns after k.*) and their history (empty here).
-CREATE TABLE tbl_bodegas (idbodega varchar(5) NOT NULL PRIMARY KEY, nombre varchar(100), Oficina varchar(3), Compania varchar(3), Sucursal varchar(3));
-CREATE TABLE tbl_articulo_kit (Compania varchar(5) NOT NULL, cod_kit varchar(20) NOT NULL, codigo varchar(20) NOT NULL, cantidad int, PRIMARY KEY (Compania, cod_kit, codigo));
-GO
-CREATE VIEW VBODEGAS AS SELECT Compania, Sucursal, Oficina, idbodega, nombre FROM tbl_bodegas
-GO
-DROP VIEW vmovinvent_varticulos
-GO
-CREATE VIEW vmovinvent_varticulos AS SELECT k.*, a.descripcion AS descripart, a.valor_POS AS valor_pos, a.RESTRINGIDO_INVENTARIO,
-    k.cantidad / NULLIF(a.valor_POS, 0) AS entero_adquirido, k.cantidad % NULLIF(a.valor_POS, 0) AS fraccion_adquirido, m.num_documento AS No_Documento
-    FROM tbl_movinvent k LEFT JOIN tbl_articulos a ON k.codigo_producto = a.codigo
-    LEFT JOIN tbl_maestromovinvent m ON k.compania = m.compania AND k.sucursal = m.sucursal AND k.oficina = m.oficina AND k.tipo_mov = m.tipo_mov
-    AND k.num_mov = m.num_mov AND k.serie_factura = m.serie_factura AND k.tipo_causa = m.tipo_causa
-GO
-CREATE VIEW vmovinvent_varticuloshist AS SELECT * FROM vmovinvent_varticulos WHERE 1 = 0
-GO
--- The head office and its warehouse, where the back office's screens start (settings Oficina, IdBodega), and the initial load's
--- movement type and cause (042 CargaInicial).
-INSERT INTO Oficina (Compania, Sucursal, Oficina, Nombre, estado, direccion1) VALUES ('002', '003', '001', 'MATRIZ', 'A', 'Matriz 1');
-INSERT INTO tbl_bodegas (idbodega, nombre, Oficina, Compania, Sucursal) VALUES ('001', 'BODEGA MATRIZ', '001', '002', '003');
-INSERT INTO tbl_tipomov (TIPO_MOV, DESCRIPCION, ESTADO, naturaleza, afecta_costo, tipo_costo) VALUES ('I', 'CARGA INICIAL', 'ACTIVO', 'I', 'N', 'K');
-INSERT INTO tbl_tipocausa (TIPO_CAUSA, DESCRIPCION, estado, abreviatura) VALUES ('I', 'CARGA INICIAL', 'ACTIVO', 'CI');
 
 -- 028, 033, 037 (issue 8): the offices' franchise and server, branches, warehouses, lines, orders, client machines.
 ALTER TABLE Oficina ADD es_franquicia char(1), IP_Server varchar(30);
@@ -448,3 +425,25 @@ INSERT INTO par.tbl_ParametroPrestacionExterna (ppe_id_referencia, ppe_id_metodo
     (2, 1, 'application/json', '{"usuario":"farmacia","clave":"clave-de-la-farmacia"}', 'body'),
     (2, 2, 'application/json', '{"documento":"@documento","codigoCaja":"@codigoCaja","usuarioCaja":"@usuarioCaja","oficina":"@oficina","fechaTransaccion":"@fechaTransaccion","ruc":"@ruc"}', 'body'),
     (2, 3, 'application/json', '{"documento":"@documento","monto":"@monto","referencia":"@referenciaAnular"}', 'body');
+-- 042 inventory screens (issue 12): the warehouses' view, the kits' components, and the kardex lines with their
+-- article and their header's document (the view re-created with those columns after k.*) and their history (empty here).
+CREATE TABLE tbl_articulo_kit (Compania varchar(5) NOT NULL, cod_kit varchar(20) NOT NULL, codigo varchar(20) NOT NULL, cantidad int, PRIMARY KEY (Compania, cod_kit, codigo));
+GO
+CREATE VIEW VBODEGAS AS SELECT Compania, Sucursal, Oficina, idbodega, nombre FROM tbl_bodegas
+GO
+DROP VIEW vmovinvent_varticulos
+GO
+CREATE VIEW vmovinvent_varticulos AS SELECT k.*, a.descripcion AS descripart, a.valor_POS AS valor_pos, a.RESTRINGIDO_INVENTARIO,
+    k.cantidad / NULLIF(a.valor_POS, 0) AS entero_adquirido, k.cantidad % NULLIF(a.valor_POS, 0) AS fraccion_adquirido, m.num_documento AS No_Documento
+    FROM tbl_movinvent k LEFT JOIN tbl_articulos a ON k.codigo_producto = a.codigo
+    LEFT JOIN tbl_maestromovinvent m ON k.compania = m.compania AND k.sucursal = m.sucursal AND k.oficina = m.oficina AND k.tipo_mov = m.tipo_mov
+    AND k.num_mov = m.num_mov AND k.serie_factura = m.serie_factura AND k.tipo_causa = m.tipo_causa
+GO
+CREATE VIEW vmovinvent_varticuloshist AS SELECT * FROM vmovinvent_varticulos WHERE 1 = 0
+GO
+-- The head office and its warehouse, where the back office's screens start (settings Oficina, IdBodega), and the initial load's
+-- movement type and cause (042 CargaInicial).
+INSERT INTO Oficina (Compania, Sucursal, Oficina, Nombre, estado, direccion1) VALUES ('002', '003', '001', 'MATRIZ', 'A', 'Matriz 1');
+INSERT INTO tbl_bodegas (idbodega, nombre, Oficina, Compania, Sucursal) VALUES ('001', 'BODEGA MATRIZ', '001', '002', '003');
+INSERT INTO tbl_tipomov (TIPO_MOV, DESCRIPCION, ESTADO, naturaleza, afecta_costo, tipo_costo) VALUES ('I', 'CARGA INICIAL', 'ACTIVO', 'I', 'N', 'K');
+INSERT INTO tbl_tipocausa (TIPO_CAUSA, DESCRIPCION, estado, abreviatura) VALUES ('I', 'CARGA INICIAL', 'ACTIVO', 'CI');
