@@ -287,7 +287,11 @@ CREATE TABLE PV_MINAVANCESVALORES (IDMINAVANCES bigint NOT NULL PRIMARY KEY, des
 CREATE TABLE PV_MINAVANCESDETALLES (IDMINAVANCES bigint NOT NULL, COMPANIA varchar(5) NOT NULL, SUCURSAL varchar(5) NOT NULL, OFICINA varchar(5) NOT NULL,
     VALOR decimal(18,2), PRIMARY KEY (IDMINAVANCES, COMPANIA, SUCURSAL, OFICINA))
 GO
-CREATE VIEW vmovinvent_varticulos AS SELECT * FROM tbl_movinvent
+CREATE VIEW vmovinvent_varticulos AS SELECT k.*, a.descripcion AS descripart, a.valor_POS AS valor_pos, a.RESTRINGIDO_INVENTARIO,
+    k.cantidad / NULLIF(a.valor_POS, 0) AS entero_adquirido, k.cantidad % NULLIF(a.valor_POS, 0) AS fraccion_adquirido, m.num_documento AS No_Documento
+    FROM tbl_movinvent k LEFT JOIN tbl_articulos a ON k.codigo_producto = a.codigo
+    LEFT JOIN tbl_maestromovinvent m ON k.compania = m.compania AND k.sucursal = m.sucursal AND k.oficina = m.oficina AND k.tipo_mov = m.tipo_mov
+    AND k.num_mov = m.num_mov AND k.serie_factura = m.serie_factura AND k.tipo_causa = m.tipo_causa
 GO
 -- 039/040 frequent-medication promotions (issue 5): the invoices that count towards a promotion, copied to the head office.
 CREATE TABLE tbl_maestrofact_auxiliar (COMPANIA varchar(5) NOT NULL, SUCURSAL varchar(5) NOT NULL, OFICINA varchar(5) NOT NULL, NUMERO_FACTURA varchar(30) NOT NULL,
@@ -426,18 +430,10 @@ INSERT INTO par.tbl_ParametroPrestacionExterna (ppe_id_referencia, ppe_id_metodo
     (2, 2, 'application/json', '{"documento":"@documento","codigoCaja":"@codigoCaja","usuarioCaja":"@usuarioCaja","oficina":"@oficina","fechaTransaccion":"@fechaTransaccion","ruc":"@ruc"}', 'body'),
     (2, 3, 'application/json', '{"documento":"@documento","monto":"@monto","referencia":"@referenciaAnular"}', 'body');
 -- 042 inventory screens (issue 12): the warehouses' view, the kits' components, and the kardex lines with their
--- article and their header's document (the view re-created with those columns after k.*) and their history (empty here).
+-- history (empty here); the kardex view (issue 5's) carries the article and the header's document after k.*.
 CREATE TABLE tbl_articulo_kit (Compania varchar(5) NOT NULL, cod_kit varchar(20) NOT NULL, codigo varchar(20) NOT NULL, cantidad int, PRIMARY KEY (Compania, cod_kit, codigo));
 GO
 CREATE VIEW VBODEGAS AS SELECT Compania, Sucursal, Oficina, idbodega, nombre FROM tbl_bodegas
-GO
-DROP VIEW vmovinvent_varticulos
-GO
-CREATE VIEW vmovinvent_varticulos AS SELECT k.*, a.descripcion AS descripart, a.valor_POS AS valor_pos, a.RESTRINGIDO_INVENTARIO,
-    k.cantidad / NULLIF(a.valor_POS, 0) AS entero_adquirido, k.cantidad % NULLIF(a.valor_POS, 0) AS fraccion_adquirido, m.num_documento AS No_Documento
-    FROM tbl_movinvent k LEFT JOIN tbl_articulos a ON k.codigo_producto = a.codigo
-    LEFT JOIN tbl_maestromovinvent m ON k.compania = m.compania AND k.sucursal = m.sucursal AND k.oficina = m.oficina AND k.tipo_mov = m.tipo_mov
-    AND k.num_mov = m.num_mov AND k.serie_factura = m.serie_factura AND k.tipo_causa = m.tipo_causa
 GO
 CREATE VIEW vmovinvent_varticuloshist AS SELECT * FROM vmovinvent_varticulos WHERE 1 = 0
 GO
