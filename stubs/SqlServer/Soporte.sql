@@ -30,6 +30,10 @@ CREATE OR REPLACE FUNCTION tsql.isnull(anycompatible, anycompatible) RETURNS any
 CREATE OR REPLACE FUNCTION tsql.isnull(boolean, integer) RETURNS boolean LANGUAGE sql IMMUTABLE AS 'SELECT coalesce($1, $2 <> 0)';
 CREATE OR REPLACE FUNCTION tsql.len(text) RETURNS integer LANGUAGE sql IMMUTABLE AS 'SELECT length(rtrim($1))';
 CREATE OR REPLACE FUNCTION tsql.len(numeric) RETURNS integer LANGUAGE sql IMMUTABLE AS 'SELECT length($1::text)';
+-- LTRIM/RTRIM keep a column's case-insensitive text, as SQL Server keeps its collation (ORDER BY rtrim(ltrim(nombre))
+-- then sorts as the column does: '[TODOS]' before the names).
+CREATE OR REPLACE FUNCTION tsql.ltrim(tsql.citext) RETURNS tsql.citext LANGUAGE sql IMMUTABLE AS 'SELECT pg_catalog.ltrim($1::text)::tsql.citext';
+CREATE OR REPLACE FUNCTION tsql.rtrim(tsql.citext) RETURNS tsql.citext LANGUAGE sql IMMUTABLE AS 'SELECT pg_catalog.rtrim($1::text)::tsql.citext';
 CREATE OR REPLACE FUNCTION tsql.datalength(text) RETURNS integer LANGUAGE sql IMMUTABLE AS 'SELECT octet_length($1)';
 CREATE OR REPLACE FUNCTION tsql.charindex(text, text, integer DEFAULT 1) RETURNS integer LANGUAGE sql IMMUTABLE
   AS 'SELECT CASE WHEN strpos(lower(substr($2, greatest($3, 1))), lower($1)) = 0 THEN 0 ELSE strpos(lower(substr($2, greatest($3, 1))), lower($1)) + greatest($3, 1) - 1 END';
