@@ -144,8 +144,8 @@ CREATE TABLE PV_MOVIMIENTOS_ALQUILER (num_mov bigint IDENTITY(1,1) PRIMARY KEY, 
 CREATE TABLE BorrarCargainicialNuevaFarmacia (codigo varchar(20) NOT NULL PRIMARY KEY, TOTAL int, FACTOR int)
 -- Issue 4 (001, 004/005, 007/008, 015/023, 022/032, 026, 030/027): branches, zones and cities.
 CREATE TABLE sucursal (sucursal varchar(3) NOT NULL PRIMARY KEY, nombre varchar(100));
-CREATE TABLE tbl_zona (zona varchar(3) NOT NULL PRIMARY KEY, descripcion varchar(100));
-CREATE TABLE tbl_ciudad (ciudad varchar(5) NOT NULL PRIMARY KEY, descripcion varchar(100), provincia varchar(3));
+CREATE TABLE tbl_zona (zona varchar(10) NOT NULL PRIMARY KEY, descripcion varchar(100));
+CREATE TABLE tbl_ciudad (ciudad varchar(10) NOT NULL PRIMARY KEY, descripcion varchar(100), provincia varchar(3));
 -- Issue 4: articles' distribution unit, brands (tbl_marca) and segments (tbl_marcas.marca), bonuses, reserving company.
 ALTER TABLE tbl_articulos ADD unidad_distribucion varchar(10);
 CREATE TABLE tbl_marca (idmarca int NOT NULL PRIMARY KEY, descripcion varchar(100));
@@ -162,7 +162,8 @@ ALTER TABLE tbl_clientes ADD cupo_credito decimal(18,4);
 ALTER TABLE tbl_clientes ADD saldo_actual decimal(18,4);
 ALTER TABLE tbl_clientes ADD plazo_credito int;
 ALTER TABLE tbl_clientes ADD extension_dias_cartera int;
-CREATE TABLE tbl_clientes_cupos_totales (id_cliente int NOT NULL PRIMARY KEY, monto_autorizado decimal(18,4), monto_utilizado decimal(18,4), monto_sobregiro decimal(18,4), monto_utilizado_relacionado decimal(18,4), fechaactualizacion datetime);
+CREATE TABLE tbl_clientes_cupos_totales (id_cliente int NOT NULL PRIMARY KEY, monto_autorizado decimal(18,4), monto_utilizado decimal(18,4), monto_sobregiro decimal(18,4), monto_utilizado_relacionado decimal(18,4), fechaactualizacion datetime,
+    cct_monto_autorizado_efectivo money, cct_monto_utilizado_efectivo money);
 CREATE TABLE tbl_clientes_cupos_compania (id_cliente int NOT NULL, linea int NOT NULL, monto_autorizado decimal(18,4), monto_utilizado decimal(18,4), monto_sobregiro decimal(18,4), monto_utilizado_relacionado decimal(18,4), fechaactualizacion datetime, PRIMARY KEY (id_cliente, linea));
 CREATE TABLE tbl_tipodoc (tipo_doc varchar(5) NOT NULL PRIMARY KEY, descripcion varchar(100));
 CREATE TABLE tbl_autorizaciones (numero_autorizacion bigint NOT NULL PRIMARY KEY, tipo_idcliente char(1), numero_idcliente varchar(13), fecha_ingreso datetime, usuario varchar(30), valor decimal(18,4), referencia varchar(100), fecha_aplicacion datetime, estado varchar(20), bodega varchar(5), solicitante varchar(100));
@@ -485,15 +486,12 @@ INSERT INTO Oficina (Compania, Sucursal, Oficina, Nombre, estado, direccion1) VA
 INSERT INTO tbl_bodegas (idbodega, nombre, Oficina, Compania, Sucursal) VALUES ('001', 'BODEGA MATRIZ', '001', '002', '003');
 INSERT INTO tbl_tipomov (TIPO_MOV, DESCRIPCION, ESTADO, naturaleza, afecta_costo, tipo_costo) VALUES ('I', 'CARGA INICIAL', 'ACTIVO', 'I', 'N', 'K');
 INSERT INTO tbl_tipocausa (TIPO_CAUSA, DESCRIPCION, estado, abreviatura) VALUES ('I', 'CARGA INICIAL', 'ACTIVO', 'CI');
-CREATE TABLE tbl_clientes_cupos_totales (id_cliente int NOT NULL PRIMARY KEY, cct_monto_autorizado_efectivo money, cct_monto_utilizado_efectivo money);
 CREATE TABLE PV_DatosTarjetas (dt_codigo varchar(100) NOT NULL PRIMARY KEY, dt_idcliente varchar(20), dt_numero_idcliente varchar(20), dt_estado varchar(10));
 CREATE TABLE ge_par_descuentoefectivo_cab (dec_codigo_descuento int NOT NULL PRIMARY KEY, dec_porcentaje_descuento decimal(9,2));
 CREATE TABLE ge_par_descuentoefectivofecha_det (dec_codigo_descuento int NOT NULL, def_estado_descuento varchar(20), def_fecha_hasta_descuento datetime, def_aplica_sucursal_descuento varchar(5));
 CREATE TABLE ge_par_descuentoefectivooficina_det (dec_codigo_descuento int NOT NULL, deo_sucursal_descuento varchar(3), deo_oficina_descuento varchar(3));
 CREATE TABLE ge_clientesdescuentoefectivo (dec_codigo_descuento int NOT NULL, tipo_idcliente varchar(5), numero_idcliente varchar(20));
 CREATE TABLE pv_medicosespecialidad (mesp_id int NOT NULL PRIMARY KEY, mesp_codigo varchar(100));
-CREATE TABLE tbl_zona (zona varchar(10) NOT NULL PRIMARY KEY, descripcion varchar(100));
-CREATE TABLE tbl_ciudad (ciudad varchar(10) NOT NULL PRIMARY KEY, descripcion varchar(100));
 CREATE TABLE pv_medicos (med_codigo varchar(20) NOT NULL PRIMARY KEY, med_tipo_idmedico varchar(5), med_numero_idmedico varchar(20), med_nombres varchar(200), mesp_id int, zona varchar(10), ciudad varchar(10));
 CREATE TABLE PV_CABECERA_SALDOS (SERIE_RECETA varchar(30) NOT NULL, NUMERO_IDCLIENTE varchar(20) NOT NULL, NOMBRE_MEDICO varchar(200), CODIGO_MEDICO varchar(20), ESPECIALIDAD varchar(100), NUMERO_INH varchar(30), DIRECCION_MEDICO varchar(200), TELEFONO_MEDICO varchar(30), FECHA_RECETA datetime, PRIMARY KEY (SERIE_RECETA, NUMERO_IDCLIENTE));
 CREATE TABLE PV_SALDOS_RECETA (SERIE_RECETA varchar(30) NOT NULL, ITEM int NOT NULL, CODIGO varchar(20), DESCRIPCION varchar(200), ENTEROS_RECETA int, FRACCION_RECETA int, ENTEROS_FACTURA int, FRACCION_FACTURA int, ENTEROS_SALDOS int, FRACCION_SALDOS int, UNIDAD_POS varchar(10), VALOR_POS int, NUMERO_IDCLIENTE varchar(20), PRIMARY KEY (SERIE_RECETA, ITEM));
