@@ -486,6 +486,8 @@ INSERT INTO Oficina (Compania, Sucursal, Oficina, Nombre, estado, direccion1) VA
 INSERT INTO tbl_bodegas (idbodega, nombre, Oficina, Compania, Sucursal) VALUES ('001', 'BODEGA MATRIZ', '001', '002', '003');
 INSERT INTO tbl_tipomov (TIPO_MOV, DESCRIPCION, ESTADO, naturaleza, afecta_costo, tipo_costo) VALUES ('I', 'CARGA INICIAL', 'ACTIVO', 'I', 'N', 'K');
 INSERT INTO tbl_tipocausa (TIPO_CAUSA, DESCRIPCION, estado, abreviatura) VALUES ('I', 'CARGA INICIAL', 'ACTIVO', 'CI');
+ALTER TABLE tbl_clientes_cupos_totales ADD cct_monto_autorizado_efectivo money;
+ALTER TABLE tbl_clientes_cupos_totales ADD cct_monto_utilizado_efectivo money;
 CREATE TABLE PV_DatosTarjetas (dt_codigo varchar(100) NOT NULL PRIMARY KEY, dt_idcliente varchar(20), dt_numero_idcliente varchar(20), dt_estado varchar(10));
 CREATE TABLE ge_par_descuentoefectivo_cab (dec_codigo_descuento int NOT NULL PRIMARY KEY, dec_porcentaje_descuento decimal(9,2));
 CREATE TABLE ge_par_descuentoefectivofecha_det (dec_codigo_descuento int NOT NULL, def_estado_descuento varchar(20), def_fecha_hasta_descuento datetime, def_aplica_sucursal_descuento varchar(5));
