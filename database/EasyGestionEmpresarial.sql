@@ -144,8 +144,8 @@ CREATE TABLE PV_MOVIMIENTOS_ALQUILER (num_mov bigint IDENTITY(1,1) PRIMARY KEY, 
 CREATE TABLE BorrarCargainicialNuevaFarmacia (codigo varchar(20) NOT NULL PRIMARY KEY, TOTAL int, FACTOR int)
 -- Issue 4 (001, 004/005, 007/008, 015/023, 022/032, 026, 030/027): branches, zones and cities.
 CREATE TABLE sucursal (sucursal varchar(3) NOT NULL PRIMARY KEY, nombre varchar(100));
-CREATE TABLE tbl_zona (zona varchar(10) NOT NULL PRIMARY KEY, descripcion varchar(100));
-CREATE TABLE tbl_ciudad (ciudad varchar(10) NOT NULL PRIMARY KEY, descripcion varchar(100), provincia varchar(3));
+CREATE TABLE tbl_zona (zona varchar(3) NOT NULL PRIMARY KEY, descripcion varchar(100));
+CREATE TABLE tbl_ciudad (ciudad varchar(5) NOT NULL PRIMARY KEY, descripcion varchar(100), provincia varchar(3));
 -- Issue 4: articles' distribution unit, brands (tbl_marca) and segments (tbl_marcas.marca), bonuses, reserving company.
 ALTER TABLE tbl_articulos ADD unidad_distribucion varchar(10);
 CREATE TABLE tbl_marca (idmarca int NOT NULL PRIMARY KEY, descripcion varchar(100));
@@ -162,8 +162,7 @@ ALTER TABLE tbl_clientes ADD cupo_credito decimal(18,4);
 ALTER TABLE tbl_clientes ADD saldo_actual decimal(18,4);
 ALTER TABLE tbl_clientes ADD plazo_credito int;
 ALTER TABLE tbl_clientes ADD extension_dias_cartera int;
-CREATE TABLE tbl_clientes_cupos_totales (id_cliente int NOT NULL PRIMARY KEY, monto_autorizado decimal(18,4), monto_utilizado decimal(18,4), monto_sobregiro decimal(18,4), monto_utilizado_relacionado decimal(18,4), fechaactualizacion datetime,
-    cct_monto_autorizado_efectivo money, cct_monto_utilizado_efectivo money);
+CREATE TABLE tbl_clientes_cupos_totales (id_cliente int NOT NULL PRIMARY KEY, monto_autorizado decimal(18,4), monto_utilizado decimal(18,4), monto_sobregiro decimal(18,4), monto_utilizado_relacionado decimal(18,4), fechaactualizacion datetime);
 CREATE TABLE tbl_clientes_cupos_compania (id_cliente int NOT NULL, linea int NOT NULL, monto_autorizado decimal(18,4), monto_utilizado decimal(18,4), monto_sobregiro decimal(18,4), monto_utilizado_relacionado decimal(18,4), fechaactualizacion datetime, PRIMARY KEY (id_cliente, linea));
 CREATE TABLE tbl_tipodoc (tipo_doc varchar(5) NOT NULL PRIMARY KEY, descripcion varchar(100));
 CREATE TABLE tbl_autorizaciones (numero_autorizacion bigint NOT NULL PRIMARY KEY, tipo_idcliente char(1), numero_idcliente varchar(13), fecha_ingreso datetime, usuario varchar(30), valor decimal(18,4), referencia varchar(100), fecha_aplicacion datetime, estado varchar(20), bodega varchar(5), solicitante varchar(100));
