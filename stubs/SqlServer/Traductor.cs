@@ -49,7 +49,7 @@ namespace SqlServerStandIn
             AliasIgual();
             Funciones();
             Top(0, t.Count);
-            if (t[0].Es("select") || t[0].Es("with")) { IgualComoAlias(); r.Nombres = ListaSelect(); SelectInto(); }
+            if (t[0].Es("select") || t[0].Es("with")) { IgualComoAlias(); r.Nombres = ListaSelect(); SelectInto(); OrdenDeUnion(); }
             if (t[0].Es("insert") && !t[1].Es("into")) t.Insert(1, Tok.Palabra("into"));
             if (t[0].Es("delete")) Delete();
             if (t[0].Es("update")) UpdateFrom();
@@ -72,6 +72,26 @@ namespace SqlServerStandIn
             Top(0, t.Count);
             Variables();
             return Lexico.Texto(t);
+        }
+
+        /// <summary>ORDER BY after a UNION names the result's columns: SQL Server takes them with the first query's
+        /// table alias (k.fecha_mov), PostgreSQL only bare (fecha_mov).</summary>
+        void OrdenDeUnion()
+        {
+            int nivel = 0;
+            bool union = false;
+            for (int i = 0; i + 1 < t.Count; i++)
+            {
+                if (t[i].Sim("(")) nivel++;
+                else if (t[i].Sim(")")) nivel--;
+                else if (nivel == 0 && t[i].Es("union")) union = true;
+                else if (nivel == 0 && union && t[i].Es("order") && t[i + 1].Es("by"))
+                {
+                    for (int j = i + 2; j + 2 < t.Count; j++)
+                        if (t[j].EsNombre && t[j + 1].Sim(".") && t[j + 2].EsNombre) t.RemoveRange(j, 2);
+                    return;
+                }
+            }
         }
 
         static readonly HashSet<string> Sugerencias = new HashSet<string> { "nolock", "readuncommitted", "rowlock", "updlock",
