@@ -37,24 +37,24 @@ namespace PuntoVenta.Controles
         {
             // Hover picture comes from the imgs folder beside the executable, not from embedded
             // resources, and is scaled to the current size.
-            this.Image = new Bitmap(new Bitmap(URL + "\\\\imgs\\\\btnsobre.png"), this.Width, this.Height);; 
+            this.Image = new Bitmap(new Bitmap(System.IO.Path.Combine(URL, "imgs", "btnsobre.png")), this.Width, this.Height);; 
         }
 
         private void ctrButton_MouseLeave(object sender, EventArgs e)
         {
-            this.Image = new Bitmap(new Bitmap(URL + "\\\\imgs\\\\btnnormal.png"), this.Width, this.Height); ;
+            this.Image = new Bitmap(new Bitmap(System.IO.Path.Combine(URL, "imgs", "btnnormal.png")), this.Width, this.Height); ;
         }
 
         private void ctrButton_MouseDown(object sender, MouseEventArgs e)
         {
             // Pressed picture; MouseUp then restores the hover picture because the pointer is
             // still over the button.
-            this.Image = new Bitmap(new Bitmap(URL + "\\\\imgs\\\\btnpress.png"), this.Width, this.Height); ;
+            this.Image = new Bitmap(new Bitmap(System.IO.Path.Combine(URL, "imgs", "btnpress.png")), this.Width, this.Height); ;
         }
 
         private void ctrButton_MouseUp(object sender, MouseEventArgs e)
         {
-            this.Image = new Bitmap(new Bitmap(URL + "\\\\imgs\\\\btnsobre.png"), this.Width, this.Height); ;
+            this.Image = new Bitmap(new Bitmap(System.IO.Path.Combine(URL, "imgs", "btnsobre.png")), this.Width, this.Height); ;
         }
 
         protected override void Dispose(bool disposing)

@@ -58,7 +58,7 @@ namespace PuntoVenta.Controles
             {
                 // Loaded at the file's own size here, while the MouseMove path scales it to the
                 // button.
-                this.Image = new Bitmap(URL + "\\\\imgs\\\\select.gif");
+                this.Image = new Bitmap(System.IO.Path.Combine(URL, "imgs", "select.gif"));
             }
         }
 
@@ -66,11 +66,11 @@ namespace PuntoVenta.Controles
         {
             if (this.dtDatos.Rows.Count == 0)
             {
-                this.Image = new Bitmap(new Bitmap(this.URL + "\\\\imgs\\\\lupasobre1.png"), this.Width - 2, this.Height - 2);
+                this.Image = new Bitmap(new Bitmap(System.IO.Path.Combine(this.URL, "imgs", "lupasobre1.png")), this.Width - 2, this.Height - 2);
             }
             else
             {
-                this.Image = new Bitmap(new Bitmap(this.URL + "\\\\imgs\\\\select.gif"), this.Width - 2, this.Height - 2);
+                this.Image = new Bitmap(new Bitmap(System.IO.Path.Combine(this.URL, "imgs", "select.gif")), this.Width - 2, this.Height - 2);
             }
         }
 
@@ -83,7 +83,7 @@ namespace PuntoVenta.Controles
             }
             else
             {
-                this.Image = new Bitmap(this.URL + "\\\\imgs\\\\select.gif");
+                this.Image = new Bitmap(System.IO.Path.Combine(this.URL, "imgs", "select.gif"));
             }
         }
 
@@ -96,7 +96,7 @@ namespace PuntoVenta.Controles
             }
             else
             {
-                this.Image = new Bitmap(this.URL + "\\\\imgs\\\\select.gif");
+                this.Image = new Bitmap(System.IO.Path.Combine(this.URL, "imgs", "select.gif"));
             }
         }
 
@@ -117,7 +117,7 @@ namespace PuntoVenta.Controles
             }
             else
             {
-                this.Image = new Bitmap(this.URL + "\\\\imgs\\\\select.gif");
+                this.Image = new Bitmap(System.IO.Path.Combine(this.URL, "imgs", "select.gif"));
             }
         }
 
