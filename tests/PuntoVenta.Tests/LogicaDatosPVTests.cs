@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Linq;
 using LogicaDatos_PV;
 using Xunit;
 
@@ -368,6 +369,19 @@ namespace PuntoVenta.Tests
             Assert.Single(BaseDatos.Consultar(Db, "SELECT 1 FROM tbl_detalleguiaremision WHERE Oficina = 'O75' AND codigo_producto = 'D75'").Rows);
             Assert.Equal(42L, BaseDatos.Consultar(Db, "SELECT numero_doc FROM Secuencia WHERE Oficina = 'O75' AND tipo_doc = 'M'").Rows[0][0]);
             Assert.Equal("002M075003000000042", BaseDatos.Consultar(Db, "SELECT devf_serie_guia_remision FROM PV_CAB_DEVFARMACIAS WHERE IDDEVOLUCIONES = 7501").Rows[0][0]);
+        }
+
+        [Fact]
+        public void DevolucionesDeLaFarmacia_SiguienteNumeroYBusquedaPorCausa()
+        {
+            BaseDatos.Ejecutar(Db, "INSERT INTO PV_CAB_DEVFARMACIAS (IDDEVOLUCIONES, OFICINA, SUCURSAL, SECUENCIA, IDBODEGA, COD_CAUSA, TIPO_MOVIMIENTO) VALUES "
+                + "(7701, 'O77', '02', 1, 'B1', 'C77', 'STRASPASOS'), (7702, 'O77', '02', 1, 'B1', 'X77', 'STRASPASOS'), (7703, 'O77', '02', 1, 'B1', 'C77', 'TRASPASOS')");
+            LD_Devoluciones ld = new LD_Devoluciones("PUNTOVENTA", "CONPVEASY");
+
+            DataTable porCausa = ld.ObtenerDatosDevolucion("CAUSA", "", "", "", "C77", "STRASPASOS");
+
+            Assert.True(Convert.ToInt64(ld.ObtenerCodDevolucion().Rows[0]["CODDEVOLUCION"]) > 7703);
+            Assert.Equal(7701L, porCausa.Rows.Cast<DataRow>().Single()["IDDEVOLUCIONES"]);
         }
 
         [Fact]
