@@ -135,8 +135,8 @@ namespace PuntoVenta.Tests
         {
             BaseDatos.Ejecutar(Bdd, "INSERT INTO tbl_maestromovinvent (compania, sucursal, oficina, tipo_mov, num_mov, fecha_mov, monto, idbodega, userid, estado, serie_factura, tipo_causa) VALUES ('042', '042', '944', 'I', @p0, @p1, 0, '944', 'usuario_demo', 'A', @p2, 'I')",
                 numMov, fecha, "042I042944" + numMov);
-            BaseDatos.Ejecutar(Bdd, "INSERT INTO tbl_movinvent (compania, sucursal, oficina, tipo_mov, num_mov, codigo_producto, secuencial, fecha_mov, cantidad, precio, idbodega, userid, fechaingreso, NumeroSecuencialMovimiento, CANTIDAD_TOTAL, Estado, serie_factura, tipo_causa, entero, fraccion) VALUES ('042', '042', '944', 'I', @p0, 'T42M', 0, @p1, @p2, 0.5, '944', 'usuario_demo', @p1, @p6, @p2, 'ACTIVO', @p3, 'I', @p4, @p5)",
-                numMov, fecha, cantidad, "042I042944" + numMov, entero, fraccion, 942000 + numMov);
+            BaseDatos.Ejecutar(Bdd, "INSERT INTO tbl_movinvent (compania, sucursal, oficina, tipo_mov, num_mov, codigo_producto, secuencial, fecha_mov, cantidad, precio, idbodega, userid, fechaingreso, CANTIDAD_TOTAL, Estado, serie_factura, tipo_causa, entero, fraccion) VALUES ('042', '042', '944', 'I', @p0, 'T42M', 0, @p1, @p2, 0.5, '944', 'usuario_demo', @p1, @p2, 'ACTIVO', @p3, 'I', @p4, @p5)",
+                numMov, fecha, cantidad, "042I042944" + numMov, entero, fraccion);
         }
 
         [Fact]
