@@ -1,0 +1,281 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using FormasPago;
+using Xunit;
+
+namespace PuntoVenta.Tests
+{
+    /// <summary>
+    /// 016's other dialogs and libraries, each opened as the start opens it (PuntoVenta Retencion, Medico, DeslizarTarjeta,
+    /// TarjetaEfectivo ... on the sale it builds) and driven by its keys, on rows of their own; what is checked is what the
+    /// dialog hands back to its caller.
+    /// </summary>
+    [Collection("BaseDatos")]
+    public class DialogosFormasPagoTests
+    {
+        const string Bdd = "EasyGestionEmpresarial";
+        const string Cliente = "1790077777001", Persona = "1712345675";
+
+        public DialogosFormasPagoTests()
+        {
+            Fila("tbl_clientes", "numero_idcliente", Cliente, "id_cliente, compania, tipo_idcliente, nombre_razon, estatus, numeroid_grupo, contribuyente_especial",
+                9102, "002", "R", "DISTRIBUIDORA DIALOGO S.A.", 1, "", "N");
+            Fila("tbl_clientes", "numero_idcliente", Persona, "id_cliente, compania, tipo_idcliente, nombre_razon, estatus, numeroid_grupo, contribuyente_especial",
+                9101, "002", "C", "JUAN PEREZ DIALOGO", 1, "", "N");
+            Fila("tbl_unidadmedida", "idunidadmedida", "DLU", "unidadmedida, abreviatura", "UNIDAD", "UN");
+            Fila("tbl_clases", "clase", "DL", "descripcion", "DIALOGOS");
+            // DL01 a controlled drug, 30 units a box at 15.00 the box, without VAT; DL02 at 10.00 with VAT.
+            Articulo("DL01", "CLONAZEPAM DL X 30", 30, "N", "S", 15m);
+            Articulo("DL02", "CREMA DL 50G", 1, "S", "N", 10m);
+        }
+
+        static void Fila(string tabla, string clave, object valorClave, string columnas, params object[] valores)
+        {
+            FilaEn(Bdd, tabla, clave, valorClave, columnas, valores);
+        }
+
+        static void FilaEn(string bdd, string tabla, string clave, object valorClave, string columnas, params object[] valores)
+        {
+            BaseDatos.Ejecutar(bdd, "DELETE FROM " + tabla + " WHERE " + clave + " = @p0", valorClave);
+            string parametros = "@p0";
+            for (int i = 0; i < valores.Length; i++)
+                parametros += ", @p" + (i + 1);
+            object[] todos = new object[valores.Length + 1];
+            todos[0] = valorClave;
+            valores.CopyTo(todos, 1);
+            BaseDatos.Ejecutar(bdd, "INSERT INTO " + tabla + " (" + clave + ", " + columnas + ") VALUES (" + parametros + ")", todos);
+        }
+
+        static void Articulo(string codigo, string descripcion, int valorPos, string iva, string psicotropico, decimal precio)
+        {
+            Fila("tbl_articulos", "codigo", codigo, "descripcion, clase, linea, UNIDAD_POS, valor_POS, iva, es_psicotropico, compania",
+                descripcion, "DL", 91, "DLU", valorPos, iva, psicotropico, "002");
+            Fila("TBL_PRECIOS_SUCURSALES", "COD_ARTICULO", codigo, "COMPANIA, SUCURSAL, PRECIO_ACT, PRECIO_FACTOR, DSC_APLICADO, ENVIO_POS",
+                "002", "003", precio, 1, 0, "S");
+        }
+
+        // The withholding rules for customers that neither export nor are special taxpayers: 1 % of the goods, 30 % of their VAT.
+        static void ReglasRetencion()
+        {
+            Fila("GE_PAR_ComprobantesRetencion", "pcr_codigo", "DLF", "pcr_tipo, pcr_impuesto, pcr_porcentaje, pcr_cuenta_contable, pcr_aplica_pos, pcr_exportador, pcr_contribuyente_especial",
+                "Bien", "Fuente", 1, "1.1.3.01", "S", false, false);
+            Fila("GE_PAR_ComprobantesRetencion", "pcr_codigo", "DLI", "pcr_tipo, pcr_impuesto, pcr_porcentaje, pcr_cuenta_contable, pcr_aplica_pos, pcr_exportador, pcr_contribuyente_especial",
+                "Bien", "IVA", 30, "1.1.3.02", "S", false, false);
+        }
+
+        [Fact]
+        public void Retencion_FisicaSobreBienesYSuIva()
+        {
+            ReglasRetencion();
+            using (Dialogo d = new Dialogo("Retencion", Cliente, "DL02", "2"))
+            {
+                // 1 % of 20.00 and 30 % of its 2.40 of VAT.
+                Assert.Equal("0.92", d.Texto("txtValorRet"));
+                d.Control<CheckBox>("chxFisica").Checked = true;
+                d.Escribir("txtNoRet", "001002000000123");
+                d.Escribir("txtautorizacionret", "1234567890");
+                d.Tecla(Keys.F5);
+
+                frm_retencion retencion = (frm_retencion)d.Form;
+                Assert.True(retencion.bien);
+                Assert.Equal("000000123", retencion.numRetencion);
+                DataTable filas = retencion.dtDatosRetencion;
+                Assert.Equal(2, filas.Rows.Count);
+                Assert.Equal(0.20m, Convert.ToDecimal(filas.Select("pcr_codigo = 'DLF'")[0]["dr_valor_retencion"]));
+                Assert.Equal(0.72m, Convert.ToDecimal(filas.Select("pcr_codigo = 'DLI'")[0]["dr_valor_retencion"]));
+                Assert.Equal("001002-000000123", filas.Rows[0]["dr_numero_retencion"]);
+                Assert.Equal("F", filas.Rows[0]["dr_tipo_comprobante"]);
+            }
+        }
+
+        [Fact]
+        public void Retencion_NumeroCorto_NoSeAcepta()
+        {
+            ReglasRetencion();
+            using (Dialogo d = new Dialogo("Retencion", Cliente, "DL02", "2"))
+            {
+                d.Control<CheckBox>("chxFisica").Checked = true;
+                d.Escribir("txtNoRet", "00100200012");
+                d.Escribir("txtautorizacionret", "1234567890");
+                d.Tecla(Keys.F5);
+
+                Assert.False(((frm_retencion)d.Form).bien);
+                Assert.Contains(d.Mensajes, m => m.StartsWith("Ingrese el Nro. Correcto de Retención"));
+                Assert.True(d.Form.Visible);
+            }
+        }
+
+        // A general practitioner of Quito.
+        static void Medicos()
+        {
+            Fila("pv_medicosespecialidad", "mesp_id", 901, "mesp_codigo", "MEDICINA GENERAL");
+            Fila("tbl_zona", "zona", "DZ", "descripcion", "PICHINCHA");
+            Fila("tbl_ciudad", "ciudad", "DC", "descripcion", "QUITO");
+            Fila("pv_medicos", "med_codigo", "M901", "med_tipo_idmedico, med_numero_idmedico, med_nombres, mesp_id, zona, ciudad",
+                "C", "1799999999", "DR. DIALOGO PRUEBA", 901, "DZ", "DC");
+        }
+
+        [Fact]
+        public void Medico_GenericoBuscadoPorSuNombre()
+        {
+            Medicos();
+            using (Dialogo d = new Dialogo("Medico", Persona, "DL02", "1"))
+            {
+                d.Escribir("txtCod", "DIALOGO");
+                d.Enter("txtCod");
+                Assert.Equal("DR. DIALOGO PRUEBA", d.Texto("txtNombres"));
+                d.Tecla(Keys.F5);
+
+                frmMedico medico = (frmMedico)d.Form;
+                Assert.True(medico.Aceptar);
+                DataRow receta = medico.DtResultado.Rows[0];
+                Assert.Equal("M901", receta["CODIGO_MEDICO"]);
+                Assert.Equal("MEDICINA GENERAL", receta["ESPECIALIDAD"]);
+                Assert.Equal("GENERICO", receta["TIPOMEDICO"]);
+            }
+        }
+
+        [Fact]
+        public void Medico_PsicotropicoSinReceta_PideLosCampos()
+        {
+            Medicos();
+            using (Dialogo d = new Dialogo("Medico", "psicotropico", Persona, "DL01", "1"))
+            {
+                d.Escribir("txtCod", "DIALOGO");
+                d.Enter("txtCod");
+                d.Tecla(Keys.F5);
+
+                Assert.False(((frmMedico)d.Form).Aceptar);
+                Assert.Contains(d.Mensajes, m => m.StartsWith("Ingrese los campos Requeridos"));
+            }
+        }
+
+        [Fact]
+        public void TarjetaEfectivo_CupoDelCliente()
+        {
+            // The customer may pay 300.00 in cash on credit and has used 120.00.
+            Fila("tbl_clientes_cupos_totales", "id_cliente", 9101, "cct_monto_autorizado_efectivo, cct_monto_utilizado_efectivo", 300m, 120m);
+            using (Dialogo d = new Dialogo("TarjetaEfectivo", Persona, "C"))
+            {
+                Assert.Equal("300.00", d.Texto("txtCupoEfectivo"));
+                Assert.Equal("120.00", d.Texto("txtUsadoEfectivo"));
+                Assert.Equal("180.00", d.Texto("txtSaldoEfectivo"));
+            }
+        }
+
+        [Fact]
+        public void DistrDescuentos_DescuentoDeCabeceraPorLineas()
+        {
+            // The sale as the payment screen gets it: two boxes of DL02 (20.00 with VAT) and one of DL01 (15.00 without).
+            frmFormasPago pago = (frmFormasPago)Program.CrearPantalla("FormasPago", new[] { Persona, "DL02", "2", "DL01", "1" });
+            DataGridView detalle = (DataGridView)typeof(frmFormasPago).GetField("dgDetalle", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(pago);
+            DataTable cambiados = new DataTable();
+            cambiados.Columns.Add("codigo");
+            cambiados.Rows.Add("DL02");
+
+            // 7.00 off the sale, DL02's share (20 of 35) taken from its line.
+            FormasPago.Clases.clsDistrDescuentos distribucion = new FormasPago.Clases.clsDistrDescuentos();
+            distribucion.distValDesc(ref detalle, cambiados, 7m, 12m);
+
+            Assert.Equal(4m, Convert.ToDecimal(detalle.Rows[0].Cells["vdescCab"].Value));
+            Assert.Equal(16m, Convert.ToDecimal(detalle.Rows[0].Cells["vDescuento"].Value));
+            Assert.Equal(4m, distribucion.TotalDescCabecera);
+            Assert.Equal(16m, distribucion.SubtotalIva);
+            Assert.Equal(32.92m, distribucion.ValorTotal);
+            pago.Dispose();
+        }
+
+        /// <summary>
+        /// A dialog as the start builds it, shown, with its message boxes answered (Yes, or OK) and kept in Mensajes (the
+        /// other dialogs it opens noted by name and closed); keys go to it as the cashier presses them (KeyPreview), and its
+        /// controls are read by name.
+        /// </summary>
+        sealed class Dialogo : IDisposable
+        {
+            public readonly Form Form;
+            public readonly List<string> Mensajes = new List<string>();
+            readonly System.Windows.Forms.Timer respondedor = new System.Windows.Forms.Timer { Interval = 50 };
+
+            public Dialogo(string pantalla, params string[] argumentos)
+            {
+                Form = Program.CrearPantalla(pantalla, argumentos);
+                respondedor.Tick += Responder;
+                respondedor.Start();
+                Form.Show();
+                Esperar();
+            }
+
+            void Responder(object sender, EventArgs e)
+            {
+                List<Form> abiertos = new List<Form>();
+                foreach (Form abierto in Application.OpenForms)
+                    abiertos.Add(abierto);
+                foreach (Form abierto in abiertos)
+                {
+                    if (!abierto.Visible || abierto == Form)
+                        continue;
+                    FieldInfo texto = abierto.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                    if (texto == null)
+                    {
+                        Mensajes.Add(abierto.GetType().Name);
+                        abierto.Close();
+                        continue;
+                    }
+                    Mensajes.Add((string)texto.GetValue(abierto));
+                    MessageBoxButtons botones = (MessageBoxButtons)abierto.GetType().GetField("msgbox_buttons", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(abierto);
+                    abierto.DialogResult = botones == MessageBoxButtons.YesNo || botones == MessageBoxButtons.YesNoCancel ? DialogResult.Yes : DialogResult.OK;
+                }
+            }
+
+            public T Control<T>(string nombre)
+            {
+                return (T)Form.GetType().GetField(nombre, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(Form);
+            }
+
+            public string Texto(string nombre)
+            {
+                return Control<Control>(nombre).Text;
+            }
+
+            public void Escribir(string nombre, string texto)
+            {
+                Control<Control>(nombre).Text = texto;
+                Esperar();
+            }
+
+            public void Enter(string nombre)
+            {
+                typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Control<Control>(nombre), new object[] { new KeyPressEventArgs('\r') });
+                Esperar();
+            }
+
+            public void Tecla(Keys tecla)
+            {
+                typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Form, new object[] { new KeyEventArgs(tecla) });
+                Esperar();
+            }
+
+            public void Esperar()
+            {
+                for (int i = 0; i < 10; i++)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(20);
+                }
+            }
+
+            public void Dispose()
+            {
+                respondedor.Stop();
+                if (!Form.IsDisposed)
+                    Form.Close();
+                Esperar();
+                Form.Dispose();
+            }
+        }
+    }
+}
