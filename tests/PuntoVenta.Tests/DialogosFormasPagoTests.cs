@@ -168,6 +168,44 @@ namespace PuntoVenta.Tests
         }
 
         [Fact]
+        public void SaldosRecetas_SaldoPendienteDeLaReceta()
+        {
+            // Prescription R-DL1 of the customer: 3 boxes of DL01, 1 already invoiced, 2 left.
+            BaseDatos.Ejecutar(Bdd, "DELETE FROM PV_SALDOS_RECETA WHERE SERIE_RECETA = @p0", "R-DL1");
+            BaseDatos.Ejecutar(Bdd, "INSERT INTO PV_SALDOS_RECETA (SERIE_RECETA, ITEM, CODIGO, DESCRIPCION, ENTEROS_RECETA, FRACCION_RECETA, ENTEROS_FACTURA, FRACCION_FACTURA,"
+                + " ENTEROS_SALDOS, FRACCION_SALDOS, UNIDAD_POS, VALOR_POS, NUMERO_IDCLIENTE) VALUES ('R-DL1', 1, 'DL01', 'CLONAZEPAM DL X 30', 3, 0, 1, 0, 2, 0, 'DLU', 30, @p0)", Persona);
+            using (Dialogo d = new Dialogo("SaldosRecetas", "R-DL1", Persona, "DL01", "1"))
+            {
+                DataGridView lineas = d.Control<DataGridView>("dgDetalle");
+                Assert.Equal(1, lineas.Rows.Count);
+                Assert.Equal("DL01", lineas.Rows[0].Cells[0].Value.ToString());
+                d.Tecla(Keys.F5);
+
+                frmSaldosRecetas saldos = (frmSaldosRecetas)d.Form;
+                Assert.Equal("CANCELAR", saldos.MsgRecetas);
+                Assert.True(saldos.sd_ingresa_todos_los_psico);
+                DataRow linea = saldos.DtDetRecetas.Select("CODIGO = 'DL01'")[0];
+                Assert.Equal("R-DL1", linea["SERIE_RECETA"].ToString());
+                Assert.Equal(1, Convert.ToInt32(linea["ENTEROS_SALDOS"]));
+            }
+        }
+
+        [Fact]
+        public void ConvenioWebs_SaludRechazadaQuedaRegistrada()
+        {
+            // The insurer's service answers a refusal here; a company's RUC goes as the cédula in its first ten digits.
+            BaseDatos.Ejecutar(Bdd, "DELETE FROM PV_AUTORIZACION_SALUD WHERE serie_factura = @p0", "001002-000000045");
+            string respuesta = new ConvenioWebs("LOCAL", null).validarClienteSalud(Cliente, "R", "1", "usuario_demo", "001", "001002-000000045");
+
+            Assert.StartsWith("ERROR|El servicio de salud", respuesta);
+            DataTable registro = BaseDatos.Consultar(Bdd, "SELECT numero_idcliente, tipo_idcliente, estado, xml_enviado FROM PV_AUTORIZACION_SALUD WHERE serie_factura = @p0", "001002-000000045");
+            Assert.Equal(1, registro.Rows.Count);
+            Assert.Equal("1790077777", registro.Rows[0]["numero_idcliente"].ToString());
+            Assert.Equal("C", registro.Rows[0]["tipo_idcliente"].ToString());
+            Assert.Contains("<numero_idcliente>1790077777</numero_idcliente>", registro.Rows[0]["xml_enviado"].ToString());
+        }
+
+        [Fact]
         public void DistrDescuentos_DescuentoDeCabeceraPorLineas()
         {
             // The sale as the payment screen gets it: two boxes of DL02 (20.00 with VAT) and one of DL01 (15.00 without).
