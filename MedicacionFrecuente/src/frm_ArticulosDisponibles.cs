@@ -8,6 +8,11 @@ namespace MedicacionFrecuente
     {
         public bool EsFacturaCanjeMF { get; set; }
         public bool EsFacturaCompraMF { get; set; }
+        public bool ConsultaMF { get; set; }
+        public bool aplicaConsentimiento;
+        public int ValorConsentimiento;
+        public bool productosNovartis;
+        public bool esClienteNuevo;
 
         public frm_ArticulosDisponibles()
         {
@@ -15,6 +20,16 @@ namespace MedicacionFrecuente
 
         public frm_ArticulosDisponibles(bool esPedido, string ipServidor)
         {
+        }
+
+        public string TienePromocionesImprimir(DataTable articulos)
+        {
+            return "NO";
+        }
+
+        public string PuedeCanjear(DataTable articulos, string tipoId, string numeroId, string bodega)
+        {
+            return "NO";
         }
 
         public int SacarNroReimpresiones(DataTable articulos)

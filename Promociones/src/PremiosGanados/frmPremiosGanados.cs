@@ -9,6 +9,7 @@ namespace Promociones.PremiosGanados
     {
         public DataGridView dtDetalleFact;
         public string formapago = "";
+        public string cedulaCliente = "";
         public DataTable dtResultadoCupoPromociones = new DataTable();
         public DataTable dtPromocionesCupon = new DataTable();
         public DataTable dtPremiosConfirmadosTarjetas = new DataTable();
