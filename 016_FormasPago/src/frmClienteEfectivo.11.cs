@@ -3,7 +3,6 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using FormasPago.Clases;
-using modDataSets;
 using FormasPago;
 using LogicaNegociosPV.Proxy;
 using Generales;

@@ -10,82 +10,12 @@ using System.Resources;
 using System.Drawing.Imaging;
 using modControles;
 using modClientes;
-using FormasPago.UC;
 using System.Net.NetworkInformation;
 
 namespace FormasPago
 {
     public partial class frmClienteEfectivo : Form
     {
-        #region Atributos
-
-        LogicaNegociosPV.Proxy.FacturacionPV facturaPV;
-        clsGeneral consultasGenerales;
-        public decimal porcentaje;
-        public bool bandPorcentaje;
-        private frmTarjetaEfectivo TarjEfect;
-        private bool esTarjetaDescuento;
-        public Clases.clsDistrDescuentos clsDistrDesc;
-        public DataSet dsVentaNovartis;//Salen de forma principal
-        public crtTextBox txtcedula;
-        private TextBox txtnombres;
-        public crtTextBox txtVuelto;
-        public crtTextBox txtPago;
-        private TextBox txtdireccion;
-        private crtTextBox txtTotalFactura;
-        public crtTextBox txtBarrasDesc;
-        private ctrButtonI btnConsultaSaldo;
-        public DataTable dtClientes;
-        private string serieFact;
-        private decimal valTotalAux;
-        private string strUsuario;
-        private string strOficina;
-        private string autorizacionSRI;
-        private string numFactura;
-        private int codCajaRegistrador;
-        private int GetErroresFactura;
-        public DataTable dtDescuentoEfect;
-        private DataTable dtConsultaDescuento;
-        private bool existeCupoEfectivo;
-        public DataTable dtFacturasCupoEfectivo;
-        public DataTable dtBaseConsFinal;
-        private decimal IVA1;
-        private DataTable dtProductosAsignados;
-        private DataTable dtArticulosDesc;
-        private DataGridView dgDetalle;
-        private TextBox txtpvp;
-        private TextBox txttotal;
-        private TextBox txtDescuento;
-        private TextBox txtsubtotalnoiva;
-        private TextBox txtsubtotaliva;
-        private TextBox txtiva;
-        public string Tipo_IdCliente { get; set; }//Sale de la forma Principal
-        public string NumeroFactura { get; set; }
-        public string SD_FormaPago { get; set; }
-        private decimal valorPVP;
-        private decimal SUBTOTALIVA;
-        private decimal SUBTOTALNOIVA;
-        private decimal IVAREAL;
-        private decimal DESCUENTOREAL;
-        private decimal TOTALFACT;
-
-        public decimal descuentoPromocion;
-        public decimal valorDescuento;
-        public decimal valdescuento;
-        public decimal valorExtra;
-
-        public DataTable dtarticuloscanje;
-
-        public DataSet dsProductosNovartis;
-        public DataTable dtMFNovartis;
-
-        public DataSet dsProductosPfizer;
-
-        private bool sd_esPedido;
-        private string sd_es_pedido;
-
-        #endregion
-
         #region Metodos
 
         public void agregarIva()

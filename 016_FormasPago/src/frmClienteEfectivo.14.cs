@@ -5,18 +5,13 @@ using System.Windows.Forms;
 using modControles;
 using System.Net;
 using LogicaNegociosPV.Proxy;
-using Generales.clsAlertasHilo;
 using System.Reflection;
-using modDataSets.dtsVentaTableAdapters;
-using modPuntoVenta.dtsULTITableAdapters;
 using Promociones;
 using System.Xml.Serialization;
-using modDataSets;
 using modArticulos;
 using modClientes;
 using MedicacionFrecuente;
 using System.Net.NetworkInformation;
-using modPuntoVenta;
 
 namespace FormasPago
 {

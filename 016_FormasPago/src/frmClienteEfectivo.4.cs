@@ -5,13 +5,11 @@ using System.Data.SqlClient;
 using Generales;
 using System.Windows.Forms;
 using modControles;
-using modDataSets;
 
 namespace FormasPago
 {
     public partial class frmClienteEfectivo : Form
     {
-        decimal valPagado;
 
         public void ObtenerClienteActualizado()
         {

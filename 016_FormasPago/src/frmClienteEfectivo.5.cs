@@ -11,9 +11,7 @@ using System.Net.NetworkInformation;
 using Microsoft.VisualBasic;
 using System.Globalization;
 
-using WELVANO_Clases;
 using FormasPago.Clases;
-using LogicaNegocio;
 using System.Security.Principal;
 using System.Security.AccessControl;
 using System.Security.Permissions;
@@ -23,108 +21,6 @@ namespace FormasPago
 {
     public partial class frmClienteEfectivo : Form
     {
-        #region declaración de variables
-        LogicaNegociosPV.Proxy.FacturacionPV facturaPV = new LogicaNegociosPV.Proxy.FacturacionPV();
-        String UbicacionLogicaNegocios;
-        clsGeneral consultasGenerales;
-        clsMedicacionFrecuente consultasMF;
-        clsPromociones consultaPromociones;
-        object Conexion;
-        public string userID;
-        string strMoneda;
-        string strListaPrecios;
-        string strNombreUsuario;
-        DataTable dtTablaResultadoPromocion;//DATATABLE QUE CONTIENE EL RESULTADO DE LAS PROMOCIONES
-        public DataTable dtDatosPromociones;
-        DataTable dtResultadoCupoPromociones;
-        string existe_conexion_mf;
-        public DataSet dsVentaNovartis;
-
-        private System.Windows.Forms.Panel panel3;
-        private modControles.ctrButtonI btnAceptar;
-        public modControles.crtTextBox txtcedula;
-        private System.Windows.Forms.TextBox txtnombres;
-        private System.Windows.Forms.Panel panel1;
-        public modControles.crtTextBox txtPago;
-        private System.Windows.Forms.TextBox txtdireccion;
-        private modControles.ctrLabel lblNombres;
-        private System.Windows.Forms.Panel panel2;
-        private modControles.crtTextBox txtTotalFactura;
-        private modControles.ctrLabel lblMensajeTarjeta;
-        string strUbicacionSistema;
-        public DataTable dtClientes;
-        public DataTable dtArticulosFacturacion;
-        DataTable dtBarrasDesc;
-        bool mensajeCedula;
-        string serieFact;
-        decimal valTotalAux;
-        string strUsuario;
-        string strOficina;
-        string strSucursal;
-        string strCompania;
-        string strCaja;
-        string strIdBodega;
-        string autorizacionSRI;
-        string numFactura;
-        string strNombreOficina;
-        string strNombreSucursal;
-        string strCentroCosto;        
-        int codCajaRegistrador;
-        int GetErroresFactura;
-        public DataTable dtBaseConsFinal;
-        Decimal IVA1 = 0;
-        DataTable dtProductosAsignados;
-        DataGridView dgDetalle;
-
-        bool esProforma = false, esLoadProforma = false;
-        public bool iniciarProforma = false;
-        string ipServerFarmacia;
-        DataSet dsCondiciones;
-        DataSet dsPremios;
-        DataTable dtPromocionesCumplidas;
-        public decimal valorExtra;
-        public decimal pago;
-        public decimal cambio;
-        bool clienteSeleccionado;
-        public DataSet dsTablasPromociones;
-        public DataTable dtPremios;
-        public DataTable dtPV_PROMOCIONES_MOVPREMIOS;
-        public DataTable dtPV_PromocionesValidaCodigosExternos;
-        public DataTable dtcuponesMedF;
-        public DataTable dtarticuloscanje;
-        public DataTable dtFacturasCruce;
-
-        public bool aceptaMF = false, aceptaMFCopia;
-        bool medicacionF;
-        int nroReimpresionesMF = 0;
-        bool consultaMF;
-
-        public decimal IvaDoceMF { get; set; }
-        public decimal SubTotalDoceMF { get; set; }
-        public decimal SubTotalCeroMF { get; set; }
-        public decimal SubTotalMF { get; set; }
-        public decimal TotalMF { get; set; }
-        public string EsCanje { get; set; }
-        public bool AceptaMF { get; set; }
-        public string SerieFact { get; set; }
-        public DataTable DtMedicoMF { get; set; }
-        public bool EsFacturaCanjeMF { get; set; }
-        public bool ConsultaMF { get; set; }
-
-        public DataSet dsProductosNovartis;
-        public DataSet dsPromocionNovartis;
-        public DataTable dtMFNovartis;
-        public bool aplicaConsentimiento = false;
-        public bool esClienteNuevo = false;
-        public int ValorConsentimiento = 0;
-        public DataTable dtLaboratorioConsentimiento;
-        public bool productosNovartis = false;
-        
-        public string TIPOCANJEMF { get; set; }
-        public DataSet dsProductosPfizer;
-        bool sd_esPedido;
-        string sd_es_pedido;
-        #endregion
         #region funciones y procedimientos
 
 

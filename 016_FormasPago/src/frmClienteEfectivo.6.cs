@@ -4,7 +4,6 @@ using System.Data;
 using System.Data.Sql;
 using System.Windows.Forms;
 using modControles;
-using modDataSets;
 using System.Data.SqlClient;
 using modClientes;
 using IngresoKardex;

@@ -6,13 +6,11 @@ using System.Windows.Forms;
 using LogicaNegociosPV.Proxy;
 using modControles;
 using Promociones;
-using modDataSets;
 using IngresoKardex;
 using modClientes;
 using System.Xml.Linq;
 using System.ServiceModel;
 using modArticulos;
-using DataTableOperaciones;
 
 namespace FormasPago
 {

@@ -6,8 +6,6 @@ using System.Windows.Forms;
 using System.Xml.XPath;
 using System.Xml.Schema;
 
-using ModulosControles;
-using Principal;
 using FormasPago.Clases;
 using Promociones;
 using Promociones.Clases;

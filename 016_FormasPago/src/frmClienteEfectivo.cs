@@ -3,7 +3,6 @@ namespace FormasPago
     using FormasPago.Clases;
     using Generales;
     using LogicaNegociosPV.Proxy;
-    using MedicacionFrecuente.Clases;
     using modControles;
     using Promociones.Clases;
     using System;
@@ -971,9 +970,9 @@ namespace FormasPago
 			this.facturaPV = new LogicaNegociosPV.Proxy.FacturacionPV(this.UbicacionLogicaNegocios, this.Conexion);
 			this.facturaPV.SD_esPedido = sd_esPedido;
 			this.facturaPV.sd_ipServidorF = sd_ipServidorFarma;
-			this.consultasGenerales = new Generales.clsGeneral(this.UbicacionLogicaNegocios, this.Conexion);
-			this.consultasMF = new MedicacionFrecuente.Clases.clsMedicacionFrecuente(this.UbicacionLogicaNegocios, this.Conexion);
-			this.consultaPromociones = new Promociones.Clases.clsPromociones(this.UbicacionLogicaNegocios, this.Conexion);
+			this.consultasGenerales = new clsGeneral(this.UbicacionLogicaNegocios, this.Conexion);
+			this.consultasMF = new clsMedicacionFrecuente(this.UbicacionLogicaNegocios, this.Conexion);
+			this.consultaPromociones = new clsPromociones(this.UbicacionLogicaNegocios, this.Conexion);
 			
 			// The helper classes each expose their own invoice proxy, so the home-delivery flag
 			// and the pharmacy server address are set on each one separately. Leaving any of them
