@@ -99,9 +99,10 @@ namespace modClientes
         private DataTable Buscar()
         {
             DataTable clientes = facturaPV.ObtenerCliente("", numeroId, "");
-            if (clientes == null || !clientes.Columns.Contains("numero_idcliente"))
+            // The lookup answers "not found" (or its error) with a table that has the column idError.
+            if (clientes == null || !clientes.Columns.Contains("numero_idcliente") || clientes.Columns.Contains("idError"))
                 return new DataTable("dtDatos");
-            clientes.DefaultView.RowFilter = "numero_idcliente = '" + numeroId.Replace("'", "''") + "' and compania <> '-1'";
+            clientes.DefaultView.RowFilter = "numero_idcliente = '" + numeroId.Replace("'", "''") + "'";
             return clientes.DefaultView.ToTable();
         }
 
