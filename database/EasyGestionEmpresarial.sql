@@ -62,10 +62,11 @@ CREATE TABLE tbl_parametrizacion_especial_detalle (id_param bigint NOT NULL, idb
 -- distributor orders, agreements, the settings table and the reprint store of the dispensing receipts.
 CREATE TABLE PV_APERTURACAJA (IDAPERTURACAJA bigint NOT NULL PRIMARY KEY, SUCURSAL varchar(5), OFICINA varchar(5), CODCAJAREG int, TIPO varchar(30),
     ESTADO varchar(10), USUARIOCREACION varchar(30), FECHA_APERTURA datetime, FECHAHORACERRADA datetime, VALORAPERTURA decimal(18,2))
-CREATE TABLE md_TRAMAS (secuencial int NOT NULL, mid varchar(20) NOT NULL, tid varchar(10) NOT NULL, lote varchar(10), fecha_tx varchar(10),
-    numero_tarjeta varchar(30), autorizacion varchar(10), codigo_respuesta varchar(5), respuesta varchar(100), tipo_credito varchar(5), tipo_tx varchar(5),
-    grupo_tarjeta varchar(10), red_adquiriente varchar(10), interes varchar(20), comision varchar(20), terminal varchar(10), tram_estado_anulado varchar(5),
-    tram_origen int, PRIMARY KEY (secuencial, mid, tid))
+CREATE TABLE md_TRAMAS (secuencial int NOT NULL, mid varchar(20) NOT NULL, tid varchar(10), lote varchar(10), fecha_tx varchar(10),
+    numero_tarjeta varchar(30), autorizacion varchar(10), codigo_respuesta varchar(5), respuesta varchar(400), tipo_credito varchar(5), tipo_tx varchar(5) NOT NULL,
+    grupo_tarjeta varchar(60), red_adquiriente varchar(60), interes varchar(20), comision varchar(20), terminal varchar(10) NOT NULL, tram_estado_anulado varchar(5),
+    tram_origen int, plazo varchar(5), track2 varchar(40), cvv varchar(4), monto varchar(12), iva varchar(12), hora_tx varchar(6), track1 varchar(100),
+    base12 varchar(12), base0 varchar(12), PRIMARY KEY (tipo_tx, secuencial, terminal, mid))
 CREATE TABLE par.tbl_par_CodigoTarjetaRegalo_cab (ctr_id bigint NOT NULL PRIMARY KEY, ctr_descripcion varchar(200), ctr_cantidad int, ctr_fecha datetime)
 CREATE TABLE PV_PedidoCalravex_Cab (numero_pedido bigint NOT NULL PRIMARY KEY, oficina varchar(5), numero_idcliente varchar(20), fecha_pedido datetime,
     total decimal(18,2), estado varchar(20))
@@ -173,7 +174,7 @@ CREATE TABLE bon_detalle (cod_bono_cab varchar(10) NOT NULL, cod_bono varchar(20
 CREATE TABLE bon_kardex_bono (cod_bono_cab varchar(10) NOT NULL, cod_bono varchar(20) NOT NULL, cod_movimiento bigint NOT NULL, sec_movimiento int IDENTITY(1,1), compania varchar(3), sucursal varchar(3), oficina varchar(3), bodega varchar(5), serie_factura varchar(30), monto decimal(18,4), saldo decimal(18,4), usuario varchar(30), fecha_registro datetime, referencia varchar(100), estado varchar(20), PRIMARY KEY (cod_bono_cab, cod_bono, cod_movimiento));
 -- Issue 4 (022/032): the card terminal's settings, answers and frames (DF_TRAMAS in this column order).
 CREATE TABLE DF_PARAMETROSCAJA (oficina varchar(3) NOT NULL, caja varchar(3) NOT NULL, tid varchar(8), pca_ip_pinpad varchar(30), PRIMARY KEY (oficina, caja));
-CREATE TABLE DF_PARAMETROSCOMPANIA (Compania varchar(3) NOT NULL, oficina varchar(3) NOT NULL, mid varchar(12), fecha_vigencia datetime);
+CREATE TABLE DF_PARAMETROSCOMPANIA (Compania varchar(3) NOT NULL, oficina varchar(3) NOT NULL, mid varchar(12), fecha_vigencia datetime, ipservidor varchar(30), puerto int, timeout int, grabalogtransaccion int, grabalogmsg int);
 CREATE TABLE DF_RESPUESTAS (codigo_respuesta varchar(2) NOT NULL PRIMARY KEY, mensaje varchar(100));
 CREATE TABLE DF_TRAMAS (transaccion varchar(1), longitud varchar(2), numero_tarjeta varchar(20), fecha_caducidad varchar(4), valor varchar(12), fecha_transaccion varchar(4), hora_transaccion varchar(6), codigo_local varchar(3), codigo_caja varchar(3), tipo_credito varchar(2), numero_meses varchar(2), numero_autorizacion varchar(6), numero_auditoria varchar(6), codigo_respuesta varchar(2), terminal_id varchar(8), longitud_trackII varchar(2), trackII varchar(100), iva varchar(12), lote varchar(6), interes varchar(12), cvv varchar(4), trackI varchar(100), banco varchar(50), emisor varchar(50), total varchar(12), mensaje_promocional varchar(200));
 -- Issue 4 (030/027): transfers between pharmacies: groups of offices, the transfers an office sends, the requests it

@@ -1,7 +1,9 @@
 using System;
 using System.Data;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using LogicaNegociosPV.Proxy;
 using LogicaNegociosRecepcionProxy;
 using Xunit;
@@ -71,6 +73,40 @@ namespace PuntoVenta.Tests
 
             Assert.Single(BaseDatos.Consultar("EasyGestionEmpresarial", "SELECT clase FROM tbl_clases WHERE clase = 'X151'").Rows);
             Assert.Empty(BaseDatos.Consultar("EasyGestionEmpresarial", "SELECT clase FROM tbl_clases WHERE clase = 'X152'").Rows);
+        }
+
+        [Fact]
+        public void Medianet_AutorizaElPagoConTarjetaDeslizadaYRechazaUnaVencida()
+        {
+            const string Easy = "EasyGestionEmpresarial";
+            BaseDatos.Ejecutar(Easy, "DELETE FROM DF_PARAMETROSCOMPANIA WHERE oficina = 'T24'");
+            BaseDatos.Ejecutar(Easy, "INSERT INTO DF_PARAMETROSCOMPANIA (Compania, oficina, mid, fecha_vigencia, ipservidor, puerto, timeout, grabalogtransaccion, grabalogmsg) "
+                + "VALUES ('002', 'T24', 'MID24', @p0, '127.0.0.1', 8071, 5000, 0, 0)", DateTime.Now.AddYears(1));
+            BaseDatos.Ejecutar(Easy, "DELETE FROM DF_PARAMETROSCAJA WHERE oficina = 'T24'");
+            BaseDatos.Ejecutar(Easy, "INSERT INTO DF_PARAMETROSCAJA (oficina, caja, tid) VALUES ('T24', '007', 'TID24007')");
+            BaseDatos.Ejecutar(Easy, "DELETE FROM md_TRAMAS WHERE terminal = 'TID24007'");
+            // The pharmacy's culture: the card's expiry (YY/MM) is read day first, amounts with a decimal comma.
+            CultureInfo cultura = Thread.CurrentThread.CurrentCulture, culturaUI = Thread.CurrentThread.CurrentUICulture;
+            Thread.CurrentThread.CurrentCulture = Thread.CurrentThread.CurrentUICulture = new CultureInfo("es-EC");
+            try
+            {
+                FormasPago.Clases.Medianet pago = new FormasPago.Clases.Medianet("LOCAL", null, "T24", "7");
+                Assert.True(pago.ProcesarTarjeta("00", 0, ";4111111111111111=29121010000?", "B4111111111111111^PEREZ/JUAN^2912101000000000", "123", 12.50m, 1.34m, 11.16m, 0m), pago.msg_error);
+                DataRow aprobado = pago.dtrespuesta.Rows[0];
+                Assert.Matches("^[1-9][0-9]{5}$", aprobado["numero_autorizacion"].ToString());
+                Assert.Equal("TID24007", aprobado["tid"]);
+                Assert.Equal(12.50m, Convert.ToDecimal(aprobado["total"]));
+                Assert.Equal(aprobado["numero_autorizacion"], BaseDatos.Consultar(Easy, "SELECT autorizacion FROM md_TRAMAS WHERE terminal = 'TID24007' AND codigo_respuesta = '00'").Rows[0][0]);
+
+                FormasPago.Clases.Medianet vencida = new FormasPago.Clases.Medianet("LOCAL", null, "T24", "7");
+                Assert.False(vencida.ProcesarTarjeta("00", 0, ";4111111111111111=20011010000?", "B4111111111111111^PEREZ/JUAN^2001101000000000", "123", 3.00m, 0.32m, 2.68m, 0m));
+                Assert.Equal("[Error TB] TARJETA EXPIRADA", vencida.msg_error.TrimEnd());
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = cultura;
+                Thread.CurrentThread.CurrentUICulture = culturaUI;
+            }
         }
 
         [Fact]
