@@ -217,7 +217,8 @@ namespace PuntoVenta.Tests
         [Fact]
         public void Retencion_ElectronicaSeRestaDelEfectivo()
         {
-            // 1 % of the goods.
+            // 1 % of the goods, the only rule in force (every rule in force applies).
+            BaseDatos.Ejecutar(Bdd, "DELETE FROM GE_PAR_ComprobantesRetencion");
             Fila("GE_PAR_ComprobantesRetencion", "pcr_codigo", "CEF", "pcr_tipo, pcr_impuesto, pcr_porcentaje, pcr_cuenta_contable, pcr_aplica_pos, pcr_exportador, pcr_contribuyente_especial",
                 "Bien", "Fuente", 1, "1.1.3.01", "S", false, false);
             using (Pantalla p = new Pantalla(Cliente, "CE01", "40"))

@@ -61,6 +61,8 @@ namespace PuntoVenta.Tests
         // The withholding rules for customers that neither export nor are special taxpayers: 1 % of the goods, 30 % of their VAT.
         static void ReglasRetencion()
         {
+            // The only rules in force (every rule in force applies).
+            BaseDatos.Ejecutar(Bdd, "DELETE FROM GE_PAR_ComprobantesRetencion");
             Fila("GE_PAR_ComprobantesRetencion", "pcr_codigo", "DLF", "pcr_tipo, pcr_impuesto, pcr_porcentaje, pcr_cuenta_contable, pcr_aplica_pos, pcr_exportador, pcr_contribuyente_especial",
                 "Bien", "Fuente", 1, "1.1.3.01", "S", false, false);
             Fila("GE_PAR_ComprobantesRetencion", "pcr_codigo", "DLI", "pcr_tipo, pcr_impuesto, pcr_porcentaje, pcr_cuenta_contable, pcr_aplica_pos, pcr_exportador, pcr_contribuyente_especial",
