@@ -131,12 +131,12 @@ namespace PuntoVenta.Tests
             }
         }
 
-        static void Linea(long numMov, DateTime fecha, int cantidad, int entero, int fraccion)
+        static void Linea(string oficina, string codigo, long numMov, DateTime fecha, int cantidad, int entero, int fraccion)
         {
-            BaseDatos.Ejecutar(Bdd, "INSERT INTO tbl_maestromovinvent (compania, sucursal, oficina, tipo_mov, num_mov, fecha_mov, monto, idbodega, userid, estado, serie_factura, tipo_causa) VALUES ('042', '042', '944', 'I', @p0, @p1, 0, '944', 'usuario_demo', 'A', @p2, 'I')",
-                numMov, fecha, "042I042944" + numMov);
-            BaseDatos.Ejecutar(Bdd, "INSERT INTO tbl_movinvent (compania, sucursal, oficina, tipo_mov, num_mov, codigo_producto, secuencial, fecha_mov, cantidad, precio, idbodega, userid, fechaingreso, NumeroSecuencialMovimiento, CANTIDAD_TOTAL, Estado, serie_factura, tipo_causa, entero, fraccion) VALUES ('042', '042', '944', 'I', @p0, 'T42M', 0, @p1, @p2, 0.5, '944', 'usuario_demo', @p1, @p6, @p2, 'ACTIVO', @p3, 'I', @p4, @p5)",
-                numMov, fecha, cantidad, "042I042944" + numMov, entero, fraccion, 942000 + numMov);
+            BaseDatos.Ejecutar(Bdd, "INSERT INTO tbl_maestromovinvent (compania, sucursal, oficina, tipo_mov, num_mov, fecha_mov, monto, idbodega, userid, estado, serie_factura, tipo_causa) VALUES ('042', '042', @p3, 'I', @p0, @p1, 0, @p3, 'usuario_demo', 'A', @p2, 'I')",
+                numMov, fecha, "042I042" + oficina + numMov, oficina);
+            BaseDatos.Ejecutar(Bdd, "INSERT INTO tbl_movinvent (compania, sucursal, oficina, tipo_mov, num_mov, codigo_producto, secuencial, fecha_mov, cantidad, precio, idbodega, userid, fechaingreso, CANTIDAD_TOTAL, Estado, serie_factura, tipo_causa, entero, fraccion) VALUES ('042', '042', @p6, 'I', @p0, @p7, 0, @p1, @p2, 0.5, @p6, 'usuario_demo', @p1, @p2, 'ACTIVO', @p3, 'I', @p4, @p5)",
+                numMov, fecha, cantidad, "042I042" + oficina + numMov, entero, fraccion, oficina, codigo);
         }
 
         [Fact]
@@ -145,8 +145,8 @@ namespace PuntoVenta.Tests
             Oficina("944");
             Articulo("T42M", "AMOXICILINA 500MG PRUEBA", 10, 5m, 23);
             // Its first movement, before the report's dates, and one within them.
-            Linea(1, DateTime.Today.AddDays(-40), 20, 2, 0);
-            Linea(2, DateTime.Today, 3, 2, 3);
+            Linea("944", "T42M", 1, DateTime.Today.AddDays(-40), 20, 2, 0);
+            Linea("944", "T42M", 2, DateTime.Today, 3, 2, 3);
 
             using (Dialogos dialogos = new Dialogos())
             using (Form pantalla = Abrir("MovimientosKardex", "articulo"))
@@ -174,6 +174,24 @@ namespace PuntoVenta.Tests
             }
         }
     
+        [Fact]
+        public void MovimientosKardex_SinArticuloNiTipoListaLaBodegaConSuHistoria()
+        {
+            Oficina("945");
+            Articulo("T42N", "IBUPROFENO 600MG PRUEBA", 1, 2m, 7);
+            Linea("945", "T42N", 1, DateTime.Today, 7, 7, 0);
+
+            using (Dialogos dialogos = new Dialogos())
+            using (Form pantalla = Abrir("MovimientosKardex"))
+            {
+                Elegir(pantalla, "945");
+                Dialogos.Buscar<Button>(pantalla, "btnVisualizar").PerformClick();
+                DataTable kardex = (DataTable)Dialogos.Buscar<DataGridView>(pantalla, "dgKardex").DataSource;
+                Assert.Equal("T42N", kardex.Rows.Cast<DataRow>().Single()["codigo_producto"]);
+                Assert.Empty(dialogos.Mensajes);
+            }
+        }
+
         static void Elegir(Dialogos dialogos, string codigo)
         {
             dialogos.Cuando<BuscarArticulos>(buscar =>
