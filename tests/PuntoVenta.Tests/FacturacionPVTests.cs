@@ -43,8 +43,8 @@ namespace PuntoVenta.Tests
             BaseDatos.Ejecutar(Db, "DELETE FROM md_TRAMAS WHERE mid = 'MID61'");
             BaseDatos.Ejecutar(Db, "DELETE FROM VTC_TipoCredito WHERE tipo_credito = 'T61'");
             BaseDatos.Ejecutar(Db, "INSERT INTO VTC_TipoCredito (tipo_credito, codigo_medianet, descripcion) VALUES ('T61', '61', 'CORRIENTE')");
-            BaseDatos.Ejecutar(Db, "INSERT INTO md_TRAMAS (secuencial, mid, tid, lote, fecha_tx, numero_tarjeta, autorizacion, codigo_respuesta, tipo_credito) VALUES "
-                + "('1', 'MID61', 'TID1', '7', '0305', '4111XXXX1111', 'A61', '00', '61'), ('2', 'MID61', 'TID1', '7', '0305', '4111XXXX1111', 'A62', '05', '61')");
+            BaseDatos.Ejecutar(Db, "INSERT INTO md_TRAMAS (secuencial, mid, tid, terminal, tipo_tx, lote, fecha_tx, numero_tarjeta, autorizacion, codigo_respuesta, tipo_credito) VALUES "
+                + "('1', 'MID61', 'TID1', 'TID1', '01', '7', '0305', '4111XXXX1111', 'A61', '00', '61'), ('2', 'MID61', 'TID1', 'TID1', '01', '7', '0305', '4111XXXX1111', 'A62', '05', '61')");
 
             DataTable trama = Fachada().TC_ObtenerTramaPagoTarjeta("0305", "4111XXXX1111", "A61");
             DataTable negada = Fachada().TC_ObtenerTramaPagoTarjeta("0305", "4111XXXX1111", "A62");
