@@ -41,6 +41,11 @@ wspventa_parar() {
         rm -f "$WSPVENTA_PID"
         for _ in $(seq 50); do escucha $WSPVENTA_PUERTO || break; sleep 0.1; done
     fi
+    # A host that outlived its TERM, or whose pid file a failed start overwrote, still holds the port.
+    if escucha $WSPVENTA_PUERTO && command -v fuser >/dev/null; then
+        fuser -k -KILL $WSPVENTA_PUERTO/tcp >/dev/null 2>&1 || true
+        sleep 1
+    fi
 }
 
 # Builds the services of this checkout (with the settings of its PuntoVenta/App.config) and starts them.
