@@ -63,10 +63,10 @@ CREATE TABLE tbl_parametrizacion_especial_detalle (id_param bigint NOT NULL, idb
 CREATE TABLE PV_APERTURACAJA (IDAPERTURACAJA bigint NOT NULL PRIMARY KEY, SUCURSAL varchar(5), OFICINA varchar(5), CODCAJAREG int, TIPO varchar(30),
     ESTADO varchar(10), USUARIOCREACION varchar(30), FECHA_APERTURA datetime, FECHAHORACERRADA datetime, VALORAPERTURA decimal(18,2))
 CREATE TABLE md_TRAMAS (secuencial int NOT NULL, mid varchar(20) NOT NULL, tid varchar(10), lote varchar(10), fecha_tx varchar(10),
-    numero_tarjeta varchar(30), autorizacion varchar(10), codigo_respuesta varchar(5), respuesta varchar(400), tipo_credito varchar(5), tipo_tx varchar(5) NOT NULL,
-    grupo_tarjeta varchar(60), red_adquiriente varchar(60), interes varchar(20), comision varchar(20), terminal varchar(10) NOT NULL, tram_estado_anulado varchar(5),
+    numero_tarjeta varchar(30), autorizacion varchar(10), codigo_respuesta varchar(5), respuesta varchar(400), tipo_credito varchar(5), tipo_tx varchar(5),
+    grupo_tarjeta varchar(60), red_adquiriente varchar(60), interes varchar(20), comision varchar(20), terminal varchar(10), tram_estado_anulado varchar(5),
     tram_origen int, plazo varchar(5), track2 varchar(40), cvv varchar(4), monto varchar(12), iva varchar(12), hora_tx varchar(6), track1 varchar(100),
-    base12 varchar(12), base0 varchar(12), PRIMARY KEY (tipo_tx, secuencial, terminal, mid))
+    base12 varchar(12), base0 varchar(12))
 CREATE TABLE par.tbl_par_CodigoTarjetaRegalo_cab (ctr_id bigint NOT NULL PRIMARY KEY, ctr_descripcion varchar(200), ctr_cantidad int, ctr_fecha datetime)
 CREATE TABLE PV_PedidoCalravex_Cab (numero_pedido bigint NOT NULL PRIMARY KEY, oficina varchar(5), numero_idcliente varchar(20), fecha_pedido datetime,
     total decimal(18,2), estado varchar(20))
