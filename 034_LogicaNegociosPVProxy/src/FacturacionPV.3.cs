@@ -579,7 +579,7 @@ namespace LogicaNegociosPV.Proxy
         public System.Data.DataTable MF_EjecutarConsulta(string sql, string nombre_tabla)
         {
             if (UbicacionLogicaNegocio == "LOCAL")
-                return new LogicaNegocios_PV.LN_MedicacionFrecuente().ObtenerPromocionesMF();
+                return new CALRIRO.LogicaNegocios.ADM_MF().EjecutarConsulta(sql, nombre_tabla);
             else
                 return new ws_pventa.ws_pventaSoapClient().MF_EjecutarConsulta(sql, nombre_tabla, "MATRIZ");
 
