@@ -1,0 +1,336 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using FormasPago;
+using Xunit;
+
+namespace PuntoVenta.Tests
+{
+    /// <summary>
+    /// 016's payment screen, opened as the start opens it (PuntoVenta FormasPago cliente articulo cantidad ...) and
+    /// driven by its keys, each job on rows of its own; what is checked is what the screen hands back to the invoice
+    /// screen (its payment tables) or writes.
+    /// </summary>
+    [Collection("BaseDatos")]
+    public class FormasPagoTests
+    {
+        const string Bdd = "EasyGestionEmpresarial";
+        const string Cliente = "1790077777001";
+
+        public FormasPagoTests()
+        {
+            Fila("tbl_clientes", "numero_idcliente", Cliente, "compania, tipo_idcliente, nombre_razon, estatus, numeroid_grupo, contribuyente_especial",
+                "002", "R", "DISTRIBUIDORA DE PRUEBA S.A.", 1, "", "N");
+            Fila("tbl_unidadmedida", "idunidadmedida", "FPU", "unidadmedida, abreviatura", "UNIDAD", "UN");
+            Fila("tbl_clases", "clase", "FP", "descripcion", "PRUEBAS");
+            // FP01 without VAT, 10 units a box at 2.50 the box; FP02 with VAT at 12.00.
+            Articulo("FP01", "ANALGESICO FP X 10", 10, "N", 2.50m);
+            Articulo("FP02", "CREMA FP 50G", 1, "S", 12.00m);
+            // The bank of cheques and the one that issues the FP card, in current credit.
+            Fila("BCO_BANCO", "banco", "FP9", "descripcion", "BANCO EMISOR FP");
+            FilaEn("EasyContabilidad", "bco_banco", "banco", "FP9", "descripcion", "BANCO EMISOR FP");
+            Fila("tbl_tarjetas", "tarjeta", "FPV", "nombre, forma_pago, porcentaje_comision, codigo_alterno, plazo_vencimiento", "TARJETA FP", 3, 0, "FPV", 0);
+            Fila("VTC_TipoCredito", "tipo_credito", "F1", "descripcion, codigo_medianet", "CORRIENTE FP", "00");
+            Fila("VTC_Frecuencia_Pago", "Banco_Emisor", "FP9", "Financiadora, Codigo_MediaNet, tipo_credito, codigo_Financiadora, Inicio, Limite, Peridocidad, Estado",
+                "FPV", "00", "F1", "FPV", 0, 0, 0, "A");
+        }
+
+        static void Fila(string tabla, string clave, object valorClave, string columnas, params object[] valores)
+        {
+            FilaEn(Bdd, tabla, clave, valorClave, columnas, valores);
+        }
+
+        static void FilaEn(string bdd, string tabla, string clave, object valorClave, string columnas, params object[] valores)
+        {
+            BaseDatos.Ejecutar(bdd, "DELETE FROM " + tabla + " WHERE " + clave + " = @p0", valorClave);
+            string parametros = "@p0";
+            for (int i = 0; i < valores.Length; i++)
+                parametros += ", @p" + (i + 1);
+            object[] todos = new object[valores.Length + 1];
+            todos[0] = valorClave;
+            valores.CopyTo(todos, 1);
+            BaseDatos.Ejecutar(bdd, "INSERT INTO " + tabla + " (" + clave + ", " + columnas + ") VALUES (" + parametros + ")", todos);
+        }
+
+        static void Articulo(string codigo, string descripcion, int valorPos, string iva, decimal precio)
+        {
+            Fila("tbl_articulos", "codigo", codigo, "descripcion, clase, linea, UNIDAD_POS, valor_POS, iva, es_psicotropico, compania, estado",
+                descripcion, "FP", "FP", "FPU", valorPos, iva, "N", "002", "ACTIVO");
+            Fila("TBL_PRECIOS_SUCURSALES", "COD_ARTICULO", codigo, "COMPANIA, SUCURSAL, PRECIO_ACT, PRECIO_FACTOR, DSC_APLICADO, ENVIO_POS",
+                "002", "003", precio, 1, 0, "S");
+        }
+
+        [Fact]
+        public void Abrir_LaVentaConSusTotales()
+        {
+            using (Pantalla p = new Pantalla(Cliente, "FP01", "2", "FP02", "1"))
+            {
+                // 2 boxes of FP01 (5.00, no VAT) and one FP02 (12.00 + 12 %).
+                Assert.Equal("18.44", p.Texto("txtTotalFactura"));
+                Assert.Equal("18.44", p.Texto("txtEfectivo"));
+                Assert.Equal(Cliente, p.Texto("txtRucRet"));
+            }
+        }
+
+        [Fact]
+        public void Aceptar_SinFormaDePago_NoCierra()
+        {
+            using (Pantalla p = new Pantalla(Cliente, "FP01", "1"))
+            {
+                p.Tecla(Keys.F5);
+                Assert.Contains("No ha ingresado ninguna forma de pago", p.Mensajes);
+                Assert.False(p.Form.bancerrar);
+                Assert.True(p.Form.Visible);
+            }
+        }
+
+        [Fact]
+        public void Retencion_DeOtroContribuyente_SeBuscaPorSuRuc()
+        {
+            Fila("tbl_clientes", "numero_idcliente", "1790055555001", "compania, tipo_idcliente, nombre_razon, estatus, numeroid_grupo, contribuyente_especial",
+                "002", "R", "AGENTE RETENEDOR FP", 1, "", "N");
+            using (Pantalla p = new Pantalla(Cliente, "FP01", "1"))
+            {
+                p.Escribir("txtRucRet", "1790055555001");
+                p.Enter("txtRucRet");
+                Assert.Equal("AGENTE RETENEDOR FP", p.Texto("txtNomRet"));
+                Assert.DoesNotContain("frm_buscarcliente", p.Mensajes);
+            }
+        }
+
+        [Fact]
+        public void Cheque_ManualYElRestoEnEfectivo()
+        {
+            using (Pantalla p = new Pantalla(Cliente, "FP01", "2", "FP02", "1"))
+            {
+                p.Tecla(Keys.F4);
+                p.Control<ComboBox>("cboBancoChq").SelectedValue = "FP9";
+                p.Escribir("txtValorChq", "10");
+                p.Escribir("txtNoChq", "000123");
+                p.Escribir("txtcuentaChq", "2200456789");
+                p.Escribir("txtTelefonoChq", "022555555");
+                p.Escribir("txtAutorizacionChq", "A-77");
+                p.Control<ComboBox>("cboTipoDoc").SelectedIndex = 1;
+                p.Control<ComboBox>("cboGenerocheque").SelectedIndex = 0;
+                p.Tecla(Keys.F9);
+                Assert.Equal("8.44", p.Texto("txtEfectivo"));
+
+                p.Tecla(Keys.F5);
+                Assert.True(p.Form.bancerrar);
+                DataRow[] cheques = p.Form.dtDatosFP.Select("ABREVIATURA = 'CHQ'");
+                Assert.Single(cheques);
+                Assert.Equal("000123", cheques[0]["NOCHEQUE"]);
+                Assert.Equal("FP9", cheques[0]["CODIGOBANCO"]);
+                Assert.Equal("A-77", cheques[0]["AUTORIZACION"]);
+                // The rest of the sale, 8.44, is taken as cash.
+                Assert.Equal("8.44", p.Form.dtFormasPago.Select("TipoPago = 'EFE'")[0]["valor_pagado"].ToString());
+                // On closing, the cheque authorised by hand is logged.
+                Assert.Equal(1, BaseDatos.Consultar(Bdd, "SELECT * FROM PV_AUTORIZACION_SALUD WHERE numero_idcliente = @p0 AND Autorizacion = @p1", Cliente, "A-77").Rows.Count);
+            }
+        }
+        [Fact]
+        public void Retencion_ElectronicaSobreBienesYSuIva()
+        {
+            // The withholding rules for customers that neither export nor are special taxpayers: 1 % of the goods, 30 % of their VAT.
+            Fila("GE_PAR_ComprobantesRetencion", "pcr_codigo", "FPF", "pcr_tipo, pcr_impuesto, pcr_porcentaje, pcr_cuenta_contable, pcr_aplica_pos, pcr_exportador, pcr_contribuyente_especial",
+                "Bien", "Fuente", 1, "1.1.3.01", "S", false, false);
+            Fila("GE_PAR_ComprobantesRetencion", "pcr_codigo", "FPI", "pcr_tipo, pcr_impuesto, pcr_porcentaje, pcr_cuenta_contable, pcr_aplica_pos, pcr_exportador, pcr_contribuyente_especial",
+                "Bien", "IVA", 30, "1.1.3.02", "S", false, false);
+            using (Pantalla p = new Pantalla(Cliente, "FP01", "2", "FP02", "1"))
+            {
+                p.Tecla(Keys.F1);
+                p.Control<CheckBox>("chbRetencion").Checked = true;
+                p.Control<CheckBox>("chxElectronica").Checked = true;
+                p.Esperar();
+                // 1 % of 17.00 and 30 % of 1.44.
+                Assert.Equal("0.60", p.Texto("txtValorRet"));
+                p.Tecla(Keys.F9);
+                p.Tecla(Keys.F5);
+
+                Assert.True(p.Form.bancerrar);
+                Assert.Equal("0.60", p.Form.dtDatosFP.Select("ABREVIATURA = 'RET'")[0]["VALOR"]);
+                Assert.Equal("17.84", p.Form.dtFormasPago.Select("TipoPago = 'EFE'")[0]["valor_pagado"].ToString());
+                DataTable retencion = p.Form.dtDatosRetencion;
+                Assert.Equal(2, retencion.Rows.Count);
+                Assert.Equal(0.17m, Convert.ToDecimal(retencion.Select("pcr_codigo = 'FPF'")[0]["dr_valor_retencion"]));
+                Assert.Equal(0.432m, Convert.ToDecimal(retencion.Select("pcr_codigo = 'FPI'")[0]["dr_valor_retencion"]));
+                Assert.Equal("E", retencion.Rows[0]["dr_tipo_comprobante"]);
+            }
+        }
+        [Fact]
+        public void NotaCredito_DelClienteEnVigencia()
+        {
+            // Credit note 0010010000123 of this customer, for 5.00, issued today and not yet applied.
+            string serie = "002R0010010000123D0000123";
+            Fila("tbl_maestrofact", "Serie_Factura", serie, "tipo_documento, Sucursal, idbodega, tipo_idcliente, numero_idcliente, numero_factura",
+                "D", "003", "001", "R", Cliente, "0010010000100");
+            Fila("tbl_cxpagar", "Serie_Factura", serie, "tipo_documento, valor_apagar, valor_pagado, estado, fecha_documento", "R", 5.00m, 0m, "P", DateTime.Today);
+            // A frequent-medication promotion in force: the head office is asked for the note as it is, not for these.
+            Fila("TBL_ARTICULOS_PROMOCIONES", "ID_ARTICULOS_PROMOCION", 901, "CODIGO, FECHA_INICIO, FECHA_FIN, ESTADO", "FP01", DateTime.Today, DateTime.Today.AddDays(30), "ACTIVO");
+            using (Pantalla p = new Pantalla(Cliente, "FP01", "2", "FP02", "1"))
+            {
+                p.Tecla(Keys.F10);
+                p.Escribir("txtNotaCredito", "0010010000123");
+                p.Tecla(Keys.F3);
+                Assert.Equal("5", p.Texto("txtSaldoaPagarNC"));
+                p.Tecla(Keys.F9);
+                Assert.Equal("13.44", p.Texto("txtEfectivo"));
+                p.Tecla(Keys.F5);
+
+                Assert.True(p.Form.bancerrar);
+                Assert.Equal(serie, p.Form.Notascredito_pago);
+                DataRow nota = p.Form.dtDatosFP.Select("ABREVIATURA = 'NCR'")[0];
+                Assert.Equal(serie, nota["AUTORIZACION"]);
+                Assert.Equal("5", nota["VALOR"]);
+                DataRow fila = p.Form.dtFormasPago.Select("IDFILA = '" + nota["IDFILA"] + "'")[0];
+                Assert.Equal("0", fila["vuelto"].ToString());
+            }
+        }
+        [Fact]
+        public void Convenio_DelGrupoDelCliente()
+        {
+            // An insurer's agreement (forma de pago CONV through its card code FPC) for the customers of the group 1790088888001.
+            const string afiliado = "1790066666001";
+            Fila("tbl_clientes", "numero_idcliente", afiliado, "compania, tipo_idcliente, nombre_razon, estatus, numeroid_grupo, contribuyente_especial",
+                "002", "R", "AFILIADO DE PRUEBA", 1, "1790088888001", "N");
+            Fila("tbl_tarjetas", "tarjeta", "FPC", "nombre, forma_pago, porcentaje_comision, codigo_alterno, plazo_vencimiento", "SEGURO FP", 5, 0, "FPC", 0);
+            Fila("CONVENIO_FAC", "ID_CONVENIO", 901, "NOMBRE_CONVENIO, ID_INSTITUCION, tipoConvenio, tipo, TIPO_FACTURACION, FORMA_PAGO, tarjeta, estado, ES_INDEFINIDO, "
+                + "NOMBRE_RECARGO_ADICIONAL, DESCUENTO_TARJETA, PORC_VALIDA_PLAZO, CUBRE_IVA, TODAS_FORMAPAGO, TODAS_MF, TODAS_OFICINA, TODAS_PROMO, PORC_COMISION, "
+                + "ID_LISTAPRECIO, DEDUCIBLE, COPAGO, MONTO_RECARGO_ADICIONAL, MONTO_MAX_FACTURA, MONTO_MIN_FACTURA, INCREMENTO_ADICIONAL, DESCUENTO_ADICIONAL, NO_COPIAS, LEYENDA",
+                "SEGURO FP", "1790088888001", "CONVENIOS", "FORMA PAGO", "INSTITUCION", 5, "FPC", "A", "S", "", "N", "N", "S", "S", "S", "N", "S", 0,
+                "PRI", 0m, 10m, 0m, 1000m, 0m, 0m, 0m, 1, "");
+            Fila("CONVENIO_OFICINA", "ID_CONVENIO", 901, "OFICINA, ESTADO", "001", "ACTIVO");
+            Fila("CONVENIO_FORMAPAGO", "ID_CONVENIO", 901, "FORMA_PAGO, abreviatura", 5, "CONV");
+            using (Pantalla p = new Pantalla(afiliado, "FP01", "2", "FP02", "1"))
+            {
+                p.Tecla(Keys.F7);
+                p.Control<ComboBox>("cboConvenios").SelectedValue = 901;
+                // The insurer covers 90 % of the sale before VAT; the customer pays the rest and the VAT: (17.00 * 10 %) + 1.44.
+                Assert.Equal("15.30", p.Texto("txtValorConv"));
+                p.Escribir("txtAutConvenio", "SEG-4411");
+                p.Escribir("txtAutMatriz", "M-1");
+                p.Escribir("txtDeducible", "0");
+                p.Esperar();
+                p.Tecla(Keys.F9);
+                p.Tecla(Keys.F5);
+                Assert.True(p.Form.bancerrar);
+                DataRow convenio = p.Form.dtDatosFP.Select("ABREVIATURA = 'CONV'")[0];
+                Assert.Equal("15.30", convenio["VALOR"]);
+                Assert.Equal("SEG-4411", convenio["AUTORIZACION"]);
+                Assert.Equal("M-1", convenio["AUTMATRIZ"]);
+                Assert.Equal("3.14", p.Form.dtFormasPago.Select("TipoPago = 'EFE'")[0]["valor_pagado"].ToString());
+            }
+        }
+        [Fact]
+        public void Proforma_PreciosDeLaFormaDePagoElegida()
+        {
+            // Cards and cheques pay 10 % over the branch's list.
+            Fila("PV_Lista_FormasPago", "lista_precio", "003", "forma_pago, porcentaje, estado", "3", 10m, "ACTIVO");
+            using (Pantalla p = new Pantalla("proforma", Cliente, "FP01", "2", "FP02", "1"))
+            {
+                p.Tecla(Keys.F4);
+                p.Tecla(Keys.F5);
+                Assert.True(p.Form.bancerrarFP);
+                Assert.Equal("CHQ", p.Form.FormaPagoProforma);
+                // The quotation's lines, which the quotation screen keeps, with the cheque's prices beside the list's: 2.75 a box of
+                // FP01 (0.275 a unit) and 13.20 FP02.
+                DataGridView detalle = p.Control<DataGridView>("dgDetalle");
+                Assert.Equal(0.275m, Convert.ToDecimal(detalle.Rows[0].Cells["pvfAux"].Value));
+                Assert.Equal(13.2m, Convert.ToDecimal(detalle.Rows[1].Cells["pvfAux"].Value));
+                Assert.Equal(0.25m, Convert.ToDecimal(detalle.Rows[0].Cells["pvf"].Value));
+            }
+            BaseDatos.Ejecutar(Bdd, "DELETE FROM PV_Lista_FormasPago WHERE lista_precio = '003'");
+        }
+        /// <summary>
+        /// The payment screen as the start builds it, shown, with its message boxes answered (Yes, or OK) and kept in
+        /// Mensajes; keys go to it as the cashier presses them (KeyPreview), and its controls are read by name.
+        /// </summary>
+        sealed class Pantalla : IDisposable
+        {
+            public readonly frmFormasPago Form;
+            public readonly List<string> Mensajes = new List<string>();
+            readonly System.Windows.Forms.Timer respondedor = new System.Windows.Forms.Timer { Interval = 50 };
+
+            public Pantalla(params string[] argumentos)
+            {
+                Form = (frmFormasPago)Program.CrearPantalla("FormasPago", argumentos);
+                respondedor.Tick += Responder;
+                respondedor.Start();
+                Form.Show();
+                Esperar();
+            }
+
+            void Responder(object sender, EventArgs e)
+            {
+                List<Form> abiertos = new List<Form>();
+                foreach (Form abierto in Application.OpenForms)
+                    abiertos.Add(abierto);
+                foreach (Form abierto in abiertos)
+                {
+                    FieldInfo texto = abierto.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                    if (!abierto.Visible || abierto == Form)
+                        continue;
+                    if (texto == null)
+                    {
+                        // Another dialog of the screen (a chooser): noted by its name and left.
+                        Mensajes.Add(abierto.GetType().Name);
+                        abierto.Close();
+                        continue;
+                    }
+                    Mensajes.Add((string)texto.GetValue(abierto));
+                    MessageBoxButtons botones = (MessageBoxButtons)abierto.GetType().GetField("msgbox_buttons", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(abierto);
+                    abierto.DialogResult = botones == MessageBoxButtons.YesNo || botones == MessageBoxButtons.YesNoCancel ? DialogResult.Yes : DialogResult.OK;
+                }
+            }
+
+            public T Control<T>(string nombre)
+            {
+                return (T)typeof(frmFormasPago).GetField(nombre, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(Form);
+            }
+
+            public string Texto(string nombre)
+            {
+                return Control<Control>(nombre).Text;
+            }
+
+            public void Escribir(string nombre, string texto)
+            {
+                Control<Control>(nombre).Text = texto;
+                Esperar();
+            }
+
+            public void Enter(string nombre)
+            {
+                typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Control<Control>(nombre), new object[] { new KeyPressEventArgs('\r') });
+                Esperar();
+            }
+
+            public void Tecla(Keys tecla)
+            {
+                typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Form, new object[] { new KeyEventArgs(tecla) });
+                Esperar();
+            }
+
+            public void Esperar()
+            {
+                for (int i = 0; i < 10; i++)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(20);
+                }
+            }
+
+            public void Dispose()
+            {
+                respondedor.Stop();
+                if (!Form.IsDisposed)
+                    Form.Close();
+                Esperar();
+                Form.Dispose();
+            }
+        }
+    }
+}
