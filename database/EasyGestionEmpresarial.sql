@@ -115,7 +115,6 @@ CREATE TABLE CONVENIO_ARTICULOS (ID_CONVENIO int NOT NULL, COD_ARTICULOS varchar
 CREATE TABLE CONVENIO_MF (ID_CONVENIO int NOT NULL, COD_ARTICULOS varchar(20) NOT NULL, PRIMARY KEY (ID_CONVENIO, COD_ARTICULOS));
 CREATE TABLE CONVENIO_PROMOCION (ID_CONVENIO int NOT NULL, ID_PROMOCION int NOT NULL, PRIMARY KEY (ID_CONVENIO, ID_PROMOCION));
 CREATE TABLE CONVENIO_SEGMENTOS (ID_CONVENIO int NOT NULL, PROFUNDIDAD int NOT NULL, NIVEL int NOT NULL, ESTADO varchar(10), PRIMARY KEY (ID_CONVENIO, PROFUNDIDAD, NIVEL));
-CREATE TABLE tbl_niveles (cod_nivel_segmento int NOT NULL PRIMARY KEY, cod_nivel1 int, cod_nivel2 int, cod_nivel3 int, cod_nivel4 int, cod_nivel5 int);
 -- 043 transfers (issue 13): the virtual transfers that the pharmacies receive, their remission guides, the check of their
 -- packages, the rental items' barcodes and movements, and the table that the warehouse bulk-loads a transfer from.
 CREATE TABLE VIRT_TRASPASOCAB (TR_FOL int NOT NULL, TR_TIPOMOV varchar(5) NOT NULL, ID_BODEGA_ORG varchar(5) NOT NULL, ID_BODEGA varchar(5),
