@@ -94,7 +94,7 @@ CREATE TABLE CONVENIO_FORMAPAGO (ID_CONVENIO int NOT NULL, FORMA_PAGO int NOT NU
 CREATE TABLE PV_BancoGestionaFarma (bgf_codigo_banco_farma varchar(10) NOT NULL PRIMARY KEY, bgf_codigo_banco_gestiona varchar(10), bgf_nombre_banco varchar(100));
 CREATE TABLE BCO_BANCO (banco varchar(10) NOT NULL PRIMARY KEY, descripcion varchar(100));
 CREATE TABLE VTC_TipoCredito (tipo_credito varchar(10) NOT NULL PRIMARY KEY, descripcion varchar(100), codigo_medianet varchar(10));
-CREATE TABLE VTC_Frecuencia_Pago (Banco_Emisor varchar(10) NOT NULL, Financiadora varchar(10) NOT NULL, Codigo_MediaNet varchar(10) NOT NULL, tipo_credito varchar(10), codigo_Financiadora varchar(10), Inicio int, Limite int, Peridocidad int, Estado char(1));
+CREATE TABLE VTC_Frecuencia_Pago (Banco_Emisor varchar(10) NOT NULL, Financiadora varchar(10) NOT NULL, Codigo_MediaNet varchar(10) NOT NULL, codigo_Financiadora varchar(10), Inicio int, Limite int, Peridocidad int, Estado char(1));
 CREATE TABLE VTC_Bines (BinDesde numeric(11), BinHasta numeric(11), CodigoFinanciadora varchar(10), switch varchar(20));
 CREATE TABLE GE_PAR_ComprobantesRetencion (pcr_codigo varchar(10) NOT NULL PRIMARY KEY, pcr_tipo varchar(10), pcr_impuesto varchar(10), pcr_porcentaje int, pcr_cuenta_contable varchar(30), pcr_aplica_pos char(1), pcr_exportador bit, pcr_contribuyente_especial bit);
 CREATE TABLE GE_ClientesDatosAdicionales (cda_tipo_idcliente varchar(5) NOT NULL, cda_numero_idcliente varchar(20) NOT NULL, cda_exportador bit, PRIMARY KEY (cda_tipo_idcliente, cda_numero_idcliente));
@@ -335,3 +335,5 @@ CREATE TABLE PV_PromocionesMovimientoBoletos (pmb_compania varchar(3) NOT NULL, 
     PRIMARY KEY (pmb_compania, pmb_sucursal, pmb_oficina, pmb_codigo_premio, idpromociones, pmb_numero_caja, pmb_numero_boleto))
 -- Issue 15, the stand-ins of devices and partners on this machine (scripts/comun.sh): the customer display's address.
 INSERT INTO tbl_tablas (id_tabla, cx_argumento, tx_descripcion) VALUES ('MONITOR', 'IPADDRESS_PUERTO', '127.0.0.1|8072');
+CREATE TABLE DF_PARAMETROSCOMPANIA (oficina varchar(3) NOT NULL PRIMARY KEY, ipservidor varchar(50), puerto int, timeout int, grabalogtransaccion int, grabalogmsg int, mid varchar(15));
+CREATE TABLE DF_PARAMETROSCAJA (oficina varchar(3) NOT NULL, caja varchar(3) NOT NULL, tid varchar(8), PRIMARY KEY (oficina, caja));

@@ -34,8 +34,8 @@ namespace PuntoVenta.Tests
             FilaEn("EasyContabilidad", "bco_banco", "banco", "FP9", "descripcion", "BANCO EMISOR FP");
             Fila("tbl_tarjetas", "tarjeta", "FPV", "nombre, forma_pago, porcentaje_comision, codigo_alterno, plazo_vencimiento", "TARJETA FP", 3, 0, "FPV", 0);
             Fila("VTC_TipoCredito", "tipo_credito", "F1", "descripcion, codigo_medianet", "CORRIENTE FP", "00");
-            Fila("VTC_Frecuencia_Pago", "Banco_Emisor", "FP9", "Financiadora, Codigo_MediaNet, tipo_credito, codigo_Financiadora, Inicio, Limite, Peridocidad, Estado",
-                "FPV", "00", "F1", "FPV", 0, 0, 0, "A");
+            Fila("VTC_Frecuencia_Pago", "Banco_Emisor", "FP9", "Financiadora, Codigo_MediaNet, codigo_Financiadora, Inicio, Limite, Peridocidad, Estado",
+                "FPV", "00", "FPV", 0, 0, 0, "A");
         }
 
         static void Fila(string tabla, string clave, object valorClave, string columnas, params object[] valores)
