@@ -137,7 +137,7 @@ servicios() {
 # the customer display (stubs/PantallaCliente; tbl_tablas MONITOR), the mail server (stubs/Correo; mailSettings in
 # PuntoVenta/App.config) and the DataFast terminal (stubs/DataFast, no port: it watches the folder CarpetaDataFast).
 # Every worktree on the machine shares them.
-REEMPLAZOS="WcfBoxVault:8080 FarmaInvoincing:8082 wcfRecargas:8083 Medianet:8071 PantallaCliente:8072 Correo:2525 DataFast:"
+REEMPLAZOS="WcfBoxVault:8080 FarmaInvoincing:8082 wcfRecargas:8083 Socios:8070 Medianet:8071 PantallaCliente:8072 Correo:2525 DataFast:"
 
 reemplazos() {
     local s nombre puerto pid
