@@ -58,7 +58,7 @@ namespace PuntoVenta.Tests
         static void Articulo(string codigo, string descripcion, int valorPos, string iva, decimal precio)
         {
             Fila("tbl_articulos", "codigo", codigo, "descripcion, clase, linea, UNIDAD_POS, valor_POS, iva, es_psicotropico, compania",
-                descripcion, "FP", "FP", "FPU", valorPos, iva, "N", "002");
+                descripcion, "FP", 91, "FPU", valorPos, iva, "N", "002");
             Fila("TBL_PRECIOS_SUCURSALES", "COD_ARTICULO", codigo, "COMPANIA, SUCURSAL, PRECIO_ACT, PRECIO_FACTOR, DSC_APLICADO, ENVIO_POS",
                 "002", "003", precio, 1, 0, "S");
         }
