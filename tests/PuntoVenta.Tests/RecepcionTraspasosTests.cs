@@ -79,6 +79,43 @@ namespace PuntoVenta.Tests
                 pantalla.dtMercaderia.Rows.Cast<DataRow>().Select(f => f["idMercaderiaVerificada"] + "|" + f["estado"] + "|" + f["tipoMercaderia"]).OrderBy(t => t));
         }
 
+        /// <summary>
+        /// While it lives, each search dialog of App_WinDevProv that opens is answered with the row whose idbodega or codigo is
+        /// the next value of the list (Enter on it), and the rows that it showed are kept.
+        /// </summary>
+        sealed class Busquedas : IDisposable
+        {
+            public readonly List<DataTable> Resultados = new List<DataTable>();
+            readonly Queue<string> elecciones;
+            readonly Timer reloj = new Timer { Interval = 50 };
+
+            public Busquedas(params string[] elecciones)
+            {
+                this.elecciones = new Queue<string>(elecciones);
+                reloj.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f is App_WinDevProv.frm_Buscar && f.Visible).ToList())
+                    {
+                        DataGridView grilla = Campo<DataGridView>(f, "dgResultados");
+                        DataTable filas = (DataTable)grilla.DataSource;
+                        Resultados.Add(filas);
+                        string clave = filas.Columns.Contains("idbodega") ? "idbodega" : "codigo";
+                        string valor = this.elecciones.Count > 0 ? this.elecciones.Dequeue() : "";
+                        int indice = filas.Rows.IndexOf(filas.Select(clave + " = '" + valor + "'").FirstOrDefault());
+                        if (indice >= 0)
+                            grilla.CurrentCell = grilla.Rows[indice].Cells[0];
+                        typeof(Control).GetMethod("OnKeyDown", Miembro).Invoke(f, new object[] { new KeyEventArgs(indice >= 0 ? Keys.Enter : Keys.Escape) });
+                    }
+                };
+                reloj.Start();
+            }
+
+            public void Dispose()
+            {
+                reloj.Dispose();
+            }
+        }
+
         /// <summary>Presses the key on the screen, as its KeyPreview takes it.</summary>
         static void Tecla(Form pantalla, Keys tecla)
         {
@@ -143,6 +180,38 @@ namespace PuntoVenta.Tests
             Assert.Equal("usuario_demo", cabecera["TR_USUD"]);
             Assert.Equal(28L, BaseDatos.Consultar(Db, "SELECT existencias FROM tbl_bodegaproducto WHERE oficina = 'R14' AND codigo = 'R14A'").Rows[0][0]);
             Assert.Single(BaseDatos.Consultar(Db, "SELECT 1 FROM tbl_maestromovinvent WHERE oficina = 'R14' AND tipo_mov = 'TRASPASOS' AND num_documento = '9142'").Rows);
+        }
+
+        [Fact]
+        public void GenerarTraspasos_BuscaLasBodegasYLosArticulosEnElServicioDeOrdenesDeConsumo()
+        {
+            const string Db = "EasyGestionEmpresarial";
+            BaseDatos.Ejecutar(Db, "INSERT INTO tbl_bodegas (idbodega, nombre, Oficina, Compania, Sucursal) VALUES ('G01', 'BODEGA G', '001', '002', '003'), "
+                + "('G02', 'FARMACIA G2', 'G22', '002', '003'), ('G03', 'FARMACIA G3', 'G23', '002', '003')");
+            BaseDatos.Ejecutar(Db, "INSERT INTO tbl_unidadmedida (idunidadmedida, unidadmedida, abreviatura) VALUES ('GUN', 'UNIDAD G', 'U')");
+            BaseDatos.Ejecutar(Db, "INSERT INTO tbl_articulos (compania, codigo, descripcion, UNIDAD_POS, valor_POS, PVP, PVF, ppp, iva) VALUES "
+                + "('002', 'G14A', 'JARABE G 100ML', 'GUN', 10, 3.00, 2.50, 2.00, 'N'), ('002', 'G14B', 'JARABE G 200ML', 'GUN', 10, 5.00, 4.50, 4.00, 'N')");
+            BaseDatos.Ejecutar(Db, "INSERT INTO tbl_articulos_codigosbarra (codigo, codigo_barra, es_principal, estado) VALUES ('G14A', '786014001', 'S', 'A'), ('G14B', '786014002', 'S', 'A')");
+            BaseDatos.Ejecutar(Db, "INSERT INTO tbl_bodegaproducto (compania, sucursal, oficina, idbodega, codigo, existencias, reservados) VALUES "
+                + "('002', '003', '001', 'G01', 'G14A', 12, 0), ('002', '003', '001', 'G01', 'G14B', 25, 0)");
+            var pantalla = (frm_generartraspasos)Program.CrearPantalla("GenerarTraspasos", new string[0]);
+            using (var busquedas = new Busquedas("G01", "G02", "G14B"))
+            {
+                pantalla.Show();
+                Campo<Button>(pantalla, "btnbuscarorigen").PerformClick();
+                Campo<Button>(pantalla, "btnbuscardestino").PerformClick();
+                Teclear(Campo<TextBox>(pantalla, "txtcodigo"), "G14");
+
+                Assert.Equal("G01 - BODEGA G", Campo<TextBox>(pantalla, "txtorigen").Text);
+                Assert.Equal("G02 - FARMACIA G2", Campo<TextBox>(pantalla, "txtdestino").Text);
+                Assert.DoesNotContain(busquedas.Resultados[1].Rows.Cast<DataRow>(), f => f["oficina"].ToString() == "001");
+                DataRow articulo = busquedas.Resultados[2].Select("codigo = 'G14B'")[0];
+                Assert.Equal(2, Convert.ToInt32(articulo["enteros"]));
+                Assert.Equal(5, Convert.ToInt32(articulo["fracciones"]));
+                Assert.Equal("JARABE G 200ML", Campo<TextBox>(pantalla, "txtdescripcion").Text);
+                Assert.Equal("786014002", Campo<TextBox>(pantalla, "txtcodbarra").Text);
+            }
+            pantalla.Close();
         }
     }
 }
