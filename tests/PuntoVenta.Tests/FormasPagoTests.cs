@@ -134,12 +134,16 @@ namespace PuntoVenta.Tests
         [Fact]
         public void Retencion_ElectronicaSobreBienesYSuIva()
         {
-            // The withholding rules for customers that neither export nor are special taxpayers: 1 % of the goods, 30 % of their VAT.
+            // A special taxpayer of its own, and the withholding rules for special taxpayers that don't export (no other
+            // test's: the rules in force all apply): 1 % of the goods, 30 % of their VAT.
+            const string especial = "1790044444001";
+            Fila("tbl_clientes", "numero_idcliente", especial, "compania, tipo_idcliente, nombre_razon, estatus, numeroid_grupo, contribuyente_especial",
+                "002", "R", "CONTRIBUYENTE ESPECIAL FP", 1, "", "1");
             Fila("GE_PAR_ComprobantesRetencion", "pcr_codigo", "FPF", "pcr_tipo, pcr_impuesto, pcr_porcentaje, pcr_cuenta_contable, pcr_aplica_pos, pcr_exportador, pcr_contribuyente_especial",
-                "Bien", "Fuente", 1, "1.1.3.01", "S", false, false);
+                "Bien", "Fuente", 1, "1.1.3.01", "S", false, true);
             Fila("GE_PAR_ComprobantesRetencion", "pcr_codigo", "FPI", "pcr_tipo, pcr_impuesto, pcr_porcentaje, pcr_cuenta_contable, pcr_aplica_pos, pcr_exportador, pcr_contribuyente_especial",
-                "Bien", "IVA", 30, "1.1.3.02", "S", false, false);
-            using (Pantalla p = new Pantalla(Cliente, "FP01", "2", "FP02", "1"))
+                "Bien", "IVA", 30, "1.1.3.02", "S", false, true);
+            using (Pantalla p = new Pantalla(especial, "FP01", "2", "FP02", "1"))
             {
                 p.Tecla(Keys.F1);
                 p.Control<CheckBox>("chbRetencion").Checked = true;
