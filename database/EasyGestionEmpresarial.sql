@@ -173,7 +173,8 @@ CREATE TABLE bon_detalle (cod_bono_cab varchar(10) NOT NULL, cod_bono varchar(20
 CREATE TABLE bon_kardex_bono (cod_bono_cab varchar(10) NOT NULL, cod_bono varchar(20) NOT NULL, cod_movimiento bigint NOT NULL, sec_movimiento int IDENTITY(1,1), compania varchar(3), sucursal varchar(3), oficina varchar(3), bodega varchar(5), serie_factura varchar(30), monto decimal(18,4), saldo decimal(18,4), usuario varchar(30), fecha_registro datetime, referencia varchar(100), estado varchar(20), PRIMARY KEY (cod_bono_cab, cod_bono, cod_movimiento));
 -- Issue 4 (022/032): the card terminal's settings, answers and frames (DF_TRAMAS in this column order).
 CREATE TABLE DF_PARAMETROSCAJA (oficina varchar(3) NOT NULL, caja varchar(3) NOT NULL, tid varchar(8), pca_ip_pinpad varchar(30), PRIMARY KEY (oficina, caja));
-CREATE TABLE DF_PARAMETROSCOMPANIA (Compania varchar(3) NOT NULL, oficina varchar(3) NOT NULL, mid varchar(12), fecha_vigencia datetime);
+CREATE TABLE DF_PARAMETROSCOMPANIA (Compania varchar(3) NOT NULL, oficina varchar(3) NOT NULL, mid varchar(12), fecha_vigencia datetime,
+    ipservidor varchar(50), puerto int, timeout int, grabalogtransaccion int, grabalogmsg int);
 CREATE TABLE DF_RESPUESTAS (codigo_respuesta varchar(2) NOT NULL PRIMARY KEY, mensaje varchar(100));
 CREATE TABLE DF_TRAMAS (transaccion varchar(1), longitud varchar(2), numero_tarjeta varchar(20), fecha_caducidad varchar(4), valor varchar(12), fecha_transaccion varchar(4), hora_transaccion varchar(6), codigo_local varchar(3), codigo_caja varchar(3), tipo_credito varchar(2), numero_meses varchar(2), numero_autorizacion varchar(6), numero_auditoria varchar(6), codigo_respuesta varchar(2), terminal_id varchar(8), longitud_trackII varchar(2), trackII varchar(100), iva varchar(12), lote varchar(6), interes varchar(12), cvv varchar(4), trackI varchar(100), banco varchar(50), emisor varchar(50), total varchar(12), mensaje_promocional varchar(200));
 -- Issue 4 (030/027): transfers between pharmacies: groups of offices, the transfers an office sends, the requests it
@@ -410,8 +411,6 @@ CREATE TABLE PV_PromocionesMovimientoBoletos (pmb_compania varchar(3) NOT NULL, 
     PRIMARY KEY (pmb_compania, pmb_sucursal, pmb_oficina, pmb_codigo_premio, idpromociones, pmb_numero_caja, pmb_numero_boleto))
 -- Issue 15, the stand-ins of devices and partners on this machine (scripts/comun.sh): the customer display's address.
 INSERT INTO tbl_tablas (id_tabla, cx_argumento, tx_descripcion) VALUES ('MONITOR', 'IPADDRESS_PUERTO', '127.0.0.1|8072');
-CREATE TABLE DF_PARAMETROSCOMPANIA (oficina varchar(3) NOT NULL PRIMARY KEY, ipservidor varchar(50), puerto int, timeout int, grabalogtransaccion int, grabalogmsg int, mid varchar(15));
-CREATE TABLE DF_PARAMETROSCAJA (oficina varchar(3) NOT NULL, caja varchar(3) NOT NULL, tid varchar(8), PRIMARY KEY (oficina, caja));
 -- The partners' services (their stand-in stubs/Socios, 127.0.0.1:8070): the courier of the transfers (tbl_tablas RENVOVEL),
 -- the external agreements' methods, parameters and headers (par.tbl_*ServicioExterno: 901 the insurer's credit, 902 the
 -- MSP's dispensing) with their addresses (PV_PAR_ClaveRecetaElectronica), the external services of par.tbl_*PrestacionExterna
