@@ -10,24 +10,26 @@ namespace PuntoVenta
     {
         /// <summary>
         /// 016's payment screen, as the invoice screen opens it once the lines are entered:
-        /// PuntoVenta FormasPago [proforma] cliente articulo cantidad[+fraccion] [articulo cantidad[+fraccion] ...].
+        /// PuntoVenta FormasPago [proforma|tarjeta] cliente articulo cantidad[+fraccion] [articulo cantidad[+fraccion] ...].
         /// The customer and the articles are looked up, and the articles priced, through the facade (in the mode of
         /// the setting UbicacionLogicaNegocio); office, till, user and the like come from the settings. On accept the
         /// payment rows that the screen hands back are written to the output. With "proforma" it is opened as the
         /// quotation screen opens it, to price the quotation for the form of payment chosen, which is written out
-        /// with the lines' prices (the list's, and the form of payment's).
+        /// with the lines' prices (the list's, and the form of payment's). With "tarjeta" the customer came with the
+        /// discount card, whose cash quota the cash paid is charged to.
         /// </summary>
         static readonly object FormasPago = Program.Registrar("FormasPago", argumentos =>
         {
             bool proforma = argumentos.Length > 0 && argumentos[0] == "proforma";
+            bool tarjeta = argumentos.Length > 0 && argumentos[0] == "tarjeta";
             string[] args = argumentos;
-            if (proforma)
+            if (proforma || tarjeta)
             {
                 args = new string[argumentos.Length - 1];
                 Array.Copy(argumentos, 1, args, 0, args.Length);
             }
             if (args.Length < 3 || args.Length % 2 == 0)
-                throw new ArgumentException("Uso: PuntoVenta FormasPago [proforma] <cliente> <articulo> <cantidad[+fraccion]> [<articulo> <cantidad[+fraccion]> ...]");
+                throw new ArgumentException("Uso: PuntoVenta FormasPago [proforma|tarjeta] <cliente> <articulo> <cantidad[+fraccion]> [<articulo> <cantidad[+fraccion]> ...]");
             Venta venta = new Venta(args, proforma);
             string ubicacion = venta.ubicacion, oficina = venta.oficina, sucursal = venta.sucursal;
             decimal iva = venta.iva, subtotalIva = venta.subtotalIva, subtotalNoIva = venta.subtotalNoIva, valorIva = venta.valorIva;
@@ -42,11 +44,12 @@ namespace PuntoVenta
             frmFormasPago pago = new frmFormasPago(ubicacion, null, subtotalIva + subtotalNoIva + valorIva, valorIva, subtotalIva, subtotalNoIva,
                 ref detalle, venta.asignados, clientes, iva, new DataSet(), datosFacturacion, args[0], oficina, Program.Parametro("IdBodega", "001"),
                 Program.Parametro("Caja", "1"), Program.Parametro("Usuario", "usuario_demo"), sucursal, Program.Parametro("Compania", "002"),
-                false, Program.Parametro("TipoDocumento", "1"), false, "", false, Program.Parametro("UbicacionSistema", "FARMACIA"),
+                false, Program.Parametro("TipoDocumento", "1"), false, "", tarjeta, Program.Parametro("UbicacionSistema", "FARMACIA"),
                 Program.Parametro("UsuarioCheque", ""), Program.Parametro("NombreOficina", ""), Program.Parametro("NombreSucursal", ""),
                 Program.Parametro("CentroCosto", ""), 0, Program.Parametro("ClaveCheque", ""), Program.Parametro("Moneda", "USD"),
                 Program.Parametro("Usuario", "usuario_demo"));
             pago.DtClientes = clientes;
+            pago.Tipo_IdCliente = clientes.Rows[0]["tipo_idcliente"].ToString();
             pago.dtArticulosVirtualesRecargas = venta.virtuales;
             // The sale is priced with the branch's list, which the card and cheque prices start from.
             pago.StrSucursalPrecios = sucursal;

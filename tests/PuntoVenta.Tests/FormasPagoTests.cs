@@ -248,6 +248,85 @@ namespace PuntoVenta.Tests
             }
             BaseDatos.Ejecutar(Bdd, "DELETE FROM PV_Lista_FormasPago WHERE lista_precio = '003'");
         }
+        [Fact]
+        public void Tarjeta_VoucherManualPorTodaLaVenta()
+        {
+            using (Pantalla p = new Pantalla(Cliente, "FP01", "2", "FP02", "1"))
+            {
+                p.Tecla(Keys.F6);
+                p.Escribir("txtvalortarjeta", "18.44");
+                p.Enter("txtvalortarjeta");
+                p.Control<CheckBox>("chVoucherManual").Checked = true;
+                p.Esperar();
+                p.Control<ComboBox>("cboBancoTar").SelectedValue = "FP9";
+                p.Esperar();
+                p.Control<ComboBox>("cboTarjeta").SelectedValue = "FPV";
+                p.Esperar();
+                p.Escribir("txtNoVoucher", "000456");
+                p.Escribir("txtTarjetaManual", "4111111111111111");
+                p.Escribir("txtAutorizacionTar", "AUT-9");
+                p.Escribir("txtLoteTar", "12");
+                p.Escribir("txtTelefonoTar", "022555555");
+                p.Tecla(Keys.F9);
+                Assert.Equal(0m, Convert.ToDecimal(p.Texto("txtEfectivo")));
+                p.Tecla(Keys.F5);
+
+                Assert.True(p.Form.bancerrar);
+                DataRow tarjeta = p.Form.dtDatosFP.Select("ABREVIATURA = 'TAR'")[0];
+                Assert.Equal("18.44", tarjeta["VALOR"]);
+                Assert.Equal("000456", tarjeta["NOVOUCHER"]);
+                Assert.Equal("AUT-9", tarjeta["AUTORIZACION"]);
+                Assert.Equal("FP9", tarjeta["CODIGOBANCO"]);
+                Assert.Equal("F1", tarjeta["TIPOCREDITO"]);
+            }
+        }
+        [Fact]
+        public void Bono_ParteDelSaldoYElRestoEnEfectivo()
+        {
+            // Gift voucher FPB-0001 of the campaign FPB, in force, worth 10.00 and managing its balance.
+            BaseDatos.Ejecutar(Bdd, "DELETE FROM bon_kardex_bono WHERE cod_bono_cab = 'FPB'");
+            Fila("bon_cabecera", "cod_bono_cab", "FPB", "descripcion, nombre_bono, estado, fecha_desde, fecha_hasta, maneja_saldo",
+                "BONOS FP", "BONO REGALO FP", "ACTIVO", DateTime.Today.AddDays(-1), DateTime.Today.AddDays(30), true);
+            Fila("bon_detalle", "cod_bono_cab", "FPB", "cod_bono, valor_bono, saldo_bono, estado", "0001", 10m, 10m, "ACTIVO");
+            using (Pantalla p = new Pantalla(Cliente, "FP01", "2", "FP02", "1"))
+            {
+                p.Tecla(Keys.F11);
+                // The reader's code, its first character dropped.
+                p.Escribir("txtCodBono", "%FPB-0001");
+                p.Enter("txtCodBono");
+                Assert.Equal("10", p.Texto("txtSaldoBono").Split('.')[0]);
+                p.Escribir("txtValorBonoPagar", "6");
+                p.Tecla(Keys.F9);
+                Assert.Equal("12.44", p.Texto("txtEfectivo"));
+                p.Tecla(Keys.F5);
+
+                Assert.True(p.Form.bancerrar);
+                Assert.Equal("FPB-0001", p.Form.dtDatosFP.Select("ABREVIATURA = 'BON'")[0]["AUTORIZACION"]);
+                Assert.Equal("12.44", p.Form.dtFormasPago.Select("TipoPago = 'EFE'")[0]["valor_pagado"].ToString());
+            }
+            // On closing, the voucher is charged what it paid.
+            Assert.Equal(4m, Convert.ToDecimal(BaseDatos.Consultar(Bdd, "SELECT saldo_bono FROM bon_detalle WHERE cod_bono_cab = 'FPB'").Rows[0][0]));
+        }
+        [Fact]
+        public void CupoEfectivo_LoPagadoEnEfectivoSeCargaAlCupo()
+        {
+            // A customer with the discount card: 50.00 of cash quota, 20.00 of it used.
+            const string conTarjeta = "1790033333001";
+            Fila("tbl_clientes", "numero_idcliente", conTarjeta, "compania, tipo_idcliente, nombre_razon, estatus, numeroid_grupo, contribuyente_especial, id_cliente",
+                "002", "R", "CLIENTE CON TARJETA FP", 1, "", "N", 9901);
+            Fila("tbl_clientes_cupos_totales", "id_cliente", 9901, "cct_monto_autorizado_efectivo, cct_monto_utilizado_efectivo", 50m, 20m);
+            using (Pantalla p = new Pantalla("tarjeta", conTarjeta, "FP01", "2", "FP02", "1"))
+            {
+                Assert.Equal("30.00", p.Texto("txtSaldoEfectivo"));
+                p.Escribir("txtPago", "20");
+                p.Tecla(Keys.F5);
+
+                Assert.True(p.Form.bancerrar);
+                DataRow cargo = p.Form.dtFacturasCupoEfectivo.Rows[0];
+                Assert.Equal(conTarjeta, cargo["numero_idcliente"]);
+                Assert.Equal(18.44m, Convert.ToDecimal(cargo["fce_valor_cupo"]));
+            }
+        }
         /// <summary>
         /// The payment screen as the start builds it, shown, with its message boxes answered (Yes, or OK) and kept in
         /// Mensajes; keys go to it as the cashier presses them (KeyPreview), and its controls are read by name.
