@@ -49,6 +49,7 @@ namespace SqlServerStandIn
             AliasIgual();
             Funciones();
             Top(0, t.Count);
+            Relleno();
             if (t[0].Es("select") || t[0].Es("with")) { IgualComoAlias(); r.Nombres = ListaSelect(); SelectInto(); }
             if (t[0].Es("insert") && !t[1].Es("into")) t.Insert(1, Tok.Palabra("into"));
             if (t[0].Es("delete")) Delete();
@@ -72,6 +73,20 @@ namespace SqlServerStandIn
             Top(0, t.Count);
             Variables();
             return Lexico.Texto(t);
+        }
+
+        /// <summary>SQL Server compares strings as if the shorter were padded with spaces: a literal compared with =, &lt;&gt; or
+        /// != loses its trailing spaces (not in an UPDATE's SET list, where = assigns).</summary>
+        void Relleno()
+        {
+            bool asignando = false;
+            for (int i = 1; i < t.Count; i++)
+            {
+                if (t[0].Es("update") && t[i].Es("set")) asignando = true;
+                else if (t[i].Es("where", "from")) asignando = false;
+                if (asignando || t[i].Tipo != T.Cadena || !(t[i - 1].Sim("=") || t[i - 1].Sim("<>") || t[i - 1].Sim("!="))) continue;
+                t[i] = Tok.Cadena(t[i].Texto.TrimEnd(' '));
+            }
         }
 
         static readonly HashSet<string> Sugerencias = new HashSet<string> { "nolock", "readuncommitted", "rowlock", "updlock",

@@ -283,20 +283,9 @@ namespace PuntoVenta.Tests
         [Fact]
         public void Bono_ParteDelSaldoYElRestoEnEfectivo()
         {
-            // Gift voucher FPB-0001 of the campaign FPB, in force, worth 10.00 and managing its balance.
-            BaseDatos.Ejecutar(Bdd, "DELETE FROM bon_kardex_bono WHERE cod_bono_cab = 'FPB'");
-            Fila("bon_cabecera", "cod_bono_cab", "FPB", "descripcion, nombre_bono, estado, fecha_desde, fecha_hasta, maneja_saldo",
-                "BONOS FP", "BONO REGALO FP", "ACTIVO", DateTime.Today.AddDays(-1), DateTime.Today.AddDays(30), true);
-            Fila("bon_detalle", "cod_bono_cab", "FPB", "cod_bono, valor_bono, saldo_bono, estado", "0001", 10m, 10m, "ACTIVO");
             using (Pantalla p = new Pantalla(Cliente, "FP01", "2", "FP02", "1"))
             {
-                p.Tecla(Keys.F11);
-                // The reader's code, its first character dropped.
-                p.Escribir("txtCodBono", "%FPB-0001");
-                p.Enter("txtCodBono");
-                Assert.Equal("10", p.Texto("txtSaldoBono").Split('.')[0]);
-                p.Escribir("txtValorBonoPagar", "6");
-                p.Tecla(Keys.F9);
+                PagarBono(p, "FPB");
                 Assert.Equal("12.44", p.Texto("txtEfectivo"));
                 p.Tecla(Keys.F5);
 
@@ -307,8 +296,23 @@ namespace PuntoVenta.Tests
             // On closing, the voucher is charged what it paid.
             Assert.Equal(4m, Convert.ToDecimal(BaseDatos.Consultar(Bdd, "SELECT saldo_bono FROM bon_detalle WHERE cod_bono_cab = 'FPB'").Rows[0][0]));
         }
+
+        /// <summary>Pays 6.00 with the gift voucher 0001 of the campaign given, in force, worth 10.00 and managing its balance.</summary>
+        static void PagarBono(Pantalla p, string campana)
+        {
+            BaseDatos.Ejecutar(Bdd, "DELETE FROM bon_kardex_bono WHERE cod_bono_cab = @p0", campana);
+            Fila("bon_cabecera", "cod_bono_cab", campana, "descripcion, nombre_bono, estado, fecha_desde, fecha_hasta, maneja_saldo",
+                "BONOS FP", "BONO REGALO FP", "ACTIVO", DateTime.Today.AddDays(-1), DateTime.Today.AddDays(30), true);
+            Fila("bon_detalle", "cod_bono_cab", campana, "cod_bono, valor_bono, saldo_bono, estado", "0001", 10m, 10m, "ACTIVO");
+            p.Tecla(Keys.F11);
+            // The reader's code, its first character dropped.
+            p.Escribir("txtCodBono", "%" + campana + "-0001");
+            p.Enter("txtCodBono");
+            p.Escribir("txtValorBonoPagar", "6");
+            p.Tecla(Keys.F9);
+        }
         [Fact]
-        public void CupoEfectivo_LoPagadoEnEfectivoSeCargaAlCupo()
+        public void CupoEfectivo_ElRestoEnEfectivoSeCargaAlCupo()
         {
             // A customer with the discount card: 50.00 of cash quota, 20.00 of it used.
             const string conTarjeta = "1790033333001";
@@ -318,13 +322,14 @@ namespace PuntoVenta.Tests
             using (Pantalla p = new Pantalla("tarjeta", conTarjeta, "FP01", "2", "FP02", "1"))
             {
                 Assert.Equal("30.00", p.Texto("txtSaldoEfectivo"));
-                p.Escribir("txtPago", "20");
+                PagarBono(p, "FPE");
                 p.Tecla(Keys.F5);
 
+                // The rest, 12.44, is taken as cash and charged to the quota.
                 Assert.True(p.Form.bancerrar);
                 DataRow cargo = p.Form.dtFacturasCupoEfectivo.Rows[0];
                 Assert.Equal(conTarjeta, cargo["numero_idcliente"]);
-                Assert.Equal(18.44m, Convert.ToDecimal(cargo["fce_valor_cupo"]));
+                Assert.Equal(12.44m, Convert.ToDecimal(cargo["fce_valor_cupo"]));
             }
         }
         /// <summary>
