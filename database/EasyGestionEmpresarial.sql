@@ -501,3 +501,13 @@ CREATE TABLE PV_SALDOS_RECETA (SERIE_RECETA varchar(30) NOT NULL, ITEM int NOT N
 -- Issue 10: the payment screen's charges to the cash quota of the customers with the discount card.
 CREATE TABLE PV_FacturasCupoEfectivo (fce_id_registro int NOT NULL PRIMARY KEY, fce_oficina varchar(3), tipo_idcliente varchar(5), numero_idcliente varchar(20),
     fce_fecha_ingreso datetime, fce_valor_cupo decimal(18,2), fce_descuento_aplicado decimal(18,2), fce_estado varchar(20), fce_usuario varchar(30), fce_numero_factura varchar(30));
+-- 016's cash dialog frmClienteEfectivo (issue 11): the consumer-final bases (refused above bcf_base_sri, a supervisor's
+-- sign-in and an observation above bcf_base_torrarex) and their log, the discount barcodes of the agreements and their
+-- offices, and the cash-discount card's quota register.
+ALTER TABLE PV_BaseConsumidorFinal ADD bcf_base_sri decimal(18,2), bcf_base_torrarex decimal(18,2)
+UPDATE PV_BaseConsumidorFinal SET bcf_base_sri = 200, bcf_base_torrarex = 50
+CREATE TABLE PV_FacturacionConsumidorFinal (fcf_codigo int NOT NULL PRIMARY KEY, fcf_serie_factura varchar(30), fcf_usuario varchar(30), fcf_sucursal varchar(5), fcf_oficina varchar(5), fcf_fecha_registro datetime, fcf_observacion varchar(500), fcf_ip varchar(50), fcf_hora_registro datetime, fcf_tipo varchar(30), ENVIO_POS char(1));
+CREATE TABLE CONVENIO_FAC_COD_BARRA (id_conv_barra int NOT NULL PRIMARY KEY, cod_barra varchar(50), descripcion varchar(100), porc_desc decimal(9,2), valida_empleado bit, estado varchar(10));
+CREATE TABLE CONVENIOS_COD_BARRA_OFICINAS (ID_CONV_BARRA int NOT NULL, OFICINA varchar(3) NOT NULL, SUCURSAL varchar(5), FECHA_INICIO datetime, FECHA_FIN datetime, PRIMARY KEY (ID_CONV_BARRA, OFICINA));
+ALTER TABLE CONVENIO_FACTURAS ADD compania varchar(3), Sucursal varchar(5), oficina varchar(3), por_desc decimal(9,2), cod_barra varchar(50), por_desc_barra decimal(9,2), valor_desc decimal(18,2), por_comision decimal(9,2), estado varchar(10)
+CREATE TABLE PV_FacturasCupoEfectivo (fce_id_registro int NOT NULL PRIMARY KEY, fce_oficina varchar(3), tipo_idcliente varchar(5), numero_idcliente varchar(20), fce_fecha_ingreso datetime, fce_valor_cupo decimal(18,2), fce_descuento_aplicado decimal(18,2), fce_estado varchar(20), fce_usuario varchar(30), fce_numero_factura varchar(30));
