@@ -498,9 +498,6 @@ CREATE TABLE pv_medicosespecialidad (mesp_id int NOT NULL PRIMARY KEY, mesp_codi
 CREATE TABLE pv_medicos (med_codigo varchar(20) NOT NULL PRIMARY KEY, med_tipo_idmedico varchar(5), med_numero_idmedico varchar(20), med_nombres varchar(200), mesp_id int, zona varchar(10), ciudad varchar(10));
 CREATE TABLE PV_CABECERA_SALDOS (SERIE_RECETA varchar(30) NOT NULL, NUMERO_IDCLIENTE varchar(20) NOT NULL, NOMBRE_MEDICO varchar(200), CODIGO_MEDICO varchar(20), ESPECIALIDAD varchar(100), NUMERO_INH varchar(30), DIRECCION_MEDICO varchar(200), TELEFONO_MEDICO varchar(30), FECHA_RECETA datetime, PRIMARY KEY (SERIE_RECETA, NUMERO_IDCLIENTE));
 CREATE TABLE PV_SALDOS_RECETA (SERIE_RECETA varchar(30) NOT NULL, ITEM int NOT NULL, CODIGO varchar(20), DESCRIPCION varchar(200), ENTEROS_RECETA int, FRACCION_RECETA int, ENTEROS_FACTURA int, FRACCION_FACTURA int, ENTEROS_SALDOS int, FRACCION_SALDOS int, UNIDAD_POS varchar(10), VALOR_POS int, NUMERO_IDCLIENTE varchar(20), PRIMARY KEY (SERIE_RECETA, ITEM));
--- Issue 10: the payment screen's charges to the cash quota of the customers with the discount card.
-CREATE TABLE PV_FacturasCupoEfectivo (fce_id_registro int NOT NULL PRIMARY KEY, fce_oficina varchar(3), tipo_idcliente varchar(5), numero_idcliente varchar(20),
-    fce_fecha_ingreso datetime, fce_valor_cupo decimal(18,2), fce_descuento_aplicado decimal(18,2), fce_estado varchar(20), fce_usuario varchar(30), fce_numero_factura varchar(30));
 -- 016's cash dialog frmClienteEfectivo (issue 11): the consumer-final bases (refused above bcf_base_sri, a supervisor's
 -- sign-in and an observation above bcf_base_torrarex) and their log, the discount barcodes of the agreements and their
 -- offices, and the cash-discount card's quota register.
