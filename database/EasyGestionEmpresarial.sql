@@ -95,7 +95,7 @@ CREATE TABLE CONVENIO_FORMAPAGO (ID_CONVENIO int NOT NULL, FORMA_PAGO int NOT NU
 CREATE TABLE PV_BancoGestionaFarma (bgf_codigo_banco_farma varchar(10) NOT NULL PRIMARY KEY, bgf_codigo_banco_gestiona varchar(10), bgf_nombre_banco varchar(100));
 CREATE TABLE BCO_BANCO (banco varchar(10) NOT NULL PRIMARY KEY, descripcion varchar(100));
 CREATE TABLE VTC_TipoCredito (tipo_credito varchar(10) NOT NULL PRIMARY KEY, descripcion varchar(100), codigo_medianet varchar(10));
-CREATE TABLE VTC_Frecuencia_Pago (Banco_Emisor varchar(10) NOT NULL, Financiadora varchar(10) NOT NULL, Codigo_MediaNet varchar(10) NOT NULL, tipo_credito varchar(10), codigo_Financiadora varchar(10), Inicio int, Limite int, Peridocidad int, Estado char(1));
+CREATE TABLE VTC_Frecuencia_Pago (Banco_Emisor varchar(10) NOT NULL, Financiadora varchar(10) NOT NULL, Codigo_MediaNet varchar(10) NOT NULL, codigo_Financiadora varchar(10), Inicio int, Limite int, Peridocidad int, Estado char(1));
 CREATE TABLE VTC_Bines (BinDesde numeric(11), BinHasta numeric(11), CodigoFinanciadora varchar(10), switch varchar(20));
 CREATE TABLE GE_PAR_ComprobantesRetencion (pcr_codigo varchar(10) NOT NULL PRIMARY KEY, pcr_tipo varchar(10), pcr_impuesto varchar(10), pcr_porcentaje int, pcr_cuenta_contable varchar(30), pcr_aplica_pos char(1), pcr_exportador bit, pcr_contribuyente_especial bit);
 CREATE TABLE GE_ClientesDatosAdicionales (cda_tipo_idcliente varchar(5) NOT NULL, cda_numero_idcliente varchar(20) NOT NULL, cda_exportador bit, PRIMARY KEY (cda_tipo_idcliente, cda_numero_idcliente));
@@ -169,12 +169,15 @@ CREATE TABLE tbl_tipodoc (tipo_doc varchar(5) NOT NULL PRIMARY KEY, descripcion 
 CREATE TABLE tbl_autorizaciones (numero_autorizacion bigint NOT NULL PRIMARY KEY, tipo_idcliente char(1), numero_idcliente varchar(13), fecha_ingreso datetime, usuario varchar(30), valor decimal(18,4), referencia varchar(100), fecha_aplicacion datetime, estado varchar(20), bodega varchar(5), solicitante varchar(100));
 CREATE TABLE tbl_esquema_pago (tipo_idcliente char(1), numero_idcliente varchar(13), dias int, forma_pago int, porcentaje decimal(9,4), tipo_aplicacion varchar(5), estado int, id_esquema int IDENTITY(1,1) PRIMARY KEY);
 CREATE TABLE tbl_cxcobrar (tipo_idcliente char(1), numero_idcliente varchar(13), numero_factura_origen varchar(20), fecha_documento datetime, fecha_apagar datetime, valor_apagar decimal(18,4), estado char(1), tipo_documento_origen char(1), tipo_pago_origen char(1));
-CREATE TABLE bon_cabecera (cod_bono_cab varchar(10) NOT NULL PRIMARY KEY, descripcion varchar(100));
+CREATE TABLE bon_cabecera (cod_bono_cab varchar(10) NOT NULL PRIMARY KEY, descripcion varchar(100), nombre_bono varchar(100), estado varchar(20),
+    fecha_desde datetime, fecha_hasta datetime, maneja_saldo bit);
 CREATE TABLE bon_detalle (cod_bono_cab varchar(10) NOT NULL, cod_bono varchar(20) NOT NULL, valor_bono decimal(18,4), saldo_bono decimal(18,4), estado varchar(20), PRIMARY KEY (cod_bono_cab, cod_bono));
 CREATE TABLE bon_kardex_bono (cod_bono_cab varchar(10) NOT NULL, cod_bono varchar(20) NOT NULL, cod_movimiento bigint NOT NULL, sec_movimiento int IDENTITY(1,1), compania varchar(3), sucursal varchar(3), oficina varchar(3), bodega varchar(5), serie_factura varchar(30), monto decimal(18,4), saldo decimal(18,4), usuario varchar(30), fecha_registro datetime, referencia varchar(100), estado varchar(20), PRIMARY KEY (cod_bono_cab, cod_bono, cod_movimiento));
 -- Issue 4 (022/032): the card terminal's settings, answers and frames (DF_TRAMAS in this column order).
 CREATE TABLE DF_PARAMETROSCAJA (oficina varchar(3) NOT NULL, caja varchar(3) NOT NULL, tid varchar(8), pca_ip_pinpad varchar(30), PRIMARY KEY (oficina, caja));
 CREATE TABLE DF_PARAMETROSCOMPANIA (Compania varchar(3) NOT NULL, oficina varchar(3) NOT NULL, mid varchar(12), fecha_vigencia datetime, ipservidor varchar(30), puerto int, timeout int, grabalogtransaccion int, grabalogmsg int);
+CREATE TABLE DF_PARAMETROSCOMPANIA (Compania varchar(3) NOT NULL, oficina varchar(3) NOT NULL, mid varchar(12), fecha_vigencia datetime,
+    ipservidor varchar(50), puerto int, timeout int, grabalogtransaccion int, grabalogmsg int);
 CREATE TABLE DF_RESPUESTAS (codigo_respuesta varchar(2) NOT NULL PRIMARY KEY, mensaje varchar(100));
 CREATE TABLE DF_TRAMAS (transaccion varchar(1), longitud varchar(2), numero_tarjeta varchar(20), fecha_caducidad varchar(4), valor varchar(12), fecha_transaccion varchar(4), hora_transaccion varchar(6), codigo_local varchar(3), codigo_caja varchar(3), tipo_credito varchar(2), numero_meses varchar(2), numero_autorizacion varchar(6), numero_auditoria varchar(6), codigo_respuesta varchar(2), terminal_id varchar(8), longitud_trackII varchar(2), trackII varchar(100), iva varchar(12), lote varchar(6), interes varchar(12), cvv varchar(4), trackI varchar(100), banco varchar(50), emisor varchar(50), total varchar(12), mensaje_promocional varchar(200));
 -- Issue 4 (030/027): transfers between pharmacies: groups of offices, the transfers an office sends, the requests it
