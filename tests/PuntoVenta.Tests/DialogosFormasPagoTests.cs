@@ -58,7 +58,13 @@ namespace PuntoVenta.Tests
                 "002", "003", precio, 1, 0, "S");
         }
 
-        // The withholding rules for customers that neither export nor are special taxpayers: 1 % of the goods, 30 % of their VAT.
+        // The withholding rules for customers that neither export nor are special taxpayers: 1 % of the goods, 30 % of their VAT
+        // (taken away after each test: they apply to every such customer, other tests' too).
+        static void QuitarReglasRetencion()
+        {
+            BaseDatos.Ejecutar(Bdd, "DELETE FROM GE_PAR_ComprobantesRetencion WHERE pcr_codigo IN ('DLF', 'DLI')");
+        }
+
         static void ReglasRetencion()
         {
             Fila("GE_PAR_ComprobantesRetencion", "pcr_codigo", "DLF", "pcr_tipo, pcr_impuesto, pcr_porcentaje, pcr_cuenta_contable, pcr_aplica_pos, pcr_exportador, pcr_contribuyente_especial",
@@ -71,24 +77,31 @@ namespace PuntoVenta.Tests
         public void Retencion_FisicaSobreBienesYSuIva()
         {
             ReglasRetencion();
-            using (Dialogo d = new Dialogo("Retencion", Cliente, "DL02", "2"))
+            try
             {
-                // 1 % of 20.00 and 30 % of its 2.40 of VAT.
-                Assert.Equal("0.92", d.Texto("txtValorRet"));
-                d.Control<CheckBox>("chxFisica").Checked = true;
-                d.Escribir("txtNoRet", "001002000000123");
-                d.Escribir("txtautorizacionret", "1234567890");
-                d.Tecla(Keys.F5);
+                using (Dialogo d = new Dialogo("Retencion", Cliente, "DL02", "2"))
+                {
+                    // 1 % of 20.00 and 30 % of its 2.40 of VAT.
+                    Assert.Equal("0.92", d.Texto("txtValorRet"));
+                    d.Control<CheckBox>("chxFisica").Checked = true;
+                    d.Escribir("txtNoRet", "001002000000123");
+                    d.Escribir("txtautorizacionret", "1234567890");
+                    d.Tecla(Keys.F5);
 
-                frm_retencion retencion = (frm_retencion)d.Form;
-                Assert.True(retencion.bien);
-                Assert.Equal("000000123", retencion.numRetencion);
-                DataTable filas = retencion.dtDatosRetencion;
-                Assert.Equal(2, filas.Rows.Count);
-                Assert.Equal(0.20m, Convert.ToDecimal(filas.Select("pcr_codigo = 'DLF'")[0]["dr_valor_retencion"]));
-                Assert.Equal(0.72m, Convert.ToDecimal(filas.Select("pcr_codigo = 'DLI'")[0]["dr_valor_retencion"]));
-                Assert.Equal("001002-000000123", filas.Rows[0]["dr_numero_retencion"]);
-                Assert.Equal("F", filas.Rows[0]["dr_tipo_comprobante"]);
+                    frm_retencion retencion = (frm_retencion)d.Form;
+                    Assert.True(retencion.bien);
+                    Assert.Equal("000000123", retencion.numRetencion);
+                    DataTable filas = retencion.dtDatosRetencion;
+                    Assert.Equal(2, filas.Rows.Count);
+                    Assert.Equal(0.20m, Convert.ToDecimal(filas.Select("pcr_codigo = 'DLF'")[0]["dr_valor_retencion"]));
+                    Assert.Equal(0.72m, Convert.ToDecimal(filas.Select("pcr_codigo = 'DLI'")[0]["dr_valor_retencion"]));
+                    Assert.Equal("001002-000000123", filas.Rows[0]["dr_numero_retencion"]);
+                    Assert.Equal("F", filas.Rows[0]["dr_tipo_comprobante"]);
+                }
+            }
+            finally
+            {
+                QuitarReglasRetencion();
             }
         }
 
@@ -96,16 +109,23 @@ namespace PuntoVenta.Tests
         public void Retencion_NumeroCorto_NoSeAcepta()
         {
             ReglasRetencion();
-            using (Dialogo d = new Dialogo("Retencion", Cliente, "DL02", "2"))
+            try
             {
-                d.Control<CheckBox>("chxFisica").Checked = true;
-                d.Escribir("txtNoRet", "00100200012");
-                d.Escribir("txtautorizacionret", "1234567890");
-                d.Tecla(Keys.F5);
+                using (Dialogo d = new Dialogo("Retencion", Cliente, "DL02", "2"))
+                {
+                    d.Control<CheckBox>("chxFisica").Checked = true;
+                    d.Escribir("txtNoRet", "00100200012");
+                    d.Escribir("txtautorizacionret", "1234567890");
+                    d.Tecla(Keys.F5);
 
-                Assert.False(((frm_retencion)d.Form).bien);
-                Assert.Contains(d.Mensajes, m => m.StartsWith("Ingrese el Nro. Correcto de Retención"));
-                Assert.True(d.Form.Visible);
+                    Assert.False(((frm_retencion)d.Form).bien);
+                    Assert.Contains(d.Mensajes, m => m.StartsWith("Ingrese el Nro. Correcto de Retención"));
+                    Assert.True(d.Form.Visible);
+                }
+            }
+            finally
+            {
+                QuitarReglasRetencion();
             }
         }
 
