@@ -24,5 +24,8 @@ namespace PuntoVenta
             parametros.tipo = args.Length > 2 ? args[2] : "INV FAR";
             return new frm_zona(parametros.solicitud, parametros.IpServer);
         });
+
+        /// <summary>018's read-only observation dialog, with the text of its arguments: PuntoVenta Observacion texto.</summary>
+        static readonly object Observacion = Program.Registrar("Observacion", args => new frmobservacion(string.Join(" ", args)));
     }
 }

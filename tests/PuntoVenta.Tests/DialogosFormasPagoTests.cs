@@ -58,6 +58,79 @@ namespace PuntoVenta.Tests
                 "002", "003", precio, 1, 0, "S");
         }
 
+        [Fact]
+        public void ClientesFacturacion_ElClienteDeSuCedula_YSinCedulaNoSeAcepta()
+        {
+            using (Dialogo d = new Dialogo("ClientesFacturacion"))
+            {
+                d.Tecla(Keys.F5);
+                Assert.False(((frmClientesFacturacion)d.Form).Aceptar);
+                Assert.Contains(d.Mensajes, m => m.Contains("Ingrese una Cédula"));
+            }
+            using (Dialogo d = new Dialogo("ClientesFacturacion", Persona))
+            {
+                d.Tecla(Keys.F5);
+                frmClientesFacturacion clientes = (frmClientesFacturacion)d.Form;
+                Assert.True(clientes.Aceptar);
+                Assert.Equal("JUAN PEREZ DIALOGO", clientes.dtClientes.Rows[0]["nombre_razon"]);
+            }
+        }
+
+        // The bank DL9 issues the card DLV in current credit (one month) and deferred (3 to 12 months, every 3).
+        static void PlanesTarjeta()
+        {
+            Fila("BCO_BANCO", "banco", "DL9", "descripcion", "BANCO DIALOGO");
+            FilaEn("EasyContabilidad", "bco_banco", "banco", "DL9", "descripcion", "BANCO DIALOGO");
+            Fila("tbl_tarjetas", "tarjeta", "DLV", "nombre, forma_pago, porcentaje_comision, codigo_alterno, plazo_vencimiento", "TARJETA DIALOGO", 3, 0, "DLV", 0);
+            Fila("VTC_TipoCredito", "tipo_credito", "D1", "descripcion, codigo_medianet", "CORRIENTE DL", "00");
+            Fila("VTC_TipoCredito", "tipo_credito", "D2", "descripcion, codigo_medianet", "DIFERIDO DL", "02");
+            BaseDatos.Ejecutar(Bdd, "DELETE FROM VTC_Frecuencia_Pago WHERE Banco_Emisor = @p0", "DL9");
+            foreach (object[] plan in new[] { new object[] { "00", 1, 1, 1 }, new object[] { "02", 3, 12, 3 } })
+                BaseDatos.Ejecutar(Bdd, "INSERT INTO VTC_Frecuencia_Pago (Banco_Emisor, Financiadora, Codigo_MediaNet, codigo_Financiadora, Inicio, Limite, Peridocidad, Estado)"
+                    + " VALUES ('DL9', 'DLV', @p0, 'DLV', @p1, @p2, @p3, 'A')", plan);
+        }
+
+        static void ElegirCredito(Dialogo d, string codigoMedianet)
+        {
+            ComboBox tipos = d.Control<ComboBox>("cbotipocredito");
+            tipos.SelectedIndex = Array.FindIndex(((DataTable)tipos.DataSource).Select(), t => t["Codigo_MediaNet"].ToString() == codigoMedianet);
+            d.Esperar();
+        }
+
+        [Fact]
+        public void DeslizarTarjeta_DiferidoDelEmisorASeisMeses()
+        {
+            PlanesTarjeta();
+            using (Dialogo d = new Dialogo("DeslizarTarjeta", "DLV"))
+            {
+                ElegirCredito(d, "02");
+                d.Control<ComboBox>("cboplazo").SelectedItem = 6;
+                d.Tecla(Keys.F5);
+
+                frmDeslizarTarjeta tarjeta = (frmDeslizarTarjeta)d.Form;
+                Assert.True(tarjeta.procesocorrecto);
+                Assert.Equal("DL9", tarjeta.banco);
+                Assert.Equal("DLV", tarjeta.tarjeta);
+                Assert.Equal("02", tarjeta.tipo_creditoswitch);
+                Assert.Equal("6", tarjeta.plazoCredito);
+            }
+        }
+
+        [Fact]
+        public void DeslizarTarjeta_DiferidoSinPlazo_NoSeAcepta()
+        {
+            PlanesTarjeta();
+            using (Dialogo d = new Dialogo("DeslizarTarjeta", "DLV"))
+            {
+                ElegirCredito(d, "02");
+                d.Control<ComboBox>("cboplazo").SelectedIndex = -1;
+                d.Tecla(Keys.F5);
+
+                Assert.False(((frmDeslizarTarjeta)d.Form).procesocorrecto);
+                Assert.Contains("Escoja el Plazo", d.Mensajes);
+            }
+        }
+
         // The withholding rules for customers that neither export nor are special taxpayers: 1 % of the goods, 30 % of their VAT
         // (taken away after each test: they apply to every such customer, other tests' too).
         static void QuitarReglasRetencion()
