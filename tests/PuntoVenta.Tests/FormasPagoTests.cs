@@ -332,93 +332,10 @@ namespace PuntoVenta.Tests
                 Assert.Equal(12.44m, Convert.ToDecimal(cargo["fce_valor_cupo"]));
             }
         }
-        /// <summary>
-        /// The payment screen as the start builds it, shown, with its message boxes answered (Yes, or OK) and kept in
-        /// Mensajes; keys go to it as the cashier presses them (KeyPreview), and its controls are read by name.
-        /// </summary>
-        sealed class Pantalla : IDisposable
+        /// <summary>The payment screen as the start builds it (Ventana).</summary>
+        sealed class Pantalla : Ventana<frmFormasPago>
         {
-            public readonly frmFormasPago Form;
-            public readonly List<string> Mensajes = new List<string>();
-            readonly System.Windows.Forms.Timer respondedor = new System.Windows.Forms.Timer { Interval = 50 };
-
-            public Pantalla(params string[] argumentos)
-            {
-                Form = (frmFormasPago)Program.CrearPantalla("FormasPago", argumentos);
-                respondedor.Tick += Responder;
-                respondedor.Start();
-                Form.Show();
-                Esperar();
-            }
-
-            void Responder(object sender, EventArgs e)
-            {
-                List<Form> abiertos = new List<Form>();
-                foreach (Form abierto in Application.OpenForms)
-                    abiertos.Add(abierto);
-                foreach (Form abierto in abiertos)
-                {
-                    FieldInfo texto = abierto.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                    if (!abierto.Visible || abierto == Form)
-                        continue;
-                    if (texto == null)
-                    {
-                        // Another dialog of the screen (a chooser): noted by its name and left.
-                        Mensajes.Add(abierto.GetType().Name);
-                        abierto.Close();
-                        continue;
-                    }
-                    Mensajes.Add((string)texto.GetValue(abierto));
-                    MessageBoxButtons botones = (MessageBoxButtons)abierto.GetType().GetField("msgbox_buttons", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(abierto);
-                    abierto.DialogResult = botones == MessageBoxButtons.YesNo || botones == MessageBoxButtons.YesNoCancel ? DialogResult.Yes : DialogResult.OK;
-                }
-            }
-
-            public T Control<T>(string nombre)
-            {
-                return (T)typeof(frmFormasPago).GetField(nombre, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(Form);
-            }
-
-            public string Texto(string nombre)
-            {
-                return Control<Control>(nombre).Text;
-            }
-
-            public void Escribir(string nombre, string texto)
-            {
-                Control<Control>(nombre).Text = texto;
-                Esperar();
-            }
-
-            public void Enter(string nombre)
-            {
-                typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Control<Control>(nombre), new object[] { new KeyPressEventArgs('\r') });
-                Esperar();
-            }
-
-            public void Tecla(Keys tecla)
-            {
-                typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Form, new object[] { new KeyEventArgs(tecla) });
-                Esperar();
-            }
-
-            public void Esperar()
-            {
-                for (int i = 0; i < 10; i++)
-                {
-                    Application.DoEvents();
-                    Thread.Sleep(20);
-                }
-            }
-
-            public void Dispose()
-            {
-                respondedor.Stop();
-                if (!Form.IsDisposed)
-                    Form.Close();
-                Esperar();
-                Form.Dispose();
-            }
+            public Pantalla(params string[] argumentos) : base("FormasPago", argumentos) { }
         }
     }
 }
