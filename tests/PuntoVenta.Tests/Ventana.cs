@@ -4,6 +4,9 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 
+// The screens' tests share the program's open forms, and each answers the dialogs it sees: no two test classes run at once.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace PuntoVenta.Tests
 {
     /// <summary>
