@@ -8,7 +8,8 @@ using Xunit;
 namespace PuntoVenta.Tests
 {
     /// <summary>The DataFast card terminal: 002's payment and void through FacturacionPV at the terminal's stand-in (stubs/DataFast,
-    /// the folder CarpetaDataFast), and what 032 over 022 gives the day's close (DF_* tables).</summary>
+    /// the folder CarpetaDataFast; a one-digit till, which the void's request carries from the stored frame), and what 032 over 022
+    /// gives the day's close (DF_* tables).</summary>
     [Collection("BaseDatos")]
     public class DataFastTests
     {
@@ -18,23 +19,23 @@ namespace PuntoVenta.Tests
         public void DataFast_AutorizaElPagoConTarjetaLoAnulaYRechazaUnaTarjetaVencida()
         {
             string oficina = ConfigurationManager.AppSettings["Oficina"], carpeta = ConfigurationManager.AppSettings["CarpetaDataFast"];
-            BaseDatos.Ejecutar(Easy, "DELETE FROM DF_PARAMETROSCAJA WHERE oficina = @p0 AND caja = '015'", oficina);
-            BaseDatos.Ejecutar(Easy, "INSERT INTO DF_PARAMETROSCAJA (oficina, caja, tid) VALUES (@p0, '015', 'TID00015')", oficina);
+            BaseDatos.Ejecutar(Easy, "DELETE FROM DF_PARAMETROSCAJA WHERE oficina = @p0 AND caja = '5'", oficina);
+            BaseDatos.Ejecutar(Easy, "INSERT INTO DF_PARAMETROSCAJA (oficina, caja, tid) VALUES (@p0, '5', 'TID00005')", oficina);
             BaseDatos.Ejecutar(Easy, "DELETE FROM DF_RESPUESTAS WHERE codigo_respuesta = '54'");
             BaseDatos.Ejecutar(Easy, "INSERT INTO DF_RESPUESTAS (codigo_respuesta, mensaje) VALUES ('54', 'TARJETA VENCIDA')");
             FacturacionPV facturaPV = new FacturacionPV("LOCAL", null);
 
-            DataRow pago = facturaPV.Requerimiento_autorizacion(oficina, "015", carpeta,
+            DataRow pago = facturaPV.Requerimiento_autorizacion(oficina, "5", carpeta,
                 new[] { "%B4111111111111111^PEREZ/JUAN^2912101000000000?", ";4111111111111111=29121010000?", "" }, "12.50", "00", "0", "1.34", "123").Rows[0];
             Assert.Equal("411111XXXXXX1111", pago["numero_tarjeta"]);
             Assert.Equal(12.50m, Convert.ToDecimal(pago["total"]));
             Assert.Matches("^[1-9][0-9]{5}$", pago["numero_autorizacion"].ToString());
 
-            DataRow anulacion = facturaPV.Requerimiento_anulazion(oficina, "015", carpeta, pago["numero_auditoria"].ToString(), pago["numero_autorizacion"].ToString()).Rows[0];
+            DataRow anulacion = facturaPV.Requerimiento_anulazion(oficina, "5", carpeta, pago["numero_auditoria"].ToString(), pago["numero_autorizacion"].ToString()).Rows[0];
             Assert.Equal(pago["numero_autorizacion"], anulacion["numero_autorizacion"]);
             Assert.StartsWith("ANULACION APROBADA", anulacion["mensaje"].ToString());
 
-            DataTable vencida = facturaPV.Requerimiento_autorizacion(oficina, "015", carpeta,
+            DataTable vencida = facturaPV.Requerimiento_autorizacion(oficina, "5", carpeta,
                 new[] { "%B4111111111111111^PEREZ/JUAN^2001101000000000?", ";4111111111111111=20011010000?", "" }, "3.00", "00", "0", "0.32", "123");
             Assert.Equal("TARJETA VENCIDA", vencida.Rows[0]["error"]);
         }
