@@ -147,10 +147,12 @@ namespace PuntoVenta.Tests
             Assert.Equal("OK", tn.actualizarNroMovimiento(id.ToString(), "88"));
             Assert.Equal("OK", tn.actualizarEstadoMensaje(id.ToString()));
             Assert.Equal("OK", tn.Confirmar(id.ToString()));
+            Assert.Equal("OK", tn.actualizarEstadoMensajeEntrega(id.ToString()));
             DataRow cab = Cabecera(id);
             Assert.Equal("ENVIADA", cab["ESTADO"].ToString().Trim());
             Assert.Equal("88", cab["NUMERO_MOVIMIENTO"].ToString().Trim());
             Assert.Equal("S", cab["CONFIRMADO"].ToString().Trim());
+            Assert.Equal("S", cab["ESTADO_MENSAJE_ENTREGA"].ToString().Trim());
 
             DataTable rechazados = new DataTable();
             rechazados.Columns.Add("CODIGO_ARTICULO");
@@ -160,6 +162,25 @@ namespace PuntoVenta.Tests
             Assert.Equal("RECHAZADA", Cabecera(id)["ESTADO"].ToString().Trim());
             Assert.Equal("RECHAZADA", tn.obtenerEstadoPeticion("T30", "301", id.ToString()).Rows[0]["ESTADO"].ToString().Trim());
             Assert.Equal("RECHAZADO", BaseDatos.Consultar(Easy, "SELECT ESTADO FROM TRANSF_TRANSFERENCIASDET WHERE IDTRANSFERENCIA=@p0 AND CODIGO_ARTICULO='T30B'", id).Rows[0][0].ToString().Trim());
+        }
+
+        [Fact]
+        public void Transferencia_DesdeSusTablasConLaIpDelServidorDeLaOficinaDeDestino()
+        {
+            TransferenciasN tn = Transferencias();
+            int id = tn.obtenerIdTransferencia();
+            DataTable cab = tn.ejecutarSql("SELECT IDTRANSFERENCIA, COMPANIA, SUCURSAL, OFICINA, SUCURSAL_DESTINO, OFICINA_DESTINO, ESTADO, IP_SERVER_DESTINO FROM TRANSF_TRANSFERENCIASCAB WHERE 1=0");
+            cab.Rows.Add(id, "002", "T30", "303", "T30", "304", "PENDIENTE", null);
+            DataTable det = tn.ejecutarSql("SELECT IDTRANSFERENCIA, CODIGO_ARTICULO, CANTIDAD_ENTERO, CANTIDAD_UNIDAD, VALOR_POS, ESTADO FROM TRANSF_TRANSFERENCIASDET WHERE 1=0");
+            det.Rows.Add(id, "T30A", 1, 2, 10, "PENDIENTE");
+            det.Rows.Add(id, "T30B", 0, 5, 1, "PENDIENTE");
+            DataTable destino = new DataTable();
+            destino.Columns.Add("ip_red");
+            destino.Rows.Add("10.30.4.1");
+
+            Assert.Equal("OK", tn.guardarTransferencia(cab, det, destino));
+            Assert.Equal("10.30.4.1", Cabecera(id)["IP_SERVER_DESTINO"].ToString().Trim());
+            Assert.Equal(2, BaseDatos.Consultar(Easy, "SELECT * FROM TRANSF_TRANSFERENCIASDET WHERE IDTRANSFERENCIA=@p0", id).Rows.Count);
         }
 
         [Fact]

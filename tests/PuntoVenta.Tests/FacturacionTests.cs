@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Linq;
 using LogicaDatos_PV;
 using LogicaDatosSchema;
 using LogicaNegociosSchema;
@@ -9,7 +10,7 @@ namespace PuntoVenta.Tests
 {
     /// <summary>
     /// The invoice documents: LogicaNegociosSchema.LN_Facturacion (XML of an invoice, saving it and a credit
-    /// note from it) over 025, and 021's credit note with its replacement invoice.
+    /// note from it) over 025, 025's own lookups and saving of a table, and 021's credit note with its replacement invoice.
     /// </summary>
     [Collection("BaseDatos")]
     public class FacturacionTests
@@ -115,6 +116,57 @@ namespace PuntoVenta.Tests
             Assert.Equal(new object[] { "N", "F" }, new[] { documentos.Rows[0][0], documentos.Rows[1][0] });
             DataTable pagos = BaseDatos.Consultar(Db, "SELECT num_transcanc FROM tbl_desglosecanc WHERE Oficina = 'F53' ORDER BY numero_documento");
             Assert.NotEqual(pagos.Rows[0][0], pagos.Rows[1][0]);
+        }
+
+        [Fact]
+        public void GrabarUnaTabla_TodasSusFilasOEnUnErrorNinguna()
+        {
+            LD_Facturacion ld = new LD_Facturacion("PUNTOVENTA", "CONPVEASY");
+            DataTable oficinas = new DataTable("Oficina");
+            oficinas.Columns.Add("Oficina");
+            oficinas.Columns.Add("Nombre");
+            oficinas.Rows.Add("F54", "FARMACIA F54");
+            Assert.Equal("OK", ld.GrabarUnaTabla(oficinas));
+
+            oficinas.Rows.Add("F55", "FARMACIA F55");
+            oficinas.Rows.Add("F54", "REPETIDA");
+            Assert.NotEqual("OK", ld.GrabarUnaTabla(oficinas));
+            DataTable guardadas = BaseDatos.Consultar(Db, "SELECT Nombre FROM Oficina WHERE Oficina IN ('F54', 'F55')");
+            Assert.Equal("FARMACIA F54", guardadas.Rows.Cast<DataRow>().Single()["Nombre"]);
+        }
+
+        [Fact]
+        public void ObtenerDatosOficina_OficinasTarjetasYSecuencias()
+        {
+            BaseDatos.Ejecutar(Db, "INSERT INTO Oficina (Compania, Sucursal, Oficina, Nombre, tipo_idFranquiciado, numero_idFranquiciado, establecimiento_SRI) VALUES ('01', '02', 'F56', 'FARMACIA F56', 'R', '1790000000001', '056')");
+            BaseDatos.Ejecutar(Db, "INSERT INTO tbl_tarjetas (tarjeta, nombre, codigo_alterno, plazo_vencimiento) VALUES ('F56', 'TARJETA F56', 'A56', 30)");
+            BaseDatos.Ejecutar(Db, "INSERT INTO Secuencia (Compania, Sucursal, Oficina, NumeroSerieSucursal, NumeroSerieOficina, tipo_doc, IdBodega, Numero_Autorizacion_Doc, Rango_inicial, Rango_final) VALUES ('01', '02', 'F56', '056', '001', 'F', 'B1', 'AUT56', 1, 500)");
+
+            DataSet datos = new LD_Facturacion("PUNTOVENTA", "CONPVEASY").ObtenerDatosOficina();
+
+            Assert.Equal("1790000000001", datos.Tables["Oficina"].Select("Oficina = 'F56'").Single()["numero_idFranquiciado"]);
+            Assert.Equal("TARJETA F56", datos.Tables["tbl_tarjetas"].Select("codigo_alterno = 'A56'").Single()["nombre"]);
+            Assert.Equal("500", datos.Tables["Secuencia"].Select("Oficina = 'F56'").Single()["Rango_final"]);
+        }
+
+        [Fact]
+        public void ObtenerCliente_PorSuNumeroDeIdentificacion()
+        {
+            BaseDatos.Ejecutar(Db, "INSERT INTO tbl_clientes (tipo_idcliente, numero_idcliente, nombre_razon) VALUES ('C', '0957000001', 'LUIS F57'), ('C', '0957000002', 'EVA F57')");
+
+            DataTable cliente = new LD_Facturacion("PUNTOVENTA", "CONPVEASY").ObtenerCliente("0957000002");
+
+            Assert.Equal("EVA F57", cliente.Rows.Cast<DataRow>().Single()["nombre_razon"]);
+        }
+
+        [Fact]
+        public void ObtenerOficinas_ElEstablecimientoSriDeLaOficina()
+        {
+            BaseDatos.Ejecutar(Db, "INSERT INTO Oficina (Compania, Sucursal, Oficina, Nombre, establecimiento_SRI) VALUES ('01', '02', 'F58', 'FARMACIA F58', '058'), ('01', '02', 'F59', 'FARMACIA F59', '059')");
+
+            DataTable oficina = new LD_Facturacion("PUNTOVENTA", "CONPVEASY").ObtenerOficinas("F58");
+
+            Assert.Equal("058", oficina.Rows.Cast<DataRow>().Single()["establecimiento_SRI"]);
         }
     }
 }
