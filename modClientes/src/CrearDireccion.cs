@@ -30,27 +30,7 @@ namespace modClientes
             Text = "Dirección de " + nombre;
             StartPosition = FormStartPosition.CenterScreen;
             ClientSize = new Size(460, 140);
-            KeyPreview = true;
-            TableLayoutPanel tabla = new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 2 };
-            tabla.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 150));
-            tabla.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100));
-            string[] etiquetas = { "Dirección", "Teléfono 1", "Teléfono 2" };
-            TextBox[] cajas = { txtDireccion, txtTelefono1, txtTelefono2 };
-            for (int i = 0; i < cajas.Length; i++)
-            {
-                cajas[i].Dock = DockStyle.Fill;
-                tabla.Controls.Add(new Label { Text = etiquetas[i], AutoSize = true }, 0, i);
-                tabla.Controls.Add(cajas[i], 1, i);
-            }
-            Button btnGrabar = new Button { Text = "Grabar (F5)", Dock = DockStyle.Bottom };
-            btnGrabar.Click += (s, e) => Grabar();
-            Controls.Add(tabla);
-            Controls.Add(btnGrabar);
-            KeyDown += (s, e) =>
-            {
-                if (e.KeyCode == Keys.F5) Grabar();
-                else if (e.KeyCode == Keys.Escape) Close();
-            };
+            frm_clientes.Disponer(this, new[] { "Dirección", "Teléfono 1", "Teléfono 2" }, new[] { txtDireccion, txtTelefono1, txtTelefono2 }, Grabar);
         }
 
         private void Grabar()

@@ -53,27 +53,8 @@ namespace modClientes
             Text = existente != null ? "Actualizar cliente " + this.numeroId : "Nuevo cliente " + this.numeroId;
             StartPosition = FormStartPosition.CenterScreen;
             ClientSize = new Size(460, 250);
-            KeyPreview = true;
-            TableLayoutPanel tabla = new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 2 };
-            tabla.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 150));
-            tabla.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100));
-            string[] etiquetas = { "Nombre o razón social", "Dirección", "Teléfono 1", "Teléfono 2", "Correo electrónico", "Lugar de referencia" };
-            TextBox[] cajas = { txtNombre, txtDireccion, txtTelefono1, txtTelefono2, txtCorreo, txtReferencia };
-            for (int i = 0; i < cajas.Length; i++)
-            {
-                cajas[i].Dock = DockStyle.Fill;
-                tabla.Controls.Add(new Label { Text = etiquetas[i], AutoSize = true }, 0, i);
-                tabla.Controls.Add(cajas[i], 1, i);
-            }
-            Button btnGrabar = new Button { Text = "Grabar (F5)", Dock = DockStyle.Bottom };
-            btnGrabar.Click += (s, e) => Grabar();
-            Controls.Add(tabla);
-            Controls.Add(btnGrabar);
-            KeyDown += (s, e) =>
-            {
-                if (e.KeyCode == Keys.F5) Grabar();
-                else if (e.KeyCode == Keys.Escape) Close();
-            };
+            Disponer(this, new[] { "Nombre o razón social", "Dirección", "Teléfono 1", "Teléfono 2", "Correo electrónico", "Lugar de referencia" },
+                new[] { txtNombre, txtDireccion, txtTelefono1, txtTelefono2, txtCorreo, txtReferencia }, Grabar);
             if (existente != null)
             {
                 txtNombre.Text = existente["nombre_razon"].ToString();
@@ -83,6 +64,30 @@ namespace modClientes
                 txtCorreo.Text = existente["email"].ToString();
                 txtReferencia.Text = existente["cli_id_lugar_referencia"].ToString();
             }
+        }
+
+        /// <summary>The boxes under their labels, a Grabar (F5) button, F5 to save and Escape to leave (also CrearDireccion's).</summary>
+        internal static void Disponer(Form formulario, string[] etiquetas, TextBox[] cajas, Action grabar)
+        {
+            formulario.KeyPreview = true;
+            TableLayoutPanel tabla = new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 2 };
+            tabla.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 150));
+            tabla.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100));
+            for (int i = 0; i < cajas.Length; i++)
+            {
+                cajas[i].Dock = DockStyle.Fill;
+                tabla.Controls.Add(new Label { Text = etiquetas[i], AutoSize = true }, 0, i);
+                tabla.Controls.Add(cajas[i], 1, i);
+            }
+            Button btnGrabar = new Button { Text = "Grabar (F5)", Dock = DockStyle.Bottom };
+            btnGrabar.Click += (s, e) => grabar();
+            formulario.Controls.Add(tabla);
+            formulario.Controls.Add(btnGrabar);
+            formulario.KeyDown += (s, e) =>
+            {
+                if (e.KeyCode == Keys.F5) grabar();
+                else if (e.KeyCode == Keys.Escape) formulario.Close();
+            };
         }
 
         /// <summary>Marks the boxes whose data clsValidarClientes found wrong.</summary>
