@@ -511,3 +511,87 @@ CREATE TABLE CONVENIO_FAC_COD_BARRA (id_conv_barra int NOT NULL PRIMARY KEY, cod
 CREATE TABLE CONVENIOS_COD_BARRA_OFICINAS (ID_CONV_BARRA int NOT NULL, OFICINA varchar(3) NOT NULL, SUCURSAL varchar(5), FECHA_INICIO datetime, FECHA_FIN datetime, PRIMARY KEY (ID_CONV_BARRA, OFICINA));
 ALTER TABLE CONVENIO_FACTURAS ADD compania varchar(3), Sucursal varchar(5), oficina varchar(3), por_desc decimal(9,2), cod_barra varchar(50), por_desc_barra decimal(9,2), valor_desc decimal(18,2), por_comision decimal(9,2), estado varchar(10)
 CREATE TABLE PV_FacturasCupoEfectivo (fce_id_registro int NOT NULL PRIMARY KEY, fce_oficina varchar(3), tipo_idcliente varchar(5), numero_idcliente varchar(20), fce_fecha_ingreso datetime, fce_valor_cupo decimal(18,2), fce_descuento_aplicado decimal(18,2), fce_estado varchar(20), fce_usuario varchar(30), fce_numero_factura varchar(30));
+GO
+-- 039/040 frequent medication (issue 4): what AD_MF (CONEXIONWEBMF) and LD_MF (CONPVEASY) read. vmaestrofact_auxiliar is the
+-- view of the invoices' table (also under the names codigo_producto, tipo_idcliente); the promotions gain their quantity,
+-- bonus, redemption terms; authorizations of redemptions; MF articles, prizes; functions and procedures over them.
+DROP TABLE vmaestrofact_auxiliar
+GO
+CREATE VIEW vmaestrofact_auxiliar AS SELECT f.*, f.CODIGO_ARTICULO AS codigo_producto, f.TIPO_ID_CIENTE AS tipo_idcliente FROM tbl_maestrofact_auxiliar f
+GO
+CREATE VIEW Varticulos AS SELECT a.*, (SELECT MAX(b.codigo_barra) FROM tbl_articulos_codigosbarra b WHERE b.codigo = a.codigo) AS codigo_barra FROM tbl_articulos a
+GO
+CREATE VIEW Vmaestrofact_todos AS SELECT * FROM tbl_maestrofact
+GO
+ALTER TABLE TBL_ARTICULOS_PROMOCIONES ADD CANTIDAD int, BONIFICACION int, ES_ACUMULABLE char(1), CODIGO_PROMOCION int, DESCRIPCION varchar(200),
+    apr_numero_canjes int, apr_numero_meses_canje int, apr_acumula_solo_cajas char(1), apr_fecha_inicio_canje datetime, apr_fecha_fin_canje datetime,
+    apr_numero_meses_pendiente_canje int
+GO
+CREATE VIEW VARTICULOS_PROMOCIONES AS SELECT * FROM TBL_ARTICULOS_PROMOCIONES
+GO
+CREATE VIEW VPROMOCION_BODEGA AS SELECT * FROM TBL_PROMOCION_BODEGA
+GO
+CREATE TABLE TBL_AUTORIZACION (NUMERO int NOT NULL PRIMARY KEY, FECHA_INGRESO datetime, OFICINA_GENERADA varchar(5), TIPO_IDCLIENTE varchar(5),
+    NUMERO_IDCLIENTE varchar(20), NUMERO_FACT_CANJEADAS int, ID_ARTICULOS_PROMOCION int, ID_PREMIO int, ESTADO_PROCESADO char(1), COMENTARIO varchar(200))
+GO
+CREATE VIEW VAUTORIZACION AS SELECT * FROM TBL_AUTORIZACION
+GO
+CREATE TABLE VarticuloMF (CODIGO varchar(20) NOT NULL PRIMARY KEY, FECHA_INICIO datetime, FECHA_FIN datetime, ESTADO varchar(10), solicitacodigo char(1),
+    ingresoobligatorio char(1), clase varchar(10))
+CREATE TABLE VPREMIOS (CODIGO varchar(20) NOT NULL PRIMARY KEY, DESCRIPCION varchar(200))
+CREATE TABLE VPROMOCION_PREMIOS (ID_ARTICULOS_PROMOCION varchar(10) NOT NULL, CODIGO varchar(20) NOT NULL, ESTADO varchar(10), PRIMARY KEY (ID_ARTICULOS_PROMOCION, CODIGO))
+GO
+-- The promotion of an article at a quantity, as the customer reads it: 3+1.
+CREATE FUNCTION dbo.fn_ConcatenaPromocion (@codigo varchar(20), @cantidad int) RETURNS varchar(50) AS
+BEGIN
+    RETURN (SELECT MAX(CAST(CANTIDAD AS varchar(10)) + '+' + CAST(BONIFICACION AS varchar(10))) FROM TBL_ARTICULOS_PROMOCIONES
+        WHERE CODIGO = @codigo AND CANTIDAD = @cantidad AND ESTADO = 'ACTIVO')
+END
+GO
+-- The units of an article that a customer bought and has not redeemed yet.
+CREATE FUNCTION dbo.fn_ObtenerCantidadProductoMF (@codigo_producto varchar(20), @numero_idcliente varchar(20)) RETURNS int AS
+BEGIN
+    RETURN (SELECT ISNULL(SUM(CANTIDAD_ARTICULO), 0) FROM tbl_maestrofact_auxiliar
+        WHERE CODIGO_ARTICULO = @codigo_producto AND NUMERO_IDCLIENTE = @numero_idcliente AND ESTADO = 'NOPROCESADA')
+END
+GO
+-- The bonus units that a quantity earns under a promotion: one bonus for each full quantity of the promotion.
+CREATE FUNCTION dbo.fn_ObtenerCantidadBonificacionMF (@codigo varchar(20), @cantidad int, @codigo_promocion int) RETURNS int AS
+BEGIN
+    RETURN (SELECT ISNULL(MAX(@cantidad / CANTIDAD * BONIFICACION), 0) FROM TBL_ARTICULOS_PROMOCIONES
+        WHERE CODIGO = @codigo AND CODIGO_PROMOCION = @codigo_promocion AND CANTIDAD > 0)
+END
+GO
+-- 'S' when the promotion holds in the warehouse: it names no warehouses, or this one.
+CREATE FUNCTION dbo.Validar_Bodega (@id_articulos_promocion int, @bodega varchar(5)) RETURNS char(1) AS
+BEGIN
+    RETURN (CASE WHEN NOT EXISTS (SELECT 1 FROM TBL_PROMOCION_BODEGA WHERE ID_ARTICULOS_PROMOCION = @id_articulos_promocion)
+        OR EXISTS (SELECT 1 FROM TBL_PROMOCION_BODEGA WHERE ID_ARTICULOS_PROMOCION = @id_articulos_promocion AND ID_BODEGA = @bodega) THEN 'S' ELSE 'N' END)
+END
+GO
+-- The office of the pharmacy server at an address ('' when unknown).
+CREATE FUNCTION dbo.Sacar_Oficina_IP (@ip varchar(50)) RETURNS varchar(5) AS
+BEGIN
+    RETURN (SELECT ISNULL(MAX(oficina), '') FROM PV_IPSERVIDOR WHERE ipServidor = @ip)
+END
+GO
+CREATE FUNCTION dbo.Descripcion_Articulo (@codigo varchar(20)) RETURNS varchar(200) AS
+BEGIN
+    RETURN (SELECT MAX(RTRIM(descripcion)) FROM tbl_articulos WHERE codigo = @codigo)
+END
+GO
+-- The promotions in force of an article that a quantity reaches.
+CREATE FUNCTION dbo.PROMOCIONES_FARMACIAS (@codigo varchar(20), @cantidad int) RETURNS TABLE AS
+RETURN (SELECT * FROM TBL_ARTICULOS_PROMOCIONES WHERE CODIGO = @codigo AND CANTIDAD <= @cantidad AND ESTADO = 'ACTIVO'
+    AND CONVERT(varchar, FECHA_FIN, 111) >= CONVERT(varchar, GETDATE(), 111))
+GO
+-- A customer's invoices of an article not redeemed yet, those of the warehouse first, the oldest first.
+CREATE PROCEDURE Muestra_Facturas_Segun_Bodega_PV @codigo_producto varchar(20), @bodega varchar(5), @numero_idcliente varchar(20), @numero_facturas_virtuales int AS
+SELECT * FROM vmaestrofact_auxiliar WHERE CODIGO_ARTICULO = @codigo_producto AND NUMERO_IDCLIENTE = @numero_idcliente AND ESTADO = 'NOPROCESADA'
+    ORDER BY CASE WHEN CODIGO_BODEGA = @bodega THEN 0 ELSE 1 END, FECHA_FACTURA
+GO
+-- A customer's invoices of an article redeemed between two dates.
+CREATE PROCEDURE PA_PV_FacturasCanjeCliente @numero_idcliente varchar(20), @codigo_producto varchar(20), @fecha_inicio datetime, @fecha_fin datetime AS
+SELECT * FROM vmaestrofact_auxiliar WHERE NUMERO_IDCLIENTE = @numero_idcliente AND CODIGO_ARTICULO = @codigo_producto AND ESTADO = 'PROCESADA'
+    AND FECHA_CANGE BETWEEN @fecha_inicio AND @fecha_fin
+GO

@@ -341,7 +341,7 @@ namespace CALRIRO.LogicaDatos
                 Grabar(dt);
 
                 DataTable dt2 = new DataTable("EasyGestionEmpresarial.dbo.tbl_maestrofact_auxiliar");
-                sql = " SELECT * FROM dbo.EasyGestionEmpresarial.dbo.vmaestrofact_auxiliar WHERE NUMERO_AUTORIZACION=" + numero_autorizacion;
+                sql = " SELECT * FROM EasyGestionEmpresarial.dbo.vmaestrofact_auxiliar WHERE NUMERO_AUTORIZACION=" + numero_autorizacion;
 
                 ComandoSelect = CrearComando(sql, CommandType.Text);
                 Recuperar(dt2);

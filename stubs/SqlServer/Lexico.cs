@@ -127,11 +127,14 @@ namespace SqlServerStandIn
                     else r.Add(new Tok(T.Palabra, menor, palabra));
                     continue;
                 }
-                string dos = i + 1 < n ? sql.Substring(i, 2) : "";
+                // a comparison written with spaces inside (< =) is one operator, as SQL Server reads it
+                int sig = i + 1;
+                if (c == '<' || c == '>' || c == '!') while (sig < n && char.IsWhiteSpace(sql[sig])) sig++;
+                string dos = sig < n ? c.ToString() + sql[sig] : "";
                 if (dos == "<=" || dos == ">=" || dos == "<>" || dos == "!=" || dos == "!<" || dos == "!>" || dos == "+=" || dos == "-=" || dos == "*=" || dos == "/=" || dos == "::")
                 {
                     r.Add(Tok.Simbolo(dos == "!<" ? ">=" : dos == "!>" ? "<=" : dos));
-                    i += 2;
+                    i = sig + 1;
                     continue;
                 }
                 r.Add(Tok.Simbolo(c.ToString()));

@@ -345,6 +345,7 @@ namespace SqlServerStandIn
             if (a.Es("raiserror", "throw")) throw new ErrorSql(50000, s.Count > 2 && s.Any(x => x.Tipo == T.Cadena) ? s.First(x => x.Tipo == T.Cadena).Texto : "Error raised by the batch.");
             if (a.Es("create", "alter") && s.Count > 2 && s[1].Es("proc", "procedure")) { CrearProcedimiento(s); return; }
             if (a.Es("drop") && s.Count > 2 && s[1].Es("proc", "procedure")) { BorrarProcedimiento(s); return; }
+            if (a.Es("create", "alter") && s.Count > 2 && s[1].Es("function")) { CrearFuncion(s); return; }
             if (a.Es("select") && s.Count > 2 && s[1].Tipo == T.Variable && s[2].Sim("=")) { SelectAsignacion(s); return; }
             Correr(new Traductor(db, Valor).Traducir(s), a.Texto);
         }
@@ -575,6 +576,51 @@ namespace SqlServerStandIn
                 c.Parameters.Add(new NpgsqlParameter { Value = Lote.TextoTsql(s.GetRange(como + 1, s.Count - como - 1)) });
                 c.ExecuteNonQuery();
             }
+        }
+
+        /// <summary>CREATE FUNCTION name (@a type, ...) RETURNS type AS BEGIN RETURN expression END, or the inline table-valued
+        /// RETURNS TABLE AS RETURN (SELECT ...): a PostgreSQL SQL function in the database's schema, its names resolved there.</summary>
+        void CrearFuncion(List<Tok> s)
+        {
+            int i = 2;
+            while (i + 2 < s.Count && s[i + 1].Sim(".")) i += 2;
+            string esquema = Traductor.Esquema(db, i > 2 ? s[i - 2].Texto : "dbo"), nombre = s[i].Texto;
+            int cierra = Lexico.Cierre(s, i + 1);
+            List<string> tipos = new List<string>();
+            Dictionary<string, int> posiciones = new Dictionary<string, int>();
+            for (int k = i + 2; k < cierra; k++)
+            {
+                int fin = k;
+                for (int nivel = 0; fin < cierra && !(nivel == 0 && s[fin].Sim(",")); fin++)
+                    if (s[fin].Sim("(")) nivel++; else if (s[fin].Sim(")")) nivel--;
+                posiciones[s[k].Texto] = tipos.Count + 1;
+                tipos.Add(Traductor.TipoPg(s.GetRange(k + 1, fin - k - 1).Where(x => !x.Es("as")).ToList(), true));
+                k = fin;
+            }
+            int retorno = s.FindLastIndex(x => x.Es("return"));
+            if (cierra + 2 >= s.Count || !s[cierra + 1].Es("returns") || retorno < 0 || s.Skip(cierra).Any(x => x.Es("declare", "set", "if", "while", "insert")))
+                throw new ErrorSql(156, "Only functions whose body is one RETURN are supported by the SQL Server stand-in.");
+            List<Tok> cuerpo = s.GetRange(retorno + 1, s.Count - retorno - 1);
+            if (cuerpo.Count > 0 && cuerpo[cuerpo.Count - 1].Es("end")) cuerpo.RemoveAt(cuerpo.Count - 1);
+            Func<string, string> parametro = v => "$" + posiciones[v];
+            string firma = "CREATE OR REPLACE FUNCTION \"" + esquema + "\".\"" + nombre + "\"(" + string.Join(", ", tipos) + ") RETURNS ";
+            string resto = " LANGUAGE sql STABLE SET search_path = \"" + esquema + "\", tsql AS $funcion$ ";
+            if (!s[cierra + 2].Es("table"))
+            {
+                string tipo = Traductor.TipoPg(s.GetRange(cierra + 2, s.FindIndex(cierra, x => x.Es("as", "begin")) - cierra - 2), true);
+                Pg(firma + tipo + resto + "SELECT CAST((" + new Traductor(db, parametro).Expresion(cuerpo) + ") AS " + tipo + ") $funcion$");
+                return;
+            }
+            if (cuerpo[0].Sim("(") && Lexico.Cierre(cuerpo, 0) == cuerpo.Count - 1) cuerpo = cuerpo.GetRange(1, cuerpo.Count - 2);
+            string consulta = new Traductor(db, parametro).Traducir(cuerpo).Sql;
+            // the columns that the function returns: those of its query, asked of PostgreSQL with null parameters
+            string prueba = new Traductor(db, v => "CAST(NULL AS " + tipos[posiciones[v] - 1] + ")").Traducir(cuerpo).Sql;
+            List<Npgsql.Schema.NpgsqlDbColumn> forma;
+            using (NpgsqlCommand c = new NpgsqlCommand("SELECT * FROM (" + prueba + ") f LIMIT 0", pg))
+            using (NpgsqlDataReader r = c.ExecuteReader())
+                forma = r.GetColumnSchema().ToList();
+            List<string> columnas = forma.Select(x => "\"" + x.ColumnName.ToLowerInvariant() + "\" " + Escalar("SELECT format_type(" + x.TypeOID + ", NULL)")).ToList();
+            Pg(firma + "TABLE (" + string.Join(", ", columnas) + ")" + resto + consulta + " $funcion$");
         }
 
         void BorrarProcedimiento(List<Tok> s)

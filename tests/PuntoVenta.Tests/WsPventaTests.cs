@@ -89,7 +89,7 @@ namespace PuntoVenta.Tests
         [Fact]
         public void Calriro_LosClientesDeMedicacionFrecuentePorNombre()
         {
-            BaseDatos.Ejecutar("EasyGestionEmpresarial", "INSERT INTO vmaestrofact_auxiliar (TIPO_ID_CIENTE, NUMERO_IDCLIENTE, NOMBRE_CLIENTE) VALUES ('C', '1709', 'T9 PEREZ ANA'), ('C', '1709', 'T9 PEREZ ANA'), ('C', '1710', 'T9 PEREZ LUIS'), ('C', '1711', 'T9 GOMEZ EVA')");
+            BaseDatos.Ejecutar("EasyGestionEmpresarial", "INSERT INTO tbl_maestrofact_auxiliar (COMPANIA, SUCURSAL, OFICINA, NUMERO_FACTURA, CODIGO_ARTICULO, TIPO_ID_CIENTE, NUMERO_IDCLIENTE, NOMBRE_CLIENTE) VALUES ('1', '1', '1', 'T91', 'T9', 'C', '1709', 'T9 PEREZ ANA'), ('1', '1', '1', 'T92', 'T9', 'C', '1709', 'T9 PEREZ ANA'), ('1', '1', '1', 'T93', 'T9', 'C', '1710', 'T9 PEREZ LUIS'), ('1', '1', '1', 'T94', 'T9', 'C', '1711', 'T9 GOMEZ EVA')");
 
             DataTable dt = new LN_MF().Buscar_Clientes("", "T9 PEREZ");
 
