@@ -358,10 +358,6 @@ CREATE TABLE PV_Recargas (rec_secuencial int IDENTITY(1,1) NOT NULL PRIMARY KEY,
     rec_valor decimal(18,2), rec_autorizacion varchar(10), rec_respuesta varchar(200), rec_fecha datetime, rec_codigo_producto varchar(20),
     rec_proveedor varchar(30), rec_factura_auxiliar varchar(30))
 
--- 039/040 frequent medication (CALRIRO): the customers' auxiliary invoices.
-CREATE TABLE vmaestrofact_auxiliar (TIPO_ID_CIENTE varchar(2), NUMERO_IDCLIENTE varchar(20), NOMBRE_CLIENTE varchar(200), codigo_producto varchar(20),
-    tipo_mf varchar(10))
-
 -- 028, 033, 037 (issue 8): the offices' franchise and server, branches, warehouses, lines, orders, client machines.
 ALTER TABLE Oficina ADD es_franquicia char(1), IP_Server varchar(30);
 CREATE TABLE VSucursal (Sucursal varchar(3) NOT NULL PRIMARY KEY, Nombre varchar(100));
@@ -515,8 +511,6 @@ GO
 -- 039/040 frequent medication (issue 4): what AD_MF (CONEXIONWEBMF) and LD_MF (CONPVEASY) read. vmaestrofact_auxiliar is the
 -- view of the invoices' table (also under the names codigo_producto, tipo_idcliente); the promotions gain their quantity,
 -- bonus, redemption terms; authorizations of redemptions; MF articles, prizes; functions and procedures over them.
-DROP TABLE vmaestrofact_auxiliar
-GO
 CREATE VIEW vmaestrofact_auxiliar AS SELECT f.*, f.CODIGO_ARTICULO AS codigo_producto, f.TIPO_ID_CIENTE AS tipo_idcliente FROM tbl_maestrofact_auxiliar f
 GO
 CREATE VIEW Varticulos AS SELECT a.*, (SELECT MAX(b.codigo_barra) FROM tbl_articulos_codigosbarra b WHERE b.codigo = a.codigo) AS codigo_barra FROM tbl_articulos a

@@ -752,7 +752,7 @@ namespace FormasPago.Clases
             fila["fecha_transaccion"] = fecha_transaccion;
             fila["hora_transaccion"] = hora_transaccion;
             fila["codigo_local"] = codigo_local;
-            fila["codigo_caja"] = numero_caja;
+            fila["codigo_caja"] = numero_caja.PadRight(3, '0');
             fila["tipo_credito"] = tipo_cred;
             fila["numero_meses"] = numero_mes;
             fila["numero_autorizacion"] = auto;
