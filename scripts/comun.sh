@@ -63,11 +63,11 @@ wspventa_iniciar() {
 }
 
 # The printer stand-in (stubs/Etiquetas): a CUPS queue "Etiquetas", the default printer, that keeps each
-# job as <temp>/Etiquetas/<job>.ps (043's labels print on the default printer).
+# job as <temp>/Etiquetas/<job>.ps (043's labels print on the default printer); the tests read the labels' text with gs.
 impresora() {
-    if ! command -v cupsd >/dev/null || ! command -v lpadmin >/dev/null; then
-        echo "Instalando: cups-daemon cups-client"
-        DEBIAN_FRONTEND=noninteractive apt-get install -y -qq --no-install-recommends cups-daemon cups-client >/dev/null
+    if ! command -v cupsd >/dev/null || ! command -v lpadmin >/dev/null || ! command -v gs >/dev/null; then
+        echo "Instalando: cups-daemon cups-client ghostscript"
+        DEBIAN_FRONTEND=noninteractive apt-get install -y -qq --no-install-recommends cups-daemon cups-client ghostscript >/dev/null
     fi
     install -m 755 "$RAIZ/stubs/Etiquetas/etiquetas" /usr/lib/cups/backend/etiquetas
     if ! lpstat -r 2>/dev/null | grep -qx "scheduler is running"; then

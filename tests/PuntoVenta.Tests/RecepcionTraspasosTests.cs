@@ -213,5 +213,66 @@ namespace PuntoVenta.Tests
             }
             pantalla.Close();
         }
+
+        /// <summary>The text of each label that the printer's stand-in kept since desde (gs reads it out of the PostScript).</summary>
+        static List<string> Etiquetas(DateTime desde, string contiene, int cuantas)
+        {
+            List<string> textos = new List<string>();
+            for (int i = 0; i < 100 && textos.Count < cuantas; i++, System.Threading.Thread.Sleep(300))
+                textos = System.IO.Directory.GetFiles(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "Etiquetas"), "*.ps")
+                    .Where(f => System.IO.File.GetLastWriteTime(f) >= desde).Select(f =>
+                    {
+                        var gs = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("gs", "-q -dNOPAUSE -dBATCH -dSAFER -sDEVICE=txtwrite -sOutputFile=- " + f)
+                            { UseShellExecute = false, RedirectStandardOutput = true });
+                        string texto = gs.StandardOutput.ReadToEnd();
+                        gs.WaitForExit();
+                        return texto;
+                    }).Where(t => t.Contains(contiene)).ToList();
+            return textos;
+        }
+
+        [Fact]
+        public void GenerarTraspasos_GrabaElTraspasoEImprimeUnaEtiquetaPorBulto()
+        {
+            const string Db = "EasyGestionEmpresarial";
+            RecepcionTests.TiposDeMovimiento();
+            BaseDatos.Ejecutar(Db, "INSERT INTO tbl_bodegas (idbodega, nombre, Oficina, Compania, Sucursal) VALUES ('E01', 'BODEGA E', '001', '002', '003'), ('E02', 'FARMACIA E2', 'E22', '002', '003')");
+            BaseDatos.Ejecutar(Db, "INSERT INTO Oficina (Compania, Sucursal, Oficina, Nombre, estado, direccion1, canton) VALUES ('002', '003', 'E22', 'FARMACIA E2', 'A', 'AV. LOJA 22', 'E22C')");
+            BaseDatos.Ejecutar(Db, "INSERT INTO tbl_ciudad (ciudad, descripcion) VALUES ('E22C', 'CUENCA')");
+            BaseDatos.Ejecutar("LorraRix", "INSERT INTO ZONA (ID_ZONA, Z_DESC) VALUES ('ZE', 'AUSTRO')");
+            BaseDatos.Ejecutar("LorraRix", "INSERT INTO ASIGNACION_ZONA_TIENDA (AZT_OFICINA, AZT_ZONA) VALUES ('E02', 'ZE')");
+            // The head office's guides at the emission point of the setting PuntoEmisionGuias (006).
+            BaseDatos.Ejecutar(Db, "INSERT INTO Secuencia (Compania, Sucursal, Oficina, NumeroSerieSucursal, NumeroSerieOficina, tipo_doc, IdBodega, Numero_Autorizacion_Doc, "
+                + "numero_doc, estado_autorizacion, estado_secuencia, digitos_secuencia_SRI) VALUES ('002', '003', '001', '001', '006', 'M', 'E01', 'AUTE', 0, 'Activa', 'Activa', 9)");
+            BaseDatos.Ejecutar(Db, "INSERT INTO tbl_unidadmedida (idunidadmedida, unidadmedida, abreviatura) VALUES ('EUN', 'UNIDAD E', 'U')");
+            BaseDatos.Ejecutar(Db, "INSERT INTO tbl_articulos (compania, codigo, descripcion, UNIDAD_POS, valor_POS, PVP, PVF, ppp, iva) VALUES ('002', 'E14A', 'VENDA E', 'EUN', 10, 3.00, 2.50, 2.00, '0')");
+            BaseDatos.Ejecutar(Db, "INSERT INTO tbl_articulos_codigosbarra (codigo, codigo_barra, es_principal, estado) VALUES ('E14A', '786015001', 'S', 'A')");
+            BaseDatos.Ejecutar(Db, "INSERT INTO tbl_bodegaproducto (compania, sucursal, oficina, idbodega, codigo, existencias, reservados) VALUES ('002', '003', '001', 'E01', 'E14A', 100, 0)");
+            DateTime inicio = DateTime.Now.AddSeconds(-1);
+            var pantalla = (frm_generartraspasos)Program.CrearPantalla("GenerarTraspasos", new string[0]);
+            using (var mensajes = new Mensajes())
+            using (new Busquedas("E01", "E02"))
+            {
+                pantalla.Show();
+                Campo<Button>(pantalla, "btnbuscarorigen").PerformClick();
+                Campo<Button>(pantalla, "btnbuscardestino").PerformClick();
+                Teclear(Campo<TextBox>(pantalla, "txtcodigo"), "E14A");
+                Teclear(Campo<TextBox>(pantalla, "txtentero"), "3");
+                Teclear(Campo<TextBox>(pantalla, "txtfraccion"), "5");
+                Campo<TextBox>(pantalla, "txtcajas").Text = "2";
+                Campo<TextBox>(pantalla, "txtfundas").Text = "1";
+                Campo<Button>(pantalla, "btnAceptar").PerformClick();
+                Assert.Matches(@"^El traspaso se ha generado correctamente, el número del movimiento es \[\d+\]", mensajes.Textos.Last());
+            }
+            pantalla.Close();
+            string folio = BaseDatos.Consultar("LorraRix", "SELECT TR_FOL FROM TRASPASOCAB WHERE TR_TIPOMOV = 'TF' AND ID_BODEGA = 'E02'").Rows[0][0].ToString();
+            // Two boxes and a bag: one label each, with the movement, the destination, its city and zone, the kind and its count.
+            List<string> etiquetas = Etiquetas(inicio, "FARMACIA E2", 3);
+            Assert.Equal(3, etiquetas.Count);
+            Assert.All(etiquetas, t => Assert.Matches(@"Movimiento:\s+" + folio + @"\s", t));
+            Assert.All(etiquetas, t => Assert.Matches(@"CUENCA\s+AUSTRO", t));
+            Assert.Equal(new[] { "CAJA 1 DE 2", "CAJA 2 DE 2", "FUNDA 1 DE 1" }, etiquetas.Select(t =>
+                System.Text.RegularExpressions.Regex.Match(t, @"(CAJA|FUNDA|PACA)\s+TOTAL CFP: 3\s+(\d DE \d)")).Select(m => m.Groups[1] + " " + m.Groups[2]).OrderBy(t => t));
+        }
     }
 }
