@@ -110,6 +110,34 @@ namespace PuntoVenta.Tests
         }
 
         [Fact]
+        public void Matriz_ElCupoEnEfectivoSePideSoloSiLaMatrizRespondeAlPing()
+        {
+            const string Easy = "EasyGestionEmpresarial", Facturas = "EasyFacturas_Data";
+            BaseDatos.Ejecutar(Easy, "DELETE FROM tbl_clientes WHERE numero_idcliente = '1719191919'");
+            BaseDatos.Ejecutar(Easy, "INSERT INTO tbl_clientes (numero_idcliente, id_cliente, compania, tipo_idcliente, nombre_razon, estatus) VALUES ('1719191919', 9151, '002', 'C', 'CLIENTE MATRIZ', 1)");
+            BaseDatos.Ejecutar(Easy, "DELETE FROM tbl_clientes_cupos_totales WHERE id_cliente = 9151");
+            BaseDatos.Ejecutar(Easy, "INSERT INTO tbl_clientes_cupos_totales (id_cliente, cct_monto_autorizado_efectivo, cct_monto_utilizado_efectivo) VALUES (9151, 80, 30)");
+            // The head office of Tablas IP_MATRIZ is this machine: it answers, and the customer's cash quota is asked for.
+            using (var cupo = new Ventana<FormasPago.frmTarjetaEfectivo>("TarjetaEfectivo", "1719191919", "C"))
+                Assert.Equal("50.00", cupo.Texto("txtSaldoEfectivo"));
+            // Under a name that nothing answers to, the quota is not asked for and none is shown.
+            object matriz = BaseDatos.Consultar(Facturas, "SELECT tabladescripcion FROM Tablas WHERE IDTabla = 'IP_MATRIZ'").Rows[0][0];
+            BaseDatos.Ejecutar(Facturas, "UPDATE Tablas SET tabladescripcion = 'matriz.invalid' WHERE IDTabla = 'IP_MATRIZ'");
+            try
+            {
+                using (var cupo = new Ventana<FormasPago.frmTarjetaEfectivo>("TarjetaEfectivo", "1719191919", "C"))
+                {
+                    Assert.StartsWith("Conexión Credito: ", Assert.Single(cupo.Mensajes));
+                    Assert.Equal(new[] { "0", "0", "0" }, new[] { cupo.Texto("txtCupoEfectivo"), cupo.Texto("txtUsadoEfectivo"), cupo.Texto("txtSaldoEfectivo") });
+                }
+            }
+            finally
+            {
+                BaseDatos.Ejecutar(Facturas, "UPDATE Tablas SET tabladescripcion = @p0 WHERE IDTabla = 'IP_MATRIZ'", matriz);
+            }
+        }
+
+        [Fact]
         public void PantallaDelCliente_SeConectaALaDireccionDeLaTablaYLaAvisa()
         {
             ProcesosMonitor monitor = new ProcesosMonitor("LOCAL", null);
