@@ -232,5 +232,73 @@ namespace PuntoVenta.Tests
                 Assert.Equal(new[] { "\nEste Artículo es el Kit a Crear o Modificar", "\nExiste la Cantidad del Artículo en cero o vacio" }, dialogos.Mensajes);
             }
         }
+
+        /// <summary>An article of the start's company with its stock in the start's warehouse (001).</summary>
+        static void ArticuloEnBodega(string codigo, string descripcion, int valorPos, decimal ppp, long existencias, string esKit, string perteneceKit)
+        {
+            Articulo(codigo, descripcion, valorPos, ppp, existencias, "002");
+            BaseDatos.Ejecutar(Bdd, "UPDATE tbl_articulos SET es_kit = @p1, pertenece_kit = @p2 WHERE codigo = @p0", codigo, esKit, perteneceKit);
+            BaseDatos.Ejecutar(Bdd, "INSERT INTO tbl_bodegaproducto (compania, sucursal, oficina, idbodega, codigo, existencias, reservados, estado) VALUES ('002', '003', '001', '001', @p0, @p1, 0, 'A')", codigo, existencias);
+        }
+
+        /// <summary>For each code: its stock in the articles and in the warehouse, whether it is a kit or in one, then its kardex
+        /// lines (type, quantity, fraction, cost) each with its header's amount.</summary>
+        static string[] Estado(params string[] codigos)
+        {
+            return codigos.Select(c => string.Join(" ", BaseDatos.Consultar(Bdd, "SELECT a.existencias, b.existencias, a.es_kit, a.pertenece_kit FROM tbl_articulos a JOIN tbl_bodegaproducto b ON b.codigo = a.codigo AND b.idbodega = '001' WHERE a.codigo = @p0", c).Rows[0].ItemArray)
+                + string.Concat(BaseDatos.Consultar(Bdd, "SELECT k.tipo_mov, k.cantidad, k.fraccion, k.costo_inv, m.monto FROM tbl_movinvent k LEFT JOIN tbl_maestromovinvent m ON m.compania = k.compania AND m.oficina = k.oficina AND m.tipo_mov = k.tipo_mov AND m.num_mov = k.num_mov AND m.serie_factura = k.serie_factura AND m.tipo_causa = k.tipo_causa AND m.idbodega = '001' WHERE k.codigo_producto = @p0 AND k.oficina = '001'", c)
+                    .Rows.Cast<DataRow>().Select(r => " | " + string.Join(" ", r.ItemArray)))).ToArray();
+        }
+
+        [Fact]
+        public void CrearKit_ArmaDosKitsSacandoSusComponentesDeLaBodega()
+        {
+            ArticuloEnBodega("T42P", "KIT PRIMEROS AUXILIOS PRUEBA", 1, 5m, 0, "N", "N");
+            ArticuloEnBodega("T42Q", "ALCOHOL PRUEBA", 1, 1.5m, 10, "N", "N");
+            ArticuloEnBodega("T42R", "CURITAS PRUEBA", 1, 0.2m, 20, "N", "N");
+
+            using (Dialogos dialogos = new Dialogos())
+            using (Form pantalla = Abrir("CrearKit"))
+            {
+                Elegir(dialogos, "T42P");
+                ((Button)Dialogos.Buscar<Control>(pantalla, "btnNuevo")).PerformClick();
+                foreach (string componente in new[] { "T42Q", "T42R" })
+                {
+                    Elegir(dialogos, componente);
+                    Dialogos.Buscar<Button>(pantalla, "btnAnadir").PerformClick();
+                }
+                DataTable componentes = (DataTable)Dialogos.Buscar<DataGridView>(pantalla, "dgArticulosKit").DataSource;
+                componentes.Rows[0]["cantidad"] = 1;
+                componentes.Rows[1]["cantidad"] = 3;
+                Dialogos.Buscar<Control>(pantalla, "txtCantidadKit").Text = "2";
+                ((Button)Dialogos.Buscar<Control>(pantalla, "btnArmar")).PerformClick();
+                Assert.Equal(new[] { "\nSe Grabó el Kit Correctamente" }, dialogos.Mensajes);
+            }
+            Assert.Equal(new[] { "2 2 S N | ENTKIT 2 0 10.0000 10.0000", "8 8 N S | SALKIT 2 0 3.0000 4.2000", "14 14 N S | SALKIT 6 0 1.2000 4.2000" },
+                Estado("T42P", "T42Q", "T42R"));
+            Assert.Equal(new[] { "T42Q 1", "T42R 3" }, BaseDatos.Consultar(Bdd, "SELECT codigo, cantidad FROM tbl_articulo_kit WHERE cod_kit = 'T42P' ORDER BY codigo").Rows.Cast<DataRow>().Select(r => string.Join(" ", r.ItemArray)));
+        }
+
+        [Fact]
+        public void CrearKit_DesarmaElKitDevolviendoSusComponentesALaBodega()
+        {
+            ArticuloEnBodega("T42U", "KIT CURACION PRUEBA", 1, 4m, 2, "S", "N");
+            // Packs of 10 at 10.00: the kardex counts units, at 1.00 each.
+            ArticuloEnBodega("T42V", "VENDA PRUEBA", 10, 10m, 5, "N", "S");
+            BaseDatos.Ejecutar(Bdd, "INSERT INTO tbl_articulo_kit (Compania, cod_kit, codigo, cantidad) VALUES ('002', 'T42U', 'T42V', 2)");
+
+            using (Dialogos dialogos = new Dialogos())
+            using (Form pantalla = Abrir("CrearKit"))
+            {
+                Elegir(dialogos, "T42U");
+                ((Button)Dialogos.Buscar<Control>(pantalla, "btnBuscarKit")).PerformClick();
+                // The kit's own stock is what is taken apart.
+                Assert.Equal("2", Dialogos.Buscar<Control>(pantalla, "txtCantidadKit").Text);
+                ((Button)Dialogos.Buscar<Control>(pantalla, "btnDesarmar")).PerformClick();
+                Assert.Equal(new[] { "\nSe Desarmó el Kit Correctamente" }, dialogos.Mensajes);
+            }
+            Assert.Equal(new[] { "0 0 N N | SALKIT 2 0 8.0000 8.0000", "9 9 N N | ENTKIT 4 4 4.0000 4.0000" }, Estado("T42U", "T42V"));
+            Assert.Empty(BaseDatos.Consultar(Bdd, "SELECT * FROM tbl_articulo_kit WHERE cod_kit = 'T42U'").Rows);
+        }
     }
 }

@@ -281,70 +281,98 @@ namespace NotasCreditos
             DataRow row= null;
             int cantidad = int.Parse(txtCantidadKit.Text);
 
-            // Builds one detail row per component with idkardex 0..n-1, then one row for the kit
+            // Builds one detail row per component with secuencial 0..n-1, then one row for the kit
             // item with index n. Assembling takes components out (SALKIT) and puts the kit in
             // (ENTKIT); disassembling reverses both. Rows are appended, so dtDetMovInv must be
-            // freshly created by crearDetalleK before each save.
+            // freshly created by crearDetalleK before each save; the headers start afresh here.
+            dtCabMovInv = klogica.crearCabeceraK();
             foreach (DataRow fila in dtaerticuloskit.Rows)
             {
                 row = dtDetMovInv.NewRow();
-                row["idkardex"] = cont;
-                row["no_documento"] = "";
-                row["costo"] = "0.01";
+                row["secuencial"] = cont;
+                row["precio"] = "0.01";
                 // Each component moves its per-kit quantity times the kit quantity. Example: 3 per
                 // kit for 5 kits gives 15.
                 row["cantidad"] = int.Parse(fila["cantidad"].ToString()) * cantidad;
-                row["fecha"] = hoy;
-                row["codigo"] = fila["codigo"].ToString().Trim();
+                row["fecha_mov"] = hoy;
+                row["codigo_producto"] = fila["codigo"].ToString().Trim();
                 row["costo_inv"] = "0.01";
 
                 if (armar)
                 {
-                    row["cod_causa"] = "SALKIT";
-                    row["tipo_movimiento"] = "SALKIT";
+                    row["tipo_causa"] = "SALKIT";
+                    row["tipo_mov"] = "SALKIT";
                 }
                 else
                 {
-                    row["cod_causa"] = "ENTKIT";
-                    row["tipo_movimiento"] = "ENTKIT";
+                    row["tipo_causa"] = "ENTKIT";
+                    row["tipo_mov"] = "ENTKIT";
                 }
 
-                row["usuario"] = usuario;
-                row["FECHA_INGRESO"] = System.DateTime.Now;
-                row["usuario_modificacion"] = "";
+                row["userid"] = usuario;
+                row["fechaingreso"] = System.DateTime.Now;
                 row["estado"] = "ACTIVO";
-                row["fecha_modificacion"] = "1900/01/01";
+                cabecera(row);
                 dtDetMovInv.Rows.Add(row);
 
                 cont++;
             }
 
             row = dtDetMovInv.NewRow();
-            row["idkardex"] = cont;
-            row["no_documento"] = "";
-            row["costo"] = "0.01";
+            row["secuencial"] = cont;
+            row["precio"] = "0.01";
             row["cantidad"] = cantidad;
-            row["fecha"] = hoy;
-            row["codigo"] = articulo;
+            row["fecha_mov"] = hoy;
+            row["codigo_producto"] = articulo;
             row["costo_inv"] = "0.01";
 
             if (armar)
             {
-                row["cod_causa"] = "ENTKIT";
-                row["tipo_movimiento"] = "ENTKIT";
+                row["tipo_causa"] = "ENTKIT";
+                row["tipo_mov"] = "ENTKIT";
             }
             else
             {
-                row["cod_causa"] = "SALKIT";
-                row["tipo_movimiento"] = "SALKIT";
+                row["tipo_causa"] = "SALKIT";
+                row["tipo_mov"] = "SALKIT";
             }
                 
-            row["usuario"] = usuario;
-            row["FECHA_INGRESO"] = System.DateTime.Now;
-            row["usuario_modificacion"] = "";
+            row["userid"] = usuario;
+            row["fechaingreso"] = System.DateTime.Now;
             row["estado"] = "ACTIVO";
-            row["fecha_modificacion"] = "1900/01/01";
+            cabecera(row);
             dtDetMovInv.Rows.Add(row);
+        }
+
+        // Each movement type gets its header the first time a line of it comes, numbered as
+        // CargaInicial numbers its own, and its lines take the header's keys.
+        private void cabecera(DataRow row)
+        {
+            string tipo = row["tipo_mov"].ToString();
+            DataRow dr = dtCabMovInv.Select("tipo_mov='" + tipo + "'").FirstOrDefault();
+
+            if (dr == null)
+            {
+                long num_mov = klogica.SacarNumMaestroMovInvent(compania, sucursal, oficina, idbodega, tipo);
+                dr = dtCabMovInv.NewRow();
+                dr["compania"] = compania;
+                dr["sucursal"] = sucursal;
+                dr["oficina"] = oficina;
+                dr["idbodega"] = idbodega;
+                dr["tipo_mov"] = tipo;
+                dr["tipo_causa"] = tipo;
+                dr["num_mov"] = num_mov;
+                dr["num_documento"] = num_mov;
+                dr["fecha_mov"] = row["fecha_mov"];
+                dr["fecharegistro"] = row["fechaingreso"];
+                dr["userid"] = usuario;
+                dr["estado"] = "A";
+                dr["serie_factura"] = compania + tipo + sucursal + oficina + num_mov;
+                dtCabMovInv.Rows.Add(dr);
+            }
+
+            foreach (string columna in new[] { "compania", "sucursal", "oficina", "idbodega", "num_mov", "serie_factura" })
+                row[columna] = dr[columna];
         }
 
         private void btnArmar_Click(object sender, EventArgs e)
@@ -363,7 +391,7 @@ namespace NotasCreditos
                         string msj = "\nSe Grabó el Kit Correctamente";
                         string msj1 = "\nNo se Pudo Grabar";
                         ingresarjardex(armar);
-                        object[] obj = klogica.TablasKardex(dtCabMovInv, dtDetMovInv, true, oficina, idbodega, compania, sucursal, false);
+                        object[] obj = klogica.TablasKardex(dtCabMovInv, dtDetMovInv, false, oficina, idbodega, compania, sucursal, true);
 
                         // A single result is a table with a code and its stock, shown to the user.
                         // Nothing is saved in that case.
@@ -378,9 +406,13 @@ namespace NotasCreditos
                             return;
                         }
 
+                        // Each header takes the cost of its own lines (the kardex gives one total, to the first).
+                        foreach (DataRow cab in ((DataTable)obj[0]).Rows)
+                            cab["monto"] = ((DataTable)obj[1]).Compute("SUM(costo_inv)", "tipo_mov='" + cab["tipo_mov"] + "'");
+
                         // Works on a copy so the bound grid table keeps its rows.
                         DataTable tbArtKit = dtaerticuloskit.Copy();
-                        DataTable dtnokit = (DataTable)obj[1];
+                        DataTable dtnokit = (DataTable)obj[2];
                         string yes="S";
 
                         if (!armar)
@@ -402,8 +434,8 @@ namespace NotasCreditos
                                                     tbArtKit.Columns["codigo"] };
                         }
 
-                        // In obj[1], the kit item's es_kit and each component's pertenece_kit
-                        // become "S" when assembling and "N" when disassembling.
+                        // In obj[2], the articles, the kit item's es_kit and each component's
+                        // pertenece_kit become "S" when assembling and "N" when disassembling.
                         foreach (DataRow row in dtnokit.Rows)
                         {
                             if (row["codigo"].ToString().Equals(articulo))
