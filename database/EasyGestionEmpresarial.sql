@@ -589,3 +589,6 @@ CREATE PROCEDURE PA_PV_FacturasCanjeCliente @numero_idcliente varchar(20), @codi
 SELECT * FROM vmaestrofact_auxiliar WHERE NUMERO_IDCLIENTE = @numero_idcliente AND CODIGO_ARTICULO = @codigo_producto AND ESTADO = 'PROCESADA'
     AND FECHA_CANGE BETWEEN @fecha_inicio AND @fecha_fin
 GO
+-- 042 CrearKit: the kit's movement types and causes (assembling takes the components out and puts the kit in; taking it apart, the reverse).
+INSERT INTO tbl_tipomov (TIPO_MOV, DESCRIPCION, ESTADO, naturaleza, afecta_costo, tipo_costo) VALUES ('SALKIT', 'SALIDA POR KIT', 'ACTIVO', 'E', 'N', 'M'), ('ENTKIT', 'ENTRADA POR KIT', 'ACTIVO', 'I', 'N', 'M');
+INSERT INTO tbl_tipocausa (TIPO_CAUSA, DESCRIPCION, estado, abreviatura) VALUES ('SALKIT', 'SALIDA POR KIT', 'ACTIVO', 'SKIT'), ('ENTKIT', 'ENTRADA POR KIT', 'ACTIVO', 'EKIT');
