@@ -131,6 +131,53 @@ namespace PuntoVenta.Tests
             }
         }
 
+        [Fact]
+        public void FormasPago_TarjetaDeslizadaAutorizadaPorMedianet()
+        {
+            // DLV's cards (BIN 411111) go through Medianet, the switch of this office and till.
+            PlanesTarjeta();
+            BaseDatos.Ejecutar(Bdd, "DELETE FROM VTC_Bines WHERE CodigoFinanciadora = 'DLV'");
+            BaseDatos.Ejecutar(Bdd, "INSERT INTO VTC_Bines (BinDesde, BinHasta, CodigoFinanciadora, switch) VALUES (41111100, 41111199, 'DLV', 'MEDIANET')");
+            BaseDatos.Ejecutar(Bdd, "DELETE FROM DF_PARAMETROSCOMPANIA WHERE oficina = '001'");
+            BaseDatos.Ejecutar(Bdd, "INSERT INTO DF_PARAMETROSCOMPANIA (Compania, oficina, mid, fecha_vigencia, ipservidor, puerto, timeout, grabalogtransaccion, grabalogmsg) "
+                + "VALUES ('002', '001', 'MIDDL001', @p0, '127.0.0.1', 8071, 5000, 0, 0)", DateTime.Now.AddYears(1));
+            FilaEn(Bdd, "DF_PARAMETROSCAJA", "tid", "TIDDL001", "oficina, caja", "001", "001");
+            BaseDatos.Ejecutar(Bdd, "DELETE FROM md_TRAMAS WHERE terminal = 'TIDDL001'");
+            // The pharmacy's culture: the card's expiry (YY/MM) is read day first, amounts with a decimal comma.
+            System.Globalization.CultureInfo cultura = Thread.CurrentThread.CurrentCulture, culturaUI = Thread.CurrentThread.CurrentUICulture;
+            Thread.CurrentThread.CurrentCulture = Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo("es-EC");
+            try
+            {
+                using (Dialogo d = new Dialogo("FormasPago", Persona, "DL02", "1"))
+                {
+                    d.Dialogo = f => Dialogo.Tecla(f, Keys.F5);
+                    d.Tecla(Keys.F6);
+                    d.Escribir("txtvalortarjeta", 11.20m.ToString());
+                    d.Enter("txtvalortarjeta");
+                    d.Escribir("txtNoTarjeta", "%B4111111111111111^PEREZ/JUAN^2912101000000000?");
+                    d.Enter("txtNoTarjeta");
+                    d.Escribir("txtNoTarjeta", ";4111111111111111=29121010000?");
+                    d.Enter("txtNoTarjeta");
+
+                    frmFormasPago pago = (frmFormasPago)d.Form;
+                    Assert.Contains("frmDeslizarTarjeta", d.Dialogos);
+                    Assert.True(pago.bancerrar, string.Join(" | ", d.Mensajes));
+                    DataRow trama = BaseDatos.Consultar(Bdd, "SELECT autorizacion, monto FROM md_TRAMAS WHERE terminal = 'TIDDL001' AND codigo_respuesta = '00'").Rows[0];
+                    Assert.Equal("000000001120", trama["monto"].ToString());
+                    DataRow tarjeta = pago.dtDatosFP.Select("ABREVIATURA = 'TAR'")[0];
+                    Assert.Equal(trama["autorizacion"], tarjeta["AUTORIZACION"]);
+                    Assert.Equal("DL9", tarjeta["CODIGOBANCO"]);
+                    Assert.Equal("MEDIANET", tarjeta["CUENTA"].ToString().Trim());
+                    Assert.Equal(11.20m, Convert.ToDecimal(pago.dtVoucher.Rows[0]["VALOR_COMPRA"]));
+                }
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = cultura;
+                Thread.CurrentThread.CurrentUICulture = culturaUI;
+            }
+        }
+
         // The withholding rules for customers that neither export nor are special taxpayers: 1 % of the goods, 30 % of their VAT
         // (taken away after each test: they apply to every such customer, other tests' too).
         static void QuitarReglasRetencion()
