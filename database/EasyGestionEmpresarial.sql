@@ -15,12 +15,12 @@ CREATE TABLE tbl_unidadmedida (idunidadmedida varchar(10) NOT NULL PRIMARY KEY, 
 
 CREATE TABLE pv_articulos_reservados (codigo varchar(20) NOT NULL, reservado int)
 
-CREATE TABLE tbl_movinvent (compania varchar(5), sucursal varchar(5), oficina varchar(5), idbodega varchar(5), tipo_mov varchar(5), num_mov bigint,
+CREATE TABLE tbl_movinvent (compania varchar(5), sucursal varchar(5), oficina varchar(5), idbodega varchar(5), tipo_mov varchar(20), num_mov bigint,
     codigo_producto varchar(20), secuencial int, fecha_mov datetime, cantidad int, precio decimal(18,4), tx_referencia varchar(100), moneda varchar(5),
     estacionid int, userid varchar(30), fechaingreso datetime, fob decimal(18,4), flete decimal(18,4), otros_costos_importacion decimal(18,4),
     costo_importacion_unitario decimal(18,4), idbodegadestino varchar(5), saldoexistencias int, costopromedio decimal(18,4),
     otros_gastos_nacionalizacion decimal(18,4), NumeroSecuencialMovimiento bigint IDENTITY, iva_unitario decimal(18,4), Cantidad_Total int, Estado varchar(10),
-    ice_unitario decimal(18,4), serie_factura varchar(30), tipo_causa varchar(5), entero int, fraccion int, costo_inv decimal(18,4),
+    ice_unitario decimal(18,4), serie_factura varchar(30), tipo_causa varchar(20), entero int, fraccion int, costo_inv decimal(18,4),
     costo_total decimal(18,4), costo_unitario decimal(18,4))
 
 GO
