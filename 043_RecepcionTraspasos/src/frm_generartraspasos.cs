@@ -913,6 +913,8 @@ namespace RecepcionTraspasos
                 // Skips the top 40 and bottom 50 pixels of the rendered barcode and stretches the
                 // rest into a 750 × 468 bitmap.
                 graph.DrawImage(pb.Image, new Rectangle(0, 0, 750, 468), new Rectangle(0, 40, pb.Image.Width, pb.Image.Height - 90), GraphicsUnit.Pixel);
+                // Under Mono a Graphics left to the finalizer after its bitmap is gone ends the program.
+                graph.Dispose();
                 pb.Image = x;
                 return x;
             }
