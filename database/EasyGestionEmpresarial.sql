@@ -511,3 +511,13 @@ CREATE TABLE CONVENIO_FAC_COD_BARRA (id_conv_barra int NOT NULL PRIMARY KEY, cod
 CREATE TABLE CONVENIOS_COD_BARRA_OFICINAS (ID_CONV_BARRA int NOT NULL, OFICINA varchar(3) NOT NULL, SUCURSAL varchar(5), FECHA_INICIO datetime, FECHA_FIN datetime, PRIMARY KEY (ID_CONV_BARRA, OFICINA));
 ALTER TABLE CONVENIO_FACTURAS ADD compania varchar(3), Sucursal varchar(5), oficina varchar(3), por_desc decimal(9,2), cod_barra varchar(50), por_desc_barra decimal(9,2), valor_desc decimal(18,2), por_comision decimal(9,2), estado varchar(10)
 CREATE TABLE PV_FacturasCupoEfectivo (fce_id_registro int NOT NULL PRIMARY KEY, fce_oficina varchar(3), tipo_idcliente varchar(5), numero_idcliente varchar(20), fce_fecha_ingreso datetime, fce_valor_cupo decimal(18,2), fce_descuento_aplicado decimal(18,2), fce_estado varchar(20), fce_usuario varchar(30), fce_numero_factura varchar(30));
+GO
+-- MedicacionFrecuente (issues 10/11): the article's frequent-medication mark, that the sale hands the payment screens
+-- (es_mf of the articles assigned, read through varticulos_sinprecio); the view is made again so that it shows it (a
+-- view's * is read when the view is made).
+ALTER TABLE tbl_articulos ADD es_mf char(1)
+GO
+DROP VIEW varticulos_sinprecio
+GO
+CREATE VIEW varticulos_sinprecio AS SELECT * FROM tbl_articulos
+GO

@@ -24,8 +24,12 @@ namespace PuntoVenta.Tests
         readonly System.Windows.Forms.Timer respondedor = new System.Windows.Forms.Timer { Interval = 50 };
         readonly List<Form> anteriores = new List<Form>();
 
-        public Ventana(string pantalla, params string[] argumentos)
+        public Ventana(string pantalla, params string[] argumentos) : this(null, pantalla, argumentos) { }
+
+        /// <summary>With the dialogs' handler already there for those the screen opens while it loads.</summary>
+        public Ventana(Action<Form> dialogo, string pantalla, params string[] argumentos)
         {
+            Dialogo = dialogo;
             // Forms that other tests left open are not this screen's.
             foreach (Form abierto in Application.OpenForms)
                 anteriores.Add(abierto);

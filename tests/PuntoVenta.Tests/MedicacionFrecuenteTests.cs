@@ -1,0 +1,112 @@
+using System;
+using System.Data;
+using System.Reflection;
+using System.Windows.Forms;
+using FormasPago;
+using Xunit;
+
+namespace PuntoVenta.Tests
+{
+    /// <summary>
+    /// Frequent medication's redemption (MedicacionFrecuente.frm_ArticulosDisponibles through 041's LN_MF and ws_pventa), as
+    /// the payment screen runs it when the start opens it (PuntoVenta FormasPago cliente articulo cantidad): what is checked
+    /// is what the screen hands back to the invoice screen.
+    /// </summary>
+    [Collection("BaseDatos")]
+    public class MedicacionFrecuenteTests
+    {
+        const string Bdd = "EasyGestionEmpresarial";
+        const string Cliente = "1799000001";
+
+        static void Fila(string tabla, string clave, object valorClave, string columnas, params object[] valores)
+        {
+            BaseDatos.Ejecutar(Bdd, "DELETE FROM " + tabla + " WHERE " + clave + " = @p0", valorClave);
+            string parametros = "@p0";
+            for (int i = 0; i < valores.Length; i++)
+                parametros += ", @p" + (i + 1);
+            object[] todos = new object[valores.Length + 1];
+            todos[0] = valorClave;
+            valores.CopyTo(todos, 1);
+            BaseDatos.Ejecutar(Bdd, "INSERT INTO " + tabla + " (" + clave + ", " + columnas + ") VALUES (" + parametros + ")", todos);
+        }
+
+        static void Invocar(Control control, string metodo, object argumento)
+        {
+            typeof(Control).GetMethod(metodo, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new[] { argumento });
+        }
+
+        static T Campo<T>(Form form, string nombre)
+        {
+            return (T)form.GetType().GetField(nombre, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(form);
+        }
+
+        [Fact]
+        public void Canje_DelPremioAlcanzado()
+        {
+            Fila("tbl_clientes", "numero_idcliente", Cliente, "compania, tipo_idcliente, nombre_razon, estatus, numeroid_grupo, contribuyente_especial",
+                "002", "C", "PEREZ FRECUENTE LUIS", 1, "", "N");
+            Fila("tbl_unidadmedida", "idunidadmedida", "MFU", "unidadmedida, abreviatura", "UNIDAD", "UN");
+            Fila("tbl_clases", "clase", "MF", "descripcion", "MEDICACION FRECUENTE");
+            foreach (string codigo in new[] { "MF01", "MF02" })
+            {
+                Fila("tbl_articulos", "codigo", codigo, "descripcion, clase, linea, UNIDAD_POS, valor_POS, iva, es_psicotropico, compania, es_mf",
+                    codigo == "MF01" ? "LOSARTAN MF X 30" : "LOSARTAN MF X 10", "MF", 91, "MFU", 1, "N", "N", "002", codigo == "MF01" ? "S" : "N");
+                Fila("TBL_PRECIOS_SUCURSALES", "COD_ARTICULO", codigo, "COMPANIA, SUCURSAL, PRECIO_ACT, PRECIO_FACTOR, DSC_APLICADO, ENVIO_POS", "002", "003", 8.00m, 1, 0, "S");
+            }
+            // MF01 in the programme: buy 3, take 1 free, the prize MF02; the customer has bought 2 at another pharmacy.
+            Fila("VarticuloMF", "CODIGO", "MF01", "FECHA_INICIO, FECHA_FIN, ESTADO", DateTime.Today.AddDays(-30), DateTime.Today.AddDays(30), "ACTIVO");
+            Fila("TBL_ARTICULOS_PROMOCIONES", "ID_ARTICULOS_PROMOCION", 951, "CODIGO, FECHA_INICIO, FECHA_FIN, ESTADO, CANTIDAD, BONIFICACION, ES_ACUMULABLE, CODIGO_PROMOCION, DESCRIPCION",
+                "MF01", DateTime.Today.AddDays(-30), DateTime.Today.AddDays(30), "ACTIVO", 3, 1, "S", 951, "LOSARTAN 3+1");
+            Fila("VPREMIOS", "CODIGO", "MF02", "DESCRIPCION", "LOSARTAN MF X 10");
+            Fila("VPROMOCION_PREMIOS", "CODIGO", "MF02", "ID_ARTICULOS_PROMOCION, ESTADO", "951", "ACTIVO");
+            Fila("tbl_maestrofact_auxiliar", "NUMERO_IDCLIENTE", Cliente, "COMPANIA, SUCURSAL, OFICINA, NUMERO_FACTURA, CODIGO_ARTICULO, CODIGO_BODEGA, TIPO_ID_CIENTE, "
+                + "CANTIDAD_ARTICULO, ESTADO, FECHA_FACTURA, tipo_MF", "002", "003", "009", "0090010000077", "MF01", "009", "C", 2, "NOPROCESADA", DateTime.Today.AddDays(-20), "CUPON");
+            Fila("pv_medicosespecialidad", "mesp_id", 951, "mesp_codigo", "MEDICINA GENERAL");
+            Fila("tbl_zona", "zona", "MZ", "descripcion", "PICHINCHA");
+            Fila("tbl_ciudad", "ciudad", "MC", "descripcion", "QUITO");
+            Fila("pv_medicos", "med_codigo", "M951", "med_tipo_idmedico, med_numero_idmedico, med_nombres, mesp_id, zona, ciudad",
+                "C", "1799999951", "DR. FRECUENTE PRUEBA", 951, "MZ", "MC");
+
+            // The doctor of the frequent medication, while the screen loads; then the prize reached, marked and accepted.
+            Action<Form> dialogo = f =>
+            {
+                if (f is frmMedico)
+                {
+                    Campo<Control>(f, "txtCod").Text = "FRECUENTE";
+                    Invocar(Campo<Control>(f, "txtCod"), "OnKeyPress", new KeyPressEventArgs('\r'));
+                    Ventana<Form>.Tecla(f, Keys.F5);
+                }
+                else if (f is MedicacionFrecuente.frm_ArticulosDisponibles)
+                {
+                    DataTable disponibles = (DataTable)Campo<DataGridView>(f, "dgProductos").DataSource;
+                    Assert.Equal("MF02", disponibles.Rows[0]["PREMIO"]);
+                    disponibles.Rows[0]["MARCADO"] = true;
+                    Campo<Button>(f, "btnAceptar").PerformClick();
+                }
+            };
+            using (Ventana<frmFormasPago> p = new Ventana<frmFormasPago>(dialogo, "FormasPago", Cliente, "MF01", "1"))
+            {
+                Assert.True(p.Form.AceptaMF);
+                p.Form.SerieFact = "002F0010010000501";
+                p.Escribir("txtPago", p.Texto("txtTotalFactura"));
+                p.Tecla(Keys.F5);
+
+                Assert.True(p.Form.bancerrar);
+                // MF02 to invoice free for MF01, on this invoice; the coupon of the redemption; the invoice of the 2 bought
+                // marked as redeemed on this one.
+                DataRow articulo = p.Form.dtarticuloscanje.Rows[0];
+                Assert.Equal("MF02", articulo["codigo"]);
+                Assert.Equal("1", articulo["cantidad"]);
+                Assert.Equal("MF01", articulo["codigo_original"]);
+                Assert.Equal("CPMF", articulo["forma_pago"]);
+                Assert.Equal("002F0010010000501", articulo["numero_factura_canje"]);
+                Assert.Contains(p.Form.dtcuponesMedF.Select(), c => c["titulo"].ToString() == "CANJE MEDICACIÓN FRECUENTE" && c["codigo"].ToString() == "MF02");
+                Assert.True(p.Form.EsFacturaCanjeMF);
+                DataRow factura = p.Form.dtFacturasCruce.Rows[0];
+                Assert.Equal("0090010000077", factura["NUMERO_FACTURA"]);
+                Assert.Equal("PROCESADA", factura["ESTADO"]);
+                Assert.Equal("002F0010010000501", factura["NUMERO_FACTURA_CANJE"]);
+            }
+        }
+    }
+}
