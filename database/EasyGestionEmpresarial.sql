@@ -520,6 +520,7 @@ GO
 DROP VIEW varticulos_sinprecio
 GO
 CREATE VIEW varticulos_sinprecio AS SELECT * FROM tbl_articulos
+GO
 -- 039/040 frequent medication (issue 4): what AD_MF (CONEXIONWEBMF) and LD_MF (CONPVEASY) read. vmaestrofact_auxiliar is the
 -- view of the invoices' table (also under the names codigo_producto, tipo_idcliente); the promotions gain their quantity,
 -- bonus, redemption terms; authorizations of redemptions; MF articles, prizes; functions and procedures over them.

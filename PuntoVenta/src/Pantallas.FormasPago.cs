@@ -117,7 +117,7 @@ namespace PuntoVenta
                 // The sale's virtual articles (services: top-ups and the like), which the withholding takes apart from goods.
                 virtuales = new DataTable("dtArticulosVirtualesRecargas");
                 virtuales.Columns.Add("codigo");
-                foreach (string columna in new[] { "codigo", "es_mf", "codigonovartis", "estadoMF_anterior", "es_psicotropico", "entero", "fraccion" })
+                foreach (string columna in new[] { "codigo", "es_mf", "codigonovartis", "estadoMF_anterior", "es_psicotropico", "entero", "fraccion", "clase" })
                     asignados.Columns.Add(columna);
 
                 
@@ -146,7 +146,7 @@ namespace PuntoVenta
                     for (int c = 0; c < columnas.Length; c++)
                         linea.Cells[columnas[c]].Value = valores[c];
                     asignados.Rows.Add(articulo["codigo"], articulos.Columns.Contains("es_mf") ? articulo["es_mf"] : "N", "", 0,
-                        articulos.Columns.Contains("es_psicotropico") ? articulo["es_psicotropico"] : "N", cantidad, fraccion);
+                        articulos.Columns.Contains("es_psicotropico") ? articulo["es_psicotropico"] : "N", cantidad, fraccion, articulo["clase"]);
                     if (articulos.Columns.Contains("es_virtual") && articulo["es_virtual"].ToString() == "S")
                         virtuales.Rows.Add(articulo["codigo"]);
                     if (conIva == "S")

@@ -16,18 +16,23 @@ namespace PuntoVenta.Tests
     public class MedicacionFrecuenteTests
     {
         const string Bdd = "EasyGestionEmpresarial";
-        const string Cliente = "1799000001";
+        const string Cliente = "1799000001001";
 
         static void Fila(string tabla, string clave, object valorClave, string columnas, params object[] valores)
         {
-            BaseDatos.Ejecutar(Bdd, "DELETE FROM " + tabla + " WHERE " + clave + " = @p0", valorClave);
+            FilaEn(Bdd, tabla, clave, valorClave, columnas, valores);
+        }
+
+        static void FilaEn(string bdd, string tabla, string clave, object valorClave, string columnas, params object[] valores)
+        {
+            BaseDatos.Ejecutar(bdd, "DELETE FROM " + tabla + " WHERE " + clave + " = @p0", valorClave);
             string parametros = "@p0";
             for (int i = 0; i < valores.Length; i++)
                 parametros += ", @p" + (i + 1);
             object[] todos = new object[valores.Length + 1];
             todos[0] = valorClave;
             valores.CopyTo(todos, 1);
-            BaseDatos.Ejecutar(Bdd, "INSERT INTO " + tabla + " (" + clave + ", " + columnas + ") VALUES (" + parametros + ")", todos);
+            BaseDatos.Ejecutar(bdd, "INSERT INTO " + tabla + " (" + clave + ", " + columnas + ") VALUES (" + parametros + ")", todos);
         }
 
         static void Invocar(Control control, string metodo, object argumento)
@@ -44,7 +49,12 @@ namespace PuntoVenta.Tests
         public void Canje_DelPremioAlcanzado()
         {
             Fila("tbl_clientes", "numero_idcliente", Cliente, "compania, tipo_idcliente, nombre_razon, estatus, numeroid_grupo, contribuyente_especial",
-                "002", "C", "PEREZ FRECUENTE LUIS", 1, "", "N");
+                "002", "R", "FARMACOS FRECUENTES S.A.", 1, "", "N");
+            // A bank that issues a card, that the payment screen loads.
+            Fila("BCO_BANCO", "banco", "MF9", "descripcion", "BANCO MF");
+            FilaEn("EasyContabilidad", "bco_banco", "banco", "MF9", "descripcion", "BANCO MF");
+            Fila("VTC_Frecuencia_Pago", "Banco_Emisor", "MF9", "Financiadora, Codigo_MediaNet, codigo_Financiadora, Inicio, Limite, Peridocidad, Estado",
+                "MFV", "00", "MFV", 0, 0, 0, "A");
             Fila("tbl_unidadmedida", "idunidadmedida", "MFU", "unidadmedida, abreviatura", "UNIDAD", "UN");
             Fila("tbl_clases", "clase", "MF", "descripcion", "MEDICACION FRECUENTE");
             foreach (string codigo in new[] { "MF01", "MF02" })
@@ -59,8 +69,8 @@ namespace PuntoVenta.Tests
                 "MF01", DateTime.Today.AddDays(-30), DateTime.Today.AddDays(30), "ACTIVO", 3, 1, "S", 951, "LOSARTAN 3+1");
             Fila("VPREMIOS", "CODIGO", "MF02", "DESCRIPCION", "LOSARTAN MF X 10");
             Fila("VPROMOCION_PREMIOS", "CODIGO", "MF02", "ID_ARTICULOS_PROMOCION, ESTADO", "951", "ACTIVO");
-            Fila("tbl_maestrofact_auxiliar", "NUMERO_IDCLIENTE", Cliente, "COMPANIA, SUCURSAL, OFICINA, NUMERO_FACTURA, CODIGO_ARTICULO, CODIGO_BODEGA, TIPO_ID_CIENTE, "
-                + "CANTIDAD_ARTICULO, ESTADO, FECHA_FACTURA, tipo_MF", "002", "003", "009", "0090010000077", "MF01", "009", "C", 2, "NOPROCESADA", DateTime.Today.AddDays(-20), "CUPON");
+            Fila("tbl_maestrofact_auxiliar", "NUMERO_FACTURA", "0090010000077", "COMPANIA, SUCURSAL, OFICINA, CODIGO_ARTICULO, CODIGO_BODEGA, TIPO_ID_CIENTE, "
+                + "NUMERO_IDCLIENTE, CANTIDAD_ARTICULO, ESTADO, FECHA_FACTURA, tipo_MF", "002", "003", "009", "MF01", "009", "R", Cliente, 2, "NOPROCESADA", DateTime.Today.AddDays(-20), "CUPON");
             Fila("pv_medicosespecialidad", "mesp_id", 951, "mesp_codigo", "MEDICINA GENERAL");
             Fila("tbl_zona", "zona", "MZ", "descripcion", "PICHINCHA");
             Fila("tbl_ciudad", "ciudad", "MC", "descripcion", "QUITO");
@@ -88,7 +98,17 @@ namespace PuntoVenta.Tests
             {
                 Assert.True(p.Form.AceptaMF);
                 p.Form.SerieFact = "002F0010010000501";
-                p.Escribir("txtPago", p.Texto("txtTotalFactura"));
+                // 3.00 by cheque, the rest in cash.
+                p.Tecla(Keys.F4);
+                p.Control<ComboBox>("cboBancoChq").SelectedValue = "MF9";
+                p.Escribir("txtValorChq", "3");
+                p.Escribir("txtNoChq", "000951");
+                p.Escribir("txtcuentaChq", "2200951951");
+                p.Escribir("txtTelefonoChq", "022555951");
+                p.Escribir("txtAutorizacionChq", "MF-1");
+                p.Control<ComboBox>("cboTipoDoc").SelectedIndex = 1;
+                p.Control<ComboBox>("cboGenerocheque").SelectedIndex = 0;
+                p.Tecla(Keys.F9);
                 p.Tecla(Keys.F5);
 
                 Assert.True(p.Form.bancerrar);
