@@ -37,7 +37,7 @@ namespace MedicacionFrecuente
         private readonly Dictionary<string, DataTable> facturasProducto = new Dictionary<string, DataTable>();
         private DataTable dtCupones;
         private DataTable dtArticulosCanje;
-        private DataTable dtFacturas = new DataTable("EasyGestionEmpresarial.dbo.tbl_maestrofact_auxiliar");
+        private DataTable dtFacturas;
         private string bodega = "", documento = "", usuario = "";
 
         public frm_ArticulosDisponibles()
@@ -177,6 +177,7 @@ namespace MedicacionFrecuente
             dtCupones = new DataTable("CUPONES_MEDF");
             foreach (string columna in new[] { "titulo", "codigo", "descripcion", "promocion", "cantidad", "faltante" })
                 dtCupones.Columns.Add(columna);
+            dtFacturas = new DataTable("EasyGestionEmpresarial.dbo.tbl_maestrofact_auxiliar");
             dtArticulosCanje = new DataTable("ARTICULOS_CANJE");
             foreach (string columna in new[] { "codigo", "cantidad", "estado", "saldo", "actualizar", "devolucion", "fecha_canje", "numero_factura_canje",
                 "id_articulos_promocion", "id_premio", "auxiliar", "forma_pago", "codigo_original" })
