@@ -141,7 +141,8 @@ namespace PuntoVenta.Tests
             BaseDatos.Ejecutar(Bdd, "DELETE FROM DF_PARAMETROSCOMPANIA WHERE oficina = '001'");
             BaseDatos.Ejecutar(Bdd, "INSERT INTO DF_PARAMETROSCOMPANIA (Compania, oficina, mid, fecha_vigencia, ipservidor, puerto, timeout, grabalogtransaccion, grabalogmsg) "
                 + "VALUES ('002', '001', 'MIDDL001', @p0, '127.0.0.1', 8071, 5000, 0, 0)", DateTime.Now.AddYears(1));
-            FilaEn(Bdd, "DF_PARAMETROSCAJA", "tid", "TIDDL001", "oficina, caja", "001", "001");
+            BaseDatos.Ejecutar(Bdd, "DELETE FROM DF_PARAMETROSCAJA WHERE oficina = '001' AND caja = '001'");
+            BaseDatos.Ejecutar(Bdd, "INSERT INTO DF_PARAMETROSCAJA (oficina, caja, tid) VALUES ('001', '001', 'TIDDL001')");
             BaseDatos.Ejecutar(Bdd, "DELETE FROM md_TRAMAS WHERE terminal = 'TIDDL001'");
             // The pharmacy's culture: the card's expiry (YY/MM) is read day first, amounts with a decimal comma.
             System.Globalization.CultureInfo cultura = Thread.CurrentThread.CurrentCulture, culturaUI = Thread.CurrentThread.CurrentUICulture;
@@ -176,6 +177,28 @@ namespace PuntoVenta.Tests
                 Thread.CurrentThread.CurrentCulture = cultura;
                 Thread.CurrentThread.CurrentUICulture = culturaUI;
             }
+        }
+
+        [Fact]
+        public void ProcesarTarjeta_DataFastAutorizaPorLaCarpetaCompartida()
+        {
+            // Till 016 of this office at the DataFast terminal, through the folder shared with it.
+            string oficina = System.Configuration.ConfigurationManager.AppSettings["Oficina"];
+            BaseDatos.Ejecutar(Bdd, "DELETE FROM DF_PARAMETROSCAJA WHERE oficina = @p0 AND caja = '016'", oficina);
+            BaseDatos.Ejecutar(Bdd, "INSERT INTO DF_PARAMETROSCAJA (oficina, caja, tid) VALUES (@p0, '016', 'TID00016')", oficina);
+            BaseDatos.Ejecutar(Bdd, "DELETE FROM DF_TRAMAS WHERE terminal_id = 'TID00016'");
+            FormasPago.Clases.ProcesarTarjeta terminal = new FormasPago.Clases.ProcesarTarjeta(oficina, "016",
+                System.Configuration.ConfigurationManager.AppSettings["CarpetaDataFast"], "LOCAL", null);
+
+            DataRow pago = terminal.Requerimiento_autorizacion(new[] { "%B4111111111111111^PEREZ/JUAN^2912101000000000?", ";4111111111111111=29121010000?", "" },
+                "12.50", "00", "0", "1.34", "123").Rows[0];
+            Assert.Matches("^[1-9][0-9]{5}$", pago["numero_autorizacion"].ToString());
+            Assert.Equal("411111XXXXXX1111", pago["numero_tarjeta"]);
+            Assert.Equal(12.50m, Convert.ToDecimal(pago["total"]));
+            // The request the terminal was sent, and its answer, are kept.
+            DataTable tramas = BaseDatos.Consultar(Bdd, "SELECT valor, numero_autorizacion FROM DF_TRAMAS WHERE terminal_id = 'TID00016' ORDER BY numero_autorizacion");
+            Assert.Equal("000000001250", tramas.Rows[0]["valor"].ToString());
+            Assert.Equal(pago["numero_autorizacion"].ToString(), tramas.Rows[tramas.Rows.Count - 1]["numero_autorizacion"].ToString());
         }
 
         // The withholding rules for customers that neither export nor are special taxpayers: 1 % of the goods, 30 % of their VAT
