@@ -501,7 +501,7 @@ namespace FormasPago
                                     }
                                     else
                                         cboCorporativo.Enabled = false;
-                                    cboCorporativo.SelectedValue = i.ToString();
+                                    cboCorporativo.SelectedValue = i;
                                 }
                                 else if (tipoConvenio == "CONVENIOS" || tipoConvenio == "OTROS")
                                 {

@@ -229,6 +229,48 @@ namespace PuntoVenta.Tests
             }
         }
         [Fact]
+        public void Corporativo_CreditoDeLaEmpresaAutorizadoPorWSCredito()
+        {
+            // The company 1790099999001 (limit 500.00, 100.00 used, 30 days of credit, nothing overdue) gives credit to its employees
+            // through its corporate agreement (forma de pago 6, CTA), billed to it.
+            const string empresa = "1790099999001", empleado = "1790099999002";
+            BaseDatos.Ejecutar(Bdd, "DELETE FROM tbl_clientes_cupos_totales WHERE id_cliente IN (9801, 9802)");
+            BaseDatos.Ejecutar(Bdd, "DELETE FROM tbl_autorizaciones WHERE numero_idcliente = @p0", empresa);
+            Fila("tbl_clientes", "numero_idcliente", empresa, "id_cliente, compania, tipo_idcliente, nombre_razon, estatus, tipo_idgrupo, numeroid_grupo, contribuyente_especial, cupo_credito, saldo_actual, estado_cartera, plazo_credito, extension_dias_cartera",
+                9801, "002", "R", "EMPRESA CORPORATIVA FP", 0, "", "", "N", 500m, 100m, "PENDIENTE", 30, 0);
+            Fila("tbl_clientes", "numero_idcliente", empleado, "id_cliente, compania, tipo_idcliente, nombre_razon, estatus, tipo_idgrupo, numeroid_grupo, contribuyente_especial, cupo_credito, saldo_actual, estado_cartera",
+                9802, "002", "R", "EMPLEADO CORPORATIVO FP", 0, "R", empresa, "N", 0m, 0m, "PENDIENTE");
+            BaseDatos.Ejecutar(Bdd, "INSERT INTO tbl_clientes_cupos_totales (id_cliente, monto_autorizado, monto_utilizado, monto_sobregiro, monto_utilizado_relacionado) VALUES (9801, 500, 100, 0, 0), (9802, 0, 0, 0, 0)");
+            Fila("CONVENIO_FAC", "ID_CONVENIO", 902, "NOMBRE_CONVENIO, ID_INSTITUCION, tipoConvenio, tipo, TIPO_FACTURACION, FORMA_PAGO, estado, ES_INDEFINIDO, "
+                + "NOMBRE_RECARGO_ADICIONAL, DESCUENTO_TARJETA, PORC_VALIDA_PLAZO, CUBRE_IVA, TODAS_FORMAPAGO, TODAS_MF, TODAS_OFICINA, TODAS_PROMO, PORC_COMISION, "
+                + "ID_LISTAPRECIO, DEDUCIBLE, COPAGO, MONTO_RECARGO_ADICIONAL, MONTO_MAX_FACTURA, MONTO_MIN_FACTURA, INCREMENTO_ADICIONAL, DESCUENTO_ADICIONAL, NO_COPIAS, LEYENDA",
+                "CORPORATIVO FP", empresa, "CORPORATIVO", "FORMA PAGO", "INSTITUCION", 6, "A", "S", "", "N", "N", "S", "S", "S", "N", "S", 0,
+                "PRI", 0m, 0m, 0m, 1000m, 0m, 0m, 0m, 1, "");
+            Fila("CONVENIO_OFICINA", "ID_CONVENIO", 902, "OFICINA, ESTADO", "001", "ACTIVO");
+            Fila("CONVENIO_FORMAPAGO", "ID_CONVENIO", 902, "FORMA_PAGO, abreviatura", 6, "CTA");
+            using (Pantalla p = new Pantalla(empleado, "FP01", "2", "FP02", "1"))
+            {
+                // The employee's group's credit is chosen on opening, its balance asked of WS_Credito: 500 - 100.
+                p.Tecla(Keys.F8);
+                Assert.Equal("CORPORATIVO FP", p.Texto("cboCorporativo"));
+                Assert.Equal(400m, Convert.ToDecimal(p.Texto("txtSaldo")));
+                p.Escribir("txtAutCredito", "CRED-1");
+                p.Escribir("txtDeducibleCorp", "0");
+                p.Escribir("txtCopagoCorp", "0");
+                p.Tecla(Keys.F9);
+                p.Tecla(Keys.F5);
+
+                Assert.True(p.Form.bancerrar, string.Join(" | ", p.Mensajes));
+                // The 17.00 before VAT goes on the company's credit, under the authorisation WS_Credito gave.
+                DataRow aut = BaseDatos.Consultar(Bdd, "SELECT numero_autorizacion, valor FROM tbl_autorizaciones WHERE numero_idcliente = @p0", empresa).Rows[0];
+                Assert.Equal(17m, Convert.ToDecimal(aut["valor"]));
+                Assert.Equal(aut["numero_autorizacion"].ToString(), p.Form.numautorizacion);
+                Assert.Equal(117m, Convert.ToDecimal(BaseDatos.Consultar(Bdd, "SELECT monto_utilizado FROM tbl_clientes_cupos_totales WHERE id_cliente = 9801").Rows[0][0]));
+                Assert.Single(p.Form.dtDatosFP.Select("ABREVIATURA = 'CTA'"));
+                Assert.Equal("1.44", p.Form.dtFormasPago.Select("TipoPago = 'EFE'")[0]["valor_pagado"].ToString());
+            }
+        }
+        [Fact]
         public void Proforma_PreciosDeLaFormaDePagoElegida()
         {
             // Cards and cheques pay 10 % over the branch's list.
