@@ -57,11 +57,12 @@ namespace PuntoVenta
                 ref dtMFPfizerDevBon, false, "", Program.Parametro("NombreOficina", ""), Program.Parametro("NombreSucursal", ""),
                 Program.Parametro("CentroCosto", ""), 0, Program.Parametro("Usuario", "usuario_demo"), "", "", Program.Parametro("Moneda", "USD"));
             // The consumer-final bases in force, the sale's facts for the promotion engine (no promotion is loaded here),
-            // its virtual articles, and the kind of document.
+            // its articles and virtual ones, and the kind of document.
             efectivo.dtBaseConsFinal = venta.facturaPV.EjecutarConsulta("select * from PV_BaseConsumidorFinal where bcf_estado = 'A'");
             efectivo.dtDatosPromociones = new DataTable("dtDatosPromociones");
             foreach (string columna in new[] { "CODIGO", "CODARTICULO", "VALOR", "Valor_pos", "PVP", "PCADENA", "VTOTAL", "IVA", "TIPO", "CLASE", "LINEA" })
                 efectivo.dtDatosPromociones.Columns.Add(columna);
+            efectivo.dtArticulosFacturacion = venta.asignados;
             efectivo.dtArticulosVirtualesRecargas = venta.virtuales;
             efectivo.ValorFacturaPVP = Math.Round(venta.totalPVP, 2).ToString();
             efectivo.tipoDocumento = proforma ? "P" : "F";

@@ -101,7 +101,8 @@ namespace PuntoVenta
 
                 // The invoice screen's grid, in the columns the payment screen reads (it reads pvf and vtotalI also as
                 // columns 6 and 11; the quotation screen's grid has the article's discount before them, at 6, so 7 and 12),
-                // and the articles assigned to the sale.
+                // and the articles assigned to the sale (with their description, stock and fractions a box: the invoice's
+                // articles, as the cash dialog reads them).
                 string[] columnas = { "codarticulo", "Nombre", "cantidad", "fraccion", "valor_pos", "iva", "pvf", "vu", "vt", "vDescuento",
                     "vtotalPVP", "vtotalI", "pvfAux", "PrecioMadre", "vdescProm", "vdescCab", "descAcumulado", "tieneProm", "idProm", "aplicaDsctos",
                     "idClase", "idLinea", "cod_nivel", "descArticulo" };
@@ -117,7 +118,8 @@ namespace PuntoVenta
                 // The sale's virtual articles (services: top-ups and the like), which the withholding takes apart from goods.
                 virtuales = new DataTable("dtArticulosVirtualesRecargas");
                 virtuales.Columns.Add("codigo");
-                foreach (string columna in new[] { "codigo", "es_mf", "codigonovartis", "estadoMF_anterior", "es_psicotropico", "entero", "fraccion", "clase" })
+                foreach (string columna in new[] { "codigo", "es_mf", "codigonovartis", "estadoMF_anterior", "es_psicotropico", "entero", "fraccion", "clase",
+                    "descripcion", "existenciak", "valor_pos" })
                     asignados.Columns.Add(columna);
 
                 
@@ -146,7 +148,8 @@ namespace PuntoVenta
                     for (int c = 0; c < columnas.Length; c++)
                         linea.Cells[columnas[c]].Value = valores[c];
                     asignados.Rows.Add(articulo["codigo"], articulos.Columns.Contains("es_mf") ? articulo["es_mf"] : "N", "", 0,
-                        articulos.Columns.Contains("es_psicotropico") ? articulo["es_psicotropico"] : "N", cantidad, fraccion, articulo["clase"]);
+                        articulos.Columns.Contains("es_psicotropico") ? articulo["es_psicotropico"] : "N", cantidad, fraccion, articulo["clase"],
+                        articulo["descripcion"], articulo["existenciak"], valorPos);
                     if (articulos.Columns.Contains("es_virtual") && articulo["es_virtual"].ToString() == "S")
                         virtuales.Rows.Add(articulo["codigo"]);
                     if (conIva == "S")

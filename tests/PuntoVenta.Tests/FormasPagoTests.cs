@@ -104,6 +104,7 @@ namespace PuntoVenta.Tests
         [Fact]
         public void Cheque_ManualYElRestoEnEfectivo()
         {
+            BaseDatos.Ejecutar(Bdd, "DELETE FROM PV_AUTORIZACION_SALUD WHERE numero_idcliente = @p0 AND Autorizacion = @p1", Cliente, "A-77");
             using (Pantalla p = new Pantalla(Cliente, "FP01", "2", "FP02", "1"))
             {
                 p.Tecla(Keys.F4);

@@ -9,14 +9,15 @@ namespace PuntoVenta.Tests
 {
     /// <summary>
     /// Frequent medication's redemption (MedicacionFrecuente.frm_ArticulosDisponibles through 041's LN_MF and ws_pventa), as
-    /// the payment screen runs it when the start opens it (PuntoVenta FormasPago cliente articulo cantidad): what is checked
-    /// is what the screen hands back to the invoice screen.
+    /// the payment screen and the cash screen run it when the start opens them (PuntoVenta FormasPago|ClienteEfectivo cliente
+    /// articulo cantidad): what is checked is what the screen hands back to the invoice screen.
     /// </summary>
     [Collection("BaseDatos")]
     public class MedicacionFrecuenteTests
     {
         const string Bdd = "EasyGestionEmpresarial";
-        const string Cliente = "1799000001001";
+        // A company's RUC whose check digit fits: the cash screen checks the one the cashier types.
+        const string Cliente = "1799000004001";
 
         static void Fila(string tabla, string clave, object valorClave, string columnas, params object[] valores)
         {
@@ -45,8 +46,7 @@ namespace PuntoVenta.Tests
             return (T)form.GetType().GetField(nombre, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(form);
         }
 
-        [Fact]
-        public void Canje_DelPremioAlcanzado()
+        public MedicacionFrecuenteTests()
         {
             Fila("tbl_clientes", "numero_idcliente", Cliente, "compania, tipo_idcliente, nombre_razon, estatus, numeroid_grupo, contribuyente_especial",
                 "002", "R", "FARMACOS FRECUENTES S.A.", 1, "", "N");
@@ -76,25 +76,49 @@ namespace PuntoVenta.Tests
             Fila("tbl_ciudad", "ciudad", "MC", "descripcion", "QUITO");
             Fila("pv_medicos", "med_codigo", "M951", "med_tipo_idmedico, med_numero_idmedico, med_nombres, mesp_id, zona, ciudad",
                 "C", "1799999951", "DR. FRECUENTE PRUEBA", 951, "MZ", "MC");
+        }
 
-            // The doctor of the frequent medication, while the screen loads; then the prize reached, marked and accepted.
-            Action<Form> dialogo = f =>
+        /// <summary>The doctor of the frequent medication, while the screen loads; then the prize reached, marked and accepted.</summary>
+        static void Dialogo(Form f)
+        {
+            if (f is frmMedico)
             {
-                if (f is frmMedico)
-                {
-                    Campo<Control>(f, "txtCod").Text = "FRECUENTE";
-                    Invocar(Campo<Control>(f, "txtCod"), "OnKeyPress", new KeyPressEventArgs('\r'));
-                    Ventana<Form>.Tecla(f, Keys.F5);
-                }
-                else if (f is MedicacionFrecuente.frm_ArticulosDisponibles)
-                {
-                    DataTable disponibles = (DataTable)Campo<DataGridView>(f, "dgProductos").DataSource;
-                    Assert.Equal("MF02", disponibles.Rows[0]["PREMIO"]);
-                    disponibles.Rows[0]["MARCADO"] = true;
-                    Campo<Button>(f, "btnAceptar").PerformClick();
-                }
-            };
-            using (Ventana<frmFormasPago> p = new Ventana<frmFormasPago>(dialogo, "FormasPago", Cliente, "MF01", "1"))
+                Campo<Control>(f, "txtCod").Text = "FRECUENTE";
+                Invocar(Campo<Control>(f, "txtCod"), "OnKeyPress", new KeyPressEventArgs('\r'));
+                Ventana<Form>.Tecla(f, Keys.F5);
+            }
+            else if (f is MedicacionFrecuente.frm_ArticulosDisponibles)
+            {
+                DataTable disponibles = (DataTable)Campo<DataGridView>(f, "dgProductos").DataSource;
+                Assert.Equal("MF02", disponibles.Rows[0]["PREMIO"]);
+                disponibles.Rows[0]["MARCADO"] = true;
+                Campo<Button>(f, "btnAceptar").PerformClick();
+            }
+        }
+
+        /// <summary>
+        /// What the screen hands back: MF02 to invoice free for MF01, on this invoice; the coupon of the redemption; the
+        /// invoice of the 2 bought marked as redeemed on this one.
+        /// </summary>
+        static void Canjeado(string serie, DataTable articulos, DataTable cupones, DataTable cruce)
+        {
+            DataRow articulo = articulos.Rows[0];
+            Assert.Equal("MF02", articulo["codigo"]);
+            Assert.Equal("1", articulo["cantidad"]);
+            Assert.Equal("MF01", articulo["codigo_original"]);
+            Assert.Equal("CPMF", articulo["forma_pago"]);
+            Assert.Equal(serie, articulo["numero_factura_canje"]);
+            Assert.Contains(cupones.Select(), c => c["titulo"].ToString() == "CANJE MEDICACIÓN FRECUENTE" && c["codigo"].ToString() == "MF02");
+            DataRow factura = cruce.Rows[0];
+            Assert.Equal("0090010000077", factura["NUMERO_FACTURA"]);
+            Assert.Equal("PROCESADA", factura["ESTADO"]);
+            Assert.Equal(serie, factura["NUMERO_FACTURA_CANJE"]);
+        }
+
+        [Fact]
+        public void Canje_DelPremioAlcanzado()
+        {
+            using (Ventana<frmFormasPago> p = new Ventana<frmFormasPago>(Dialogo, "FormasPago", Cliente, "MF01", "1"))
             {
                 Assert.True(p.Form.AceptaMF);
                 p.Form.SerieFact = "002F0010010000501";
@@ -112,20 +136,27 @@ namespace PuntoVenta.Tests
                 p.Tecla(Keys.F5);
 
                 Assert.True(p.Form.bancerrar);
-                // MF02 to invoice free for MF01, on this invoice; the coupon of the redemption; the invoice of the 2 bought
-                // marked as redeemed on this one.
-                DataRow articulo = p.Form.dtarticuloscanje.Rows[0];
-                Assert.Equal("MF02", articulo["codigo"]);
-                Assert.Equal("1", articulo["cantidad"]);
-                Assert.Equal("MF01", articulo["codigo_original"]);
-                Assert.Equal("CPMF", articulo["forma_pago"]);
-                Assert.Equal("002F0010010000501", articulo["numero_factura_canje"]);
-                Assert.Contains(p.Form.dtcuponesMedF.Select(), c => c["titulo"].ToString() == "CANJE MEDICACIÓN FRECUENTE" && c["codigo"].ToString() == "MF02");
+                Canjeado("002F0010010000501", p.Form.dtarticuloscanje, p.Form.dtcuponesMedF, p.Form.dtFacturasCruce);
                 Assert.True(p.Form.EsFacturaCanjeMF);
-                DataRow factura = p.Form.dtFacturasCruce.Rows[0];
-                Assert.Equal("0090010000077", factura["NUMERO_FACTURA"]);
-                Assert.Equal("PROCESADA", factura["ESTADO"]);
-                Assert.Equal("002F0010010000501", factura["NUMERO_FACTURA_CANJE"]);
+            }
+        }
+
+        [Fact]
+        public void Canje_DelPremioAlcanzado_EnLaPantallaDeEfectivo()
+        {
+            using (Ventana<frmClienteEfectivo> p = new Ventana<frmClienteEfectivo>(Dialogo, "ClienteEfectivo", Cliente, "MF01", "1"))
+            {
+                Assert.True(p.Form.AceptaMF);
+                // The invoice's number, which the redemption's document ends with (002, F, establishment, till).
+                p.Form.NumeroFactura = "0000502";
+                // Accepting the frequent medication clears the buyer: the cashier identifies him again, and pays in cash.
+                p.Escribir("txtcedula", Cliente);
+                p.Enter("txtcedula");
+                p.Escribir("txtPago", "10");
+                p.Tecla(Keys.F5);
+
+                Assert.True(p.Form.Aceptado);
+                Canjeado("002F0010010000502", p.Form.dtarticuloscanje, p.Form.dtcuponesMedF, p.Form.dtFacturasCruce);
             }
         }
     }
