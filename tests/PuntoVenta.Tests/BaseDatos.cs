@@ -48,6 +48,19 @@ namespace PuntoVenta.Tests
             }
         }
 
+        /// <summary>Puts the row keyed valorClave in tabla afresh: deletes the old one, inserts clave and columnas with valores.</summary>
+        public static void FilaEn(string catalogo, string tabla, string clave, object valorClave, string columnas, params object[] valores)
+        {
+            Ejecutar(catalogo, "DELETE FROM " + tabla + " WHERE " + clave + " = @p0", valorClave);
+            string parametros = "@p0";
+            for (int i = 0; i < valores.Length; i++)
+                parametros += ", @p" + (i + 1);
+            object[] todos = new object[valores.Length + 1];
+            todos[0] = valorClave;
+            valores.CopyTo(todos, 1);
+            Ejecutar(catalogo, "INSERT INTO " + tabla + " (" + clave + ", " + columnas + ") VALUES (" + parametros + ")", todos);
+        }
+
         /// <summary>Runs sql (values bound as @p0, @p1...) and returns the rows it read.</summary>
         public static DataTable Consultar(string catalogo, string sql, params object[] valores)
         {

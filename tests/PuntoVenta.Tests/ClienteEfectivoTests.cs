@@ -39,14 +39,7 @@ namespace PuntoVenta.Tests
 
         static void Fila(string tabla, string clave, object valorClave, string columnas, params object[] valores)
         {
-            BaseDatos.Ejecutar(Bdd, "DELETE FROM " + tabla + " WHERE " + clave + " = @p0", valorClave);
-            string parametros = "@p0";
-            for (int i = 0; i < valores.Length; i++)
-                parametros += ", @p" + (i + 1);
-            object[] todos = new object[valores.Length + 1];
-            todos[0] = valorClave;
-            valores.CopyTo(todos, 1);
-            BaseDatos.Ejecutar(Bdd, "INSERT INTO " + tabla + " (" + clave + ", " + columnas + ") VALUES (" + parametros + ")", todos);
+            BaseDatos.FilaEn(Bdd, tabla, clave, valorClave, columnas, valores);
         }
 
         static void Articulo(string codigo, string descripcion, int valorPos, string iva, decimal precio)

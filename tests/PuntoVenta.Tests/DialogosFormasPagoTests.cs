@@ -35,20 +35,9 @@ namespace PuntoVenta.Tests
 
         static void Fila(string tabla, string clave, object valorClave, string columnas, params object[] valores)
         {
-            FilaEn(Bdd, tabla, clave, valorClave, columnas, valores);
+            BaseDatos.FilaEn(Bdd, tabla, clave, valorClave, columnas, valores);
         }
 
-        static void FilaEn(string bdd, string tabla, string clave, object valorClave, string columnas, params object[] valores)
-        {
-            BaseDatos.Ejecutar(bdd, "DELETE FROM " + tabla + " WHERE " + clave + " = @p0", valorClave);
-            string parametros = "@p0";
-            for (int i = 0; i < valores.Length; i++)
-                parametros += ", @p" + (i + 1);
-            object[] todos = new object[valores.Length + 1];
-            todos[0] = valorClave;
-            valores.CopyTo(todos, 1);
-            BaseDatos.Ejecutar(bdd, "INSERT INTO " + tabla + " (" + clave + ", " + columnas + ") VALUES (" + parametros + ")", todos);
-        }
 
         static void Articulo(string codigo, string descripcion, int valorPos, string iva, string psicotropico, decimal precio)
         {
@@ -80,7 +69,7 @@ namespace PuntoVenta.Tests
         static void PlanesTarjeta()
         {
             Fila("BCO_BANCO", "banco", "DL9", "descripcion", "BANCO DIALOGO");
-            FilaEn("EasyContabilidad", "bco_banco", "banco", "DL9", "descripcion", "BANCO DIALOGO");
+            BaseDatos.FilaEn("EasyContabilidad", "bco_banco", "banco", "DL9", "descripcion", "BANCO DIALOGO");
             Fila("tbl_tarjetas", "tarjeta", "DLV", "nombre, forma_pago, porcentaje_comision, codigo_alterno, plazo_vencimiento", "TARJETA DIALOGO", 3, 0, "DLV", 0);
             Fila("VTC_TipoCredito", "tipo_credito", "D1", "descripcion, codigo_medianet", "CORRIENTE DL", "00");
             Fila("VTC_TipoCredito", "tipo_credito", "D2", "descripcion, codigo_medianet", "DIFERIDO DL", "02");

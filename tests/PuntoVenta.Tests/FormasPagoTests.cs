@@ -31,7 +31,7 @@ namespace PuntoVenta.Tests
             Articulo("FP02", "CREMA FP 50G", 1, "S", 12.00m);
             // The bank of cheques and the one that issues the FP card, in current credit.
             Fila("BCO_BANCO", "banco", "FP9", "descripcion", "BANCO EMISOR FP");
-            FilaEn("EasyContabilidad", "bco_banco", "banco", "FP9", "descripcion", "BANCO EMISOR FP");
+            BaseDatos.FilaEn("EasyContabilidad", "bco_banco", "banco", "FP9", "descripcion", "BANCO EMISOR FP");
             Fila("tbl_tarjetas", "tarjeta", "FPV", "nombre, forma_pago, porcentaje_comision, codigo_alterno, plazo_vencimiento", "TARJETA FP", 3, 0, "FPV", 0);
             Fila("VTC_TipoCredito", "tipo_credito", "F1", "descripcion, codigo_medianet", "CORRIENTE FP", "00");
             Fila("VTC_Frecuencia_Pago", "Banco_Emisor", "FP9", "Financiadora, Codigo_MediaNet, codigo_Financiadora, Inicio, Limite, Peridocidad, Estado",
@@ -40,20 +40,9 @@ namespace PuntoVenta.Tests
 
         static void Fila(string tabla, string clave, object valorClave, string columnas, params object[] valores)
         {
-            FilaEn(Bdd, tabla, clave, valorClave, columnas, valores);
+            BaseDatos.FilaEn(Bdd, tabla, clave, valorClave, columnas, valores);
         }
 
-        static void FilaEn(string bdd, string tabla, string clave, object valorClave, string columnas, params object[] valores)
-        {
-            BaseDatos.Ejecutar(bdd, "DELETE FROM " + tabla + " WHERE " + clave + " = @p0", valorClave);
-            string parametros = "@p0";
-            for (int i = 0; i < valores.Length; i++)
-                parametros += ", @p" + (i + 1);
-            object[] todos = new object[valores.Length + 1];
-            todos[0] = valorClave;
-            valores.CopyTo(todos, 1);
-            BaseDatos.Ejecutar(bdd, "INSERT INTO " + tabla + " (" + clave + ", " + columnas + ") VALUES (" + parametros + ")", todos);
-        }
 
         static void Articulo(string codigo, string descripcion, int valorPos, string iva, decimal precio)
         {

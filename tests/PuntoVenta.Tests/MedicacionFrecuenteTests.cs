@@ -21,20 +21,9 @@ namespace PuntoVenta.Tests
 
         static void Fila(string tabla, string clave, object valorClave, string columnas, params object[] valores)
         {
-            FilaEn(Bdd, tabla, clave, valorClave, columnas, valores);
+            BaseDatos.FilaEn(Bdd, tabla, clave, valorClave, columnas, valores);
         }
 
-        static void FilaEn(string bdd, string tabla, string clave, object valorClave, string columnas, params object[] valores)
-        {
-            BaseDatos.Ejecutar(bdd, "DELETE FROM " + tabla + " WHERE " + clave + " = @p0", valorClave);
-            string parametros = "@p0";
-            for (int i = 0; i < valores.Length; i++)
-                parametros += ", @p" + (i + 1);
-            object[] todos = new object[valores.Length + 1];
-            todos[0] = valorClave;
-            valores.CopyTo(todos, 1);
-            BaseDatos.Ejecutar(bdd, "INSERT INTO " + tabla + " (" + clave + ", " + columnas + ") VALUES (" + parametros + ")", todos);
-        }
 
         static void Invocar(Control control, string metodo, object argumento)
         {
@@ -52,7 +41,7 @@ namespace PuntoVenta.Tests
                 "002", "R", "FARMACOS FRECUENTES S.A.", 1, "", "N");
             // A bank that issues a card, that the payment screen loads.
             Fila("BCO_BANCO", "banco", "MF9", "descripcion", "BANCO MF");
-            FilaEn("EasyContabilidad", "bco_banco", "banco", "MF9", "descripcion", "BANCO MF");
+            BaseDatos.FilaEn("EasyContabilidad", "bco_banco", "banco", "MF9", "descripcion", "BANCO MF");
             Fila("VTC_Frecuencia_Pago", "Banco_Emisor", "MF9", "Financiadora, Codigo_MediaNet, codigo_Financiadora, Inicio, Limite, Peridocidad, Estado",
                 "MFV", "00", "MFV", 0, 0, 0, "A");
             Fila("tbl_unidadmedida", "idunidadmedida", "MFU", "unidadmedida, abreviatura", "UNIDAD", "UN");
