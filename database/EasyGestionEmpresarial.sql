@@ -601,3 +601,5 @@ GO
 -- 042 CrearKit: the kit's movement types and causes (assembling takes the components out and puts the kit in; taking it apart, the reverse).
 INSERT INTO tbl_tipomov (TIPO_MOV, DESCRIPCION, ESTADO, naturaleza, afecta_costo, tipo_costo) VALUES ('SALKIT', 'SALIDA POR KIT', 'ACTIVO', 'E', 'N', 'M'), ('ENTKIT', 'ENTRADA POR KIT', 'ACTIVO', 'I', 'N', 'M');
 INSERT INTO tbl_tipocausa (TIPO_CAUSA, DESCRIPCION, estado, abreviatura) VALUES ('SALKIT', 'SALIDA POR KIT', 'ACTIVO', 'SKIT'), ('ENTKIT', 'ENTRADA POR KIT', 'ACTIVO', 'EKIT');
+-- 016 clsDistribuirDescuentosPromociones: a promotion's global policy (U or empty: by article, V: by value, 2: amortised between PVP and PVF).
+CREATE TABLE PV_PROMOCIONES (IDPROMOCIONES int NOT NULL PRIMARY KEY, Politica_Global varchar(1));

@@ -18,9 +18,15 @@ namespace PuntoVenta.Tests
     public class DialogosFormasPagoTests
     {
         const string Bdd = "EasyGestionEmpresarial";
-        const string Cliente = "1790077777001", Persona = "1712345675";
+        internal const string Cliente = "1790077777001", Persona = "1712345675";
 
         public DialogosFormasPagoTests()
+        {
+            DatosDeLaVenta();
+        }
+
+        /// <summary>The customers and articles of the sales these tests build (PromocionesTests' too).</summary>
+        internal static void DatosDeLaVenta()
         {
             Fila("tbl_clientes", "numero_idcliente", Cliente, "id_cliente, compania, tipo_idcliente, nombre_razon, estatus, numeroid_grupo, contribuyente_especial",
                 9102, "002", "R", "DISTRIBUIDORA DIALOGO S.A.", 1, "", "N");
@@ -362,9 +368,8 @@ namespace PuntoVenta.Tests
         [Fact]
         public void DistrDescuentos_DescuentoDeCabeceraPorLineas()
         {
-            // The sale as the payment screen gets it: two boxes of DL02 (20.00 with VAT) and one of DL01 (15.00 without).
-            frmFormasPago pago = (frmFormasPago)Program.CrearPantalla("FormasPago", new[] { Persona, "DL02", "2", "DL01", "1" });
-            DataGridView detalle = (DataGridView)typeof(frmFormasPago).GetField("dgDetalle", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(pago);
+            DataGridView detalle;
+            frmFormasPago pago = Pago(out detalle);
             DataTable cambiados = new DataTable();
             cambiados.Columns.Add("codigo");
             cambiados.Rows.Add("DL02");
@@ -379,6 +384,15 @@ namespace PuntoVenta.Tests
             Assert.Equal(16m, distribucion.SubtotalIva);
             Assert.Equal(32.92m, distribucion.ValorTotal);
             pago.Dispose();
+        }
+
+        /// <summary>The payment screen as the start opens it on Persona's sale, and its invoice grid as the screen got it:
+        /// two boxes of DL02 (20.00 with VAT) and one of DL01 (15.00 without).</summary>
+        internal static frmFormasPago Pago(out DataGridView detalle)
+        {
+            frmFormasPago pago = (frmFormasPago)Program.CrearPantalla("FormasPago", new[] { Persona, "DL02", "2", "DL01", "1" });
+            detalle = (DataGridView)typeof(frmFormasPago).GetField("dgDetalle", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(pago);
+            return pago;
         }
 
         /// <summary>A dialog as the start builds it (Ventana).</summary>
