@@ -112,6 +112,7 @@ namespace Socios
             }
             try
             {
+                contexto.Response.KeepAlive = false;  // as ws_pventa's host: no idle connection for the client to reuse
                 contexto.Response.StatusCode = respuesta.Estado;
                 contexto.Response.ContentType = respuesta.Tipo;
                 foreach (var cabecera in respuesta.Cabeceras)

@@ -69,6 +69,9 @@ namespace WsPventa
                     solicitud.RawUrl, solicitud.Url.AbsolutePath, solicitud.Url.Query.TrimStart('?'), solicitud.ProtocolVersion.ToString(),
                     solicitud.RemoteEndPoint.Address.ToString(), solicitud.LocalEndPoint.Port, cabeceras, cuerpo });
                 HttpListenerResponse salida = contexto.Response;
+                // Each answer closes its connection: Mono's HttpListener closes a kept-alive connection after 15 s idle, and
+                // Mono's HttpWebRequest that reuses such a connection then waits out its whole timeout.
+                salida.KeepAlive = false;
                 salida.StatusCode = (int)respuesta[0];
                 salida.StatusDescription = (string)respuesta[1];
                 foreach (string[] cabecera in (string[][])respuesta[2])
