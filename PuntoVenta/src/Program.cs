@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Configuration;
+using System.Threading;
 using System.Windows.Forms;
 
 namespace PuntoVenta
@@ -32,6 +33,12 @@ namespace PuntoVenta
         public static Form CrearPantalla(string nombre, string[] argumentos)
         {
             Pantallas.Cargar();
+            // Without WinForms' synchronization context on the screens' thread: under Mono, a web service call made from that
+            // thread whose answer takes more than a moment posts its completion to the thread that is waiting for it, and
+            // waits out its whole timeout. The screens do no asynchronous work that needs the context.
+            WindowsFormsSynchronizationContext.AutoInstall = false;
+            if (SynchronizationContext.Current is WindowsFormsSynchronizationContext)
+                SynchronizationContext.SetSynchronizationContext(null);
             Func<string[], Form> crear;
             return pantallas.TryGetValue(nombre, out crear) ? crear(argumentos ?? new string[0]) : null;
         }
