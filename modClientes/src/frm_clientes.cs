@@ -10,7 +10,7 @@ namespace modClientes
     /// The customer's card: with an ID that no customer has, the cashier enters the new customer (name, address,
     /// phones, e-mail, place of reference), which is saved with its first address; with editar "S" and an address,
     /// the customer's data and that address are corrected. dtResultado hands back the customer as the point of
-    /// sale's customer lookup gives it (empty when the cashier leaves without saving). muestra_formulario is false
+    /// sale's customer lookup gives it (null when the cashier leaves without saving). muestra_formulario is false
     /// when the ID already belongs to a customer: dtResultado holds it and there is nothing to enter.
     /// esCedula "S" (or "cedula") makes the new customer's ID a cédula (C); else a RUC (R, 13 digits) or a passport (P).
     /// </summary>
@@ -39,7 +39,6 @@ namespace modClientes
             this.idDireccion = idDireccion;
             this.usuario = usuario;
             DataTable clientes = Buscar();
-            dtResultado = clientes.Clone();
             if (clientes.Rows.Count > 0 && editar != "S")
             {
                 dtResultado = clientes;

@@ -119,6 +119,26 @@ namespace PuntoVenta.Tests
         }
 
         [Fact]
+        public void Cedula_SinCliente_SalirDelAltaSinGrabar_LimpiaLaCedula()
+        {
+            const string nuevo = "0916161615";
+            BaseDatos.Ejecutar(Bdd, "DELETE FROM tbl_direcciones WHERE numero_idcliente = @p0", nuevo);
+            BaseDatos.Ejecutar(Bdd, "DELETE FROM tbl_clientes WHERE numero_idcliente = @p0", nuevo);
+            using (Pantalla p = new Pantalla(Cliente, "CE01", "1"))
+            {
+                // The cashier leaves the customer's card with Escape: nothing is saved, and the dialog asks for an ID again.
+                p.Dialogo = dialogo => { if (dialogo is modClientes.frm_clientes) Pantalla.Tecla(dialogo, Keys.Escape); };
+                p.Escribir("txtcedula", nuevo);
+                p.Enter("txtcedula");
+
+                Assert.Contains("frm_clientes", p.Dialogos);
+                Assert.True(p.Form.Visible);
+                Assert.Equal("", p.Texto("txtcedula"));
+                Assert.Equal("", p.Texto("txtnombres"));
+            }
+        }
+
+        [Fact]
         public void ConsumidorFinal_SobreLaBaseDelSri_NoSeFactura()
         {
             // 10 creams: 134.40, above a base of 100 (and under the total from which an invoice needs a customer, 200).
