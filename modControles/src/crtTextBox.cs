@@ -34,15 +34,16 @@ namespace modControles
             {
                 switch (TIPOTEXTBOX)
                 {
+                    // The alphabetic boxes hold codes too (the withholding's receipt number, the head office's
+                    // authorisation); ENTERO is the doctor's box (code or name) and the prescription's series: any text.
                     case TipoTB.Alfabetico:
                     case TipoTB.SoloAlfab:
                     case TipoTB.SoloAlfabético:
-                        e.Handled = !(char.IsLetter(c) || c == ' ');
+                        e.Handled = !(char.IsLetterOrDigit(c) || c == ' ');
                         break;
                     case TipoTB.Numerico:
                     case TipoTB.SoloNumeros:
                     case TipoTB.Entero:
-                    case TipoTB.ENTERO:
                     case TipoTB.NumEntero:
                     case TipoTB.SoloEnteros:
                     case TipoTB.CEDULA:

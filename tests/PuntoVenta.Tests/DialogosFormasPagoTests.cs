@@ -224,7 +224,8 @@ namespace PuntoVenta.Tests
                     // 1 % of 20.00 and 30 % of its 2.40 of VAT.
                     Assert.Equal("0.92", d.Texto("txtValorRet"));
                     d.Control<CheckBox>("chxFisica").Checked = true;
-                    d.Escribir("txtNoRet", "001002000000123");
+                    // The paper receipt's number typed as it is printed: the box keeps its digits.
+                    d.Teclear("txtNoRet", "001-002-000000123");
                     d.Escribir("txtautorizacionret", "1234567890");
                     d.Tecla(Keys.F5);
 
@@ -285,7 +286,7 @@ namespace PuntoVenta.Tests
             Medicos();
             using (Dialogo d = new Dialogo("Medico", Persona, "DL02", "1"))
             {
-                d.Escribir("txtCod", "DIALOGO");
+                d.Teclear("txtCod", "DIALOGO");
                 d.Enter("txtCod");
                 Assert.Equal("DR. DIALOGO PRUEBA", d.Texto("txtNombres"));
                 d.Tecla(Keys.F5);
@@ -399,6 +400,21 @@ namespace PuntoVenta.Tests
         sealed class Dialogo : Ventana<Form>
         {
             public Dialogo(string pantalla, params string[] argumentos) : base(pantalla, argumentos) { }
+
+            /// <summary>Types texto into the box key by key, as the keyboard does: each key goes through the box's KeyPress,
+            /// and those that it does not drop are added.</summary>
+            public void Teclear(string nombre, string texto)
+            {
+                TextBox caja = Control<TextBox>(nombre);
+                foreach (char c in texto)
+                {
+                    KeyPressEventArgs tecla = new KeyPressEventArgs(c);
+                    typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(caja, new object[] { tecla });
+                    if (!tecla.Handled)
+                        caja.Text += c;
+                }
+                Esperar();
+            }
         }
     }
 }
