@@ -190,7 +190,7 @@ namespace NotasCreditos
             this.dgKardex.TabIndex = 12;
             this.dgKardex.TabStop = false;
             this.dgKardex.VirtualMode = true;
-            this.dgKardex.CellContentDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgKardex_CellContentDoubleClick);
+            this.dgKardex.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgKardex_CellContentDoubleClick);
             // 
             // btnExportar
             // 
