@@ -160,17 +160,16 @@ namespace LogicaNegociosPV.Proxy
                     {
                         json = JsonConvert.SerializeObject(datosJson);
                         
-                        // CodeBase is a URI, so GetDirectoryName returns something like
-                        // "file:\C:\App\bin". The Replace strips the scheme to leave "C:\App\bin".
-                        ruta = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase);
-                        ruta = ruta.Replace(@"file:\", "");
+                        // CodeBase is a URI ("file:///C:/App/bin/x.dll"): its local path's folder, and the
+                        // PROCESOS_MONITOR folder in it, are built for the host's separator.
+                        ruta = System.IO.Path.GetDirectoryName(new Uri(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
                         
-                        if (!System.IO.Directory.Exists(ruta + "\\PROCESOS_MONITOR"))
+                        if (!System.IO.Directory.Exists(System.IO.Path.Combine(ruta, "PROCESOS_MONITOR")))
                         {
-                            System.IO.Directory.CreateDirectory(ruta + "\\PROCESOS_MONITOR");
+                            System.IO.Directory.CreateDirectory(System.IO.Path.Combine(ruta, "PROCESOS_MONITOR"));
                         }
                         
-                        ruta_json = ruta + "\\PROCESOS_MONITOR\\" + "monitorInformation.json";
+                        ruta_json = System.IO.Path.Combine(ruta, "PROCESOS_MONITOR", "monitorInformation.json");
                         if (System.IO.File.Exists(ruta_json + @" /monitorInformation.json"))
                         {
                             System.IO.File.Delete(ruta_json + @" /monitorInformation.json");
@@ -180,12 +179,12 @@ namespace LogicaNegociosPV.Proxy
                         // yet.
                         System.IO.File.WriteAllText(ruta_json, json);//Crear el archivo
                         //Crear separado para ruta json
-                        if (!System.IO.Directory.Exists(ruta + "\\PROCESOS_MONITOR"))
+                        if (!System.IO.Directory.Exists(System.IO.Path.Combine(ruta, "PROCESOS_MONITOR")))
                         {
-                            System.IO.Directory.CreateDirectory(ruta + "\\PROCESOS_MONITOR");
+                            System.IO.Directory.CreateDirectory(System.IO.Path.Combine(ruta, "PROCESOS_MONITOR"));
                         }
                         
-                        ruta_txt = ruta + "\\PROCESOS_MONITOR\\" + "accion.txt";
+                        ruta_txt = System.IO.Path.Combine(ruta, "PROCESOS_MONITOR", "accion.txt");
                         if (System.IO.File.Exists(ruta_txt + @" /accion.txt"))
                         {
                             System.IO.File.Delete(ruta_txt + @" /accion.txt");
@@ -553,15 +552,14 @@ namespace LogicaNegociosPV.Proxy
                     //Serializamos los datos
                     json = JsonConvert.SerializeObject(monitor);
 
-                    ruta = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase);
-                    ruta = ruta.Replace(@"file:\", "");
+                    ruta = System.IO.Path.GetDirectoryName(new Uri(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
 
-                    if (!System.IO.Directory.Exists(ruta + "\\PROCESOS_MONITOR"))
+                    if (!System.IO.Directory.Exists(System.IO.Path.Combine(ruta, "PROCESOS_MONITOR")))
                     {
-                        System.IO.Directory.CreateDirectory(ruta + "\\PROCESOS_MONITOR");
+                        System.IO.Directory.CreateDirectory(System.IO.Path.Combine(ruta, "PROCESOS_MONITOR"));
                     }
 
-                    ruta_json = ruta + "\\PROCESOS_MONITOR\\" + "monitorInformation.json";
+                    ruta_json = System.IO.Path.Combine(ruta, "PROCESOS_MONITOR", "monitorInformation.json");
 
                     if (System.IO.File.Exists(ruta_json + @" /monitorInformation.json"))
                     {
@@ -571,12 +569,12 @@ namespace LogicaNegociosPV.Proxy
                     System.IO.File.WriteAllText(ruta_json, json);//Crear el archivo
 
                     //Crear separado para ruta json
-                    if (!System.IO.Directory.Exists(ruta + "\\PROCESOS_MONITOR"))
+                    if (!System.IO.Directory.Exists(System.IO.Path.Combine(ruta, "PROCESOS_MONITOR")))
                     {
-                        System.IO.Directory.CreateDirectory(ruta + "\\PROCESOS_MONITOR");
+                        System.IO.Directory.CreateDirectory(System.IO.Path.Combine(ruta, "PROCESOS_MONITOR"));
                     }
 
-                    ruta_txt = ruta + "\\PROCESOS_MONITOR\\" + "accion.txt";
+                    ruta_txt = System.IO.Path.Combine(ruta, "PROCESOS_MONITOR", "accion.txt");
 
                     if (System.IO.File.Exists(ruta_txt + @" /accion.txt"))
                     {
@@ -596,14 +594,13 @@ namespace LogicaNegociosPV.Proxy
             else {
                 try
                 {
-                    ruta = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase);
-                    ruta = ruta.Replace(@"file:\", "");
+                    ruta = System.IO.Path.GetDirectoryName(new Uri(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
 
-                    if (!System.IO.Directory.Exists(ruta + "\\PROCESOS_MONITOR"))
+                    if (!System.IO.Directory.Exists(System.IO.Path.Combine(ruta, "PROCESOS_MONITOR")))
                     {
-                        System.IO.Directory.CreateDirectory(ruta + "\\PROCESOS_MONITOR");
+                        System.IO.Directory.CreateDirectory(System.IO.Path.Combine(ruta, "PROCESOS_MONITOR"));
                     }
-                    ruta_txt = ruta + "\\PROCESOS_MONITOR\\" + "accion.txt";
+                    ruta_txt = System.IO.Path.Combine(ruta, "PROCESOS_MONITOR", "accion.txt");
                     // Writing "limpiar" in place of a path asks the display to clear.
                     // monitorInformation.json is left as it was.
                     System.IO.File.WriteAllText(ruta_txt, "limpiar");//Crear el archivo

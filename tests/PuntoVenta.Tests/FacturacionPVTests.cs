@@ -228,6 +228,32 @@ namespace PuntoVenta.Tests
         }
 
         [Fact]
+        public void PantallaDelCliente_LeeLoQueSeLeEscribeJuntoAlPrograma()
+        {
+            // What the display is to show goes beside the program (PROCESOS_MONITOR), accion.txt names it, and the display is told.
+            string carpeta = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PROCESOS_MONITOR");
+            string senales = Path.Combine(Path.GetTempPath(), "PantallaCliente", "senales.txt");
+            int antes = File.Exists(senales) ? File.ReadAllLines(senales).Length : 0;
+            DataTable procesos = new DataTable();
+            procesos.Columns.Add("proceso");
+            procesos.Rows.Add("FACTURA T61");
+            ProcesosMonitor monitor = new ProcesosMonitor(ConfigurationManager.AppSettings["UbicacionLogicaNegocio"], null);
+
+            Assert.True(monitor.verificarExisteConexion());
+            using (Dialogos dialogos = new Dialogos())
+            {
+                monitor.generarJsonProcesos(procesos, true);
+                Assert.Empty(dialogos.Mensajes);
+            }
+
+            Assert.Equal(Path.Combine(carpeta, "monitorInformation.json"), File.ReadAllText(Path.Combine(carpeta, "accion.txt")));
+            Assert.Contains("FACTURA T61", File.ReadAllText(Path.Combine(carpeta, "monitorInformation.json")));
+            for (int i = 0; i < 50 && (!File.Exists(senales) || File.ReadAllLines(senales).Length == antes); i++)
+                System.Threading.Thread.Sleep(100);
+            Assert.Contains(File.ReadAllLines(senales).Skip(antes), senal => senal.EndsWith("\tleer"));
+        }
+
+        [Fact]
         public void ComprobanteDeDispensacionImpresoConSusCopias()
         {
             BaseDatos.Ejecutar(Db, "DELETE FROM tbl_tablas WHERE id_tabla = 'DISPENSA'");
