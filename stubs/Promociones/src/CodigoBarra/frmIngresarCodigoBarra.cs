@@ -1,3 +1,4 @@
+// Stand-in for the promotion engine's barcode dialog: it asks for no barcode and takes the promotions met as they are.
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;

@@ -1,3 +1,4 @@
+// Stand-in for the promotion engine's discounts: an article keeps the percentage it is given; none accumulate.
 using System.Collections.Generic;
 using System.Data;
 

@@ -1,3 +1,4 @@
+// Stand-in for the promotion engine's question whether the customer holds what a promotion requires first.
 using System.Drawing;
 using System.Windows.Forms;
 

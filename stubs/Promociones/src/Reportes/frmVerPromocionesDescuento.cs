@@ -1,3 +1,4 @@
+// Stand-in for the promotion engine's list of the discounts that the sale's promotions give.
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;

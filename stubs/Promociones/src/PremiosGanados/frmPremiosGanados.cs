@@ -1,3 +1,4 @@
+// Stand-in for the promotion engine's dialog of the prizes won: an empty form that confirms none.
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;

@@ -1,3 +1,4 @@
+// Stand-in for the maker's promotion engine: the promotions' rules are nowhere in the tree, so it finds none met.
 using System.Data;
 using System.Windows.Forms;
 

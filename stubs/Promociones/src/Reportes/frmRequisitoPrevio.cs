@@ -1,3 +1,4 @@
+// Stand-in for the promotion engine's list of what promotions require first: the cashier ticks what is held.
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;

@@ -1,3 +1,4 @@
+// Stand-in for the promotion engine's message: a promotion's title and text over its background image.
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;

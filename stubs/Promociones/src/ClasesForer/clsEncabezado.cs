@@ -1,3 +1,4 @@
+// Stand-in for the promotion engine's customer facts: one row per customer field that the promotion tables name.
 using System.Data;
 
 namespace Promociones.ClasesForer

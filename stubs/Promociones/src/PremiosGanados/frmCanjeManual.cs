@@ -1,3 +1,4 @@
+// Stand-in for the promotion engine's redemption of accumulated prizes: an empty form that redeems none.
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
