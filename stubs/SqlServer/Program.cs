@@ -1,3 +1,4 @@
+// SQL Server stand-in (stubs/SqlServer): the console program that serves TDS on 127.0.0.1 over PostgreSQL, or re-creates the databases.
 using System;
 using System.IO;
 using System.Net;
@@ -29,9 +30,14 @@ namespace SqlServerStandIn
             using (NpgsqlConnection c = new NpgsqlConnection(b.ConnectionString))
             {
                 c.Open();
-                using (NpgsqlCommand q = new NpgsqlCommand("SELECT 1 FROM pg_database WHERE datname = '" + nombreBase + "'", c))
-                    if (q.ExecuteScalar() == null)
-                        using (NpgsqlCommand crear = new NpgsqlCommand("CREATE DATABASE \"" + nombreBase + "\"", c)) crear.ExecuteNonQuery();
+                // the name as PostgreSQL quotes an identifier, when no database has it: CREATE DATABASE takes no parameter
+                using (NpgsqlCommand q = new NpgsqlCommand("SELECT quote_ident($1) WHERE NOT EXISTS (SELECT 1 FROM pg_database WHERE datname = $1)", c))
+                {
+                    q.Parameters.Add(new NpgsqlParameter { Value = nombreBase });
+                    object nombre = q.ExecuteScalar();
+                    if (nombre != null)
+                        using (NpgsqlCommand crear = new NpgsqlCommand("CREATE DATABASE " + nombre, c)) crear.ExecuteNonQuery();
+                }
             }
             NpgsqlDataSource fuente = NpgsqlDataSource.Create(conexion);
             bool esquema = args.Length == 2 && args[0] == "--esquema";
@@ -54,8 +60,11 @@ namespace SqlServerStandIn
                 {
                     string db = Path.GetFileNameWithoutExtension(archivo);
                     using (NpgsqlConnection c = fuente.OpenConnection())
-                    using (NpgsqlCommand q = new NpgsqlCommand("CREATE SCHEMA \"" + Traductor.Esquema(db, "dbo") + "\"", c))
-                        q.ExecuteNonQuery();
+                    using (NpgsqlCommand q = new NpgsqlCommand("SELECT quote_ident($1)", c))
+                    {
+                        q.Parameters.Add(new NpgsqlParameter { Value = Traductor.Esquema(db, "dbo") });
+                        using (NpgsqlCommand crear = new NpgsqlCommand("CREATE SCHEMA " + q.ExecuteScalar(), c)) crear.ExecuteNonQuery();
+                    }
                     try { new Sesion(Stream.Null, fuente).Script(db, File.ReadAllText(archivo)); }
                     catch (Exception e)
                     {
