@@ -1,3 +1,4 @@
+// SQL Server stand-in (stubs/SqlServer): the T-SQL tokenizer, literals as PostgreSQL text, and the error that reaches the client.
 using System;
 using System.Collections.Generic;
 using System.Globalization;

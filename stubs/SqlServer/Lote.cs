@@ -1,3 +1,4 @@
+// SQL Server stand-in (stubs/SqlServer): a T-SQL batch split into statements and IF/WHILE/BEGIN/TRY blocks.
 using System;
 using System.Collections.Generic;
 using System.Linq;

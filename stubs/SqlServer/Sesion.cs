@@ -1,3 +1,4 @@
+// SQL Server stand-in (stubs/SqlServer): one client connection, which runs its batches, procedures and transactions on PostgreSQL.
 using System;
 using System.Collections.Generic;
 using System.Globalization;

@@ -1,3 +1,4 @@
+// SQL Server stand-in (stubs/SqlServer): the TDS protocol that System.Data.SqlClient speaks (login, requests, tokens of the answer).
 using System;
 using System.Collections.Generic;
 using System.Data.SqlTypes;

@@ -1,3 +1,4 @@
+// SQL Server stand-in (stubs/SqlServer): the rewriting of T-SQL statements into PostgreSQL, one pass per form.
 using System;
 using System.Collections.Generic;
 using System.Linq;
