@@ -32,6 +32,18 @@ DO $$ BEGIN
   CREATE OPERATOR tsql.- (LEFTARG = timestamp, RIGHTARG = numeric, FUNCTION = tsql.menos_dias);
 EXCEPTION WHEN duplicate_function OR duplicate_object THEN NULL;
 END $$;
+-- Text (citext) compares, sorts, groups, joins and keys without its trailing blanks, as SQL Server pads the shorter string
+-- ('MID9' = 'MID9   '): citext's own functions, which its operators and index classes call, replaced. In PL/pgSQL,
+-- which the planner does not inline, so that a comparison stays an operator that an index serves.
+CREATE OR REPLACE FUNCTION tsql.citext_eq(tsql.citext, tsql.citext) RETURNS boolean LANGUAGE plpgsql IMMUTABLE STRICT PARALLEL SAFE AS 'BEGIN RETURN lower(rtrim($1::text)) = lower(rtrim($2::text)); END';
+CREATE OR REPLACE FUNCTION tsql.citext_ne(tsql.citext, tsql.citext) RETURNS boolean LANGUAGE plpgsql IMMUTABLE STRICT PARALLEL SAFE AS 'BEGIN RETURN lower(rtrim($1::text)) <> lower(rtrim($2::text)); END';
+CREATE OR REPLACE FUNCTION tsql.citext_lt(tsql.citext, tsql.citext) RETURNS boolean LANGUAGE plpgsql IMMUTABLE STRICT PARALLEL SAFE AS 'BEGIN RETURN lower(rtrim($1::text)) < lower(rtrim($2::text)); END';
+CREATE OR REPLACE FUNCTION tsql.citext_le(tsql.citext, tsql.citext) RETURNS boolean LANGUAGE plpgsql IMMUTABLE STRICT PARALLEL SAFE AS 'BEGIN RETURN lower(rtrim($1::text)) <= lower(rtrim($2::text)); END';
+CREATE OR REPLACE FUNCTION tsql.citext_gt(tsql.citext, tsql.citext) RETURNS boolean LANGUAGE plpgsql IMMUTABLE STRICT PARALLEL SAFE AS 'BEGIN RETURN lower(rtrim($1::text)) > lower(rtrim($2::text)); END';
+CREATE OR REPLACE FUNCTION tsql.citext_ge(tsql.citext, tsql.citext) RETURNS boolean LANGUAGE plpgsql IMMUTABLE STRICT PARALLEL SAFE AS 'BEGIN RETURN lower(rtrim($1::text)) >= lower(rtrim($2::text)); END';
+CREATE OR REPLACE FUNCTION tsql.citext_cmp(tsql.citext, tsql.citext) RETURNS integer LANGUAGE plpgsql IMMUTABLE STRICT PARALLEL SAFE AS 'BEGIN RETURN bttextcmp(lower(rtrim($1::text)), lower(rtrim($2::text))); END';
+CREATE OR REPLACE FUNCTION tsql.citext_hash(tsql.citext) RETURNS integer LANGUAGE plpgsql IMMUTABLE STRICT PARALLEL SAFE AS 'BEGIN RETURN hashtext(lower(rtrim($1::text))); END';
+CREATE OR REPLACE FUNCTION tsql.citext_hash_extended(tsql.citext, bigint) RETURNS bigint LANGUAGE plpgsql IMMUTABLE STRICT PARALLEL SAFE AS 'BEGIN RETURN hashtextextended(lower(rtrim($1::text)), $2); END';
 
 CREATE OR REPLACE FUNCTION tsql.getdate() RETURNS timestamp LANGUAGE sql STABLE AS 'SELECT statement_timestamp()::timestamp(3)';
 CREATE OR REPLACE FUNCTION tsql.sysdatetime() RETURNS timestamp LANGUAGE sql STABLE AS 'SELECT statement_timestamp()::timestamp';

@@ -101,6 +101,8 @@ namespace PuntoVenta.Tests
                 FormasPago.Clases.Medianet vencida = new FormasPago.Clases.Medianet("LOCAL", null, "T24", "7");
                 Assert.False(vencida.ProcesarTarjeta("00", 0, ";4111111111111111=20011010000?", "B4111111111111111^PEREZ/JUAN^2001101000000000", "123", 3.00m, 0.32m, 2.68m, 0m));
                 Assert.Equal("[Error TB] TARJETA EXPIRADA", vencida.msg_error.TrimEnd());
+                // Each frame of the terminal takes the next number (its merchant id is kept padded to 15).
+                Assert.Equal(new[] { 1, 2 }, BaseDatos.Consultar(Easy, "SELECT secuencial FROM md_TRAMAS WHERE terminal = 'TID24007' ORDER BY secuencial").Rows.Cast<DataRow>().Select(f => Convert.ToInt32(f[0])));
             }
             finally
             {
