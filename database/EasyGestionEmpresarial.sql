@@ -249,7 +249,8 @@ CREATE TABLE PV_REIMPR_FORMAPAGO_1 (SERIE_FACTURA varchar(30) NOT NULL, forma_pa
 CREATE TABLE PV_REIMPR_DSCTOS_1 (SERIE_FACTURA varchar(30) NOT NULL, descripcion varchar(200), valor decimal(18,4))
 CREATE TABLE PV_REIMPR_MEDFRECUENTE_1 (SERIE_FACTURA varchar(30) NOT NULL, codigo varchar(20))
 CREATE TABLE tbl_maestrofact_1 (Serie_Factura varchar(30) NOT NULL, tipo_documento char(1) NOT NULL, Sucursal varchar(5), Oficina varchar(5),
-    numero_factura varchar(30), fecha_factura datetime, totalfactura decimal(18,4), estatus char(1), PRIMARY KEY (Serie_Factura, tipo_documento))
+    numero_factura varchar(30), fecha_factura datetime, subtotal decimal(18,4), subtotal_noiva decimal(18,4), ValorIva decimal(18,4), totalfactura decimal(18,4),
+    estatus char(1), NombreTransporte varchar(100), PRIMARY KEY (Serie_Factura, tipo_documento))
 -- 021 cash desk (issue 5): openings, advances and closings of the tills with their details; staff discount plans.
 ALTER TABLE PV_APERTURACAJA ADD FECHAHORAAPERTURA datetime
 CREATE TABLE PV_DETALLES_APERTURA_CAJA (IDAPERTURACAJA bigint NOT NULL, OFICINA varchar(5), SUCURSAL varchar(5), USUARIOCREACION varchar(30), CODCAJAREG int,

@@ -120,6 +120,13 @@ namespace PuntoVenta.Tests
             Assert.Empty(notas.SacarFacturaCab("F", "001-T61-6").Rows);
             DataRow saldo = Assert.Single(notas.SacarTotalesFactura("001-T61-3").Rows.Cast<DataRow>());
             Assert.Equal(new[] { 50m, 0m, 6m, 56m }, new[] { "total12", "total0", "iva", "totalfactura" }.Select(c => Convert.ToDecimal(saldo[c])));
+
+            // An invoice that is only in the archive (tbl_maestrofact_1), with its note there.
+            BaseDatos.Ejecutar(Db, "DELETE FROM tbl_maestrofact_1 WHERE Oficina = 'T61'");
+            BaseDatos.Ejecutar(Db, "INSERT INTO tbl_maestrofact_1 (Serie_Factura, tipo_documento, Oficina, estatus, subtotal, subtotal_noiva, ValorIva, totalfactura, NombreTransporte) VALUES "
+                + "('001-T61-7', 'F', 'T61', 'A', 40, 5, 4.8, 49.8, NULL), ('001-T61-8', 'N', 'T61', 'A', 10, 5, 1.2, 16.2, '001-T61-7')");
+            DataRow archivada = Assert.Single(notas.SacarTotalesFactura("001-T61-7").Rows.Cast<DataRow>());
+            Assert.Equal(new[] { 30m, 0m, 3.6m, 33.6m }, new[] { "total12", "total0", "iva", "totalfactura" }.Select(c => Convert.ToDecimal(archivada[c])));
         }
         [Fact]
         public void CuposDelClientePorCompaniaYTotales()
