@@ -599,6 +599,43 @@ CREATE PROCEDURE PA_PV_FacturasCanjeCliente @numero_idcliente varchar(20), @codi
 SELECT * FROM vmaestrofact_auxiliar WHERE NUMERO_IDCLIENTE = @numero_idcliente AND CODIGO_ARTICULO = @codigo_producto AND ESTADO = 'PROCESADA'
     AND FECHA_CANGE BETWEEN @fecha_inicio AND @fecha_fin
 GO
+-- 020/029 credit notes: an invoice's lines (its active header's) with what its active credit notes (the headers whose
+-- NombreTransporte is the invoice, as SacarTotalesFactura reads them) took back of each article and what is left to
+-- return, the lines with nothing left not shown; the redemption lines (Observacion_det 'CANJE') go by themselves: those
+-- of the invoice, and those that its credit notes took back. The ...Historico forms read the archive (EasyGestionHistorico).
+CREATE PROCEDURE PA_PV_ObtenerDetalleFacturaNC @serie_factura varchar(30) AS
+SELECT d.*, ISNULL(n.cantidad, 0) AS cantidad_nc, d.cantidad - ISNULL(n.cantidad, 0) AS cantidad_por_devolver
+    FROM tbl_maestrofact m INNER JOIN tbl_detallefact d ON d.Serie_Factura = m.Serie_Factura
+    LEFT JOIN (SELECT dn.codigo_producto, SUM(dn.cantidad) AS cantidad FROM tbl_maestrofact mn INNER JOIN tbl_detallefact dn ON dn.Serie_Factura = mn.Serie_Factura
+        WHERE mn.NombreTransporte = @serie_factura AND mn.estatus = 'A' GROUP BY dn.codigo_producto) n ON n.codigo_producto = d.codigo_producto
+    WHERE m.Serie_Factura = @serie_factura AND m.estatus = 'A' AND ISNULL(d.Observacion_det, '') <> 'CANJE' AND d.cantidad - ISNULL(n.cantidad, 0) > 0
+    ORDER BY d.secuencial
+GO
+CREATE PROCEDURE PA_PV_ObtenerDetalleFacturaNCHistorico @serie_factura varchar(30) AS
+SELECT d.*, ISNULL(n.cantidad, 0) AS cantidad_nc, d.cantidad - ISNULL(n.cantidad, 0) AS cantidad_por_devolver
+    FROM EasyGestionHistorico.dbo.tbl_maestrofact_1 m INNER JOIN EasyGestionHistorico.dbo.tbl_detallefact_1 d ON d.Serie_Factura = m.Serie_Factura
+    LEFT JOIN (SELECT dn.codigo_producto, SUM(dn.cantidad) AS cantidad FROM EasyGestionHistorico.dbo.tbl_maestrofact_1 mn
+        INNER JOIN EasyGestionHistorico.dbo.tbl_detallefact_1 dn ON dn.Serie_Factura = mn.Serie_Factura
+        WHERE mn.NombreTransporte = @serie_factura AND mn.estatus = 'A' GROUP BY dn.codigo_producto) n ON n.codigo_producto = d.codigo_producto
+    WHERE m.Serie_Factura = @serie_factura AND m.estatus = 'A' AND ISNULL(d.Observacion_det, '') <> 'CANJE' AND d.cantidad - ISNULL(n.cantidad, 0) > 0
+    ORDER BY d.secuencial
+GO
+CREATE PROCEDURE PA_PV_ObtenerDetalleCanjeNC @serie_factura varchar(30) AS
+SELECT d.* FROM tbl_maestrofact m INNER JOIN tbl_detallefact d ON d.Serie_Factura = m.Serie_Factura
+    WHERE m.NombreTransporte = @serie_factura AND m.estatus = 'A' AND d.Observacion_det = 'CANJE' ORDER BY d.Serie_Factura, d.secuencial
+GO
+CREATE PROCEDURE PA_PV_ObtenerDetalleCanjeNCHistorico @serie_factura varchar(30) AS
+SELECT d.* FROM EasyGestionHistorico.dbo.tbl_maestrofact_1 m INNER JOIN EasyGestionHistorico.dbo.tbl_detallefact_1 d ON d.Serie_Factura = m.Serie_Factura
+    WHERE m.NombreTransporte = @serie_factura AND m.estatus = 'A' AND d.Observacion_det = 'CANJE' ORDER BY d.Serie_Factura, d.secuencial
+GO
+CREATE PROCEDURE PA_PV_ObtenerDetalleCanjeFacNC @serie_factura varchar(30) AS
+SELECT d.* FROM tbl_maestrofact m INNER JOIN tbl_detallefact d ON d.Serie_Factura = m.Serie_Factura
+    WHERE m.Serie_Factura = @serie_factura AND m.estatus = 'A' AND d.Observacion_det = 'CANJE' ORDER BY d.secuencial
+GO
+CREATE PROCEDURE PA_PV_ObtenerDetalleCanjeFacNCHistorico @serie_factura varchar(30) AS
+SELECT d.* FROM EasyGestionHistorico.dbo.tbl_maestrofact_1 m INNER JOIN EasyGestionHistorico.dbo.tbl_detallefact_1 d ON d.Serie_Factura = m.Serie_Factura
+    WHERE m.Serie_Factura = @serie_factura AND m.estatus = 'A' AND d.Observacion_det = 'CANJE' ORDER BY d.secuencial
+GO
 -- 042 CrearKit: the kit's movement types and causes (assembling takes the components out and puts the kit in; taking it apart, the reverse).
 INSERT INTO tbl_tipomov (TIPO_MOV, DESCRIPCION, ESTADO, naturaleza, afecta_costo, tipo_costo) VALUES ('SALKIT', 'SALIDA POR KIT', 'ACTIVO', 'E', 'N', 'M'), ('ENTKIT', 'ENTRADA POR KIT', 'ACTIVO', 'I', 'N', 'M');
 INSERT INTO tbl_tipocausa (TIPO_CAUSA, DESCRIPCION, estado, abreviatura) VALUES ('SALKIT', 'SALIDA POR KIT', 'ACTIVO', 'SKIT'), ('ENTKIT', 'ENTRADA POR KIT', 'ACTIVO', 'EKIT');

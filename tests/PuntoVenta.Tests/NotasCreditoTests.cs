@@ -128,6 +128,45 @@ namespace PuntoVenta.Tests
             DataRow archivada = Assert.Single(notas.SacarTotalesFactura("001-T61-7").Rows.Cast<DataRow>());
             Assert.Equal(new[] { 30m, 0m, 3.6m, 33.6m }, new[] { "total12", "total0", "iva", "totalfactura" }.Select(c => Convert.ToDecimal(archivada[c])));
         }
+
+        /// <summary>A line of an invoice or credit note of office T62.</summary>
+        static void Linea(string catalogo, string tabla, string serie, int secuencial, string codigo, int cantidad, string observacion)
+        {
+            BaseDatos.Ejecutar(catalogo, "INSERT INTO " + tabla + " (Compania, Sucursal, Oficina, tipo_documento, numero_factura, codigo_producto, secuencial, cantidad, Serie_Factura, Observacion_det) "
+                + "VALUES ('002', '003', 'T62', 'F', @p0, @p1, @p2, @p3, @p0, @p4)", serie, codigo, secuencial, cantidad, observacion);
+        }
+
+        [Fact]
+        public void LineasDeLaFacturaConLoQueQuedaPorDevolverYSusCanjes()
+        {
+            const string Historico = "EasyGestionHistorico";
+            BaseDatos.Ejecutar(Db, "DELETE FROM tbl_maestrofact WHERE Oficina = 'T62'");
+            BaseDatos.Ejecutar(Db, "DELETE FROM tbl_detallefact WHERE Oficina = 'T62'");
+            BaseDatos.Ejecutar(Historico, "DELETE FROM tbl_maestrofact_1 WHERE Oficina = 'T62'");
+            BaseDatos.Ejecutar(Historico, "DELETE FROM tbl_detallefact_1 WHERE Oficina = 'T62'");
+            // The invoice: 5 of A, 2 of B and a redemption; its credit note took back 1 of A and the 2 of B.
+            BaseDatos.Ejecutar(Db, "INSERT INTO tbl_maestrofact (Serie_Factura, tipo_documento, Oficina, estatus, NombreTransporte) VALUES "
+                + "('001-T62-1', 'F', 'T62', 'A', NULL), ('001-T62-2', 'N', 'T62', 'A', '001-T62-1'), ('001-T62-3', 'N', 'T62', 'X', '001-T62-1')");
+            Linea(Db, "tbl_detallefact", "001-T62-1", 1, "A62", 5, "");
+            Linea(Db, "tbl_detallefact", "001-T62-1", 2, "B62", 2, null);
+            Linea(Db, "tbl_detallefact", "001-T62-1", 3, "MF62", 1, "CANJE");
+            Linea(Db, "tbl_detallefact", "001-T62-2", 1, "A62", 1, "");
+            Linea(Db, "tbl_detallefact", "001-T62-2", 2, "B62", 2, "");
+            Linea(Db, "tbl_detallefact", "001-T62-3", 1, "A62", 4, "");
+            // An archived invoice.
+            BaseDatos.Ejecutar(Historico, "INSERT INTO tbl_maestrofact_1 (Serie_Factura, tipo_documento, Oficina, estatus) VALUES ('001-T62-9', 'F', 'T62', 'A')");
+            Linea(Historico, "tbl_detallefact_1", "001-T62-9", 1, "C62", 3, "");
+            LN_NotasCredito notas = NotasCredito();
+
+            DataRow linea = Assert.Single(notas.Obtener_DetalleFact("001-T62-1").Rows.Cast<DataRow>());
+            Assert.Equal(new object[] { "A62", 1m, 4m }, new object[] { linea["codigo_producto"], Convert.ToDecimal(linea["cantidad_nc"]), Convert.ToDecimal(linea["cantidad_por_devolver"]) });
+            Assert.Equal("C62", Assert.Single(notas.Obtener_DetalleFact("001-T62-9").Rows.Cast<DataRow>())["codigo_producto"]);
+            Assert.Equal("MF62", Assert.Single(notas.Obtener_DetalleFactCanjes("001-T62-1").Rows.Cast<DataRow>())["codigo_producto"]);
+
+            // Once a credit note took the redemption back, there is none left to return.
+            Linea(Db, "tbl_detallefact", "001-T62-2", 3, "MF62", 1, "CANJE");
+            Assert.Empty(notas.Obtener_DetalleFactCanjes("001-T62-1").Rows);
+        }
         [Fact]
         public void CuposDelClientePorCompaniaYTotales()
         {
