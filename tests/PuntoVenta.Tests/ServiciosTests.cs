@@ -38,16 +38,8 @@ namespace PuntoVenta.Tests
             RecepcionTests.TiposDeMovimiento();
             RecepcionTests.Articulo("V15", "O15", 20);
             BaseDatos.Ejecutar(Db, "INSERT INTO PV_IPSERVIDOR (ipServidor, ipcomponente, sucursal, oficina) VALUES ('pos15', '127.0.0.1:8082', '02', 'O15')");
-            DataSet venta = LogicaDatosPVTests.Venta("O15", 15, "V15", 2, true);
-            // The sale's top-up of 5.00 to 0991234567 (operator 01), a row of the top-ups that the invoice screen keeps.
-            DataTable recargas = venta.Tables[12];
-            recargas.TableName = "PV_Recargas";
-            recargas.Columns.Add("rec_secuencial", typeof(int)).AutoIncrement = true;
-            recargas.PrimaryKey = new[] { recargas.Columns["rec_secuencial"] };
-            foreach (string columna in new[] { "rec_serie_factura", "rec_cuenta", "rec_valor", "recarga", "CODIGO_PRODUCTO" })
-                recargas.Columns.Add(columna);
+            DataSet venta = VentaConRecarga("O15", 15, "V15", true, "0991234567");
             string serie = venta.Tables[7].Rows[0]["Serie_Factura"].ToString();
-            recargas.Rows.Add(null, serie, "0991234567", "5.00", "S|01|1||5.00||||0991234567|", "RECARGA");
             string resultado = "";
 
             bool grabada = new LD_Promociones("PUNTOVENTA", "CONPVEASY").guardarAperturaCaja(venta, new DataSet(), false, "pos15", "N", "10.0.0.15", ref resultado);
@@ -58,6 +50,37 @@ namespace PuntoVenta.Tests
             Assert.Equal(resultado, recarga["rec_respuesta"]);
             Assert.EndsWith(recarga["rec_autorizacion"].ToString(), resultado);
             Assert.Single(BaseDatos.Consultar(Db, "SELECT 1 FROM tbl_maestrofact WHERE Serie_Factura = @p0", serie).Rows);
+        }
+        [Fact]
+        public void Venta_ConRecargaReenviadaGuardaElNumeroQueObtuvoYLaSiguienteOtro()
+        {
+            RecepcionTests.TiposDeMovimiento();
+            RecepcionTests.Articulo("V16", "O16", 20);
+            BaseDatos.Ejecutar(Db, "INSERT INTO PV_IPSERVIDOR (ipServidor, ipcomponente, sucursal, oficina) VALUES ('pos16', '127.0.0.1:8082', '02', 'O16')");
+            string primera = "", reenviada = "", otra = "";
+
+            // Without reprint rows the sale is undone after its top-up, and the cashier sends it again.
+            Assert.False(new LD_Promociones("PUNTOVENTA", "CONPVEASY").guardarAperturaCaja(VentaConRecarga("O16", 16, "V16", false, "0991600001"), new DataSet(), false, "pos16", "N", "10.0.0.16", ref primera));
+            Assert.True(new LD_Promociones("PUNTOVENTA", "CONPVEASY").guardarAperturaCaja(VentaConRecarga("O16", 16, "V16", true, "0991600001"), new DataSet(), false, "pos16", "N", "10.0.0.16", ref reenviada), reenviada);
+            Assert.True(new LD_Promociones("PUNTOVENTA", "CONPVEASY").guardarAperturaCaja(VentaConRecarga("O16", 17, "V16", true, "0991600002"), new DataSet(), false, "pos16", "N", "10.0.0.16", ref otra), otra);
+
+            Assert.StartsWith("ok|", primera);
+            Assert.Equal(primera, reenviada);
+            Assert.NotEqual(reenviada, otra);
+        }
+
+        /// <summary>A sale of two of codigo with a top-up of 5.00 to telefono (operator 01), a row of the top-ups that the invoice screen keeps.</summary>
+        static DataSet VentaConRecarga(string oficina, long numero, string codigo, bool conReimpresion, string telefono)
+        {
+            DataSet venta = LogicaDatosPVTests.Venta(oficina, numero, codigo, 2, conReimpresion);
+            DataTable recargas = venta.Tables[12];
+            recargas.TableName = "PV_Recargas";
+            recargas.Columns.Add("rec_secuencial", typeof(int)).AutoIncrement = true;
+            recargas.PrimaryKey = new[] { recargas.Columns["rec_secuencial"] };
+            foreach (string columna in new[] { "rec_serie_factura", "rec_cuenta", "rec_valor", "recarga", "CODIGO_PRODUCTO" })
+                recargas.Columns.Add(columna);
+            recargas.Rows.Add(null, venta.Tables[7].Rows[0]["Serie_Factura"], telefono, "5.00", "S|01|1||5.00||||" + telefono + "|", "RECARGA");
+            return venta;
         }
     }
 }

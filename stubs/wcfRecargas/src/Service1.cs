@@ -44,8 +44,10 @@ namespace wcfRecargas
                 return "error|Recarga rechazada: número " + num_telefono + ", valor " + valor_recarga;
             lock (recargas)
             {
-                string secuencia = (recargas.Count + 1).ToString().PadLeft(10, '0');
-                recargas[Clave(serie_factura, num_telefono, valor_recarga, codigo_operadora, oficina)] = secuencia;
+                // A top-up sent again answers the number it got; a new one the next number.
+                string clave = Clave(serie_factura, num_telefono, valor_recarga, codigo_operadora, oficina), secuencia;
+                if (!recargas.TryGetValue(clave, out secuencia))
+                    recargas[clave] = secuencia = (recargas.Count + 1).ToString().PadLeft(10, '0');
                 return "ok|" + secuencia;
             }
         }
