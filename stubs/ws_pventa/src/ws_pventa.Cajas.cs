@@ -1,3 +1,4 @@
+// Part of the ws_pventa web service replacement (see ws_pventa.cs): the tills and the cash vault (Cajas_*).
 using System;
 using System.Collections;
 using System.Linq;

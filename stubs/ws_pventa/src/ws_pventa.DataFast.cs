@@ -1,3 +1,4 @@
+// Part of the ws_pventa web service replacement (see ws_pventa.cs): card payments (DataFast).
 using System;
 using System.Data;
 using System.Web.Services;

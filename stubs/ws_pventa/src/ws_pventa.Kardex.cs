@@ -1,3 +1,4 @@
+// Part of the ws_pventa web service replacement (see ws_pventa.cs): 017's kardex (KP_RC_*).
 using System.Data;
 using System.Web.Services;
 using LogicaNegociosRecepcionProxy;

@@ -1,3 +1,4 @@
+// Part of the ws_pventa web service replacement (see ws_pventa.cs): the cash desk and the sales reports.
 using System.Data;
 using System.Web.Services;
 using LogicaNegocios_PV;

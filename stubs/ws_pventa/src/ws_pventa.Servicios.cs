@@ -1,3 +1,4 @@
+// Part of the ws_pventa web service replacement (see ws_pventa.cs): the partners' REST and health services.
 using System;
 using System.Collections.Generic;
 using System.Data;
