@@ -1,12 +1,13 @@
 // Replacement for the warehouse's web service ws_bodega (ws_bodega/ws_bodega.asmx), whose server is not in the tree: the
 // operations that 043's pharmacy screens call through its client (ws_bodega.ws_bodegaSoap; SOAP document/literal,
 // namespace http://tempuri.org/), on the head office's virtual transfers (VIRT_TRASPASOCAB, VIRT_TRASPASODET) that the
-// warehouse sends to the pharmacies, handed on to the warehouse's business class Bodega.LogicaNegocios.LN_EASY (its ERP
-// database, setting PLBODEGA/CONEXIONBDDREC). As the client's other services do, the caller gives the condition (Where)
-// and the row limit (TOP) of the query.
+// warehouse sends to the pharmacies, read on the warehouse's ERP database (setting PLBODEGA/CONEXIONBDDREC) and saved
+// through its business class Bodega.LogicaNegocios.LN_EASY. As the client's other services do, the caller gives the
+// condition (Where) and the row limit (TOP) of the query; a transfer's folio and type go into its own as parameters.
 using System.Data;
 using System.Web.Services;
 using Bodega.LogicaNegocios;
+using EasySoft.LogicaDatos;
 
 namespace WsBodega
 {
@@ -14,10 +15,13 @@ namespace WsBodega
     [WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
     public class ws_bodega : WebService
     {
-        static DataTable Consultar(string tabla, string TOP, string Where)
+        /// <summary>The rows of tabla that Where finds, its values (@p0, @p1...) as parameters.</summary>
+        static DataTable Consultar(string tabla, string TOP, string Where, params object[] valores)
         {
-            DataTable dt = new LN_EASY().EjecutarSQL("select " + TOP + " * from " + tabla + " (nolock) " + (Where.Equals("") ? "" : "where " + Where));
-            dt.TableName = tabla;
+            ADGenerico easy = new ADGenerico("PLBODEGA", "CONEXIONBDDREC");
+            DataTable dt = new DataTable(tabla);
+            easy.ComandoSelect = ADParametros.Agregar(easy.CrearComando("select " + TOP + " * from " + tabla + " (nolock) " + (Where.Equals("") ? "" : "where " + Where), CommandType.Text), valores);
+            easy.Recuperar(dt);
             return dt;
         }
 
@@ -39,11 +43,9 @@ namespace WsBodega
             DataTable articulos = new DataTable("TBL_ARTICULOS");
             if (cabecera.Rows.Count == 1)
             {
-                string lineas = "tr_fol = " + cabecera.Rows[0]["tr_fol"] + " and tr_tipomov = '" + cabecera.Rows[0]["tr_tipomov"].ToString().Replace("'", "''")
-                    + "' and (trd_canf + trd_canff) > 0";
-                detalle = Consultar("VIRT_TRASPASODET", TOP, lineas);
-                articulos = new LN_EASY().ObtenerArticulos(TOP, "codigo in (select PR_COD from VIRT_TRASPASODET where " + lineas + ")");
-                articulos.TableName = "TBL_ARTICULOS";
+                string lineas = "tr_fol = @p0 and tr_tipomov = @p1 and (trd_canf + trd_canff) > 0";
+                detalle = Consultar("VIRT_TRASPASODET", TOP, lineas, cabecera.Rows[0]["tr_fol"], cabecera.Rows[0]["tr_tipomov"]);
+                articulos = Consultar("TBL_ARTICULOS", TOP, "codigo in (select PR_COD from VIRT_TRASPASODET where " + lineas + ")", cabecera.Rows[0]["tr_fol"], cabecera.Rows[0]["tr_tipomov"]);
             }
             else
                 cabecera = new DataTable("VIRT_TRASPASOCAB");
