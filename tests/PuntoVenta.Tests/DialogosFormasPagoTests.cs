@@ -353,11 +353,11 @@ namespace PuntoVenta.Tests
         [Fact]
         public void ConvenioWebs_SaludRechazadaQuedaRegistrada()
         {
-            // The insurer's service answers a refusal here; a company's RUC goes as the cédula in its first ten digits.
+            // A company's RUC goes as the cédula in its first ten digits, which is none of the insurer's clients.
             BaseDatos.Ejecutar(Bdd, "DELETE FROM PV_AUTORIZACION_SALUD WHERE serie_factura = @p0", "001002-000000045");
             string respuesta = new ConvenioWebs("LOCAL", null).validarClienteSalud(Cliente, "R", "1", "usuario_demo", "001", "001002-000000045");
 
-            Assert.StartsWith("ERROR|El servicio de salud", respuesta);
+            Assert.Equal("ERROR|La persona NO es cliente de Salud SA.", respuesta);
             DataTable registro = BaseDatos.Consultar(Bdd, "SELECT numero_idcliente, tipo_idcliente, estado, xml_enviado FROM PV_AUTORIZACION_SALUD WHERE serie_factura = @p0", "001002-000000045");
             Assert.Equal(1, registro.Rows.Count);
             Assert.Equal("1790077777", registro.Rows[0]["numero_idcliente"].ToString());

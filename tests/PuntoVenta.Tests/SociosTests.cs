@@ -2,9 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using System.Windows.Forms;
 using EstructuraConvenioExterno.Clases;
 using EstructuraRecetaElectronica.BELMETRA;
 using EstructuraRenvovel;
+using FormasPago;
 using LogicaNegociosPV.Proxy;
 using Xunit;
 
@@ -213,6 +215,56 @@ namespace PuntoVenta.Tests
 
             string respuesta = BaseDatos.Consultar(Db, "SELECT scp_respuesta FROM log.tbl_SeguimientoConfirmarPedido WHERE scp_codigo_pedido = @p0", pedido).Rows[0][0].ToString();
             Assert.Contains("facturado con 001-001-000000151: 1 líneas por 7.28", respuesta);
+        }
+
+        [Fact]
+        public void Salud_LaAseguradoraAutorizaASuClienteEnLaFormaDePagoYNoAQuienNoLoEs()
+        {
+            // The insurer 1791257049001 (credit of 500.00) pays its affiliates' sales on account (agreement 903, CTA), once its
+            // health service knows the affiliate: 1703456788 is a cédula, 1790099999 none.
+            const string aseguradora = "1791257049001";
+            new FormasPagoTests();  // the payment screen's articles and card issuers, as its tests put them
+            BaseDatos.Ejecutar(Db, "DELETE FROM tbl_clientes_cupos_totales WHERE id_cliente = 9811");
+            BaseDatos.Ejecutar(Db, "INSERT INTO tbl_clientes_cupos_totales (id_cliente, monto_autorizado, monto_utilizado, monto_sobregiro, monto_utilizado_relacionado) VALUES (9811, 500, 0, 0, 0)");
+            BaseDatos.FilaEn(Db, "tbl_clientes", "numero_idcliente", aseguradora, "id_cliente, compania, tipo_idcliente, nombre_razon, estatus, tipo_idgrupo, numeroid_grupo, contribuyente_especial, cupo_credito, saldo_actual, estado_cartera, plazo_credito, extension_dias_cartera",
+                9811, "002", "R", "SALUD S.A.", 0, "", "", "N", 500m, 0m, "PENDIENTE", 30, 0);
+            foreach (string afiliado in new[] { "1703456788", "1790099999" })
+                BaseDatos.FilaEn(Db, "tbl_clientes", "numero_idcliente", afiliado, "compania, tipo_idcliente, nombre_razon, estatus, tipo_idgrupo, numeroid_grupo, contribuyente_especial",
+                    "002", "C", "AFILIADO SALUD " + afiliado, 0, "R", aseguradora, "N");
+            BaseDatos.FilaEn(Db, "CONVENIO_FAC", "ID_CONVENIO", 903, "NOMBRE_CONVENIO, ID_INSTITUCION, tipoConvenio, tipo, TIPO_FACTURACION, FORMA_PAGO, estado, ES_INDEFINIDO, "
+                + "NOMBRE_RECARGO_ADICIONAL, DESCUENTO_TARJETA, PORC_VALIDA_PLAZO, CUBRE_IVA, TODAS_FORMAPAGO, TODAS_MF, TODAS_OFICINA, TODAS_PROMO, PORC_COMISION, "
+                + "ID_LISTAPRECIO, DEDUCIBLE, COPAGO, MONTO_RECARGO_ADICIONAL, MONTO_MAX_FACTURA, MONTO_MIN_FACTURA, INCREMENTO_ADICIONAL, DESCUENTO_ADICIONAL, NO_COPIAS, LEYENDA",
+                "SALUD FP", aseguradora, "CONVENIOS", "FORMA PAGO", "INSTITUCION", 6, "A", "S", "", "N", "N", "S", "S", "S", "N", "S", 0,
+                "PRI", 0m, 0m, 0m, 1000m, 0m, 0m, 0m, 1, "");
+            BaseDatos.FilaEn(Db, "CONVENIO_OFICINA", "ID_CONVENIO", 903, "OFICINA, ESTADO", "001", "ACTIVO");
+            BaseDatos.FilaEn(Db, "CONVENIO_FORMAPAGO", "ID_CONVENIO", 903, "FORMA_PAGO, abreviatura", 6, "CTA");
+
+            using (Ventana<frmFormasPago> p = PagoSalud("1703456788"))
+            {
+                Assert.True(p.Form.bancerrar, string.Join(" | ", p.Mensajes));
+                DataTable registro = BaseDatos.Consultar(Db, "SELECT Autorizacion FROM PV_AUTORIZACION_SALUD WHERE numero_idcliente = '1703456788' AND estado = 'GENERADO' ORDER BY id_salud DESC");
+                Assert.StartsWith("SA", registro.Rows[0][0].ToString());
+                Assert.Equal(registro.Rows[0][0] + "|AFILIADO SALUD 1703456788|1703456788", p.Form.autorizacionconv);
+            }
+            using (Ventana<frmFormasPago> p = PagoSalud("1790099999"))
+            {
+                Assert.False(p.Form.bancerrar);
+                Assert.Contains("Error: La persona NO es cliente de Salud SA. - Intente con el convenio Salud Cero Tramites...", p.Mensajes);
+            }
+        }
+
+        /// <summary>The payment screen of the affiliate's sale, paid on the insurer's account and accepted.</summary>
+        static Ventana<frmFormasPago> PagoSalud(string afiliado)
+        {
+            Ventana<frmFormasPago> p = new Ventana<frmFormasPago>("FormasPago", afiliado, "FP02", "1");
+            p.Tecla(Keys.F7);
+            p.Control<ComboBox>("cboConvenios").SelectedValue = 903;
+            p.Escribir("txtAutConvenio", "SAL-1");
+            p.Escribir("txtDeducible", "0");
+            p.Escribir("txtCopago", "0");
+            p.Tecla(Keys.F9);
+            p.Tecla(Keys.F5);
+            return p;
         }
     }
 }

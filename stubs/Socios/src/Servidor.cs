@@ -1,11 +1,12 @@
 // Stand-in for the partners' REST services that 034 reaches with RestSharp, directly or through ws_pventa, at the
 // addresses of the database (tbl_tablas RENVOVEL, par.tbl_*ServicioExterno and PV_PAR_ClaveRecetaElectronica,
-// par.tbl_*PrestacionExterna) or of the caller: the courier Renvovel (/renvovel), the insurer's credit (/convenio),
-// the MSP's dispensing (/msp), the payroll credit MiSueldo (/misueldo), the prescriptions of BELMETRA (/belmetra) and
-// the e-commerce channel (/canaldigital). The partners' systems are not rebuilt: each endpoint that the code calls
-// answers in the structure that its caller reads, computed from the request and from what earlier requests left
-// (sessions, bookings, coverages, credits, dispensed and sold prescriptions, kept while the program runs). Nothing
-// leaves this machine. Start: mono bin/Socios.exe [puerto] (8070).
+// par.tbl_*PrestacionExterna), of the settings (PUNTOVENTA/URLSERVICIOSALUD) or of the caller: the courier Renvovel
+// (/renvovel), the insurer's credit (/convenio), the MSP's dispensing (/msp), the payroll credit MiSueldo (/misueldo),
+// the prescriptions of BELMETRA (/belmetra), the e-commerce channel (/canaldigital) and the insurer's health service
+// (/salud). The partners' systems are not rebuilt: each endpoint that the code calls answers in the structure that
+// its caller reads, computed from the request and from what earlier requests left (sessions, bookings, coverages,
+// credits, dispensed and sold prescriptions, health authorisations, kept while the program runs). Nothing leaves
+// this machine. Start: mono bin/Socios.exe [puerto] (8070).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -63,6 +64,7 @@ namespace Socios
             { "misueldo", MiSueldo.Atender },
             { "belmetra", Belmetra.Atender },
             { "canaldigital", CanalDigital.Atender },
+            { "salud", Salud.Atender },
         };
 
         public static void Main(string[] args)

@@ -11,7 +11,7 @@ namespace WsPventa
     // Operations that the real service ran against partners' systems that no address in the calls or the
     // settings names, and that no class of the tree does: online payments (PayPhone, Paymentez, De Una,
     // bonus accounts), electronic money, Western Union, cheque guarantees, insurance sales (SETEC), the
-    // insurers' prescription and authorisation services (EMEDIC, MSP, InMedical, GEN, health-service XML),
+    // insurers' prescription and authorisation services (EMEDIC, MSP, InMedical, GEN),
     // Novartis' loyalty card, top-up states and suppliers' commission payments. An invoice's top-ups are read
     // from the
     // point-of-sale database. They are plain stand-ins:
@@ -250,38 +250,6 @@ namespace WsPventa
         public string SETEC_ConfirmarSeguro(string usuario, string clave, string json_confirm)
         {
             return Rechazo("SETEC");
-        }
-
-        // Health-service authorisations (016's ConvenioWebs): the first element is the status ("1"
-        // approved), the second its message, the third the authorisation.
-
-        static string RespuestaServicioSalud()
-        {
-            return "<respuesta><estado>0</estado><mensaje>El servicio de salud" + NoDisponible + "</mensaje><autorizacion/></respuesta>";
-        }
-
-        [WebMethod]
-        public string obtenerClienteServicioSalud(string RUC, string TipoID, string Identificacion)
-        {
-            return RespuestaServicioSalud();
-        }
-
-        [WebMethod]
-        public string validarClienteServicio(string xml)
-        {
-            return RespuestaServicioSalud();
-        }
-
-        [WebMethod]
-        public string actualizarDetalleAutorizacion(string xml)
-        {
-            return RespuestaServicioSalud();
-        }
-
-        [WebMethod]
-        public string insertaActualizarCliente(string xml)
-        {
-            return RespuestaServicioSalud();
         }
 
         // Electronic prescriptions of the insurers: none is found, confirmed or voided.

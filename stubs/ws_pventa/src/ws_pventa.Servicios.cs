@@ -16,7 +16,9 @@ namespace WsPventa
     // service's methods, headers and parameters from par.tbl_*ServicioExterno, the courier's URL) or from
     // the database (par.tbl_*PrestacionExterna): the service makes the request as 034's direct twins of these
     // calls do (RestSharp, the method's headers and parameters, the token in Authorization) and answers with
-    // what the partner answered; the addresses in those rows point at this machine's stand-ins.
+    // what the partner answered; the addresses in those rows point at this machine's stand-ins. The insurer's
+    // health service (016's ConvenioWebs) is at the setting PUNTOVENTA/URLSERVICIOSALUD: each operation's
+    // XML goes to the operation of the same name there.
     public partial class ws_pventa
     {
         /// <summary>The method's headers (cse_*) and parameters (pse_*) of dt_cabeceras and dt_parametros.</summary>
@@ -136,6 +138,47 @@ namespace WsPventa
         public DataTable[] ejecutarMetodoPrestacionExterna(string nombreMetodo, string referencia, DataTable dt_reemplazos, DataTable dt_cabeceras_nuevas, DataTable dt_parametros_nuevos)
         {
             return new RecetasElectronicas().ejecutarMetodoPrestacionExterna(nombreMetodo, referencia, dt_reemplazos, dt_cabeceras_nuevas, dt_parametros_nuevos).ToArray();
+        }
+
+        // The insurer's health service (016's ConvenioWebs): its answer <respuesta> carries the status ("1"
+        // done), its message and the authorisation.
+
+        /// <summary>The answer of the health service's operation to the XML (or, with none, to the form's name/value pairs).</summary>
+        static string LlamarSalud(string operacion, string xml, params string[] formulario)
+        {
+            RestRequest request = new RestRequest(operacion, Method.POST);
+            if (xml != null)
+                request.AddParameter("text/xml", xml, ParameterType.RequestBody);
+            for (int i = 0; i < formulario.Length; i += 2)
+                request.AddParameter(formulario[i], formulario[i + 1]);
+            IRestResponse response = new RestClient(EasySoft.Util.AccessPoint.GetParametro("PUNTOVENTA", "URLSERVICIOSALUD")).Execute(request);
+            if (response.ErrorException != null)
+                throw response.ErrorException;
+            return response.Content;
+        }
+
+        [WebMethod]
+        public string obtenerClienteServicioSalud(string RUC, string TipoID, string Identificacion)
+        {
+            return LlamarSalud("obtenerClienteServicioSalud", null, "RUC", RUC, "TipoID", TipoID, "Identificacion", Identificacion);
+        }
+
+        [WebMethod]
+        public string validarClienteServicio(string xml)
+        {
+            return LlamarSalud("validarClienteServicio", xml);
+        }
+
+        [WebMethod]
+        public string actualizarDetalleAutorizacion(string xml)
+        {
+            return LlamarSalud("actualizarDetalleAutorizacion", xml);
+        }
+
+        [WebMethod]
+        public string insertaActualizarCliente(string xml)
+        {
+            return LlamarSalud("insertaActualizarCliente", xml);
         }
 
         // The courier of the transfers (034's RenvovelConsultas): its business API under Url.
