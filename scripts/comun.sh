@@ -136,13 +136,14 @@ servicios() {
 
 # The replacements of the maker's WCF services and the stand-ins of the devices and partners' services (console
 # programs under Mono, stubs/<nombre>/bin/<nombre>.exe) at the addresses that the settings and database/ give the code:
-# the cash vault (stubs/WcfBoxVault), invoicing (stubs/FarmaInvoincing) and the top-ups (stubs/wcfRecargas) at their
-# clients' endpoints in PuntoVenta/App.config, the partners' REST services (stubs/Socios; the URLs of par.tbl_*,
-# tbl_tablas RENVOVEL, PV_PAR_ClaveRecetaElectronica), the Medianet card switch (stubs/Medianet; DF_PARAMETROSCOMPANIA),
-# the customer display (stubs/PantallaCliente; tbl_tablas MONITOR), the mail server (stubs/Correo; mailSettings in
-# PuntoVenta/App.config) and the DataFast terminal (stubs/DataFast, no port: it watches the folder CarpetaDataFast).
+# the cash vault (stubs/WcfBoxVault), invoicing (stubs/FarmaInvoincing), the top-ups (stubs/wcfRecargas) and electronic
+# money (stubs/DineroElectronico) at their clients' endpoints in PuntoVenta/App.config, the partners' REST services
+# (stubs/Socios; the URLs of par.tbl_*, tbl_tablas RENVOVEL, PV_PAR_ClaveRecetaElectronica, PUNTOVENTA/URLSERVICIOSALUD),
+# the Medianet card switch (stubs/Medianet; DF_PARAMETROSCOMPANIA), the customer display (stubs/PantallaCliente; tbl_tablas
+# MONITOR), the mail server (stubs/Correo; mailSettings in PuntoVenta/App.config) and the DataFast terminal
+# (stubs/DataFast, no port: it watches the folder CarpetaDataFast).
 # Every worktree on the machine shares them.
-REEMPLAZOS="WcfBoxVault:8080 FarmaInvoincing:8082 wcfRecargas:8083 Socios:8070 Medianet:8071 PantallaCliente:8072 Correo:2525 DataFast:"
+REEMPLAZOS="WcfBoxVault:8080 FarmaInvoincing:8082 wcfRecargas:8083 DineroElectronico:8084 Socios:8070 Medianet:8071 PantallaCliente:8072 Correo:2525 DataFast:"
 
 reemplazos() {
     local s nombre puerto pid

@@ -145,5 +145,15 @@ namespace PuntoVenta.Tests
             Assert.True(monitor.verificarExisteConexion());
             monitor.enviarArchivoJSON();
         }
+
+        [Fact]
+        public void DineroElectronico_ElEjemploDelLeemeDaLaVersionDelServicio()
+        {
+            // The README's example, at the endpoint of the settings.
+            var cliente = new DineroElectronico.ws_DineroElectronico.MTSServicePortTypeClient("MTSServicePortType");
+            string version = cliente.getVersionId();
+
+            Assert.StartsWith("MTS (reemplazo) ", version);
+        }
     }
 }
