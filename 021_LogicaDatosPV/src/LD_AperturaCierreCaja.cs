@@ -91,7 +91,6 @@ namespace LogicaDatos_PV
             return ObtenerLog("CodigoTransaccion = 'CIERRE' AND FechaTransaccion >= @p0 AND FechaTransaccion <= @p1 AND Id_Log_Ref IN (" + lista + ")", valores);
         }
 
-        /// <summary>The till discount movements (CodigoTransaccion 'DSC') up to a date.</summary>
         /// <summary>The users who opened a till of the office on that day (dbo.m_log).</summary>
         public DataTable ObtenerUsuarios(string fechaTransaccion, string sucursal, string oficina)
         {
@@ -99,6 +98,7 @@ namespace LogicaDatos_PV
                 "m_log", fechaTransaccion, sucursal, oficina);
         }
 
+        /// <summary>The till discount movements (CodigoTransaccion 'DSC') up to a date.</summary>
         public DataTable ObtenerTodosDsctosCaja(string fechaHasta)
         {
             return Consultar("SELECT * FROM dbo.C_MOVIMIENTOS WITH(NOLOCK) WHERE CodigoTransaccion = 'DSC' AND FechaProceso <= @p0", "C_MOVIMIENTOS", fechaHasta);

@@ -874,11 +874,6 @@ namespace LogicaNegociosPV.Proxy
         }
 
 
-        /// <summary>
-        /// Duplica las comillas simples de un valor de texto para incluirlo en una consulta
-        /// </summary>
-        /// <param name="valor">valor de texto</param>
-        /// <returns>valor con comillas escapadas</returns>
 
 
 
