@@ -694,13 +694,13 @@ namespace FormasPago
                                 if (esCorporativo)
                                 {
                                     borrarCorporativo();
-                                    cboCorporativo.SelectedIndex = -1;
+                                    QuitarSeleccion(cboCorporativo, cboCorporativo_SelectedIndexChanged);
                                     btn1.Enabled = false;
                                 }
                                 else
                                 {
                                     borrarConvenio();
-                                    cboConvenios.SelectedIndex = -1;
+                                    QuitarSeleccion(cboConvenios, cboConvenios_SelectedIndexChanged);
                                     btnPagarCon.Enabled = false;
                                 }
                                 listaprecio = true;
@@ -730,5 +730,17 @@ namespace FormasPago
             }
         }
 
+        /// <summary>
+        /// Clears an agreement combo's selection as .NET does: there (FormattingEnabled) the list's position stays where it
+        /// is; Mono's moves it to the first row, which selects and validates that agreement in place of the one paid. The
+        /// position goes to the first row first, with the handler off.
+        /// </summary>
+        private void QuitarSeleccion(ComboBox combo, EventHandler alCambiar)
+        {
+            combo.SelectedIndexChanged -= alCambiar;
+            combo.SelectedIndex = 0;
+            combo.SelectedIndexChanged += alCambiar;
+            combo.SelectedIndex = -1;
+        }
     }
 }

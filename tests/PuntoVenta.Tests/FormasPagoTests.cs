@@ -231,13 +231,17 @@ namespace PuntoVenta.Tests
             Fila("tbl_clientes", "numero_idcliente", empleado, "id_cliente, compania, tipo_idcliente, nombre_razon, estatus, tipo_idgrupo, numeroid_grupo, contribuyente_especial, cupo_credito, saldo_actual, estado_cartera",
                 9802, "002", "R", "EMPLEADO CORPORATIVO FP", 0, "R", empresa, "N", 0m, 0m, "PENDIENTE");
             BaseDatos.Ejecutar(Bdd, "INSERT INTO tbl_clientes_cupos_totales (id_cliente, monto_autorizado, monto_utilizado, monto_sobregiro, monto_utilizado_relacionado) VALUES (9801, 500, 100, 0, 0), (9802, 0, 0, 0, 0)");
-            Fila("CONVENIO_FAC", "ID_CONVENIO", 902, "NOMBRE_CONVENIO, ID_INSTITUCION, tipoConvenio, tipo, TIPO_FACTURACION, FORMA_PAGO, estado, ES_INDEFINIDO, "
-                + "NOMBRE_RECARGO_ADICIONAL, DESCUENTO_TARJETA, PORC_VALIDA_PLAZO, CUBRE_IVA, TODAS_FORMAPAGO, TODAS_MF, TODAS_OFICINA, TODAS_PROMO, PORC_COMISION, "
-                + "ID_LISTAPRECIO, DEDUCIBLE, COPAGO, MONTO_RECARGO_ADICIONAL, MONTO_MAX_FACTURA, MONTO_MIN_FACTURA, INCREMENTO_ADICIONAL, DESCUENTO_ADICIONAL, NO_COPIAS, LEYENDA",
-                "CORPORATIVO FP", empresa, "CORPORATIVO", "FORMA PAGO", "INSTITUCION", 6, "A", "S", "", "N", "N", "S", "S", "S", "N", "S", 0,
-                "PRI", 0m, 0m, 0m, 1000m, 0m, 0m, 0m, 1, "");
-            Fila("CONVENIO_OFICINA", "ID_CONVENIO", 902, "OFICINA, ESTADO", "001", "ACTIVO");
-            Fila("CONVENIO_FORMAPAGO", "ID_CONVENIO", 902, "FORMA_PAGO, abreviatura", 6, "CTA");
+            // Another company's corporate credit is listed before it: paying the employee's must leave that one alone.
+            foreach (object[] convenio in new[] { new object[] { 902, "CORPORATIVO FP", empresa }, new object[] { 903, "CORPORATIVO A FP", "1790099998001" } })
+            {
+                Fila("CONVENIO_FAC", "ID_CONVENIO", convenio[0], "NOMBRE_CONVENIO, ID_INSTITUCION, tipoConvenio, tipo, TIPO_FACTURACION, FORMA_PAGO, estado, ES_INDEFINIDO, "
+                    + "NOMBRE_RECARGO_ADICIONAL, DESCUENTO_TARJETA, PORC_VALIDA_PLAZO, CUBRE_IVA, TODAS_FORMAPAGO, TODAS_MF, TODAS_OFICINA, TODAS_PROMO, PORC_COMISION, "
+                    + "ID_LISTAPRECIO, DEDUCIBLE, COPAGO, MONTO_RECARGO_ADICIONAL, MONTO_MAX_FACTURA, MONTO_MIN_FACTURA, INCREMENTO_ADICIONAL, DESCUENTO_ADICIONAL, NO_COPIAS, LEYENDA",
+                    convenio[1], convenio[2], "CORPORATIVO", "FORMA PAGO", "INSTITUCION", 6, "A", "S", "", "N", "N", "S", "S", "S", "N", "S", 0,
+                    "PRI", 0m, 0m, 0m, 1000m, 0m, 0m, 0m, 1, "");
+                Fila("CONVENIO_OFICINA", "ID_CONVENIO", convenio[0], "OFICINA, ESTADO", "001", "ACTIVO");
+                Fila("CONVENIO_FORMAPAGO", "ID_CONVENIO", convenio[0], "FORMA_PAGO, abreviatura", 6, "CTA");
+            }
             using (Pantalla p = new Pantalla(empleado, "FP01", "2", "FP02", "1"))
             {
                 // The employee's group's credit is chosen on opening, its balance asked of WS_Credito: 500 - 100.
