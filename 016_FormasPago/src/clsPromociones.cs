@@ -122,7 +122,10 @@ namespace FormasPago
         // The promotion's global policy (U or empty: by article, V: by value, 2: amortised between PVP and PVF).
         public DataTable ObtenerPROMOCIONESPOLITICAGLOBAL(string idpromocion)
         {
-            return facturaPV.EjecutarConsulta("SELECT Politica_Global FROM dbo.PV_PROMOCIONES WITH(NOLOCK) WHERE IDPROMOCIONES = " + int.Parse(idpromocion));
+            // The facade runs SQL text only: the promotion is picked from the rows, so no value goes into the SQL.
+            DataTable dt = facturaPV.EjecutarConsulta("SELECT IDPROMOCIONES, Politica_Global FROM dbo.PV_PROMOCIONES WITH(NOLOCK)");
+            dt.DefaultView.RowFilter = "IDPROMOCIONES = " + int.Parse(idpromocion);
+            return dt.DefaultView.ToTable();
         }
 
         //campos facturacion

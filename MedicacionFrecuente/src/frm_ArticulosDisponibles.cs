@@ -200,7 +200,7 @@ namespace MedicacionFrecuente
             {
                 codigos = "";
                 foreach (DataRow articulo in articulos.Rows)
-                    codigos += (codigos == "" ? "" : ",") + "'" + articulo["CODIGO"] + "'";
+                    codigos += (codigos == "" ? "" : ",") + "'" + articulo["CODIGO"].ToString().Replace("'", "''") + "'";
                 if (codigos == "")
                     return;
             }
@@ -227,8 +227,8 @@ namespace MedicacionFrecuente
                 facturasProducto[codigo] = facturas;
                 string bodegas = "";
                 foreach (DataRow factura in facturas.Rows)
-                    if (!bodegas.Contains("'" + factura["CODIGO_BODEGA"] + "'"))
-                        bodegas += (bodegas == "" ? "" : ",") + "'" + factura["CODIGO_BODEGA"] + "'";
+                    if (!bodegas.Contains("'" + factura["CODIGO_BODEGA"].ToString().Replace("'", "''") + "'"))
+                        bodegas += (bodegas == "" ? "" : ",") + "'" + factura["CODIGO_BODEGA"].ToString().Replace("'", "''") + "'";
                 DataTable promociones = mf.Saca_Promociones_Codigo(codigo, total, bodega, acumulable, bodegas == "" ? "''" : bodegas, facturas.Rows.Count);
                 if (promociones == null)
                     continue;
