@@ -626,7 +626,7 @@ namespace FormasPago
                                                         {
                                                             dtPromocionesCumplidas = promoMet.dtPromocionesCumplidas.Copy();
 
-                                                            ver_premiosPromocionesDescuento();
+                                                            prepararTablasPremiosCupon();
                                                             for (i = 0; i < dtArticulosCupon.Rows.Count; i++)
                                                             {
                                                                 // Articles marked 'C' (coupon) are promoted to 'S'

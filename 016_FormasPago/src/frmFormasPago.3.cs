@@ -46,6 +46,70 @@ namespace FormasPago
         string OBSERVACION;
         string TIPO;
 
+        // The coupons of the invoice available to a promotion, laid out by prepararTablasPremiosCupon.
+        DataTable dtCuponesFacturaDisponiblesH;
+
+        /// <summary>
+        /// Empties the coupon tables and lays out the columns of dtPremiosCupon_O and dtCuponesFacturaDisponiblesH before
+        /// the prizes are worked out (ver_premiosPromociones). ver_premiosPromocionesDescuento shows the prizes' dialog.
+        /// </summary>
+        private void prepararTablasPremiosCupon()
+        {
+            dtPromocionesCupon.Columns.Clear();
+            dtPromocionesCupon.Rows.Clear();
+
+            dtArticulosCupon.Columns.Clear();
+            dtArticulosCupon.Rows.Clear();
+
+            dtPremiosCupon_O.Columns.Clear();
+            dtPremiosCupon_O.Rows.Clear();
+
+            dtPremiosCupon_O.Columns.Add("idpromociones");
+            dtPremiosCupon_O.Columns.Add("Codigoarticulo");
+            dtPremiosCupon_O.Columns.Add("Descripcion");
+            dtPremiosCupon_O.Columns.Add("cantidad");
+            dtPremiosCupon_O.Columns.Add("porcentajedescuento");
+            dtPremiosCupon_O.Columns.Add("maximodescuento");
+            dtPremiosCupon_O.Columns.Add("valorunitario");
+            dtPremiosCupon_O.Columns.Add("ValorReferencial");
+            dtPremiosCupon_O.Columns.Add("Total");
+            dtPremiosCupon_O.Columns.Add("OrigenPromoIntercambiable");
+
+            dtPremiosCupon_O.Columns.Add("TipoPremio", System.Type.GetType("System.Decimal"));
+            dtPremiosCupon_O.Columns.Add("Verificador");
+
+            dtPremiosCupon_O.Columns.Add("cupon");
+            dtPremiosCupon_O.Columns.Add("requiereCupon");
+
+            dtPremiosCupon_O.Columns.Add("idpromocion");
+            dtPremiosCupon_O.Columns.Add("idcupones");
+
+
+
+            // DATOS DEL CUPON
+            dtCuponesFacturaDisponiblesH = new DataTable();
+            if (dtCuponesFacturaDisponiblesH.Columns.Count == 0)
+            {
+                dtCuponesFacturaDisponiblesH.Columns.Add("IDCUPON");
+                dtCuponesFacturaDisponiblesH.Columns.Add("IDCAB_FACTURA");
+                dtCuponesFacturaDisponiblesH.Columns.Add("IDDET_FACTURA");
+                dtCuponesFacturaDisponiblesH.Columns.Add("idpromocion");
+                dtCuponesFacturaDisponiblesH.Columns.Add("nombre");
+                dtCuponesFacturaDisponiblesH.Columns.Add("ValordescuentoDetalle");
+                dtCuponesFacturaDisponiblesH.Columns.Add("Descripcion");
+                dtCuponesFacturaDisponiblesH.Columns.Add("codigoArticulo");
+                dtCuponesFacturaDisponiblesH.Columns.Add("EstadoCupon");
+                dtCuponesFacturaDisponiblesH.Columns.Add("pro_tipo_valor");
+                dtCuponesFacturaDisponiblesH.Columns.Add("fechaGeneracion");
+
+                dtCuponesFacturaDisponiblesH.Columns.Add("idcondicion");
+                dtCuponesFacturaDisponiblesH.Columns.Add("ValorDescuento");
+                
+                dtCuponesFacturaDisponiblesH.Columns.Add("ContadorPromocion");
+                dtCuponesFacturaDisponiblesH.Columns.Add("TipoGenerado");
+            }
+        }
+
         #endregion
         #endregion
 
@@ -785,7 +849,7 @@ namespace FormasPago
                                             {
                                                 #region Cargar promociones a descuento
 
-                                                ver_premiosPromocionesDescuento();
+                                                prepararTablasPremiosCupon();
                                                 //Separar cupones qse generaron de forma externa
                                                 for (int i = 0; i < dtArticulosCupon.Rows.Count; i++)
                                                 {

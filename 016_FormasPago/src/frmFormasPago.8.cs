@@ -332,7 +332,7 @@ namespace FormasPago
                                                                                 if (promoMet.verificarClientePromociones(cedulaCliente))
                                                                                 {
                                                                                     dtPromocionesCumplidas = promoMet.dtPromocionesCumplidas.Copy();
-                                                                                    ver_premiosPromocionesDescuento();
+                                                                                    prepararTablasPremiosCupon();
                                                                                     // Coupon marks 'C' are turned into 'S' so that the
                                                                                     // articles count as already holding a coupon once
                                                                                     // the card promotions apply.
