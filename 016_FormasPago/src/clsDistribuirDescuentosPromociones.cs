@@ -40,9 +40,6 @@ namespace FormasPago
         public string cedulaCliente = "";
         public DataTable dtResultadoCupoPromociones = new DataTable();
         public DataTable _dtPromocionesLaboratorio = new DataTable();
-        public bool amortizacionPVP_PVF;
-        public decimal factorAmortizarPVP_PVF = 1;
-        public decimal factorAmortizarPVF_PVP = 1;
 
         // The promotion lookups are 016's clsPromociones; the distribution over the invoice grid is Clases.clsDistrDescuentos.
         clsPromociones consultaPromociones { get { return new clsPromociones(LogicaNegocios, Conexion); } }
@@ -63,8 +60,6 @@ namespace FormasPago
         public void distDescuentosPromociones(ref DataGridView dgDetalle, decimal Desc1, bool LePonenPromo, string idpromocion, string tipoArticuloParticipante,
             DataTable articulosParticipantes, decimal valorExtra, DataTable dtcupon, decimal ivaPorcentaje, bool todosArticulos=false)
         {
-            // Starts at 1 and is replaced only in policy "2". The other branches never read it.
-            decimal factor = 1;
             DataTable dtGlobalPolitica = consultaPromociones.ObtenerPROMOCIONESPOLITICAGLOBAL(idpromocion);
 
             tipoPromocion = dtGlobalPolitica.Rows[0]["Politica_Global"].ToString();
@@ -95,10 +90,8 @@ namespace FormasPago
 
                     DataTable ArticulosDF = new DataTable();
                     DataTable TablaArticulos;
-                    // The backing field is passed by ref, not the property, so the callee can
-                    // replace or fill the dataset that dsTablasPromociones exposes. The
-                    // maximum-discount and promotional-document tables are also passed by ref and
-                    // are read back by the caller afterwards.
+                    // The distribution leaves the discounted articles and the promotional-document
+                    // table in its own members, which are read back here.
                     Clases.clsDistrDescuentos distribucion_Descuentos = dd;
                     distribucion_Descuentos.distDescuentosPromociones(ref dgDetalle, Desc1, LePonenPromo, idpromocion, tipoArticuloParticipante, articulosParticipantes, valorExtra, dtcupon, ivaPorcentaje, es_PromocionalPVP);
                     TablaArticulos = distribucion_Descuentos.dtArticulosDescuentos;
@@ -112,9 +105,6 @@ namespace FormasPago
                     break;
                 case "2":
                     dsTablasPromociones.Tables[0].DefaultView.Sort = "idpromociones";
-                    // Policy "2" chooses which amortization factor to pass from the
-                    // amortizacionPVP_PVF flag.
-                    factor = (amortizacionPVP_PVF ? factorAmortizarPVP_PVF : factorAmortizarPVF_PVP);
                     tDescProm = Distribuir(ref dgDetalle, Desc1, LePonenPromo, idpromocion, tipoArticuloParticipante, articulosParticipantes, valorExtra, dtcupon, ivaPorcentaje);
                     break;
             }

@@ -604,8 +604,7 @@ namespace FormasPago
         }
 
         /// <summary>
-        /// Reads and writes sucursalPrecios, not the strSucursalPrecios field declared above. The
-        /// two are separate fields, so a value set here does not show up in strSucursalPrecios.
+        /// Reads and writes sucursalPrecios, the branch whose price list the sale is priced with.
         /// </summary>
         public string StrSucursalPrecios
         {
