@@ -40,6 +40,9 @@ namespace FormasPago
         public string cedulaCliente = "";
         public DataTable dtResultadoCupoPromociones = new DataTable();
         public DataTable _dtPromocionesLaboratorio = new DataTable();
+        public bool amortizacionPVP_PVF;
+        public decimal factorAmortizarPVP_PVF = 1;
+        public decimal factorAmortizarPVF_PVP = 1;
 
         // The promotion lookups are 016's clsPromociones; the distribution over the invoice grid is Clases.clsDistrDescuentos.
         clsPromociones consultaPromociones { get { return new clsPromociones(LogicaNegocios, Conexion); } }
@@ -60,6 +63,8 @@ namespace FormasPago
         public void distDescuentosPromociones(ref DataGridView dgDetalle, decimal Desc1, bool LePonenPromo, string idpromocion, string tipoArticuloParticipante,
             DataTable articulosParticipantes, decimal valorExtra, DataTable dtcupon, decimal ivaPorcentaje, bool todosArticulos=false)
         {
+            // Starts at 1 and is replaced only in policy "2"; the distribution (Clases.clsDistrDescuentos) takes no factor.
+            decimal factor = 1;
             DataTable dtGlobalPolitica = consultaPromociones.ObtenerPROMOCIONESPOLITICAGLOBAL(idpromocion);
 
             tipoPromocion = dtGlobalPolitica.Rows[0]["Politica_Global"].ToString();
@@ -105,6 +110,8 @@ namespace FormasPago
                     break;
                 case "2":
                     dsTablasPromociones.Tables[0].DefaultView.Sort = "idpromociones";
+                    // Policy "2" chooses its amortization factor from the amortizacionPVP_PVF flag.
+                    factor = (amortizacionPVP_PVF ? factorAmortizarPVP_PVF : factorAmortizarPVF_PVP);
                     tDescProm = Distribuir(ref dgDetalle, Desc1, LePonenPromo, idpromocion, tipoArticuloParticipante, articulosParticipantes, valorExtra, dtcupon, ivaPorcentaje);
                     break;
             }
