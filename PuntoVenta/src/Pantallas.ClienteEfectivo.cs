@@ -83,6 +83,6 @@ namespace PuntoVenta
                         Console.WriteLine(linea.Cells["codarticulo"].Value + "\t" + linea.Cells["pvf"].Value + "\t" + linea.Cells["vt"].Value);
             };
             return efectivo;
-        });
+        }, true);
     }
 }

@@ -35,6 +35,6 @@ namespace PuntoVenta
                 EscribirFilas(clientes.dtClientes);
             };
             return clientes;
-        });
+        }, true);
     }
 }

@@ -22,6 +22,6 @@ namespace PuntoVenta
                         tarjeta.plazoCredito, tarjeta.nombretarjeta, tarjeta.nombrediferido));
             };
             return tarjeta;
-        });
+        }, true);
     }
 }

@@ -69,7 +69,7 @@ namespace PuntoVenta
                 }
             };
             return pago;
-        });
+        }, true);
 
         /// <summary>
         /// The sale that the invoice screen hands to 016's dialogs, from the command line: the customer and the articles

@@ -36,7 +36,7 @@ namespace PuntoVenta
                 EscribirFilas(medico.DtDetallesReceta);
             };
             return medico;
-        });
+        }, true);
 
         /// <summary>The rows of a table that a dialog hands back, one a line, their values apart by tabs.</summary>
         static void EscribirFilas(DataTable tabla)

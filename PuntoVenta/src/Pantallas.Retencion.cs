@@ -34,6 +34,6 @@ namespace PuntoVenta
                 EscribirFilas(retencion.dtDatosRetencion);
             };
             return retencion;
-        });
+        }, true);
     }
 }

@@ -47,6 +47,6 @@ namespace PuntoVenta
                 EscribirFilas(saldos.DtArtSobrante);
             };
             return saldos;
-        });
+        }, true);
     }
 }

@@ -26,6 +26,6 @@ namespace PuntoVenta
                 Console.WriteLine(cupo.BandPorcentaje + "\t" + cupo.Porcentaje + "\t" + cupo.MontoAutor + "\t" + cupo.MontoUtilizado);
             }
             return cupo;
-        });
+        }, true);
     }
 }

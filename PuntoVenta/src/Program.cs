@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Configuration;
+using System.Globalization;
 using System.Threading;
 using System.Windows.Forms;
 
@@ -15,10 +16,15 @@ namespace PuntoVenta
     {
         /// <summary>Screens by name: each builds its form from the arguments that follow the name.</summary>
         static readonly SortedDictionary<string, Func<string[], Form>> pantallas = new SortedDictionary<string, Func<string[], Form>>(StringComparer.OrdinalIgnoreCase);
+        /// <summary>The screens that their callers open modally (ShowDialog).</summary>
+        static readonly HashSet<string> dialogos = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
 
-        internal static object Registrar(string nombre, Func<string[], Form> crear)
+        /// <summary>A screen, and whether its callers open it modally (a dialog: the call returns when it closes).</summary>
+        internal static object Registrar(string nombre, Func<string[], Form> crear, bool dialogo = false)
         {
             pantallas[nombre] = crear;
+            if (dialogo)
+                dialogos.Add(nombre);
             return nombre;
         }
 
@@ -61,8 +67,43 @@ namespace PuntoVenta
             Application.SetCompatibleTextRenderingDefault(false);
             string[] resto = new string[args.Length - 1];
             Array.Copy(args, 1, resto, 0, resto.Length);
-            Application.Run(CrearPantalla(args[0], resto));
+            Mostrar(args[0], resto);
             return 0;
+        }
+
+        /// <summary>
+        /// Opens the named screen as its callers open it (a dialog modally, the others as the program's main form) and
+        /// returns when it closes: in the pharmacy's culture (the setting Cultura), and with what .NET's host gives a
+        /// screen by default, the exception dialog for an error in one of its handlers, after which the cashier goes on.
+        /// </summary>
+        public static void Mostrar(string nombre, string[] argumentos)
+        {
+            CultureInfo cultura = Thread.CurrentThread.CurrentCulture, culturaUI = Thread.CurrentThread.CurrentUICulture;
+            Thread.CurrentThread.CurrentCulture = Thread.CurrentThread.CurrentUICulture = new CultureInfo(Parametro("Cultura", "es-EC"));
+            Application.ThreadException += MostrarError;
+            try
+            {
+                Form pantalla = CrearPantalla(nombre, argumentos);
+                if (dialogos.Contains(nombre))
+                    using (pantalla)
+                        pantalla.ShowDialog();
+                else
+                    Application.Run(pantalla);
+            }
+            finally
+            {
+                Application.ThreadException -= MostrarError;
+                Thread.CurrentThread.CurrentCulture = cultura;
+                Thread.CurrentThread.CurrentUICulture = culturaUI;
+            }
+        }
+
+        /// <summary>The host's exception dialog: Abort ends the program, anything else goes on.</summary>
+        static void MostrarError(object sender, ThreadExceptionEventArgs e)
+        {
+            using (ThreadExceptionDialog dialogo = new ThreadExceptionDialog(e.Exception))
+                if (dialogo.ShowDialog() == DialogResult.Abort)
+                    Environment.Exit(1);
         }
     }
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using FormasPago;
 using Xunit;
@@ -139,39 +138,31 @@ namespace PuntoVenta.Tests
             BaseDatos.Ejecutar(Bdd, "DELETE FROM DF_PARAMETROSCAJA WHERE oficina = '001' AND caja = '001'");
             BaseDatos.Ejecutar(Bdd, "INSERT INTO DF_PARAMETROSCAJA (oficina, caja, tid) VALUES ('001', '001', 'TIDDL001')");
             BaseDatos.Ejecutar(Bdd, "DELETE FROM md_TRAMAS WHERE terminal = 'TIDDL001'");
-            // The pharmacy's culture: the card's expiry (YY/MM) is read day first, amounts with a decimal comma.
-            System.Globalization.CultureInfo cultura = Thread.CurrentThread.CurrentCulture, culturaUI = Thread.CurrentThread.CurrentUICulture;
-            Thread.CurrentThread.CurrentCulture = Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo("es-EC");
-            try
+            // From the start, in the pharmacy's culture: the card's expiry (YY/MM) is read day first, amounts with a decimal comma.
+            frmFormasPago pago = null;
+            List<string> dialogos = null;
+            Ventana<frmFormasPago>.DesdeElInicio(f => Ventana<Form>.Tecla(f, Keys.F5), d =>
             {
-                using (Dialogo d = new Dialogo("FormasPago", Persona, "DL02", "1"))
-                {
-                    d.Dialogo = f => Dialogo.Tecla(f, Keys.F5);
-                    d.Tecla(Keys.F6);
-                    d.Escribir("txtvalortarjeta", 11.20m.ToString());
-                    d.Enter("txtvalortarjeta");
-                    d.Escribir("txtNoTarjeta", "%B4111111111111111^PEREZ/JUAN^2912101000000000?");
-                    d.Enter("txtNoTarjeta");
-                    d.Escribir("txtNoTarjeta", ";4111111111111111=29121010000?");
-                    d.Enter("txtNoTarjeta");
+                pago = d.Form;
+                dialogos = d.Dialogos;
+                d.Tecla(Keys.F6);
+                d.Escribir("txtvalortarjeta", 11.20m.ToString());
+                d.Enter("txtvalortarjeta");
+                d.Escribir("txtNoTarjeta", "%B4111111111111111^PEREZ/JUAN^2912101000000000?");
+                d.Enter("txtNoTarjeta");
+                d.Escribir("txtNoTarjeta", ";4111111111111111=29121010000?");
+                d.Enter("txtNoTarjeta");
+                Assert.True(pago.bancerrar, string.Join(" | ", d.Mensajes));
+            }, "FormasPago", Persona, "DL02", "1");
 
-                    frmFormasPago pago = (frmFormasPago)d.Form;
-                    Assert.Contains("frmDeslizarTarjeta", d.Dialogos);
-                    Assert.True(pago.bancerrar, string.Join(" | ", d.Mensajes));
-                    DataRow trama = BaseDatos.Consultar(Bdd, "SELECT autorizacion, monto FROM md_TRAMAS WHERE terminal = 'TIDDL001' AND codigo_respuesta = '00'").Rows[0];
-                    Assert.Equal("000000001120", trama["monto"].ToString());
-                    DataRow tarjeta = pago.dtDatosFP.Select("ABREVIATURA = 'TAR'")[0];
-                    Assert.Equal(trama["autorizacion"], tarjeta["AUTORIZACION"]);
-                    Assert.Equal("DL9", tarjeta["CODIGOBANCO"]);
-                    Assert.Equal("MEDIANET", tarjeta["CUENTA"].ToString().Trim());
-                    Assert.Equal(11.20m, Convert.ToDecimal(pago.dtVoucher.Rows[0]["VALOR_COMPRA"]));
-                }
-            }
-            finally
-            {
-                Thread.CurrentThread.CurrentCulture = cultura;
-                Thread.CurrentThread.CurrentUICulture = culturaUI;
-            }
+            Assert.Contains("frmDeslizarTarjeta", dialogos);
+            DataRow trama = BaseDatos.Consultar(Bdd, "SELECT autorizacion, monto FROM md_TRAMAS WHERE terminal = 'TIDDL001' AND codigo_respuesta = '00'").Rows[0];
+            Assert.Equal("000000001120", trama["monto"].ToString());
+            DataRow tarjeta = pago.dtDatosFP.Select("ABREVIATURA = 'TAR'")[0];
+            Assert.Equal(trama["autorizacion"], tarjeta["AUTORIZACION"]);
+            Assert.Equal("DL9", tarjeta["CODIGOBANCO"]);
+            Assert.Equal("MEDIANET", tarjeta["CUENTA"].ToString().Trim());
+            Assert.Equal(11.20m, Convert.ToDecimal(pago.dtVoucher.Rows[0]["VALOR_COMPRA"]));
         }
 
         [Fact]

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Reflection;
+using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
 
@@ -17,12 +18,14 @@ namespace PuntoVenta.Tests
     /// </summary>
     class Ventana<T> : IDisposable where T : Form
     {
-        public readonly T Form;
+        public T Form;
         public readonly List<string> Mensajes = new List<string>();
         public readonly List<string> Dialogos = new List<string>();
         public Action<Form> Dialogo;
         readonly System.Windows.Forms.Timer respondedor = new System.Windows.Forms.Timer { Interval = 50 };
-        readonly List<Form> anteriores = new List<Form>();
+        readonly List<Form> anteriores;
+        // Mono's mark of a form whose Load has run: a screen is visible while its Load opens dialogs of its own.
+        static readonly PropertyInfo cargada = typeof(Form).GetProperty("IsLoaded", BindingFlags.NonPublic | BindingFlags.Instance);
 
         public Ventana(string pantalla, params string[] argumentos) : this(null, pantalla, argumentos) { }
 
@@ -31,8 +34,7 @@ namespace PuntoVenta.Tests
         {
             Dialogo = dialogo;
             // Forms that other tests left open are not this screen's.
-            foreach (Form abierto in Application.OpenForms)
-                anteriores.Add(abierto);
+            anteriores = Abiertos();
             Form = (T)Program.CrearPantalla(pantalla, argumentos);
             respondedor.Tick += Responder;
             respondedor.Start();
@@ -40,14 +42,73 @@ namespace PuntoVenta.Tests
             Esperar();
         }
 
-        void Responder(object sender, EventArgs e)
+        /// <summary>The screen that the start is about to show, once it shows (DesdeElInicio).</summary>
+        Ventana(Action<Form> dialogo, List<Form> anteriores)
+        {
+            Dialogo = dialogo;
+            this.anteriores = anteriores;
+            respondedor.Tick += Responder;
+            respondedor.Start();
+        }
+
+        /// <summary>
+        /// The screen as the start's Main shows it (Program.Mostrar: modally where its callers open it so, in the pharmacy's
+        /// culture, with the host's exception dialog), its dialogs answered from the start, driven by pasos once it has
+        /// shown and no dialog is open, and closed after them if it is still open; returns what the start wrote.
+        /// </summary>
+        public static string DesdeElInicio(Action<Form> dialogo, Action<Ventana<T>> pasos, string pantalla, params string[] argumentos)
+        {
+            Ventana<T> ventana = new Ventana<T>(dialogo, Abiertos());
+            Exception error = null;
+            System.Windows.Forms.Timer arranque = new System.Windows.Forms.Timer { Interval = 100 };
+            arranque.Tick += (s, e) =>
+            {
+                List<Form> nuevos = Abiertos().FindAll(f => f.Visible && !ventana.anteriores.Contains(f));
+                if (nuevos.Count != 1 || !(nuevos[0] is T) || !(bool)cargada.GetValue(nuevos[0]))
+                    return;
+                arranque.Stop();
+                ventana.Form = (T)nuevos[0];
+                try
+                {
+                    pasos(ventana);
+                }
+                catch (Exception ex)
+                {
+                    error = ex;
+                }
+                ventana.respondedor.Stop();
+                if (ventana.Form.Visible)
+                    ventana.Form.Close();
+            };
+            arranque.Start();
+            string escrito;
+            try
+            {
+                escrito = ProgramaTests.Escrito(() => Program.Mostrar(pantalla, argumentos));
+            }
+            finally
+            {
+                arranque.Stop();
+                ventana.respondedor.Stop();
+            }
+            if (error != null)
+                ExceptionDispatchInfo.Capture(error).Throw();
+            return escrito;
+        }
+
+        static List<Form> Abiertos()
         {
             List<Form> abiertos = new List<Form>();
             foreach (Form abierto in Application.OpenForms)
                 abiertos.Add(abierto);
-            foreach (Form abierto in abiertos)
+            return abiertos;
+        }
+
+        void Responder(object sender, EventArgs e)
+        {
+            foreach (Form abierto in Abiertos())
             {
-                if (!abierto.Visible || abierto == Form || abierto.Tag != null || anteriores.Contains(abierto))
+                if (!abierto.Visible || abierto == Form || Form == null && abierto is T || abierto.Tag != null || anteriores.Contains(abierto))
                     continue;
                 FieldInfo texto = abierto.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                 if (texto == null)
