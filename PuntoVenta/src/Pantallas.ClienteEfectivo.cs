@@ -72,12 +72,20 @@ namespace PuntoVenta
             efectivo.IniciarProformas = proforma;
             efectivo.EsProforma = proforma;
             efectivo.PorcentajeInicialProforma = porcentajeProforma;
+            efectivo.SerieFact = venta.serieFactura;
+            efectivo.NumeroFactura = venta.numeroFactura;
             efectivo.FormClosed += (s, e) =>
             {
                 if (efectivo.Aceptado)
-                    foreach (DataTable tabla in new[] { efectivo.dtFormasPago, efectivo.dtDatosFP, efectivo.dtConvenioFact, efectivo.dtFacturasCupoEfectivo, efectivo.dtFactConsFinal })
+                {
+                    // The payment, and what a frequent medication's redemption hands back.
+                    foreach (DataTable tabla in new[] { efectivo.dtFormasPago, efectivo.dtDatosFP, efectivo.dtConvenioFact, efectivo.dtFacturasCupoEfectivo, efectivo.dtFactConsFinal,
+                        efectivo.dtarticuloscanje, efectivo.dtcuponesMedF, efectivo.dtFacturasCruce })
                         foreach (DataRow fila in tabla.Rows)
                             Console.WriteLine(tabla.TableName + "\t" + string.Join("\t", Array.ConvertAll(fila.ItemArray, Convert.ToString)));
+                    if (efectivo.EsFacturaCanjeMF)
+                        Console.WriteLine("EsFacturaCanjeMF");
+                }
                 if (proforma && efectivo.bancerrarCE)
                     foreach (DataGridViewRow linea in detalle.Rows)
                         Console.WriteLine(linea.Cells["codarticulo"].Value + "\t" + linea.Cells["pvf"].Value + "\t" + linea.Cells["vt"].Value);

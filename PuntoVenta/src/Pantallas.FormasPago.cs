@@ -56,11 +56,22 @@ namespace PuntoVenta
             pago.StrlistaPreciosCargada = sucursal;
             pago.ValorFacturaPVP = Math.Round(venta.totalPVP, 2).ToString();
             pago.IniciarProformas = proforma;
-            pago.FormClosed += (s, e) =>
+            pago.SerieFact = venta.serieFactura;
+            pago.NumeroFactura = venta.numeroFactura;
+            // Written once the screen has returned: its accept closes it first and then redeems the frequent medication.
+            pago.Disposed += (s, e) =>
             {
                 if (pago.bancerrar)
+                {
                     foreach (DataRow fila in pago.dtFormasPago.Rows)
                         Console.WriteLine(string.Join("\t", Array.ConvertAll(fila.ItemArray, Convert.ToString)));
+                    // What a redemption hands back.
+                    EscribirFilas("dtarticuloscanje", pago.dtarticuloscanje);
+                    EscribirFilas("dtcuponesMedF", pago.dtcuponesMedF);
+                    EscribirFilas("dtFacturasCruce", pago.dtFacturasCruce);
+                    if (pago.EsFacturaCanjeMF)
+                        Console.WriteLine("EsFacturaCanjeMF");
+                }
                 if (proforma && pago.bancerrarFP)
                 {
                     Console.WriteLine(pago.FormaPagoProforma);
@@ -79,7 +90,7 @@ namespace PuntoVenta
         /// </summary>
         sealed class Venta
         {
-            public string ubicacion, oficina, sucursal;
+            public string ubicacion, oficina, sucursal, numeroFactura, serieFactura;
             public decimal iva, subtotalIva, subtotalNoIva, valorIva, totalPVP;
             public FacturacionPV facturaPV;
             public DataTable clientes, asignados, virtuales;
@@ -161,6 +172,14 @@ namespace PuntoVenta
                 subtotalIva = Math.Round(subtotalIva, 2);
                 subtotalNoIva = Math.Round(subtotalNoIva, 2);
                 valorIva = Math.Round(subtotalIva * iva / 100, 2);
+
+                // The new invoice's number, the next of the till's invoice sequence (1 with none in force), and its series as the
+                // payment screens compose it: company, document type, SRI establishment, till and number.
+                string compania = Program.Parametro("Compania", "002"), caja = Program.Parametro("Caja", "1").PadLeft(3, '0');
+                DataTable secuencia = facturaPV.ObtenerSecuencialFarm(compania, sucursal, oficina, caja, DateTime.Today.ToString("yyyyMMdd"), "F");
+                numeroFactura = (secuencia == null || secuencia.Rows.Count == 0 || secuencia.Rows[0]["numero_doc"] == DBNull.Value ? 1
+                    : Convert.ToInt64(secuencia.Rows[0]["numero_doc"]) + 1).ToString().PadLeft(7, '0');
+                serieFactura = compania + "F" + Program.Parametro("EstablecimientoSRI", "001") + caja + numeroFactura;
             }
         }
     }

@@ -41,10 +41,16 @@ namespace PuntoVenta
         /// <summary>The rows of a table that a dialog hands back, one a line, their values apart by tabs.</summary>
         static void EscribirFilas(DataTable tabla)
         {
+            EscribirFilas(null, tabla);
+        }
+
+        /// <summary>The same, each line headed by the name the table has on the screen.</summary>
+        static void EscribirFilas(string nombre, DataTable tabla)
+        {
             if (tabla != null)
                 foreach (DataRow fila in tabla.Rows)
                     if (fila.RowState != DataRowState.Deleted)
-                        Console.WriteLine(string.Join("\t", Array.ConvertAll(fila.ItemArray, Convert.ToString)));
+                        Console.WriteLine((nombre == null ? "" : nombre + "\t") + string.Join("\t", Array.ConvertAll(fila.ItemArray, Convert.ToString)));
         }
     }
 }

@@ -107,10 +107,17 @@ namespace PuntoVenta.Tests
         [Fact]
         public void Canje_DelPremioAlcanzado()
         {
-            using (Ventana<frmFormasPago> p = new Ventana<frmFormasPago>(Dialogo, "FormasPago", Cliente, "MF01", "1"))
+            // The till's invoice sequence: the start hands the screen the new invoice's series, its next number.
+            BaseDatos.Ejecutar(Bdd, "DELETE FROM Secuencia WHERE Oficina = '001' AND NumeroSerieOficina = '001' AND tipo_doc = 'F'");
+            BaseDatos.Ejecutar(Bdd, "INSERT INTO Secuencia (Compania, Sucursal, Oficina, NumeroSerieSucursal, NumeroSerieOficina, tipo_doc, IdBodega, Numero_Autorizacion_Doc, "
+                + "numero_doc, estado_autorizacion, FechaInicioSistema, FechaFinSistema) VALUES ('002', '003', '001', '001', '001', 'F', '001', 'AUTMF', 500, 'Activa', @p0, @p1)",
+                DateTime.Today.AddDays(-1), DateTime.Today.AddDays(30));
+            frmFormasPago pago = null;
+            // As the start's Main shows it, modally: the accept closes the screen and then redeems.
+            string escrito = Ventana<frmFormasPago>.DesdeElInicio(Dialogo, p =>
             {
+                pago = p.Form;
                 Assert.True(p.Form.AceptaMF);
-                p.Form.SerieFact = "002F0010010000501";
                 // 3.00 by cheque, the rest in cash.
                 p.Tecla(Keys.F4);
                 p.Control<ComboBox>("cboBancoChq").SelectedValue = "MF9";
@@ -123,11 +130,16 @@ namespace PuntoVenta.Tests
                 p.Control<ComboBox>("cboGenerocheque").SelectedIndex = 0;
                 p.Tecla(Keys.F9);
                 p.Tecla(Keys.F5);
+            }, "FormasPago", Cliente, "MF01", "1");
 
-                Assert.True(p.Form.bancerrar);
-                Canjeado("002F0010010000501", p.Form.dtarticuloscanje, p.Form.dtcuponesMedF, p.Form.dtFacturasCruce);
-                Assert.True(p.Form.EsFacturaCanjeMF);
-            }
+            Assert.True(pago.bancerrar);
+            Canjeado("002F0010010000501", pago.dtarticuloscanje, pago.dtcuponesMedF, pago.dtFacturasCruce);
+            Assert.True(pago.EsFacturaCanjeMF);
+            // What the start wrote after the screen returned: the free article, the coupon, the invoice redeemed.
+            Assert.Contains("dtarticuloscanje\tMF02\t1\tPROCESADA\t", escrito);
+            Assert.Contains("dtcuponesMedF\tCANJE MEDICACIÓN FRECUENTE\tMF02\t", escrito);
+            Assert.Matches("dtFacturasCruce\t.*0090010000077.*PROCESADA.*002F0010010000501", escrito);
+            Assert.Contains("EsFacturaCanjeMF", escrito);
         }
 
         [Fact]
