@@ -10,21 +10,19 @@ namespace PuntoVenta
         /// <summary>
         /// 016's choice of the customer the invoice is made out to, as the invoice screen opens it before payment:
         /// PuntoVenta ClientesFacturacion [consulta] [cedula] (the customer of the sale so far, looked up through the facade;
-        /// none: the cashier types the ID or swipes the discount card). On accept it writes the customer's ID type, whether
-        /// it came from a card or is a public body, and the customer's row.
+        /// none: consumer final, and the cashier types the ID or swipes the discount card). On accept it writes the customer's
+        /// ID type, whether it came from a card or is a public body, and the customer's row.
         /// </summary>
         static readonly object ClientesFacturacion = Program.Registrar("ClientesFacturacion", argumentos =>
         {
             bool consulta = argumentos.Length > 0 && argumentos[0] == "consulta";
             string[] args = consulta ? Array.FindAll(argumentos, a => a != "consulta") : argumentos;
             string ubicacion = Program.Parametro("UbicacionLogicaNegocio", "LOCAL");
-            DataTable cliente = new DataTable("dtClientes");
-            if (args.Length > 0)
-            {
-                cliente = new FacturacionPV(ubicacion, null).ObtenerCliente("", args[0], "");
-                cliente.DefaultView.RowFilter = "numero_idcliente = '" + args[0].Replace("'", "''") + "'";
-                cliente = cliente.DefaultView.ToTable();
-            }
+            // The sale's customer, as the invoice screen hands it: the one of the cédula, or consumer final.
+            string cedula = args.Length > 0 ? args[0] : "9999999999999";
+            DataTable cliente = new FacturacionPV(ubicacion, null).ObtenerCliente("", cedula, "");
+            cliente.DefaultView.RowFilter = "numero_idcliente = '" + cedula.Replace("'", "''") + "'";
+            cliente = cliente.DefaultView.ToTable();
             frmClientesFacturacion clientes = new frmClientesFacturacion(cliente, args.Length > 0 ? args[0] : "", consulta ? "CONSULTA" : "FACTURA",
                 ubicacion, null, Program.Parametro("UbicacionSistema", "FARMACIA"), Program.Parametro("Usuario", "usuario_demo"), Program.Parametro("Oficina", "001"));
             clientes.FormClosed += (s, e) =>

@@ -55,8 +55,14 @@ namespace PuntoVenta.Tests
         [Fact]
         public void ClientesFacturacion_ElClienteDeSuCedula_YSinCedulaNoSeAcepta()
         {
+            // Without a cédula the start hands in consumer final, as the invoice screen does: a mistyped cédula is refused.
+            Fila("tbl_clientes", "numero_idcliente", "9999999999999", "compania, tipo_idcliente, nombre_razon, tipo_cliente, estatus, esempleado, cve_id_estado_validacion, id_cliente",
+                "002", "R", "CONSUMIDOR FINAL", "0", 1, "N", 2, 9999);
             using (Dialogo d = new Dialogo("ClientesFacturacion"))
             {
+                d.Escribir("txtcedula", "1710034066");
+                d.Enter("txtcedula");
+                Assert.Contains(d.Mensajes, m => m.Contains("Cédula ingresado es incorrecto"));
                 d.Tecla(Keys.F5);
                 Assert.False(((frmClientesFacturacion)d.Form).Aceptar);
                 Assert.Contains(d.Mensajes, m => m.Contains("Ingrese una Cédula"));
