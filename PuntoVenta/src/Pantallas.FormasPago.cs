@@ -65,7 +65,8 @@ namespace PuntoVenta
                 {
                     foreach (DataRow fila in pago.dtFormasPago.Rows)
                         Console.WriteLine(string.Join("\t", Array.ConvertAll(fila.ItemArray, Convert.ToString)));
-                    // What a redemption hands back.
+                    // The cash quota charged (tarjeta), and what a redemption hands back.
+                    EscribirFilas("dtFacturasCupoEfectivo", pago.dtFacturasCupoEfectivo);
                     EscribirFilas("dtarticuloscanje", pago.dtarticuloscanje);
                     EscribirFilas("dtcuponesMedF", pago.dtcuponesMedF);
                     EscribirFilas("dtFacturasCruce", pago.dtFacturasCruce);

@@ -50,7 +50,8 @@ namespace PuntoVenta
         });
 
         // The check of one transfer's packages: its boxes, bales and bags from its header (VIRT_TRASPASOCAB),
-        // PuntoVenta VerificarMercaderia <tipo de movimiento> <folio>.
+        // PuntoVenta VerificarMercaderia <tipo de movimiento> <folio>; on closing it writes the verification's state and
+        // the packages scanned.
         static readonly object VerificarMercaderia = Program.Registrar("VerificarMercaderia", args =>
         {
             if (args.Length < 2)
@@ -60,8 +61,15 @@ namespace PuntoVenta
             if (cabecera == null || cabecera.Rows.Count == 0)
                 throw new ArgumentException("No existe el traspaso " + args[0] + " " + args[1]);
             DataRow fila = cabecera.Rows[0];
-            return new frmVerificarMercaderia(Convert.ToInt32(fila["TR_CAJA"]), Convert.ToInt32(fila["TR_PACA"]), Convert.ToInt32(fila["TR_FUNDA"]),
-                args[0], args[1], Program.Parametro("Usuario", "usuario_demo"));
+            frmVerificarMercaderia verificar = new frmVerificarMercaderia(Convert.ToInt32(fila["TR_CAJA"]), Convert.ToInt32(fila["TR_PACA"]),
+                Convert.ToInt32(fila["TR_FUNDA"]), args[0], args[1], Program.Parametro("Usuario", "usuario_demo"));
+            // When it closes: the verification's state and the packages scanned.
+            verificar.FormClosed += (s, e) =>
+            {
+                Console.WriteLine(verificar.estadoVerificacion);
+                EscribirFilas(verificar.dtMercaderia);
+            };
+            return verificar;
         });
     }
 }

@@ -91,9 +91,11 @@ namespace PuntoVenta.Tests
 
             auditoria.Text = "064001";
             anular.PerformClick();
-            dialogo.Close();
+            // On closing, the start writes the terminal's answer.
+            string escrito = ProgramaTests.Escrito(dialogo.Close);
 
             DataRow anulado = Assert.Single(dialogo.Dtrespuesta.Rows.Cast<DataRow>());
+            Assert.Contains(anulado["mensaje"].ToString(), escrito);
             Assert.Equal("564738", anulado["numero_autorizacion"]);
             Assert.Equal(12.50m, Convert.ToDecimal(anulado["valor"]));
             Assert.StartsWith("ANULACION APROBADA", anulado["mensaje"].ToString());

@@ -63,6 +63,7 @@ namespace PuntoVenta.Tests
             BaseDatos.Ejecutar("EasyGestionEmpresarial", "INSERT INTO VIRT_TRASPASOCAB (TR_FOL, TR_TIPOMOV, ID_BODEGA_ORG, ID_BODEGA, TR_CAJA, TR_FUNDA, TR_PACA) " +
                 "VALUES (9101, 'TF', '001', '168', @p0, @p1, @p2)", 2, 1, 0);
             var pantalla = (frmVerificarMercaderia)Program.CrearPantalla("VerificarMercaderia", new[] { "TF", "9101" });
+            string escrito;
             using (var mensajes = new Mensajes())
             {
                 pantalla.Show();
@@ -72,11 +73,14 @@ namespace PuntoVenta.Tests
                 Teclear(codigo, "TF9101F1");
                 Assert.Equal(new[] { "La mercadería TF9102C1 no pertenece a éste movimiento" }, mensajes.Textos);
                 Teclear(codigo, "TF9101C2");
-                Campo<Button>(pantalla, "btnAceptar").PerformClick();
+                // On closing, the start writes the verification's state and the packages scanned.
+                escrito = ProgramaTests.Escrito(Campo<Button>(pantalla, "btnAceptar").PerformClick);
             }
             Assert.Equal("OK", pantalla.estadoVerificacion);
             Assert.Equal(new[] { "TF9101C1|VERIFICADO|C", "TF9101C2|VERIFICADO|C", "TF9101F1|VERIFICADO|F" },
                 pantalla.dtMercaderia.Rows.Cast<DataRow>().Select(f => f["idMercaderiaVerificada"] + "|" + f["estado"] + "|" + f["tipoMercaderia"]).OrderBy(t => t));
+            Assert.StartsWith("OK" + Environment.NewLine, escrito);
+            Assert.Contains("TF9101F1\t", escrito);
         }
 
         /// <summary>
