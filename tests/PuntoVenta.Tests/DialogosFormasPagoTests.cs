@@ -56,8 +56,6 @@ namespace PuntoVenta.Tests
         public void ClientesFacturacion_ElClienteDeSuCedula_YSinCedulaNoSeAcepta()
         {
             // Without a cédula the start hands in consumer final, as the invoice screen does: a mistyped cédula is refused.
-            Fila("tbl_clientes", "numero_idcliente", "9999999999999", "compania, tipo_idcliente, nombre_razon, tipo_cliente, estatus, esempleado, cve_id_estado_validacion, id_cliente",
-                "002", "R", "CONSUMIDOR FINAL", "0", 1, "N", 2, 9999);
             using (Dialogo d = new Dialogo("ClientesFacturacion"))
             {
                 d.Escribir("txtcedula", "1710034066");
