@@ -73,13 +73,13 @@ namespace PuntoVenta
 
         /// <summary>
         /// Opens the named screen as its callers open it (a dialog modally, the others as the program's main form) and
-        /// returns when it closes: in the pharmacy's culture (the setting Cultura), and with what .NET's host gives a
+        /// returns when it closes: in the pharmacy's culture (Cultura), and with what .NET's host gives a
         /// screen by default, the exception dialog for an error in one of its handlers, after which the cashier goes on.
         /// </summary>
         public static void Mostrar(string nombre, string[] argumentos)
         {
             CultureInfo cultura = Thread.CurrentThread.CurrentCulture, culturaUI = Thread.CurrentThread.CurrentUICulture;
-            Thread.CurrentThread.CurrentCulture = Thread.CurrentThread.CurrentUICulture = new CultureInfo(Parametro("Cultura", "es-EC"));
+            Thread.CurrentThread.CurrentCulture = Thread.CurrentThread.CurrentUICulture = Cultura();
             Application.ThreadException += MostrarError;
             try
             {
@@ -96,6 +96,19 @@ namespace PuntoVenta
                 Thread.CurrentThread.CurrentCulture = cultura;
                 Thread.CurrentThread.CurrentUICulture = culturaUI;
             }
+        }
+
+        /// <summary>
+        /// The pharmacy's culture, as its machines ran it: the setting Cultura (es-EC: its dates and names) with the point for
+        /// decimals and the comma for grouping, which the screens type and read amounts with.
+        /// </summary>
+        public static CultureInfo Cultura()
+        {
+            CultureInfo cultura = new CultureInfo(Parametro("Cultura", "es-EC"));
+            NumberFormatInfo numeros = cultura.NumberFormat;
+            numeros.NumberDecimalSeparator = numeros.CurrencyDecimalSeparator = numeros.PercentDecimalSeparator = ".";
+            numeros.NumberGroupSeparator = numeros.CurrencyGroupSeparator = numeros.PercentGroupSeparator = ",";
+            return cultura;
         }
 
         /// <summary>The host's exception dialog: Abort ends the program, anything else goes on.</summary>
