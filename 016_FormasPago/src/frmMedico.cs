@@ -383,7 +383,6 @@ namespace FormasPago
                             {
                                 frmBuscarMedico buscarMedico = new frmBuscarMedico(UbicacionLogicaNegocios, Conexion, strUbicacionSistema, strUsuario, strOficina, dtMedico);
                                 buscarMedico.ShowDialog();
-                                buscarMedico.ShowDialog();
                                 dtMedico = buscarMedico.dtResultado;
                                 txtCod.Text = dtMedico.Rows[0]["med_codigo"].ToString();
                                 txtNombres.Text = dtMedico.Rows[0]["med_nombres"].ToString();

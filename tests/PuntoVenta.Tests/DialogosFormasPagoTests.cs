@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using FormasPago;
@@ -142,7 +143,7 @@ namespace PuntoVenta.Tests
             BaseDatos.Ejecutar(Bdd, "DELETE FROM DF_PARAMETROSCAJA WHERE oficina = '001' AND caja = '001'");
             BaseDatos.Ejecutar(Bdd, "INSERT INTO DF_PARAMETROSCAJA (oficina, caja, tid) VALUES ('001', '001', 'TIDDL001')");
             BaseDatos.Ejecutar(Bdd, "DELETE FROM md_TRAMAS WHERE terminal = 'TIDDL001'");
-            // From the start, in the pharmacy's culture: the card's expiry (YY/MM) is read day first, amounts with a decimal comma.
+            // From the start, in the pharmacy's culture: the card's expiry (YY/MM) is read day first.
             frmFormasPago pago = null;
             List<string> dialogos = null;
             Ventana<frmFormasPago>.DesdeElInicio(f => Ventana<Form>.Tecla(f, Keys.F5), d =>
@@ -292,6 +293,36 @@ namespace PuntoVenta.Tests
                 Assert.Equal("M901", receta["CODIGO_MEDICO"]);
                 Assert.Equal("MEDICINA GENERAL", receta["ESPECIALIDAD"]);
                 Assert.Equal("GENERICO", receta["TIPOMEDICO"]);
+            }
+        }
+
+        [Fact]
+        public void Medico_ElegidoEnLaListaConEnter()
+        {
+            // Two doctors whose names hold the text typed: the chooser lists them, and the cashier takes one with Enter, once.
+            Medicos();
+            Fila("pv_medicos", "med_codigo", "M902", "med_tipo_idmedico, med_numero_idmedico, med_nombres, mesp_id, zona, ciudad",
+                "C", "1799999998", "DRA. ELEGIDA PRIMERA", 901, "DZ", "DC");
+            Fila("pv_medicos", "med_codigo", "M903", "med_tipo_idmedico, med_numero_idmedico, med_nombres, mesp_id, zona, ciudad",
+                "C", "1799999997", "DR. ELEGIDO SEGUNDO", 901, "DZ", "DC");
+            int otraVez = 0;
+            using (Dialogo d = new Dialogo("Medico", Persona, "DL02", "1"))
+            {
+                d.Dialogo = lista =>
+                {
+                    lista.VisibleChanged += (s, e) => { if (lista.Visible) { otraVez++; lista.BeginInvoke((Action)lista.Close); } };
+                    DataGridView medicos = lista.Controls.OfType<DataGridView>().Single();
+                    medicos.CurrentCell = medicos.Rows.Cast<DataGridViewRow>().Single(f => f.Cells["med_codigo"].Value.ToString() == "M903").Cells[0];
+                    ProgramaTests.Pulsar(medicos, Keys.Enter);
+                    for (int i = 0; i < 50 && lista.Visible; i++)
+                        d.Esperar();
+                };
+                d.Teclear("txtCod", "ELEGID");
+                d.Enter("txtCod");
+
+                Assert.Equal(new[] { "frmBuscarMedico" }, d.Dialogos);
+                Assert.Equal("DR. ELEGIDO SEGUNDO", d.Texto("txtNombres"));
+                Assert.Equal(0, otraVez);
             }
         }
 

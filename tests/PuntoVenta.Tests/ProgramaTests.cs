@@ -33,13 +33,24 @@ namespace PuntoVenta.Tests
             return escrito.ToString();
         }
 
-        /// <summary>A key as the keyboard gives it: its character posted to the control's window, for the message loop to handle.</summary>
-        static void Pulsar(Control control, char tecla)
+        /// <summary>A key as the keyboard gives it: its character (WM_CHAR), or the key pressed (WM_KEYDOWN), posted to the
+        /// control's window, for the message loop to handle.</summary>
+        internal static void Pulsar(Control control, char tecla)
+        {
+            Publicar(control, 0x0102, tecla);
+        }
+
+        internal static void Pulsar(Control control, Keys tecla)
+        {
+            Publicar(control, 0x0100, (int)tecla);
+        }
+
+        static void Publicar(Control control, int mensaje, int tecla)
         {
             Type msg = typeof(Form).Assembly.GetType("System.Windows.Forms.Msg");
             typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUI").GetMethod("PostMessage", BindingFlags.Static | BindingFlags.NonPublic, null,
                 new[] { typeof(IntPtr), msg, typeof(IntPtr), typeof(IntPtr) }, null)
-                .Invoke(null, new object[] { control.Handle, Enum.ToObject(msg, 0x0102), (IntPtr)tecla, IntPtr.Zero });
+                .Invoke(null, new object[] { control.Handle, Enum.ToObject(msg, mensaje), (IntPtr)tecla, IntPtr.Zero });
         }
 
         [Fact]
