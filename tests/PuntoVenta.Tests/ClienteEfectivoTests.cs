@@ -74,6 +74,24 @@ namespace PuntoVenta.Tests
         }
 
         [Fact]
+        public void DesdeElInicio_ElPagoConCentavosTecleadoConPunto()
+        {
+            // The cashier types the cash handed over, 20.50, key by key, in the culture that the start gives the screen.
+            string escrito = Ventana<frmClienteEfectivo>.DesdeElInicio(null, p =>
+            {
+                TextBox pago = p.Control<TextBox>("txtPago");
+                pago.SelectAll();
+                foreach (char tecla in "20.50")
+                    ProgramaTests.Pulsar(pago, tecla);
+                p.Esperar();
+                Assert.Equal("2.06", p.Texto("txtVuelto"));
+                p.Tecla(Keys.F5);
+            }, "ClienteEfectivo", Cliente, "CE01", "2", "CE02", "1");
+
+            Assert.Contains("FORMAS_PAGO\tEFE\t18.44\t2.06\t", escrito);
+        }
+
+        [Fact]
         public void Cedula_ConDigitoVerificadorErrado_SeRechaza()
         {
             using (Pantalla p = new Pantalla(Cliente, "CE01", "1"))

@@ -218,21 +218,24 @@ namespace PuntoVenta.Tests
                 Assert.Equal("3.14", p.Form.dtFormasPago.Select("TipoPago = 'EFE'")[0]["valor_pagado"].ToString());
             }
         }
-        [Fact]
-        public void Corporativo_CreditoDeLaEmpresaAutorizadoPorWSCredito()
+
+        const string Empresa = "1790099999001", Empleado = "1790099999002";
+
+        /// <summary>
+        /// The company Empresa (limit 500.00, 100.00 used, 30 days of credit, nothing overdue) gives credit to its employees
+        /// through its corporate agreement (forma de pago 6, CTA), billed to it.
+        /// </summary>
+        static void EmpresaCorporativa()
         {
-            // The company 1790099999001 (limit 500.00, 100.00 used, 30 days of credit, nothing overdue) gives credit to its employees
-            // through its corporate agreement (forma de pago 6, CTA), billed to it.
-            const string empresa = "1790099999001", empleado = "1790099999002";
             BaseDatos.Ejecutar(Bdd, "DELETE FROM tbl_clientes_cupos_totales WHERE id_cliente IN (9801, 9802)");
-            BaseDatos.Ejecutar(Bdd, "DELETE FROM tbl_autorizaciones WHERE numero_idcliente = @p0", empresa);
-            Fila("tbl_clientes", "numero_idcliente", empresa, "id_cliente, compania, tipo_idcliente, nombre_razon, estatus, tipo_idgrupo, numeroid_grupo, contribuyente_especial, cupo_credito, saldo_actual, estado_cartera, plazo_credito, extension_dias_cartera",
+            BaseDatos.Ejecutar(Bdd, "DELETE FROM tbl_autorizaciones WHERE numero_idcliente = @p0", Empresa);
+            Fila("tbl_clientes", "numero_idcliente", Empresa, "id_cliente, compania, tipo_idcliente, nombre_razon, estatus, tipo_idgrupo, numeroid_grupo, contribuyente_especial, cupo_credito, saldo_actual, estado_cartera, plazo_credito, extension_dias_cartera",
                 9801, "002", "R", "EMPRESA CORPORATIVA FP", 0, "", "", "N", 500m, 100m, "PENDIENTE", 30, 0);
-            Fila("tbl_clientes", "numero_idcliente", empleado, "id_cliente, compania, tipo_idcliente, nombre_razon, estatus, tipo_idgrupo, numeroid_grupo, contribuyente_especial, cupo_credito, saldo_actual, estado_cartera",
-                9802, "002", "R", "EMPLEADO CORPORATIVO FP", 0, "R", empresa, "N", 0m, 0m, "PENDIENTE");
+            Fila("tbl_clientes", "numero_idcliente", Empleado, "id_cliente, compania, tipo_idcliente, nombre_razon, estatus, tipo_idgrupo, numeroid_grupo, contribuyente_especial, cupo_credito, saldo_actual, estado_cartera",
+                9802, "002", "R", "EMPLEADO CORPORATIVO FP", 0, "R", Empresa, "N", 0m, 0m, "PENDIENTE");
             BaseDatos.Ejecutar(Bdd, "INSERT INTO tbl_clientes_cupos_totales (id_cliente, monto_autorizado, monto_utilizado, monto_sobregiro, monto_utilizado_relacionado) VALUES (9801, 500, 100, 0, 0), (9802, 0, 0, 0, 0)");
             // Another company's corporate credit is listed before it: paying the employee's must leave that one alone.
-            foreach (object[] convenio in new[] { new object[] { 902, "CORPORATIVO FP", empresa }, new object[] { 903, "CORPORATIVO A FP", "1790099998001" } })
+            foreach (object[] convenio in new[] { new object[] { 902, "CORPORATIVO FP", Empresa }, new object[] { 903, "CORPORATIVO A FP", "1790099998001" } })
             {
                 Fila("CONVENIO_FAC", "ID_CONVENIO", convenio[0], "NOMBRE_CONVENIO, ID_INSTITUCION, tipoConvenio, tipo, TIPO_FACTURACION, FORMA_PAGO, estado, ES_INDEFINIDO, "
                     + "NOMBRE_RECARGO_ADICIONAL, DESCUENTO_TARJETA, PORC_VALIDA_PLAZO, CUBRE_IVA, TODAS_FORMAPAGO, TODAS_MF, TODAS_OFICINA, TODAS_PROMO, PORC_COMISION, "
@@ -242,7 +245,13 @@ namespace PuntoVenta.Tests
                 Fila("CONVENIO_OFICINA", "ID_CONVENIO", convenio[0], "OFICINA, ESTADO", "001", "ACTIVO");
                 Fila("CONVENIO_FORMAPAGO", "ID_CONVENIO", convenio[0], "FORMA_PAGO, abreviatura", 6, "CTA");
             }
-            using (Pantalla p = new Pantalla(empleado, "FP01", "2", "FP02", "1"))
+        }
+
+        [Fact]
+        public void Corporativo_CreditoDeLaEmpresaAutorizadoPorWSCredito()
+        {
+            EmpresaCorporativa();
+            using (Pantalla p = new Pantalla(Empleado, "FP01", "2", "FP02", "1"))
             {
                 // The employee's group's credit is chosen on opening, its balance asked of WS_Credito: 500 - 100.
                 p.Tecla(Keys.F8);
@@ -256,7 +265,7 @@ namespace PuntoVenta.Tests
 
                 Assert.True(p.Form.bancerrar, string.Join(" | ", p.Mensajes));
                 // The 17.00 before VAT goes on the company's credit, under the authorisation WS_Credito gave.
-                DataRow aut = BaseDatos.Consultar(Bdd, "SELECT numero_autorizacion, valor FROM tbl_autorizaciones WHERE numero_idcliente = @p0", empresa).Rows[0];
+                DataRow aut = BaseDatos.Consultar(Bdd, "SELECT numero_autorizacion, valor FROM tbl_autorizaciones WHERE numero_idcliente = @p0", Empresa).Rows[0];
                 Assert.Equal(17m, Convert.ToDecimal(aut["valor"]));
                 Assert.Equal(aut["numero_autorizacion"].ToString(), p.Form.numautorizacion);
                 Assert.Equal(117m, Convert.ToDecimal(BaseDatos.Consultar(Bdd, "SELECT monto_utilizado FROM tbl_clientes_cupos_totales WHERE id_cliente = 9801").Rows[0][0]));
@@ -264,6 +273,28 @@ namespace PuntoVenta.Tests
                 Assert.Equal("1.44", p.Form.dtFormasPago.Select("TipoPago = 'EFE'")[0]["valor_pagado"].ToString());
             }
         }
+
+        [Fact]
+        public void Corporativo_DesdeElInicio_SobreElSaldoDisponibleSeRechaza()
+        {
+            // 34 FP02 (408.00 before VAT) on the company's credit, with 399.50 available, in the culture that the start gives.
+            EmpresaCorporativa();
+            BaseDatos.Ejecutar(Bdd, "UPDATE tbl_clientes_cupos_totales SET monto_utilizado = 100.50 WHERE id_cliente = 9801");
+            List<string> mensajes = null;
+            Ventana<frmFormasPago>.DesdeElInicio(null, p =>
+            {
+                mensajes = p.Mensajes;
+                p.Tecla(Keys.F8);
+                p.Escribir("txtAutCredito", "CRED-2");
+                p.Escribir("txtDeducibleCorp", "0");
+                p.Escribir("txtCopagoCorp", "0");
+                p.Tecla(Keys.F9);
+            }, "FormasPago", Empleado, "FP02", "34");
+
+            Assert.Contains("\nEl Cupo Solicitado supera el Saldo disponible y no puede Sobregirarse", mensajes);
+            Assert.Empty(BaseDatos.Consultar(Bdd, "SELECT valor FROM tbl_autorizaciones WHERE numero_idcliente = @p0", Empresa).Rows);
+        }
+
         [Fact]
         public void Proforma_PreciosDeLaFormaDePagoElegida()
         {

@@ -177,7 +177,7 @@ namespace PuntoVenta.Tests
         }
     
         [Fact]
-        public void MovimientosKardex_SinArticuloNiTipoListaLaBodegaConSuHistoria()
+        public void MovimientosKardex_SinArticuloNiTipoListaLaBodegaConSuHistoria_YElDobleClicAbreSuMovimiento()
         {
             Oficina("945");
             Articulo("T42N", "IBUPROFENO 600MG PRUEBA", 1, 2m, 7);
@@ -191,31 +191,17 @@ namespace PuntoVenta.Tests
                 DataTable kardex = (DataTable)Dialogos.Buscar<DataGridView>(pantalla, "dgKardex").DataSource;
                 Assert.Equal("T42N", kardex.Rows.Cast<DataRow>().Single()["codigo_producto"]);
                 Assert.Empty(dialogos.Mensajes);
-            }
-        }
 
-        [Fact]
-        public void MovimientosKardex_DobleClicEnUnaFilaAbreSuMovimiento()
-        {
-            Oficina("946");
-            Articulo("T42L", "LORATADINA 10MG PRUEBA", 1, 2m, 4);
-            Linea("946", "T42L", 1, DateTime.Today, 4, 4, 0);
-
-            using (Dialogos dialogos = new Dialogos())
-            using (Form pantalla = Abrir("MovimientosKardex"))
-            {
-                Elegir(pantalla, "946");
-                Dialogos.Buscar<Button>(pantalla, "btnVisualizar").PerformClick();
+                // A double click on the row opens its movement: the mouse on the row (its first click made it the current
+                // one), and the grid's double click as the host raises it.
                 string movimiento = null;
                 dialogos.Cuando<MovimientoVer>(ver => { movimiento = Dialogos.Buscar<Label>(ver, "lblMovimiento").Text; ver.Close(); });
-                // The mouse on the row (its first click made it the current one), and the grid's double click as the host raises it.
                 DataGridView grid = Dialogos.Buscar<DataGridView>(pantalla, "dgKardex");
                 grid.CurrentCell = grid.Rows[0].Cells.Cast<DataGridViewCell>().First(c => c.Visible);
                 Rectangle celda = grid.GetCellDisplayRectangle(grid.CurrentCell.ColumnIndex, 0, false);
                 Cursor.Position = grid.PointToScreen(new Point(celda.X + celda.Width / 2, celda.Y + celda.Height / 2));
                 typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { EventArgs.Empty });
-
-                Assert.EndsWith("Serie: 042I0429461", movimiento);
+                Assert.EndsWith("Serie: 042I0429451", movimiento);
             }
         }
 

@@ -85,9 +85,9 @@ namespace PuntoVenta.Tests
             BaseDatos.Ejecutar(Easy, "DELETE FROM DF_PARAMETROSCAJA WHERE oficina = 'T24'");
             BaseDatos.Ejecutar(Easy, "INSERT INTO DF_PARAMETROSCAJA (oficina, caja, tid) VALUES ('T24', '007', 'TID24007')");
             BaseDatos.Ejecutar(Easy, "DELETE FROM md_TRAMAS WHERE terminal = 'TID24007'");
-            // The pharmacy's culture: the card's expiry (YY/MM) is read day first, amounts with a decimal comma.
+            // The culture that the start gives: the card's expiry (YY/MM) is read day first.
             CultureInfo cultura = Thread.CurrentThread.CurrentCulture, culturaUI = Thread.CurrentThread.CurrentUICulture;
-            Thread.CurrentThread.CurrentCulture = Thread.CurrentThread.CurrentUICulture = new CultureInfo("es-EC");
+            Thread.CurrentThread.CurrentCulture = Thread.CurrentThread.CurrentUICulture = Program.Cultura();
             try
             {
                 FormasPago.Clases.Medianet pago = new FormasPago.Clases.Medianet("LOCAL", null, "T24", "7");
