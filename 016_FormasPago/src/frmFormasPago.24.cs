@@ -546,8 +546,8 @@ namespace FormasPago
                             dtCliente = frmBCliente.dtResultado;
                             if (dtCliente.Rows.Count > 0)
                             {
-                                txtNomRet.Text = dtCliente.Rows[0]["nombre_razon"].ToString();
                                 txtRucRet.Text = dtCliente.Rows[0]["numero_idcliente"].ToString();
+                                txtNomRet.Text = dtCliente.Rows[0]["nombre_razon"].ToString();
                                 txtRucChq.Text = dtCliente.Rows[0]["numero_idcliente"].ToString();
                                 txtNomChq.Text = dtCliente.Rows[0]["nombre_razon"].ToString();
                             }
@@ -578,8 +578,8 @@ namespace FormasPago
                                     dtCliente = frmBCliente.dtResultado;
                                     if (dtCliente.Rows.Count > 0)
                                     {
-                                        txtNomRet.Text = dtCliente.Rows[0]["nombre_razon"].ToString();
                                         txtRucRet.Text = dtCliente.Rows[0]["numero_idcliente"].ToString();
+                                        txtNomRet.Text = dtCliente.Rows[0]["nombre_razon"].ToString();
                                         txtRucChq.Text = dtCliente.Rows[0]["numero_idcliente"].ToString();
                                         txtNomChq.Text = dtCliente.Rows[0]["nombre_razon"].ToString();
                                     }
@@ -598,8 +598,8 @@ namespace FormasPago
                                     dtCliente = frmBCliente.dtResultado;
                                     if (dtCliente.Rows.Count > 0)
                                     {
-                                        txtNomRet.Text = dtCliente.Rows[0]["nombre_razon"].ToString();
                                         txtRucRet.Text = dtCliente.Rows[0]["numero_idcliente"].ToString();
+                                        txtNomRet.Text = dtCliente.Rows[0]["nombre_razon"].ToString();
                                         txtRucChq.Text = dtCliente.Rows[0]["numero_idcliente"].ToString();
                                         txtNomChq.Text = dtCliente.Rows[0]["nombre_razon"].ToString();
                                     }

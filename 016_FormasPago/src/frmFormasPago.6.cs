@@ -59,8 +59,8 @@ namespace FormasPago
                             // which also clears the name through TextChanged.
                             if (dt.Rows.Count > 0)
                             {
-                                txtNomRet.Text = dt.Rows[0]["nombre_razon"].ToString();
                                 txtRucRet.Text = dt.Rows[0]["numero_idcliente"].ToString();
+                                txtNomRet.Text = dt.Rows[0]["nombre_razon"].ToString();
                                 txtRucChq.Text = dt.Rows[0]["numero_idcliente"].ToString();
                                 txtNomChq.Text = dt.Rows[0]["nombre_razon"].ToString();
                             }
@@ -88,8 +88,8 @@ namespace FormasPago
                                 dt = c.dtResultado;
                                 if (dt.Rows.Count > 0)
                                 {
-                                    txtNomRet.Text = dt.Rows[0]["nombre_razon"].ToString();
                                     txtRucRet.Text = dt.Rows[0]["numero_idcliente"].ToString();
+                                    txtNomRet.Text = dt.Rows[0]["nombre_razon"].ToString();
                                     txtRucChq.Text = dt.Rows[0]["numero_idcliente"].ToString();
                                     txtNomChq.Text = dt.Rows[0]["nombre_razon"].ToString();
                                 }
@@ -109,8 +109,8 @@ namespace FormasPago
                                 dt = c.dtResultado;
                                 if (dt.Rows.Count > 0)
                                 {
-                                    txtNomRet.Text = dt.Rows[0]["nombre_razon"].ToString();
                                     txtRucRet.Text = dt.Rows[0]["numero_idcliente"].ToString();
+                                    txtNomRet.Text = dt.Rows[0]["nombre_razon"].ToString();
                                     txtRucChq.Text = dt.Rows[0]["numero_idcliente"].ToString();
                                     txtNomChq.Text = dt.Rows[0]["nombre_razon"].ToString();
                                 }

@@ -220,8 +220,8 @@ namespace FormasPago
             }
             if (Estado.Equals("MODIFICAR"))
             {
-                dgDetalle.Columns["CANTIDAD"].ReadOnly = true;
-                dgDetalle.Columns["FRACCION"].ReadOnly = true;
+                dgDetalle.Columns["cantidad"].ReadOnly = true;
+                dgDetalle.Columns["fraccion"].ReadOnly = true;
             }
             // Order lines are replayed only after the grid is built, so the duplicate check sees
             // the loaded rows.

@@ -41,7 +41,7 @@ namespace Generales
             if (dgRecetas.CurrentRow == null || dgRecetas.CurrentRow.Index >= dtRecetas.Rows.Count)
                 return;
             DtSelect = dtRecetas.Clone();
-            DtSelect.ImportRow(dtRecetas.Rows[dgRecetas.CurrentRow.Index]);
+            DtSelect.ImportRow(((DataRowView)dgRecetas.CurrentRow.DataBoundItem).Row);
             BandSaldos = false;
             Close();
         }

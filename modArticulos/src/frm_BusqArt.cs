@@ -63,7 +63,7 @@ namespace modArticulos
             if (dgArticulos.CurrentRow == null || dgArticulos.CurrentRow.Index >= dtArticulos.Rows.Count)
                 return;
             dtArticulo = dtArticulos.Clone();
-            dtArticulo.ImportRow(dtArticulos.Rows[dgArticulos.CurrentRow.Index]);
+            dtArticulo.ImportRow(((DataRowView)dgArticulos.CurrentRow.DataBoundItem).Row);
             Close();
         }
     }

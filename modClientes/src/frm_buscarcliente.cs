@@ -69,7 +69,7 @@ namespace modClientes
             if (dgClientes.CurrentRow == null || dgClientes.CurrentRow.Index >= dtClientes.Rows.Count)
                 return;
             dtResultado = dtClientes.Clone();
-            dtResultado.ImportRow(dtClientes.Rows[dgClientes.CurrentRow.Index]);
+            dtResultado.ImportRow(((DataRowView)dgClientes.CurrentRow.DataBoundItem).Row);
             Close();
         }
     }

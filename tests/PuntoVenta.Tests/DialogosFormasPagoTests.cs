@@ -326,6 +326,60 @@ namespace PuntoVenta.Tests
             }
         }
 
+        // Persona's saved prescription serie of M901, dated today: 3 boxes of DL01, 1 already invoiced, 2 left.
+        static void RecetaGuardada(string serie)
+        {
+            BaseDatos.Ejecutar(Bdd, "DELETE FROM PV_CABECERA_SALDOS WHERE SERIE_RECETA = @p0", serie);
+            BaseDatos.Ejecutar(Bdd, "INSERT INTO PV_CABECERA_SALDOS (SERIE_RECETA, NUMERO_IDCLIENTE, NOMBRE_MEDICO, CODIGO_MEDICO, ESPECIALIDAD, NUMERO_INH,"
+                + " DIRECCION_MEDICO, TELEFONO_MEDICO, FECHA_RECETA) VALUES (@p0, @p1, 'DR. DIALOGO PRUEBA', 'M901', 'MEDICINA GENERAL', @p2, 'AV. DIALOGO 1', '022222222', @p3)",
+                serie, Persona, "INH-" + serie, DateTime.Today);
+            BaseDatos.Ejecutar(Bdd, "DELETE FROM PV_SALDOS_RECETA WHERE SERIE_RECETA = @p0", serie);
+            BaseDatos.Ejecutar(Bdd, "INSERT INTO PV_SALDOS_RECETA (SERIE_RECETA, ITEM, CODIGO, DESCRIPCION, ENTEROS_RECETA, FRACCION_RECETA, ENTEROS_FACTURA, FRACCION_FACTURA,"
+                + " ENTEROS_SALDOS, FRACCION_SALDOS, UNIDAD_POS, VALOR_POS, NUMERO_IDCLIENTE) VALUES (@p0, 1, 'DL01', 'CLONAZEPAM DL X 30', 3, 0, 1, 0, 2, 0, 'DLU', 30, @p1)", serie, Persona);
+        }
+
+        [Fact]
+        public void Medico_RecetaGuardadaElegidaConF3_PasaASusSaldos()
+        {
+            // Two saved prescriptions; in the list, sorted by serie from Z to A, the cashier takes R-DL2 with Enter.
+            Medicos();
+            RecetaGuardada("R-DL2");
+            RecetaGuardada("R-DL4");
+            string serie = null, estado = null, saldo = null;
+            bool recetadoBloqueado = false;
+            using (Dialogo d = new Dialogo("Medico", "psicotropico", Persona, "DL01", "1"))
+            {
+                d.Dialogo = f =>
+                {
+                    if (f is Generales.frmBuscarClientesRecetas)
+                    {
+                        DataGridView recetas = f.Controls.OfType<DataGridView>().Single();
+                        recetas.Sort(recetas.Columns["serie_receta"], System.ComponentModel.ListSortDirection.Descending);
+                        recetas.CurrentCell = recetas.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["serie_receta"].Value.ToString() == "R-DL2").Cells[0];
+                        Ventana<Form>.Tecla(recetas, Keys.Enter);
+                    }
+                    frmSaldosRecetas saldos = f as frmSaldosRecetas;
+                    if (saldos == null)
+                        return;
+                    // Its balances, once loaded: a saved prescription's prescribed quantities are not to be changed.
+                    PropertyInfo cargada = typeof(Form).GetProperty("IsLoaded", BindingFlags.NonPublic | BindingFlags.Instance);
+                    for (int i = 0; i < 50 && !(bool)cargada.GetValue(saldos); i++)
+                        d.Esperar();
+                    serie = saldos.DtCabRecetas.Rows[0]["SERIE_RECETA"].ToString();
+                    estado = saldos.Estado;
+                    saldo = saldos.DtDetRecetas.Select("CODIGO = 'DL01'")[0]["ENTEROS_SALDOS"].ToString();
+                    recetadoBloqueado = saldos.dgDetalle.Columns["cantidad"].ReadOnly;
+                };
+                d.Tecla(Keys.F3);
+
+                Assert.Equal(new[] { "frmBuscarClientesRecetas", "frmSaldosRecetas" }, d.Dialogos);
+                Assert.Equal("R-DL2", serie);
+                Assert.Equal("MODIFICAR", estado);
+                Assert.Equal("1", saldo);
+                Assert.True(recetadoBloqueado);
+            }
+        }
+
         [Fact]
         public void Medico_PsicotropicoSinReceta_PideLosCampos()
         {
@@ -374,6 +428,43 @@ namespace PuntoVenta.Tests
                 DataRow linea = saldos.DtDetRecetas.Select("CODIGO = 'DL01'")[0];
                 Assert.Equal("R-DL1", linea["SERIE_RECETA"].ToString());
                 Assert.Equal(1, Convert.ToInt32(linea["ENTEROS_SALDOS"]));
+            }
+        }
+
+        [Fact]
+        public void SaldosRecetas_ArticuloElegidoPorNombreEnLaListaOrdenada()
+        {
+            // DLH3, controlled too, is found by the name it shares with DL01; the cashier sorts the chooser's list by name
+            // (so that the rows no longer stand in the order they came) and double-clicks DLH3.
+            Articulo("DLH3", "CLONAZEPAM DL GOTAS", 1, "N", "S", 8m);
+            BaseDatos.Ejecutar(Bdd, "DELETE FROM tbl_articulos_codigosbarra WHERE codigo = @p0", "DLH3");
+            BaseDatos.Ejecutar(Bdd, "INSERT INTO tbl_articulos_codigosbarra (codigo, codigo_barra, es_principal, estado) VALUES ('DLH3', '7869813000035', 'S', 'A')");
+            BaseDatos.Ejecutar(Bdd, "DELETE FROM PV_SALDOS_RECETA WHERE SERIE_RECETA = @p0", "R-DLH3");
+            using (Dialogo d = new Dialogo("SaldosRecetas", "R-DLH3", Persona, "DLH3", "2"))
+            {
+                d.Dialogo = elegir =>
+                {
+                    DataGridView lista = (DataGridView)elegir.GetType().GetField("dgArticulos", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(elegir);
+                    // Sorted so that DLH3 moves from where it came: last when it came first, first otherwise.
+                    bool primeroDLH3 = ((DataTable)lista.DataSource).Rows[0]["codigo"].ToString() == "DLH3";
+                    lista.Sort(lista.Columns["descripcion"], primeroDLH3 ? System.ComponentModel.ListSortDirection.Descending
+                        : System.ComponentModel.ListSortDirection.Ascending);
+                    int fila = primeroDLH3 ? lista.Rows.Count - 1 : 0;
+                    lista.CurrentCell = lista.Rows[fila].Cells["descripcion"];
+                    typeof(DataGridView).GetMethod("OnCellDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(lista, new object[] { new DataGridViewCellEventArgs(lista.Columns["descripcion"].Index, fila) });
+                };
+                d.Escribir("txtCodigoBarra", "CLONAZEPAM DL");
+                d.Enter("txtCodigoBarra");
+                Assert.Contains("frm_BusqArt", d.Dialogos);
+                Assert.Equal("CLONAZEPAM DL GOTAS", d.Texto("txtNombreArt"));
+                d.Escribir("txtEnteroReceta", "2");
+                d.Enter("txtEnteroReceta");
+                d.Tecla(Keys.F5);
+
+                frmSaldosRecetas saldos = (frmSaldosRecetas)d.Form;
+                Assert.Equal("CANCELAR", saldos.MsgRecetas);
+                Assert.Equal("DLH3", saldos.DtDetRecetas.Rows[0]["CODIGO"].ToString());
             }
         }
 

@@ -91,6 +91,45 @@ namespace PuntoVenta.Tests
         }
 
         [Fact]
+        public void Retencion_OtroRucElegidoEnElBuscador_LlegaConSuNombre()
+        {
+            // A company with two addresses (Enter in the withholding's box finds it twice and opens the chooser), and the
+            // other taxpayer whose withholding it is, found there by name.
+            const string ruc = "1219812011001", otro = "1219812029001";
+            Fila("tbl_clientes", "numero_idcliente", ruc, "compania, tipo_idcliente, nombre_razon, estatus, numeroid_grupo, contribuyente_especial",
+                "002", "R", "HDOSCLIENTE ALFA CIA", 1, "", "N");
+            Fila("tbl_direcciones", "numero_idcliente", ruc, "tipo_idcliente, id_direccion, direccion, num_fono1, num_fono2", "R", 1, "MATRIZ H2", "022000002", "");
+            BaseDatos.Ejecutar(Bdd, "INSERT INTO tbl_direcciones (numero_idcliente, tipo_idcliente, id_direccion, direccion, num_fono1, num_fono2) VALUES (@p0, 'R', 2, 'SUCURSAL H2', '022000004', '')", ruc);
+            Fila("tbl_clientes", "numero_idcliente", otro, "compania, tipo_idcliente, nombre_razon, estatus, numeroid_grupo, contribuyente_especial",
+                "002", "R", "HDOSCLIENTE BETA CIA", 1, "", "N");
+            using (Pantalla p = new Pantalla(ruc, "FP01", "1"))
+            {
+                // In the chooser the cashier looks the two up by name (Enter), sorts them by name, Z to A, and takes the other (Enter).
+                p.Dialogo = dialogo =>
+                {
+                    if (!(dialogo is modClientes.frm_buscarcliente))
+                        return;
+                    TextBox buscar = (TextBox)typeof(modClientes.frm_buscarcliente).GetField("txtBuscar", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialogo);
+                    DataGridView clientes = (DataGridView)typeof(modClientes.frm_buscarcliente).GetField("dgClientes", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialogo);
+                    buscar.Text = "HDOSCLIENTE";
+                    Ventana<Form>.Tecla(buscar, Keys.Enter);
+                    clientes.Sort(clientes.Columns["nombre_razon"], System.ComponentModel.ListSortDirection.Descending);
+                    foreach (DataGridViewRow fila in clientes.Rows)
+                        if (otro.Equals(fila.Cells["numero_idcliente"].Value))
+                            clientes.CurrentCell = fila.Cells[0];
+                    Ventana<Form>.Tecla(clientes, Keys.Enter);
+                };
+                p.Tecla(Keys.F1);
+                p.Control<CheckBox>("chbRetencion").Checked = true;
+                p.Enter("txtRucRet");
+
+                Assert.Contains("frm_buscarcliente", p.Dialogos);
+                Assert.Equal(otro, p.Texto("txtRucRet"));
+                Assert.Equal("HDOSCLIENTE BETA CIA", p.Texto("txtNomRet"));
+            }
+        }
+
+        [Fact]
         public void Cheque_ManualYElRestoEnEfectivo()
         {
             BaseDatos.Ejecutar(Bdd, "DELETE FROM PV_AUTORIZACION_SALUD WHERE numero_idcliente = @p0 AND Autorizacion = @p1", Cliente, "A-77");

@@ -156,9 +156,9 @@ namespace PuntoVenta.Tests
             Esperar();
         }
 
-        public static void Tecla(Form form, Keys tecla)
+        public static void Tecla(Control control, Keys tecla)
         {
-            typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { new KeyEventArgs(tecla) });
+            typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { new KeyEventArgs(tecla) });
         }
 
         public void Esperar()
