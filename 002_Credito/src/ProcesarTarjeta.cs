@@ -34,6 +34,7 @@ namespace Credito
         private string archivogenerado;
         private ADM_DataFast logicanegocios = new ADM_DataFast();
         private object conexion;
+        private DateTime? fecha_resumen;
 
         public ProcesarTarjeta()
         {
@@ -111,6 +112,7 @@ namespace Credito
         // metodo que procesa la trama de requerimiento de autorizacion.
         public DataTable Requerimiento_autorizacion(string[] trama, string total, string tipo_diferido, string numero_meses, string iva, string codigo_verificacion)
         {
+            respuesta = new DataTable("Autorizacion");
             if (trama.Length == 3)                                                      // si la trama esta bien formada, es decir, no esta vacia
             {
                 nombre_cliente = "";
@@ -373,6 +375,7 @@ namespace Credito
         // metodo que procesa la trama que dependiendo de la autorizacion y del numero de autorizacion, envia la anulacion.
         public DataTable Requerimiento_anulazion(string numero_auditoria, string numero_autorizacion)
         {
+            respuesta = new DataTable("Autorizacion");
             escritura = false;
             lectura = false;
             nombre_cliente = "";
@@ -586,6 +589,7 @@ namespace Credito
         public void GenerarResumenVentasAutomatico()
         {
             String mesdia = DateTime.Now.Month.ToString().PadLeft(2, '0') + DateTime.Now.Day.ToString().PadLeft(2, '0');
+            fecha_resumen = null;
             GenerarResumenVentas(mesdia,"002");
         }
 
@@ -593,7 +597,9 @@ namespace Credito
         public void GenerarResumenVentasManual(DateTime fecha)
         {
             String mesdia = fecha.Month.ToString().PadLeft(2, '0') + fecha.Day.ToString().PadLeft(2, '0');
+            fecha_resumen = fecha;
             GenerarResumenVentas(mesdia,"002");
+            fecha_resumen = null;
         }
 
         // metodo q ejecuta la solicitud de los trans realizadas por tarjeta de credito para general el .far.
@@ -601,6 +607,7 @@ namespace Credito
         {
             String cadena = mesdia;
             DateTime date = new ADM_DataFast().ObtenerFecha();
+            int anio = (fecha_resumen ?? date).Year;
             DataTable cajas = logicanegocios.Cajas(codigo_local);
             archivogenerado = direccion_servidor + "\\Enviados\\" + codigo_local +"_"+ date.Month.ToString().PadLeft(2, '0') + date.Day.ToString().PadLeft(2, '0') + date.Year.ToString() + ".Far";
             FileStream fs = new FileStream(archivogenerado, FileMode.Create, FileAccess.Write);
@@ -617,7 +624,7 @@ namespace Credito
                     ADM_DataFast adm = new ADM_DataFast();
                     String mid = adm.MID(compania,codigo_local);
                     escribir += mid.PadRight(12, '0');
-                    escribir += date.Year.ToString().Substring(2) + cadena;
+                    escribir += anio.ToString().Substring(2) + cadena;
                     escribir += lote.PadLeft(7, '0');
                     escribir += cajas.Rows[i]["tid"].ToString();
                     escribir += " ".PadLeft(166);
@@ -628,7 +635,7 @@ namespace Credito
                         String transaccion = "2";
                         transaccion += tb.Rows[j]["numero_tarjeta"].ToString().PadRight(19, ' ');
                         transaccion += "003000";
-                        transaccion += date.Year.ToString().Substring(2) + tb.Rows[j]["fecha_transaccion"].ToString();
+                        transaccion += anio.ToString().Substring(2) + tb.Rows[j]["fecha_transaccion"].ToString();
                         transaccion += tb.Rows[j]["hora_transaccion"].ToString();
                         transaccion += tb.Rows[j]["numero_auditoria"].ToString();
                         transaccion += tb.Rows[j]["numero_autorizacion"].ToString();
@@ -654,7 +661,7 @@ namespace Credito
                     }
                     trans = "3";
                     trans += mid.PadRight(12, '0');
-                    trans += date.Year.ToString().Substring(2) + cadena;
+                    trans += anio.ToString().Substring(2) + cadena;
                     trans += lote.PadLeft(7, '0');
                     trans += tb.Rows.Count.ToString().PadLeft(6, '0');
                     trans += " ".PadLeft(168, ' ');
@@ -663,7 +670,7 @@ namespace Credito
                 }
             }
             String final = "9";
-            final += date.Year.ToString().Substring(2) + cadena;
+            final += anio.ToString().Substring(2) + cadena;
             final += numerolinea.ToString().PadLeft(6, '0');
             final += " ".PadLeft(187,' ');
             sw.WriteLine(final);

@@ -66,6 +66,11 @@ namespace PuntoVenta.Tests
             Assert.All(lineas.Skip(1).Take(2), l => Assert.StartsWith("2411111XXXXXX1111   003000" + anio + hoy + "101500", l));
             Assert.Equal("3MID630000000" + anio + hoy + "0000042000002", lineas[3].TrimEnd());
             Assert.Equal("9" + anio + hoy + "000005", lineas[4].TrimEnd());
+
+            // A day of last year summarised by hand carries that year.
+            DateTime anterior = DateTime.Today.AddYears(-1);
+            Fachada().GenerarResumenVentasManual("T63", "101", Carpeta, anterior);
+            Assert.StartsWith("9" + anterior.ToString("yyMMdd"), File.ReadAllLines(archivo).Last());
         }
 
         [Fact]
