@@ -394,12 +394,12 @@ namespace DataTableOperaciones
                                 // null through the "or ... is null" term. Other values have quotes
                                 // doubled to stay inside the literal.
                                 if (drAux[strColumns[Col_Num]].ToString().Equals(""))
-                                { subFilter = subFilter + "(" + strColumns[Col_Num] + "= '" + drAux[strColumns[Col_Num]] + "' or " + strColumns[Col_Num] + " is null) and "; }
+                                { subFilter = subFilter + "(Convert(" + strColumns[Col_Num] + ", 'System.String') = '" + drAux[strColumns[Col_Num]] + "' or " + strColumns[Col_Num] + " is null) and "; }
                                 else
                                 { subFilter = subFilter + strColumns[Col_Num] + "= '" + drAux[strColumns[Col_Num]].ToString().Replace("'", "''") + "' and "; }
                             }
                             // Removes the trailing " and " (5 characters). For keys A = "x" and B
-                            // empty the filter becomes: A= 'x' and (B= '' or B is null).
+                            // empty the filter becomes: A= 'x' and (Convert(B, 'System.String') = '' or B is null).
                             subFilter = subFilter.Substring(0, subFilter.Length - 5);
 
                             dtAux.DefaultView.RowFilter = subFilter;

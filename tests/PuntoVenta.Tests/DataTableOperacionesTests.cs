@@ -48,6 +48,12 @@ namespace PuntoVenta.Tests
             Assert.Equal("RESULTADO", res.Columns[0].ColumnName);
             Assert.Equal(13m, res.Select("FORMA = 'EFE'")[0]["RESULTADO"]);
             Assert.Equal(7m, res.Select("FORMA = 'TAR' AND BANCO = 'B2'")[0]["RESULTADO"]);
+
+            var sinCantidad = Pagos();
+            sinCantidad.Rows.Add("TAR", "B1", 4m, DBNull.Value);
+            var porCantidad = Operaciones.GroupBy(sinCantidad, "SUM(VALOR)", "", "CANT");
+            Assert.Equal(4, porCantidad.Rows.Count);
+            Assert.Equal(4m, porCantidad.Rows[0]["RESULTADO"]);
         }
 
         [Fact]
