@@ -467,9 +467,9 @@ namespace DevClient.LogicaDatos
                     sql += "             ELSE rtrim(ltrim(ar.descripcion))  ";
                     sql += "             END descripcionart ";
                     sql += "             ,ar.valor_pos ";
-                    // In this query the bonus is always multiplied by valor_pos, whatever the
-                    // office check decided for the quantity.
-                    sql += "             ,(( CONVERT(INT,SUBSTRING(dt.Observacion_det,CHARINDEX('+',dt.Observacion_det)+1,LEN(dt.Observacion_det)-CHARINDEX('+',dt.Observacion_det)) ) )*ar.valor_pos) bonificacion ";
+                    // In this query the bonus is multiplied by valor_pos only when the office
+                    // check also scales the quantity.
+                    sql += "             ,(( CONVERT(INT,SUBSTRING(dt.Observacion_det,CHARINDEX('+',dt.Observacion_det)+1,LEN(dt.Observacion_det)-CHARINDEX('+',dt.Observacion_det)) ) )" + valor_pos + ") bonificacion ";
                     sql += "             ,umb.abreviatura um,ump.abreviatura ump ,ar.pvp,ISNULL(cb.codigo_barra,'') codigo_barra ";
                     sql += " FROM dbo.tbl_maestrofact mf WITH(NOLOCK) ";
                     sql += " INNER JOIN dbo.tbl_detallefact dt (nolock) ON ";
@@ -511,7 +511,7 @@ namespace DevClient.LogicaDatos
                         sql += "             ELSE rtrim(ltrim(ar.descripcion))  ";
                         sql += "             END descripcionart ";
                         sql += "             ,ar.valor_pos ";
-                        sql += "             ,(( CONVERT(INT,SUBSTRING(dt.Observacion_det,CHARINDEX('+',dt.Observacion_det)+1,LEN(dt.Observacion_det)-CHARINDEX('+',dt.Observacion_det)) ) )*ar.valor_pos) bonificacion ";
+                        sql += "             ,(( CONVERT(INT,SUBSTRING(dt.Observacion_det,CHARINDEX('+',dt.Observacion_det)+1,LEN(dt.Observacion_det)-CHARINDEX('+',dt.Observacion_det)) ) )" + valor_pos + ") bonificacion ";
                         sql += "             ,umb.abreviatura um,ump.abreviatura ump ,ar.pvp,ISNULL(cb.codigo_barra,'') codigo_barra ";
                         sql += " FROM EasyGestionHistorico.dbo.tbl_maestrofact_1 mf WITH(NOLOCK) ";
                         sql += " INNER JOIN EasyGestionHistorico.dbo.tbl_detallefact_1 dt (nolock) ON ";
