@@ -122,8 +122,7 @@ namespace ValmeNia.Convenios.logicadatos
 
 		/// <summary>
 		/// Balance per company line is authorized plus overdraft minus used. For example, 1000 +
-		/// 200 - 300 = 900. The table is not cleared first, so rows add to those from earlier
-		/// calls.
+		/// 200 - 300 = 900. The table is cleared first, so rows from earlier calls are dropped.
 		/// </summary>
 		public DataSet obten_Miembros(string Codigo,string tipo)
 		{
@@ -135,6 +134,7 @@ namespace ValmeNia.Convenios.logicadatos
 				base.ComandoSelect=base.CrearComando(Sql,CommandType.Text);
 				AgregarParametro(base.ComandoSelect,"@tipo",tipo);
 				AgregarParametro(base.ComandoSelect,"@codigo",Codigo);
+				ds.Tables["tbl_miembros"].Clear();
 				base.Recuperar((DataTable)ds.Tables["tbl_miembros"]);
 				return ds;
 			}
@@ -174,6 +174,7 @@ namespace ValmeNia.Convenios.logicadatos
 				AgregarParametro(base.ComandoSelect,"@tipo",tipo);
 				AgregarParametro(base.ComandoSelect,"@codigo",Codigo);
 				AgregarParametro(base.ComandoSelect,"@nombre",nombre);
+				ds.Tables["tbl_grupos"].Clear();
 				base.Recuperar((DataTable)ds.Tables["tbl_grupos"]);
 				return ds;
 			}
@@ -455,7 +456,7 @@ namespace ValmeNia.Convenios.logicadatos
 			
 			try
 			{
-				string Sql="begin tran insert into tbl_autorizaciones values ('"+NumAut+"',"+
+				string Sql="set xact_abort on begin tran insert into tbl_autorizaciones values ('"+NumAut+"',"+
 					"@tipoId,@numeroId,'"+fecha.ToString("yyyy/MM/dd HH:mm:ss")+"',@usuario,'"+monto.ToString().Replace(",",".")+"',"+
 					"@referencia,'"+fechaAp.ToString("yyyy/MM/dd HH:mm:ss")+"',"+
 					"@estado,@bodega,@solicitante); update tbl_clientes set saldo_actual="+usado.ToString().Replace(",",".")+" where id_cliente= @idCliente; "+
@@ -498,7 +499,7 @@ namespace ValmeNia.Convenios.logicadatos
 		{//el siguiente metodo no actualiza en grupos.
 			try
 			{
-				string Sql=" begin tran insert into tbl_autorizaciones values ('"+NumAut+"',"+
+				string Sql=" set xact_abort on begin tran insert into tbl_autorizaciones values ('"+NumAut+"',"+
 					"@tipoId,@numeroId,'"+fecha.ToString("yyyy/MM/dd HH:mm:ss")+"',@usuario,'"+monto.ToString().Replace(",",".")+"',"+
 					"@referencia,'"+fechaAp.ToString("yyyy/MM/dd HH:mm:ss")+"',"+
 					"@estado,@bodega,@solicitante); select top 500 * from tbl_autorizaciones; update tbl_clientes set saldo_actual="+usado.ToString().Replace(",",".")+" where id_cliente= @idCliente; "+
@@ -564,9 +565,8 @@ namespace ValmeNia.Convenios.logicadatos
 		{
 			try
 			{
-				// fecha is joined using its default string form here, unlike the fixed format in
-				// the sibling updates.
-				string Sql="update tbl_clientes_cupos_totales set monto_utilizado_relacionado="+monto.ToString().Replace(",",".")+", fechaactualizacion='"+fecha+"' where id_cliente= @codclient ";
+				// fecha is joined using the same fixed format as the sibling updates.
+				string Sql="update tbl_clientes_cupos_totales set monto_utilizado_relacionado="+monto.ToString().Replace(",",".")+", fechaactualizacion='"+fecha.ToString("yyyy/MM/dd HH:mm:ss")+"' where id_cliente= @codclient ";
 				
 				base.ComandoUpdate=base.CrearComando(Sql,CommandType.Text);
 				AgregarParametro(base.ComandoUpdate,"@codclient",codclient);
@@ -651,13 +651,13 @@ namespace ValmeNia.Convenios.logicadatos
 			try
 			{
 				if(!estado.Equals("Todos")&&!bodega.Equals("Tod"))
-				{Sql="SELECT a.numero_autorizacion Num, a.tipo_idcliente TipoId, a.numero_idcliente 'Numero Id', c.nombre_razon 'Nombre/Razon', a.valor Monto, a.estado Estado, a.referencia Referencia, a.fecha_ingreso 'Fecha de Ingreso', b.nombre 'Bodega', a.fecha_aplicacion 'Fecha de Aplicacion', a.solicitante Solicitante FROM  tbl_autorizaciones AS a INNER JOIN  tbl_clientes AS c ON a.tipo_idcliente = c.tipo_idcliente AND a.numero_idcliente = c.numero_idcliente INNER JOIN tbl_bodegas AS b ON a.bodega = b.idbodega WHERE  (a.estado = @estado) AND (a.fecha_ingreso BETWEEN '"+fechini.ToShortDateString()+"' AND '"+fechfin.ToShortDateString()+"') AND (b.idbodega = @bodega)order by numero_autorizacion";}
+				{Sql="SELECT a.numero_autorizacion Num, a.tipo_idcliente TipoId, a.numero_idcliente 'Numero Id', c.nombre_razon 'Nombre/Razon', a.valor Monto, a.estado Estado, a.referencia Referencia, a.fecha_ingreso 'Fecha de Ingreso', b.nombre 'Bodega', a.fecha_aplicacion 'Fecha de Aplicacion', a.solicitante Solicitante FROM  tbl_autorizaciones AS a INNER JOIN  tbl_clientes AS c ON a.tipo_idcliente = c.tipo_idcliente AND a.numero_idcliente = c.numero_idcliente INNER JOIN tbl_bodegas AS b ON a.bodega = b.idbodega WHERE  (a.estado = @estado) AND (a.fecha_ingreso >= '"+fechini.ToString("yyyyMMdd")+"' AND a.fecha_ingreso < '"+fechfin.Date.AddDays(1).ToString("yyyyMMdd")+"') AND (b.idbodega = @bodega)order by numero_autorizacion";}
 				else if(!estado.Equals("Todos")&&bodega.Equals("Tod"))
-				{Sql="SELECT a.numero_autorizacion Num, a.tipo_idcliente TipoId, a.numero_idcliente 'Numero Id', c.nombre_razon 'Nombre/Razon', a.valor Monto, a.estado Estado, a.referencia Referencia, a.fecha_ingreso 'Fecha de Ingreso', b.nombre 'Bodega', a.fecha_aplicacion 'Fecha de Aplicacion', a.solicitante Solicitante FROM  tbl_autorizaciones AS a INNER JOIN  tbl_clientes AS c ON a.tipo_idcliente = c.tipo_idcliente AND a.numero_idcliente = c.numero_idcliente INNER JOIN tbl_bodegas AS b ON a.bodega = b.idbodega WHERE  (a.estado = @estado) AND (a.fecha_ingreso BETWEEN '"+fechini.ToShortDateString()+"' AND '"+fechfin.ToShortDateString()+"') order by numero_autorizacion";}
+				{Sql="SELECT a.numero_autorizacion Num, a.tipo_idcliente TipoId, a.numero_idcliente 'Numero Id', c.nombre_razon 'Nombre/Razon', a.valor Monto, a.estado Estado, a.referencia Referencia, a.fecha_ingreso 'Fecha de Ingreso', b.nombre 'Bodega', a.fecha_aplicacion 'Fecha de Aplicacion', a.solicitante Solicitante FROM  tbl_autorizaciones AS a INNER JOIN  tbl_clientes AS c ON a.tipo_idcliente = c.tipo_idcliente AND a.numero_idcliente = c.numero_idcliente INNER JOIN tbl_bodegas AS b ON a.bodega = b.idbodega WHERE  (a.estado = @estado) AND (a.fecha_ingreso >= '"+fechini.ToString("yyyyMMdd")+"' AND a.fecha_ingreso < '"+fechfin.Date.AddDays(1).ToString("yyyyMMdd")+"') order by numero_autorizacion";}
 				else if(estado.Equals("Todos")&&!bodega.Equals("Tod"))
-				{Sql="SELECT a.numero_autorizacion Num, a.tipo_idcliente TipoId, a.numero_idcliente 'Numero Id', c.nombre_razon 'Nombre/Razon', a.valor Monto, a.estado Estado, a.referencia Referencia, a.fecha_ingreso 'Fecha de Ingreso', b.nombre 'Bodega', a.fecha_aplicacion 'Fecha de Aplicacion', a.solicitante Solicitante FROM  tbl_autorizaciones AS a INNER JOIN  tbl_clientes AS c ON a.tipo_idcliente = c.tipo_idcliente AND a.numero_idcliente = c.numero_idcliente INNER JOIN tbl_bodegas AS b ON a.bodega = b.idbodega WHERE  (a.fecha_ingreso BETWEEN '"+fechini.ToShortDateString()+"' AND '"+fechfin.ToShortDateString()+"') AND (b.idbodega = @bodega)order by numero_autorizacion";}
+				{Sql="SELECT a.numero_autorizacion Num, a.tipo_idcliente TipoId, a.numero_idcliente 'Numero Id', c.nombre_razon 'Nombre/Razon', a.valor Monto, a.estado Estado, a.referencia Referencia, a.fecha_ingreso 'Fecha de Ingreso', b.nombre 'Bodega', a.fecha_aplicacion 'Fecha de Aplicacion', a.solicitante Solicitante FROM  tbl_autorizaciones AS a INNER JOIN  tbl_clientes AS c ON a.tipo_idcliente = c.tipo_idcliente AND a.numero_idcliente = c.numero_idcliente INNER JOIN tbl_bodegas AS b ON a.bodega = b.idbodega WHERE  (a.fecha_ingreso >= '"+fechini.ToString("yyyyMMdd")+"' AND a.fecha_ingreso < '"+fechfin.Date.AddDays(1).ToString("yyyyMMdd")+"') AND (b.idbodega = @bodega)order by numero_autorizacion";}
 				else if (estado.Equals("Todos")&&bodega.Equals("Tod"))
-				{Sql="SELECT a.numero_autorizacion Num, a.tipo_idcliente TipoId, a.numero_idcliente 'Numero Id', c.nombre_razon 'Nombre/Razon', a.valor Monto, a.estado Estado, a.referencia Referencia, a.fecha_ingreso 'Fecha de Ingreso', b.nombre 'Bodega', a.fecha_aplicacion 'Fecha de Aplicacion', a.solicitante Solicitante FROM  tbl_autorizaciones AS a INNER JOIN  tbl_clientes AS c ON a.tipo_idcliente = c.tipo_idcliente AND a.numero_idcliente = c.numero_idcliente INNER JOIN tbl_bodegas AS b ON a.bodega = b.idbodega WHERE  (a.fecha_ingreso BETWEEN '"+fechini.ToShortDateString()+"' AND '"+fechfin.ToShortDateString()+"') order by numero_autorizacion";}
+				{Sql="SELECT a.numero_autorizacion Num, a.tipo_idcliente TipoId, a.numero_idcliente 'Numero Id', c.nombre_razon 'Nombre/Razon', a.valor Monto, a.estado Estado, a.referencia Referencia, a.fecha_ingreso 'Fecha de Ingreso', b.nombre 'Bodega', a.fecha_aplicacion 'Fecha de Aplicacion', a.solicitante Solicitante FROM  tbl_autorizaciones AS a INNER JOIN  tbl_clientes AS c ON a.tipo_idcliente = c.tipo_idcliente AND a.numero_idcliente = c.numero_idcliente INNER JOIN tbl_bodegas AS b ON a.bodega = b.idbodega WHERE  (a.fecha_ingreso >= '"+fechini.ToString("yyyyMMdd")+"' AND a.fecha_ingreso < '"+fechfin.Date.AddDays(1).ToString("yyyyMMdd")+"') order by numero_autorizacion";}
 				base.ComandoSelect=base.CrearComando(Sql,CommandType.Text);
 				AgregarParametro(base.ComandoSelect,"@estado",estado);
 				AgregarParametro(base.ComandoSelect,"@bodega",bodega);
@@ -739,13 +739,13 @@ namespace ValmeNia.Convenios.logicadatos
 		}
 		/// <summary>
 		/// Applies the authorized amount to the total-limit rows of all members of the group. fecha
-		/// is joined using its default string form.
+		/// is joined as yyyy/MM/dd HH:mm:ss text.
 		/// </summary>
 		public string update_montoCuposTotales(string tipo,string codclient,string monto,DateTime fecha)
 		{
 			try
 			{
-				string Sql="update tbl_clientes_cupos_totales set monto_autorizado=@monto, fechaactualizacion='"+fecha+"' where id_cliente in(select id_cliente from tbl_clientes where tipo_idgrupo=@tipo and numeroid_grupo=@codclient)";
+				string Sql="update tbl_clientes_cupos_totales set monto_autorizado=@monto, fechaactualizacion='"+fecha.ToString("yyyy/MM/dd HH:mm:ss")+"' where id_cliente in(select id_cliente from tbl_clientes where tipo_idgrupo=@tipo and numeroid_grupo=@codclient)";
 				
 				base.ComandoUpdate=base.CrearComando(Sql,CommandType.Text);
 				AgregarParametro(base.ComandoUpdate,"@monto",monto.ToString().Replace(",","."));
@@ -763,7 +763,7 @@ namespace ValmeNia.Convenios.logicadatos
 		{
 			try
 			{
-				string Sql="update tbl_clientes_cupos_compania set monto_autorizado=@monto, fechaactualizacion='"+fecha+"' where id_cliente in(select id_cliente from tbl_clientes where tipo_idgrupo=@tipo and numeroid_grupo=@codclient)";
+				string Sql="update tbl_clientes_cupos_compania set monto_autorizado=@monto, fechaactualizacion='"+fecha.ToString("yyyy/MM/dd HH:mm:ss")+"' where id_cliente in(select id_cliente from tbl_clientes where tipo_idgrupo=@tipo and numeroid_grupo=@codclient)";
 				
 				base.ComandoUpdate=base.CrearComando(Sql,CommandType.Text);
 				AgregarParametro(base.ComandoUpdate,"@monto",monto.Replace(",","."));
@@ -784,7 +784,7 @@ namespace ValmeNia.Convenios.logicadatos
 		{
 			try
 			{
-				string Sql="insert into tbl_esquema_pago values (@tipoId,@numId,@dias,@tipoPago,'"+Porcent+"',@cod,1)";
+				string Sql="insert into tbl_esquema_pago values (@tipoId,@numId,@dias,@tipoPago,'"+Porcent.ToString().Replace(",",".")+"',@cod,1)";
 				base.ComandoInsert=base.CrearComando(Sql,CommandType.Text);
 				AgregarParametro(base.ComandoInsert,"@tipoId",tipoId);
 				AgregarParametro(base.ComandoInsert,"@numId",NumID);
@@ -803,7 +803,7 @@ namespace ValmeNia.Convenios.logicadatos
 		{
 			try
 			{
-				string Sql="update tbl_esquema_pago set dias=@dias,forma_pago=@tipoPago,porcentaje='"+Porcent+"',tipo_aplicacion=@cod where id_esquema=@numesq and tipo_idcliente=@tipoId and numero_idcliente=@numId";
+				string Sql="update tbl_esquema_pago set dias=@dias,forma_pago=@tipoPago,porcentaje='"+Porcent.ToString().Replace(",",".")+"',tipo_aplicacion=@cod where id_esquema=@numesq and tipo_idcliente=@tipoId and numero_idcliente=@numId";
 				base.ComandoUpdate=base.CrearComando(Sql,CommandType.Text);
 				AgregarParametro(base.ComandoUpdate,"@dias",dias);
 				AgregarParametro(base.ComandoUpdate,"@tipoPago",tipoPago);
