@@ -680,7 +680,7 @@ namespace ValmeNia.Convenios.logicadatos
 			
 			try
 			{
-				string Sql="update tbl_autorizaciones set estado='ANULADA', fecha_aplicacion='"+fecha.ToString("yyyy/MM/dd HH:mm:ss")+"' where numero_autorizacion= @numero and tipo_idcliente=@tipoId and numero_idcliente=@numId and bodega in (select idbodega from tbl_bodegas where Oficina=@bodega)";
+				string Sql="update tbl_autorizaciones set estado='ANULADA', fecha_aplicacion='"+fecha.ToString("yyyy/MM/dd HH:mm:ss")+"' where numero_autorizacion= @numero and tipo_idcliente=@tipoId and numero_idcliente=@numId and estado<>'ANULADA' and bodega in (select idbodega from tbl_bodegas where Oficina=@bodega)";
 				base.ComandoUpdate=base.CrearComando(Sql,CommandType.Text);
 				AgregarParametro(base.ComandoUpdate,"@numero",numero);
 				AgregarParametro(base.ComandoUpdate,"@tipoId",tipoID);

@@ -420,9 +420,13 @@ namespace Valmenia.Covenios.logicanegocios
 			string[] result = new string[12];
 			string res, res1, res2, res3;
 			DateTime fecha = DateTime.Now;
-			// The authorization is cancelled first, and used credit is restored afterwards; the
-			// return value reflects only the cancellation.
+			// The authorization is cancelled first, and used credit is restored afterwards only
+			// when the cancellation succeeds; the return value reflects only the cancellation.
 			res = this.objLD.anulaAutor(numero, fecha, tipoId, NumId, bodega);
+			if (res != "1")
+			{
+				return res;
+			}
 
 			this.ds = this.objLD.obten_Cliente(NumId, tipoId);
 			DataTable dt = this.ds.Tables["tbl_cliente"];

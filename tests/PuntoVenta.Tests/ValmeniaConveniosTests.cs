@@ -94,6 +94,9 @@ namespace PuntoVenta.Tests
             Assert.Equal(400m, Convert.ToDecimal(Fila("SELECT monto_utilizado FROM tbl_clientes_cupos_totales WHERE id_cliente=7002")[0]));
             Assert.Equal(0m, Convert.ToDecimal(Fila("SELECT monto_utilizado_relacionado FROM tbl_clientes_cupos_totales WHERE id_cliente=7001")[0]));
             Assert.Equal(numero, ln.obtenStrucAuto(numero).Rows[0]["numero_autorizacion"].ToString());
+
+            Assert.Equal("0", ln.AnularAutorizacion(numero, "C", Miembro, "100", "T07"));
+            Assert.Equal(400m, Convert.ToDecimal(Fila("SELECT monto_utilizado FROM tbl_clientes_cupos_totales WHERE id_cliente=7002")[0]));
         }
 
         [Fact]
