@@ -183,6 +183,7 @@ namespace Farma_Convenio
                     for (i = 0; i < dtCodigosArtGrid.Rows.Count; i++)
                     {
                         dtNivelesArticulos.DefaultView.RowFilter = "cod_nivel_segmento =" + dtCodigosArtGrid.Rows[i]["codigo"].ToString();
+                        codigoProducto = dtCodigosArtGrid.Rows[i]["codarticulo"].ToString();
                         if (dtNivelesArticulos.DefaultView.ToTable().Rows.Count == 0)
                         {
                             convenio.strRespuesta = "ERROR";
@@ -191,7 +192,10 @@ namespace Farma_Convenio
                     }
                     if (dtArtconvenio == null || dtArtconvenio.Rows.Count == 0)
                     {
-                        convenio.strRespuesta = "OK";
+                        if (convenio.dtArticulosError.Rows.Count == 0)
+                        {
+                            convenio.strRespuesta = "OK";
+                        }
                         return convenio;
                     }
                     else {
