@@ -112,6 +112,38 @@ namespace PuntoVenta.Tests
         }
 
         [Fact]
+        public void Medianet_SinCaducidadEnElTrack1TomaLaTarjetaDelTrack2()
+        {
+            const string Easy = "EasyGestionEmpresarial";
+            BaseDatos.Ejecutar(Easy, "DELETE FROM DF_PARAMETROSCOMPANIA WHERE oficina = 'T26'");
+            BaseDatos.Ejecutar(Easy, "INSERT INTO DF_PARAMETROSCOMPANIA (Compania, oficina, mid, fecha_vigencia, ipservidor, puerto, timeout, grabalogtransaccion, grabalogmsg) "
+                + "VALUES ('002', 'T26', 'MID26', @p0, '127.0.0.1', 8071, 5000, 0, 0)", DateTime.Now.AddYears(1));
+            BaseDatos.Ejecutar(Easy, "DELETE FROM DF_PARAMETROSCAJA WHERE oficina = 'T26'");
+            BaseDatos.Ejecutar(Easy, "INSERT INTO DF_PARAMETROSCAJA (oficina, caja, tid) VALUES ('T26', '007', 'TID26007')");
+            BaseDatos.Ejecutar(Easy, "DELETE FROM md_TRAMAS WHERE terminal = 'TID26007'");
+            CultureInfo cultura = Thread.CurrentThread.CurrentCulture, culturaUI = Thread.CurrentThread.CurrentUICulture;
+            Thread.CurrentThread.CurrentCulture = Thread.CurrentThread.CurrentUICulture = Program.Cultura();
+            try
+            {
+                // Track 1 read without its expiry: the card's number and expiry are taken from track 2.
+                FormasPago.Clases.Medianet pago = new FormasPago.Clases.Medianet("LOCAL", null, "T26", "7");
+                Assert.True(pago.ProcesarTarjeta("00", 0, ";4111111111111111=29121010000?", "B4111111111111111^PEREZ/JUAN^", "123", 12.50m, 1.34m, 11.16m, 0m), pago.msg_error);
+                Assert.Equal("4111111111111111", pago.dtrespuesta.Rows[0]["numero_tarjeta"]);
+                Assert.Equal("29/12", pago.dtrespuesta.Rows[0]["fecha_caducidad"]);
+
+                // No track 1 at all: the same from track 2.
+                FormasPago.Clases.Medianet sinTrack1 = new FormasPago.Clases.Medianet("LOCAL", null, "T26", "7");
+                Assert.True(sinTrack1.ProcesarTarjeta("00", 0, ";4111111111111111=29121010000?", "", "123", 3.00m, 0.32m, 2.68m, 0m), sinTrack1.msg_error);
+                Assert.Equal("4111111111111111", sinTrack1.dtrespuesta.Rows[0]["numero_tarjeta"]);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = cultura;
+                Thread.CurrentThread.CurrentUICulture = culturaUI;
+            }
+        }
+
+        [Fact]
         public void Matriz_ElCupoEnEfectivoSePideSoloSiLaMatrizRespondeAlPing()
         {
             const string Easy = "EasyGestionEmpresarial", Facturas = "EasyFacturas_Data";

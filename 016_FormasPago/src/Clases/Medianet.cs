@@ -380,7 +380,8 @@ namespace FormasPago.Clases
                 {
                     flag = true;
                     fecha_caducidad = "";
-                    for (int i = 1; i < track22.Length; ++i)//desde 1 por que en 0 siempre viene %
+                    numero_tarjeta = "";
+                    for (int i = 0; i < track22.Length; ++i)//desde 0 por que el track2 ya viene sin centinela
                     {
                         if (valores.Contains(track22[i]))
                         {
@@ -425,6 +426,7 @@ namespace FormasPago.Clases
 
         public string DevolverTramas(string cadena)
         {
+            if (cadena.Length == 0) return "";
             string auxString = cadena[0].ToString();
             string masterCardString = "";
             bool flag = true;
@@ -445,6 +447,7 @@ namespace FormasPago.Clases
                     nombrecliente += cadena[i];
                 }
             }
+            if (nombrecliente.Length < 2) return "";
             nombre_cliente = nombrecliente.Substring(1, nombrecliente.Length - 2);
             return auxString + "^" + nombrecliente.Substring(1, nombrecliente.Length - 2) + "^" + masterCardString;
            
