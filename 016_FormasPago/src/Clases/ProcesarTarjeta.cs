@@ -268,7 +268,7 @@ namespace FormasPago.Clases
                                     ptp = ptp.Replace('/', '_');
                                     ptp = ptp.Replace(':', '_');
                                     ptp = "C:\\" + ptp + ".txt";
-                                    File.WriteAllText(ptp, "No guardo trama de envio " + envio);
+                                    File.WriteAllText(ptp, "No guardo trama de envio " + numero_auditoria.ToString().PadLeft(6, '0'));
                                 }
                                 string nombrerespuesta = archivorespuesta;
                                 Thread.Sleep(200);
@@ -350,7 +350,7 @@ namespace FormasPago.Clases
                                             ptp = ptp.Replace('/', '_');
                                             ptp = ptp.Replace(':', '_');
                                             ptp = "C:\\" + ptp + ".txt";
-                                            File.WriteAllText(ptp, "No guardo trama de respuesta " + texto);
+                                            File.WriteAllText(ptp, "No guardo trama de respuesta " + numero_auditoria.ToString().PadLeft(6, '0'));
                                         }
                                         File.WriteAllText(archivorespuesta, "*".PadRight(501, ' '));
                                         j = 61;
