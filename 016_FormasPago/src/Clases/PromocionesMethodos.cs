@@ -209,20 +209,21 @@ namespace FormasPago.Clases
                     {
                         codigoPromocionesCuponClubes = obtenerPromocionesDisponiblesClubes(cedulaCliente, codigoPromocionesCuponClubes
                             , dtPromocionesCupon, dtPV_PAR_PromocionesClubes, dtPV_Clubes, dtPV_ClubesClientes);
+                        DataTable dtPromocionesCuponClubes = dtPromocionesCupon.Clone();
                         if (codigoPromocionesCuponClubes != "")
                         {
                             // The ids go into the IN list without quotes, so IDPROMOCIONES must be
                             // numeric. Example: "4,9" gives "IDPROMOCIONES in(4,9)".
                             dtPromocionesCupon.DefaultView.RowFilter = "IDPROMOCIONES in(" + codigoPromocionesCuponClubes + ")";
-                            dtPromocionesCupon = dtPromocionesCupon.DefaultView.ToTable().Copy();
+                            dtPromocionesCuponClubes = dtPromocionesCupon.DefaultView.ToTable().Copy();
                         }
                         else
                         {
-                            dtPromocionesCupon.Rows.Clear();
+                            dtPromocionesCuponClubes.Rows.Clear();
                         }
-                        for (i = 0; i < dtPromocionesCupon.Rows.Count; i++)
+                        for (i = 0; i < dtPromocionesCuponClubes.Rows.Count; i++)
                         {
-                            dtPromocionesCumplidas.ImportRow(dtPromocionesCupon.Rows[i]);
+                            dtPromocionesCumplidas.ImportRow(dtPromocionesCuponClubes.Rows[i]);
                         }
                         for (i = 0; i < dtPromocionesCumplidas.Rows.Count; i++)
                         {
@@ -263,9 +264,8 @@ namespace FormasPago.Clases
                         {
                             if (codigoPromocionesCupon == "") codigoPromocionesCupon = dtAux1.Rows[i]["idPromociones"].ToString(); else codigoPromocionesCupon = codigoPromocionesCupon + "," + dtAux1.Rows[i]["idPromociones"].ToString();
                         }
-                        // Rebuilds the list, keeping only ids that have no row in dtAux2. If any
-                        // other customer is listed for a promotion, the id is dropped even when
-                        // this customer is listed too.
+                        // Rebuilds the list, keeping only ids that have no row in dtAux2 or that
+                        // list this customer in dtAux1.
                         if (codigoPromocionesCupon != "")
                         {
                             string[] arrPromociones = codigoPromocionesCupon.Split(',');
@@ -274,7 +274,7 @@ namespace FormasPago.Clases
                             {
                                 dtAux2.DefaultView.RowFilter = "idpromociones=" + arrPromociones[i];
                                 DataTable dtClientePromocion = dtAux2.DefaultView.ToTable().Copy();
-                                if (dtClientePromocion.Rows.Count == 0)
+                                if (dtClientePromocion.Rows.Count == 0 || dtAux1.Select("idpromociones=" + arrPromociones[i]).Length > 0)
                                 {
                                     if (codigoPromocionesCupon == "")
                                         codigoPromocionesCupon = arrPromociones[i];
@@ -313,7 +313,7 @@ namespace FormasPago.Clases
                             // Tables added in the club branch above are skipped here. Adding the
                             // same table name twice to a DataSet throws.
                             if (!dsPremiosCliente.Tables.Contains("PROMOCION_" + dtPromocionesCumplidas.Rows[i]["IDPROMOCIONES"].ToString()))
-                                dsPremiosCliente.Tables.Add(dsPremios.Tables["PROMOCION_" + dtPromocionesCumplidas.Rows[i]["IDPROMOCIONES"].ToString()].Copy());
+                                dsPremiosCliente.Tables.Add(dsPremios1.Tables["PROMOCION_" + dtPromocionesCumplidas.Rows[i]["IDPROMOCIONES"].ToString()].Copy());
                         }
                         dsPremios = dsPremiosCliente.Copy();
                     }
@@ -600,8 +600,7 @@ namespace FormasPago.Clases
             DataTable dtPromocionesRequisitos1;
             bool exis = false;
             DataRow drAux;
-            // Copy taken before any filtering. Its first row decides the UNICA_PROMOCION behaviour
-            // for every answer in the loop.
+            // Copy taken before any filtering.
             DataTable dtPromocionesRequisitoPrimero = dtArticulosCupon.Copy();
 
             DialogResult dlgYesNo = DialogResult.Yes;
@@ -631,14 +630,19 @@ namespace FormasPago.Clases
                             // On a "yes" for a unique promotion, the tables are narrowed to that
                             // single promotion. Because the parameters are rebound to new copies,
                             // the caller's tables keep all their rows.
-                            if (dtPromocionesRequisitoPrimero.Rows[0]["UNICA_PROMOCION"].ToString() == "S")
+                            if (dtArticulosCupon.Rows[i]["UNICA_PROMOCION"].ToString() == "S")
                             {
                                 dlgYesNo = DialogResult.Yes;
                                 if (dlgYesNo == DialogResult.Yes)
                                 {
-                                    dtArticulosCupon.DefaultView.RowFilter = "IDPROMOCIONES IN(" + dtPromocionesRequisitoPrimero.Rows[0]["IDPROMOCIONES"].ToString() + ")";
+                                    string idPromocionUnica = dtArticulosCupon.Rows[i]["IDPROMOCIONES"].ToString();
+                                    // i is moved to the position of the current row in the narrowed table.
+                                    int filaActual = i;
+                                    for (j = 0; j < filaActual; j++)
+                                        if (dtArticulosCupon.Rows[j]["IDPROMOCIONES"].ToString() != idPromocionUnica) i--;
+                                    dtArticulosCupon.DefaultView.RowFilter = "IDPROMOCIONES IN(" + idPromocionUnica + ")";
                                     dtArticulosCupon = dtArticulosCupon.DefaultView.ToTable().Copy();
-                                    dtPremiosAux.DefaultView.RowFilter = "IDPROMOCIONES IN(" + dtPromocionesRequisitoPrimero.Rows[0]["IDPROMOCIONES"].ToString() + ")";
+                                    dtPremiosAux.DefaultView.RowFilter = "IDPROMOCIONES IN(" + idPromocionUnica + ")";
                                     dtPremiosAux = dtPremiosAux.DefaultView.ToTable().Copy();
                                 }
                                 else
@@ -685,9 +689,13 @@ namespace FormasPago.Clases
                     dtArticulosCupon.DefaultView.RowFilter = "IDPROMOCIONES IN(" + idpremiosCupon + ")";
                     dtPremiosCuponAux = dtArticulosCupon.DefaultView.ToTable().Copy();
                 }
-                // From here on the local dtArticulosCupon is a new table (dtAux2 plus the coupon
-                // rows). Rows added below are not seen by the caller's table.
-                dtArticulosCupon = dtAux2.Copy();
+                // From here on dtArticulosCupon holds the rows of dtAux2 plus the coupon rows.
+                DataTable dtFilasAux2 = dtAux2.Copy();
+                dtArticulosCupon.Rows.Clear();
+                for (i = 0; i < dtFilasAux2.Rows.Count; i++)
+                {
+                    dtArticulosCupon.ImportRow(dtFilasAux2.Rows[i]);
+                }
                 if (dtPremiosCuponAux.Rows.Count > 0)
                 {
                     for (i = 0; i < dtPremiosCuponAux.Rows.Count; i++)
