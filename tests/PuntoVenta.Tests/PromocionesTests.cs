@@ -43,6 +43,37 @@ namespace PuntoVenta.Tests
         }
 
         [Fact]
+        public void VerificarClientePromociones_PromocionDeVariosClientes_YDeClubConOtraDeCliente()
+        {
+            // Promotion 7 lists Persona and Cliente: each of them takes part.
+            DataSet promociones = Promociones(Tabla("PV_PROMOCION_CLIENTE", "IDPROMOCIONES,Numero_idCliente", 7, Persona, 7, Cliente));
+            DataTable cumplidas;
+            Assert.True(Verificar(promociones, 7, "N", Persona, out cumplidas));
+            Assert.Equal(7, Assert.Single(cumplidas.Select())["IDPROMOCIONES"]);
+            Assert.True(Verificar(promociones, 7, "N", Cliente, out cumplidas));
+            Assert.Equal(7, Assert.Single(cumplidas.Select())["IDPROMOCIONES"]);
+
+            // Club promotion 4 and Persona's promotion 7 met in the same sale: Persona keeps both, with their prizes.
+            promociones = Promociones(
+                Tabla("PV_PROMOCION_CLIENTE", "IDPROMOCIONES,Numero_idCliente", 7, Persona),
+                Tabla("PV_PAR_PromocionesClubes", "idpromociones,pcl_codigo_club", 4, 3),
+                Tabla("PV_ClubesClientes", "pcl_codigo_club,pcc_tipo_cliente,pcc_codigo_cliente,pcc_ruc_cliente", 3, "C", Persona, ""));
+            object metodos = Activator.CreateInstance(Tipo("FormasPago.Clases.PromocionesMethodos"), "LOCAL", null, promociones);
+            DataSet premios = new DataSet();
+            premios.Tables.Add("PROMOCION_4");
+            premios.Tables.Add("PROMOCION_7");
+            Poner(metodos, "DsPremios", premios);
+            Poner(metodos, "DtPromocionesCumplidas", Tabla("PROMOCIONES", "IDPROMOCIONES,TODOS_CLIENTES,pro_valida_campo_bdd,pro_valida_codigo_barra",
+                4, "N", "N", "C", 7, "N", "N", "N"));
+            Poner(metodos, "esTarjetaDescuento", true);
+            Assert.True((bool)Llamar(metodos, "verificarClientePromociones", Persona));
+            cumplidas = (DataTable)Leer(metodos, "DtPromocionesCumplidas");
+            Assert.Equal(new[] { 4, 7 }, cumplidas.Select().Select(f => (int)f["IDPROMOCIONES"]).OrderBy(id => id));
+            DataSet premiosCliente = (DataSet)Leer(metodos, "DsPremios");
+            Assert.True(premiosCliente.Tables.Contains("PROMOCION_4") && premiosCliente.Tables.Contains("PROMOCION_7"));
+        }
+
+        [Fact]
         public void ObtenerArticulosAplicarDescuento_LosArticulosDeLaPromocionQueSeVenden()
         {
             // Promotion 5, by article (P), lists DL02 and an article not sold; DL01 is another promotion's. The sale has both.
@@ -85,6 +116,34 @@ namespace PuntoVenta.Tests
                 Assert.Equal("S", detalle.Rows[0].Cells["tieneProm"].Value);
                 Assert.Equal(15m, Convert.ToDecimal(detalle.Rows[1].Cells["vDescuento"].Value));
                 Assert.Equal("N", detalle.Rows[1].Cells["tieneProm"].Value);
+            }
+        }
+
+        [Fact]
+        public void DistDescuentosPromociones_PoliticaU_LineasSinSaldo_ElTotalPromocionalEsLaSumaDeLasLineas()
+        {
+            // Promotion 8 on the promotional PVP: 10% off DL02 (22.40 with its VAT) and DL01 (15.00).
+            BaseDatos.FilaEn("EasyGestionEmpresarial", "PV_PROMOCIONES", "IDPROMOCIONES", 8, "Politica_Global", "U");
+            DataTable participantes = Tabla("PV_PROMOCIONES_ARTICULOS", "CODIGO,par_cantidad_descuento,par_porcentaje_asume,par_asume_total",
+                "DL02", 10m, 0, "N", "DL01", 10m, 0, "N");
+            DataGridView detalle;
+            using (DialogosFormasPagoTests.Pago(out detalle))
+            {
+                // Lines with no balance yet: the discount is taken from their value at PVP.
+                foreach (DataGridViewRow linea in detalle.Rows)
+                    linea.Cells["vDescuento"].Value = null;
+                // The distribution that policy U runs, on the promotional PVP.
+                object distribucion = Activator.CreateInstance(Tipo("FormasPago.Clases.clsDistrDescuentos"));
+                Poner(distribucion, "LogicaNegocios", "LOCAL");
+                Poner(distribucion, "dsTablasPromociones", Promociones());
+                distribucion.GetType().GetMethod("distDescuentosPromociones", new[] { typeof(DataGridView).MakeByRefType(), typeof(decimal), typeof(bool), typeof(string),
+                    typeof(string), typeof(DataTable), typeof(decimal), typeof(DataTable), typeof(decimal), typeof(bool) })
+                    .Invoke(distribucion, new object[] { detalle, 10m, true, "8", "P", participantes, 0m, new DataTable(), 12m, true });
+
+                // 2.24 and 1.50, each recorded with its discount.
+                Assert.Equal(3.74m, (decimal)Leer(distribucion, "tDescProm"));
+                DataTable promocional = (DataTable)Leer(distribucion, "dtPV_PromocionesDescuentoPromocional");
+                Assert.Equal(new[] { 1.5m, 2.24m }, promocional.Select().Select(f => Convert.ToDecimal(f["valor_Descuento"])).OrderBy(v => v));
             }
         }
 

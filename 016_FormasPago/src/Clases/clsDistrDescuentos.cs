@@ -200,7 +200,7 @@ namespace FormasPago.Clases
             {
                 totalDescprom = 0;
                 tDescProm = 0;
-                if (dtPromo != null && dtPromo.Rows.Count > 0)
+                if (dtPromo != null && dtPromo.Rows.Count > 0 && idprom != "")
                 {
                     dtPromo.DefaultView.RowFilter = "idpromociones=" + idprom;
                     dtPromo = dtPromo.DefaultView.ToTable().Copy();
@@ -441,7 +441,7 @@ namespace FormasPago.Clases
                                                             + decimal.Parse(dtDetallesArt.Rows[j].Cells["vdescProm"].Value.ToString());
 
                                                         dtDetallesArt.Rows[j].Cells["vdescProm"].Value = precio.ToString();
-                                                        totalDescprom += precio;
+                                                        totalDescprom += vDescuento;
                                                     }
 
                                                     // tDescProm mirrors the running promotional total
@@ -520,10 +520,9 @@ namespace FormasPago.Clases
                                                         totalDescprom += vDescuento;
                                                     }
 
-                                                    // Here tDescProm adds the running total rather than
-                                                    // copying it, so it grows faster than totalDescprom
-                                                    // over several lines.
-                                                    tDescProm += totalDescprom;
+                                                    // tDescProm mirrors the running promotional total
+                                                    // for the sale header.
+                                                    tDescProm = totalDescprom;
                                                     if (!idprom.Equals(""))
                                                     {
                                                         if (dtDetallesArt.Rows[j].Cells["idProm"].Value == null)
@@ -677,7 +676,7 @@ namespace FormasPago.Clases
 
                                                     dtDetallesArt.Rows[j].Cells["vdescProm"].Value = precio.ToString();
                                                 }
-                                                tDescProm +=totalDescprom;
+                                                tDescProm = totalDescprom;
                                                 if (!idprom.Equals(""))
                                                 {
                                                     if (dtDetallesArt.Rows[j].Cells["idProm"].Value == null)
@@ -694,7 +693,7 @@ namespace FormasPago.Clases
                                         // When the promotion does not apply, a non-zero balance is
                                         // kept as it is and vdescProm is only normalised to a
                                         // number. A zero balance is reset to the full vt.
-                                        if (decimal.Parse(dtDetallesArt.Rows[j].Cells["vDescuento"].Value.ToString()) != 0)
+                                        if (dtDetallesArt.Rows[j].Cells["vDescuento"].Value != null && decimal.Parse(dtDetallesArt.Rows[j].Cells["vDescuento"].Value.ToString()) != 0)
                                         {
                                             dtDetallesArt.Rows[j].Cells["vDescuento"].Value = decimal.Parse(dtDetallesArt.Rows[j].Cells["vDescuento"].Value.ToString());
 
@@ -996,7 +995,7 @@ namespace FormasPago.Clases
 
                                                     dtDetallesArt.Rows[j].Cells["vdescProm"].Value = precio.ToString();
                                                 }
-                                                tDescProm += totalDescprom;
+                                                tDescProm = totalDescprom;
                                                 if (!idprom.Equals(""))
                                                 {
                                                     if (dtDetallesArt.Rows[j].Cells["idProm"].Value == null)
@@ -1111,6 +1110,9 @@ namespace FormasPago.Clases
                                             vDescuento = decimal.Parse(dtDetallesArt.Rows[j].Cells["vtotalPVP"].Value.ToString()) * (porcentaje / 100);
 
                                             dr2["Cantidad"] = Math.Round(vDescuento, 2, MidpointRounding.AwayFromZero).ToString();
+                                            drPromocional["valor_Descuento"] = Math.Round(vDescuento, 2, MidpointRounding.AwayFromZero).ToString();
+                                            dtDetallesArt.Rows[j].Cells["vt"].Value = decimal.Parse(dtDetallesArt.Rows[j].Cells["vtotalPVP"].Value.ToString());
+                                            dtDetallesArt.Rows[j].Cells["pvf"].Value = decimal.Parse(dtDetallesArt.Rows[j].Cells["vu"].Value.ToString());
 
                                             totalDescprom += vDescuento;
 
@@ -1128,7 +1130,7 @@ namespace FormasPago.Clases
 
                                                 dtDetallesArt.Rows[j].Cells["vdescProm"].Value = precio.ToString();
                                             }
-                                            tDescProm += totalDescprom;
+                                            tDescProm = totalDescprom;
                                             if (!idprom.Equals(""))
                                             {
                                                 if (dtDetallesArt.Rows[j].Cells["idProm"].Value == null)
@@ -1143,16 +1145,14 @@ namespace FormasPago.Clases
                                         if (vDescuento != 0)
                                         {
                                             dtArticulosDescuentos.Rows.Add(dr2);
-                                            // drPromocional gets valor_Descuento only on the path
-                                            // with a prior balance. Rows from the other path keep
-                                            // it null.
+                                            // drPromocional gets valor_Descuento on both paths.
                                             dtPV_PromocionesDescuentoPromocional.Rows.Add(drPromocional);
                                         }
                                     }
                                 }
                                 else
                                 {
-                                    if (decimal.Parse(dtDetallesArt.Rows[j].Cells["vDescuento"].Value.ToString()) != 0)
+                                    if (dtDetallesArt.Rows[j].Cells["vDescuento"].Value != null && decimal.Parse(dtDetallesArt.Rows[j].Cells["vDescuento"].Value.ToString()) != 0)
                                     {
                                         dtDetallesArt.Rows[j].Cells["vDescuento"].Value = decimal.Parse(dtDetallesArt.Rows[j].Cells["vDescuento"].Value.ToString());
 
@@ -1724,10 +1724,10 @@ namespace FormasPago.Clases
                     try
                     {
                         // The list name is used as a column name in the first result row. A
-                        // missing row or column returns "0".
+                        // missing row or column falls back to the principal price.
                         retorno = dtPrecios.Rows[0][listaPrecioPromociones].ToString();
                     }
-                    catch { return "0"; }
+                    catch { return precioPrincipal; }
 
                     break;
             }
