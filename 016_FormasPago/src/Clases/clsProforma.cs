@@ -139,7 +139,7 @@ namespace FormasPago.Clases
             this.ipOficina = ipOficina; this.listaPreciosCargada = listaPreciosCargada;
             this.sucursalPrecios = sucursalPrecios; this.IVA1 = IVA1; this.sucursal = sucursal;
             this.porcentajeProformaInicial = porcentajeProformaInicial;
-            this.formaPagoRecuperada = formaPagoRecuperada;
+            this.proformaRecuperada = proformaRecuperada;
             conexionFarmacia = new clsConexion(ipOficina, "EasyGestionEmpresarial", "sa", "<password>");
             this.dgDetalle = dgDetalle;
             facturaPV = new LogicaNegociosPV.Proxy.FacturacionPV(UbicacionLogicaNegocios, Conexion);
