@@ -16,9 +16,10 @@ namespace FormasPago
                 {
                     if (!txtvalortarjeta.Text.Equals(""))
                     {
-                        // Convert.ToDecimal throws on text that is not a number, so only numeric
+                        // Text that is not a number fails the parse, so only numeric
                         // input reaches the amount check.
-                        if (ValidaValorFP(Convert.ToDecimal(txtvalortarjeta.Text)))
+                        decimal valorTarjeta;
+                        if (decimal.TryParse(txtvalortarjeta.Text, out valorTarjeta) && ValidaValorFP(valorTarjeta))
                         {
                             // For an order, voucher, authorization and lot are forced to "0" and
                             // manual voucher is checked, so focus moves straight to the
