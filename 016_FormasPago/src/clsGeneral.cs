@@ -366,8 +366,10 @@ namespace FormasPago
             catch (Exception)
             {
                 
-                // Any failure, including a null tipoFP, yields an empty table and leaves
-                // ValorFPPar and ExisteParamFP unchanged.
+                // Any failure, including a null tipoFP, yields an empty table and clears
+                // ValorFPPar and ExisteParamFP.
+                valorFPPar = 0;
+                valorEncontrado = false;
                 return new DataTable();
             }
             
