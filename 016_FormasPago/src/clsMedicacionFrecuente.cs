@@ -33,7 +33,7 @@ namespace FormasPago
             string query = "SELECT ar.codigo,ar.descripcion,ar.valor_POS,ar.codigo_barra AS codigonovartis,ar.existencias as existenciak "+
                             "FROM dbo.tbl_articulos ar WITH(NOLOCK) "+
                             "INNER join dbo.tbl_bodegaproducto bp WITH(NOLOCK) ON ar.Compania = bp.Compania AND ar.codigo = bp.codigo "+
-                            "WHERE ar.codigo_barra IN (" + ListaSql(codigos) + ") AND idbodega = '" + EscaparSql(oficina) + "'";
+                            "WHERE ar.codigo_barra IN (" + ListaSqlTexto(codigos) + ") AND idbodega = '" + EscaparSql(oficina) + "'";
             dtStock = facturaPV.EjecutarConsulta(query);
             return dtStock;
            
@@ -107,6 +107,20 @@ namespace FormasPago
                 if (elemento.Length >= 2 && elemento.StartsWith("'") && elemento.EndsWith("'"))
                     elemento = elemento.Substring(1, elemento.Length - 2).Replace("''", "'");
                 elementos[i] = "'" + EscaparSql(elemento) + "'";
+            }
+            return string.Join(",", elementos);
+        }
+
+        /// <summary>
+        /// Like ListaSql, but numeric items are quoted too, for comparison against a text column.
+        /// </summary>
+        private static string ListaSqlTexto(string codigos)
+        {
+            string[] elementos = ListaSql(codigos).Split(',');
+            for (int i = 0; i < elementos.Length; i++)
+            {
+                if (elementos[i].Length > 0 && !elementos[i].StartsWith("'"))
+                    elementos[i] = "'" + elementos[i] + "'";
             }
             return string.Join(",", elementos);
         }
