@@ -613,12 +613,10 @@ namespace FormasPago
                                                         for (i = 0; i < dtPV_PROMOCIONES_MOVPREMIOS.Rows.Count; i++)
                                                         {
                                                             encontro = false;
-                                                            for (int j = 0; j < dtPV_PROMOCIONES_MOVPREMIOS_ACTUAL_1.Rows.Count; j++)
+                                                            for (int j = 0; j < dtPV_PROMOCIONES_MOVPREMIOS_1.Rows.Count; j++)
                                                             {
-                                                                // The inner loop counts rows of the ACTUAL table but
-                                                                // reads rows of the plain copy. This only stays
-                                                                // within range while the copy has at least as many
-                                                                // rows.
+                                                                // The inner loop counts and reads rows of the plain
+                                                                // copy.
                                                                 if (dtPV_PROMOCIONES_MOVPREMIOS.Rows[i]["CODIGOARTICULO"].ToString() == dtPV_PROMOCIONES_MOVPREMIOS_1.Rows[j]["CODIGOARTICULO"].ToString())
                                                                 {
                                                                     dtPV_PROMOCIONES_MOVPREMIOS.Rows[i]["ppm_estado_canje"] = "C";
