@@ -89,7 +89,14 @@ namespace FormasPago
 
                 // The first lookup tries codigo_convenio as a number, and the second retries it as
                 // a quoted string for text codes.
-                arryProductos = dtInProductos.Select("codigo_convenio = " + rwProductosPfizer["sku"]);
+                try
+                {
+                    arryProductos = dtInProductos.Select("codigo_convenio = " + rwProductosPfizer["sku"]);
+                }
+                catch (InvalidExpressionException)
+                {
+                    arryProductos = new DataRow[0];
+                }
 
                 if (arryProductos.Length == 0)
                     arryProductos = dtInProductos.Select("codigo_convenio ='" + rwProductosPfizer["sku"] + "'");
@@ -386,6 +393,10 @@ namespace FormasPago
 
                         dtPreciosProforma = asignarporcentajes(dtPreciosProforma, porcaum);
                     }
+                    decimal porcLista = 0;
+                    if (dtporcentajeTarjeta != null && dtporcentajeTarjeta.Rows.Count != 0)
+                        porcLista = Convert.ToDecimal(dtporcentajeTarjeta.Rows[0][0]);
+                    dtPreciosOriginales = asignarporcentajes(dtPreciosOriginales, porcLista);
                 }
             }
 
@@ -418,11 +429,11 @@ namespace FormasPago
             if (dtporcentajeTarjeta != null && dtporcentajeTarjeta.Rows.Count != 0)
                 porcaumento = Convert.ToDecimal(dtporcentajeTarjeta.Rows[0][0]);
 
-            // Both branches apply the same surcharge, so quote prices that already got one above
-            // are raised a second time.
+            // A quote loaded on the card list already carries its surcharge, so only the
+            // grid-price cap is applied to it here.
             if (proformaRecuperada)
             {
-                dtPreciosOriginales = asignarporcentajes(dtPreciosOriginales, porcaumento);
+                dtPreciosOriginales = asignarporcentajes(dtPreciosOriginales, listaPreciosCargada.Equals("TAR") ? 0 : porcaumento);
             }
             else
                 dtPreciosOriginales = asignarporcentajes(dtPreciosOriginales, porcaumento);

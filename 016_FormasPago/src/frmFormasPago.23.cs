@@ -105,6 +105,10 @@ public partial class frmFormasPago : Form
             porcentajeLista = Convert.ToDecimal(porcentajeTarjeta.Rows[0][0]);
           preciosProforma = this.asignarporcentajes(preciosProforma, porcentajeLista);
         }
+        decimal porcentajeListaTarjeta = 0M;
+        if (porcentajeTarjeta != null && porcentajeTarjeta.Rows.Count != 0)
+          porcentajeListaTarjeta = Convert.ToDecimal(porcentajeTarjeta.Rows[0][0]);
+        preciosArticulos = this.asignarporcentajes(preciosArticulos, porcentajeListaTarjeta);
       }
     }
     if (preciosProforma != null && preciosProforma.Rows.Count > 0)
@@ -135,8 +139,9 @@ public partial class frmFormasPago : Form
     decimal porcentajeAumento = 0M;
     if (porcentajeTarjeta != null && porcentajeTarjeta.Rows.Count != 0)
       porcentajeAumento = Convert.ToDecimal(porcentajeTarjeta.Rows[0][0]);
-    // Both branches of this conditional apply the same percentage.
-    DataTable preciosAjustados = !this.proformaRecuperada ? this.asignarporcentajes(preciosArticulos, porcentajeAumento) : this.asignarporcentajes(preciosArticulos, porcentajeAumento);
+    // A quotation loaded on the card list already carries its surcharge, so only the grid-price
+    // cap is applied to it here.
+    DataTable preciosAjustados = !this.proformaRecuperada ? this.asignarporcentajes(preciosArticulos, porcentajeAumento) : this.asignarporcentajes(preciosArticulos, this.listaPreciosCargada.Equals("TAR") ? 0M : porcentajeAumento);
     decimal total = 0M;
     foreach (DataRow filaPrecio in preciosAjustados.Rows)
     {
