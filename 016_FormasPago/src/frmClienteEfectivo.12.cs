@@ -460,10 +460,9 @@ namespace FormasPago
                                 bool enlace = false;
 
                                 dtPromocionesCumplidas.DefaultView.RowFilter = "pro_pregunta_promocion='N'";
-                                // This assignment overwrites datosTablaPromocioneCompletas as
-                                // well, so the constructor above received the all-customers
-                                // barcode set, while the scan below checks the no-question set.
-                                DataTable dtEnlacePromociones = datosTablaPromocioneCompletas = dtPromocionesCumplidas.DefaultView.ToTable().Copy();
+                                // The no-question set is taken separately, so the scan below still
+                                // checks the all-customers barcode set passed to the constructor.
+                                DataTable dtEnlacePromociones = dtPromocionesCumplidas.DefaultView.ToTable().Copy();
 
 
                                 // The dialog is opened (enlace = true) only when some promotion
@@ -560,8 +559,11 @@ namespace FormasPago
                                 // still applied without barcodes.
                                 if (resultado == DialogResult.No && lstPromocionSinPregunta.Count > 0)
                                 {
-                                    dtPromocionesCumplidas.DefaultView.RowFilter = "idpromociones not in(" + idprom + ")";
-                                    dtPromocionesCumplidas = dtPromocionesCumplidas.DefaultView.ToTable();
+                                    if (idprom != "")
+                                    {
+                                        dtPromocionesCumplidas.DefaultView.RowFilter = "idpromociones not in(" + idprom + ")";
+                                        dtPromocionesCumplidas = dtPromocionesCumplidas.DefaultView.ToTable();
+                                    }
                                     resultado = DialogResult.Yes;
                                 }
                                 Enabled = true;
