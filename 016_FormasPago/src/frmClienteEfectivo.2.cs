@@ -299,7 +299,7 @@ namespace FormasPago
                                 if (EsCalravex)
                                     FacturarConsumidorFinal();
 
-                                if (fConsumidorFinal.observacionconsfinal != null || fConsumidorFinal.observacionconsfinal != "")
+                                if (fConsumidorFinal.observacionconsfinal != null && fConsumidorFinal.observacionconsfinal != "")
                                 {
                                     observacionconsfinal = fConsumidorFinal.observacionconsfinal;
 
