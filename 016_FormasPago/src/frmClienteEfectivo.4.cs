@@ -233,7 +233,10 @@ namespace FormasPago
                             dtDatosRetencion = retencion.dtDatosRetencion.Copy();
                         }
                         else
+                        {
+                            valRet = 0;
                             chbRetencion.Checked = retencion.bien;
+                        }
 
                         // The confirmed withholding is subtracted from the displayed total.
                         // Unchecking adds the same valRet back and then zeroes it, so repeated
@@ -402,7 +405,7 @@ namespace FormasPago
                         if (total > double.Parse(dtBaseConsFinal.Rows[0]["bcf_base_torrarex"].ToString()))
                         {
                             if (EsCalravex) FacturarConsumidorFinal();
-                            if (fConsumidorFinal.observacionconsfinal != null || fConsumidorFinal.observacionconsfinal != "")
+                            if (fConsumidorFinal.observacionconsfinal != null && fConsumidorFinal.observacionconsfinal != "")
                             {
                                 observacionconsfinal = fConsumidorFinal.observacionconsfinal;
                             }
