@@ -34,6 +34,7 @@ namespace FormasPago
 
             try
             {
+                existe_conexion_mf = "ERROR";
                 PingTest = new Ping();
                 dtMatriz = consultasGenerales.ObtenerTablaTablas();
                 if (dtMatriz != null && dtMatriz.Rows.Count != 0)

@@ -573,6 +573,7 @@ namespace FormasPago
                 MedicacionFrecuente.frm_ArticulosDisponibles mf = new MedicacionFrecuente.frm_ArticulosDisponibles();
                 try
                 {
+                    existe_conexion_mf = "ERROR";
                     Ping objetoping = new Ping();
                     DataTable tablaTablas = consultasGenerales.ObtenerTablaTablas();
                     if (tablaTablas != null && tablaTablas.Rows.Count != 0)
@@ -593,8 +594,8 @@ namespace FormasPago
                         else
                         {
                             // These messages read row 0 of dtBaseConsFinal, so that table must
-                            // already have a row; in these cases existe_conexion_mf keeps its
-                            // earlier value.
+                            // already have a row; in these cases existe_conexion_mf stays
+                            // "ERROR".
                             MessageBox.Show("Error la Ip se Encuentra Vacia en la Base de Datos\n"+
                                             "Comuníquese con Soporte Técnico " + dtBaseConsFinal.Rows[0]["bcf_extensiones"].ToString(), "Alerta");
                         }

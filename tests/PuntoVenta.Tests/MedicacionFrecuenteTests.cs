@@ -143,6 +143,28 @@ namespace PuntoVenta.Tests
         }
 
         [Fact]
+        public void SinIpDeLaMatriz_LaPantallaDeEfectivoAbre()
+        {
+            const string Facturas = "EasyFacturas_Data";
+            object matriz = BaseDatos.Consultar(Facturas, "SELECT tabladescripcion FROM Tablas WHERE IDTabla = 'IP_MATRIZ'").Rows[0][0];
+            BaseDatos.Ejecutar(Facturas, "UPDATE Tablas SET tabladescripcion = '' WHERE IDTabla = 'IP_MATRIZ'");
+            try
+            {
+                // No head office to ping: the cashier is told, and the screen opens with the sale's frequent medication.
+                using (Ventana<frmClienteEfectivo> p = new Ventana<frmClienteEfectivo>(Dialogo, "ClienteEfectivo", Cliente, "MF01", "1"))
+                {
+                    Assert.Contains(p.Mensajes, m => m.Contains("Ip se Encuentra Vacia"));
+                    Assert.True(p.Form.Visible);
+                    Assert.Equal("8.00", p.Texto("txtTotalFactura"));
+                }
+            }
+            finally
+            {
+                BaseDatos.Ejecutar(Facturas, "UPDATE Tablas SET tabladescripcion = @p0 WHERE IDTabla = 'IP_MATRIZ'", matriz);
+            }
+        }
+
+        [Fact]
         public void Canje_DelPremioAlcanzado_EnLaPantallaDeEfectivo()
         {
             using (Ventana<frmClienteEfectivo> p = new Ventana<frmClienteEfectivo>(Dialogo, "ClienteEfectivo", Cliente, "MF01", "1"))
