@@ -350,9 +350,8 @@ namespace FormasPago
                     Promociones.Reportes.frmMensajePromociones frm = new Promociones.Reportes.frmMensajePromociones();
                     frm.textoTituloEstilo = aux.Rows[i]["pma_estilo_fuente_titulo"].ToString();
                     frm.textoMensajeEstilo = aux.Rows[i]["pma_estilo_fuente_mensaje"].ToString();
-                    // This is a direct cast, so a DBNull background image throws
-                    // InvalidCastException.
-                    frm.imagenFondoGuardar = (byte[])aux.Rows[i]["pma_imagen_fondo"];
+                    // A DBNull background image is passed on as null.
+                    frm.imagenFondoGuardar = aux.Rows[i]["pma_imagen_fondo"] as byte[];
                     frm.textoMensaje = aux.Rows[i]["pma_texto_mensaje"].ToString();
                     frm.textoTitulo = aux.Rows[i]["pma_texto_titulo"].ToString();
                     frm.ShowDialog();
