@@ -432,6 +432,7 @@ namespace FormasPago
                         idsPrem.Add(dtPremiosAux.Rows[i]["IDPROMOCIONES"].ToString());
                     }
                 }
+                promoPorcentaje = false;
 
                 idsPromociones = "";
                 for (i = 0; i < idsPrem.Count; i++)
@@ -530,7 +531,7 @@ on p.ppo_lista_precios=r.ppo_lista_precios
                         // "PRI". Promotional promotions always get "0" and are applied first.
                         if (dtPromocionAux.Rows[0]["pro_es_promocional"].ToString() == "" || dtPromocionAux.Rows[0]["pro_es_promocional"].ToString() == "N")
                         {
-                            if (dtPromocionAux.Rows[0]["pro_lista_precio"].ToString() == null || dtPromocionAux.Rows[0]["pro_lista_precio"].ToString() == "PRI" || dtPromocionAux.Rows[0]["pro_lista_precio"].ToString() == "N")
+                            if (dtPromocionAux.Rows[0]["pro_lista_precio"].ToString() == "" || dtPromocionAux.Rows[0]["pro_lista_precio"].ToString() == "PRI" || dtPromocionAux.Rows[0]["pro_lista_precio"].ToString() == "N")
                             {
 
                                 // "PRI" is the fallback price list for promotions that name none
@@ -1220,6 +1221,7 @@ on p.ppo_lista_precios=r.ppo_lista_precios
                                 // columns, ready to collect the matched levels.
                                 dtAuxParams3 = dtNiveles.Copy();
                                 dtAuxParams3.Rows.Clear();
+                                HashSet<string> codigosNivel = new HashSet<string>();
 
                                 for (j = 0; j < dtSegmentosParticipantes.Rows.Count; j++)
                                 {
@@ -1233,7 +1235,9 @@ on p.ppo_lista_precios=r.ppo_lista_precios
                                     dtNivelesTemp = dtNiveles.DefaultView.ToTable().Copy();
                                     for (k = 0; k < dtNivelesTemp.Rows.Count; k++)
                                     {
-                                        dtAuxParams3.ImportRow(dtNivelesTemp.Rows[k]);
+                                        // A level reached through two segments is imported once.
+                                        if (codigosNivel.Add(dtNivelesTemp.Rows[k]["cod_nivel_segmento"].ToString()))
+                                            dtAuxParams3.ImportRow(dtNivelesTemp.Rows[k]);
                                     }
                                 }
                                 dtSegmentosParticipantes = dtAuxParams3.Copy();
