@@ -359,6 +359,7 @@ namespace FormasPago
                             // Clearing the rows of a copy gives an empty table with the
                             // TBL_NIVELES schema, ready to receive the imported rows.
                             tdAux.Rows.Clear( );
+                            HashSet<string> codigosNivel = new HashSet<string>( );
                             for (int z = 0; z < tdSegmentosXNiveles.Rows.Count; z++)
                             {
                                 // The column name is built from the depth. A segment with
@@ -368,8 +369,9 @@ namespace FormasPago
                                 for (int y = 0; y < dtAux.Rows.Count; y++)
                                 {
                                     // ImportRow keeps the column values of the source row. A level
-                                    // reached through two segments is imported twice.
-                                    tdAux.ImportRow( dtAux.Rows[ y ] );
+                                    // reached through two segments is imported once.
+                                    if (codigosNivel.Add( dtAux.Rows[ y ][ "cod_nivel_segmento" ].ToString( ) ))
+                                        tdAux.ImportRow( dtAux.Rows[ y ] );
                                 }
                             }
 

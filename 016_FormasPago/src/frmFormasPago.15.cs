@@ -424,7 +424,7 @@ namespace FormasPago
                         // configured gets "9".
                         if (dtAuxiliar2.Rows[0]["pro_es_promocional"].ToString() == "" || dtAuxiliar2.Rows[0]["pro_es_promocional"].ToString() == "N")
                         {
-                            if (dtAuxiliar2.Rows[0]["pro_lista_precio"].ToString() == null || dtAuxiliar2.Rows[0]["pro_lista_precio"].ToString() == "PRI" || dtAuxiliar2.Rows[0]["pro_lista_precio"].ToString() == "N")
+                            if (dtAuxiliar2.Rows[0]["pro_lista_precio"].ToString() == "" || dtAuxiliar2.Rows[0]["pro_lista_precio"].ToString() == "PRI" || dtAuxiliar2.Rows[0]["pro_lista_precio"].ToString() == "N")
                             { //SI NO TIENE LISTA DE PRECIO ESPECIFICADA O ES PRINCIPAL
 
                                 oficinasPermitidas.DefaultView.RowFilter = "ppo_lista_precios='PRI'";
@@ -1012,6 +1012,7 @@ namespace FormasPago
                                     dtSegmentosParticipantes = dtParticipantesAux.DefaultView.ToTable().Copy();
                                     dtNivelesAux = dtNiveles.Copy();
                                     dtNivelesAux.Rows.Clear();
+                                    HashSet<string> codigosNivel = new HashSet<string>();
                                     // Recorrido por los Segmentos y Niveles de la cabecera
                                     for (Index1 = 0; Index1 < dtSegmentosParticipantes.Rows.Count; Index1++)
                                     {
@@ -1026,7 +1027,8 @@ namespace FormasPago
                                                                                                   .ToString();
                                         dtAux2 = dtNiveles.DefaultView.ToTable().Copy();
                                         for (j = 0; j < dtAux2.Rows.Count; j++)
-                                            dtNivelesAux.ImportRow(dtAux2.Rows[j]);
+                                            if (codigosNivel.Add(dtAux2.Rows[j]["cod_nivel_segmento"].ToString()))
+                                                dtNivelesAux.ImportRow(dtAux2.Rows[j]);
                                     }
 
 

@@ -361,6 +361,7 @@ namespace FormasPago
                                 DataTable dtSegmentos = nivelesPromocion.DefaultView.ToTable().Copy();
                                 DataTable dtSegmentosParticipantes = nivelesTodos.Copy();
                                 dtSegmentosParticipantes.Rows.Clear();
+                                System.Collections.Generic.HashSet<string> codigosNivel = new System.Collections.Generic.HashSet<string>();
                                 DataTable dtTemporalSegmento;
                                 for (int i = 0; i < dtSegmentos.Rows.Count; i++)
                                 {
@@ -373,8 +374,10 @@ namespace FormasPago
                                     for (int j = 0; j < dtTemporalSegmento.Rows.Count; j++)
                                     {
                                         // ImportRow keeps the schema of TBL_NIVELES, which
-                                        // dtSegmentosParticipantes cloned before being emptied.
-                                        dtSegmentosParticipantes.ImportRow(dtTemporalSegmento.Rows[j]);
+                                        // dtSegmentosParticipantes cloned before being emptied. A leaf
+                                        // reached through two segments is imported once.
+                                        if (codigosNivel.Add(dtTemporalSegmento.Rows[j]["cod_nivel_segmento"].ToString()))
+                                            dtSegmentosParticipantes.ImportRow(dtTemporalSegmento.Rows[j]);
                                     }
                                 }
                                 dtSegmentos = dtSegmentosParticipantes.Copy();
@@ -387,8 +390,8 @@ namespace FormasPago
                                     dtSegmentos.Rows[i]["IDPROMOCIONES"] = idPromociones;
                                 }
                                 valorTotal = 0;
-                                // Overlapping segments import the same leaf twice. Setting this
-                                // key then throws, so the promotion's segments must not overlap.
+                                // Each leaf is imported once, so the key is unique even when
+                                // the promotion's segments overlap.
                                 dtSegmentos.PrimaryKey = new DataColumn[] { dtSegmentos.Columns["cod_nivel_segmento"] };
                                 for (I = 0; I < dgDetalle.Rows.Count; I++)
                                 {
