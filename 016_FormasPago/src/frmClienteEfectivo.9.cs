@@ -769,7 +769,7 @@ namespace FormasPago
                             }
 
                         }
-                        if (lstPromocionSinPregunta.Count > 0)
+                        if (promocionesSinPregunta != "")
                         {
                             dtPromocionesCumplidas.DefaultView.RowFilter = "idpromociones not in(" + promocionesSinPregunta + ")";
                             dtPromocionesCumplidas = dtPromocionesCumplidas.DefaultView.ToTable();
