@@ -421,11 +421,11 @@ namespace FormasPago
                         #endregion
                     }
 
-                    if (dtClientes != null)
+                    if (dtClientes != null && dtClientes.Rows.Count > 0)
                     {
 
-                        // The contact-data check only follows a direct load, and dtClientes must
-                        // hold a row here since it is only null-checked. A validation state other
+                        // The contact-data check only follows a direct load, and runs only when
+                        // dtClientes holds a row. A validation state other
                         // than "2" sends address, phones, e-mail and reference place to
                         // VerificarDatos. On failure the customer form opens with the problem
                         // boxes marked, passing "S" for tipo "C" and "N" otherwise.
@@ -592,8 +592,8 @@ namespace FormasPago
         {
             if (e.KeyCode == Keys.Enter)
             {
-                this.Dispose();
                 CargarDatos();
+                if (Aceptar) this.Dispose();
             }
         }
         /// <summary>

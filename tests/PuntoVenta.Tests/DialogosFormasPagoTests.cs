@@ -75,6 +75,21 @@ namespace PuntoVenta.Tests
             }
         }
 
+        [Fact]
+        public void ClientesFacturacion_EnterEnAceptarSinCedula_SigueAbiertoParaCorregir()
+        {
+            using (Dialogo d = new Dialogo("ClientesFacturacion"))
+            {
+                // Enter on the accept button with no cédula: the cashier is told, and the dialog stays to type it.
+                Dialogo.Tecla(d.Control<Control>("btnAceptar"), Keys.Enter);
+                d.Esperar();
+                Assert.Contains(d.Mensajes, m => m.Contains("Ingrese una Cédula"));
+                Assert.False(d.Form.IsDisposed);
+                Assert.True(d.Form.Visible);
+                Assert.False(((frmClientesFacturacion)d.Form).Aceptar);
+            }
+        }
+
         // The bank DL9 issues the card DLV in current credit (one month) and deferred (3 to 12 months, every 3).
         static void PlanesTarjeta()
         {
@@ -128,6 +143,15 @@ namespace PuntoVenta.Tests
                 Assert.False(((frmDeslizarTarjeta)d.Form).procesocorrecto);
                 Assert.Contains("Escoja el Plazo", d.Mensajes);
             }
+        }
+
+        [Fact]
+        public void DeslizarTarjeta_EmisorSinTiposDeCredito_SeCierraSinElegir()
+        {
+            // The card's issuer DLX has no credit types in force: the cashier is told and the dialog closes, choosing nothing.
+            BaseDatos.Ejecutar(Bdd, "DELETE FROM VTC_Frecuencia_Pago WHERE Financiadora = 'DLX'");
+            string escrito = Ventana<Form>.DesdeElInicio(null, d => { }, "DeslizarTarjeta", "DLX");
+            Assert.Equal("", escrito.Trim());
         }
 
         [Fact]
