@@ -67,8 +67,8 @@ namespace FormasPago
 
             this.codigofinanciadora = codigofinanciadora;
             // A non-empty financing code means fixed-issuer mode. The distinct bank/card pairs
-            // must be exactly one row. Zero or several rows show a message and close the form from
-            // inside the constructor.
+            // must be exactly one row. Zero or several rows show a message and close the form as
+            // soon as it loads.
             if (codigofinanciadora != "")
             {
                 dtCredito = consultasGenerales.ObtenerTipoCredito(codigofinanciadora);
@@ -97,13 +97,13 @@ namespace FormasPago
                 {
                     procesocorrecto = false;
                     MessageBox.Show("No tiene asignado tipos de crédito para esta tarjeta");
-                    this.Close();
+                    this.Load += delegate { this.Close(); };
                 }
                 else
                 {
                     procesocorrecto = false;
                     MessageBox.Show("Error diferente Banco para la misma tarjeta");
-                    this.Close();
+                    this.Load += delegate { this.Close(); };
                 }
             }
             else
@@ -184,7 +184,7 @@ namespace FormasPago
 
         private void cboTarjeta_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (cboTarjeta.SelectedValue.ToString() != "System.Data.DataRowView")
+            if (Convert.ToString(cboTarjeta.SelectedValue) != "System.Data.DataRowView")
             {
                 CargarTipoCredito();
                 CargarPlazos();
@@ -193,7 +193,7 @@ namespace FormasPago
 
         private void cbotipocredito_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (cbotipocredito.SelectedValue.ToString() != "System.Data.DataRowView")
+            if (Convert.ToString(cbotipocredito.SelectedValue) != "System.Data.DataRowView")
             {
                 CargarPlazos();
             }
@@ -250,6 +250,7 @@ namespace FormasPago
         {
             DataTable dt = (DataTable)cbotipocredito.DataSource;
             // A copy is filtered so the RowFilter never changes the view of dtCredito.
+            if (dtCredito == null) return;
             DataTable tmp = dtCredito.Copy();
             tmp.DefaultView.RowFilter = " Codigo_MediaNet='" + cbotipocredito.SelectedValue + "'";
             tmp = tmp.DefaultView.ToTable();
@@ -279,7 +280,7 @@ namespace FormasPago
                 // Only credit type "00" gets a term preselected. For any other type the cashier
                 // must pick one, or F5 refuses.
                 if (cbotipocredito.SelectedValue != null)
-                    if (cbotipocredito.SelectedValue.Equals("00")) { cboplazo.SelectedIndex = 0; }
+                    if (cbotipocredito.SelectedValue.Equals("00") && cboplazo.Items.Count > 0) { cboplazo.SelectedIndex = 0; }
             }
         }
 
