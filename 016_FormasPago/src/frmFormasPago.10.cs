@@ -11,12 +11,13 @@ namespace FormasPago
         {
             // An empty amount is treated like an accepted one: focus moves on and the pay button
             // is enabled. Only a non-empty value goes through ValidaValorFP.
+            decimal valor;
             if (txtValor.Text.Equals(""))
             {
                 destino.Focus();
                 btnPagar.Enabled = true;
             }
-            else if (ValidaValorFP(Convert.ToDecimal(txtValor.Text)))
+            else if (decimal.TryParse(txtValor.Text, out valor) && ValidaValorFP(valor))
             {
                 destino.Focus();
                 btnPagar.Enabled = true;
@@ -145,8 +146,9 @@ namespace FormasPago
 
             // A rejected amount locks the card entry fields and clears the manual-voucher tick,
             // and focus stays on the amount so it can be corrected. Text that is not a number
-            // makes Convert.ToDecimal throw a FormatException instead of reaching this branch.
-            if (!ValidaValorFP(Convert.ToDecimal(txtvalortarjeta.Text)))
+            // is rejected the same way.
+            decimal valorTarjeta;
+            if (!decimal.TryParse(txtvalortarjeta.Text, out valorTarjeta) || !ValidaValorFP(valorTarjeta))
             {
                 btnPagarTar.Enabled = false;
                 chVoucherManual.Enabled = false;
@@ -173,6 +175,7 @@ namespace FormasPago
                 foreach (Control dato in datosVoucher)
                     dato.Text = "0";
                 destinoPedido.Focus();
+                btnPagarTar.Enabled = true;
             }
             else
             {
