@@ -487,9 +487,9 @@ namespace FormasPago
                 if (dtClientCredit.Rows.Count > 0)
                 {
                     clienteSeleccionado = false;
-                    dtDatosPromociones.Rows[0].Delete();
-                    dtDatosPromociones.Rows[0].Delete();
-                    dtDatosPromociones.Rows[0].Delete();
+                    dtDatosPromociones.Rows.RemoveAt(0);
+                    dtDatosPromociones.Rows.RemoveAt(0);
+                    dtDatosPromociones.Rows.RemoveAt(0);
                     dtDatosPromociones.AcceptChanges();
                 }
                 else

@@ -116,14 +116,14 @@ namespace FormasPago
                         if (this.ValidaValorFP(Convert.ToDecimal(this.txtvalortarjeta.Text)))
                         {
                             // For an order (pedido), a valid amount forces a manual voucher, locks
-                            // the card and voucher inputs, and does not enable the pay button
-                            // here.
+                            // the card and voucher inputs, and enables the pay button.
                             if (this.sd_esPedido)
                             {
                                 this.txtNoTarjeta.Enabled = false;
                                 this.chVoucherManual.Checked = true;
                                 this.chVoucherManual.Enabled = false;
                                 this.txtNoVoucher.Enabled = false;
+                                this.btnPagarTar.Enabled = true;
                             }
                             else
                             {
@@ -226,13 +226,12 @@ namespace FormasPago
             // than three rows, Rows[0] throws.
             if (table.Rows.Count > 0)
             {
-                // Delete only marks the row. Rows[0] therefore still points at the same row until
-                // AcceptChanges, and deleting an already-deleted row throws.
-                this.dtDatosPromociones.Rows[0].Delete();
-                this.dtDatosPromociones.Rows[0].Delete();
-                this.dtDatosPromociones.Rows[0].Delete();
-                // AcceptChanges removes the rows marked as deleted, so later loops and Rows.Count
-                // no longer see them.
+                // RemoveAt takes the row out of the collection at once, so Rows[0] moves on to the
+                // next row after each removal.
+                this.dtDatosPromociones.Rows.RemoveAt(0);
+                this.dtDatosPromociones.Rows.RemoveAt(0);
+                this.dtDatosPromociones.Rows.RemoveAt(0);
+                // AcceptChanges then commits the table's pending changes.
                 this.dtDatosPromociones.AcceptChanges();
             }
         }
@@ -481,9 +480,8 @@ namespace FormasPago
                     frmMensajePromociones frm = new frmMensajePromociones();
                     frm.textoTituloEstilo = dtPV_PAR_PromocionesMensajeAdicional.Rows[ij]["pma_estilo_fuente_titulo"].ToString();
                     frm.textoMensajeEstilo = dtPV_PAR_PromocionesMensajeAdicional.Rows[ij]["pma_estilo_fuente_mensaje"].ToString();
-                    // The direct cast throws InvalidCastException when pma_imagen_fondo is DBNull,
-                    // so every row needs a background image.
-                    frm.imagenFondoGuardar = (byte[])(dtPV_PAR_PromocionesMensajeAdicional.Rows[ij]["pma_imagen_fondo"]);
+                    // When pma_imagen_fondo is DBNull, no background image is passed (null).
+                    frm.imagenFondoGuardar = dtPV_PAR_PromocionesMensajeAdicional.Rows[ij]["pma_imagen_fondo"] as byte[];
                     frm.textoMensaje = dtPV_PAR_PromocionesMensajeAdicional.Rows[ij]["pma_texto_mensaje"].ToString();
                     frm.textoTitulo = dtPV_PAR_PromocionesMensajeAdicional.Rows[ij]["pma_texto_titulo"].ToString();
                     frm.ShowDialog();
