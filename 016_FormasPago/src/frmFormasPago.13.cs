@@ -408,10 +408,10 @@ namespace FormasPago
                         calcularretencion(false);
 
                     ValorIva = clsDistrDesc.SubtotalIva;
-                    // This uses ValorSubtotalIva as it was before the next line updates it.
-                    // ValorIva therefore comes from the previous subtotal, and is recomputed at
+                    // This uses the current taxed subtotal from clsDistrDesc, which the next line
+                    // also stores in ValorSubtotalIva. ValorIva is recomputed at
                     // line 651.
-                    ValorIva = ValorSubtotalIva * porcIVA / 100;
+                    ValorIva = clsDistrDesc.SubtotalIva * porcIVA / 100;
                     ValorSubtotalIva = clsDistrDesc.SubtotalIva;
                     // Midpoint rounding away from zero is used only here. The other total
                     // roundings use the default banker's rounding.
@@ -771,7 +771,7 @@ namespace FormasPago
 
 
                     if (valAntesDesc > 0)
-                        txtTotalFactura.Text = Math.Round(Convert.ToDecimal(total) - valdescuento, 2).ToString();
+                        txtTotalFactura.Text = Math.Round(Convert.ToDecimal(total), 2).ToString();
                     else
                         txtTotalFactura.Text = Math.Round((Convert.ToDecimal(txtTotalFactura.Text) - valdescuento), 2).ToString();
 
