@@ -150,12 +150,12 @@ namespace FormasPago
                             dr["dr_base_imponible"] = (TotalBienSinIVA + TotalBienConIVA);
 
                             dr["dr_porcentaje_retencion"] = x["pcr_porcentaje"].ToString();
-                            // The percentage goes through Convert.ToInt32, so it must be a whole
-                            // number. A value like "1.75" throws FormatException. For example,
+                            // The percentage goes through Convert.ToDecimal, so a fractional
+                            // value like "1.75" is accepted. For example,
                             // goods of 150 without IVA and 50 with IVA at 2% give 200 * 2 / 100 =
                             // 4.
                             valorRetencion = ((TotalBienSinIVA + TotalBienConIVA)
-                                * Convert.ToInt32(x["pcr_porcentaje"].ToString())) / 100;
+                                * Convert.ToDecimal(x["pcr_porcentaje"].ToString())) / 100;
                             dr["dr_valor_retencion"] = valorRetencion;
                             // Each box shows 4 decimals, while the grand total below is rounded to
                             // 2.
@@ -170,7 +170,7 @@ namespace FormasPago
                             dr["dr_base_imponible"] = TotalBien_Iva;
                             dr["dr_porcentaje_retencion"] = x["pcr_porcentaje"].ToString();
                             valorRetencion = (TotalBien_Iva
-                                * Convert.ToInt32(x["pcr_porcentaje"].ToString())) / 100;
+                                * Convert.ToDecimal(x["pcr_porcentaje"].ToString())) / 100;
                             dr["dr_valor_retencion"] = valorRetencion;
                             txtIvaBien.Text = Math.Round(valorRetencion, 4).ToString();
                             valorTotalRetencion += valorRetencion;
@@ -184,7 +184,7 @@ namespace FormasPago
                             dr["dr_base_imponible"] = TotalServicioSinIVA + TotalServicioConIVA;
                             dr["dr_porcentaje_retencion"] = x["pcr_porcentaje"].ToString();
                             valorRetencion = ((TotalServicioSinIVA + TotalServicioConIVA)
-                                * Convert.ToInt32(x["pcr_porcentaje"].ToString())) / 100;
+                                * Convert.ToDecimal(x["pcr_porcentaje"].ToString())) / 100;
                             dr["dr_valor_retencion"] = valorRetencion;
                             txtServicioFuente.Text = Math.Round(valorRetencion, 4).ToString();
                             valorTotalRetencion += valorRetencion;
@@ -195,7 +195,7 @@ namespace FormasPago
                             dr["dr_base_imponible"] = TotalServicio_Iva;
                             dr["dr_porcentaje_retencion"] = x["pcr_porcentaje"].ToString();
                             valorRetencion = (TotalServicio_Iva
-                                * Convert.ToInt32(x["pcr_porcentaje"].ToString())) / 100;
+                                * Convert.ToDecimal(x["pcr_porcentaje"].ToString())) / 100;
                             dr["dr_valor_retencion"] = valorRetencion;
                             txtIvaServicio.Text = Math.Round(valorRetencion, 4).ToString();
                             valorTotalRetencion += valorRetencion;
@@ -486,7 +486,7 @@ namespace FormasPago
                                                 rowe["idPromociones"] = resut[I];
                                                 rowe["tipoPremio"] = dtPremiosAux1.Rows[I5]["tipoArticulo"].ToString();
                                                 rowe["NombrePromocion"] = dtPremiosAux.Rows[0]["NOMBRE_PROMOCION"].ToString();
-                                                rowe["CodigoPremio"] = dtPremiUnico.Rows[0]["codigo"].ToString();
+                                                rowe["CodigoPremio"] = dtPremiUnico.Rows[I1]["codigo"].ToString();
                                                 rowe["NombrePremio"] = dtPremiUnico.Rows[I1]["descripcion"].ToString();
                                                 rowe["TieneCupon"] = "N";
                                                 dtArticulosCupon.Rows.Add(rowe);

@@ -432,10 +432,9 @@ namespace FormasPago
                             lblfuenteBien.Text += row["pcr_porcentaje"].ToString() + "%";
                             r["dr_base_imponible"] = ivaGrabadoFacturaPositiva + ivaFacturaNegativa;
                             r["dr_porcentaje_retencion"] = row["pcr_porcentaje"].ToString();
-                            // Convert.ToInt32 on the text throws for a fractional percentage such
-                            // as "1.5", so pcr_porcentaje must hold a whole number. Example: base
-                            // 200 at 2 gives 4.
-                            valor = (ivaGrabadoFacturaPositiva + ivaFacturaNegativa) * Convert.ToInt32(row["pcr_porcentaje"].ToString()) / 100;
+                            // The percentage is read as a decimal, so a fractional one such as
+                            // "1.5" is accepted. Example: base 200 at 2 gives 4.
+                            valor = (ivaGrabadoFacturaPositiva + ivaFacturaNegativa) * Convert.ToDecimal(row["pcr_porcentaje"].ToString()) / 100;
                             r["dr_valor_retencion"] = valor;
                             // The text box shows four decimals, while the row and the total keep
                             // the unrounded value.
@@ -447,7 +446,7 @@ namespace FormasPago
                             lblivaBien.Text += row["pcr_porcentaje"].ToString() + "%";
                             r["dr_base_imponible"] = ivaGrabadoFacturaNegativa;
                             r["dr_porcentaje_retencion"] = row["pcr_porcentaje"].ToString();
-                            valor = ivaGrabadoFacturaNegativa * Convert.ToInt32(row["pcr_porcentaje"].ToString()) / 100;
+                            valor = ivaGrabadoFacturaNegativa * Convert.ToDecimal(row["pcr_porcentaje"].ToString()) / 100;
                             r["dr_valor_retencion"] = valor;
                             txtIvaBien.Text = Math.Round(valor, 4).ToString();
                                 valorTotalRetencion += valor;
@@ -460,7 +459,7 @@ namespace FormasPago
                                 lblfuenteServicio.Text += row["pcr_porcentaje"].ToString() + "%";
                                 r["dr_base_imponible"] = facturaNegativa + facturaPositiva;
                                 r["dr_porcentaje_retencion"] = row["pcr_porcentaje"].ToString();
-                                valor = (facturaNegativa + facturaPositiva) * Convert.ToInt32(row["pcr_porcentaje"].ToString()) / 100;
+                                valor = (facturaNegativa + facturaPositiva) * Convert.ToDecimal(row["pcr_porcentaje"].ToString()) / 100;
                                 r["dr_valor_retencion"] = valor;
                                 txtFuenteServicio.Text = Math.Round(valor, 4).ToString();
                                 valorTotalRetencion += valor;
@@ -470,7 +469,7 @@ namespace FormasPago
                                 lblivaServicio.Text += row["pcr_porcentaje"].ToString() + "%";
                                 r["dr_base_imponible"] = ivaFacturaPositiva;
                                 r["dr_porcentaje_retencion"] = row["pcr_porcentaje"].ToString();
-                                valor = ivaFacturaPositiva * Convert.ToInt32(row["pcr_porcentaje"].ToString()) / 100;
+                                valor = ivaFacturaPositiva * Convert.ToDecimal(row["pcr_porcentaje"].ToString()) / 100;
                                 r["dr_valor_retencion"] = valor;
                                 txtIvaServicio.Text = Math.Round(valor, 4).ToString();
                                 valorTotalRetencion += valor;
