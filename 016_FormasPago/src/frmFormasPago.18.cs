@@ -256,7 +256,7 @@ namespace FormasPago
                 }
                 // tienebonos also prefixes the voucher rows' NOMBREFP with "1. ", "2. ", and so on
                 // as a side effect. Calling it more than once stacks these prefixes.
-                if (tienebonos())
+                if (bancerrar && tienebonos())
                 {
                     DataTable dt = new DataTable("bonos");
                     dt.Columns.Add("cod_bono_cab");
@@ -296,7 +296,7 @@ namespace FormasPago
                 // tieneschequesaut logs manually authorized cheques and narrows dtCheque down to
                 // the rows marked 'Automática'. Only those rows are authorized online in this
                 // loop.
-                if (tieneschequesaut())
+                if (bancerrar && tieneschequesaut())
                 {
                     string resp = "";
                     ConvenioWebs ClaseCheques = new ConvenioWebs(strUbicacionLogicaNegocios,objConexion);
