@@ -158,9 +158,9 @@ namespace FormasPago
                                                 // Replaces earlier per-promotion values with the new
                                                 // card results: rows for these ids are dropped, then
                                                 // the fresh rows are merged in. If ids is empty the
-                                                // filter is "not in()", which DataView rejects, and
-                                                // the error goes to the outer catch.
-                                                DtValorPorPromocion.DefaultView.RowFilter = "idPromociones not in(" + ids + ")";
+                                                // earlier values are kept as they are.
+                                                if (ids != "")
+                                                    DtValorPorPromocion.DefaultView.RowFilter = "idPromociones not in(" + ids + ")";
                                                 DtValorPorPromocion = dtValorPorPromocion.DefaultView.ToTable();
                                                 DtValorPorPromocion.Merge(dtValorPorPromocionAux);
                                             }
@@ -606,11 +606,16 @@ namespace FormasPago
                                                             ids = ids + "," + dtPromocionesCumplidas.Rows[i]["idpromociones"].ToString();
                                                     }
                                                     // With promotions that need no confirmation present,
-                                                    // this filter removes every id still fulfilled, so
-                                                    // the list becomes empty and the customer check
-                                                    // below is skipped.
+                                                    // those ids are taken out of the fulfilled list
+                                                    // before the customer check below.
                                                     if (lstPromocionSinPregunta.Count > 0)
                                                     {
+                                                        ids = "";
+                                                        for (i = 0; i < lstPromocionSinPregunta.Count; i++)
+                                                        {
+                                                            if (ids == "") ids = lstPromocionSinPregunta[i].ToString();
+                                                            else ids = ids + "," + lstPromocionSinPregunta[i].ToString();
+                                                        }
                                                         dtPromocionesCumplidas.DefaultView.RowFilter = "idpromociones not in(" + ids + ")";
                                                         dtPromocionesCumplidas = dtPromocionesCumplidas.DefaultView.ToTable();
                                                     }
