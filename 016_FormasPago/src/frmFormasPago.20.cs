@@ -748,12 +748,12 @@ namespace FormasPago
                 valor2 = Convert.ToDecimal(txtValorConv.Text);
 
             // Items 7, 8 and 9 of objcredito are available credit, assigned credit and days. A
-            // comma is turned into "." before parsing with the current culture.
-            decimal creditodispo = Convert.ToDecimal(objcredito[7].Replace(",", "."));
+            // comma is turned into "." before parsing with the invariant culture.
+            decimal creditodispo = Convert.ToDecimal(objcredito[7].Replace(",", "."), CultureInfo.InvariantCulture);
 
             decimal dias;
-            decimal creditoasignado = Convert.ToDecimal(objcredito[8].Replace(",", "."));
-            dias = Convert.ToDecimal(objcredito[9].Replace(",", "."));
+            decimal creditoasignado = Convert.ToDecimal(objcredito[8].Replace(",", "."), CultureInfo.InvariantCulture);
+            dias = Convert.ToDecimal(objcredito[9].Replace(",", "."), CultureInfo.InvariantCulture);
             CreditoDisponible = creditodispo;
             if (valor2 > creditodispo && !EsCalravex)
             {
@@ -779,17 +779,19 @@ namespace FormasPago
 
             if (!this.txtPago.Text.Trim().Equals("") && !this.txtPago.Text.Trim().Equals("0"))
             {
-                // Change equals the amount handed over minus what is still owed. Example: total
+                // Change equals the amount handed over minus what is still owed after payments and
+                // retention. Example with no retention: total
                 // 100, already paid 60, handed 50 gives change 10 and cash 0. Handed 30 gives -10,
-                // so change shows 0 and cash due 40.
-                recibo = Convert.ToDecimal(txtPago.Text) - (Convert.ToDecimal(txtTotalFactura.Text) - valorpagado);
+                // so change shows 0 and cash due 40. A retention already paid is among the payments.
+                if (dtRet != null && dtRet.Rows.Count > 0) retenciontot = 0;
+                recibo = Convert.ToDecimal(txtPago.Text) - (Convert.ToDecimal(txtTotalFactura.Text) - valorpagado - retenciontot);
                 txtVuelto.Text = recibo.ToString();
                 if (recibo >= 0)
                     txtEfectivo.Text = "0";
                 else
                 {
                     txtVuelto.Text = "0";
-                    txtEfectivo.Text = Math.Round(Convert.ToDecimal(txtTotalFactura.Text) - valorpagado, 2).ToString();
+                    txtEfectivo.Text = Math.Round(Convert.ToDecimal(txtTotalFactura.Text) - valorpagado - retenciontot, 2).ToString();
                 }
             }
             else

@@ -161,6 +161,20 @@ namespace PuntoVenta.Tests
             }
         }
         [Fact]
+        public void Cheque_ValorQueNoEsNumero_NoSePaga()
+        {
+            using (Pantalla p = new Pantalla(Cliente, "FP01", "2", "FP02", "1"))
+            {
+                p.Tecla(Keys.F4);
+                // A letter O typed for a zero, then Enter: the amount is refused and the cheque can't be paid.
+                p.Escribir("txtValorChq", "1O");
+                Ventana<Form>.Tecla(p.Control<Control>("txtValorChq"), Keys.Return);
+                p.Esperar();
+                Assert.False(p.Control<Control>("btnPagarChq").Enabled);
+            }
+        }
+
+        [Fact]
         public void Retencion_ElectronicaSobreBienesYSuIva()
         {
             // A special taxpayer of its own, and the withholding rules for special taxpayers that don't export (no other
@@ -192,6 +206,39 @@ namespace PuntoVenta.Tests
                 Assert.Equal(0.432m, Convert.ToDecimal(retencion.Select("pcr_codigo = 'FPI'")[0]["dr_valor_retencion"]));
                 Assert.Equal("E", retencion.Rows[0]["dr_tipo_comprobante"]);
             }
+        }
+        [Fact]
+        public void Retencion_ElEfectivoEntregadoDaElVueltoSobreLoQueQueda()
+        {
+            // The special taxpayer and rules of Retencion_ElectronicaSobreBienesYSuIva: 0.60 withheld of 18.44.
+            const string especial = "1790044444001";
+            Fila("tbl_clientes", "numero_idcliente", especial, "compania, tipo_idcliente, nombre_razon, estatus, numeroid_grupo, contribuyente_especial",
+                "002", "R", "CONTRIBUYENTE ESPECIAL FP", 1, "", "1");
+            Fila("GE_PAR_ComprobantesRetencion", "pcr_codigo", "FPF", "pcr_tipo, pcr_impuesto, pcr_porcentaje, pcr_cuenta_contable, pcr_aplica_pos, pcr_exportador, pcr_contribuyente_especial",
+                "Bien", "Fuente", 1, "1.1.3.01", "S", false, true);
+            Fila("GE_PAR_ComprobantesRetencion", "pcr_codigo", "FPI", "pcr_tipo, pcr_impuesto, pcr_porcentaje, pcr_cuenta_contable, pcr_aplica_pos, pcr_exportador, pcr_contribuyente_especial",
+                "Bien", "IVA", 30, "1.1.3.02", "S", false, true);
+            // The customer hands over 20.00 before the withholding is entered (F9), and after it: the change is 2.16 both
+            // ways, and 17.84 is taken as cash.
+            foreach (bool retencionPrimero in new[] { false, true })
+                using (Pantalla p = new Pantalla(especial, "FP01", "2", "FP02", "1"))
+                {
+                    p.Tecla(Keys.F1);
+                    p.Control<CheckBox>("chbRetencion").Checked = true;
+                    p.Control<CheckBox>("chxElectronica").Checked = true;
+                    p.Esperar();
+                    if (retencionPrimero)
+                        p.Tecla(Keys.F9);
+                    p.Escribir("txtPago", "20");
+                    Assert.Equal(2.16m, Convert.ToDecimal(p.Texto("txtVuelto")));
+                    if (!retencionPrimero)
+                        p.Tecla(Keys.F9);
+                    p.Tecla(Keys.F5);
+
+                    Assert.True(p.Form.bancerrar);
+                    Assert.Equal("0.60", p.Form.dtDatosFP.Select("ABREVIATURA = 'RET'")[0]["VALOR"]);
+                    Assert.Equal(17.84m, Convert.ToDecimal(p.Form.dtFormasPago.Select("TipoPago = 'EFE'")[0]["valor_pagado"]));
+                }
         }
         [Fact]
         public void NotaCredito_DelClienteEnVigencia()
