@@ -406,9 +406,11 @@ namespace FormasPago
             DataRow dtrowTest = null;
             foreach (DataRow dr in dsProductosPfizer.Tables[1].Rows)
             {
-                // The sku is first matched unquoted, as a number. If nothing matches, it is
-                // retried as a quoted string so codes stored as text are still found.
-                row = dtArticulosConvenio.Select("codigo_convenio = " + dr["sku"]);
+                // The sku is first matched unquoted, as a number. If nothing matches or the sku is
+                // not a valid number, it is retried as a quoted string so codes stored as text are
+                // still found.
+                try { row = dtArticulosConvenio.Select("codigo_convenio = " + dr["sku"]); }
+                catch (InvalidExpressionException) { row = new DataRow[0]; }
                 if (row.Length == 0) row = dtArticulosConvenio.Select("codigo_convenio = '" + dr["sku"] + "'");
 
                 if (row.Length > 0)
