@@ -276,7 +276,14 @@ namespace FormasPago
                                             }
                                             if (esTarjeta && existeCupoEfectivo)
                                             {
-                                                if (!aplicarDescuento(Convert.ToDecimal(txtPago.Text) - Convert.ToDecimal(txtVuelto.Text))) return;
+                                                if (!aplicarDescuento(Convert.ToDecimal(txtPago.Text) - Convert.ToDecimal(txtVuelto.Text)))
+                                                {
+                                                    if (Convert.ToDecimal(txtPago.Text) > 0)
+                                                        dtFormasPago.Rows.RemoveAt(dtFormasPago.Rows.Count - 1);
+                                                    panel3.Enabled = true;
+                                                    lblMensaje.Text = "";
+                                                    return;
+                                                }
                                                 esTarjetaDescuento = false;
                                             }
                                         }
@@ -452,8 +459,8 @@ namespace FormasPago
                                                         // leftover fractions, using valor_pos units per
                                                         // pack. For example, a bonus of 25 with valor_pos 10
                                                         // gives 2 packs and 5 fractions. If valor_pos is 0,
-                                                        // the division throws and the surrounding empty
-                                                        // catch ends the whole redemption block.
+                                                        // the division throws and the surrounding catch
+                                                        // shows the error and ends the redemption block.
                                                         int cantidadEntero = Convert.ToInt32(fila2["fraccionbonifica"]) / Convert.ToInt32(filas[0]["valor_pos"]);
                                                         int empaqueSIn = cantidadEntero * Convert.ToInt32(filas[0]["valor_pos"]);
                                                         int fracciones = Convert.ToInt32(fila2["fraccionbonifica"]) - empaqueSIn;
@@ -520,7 +527,11 @@ namespace FormasPago
                                     }
                                 }
                                 catch (Exception ex)
-                                { }
+                                {
+                                    panel3.Enabled = true;
+                                    lblMensaje.Text = "";
+                                    MessageBox.Show("Error: " + ex.Message, "Error");
+                                }
                             }
 
                         }
@@ -619,7 +630,7 @@ namespace FormasPago
                                             for (int i = 0; i < dtPV_PROMOCIONES_MOVPREMIOS.Rows.Count; i++)
                                             {
                                                 bool encontro = false;
-                                                for (int j = 0; j < dtPV_PROMOCIONES_MOVPREMIOS_ACTUAL_1.Rows.Count; j++)
+                                                for (int j = 0; j < dtPV_PROMOCIONES_MOVPREMIOS_1.Rows.Count; j++)
                                                 {
                                                     if (dtPV_PROMOCIONES_MOVPREMIOS.Rows[i]["CODIGOARTICULO"].ToString() == dtPV_PROMOCIONES_MOVPREMIOS_1.Rows[j]["CODIGOARTICULO"].ToString())
                                                     {
