@@ -360,8 +360,8 @@ public partial class frmFormasPago : Form
           preciosProforma = this.facturaPV.EjecutarConsulta("select compania,'" + Escapar(this.strSucursal) + "' sucursal,pd.codigo cod_articulo, dsctoArticulo dsc_aplicado,pcadenasindscto*pd.valor_pos precio_act, pcadenasindscto*pd.valor_pos precio_factor,envio_pos from PV_PROFORMA_DETALLE pd with(nolock)  inner join tbl_articulos a with(nolock)  on pd.codigo=a.codigo where pd.numero_proforma=" + this.num_proforma + " and pd.codigo in (" + codigosProforma + "')");
         else
           preciosProforma = this.facturaPV.EjecutarConsulta("select compania,'" + Escapar(this.strSucursal) + "' sucursal,pd.codigo cod_articulo, dsctoArticulo dsc_aplicado,pcadena*pd.valor_pos precio_act, pcadena*pd.valor_pos precio_factor,envio_pos from PV_PROFORMA_DETALLE pd with(nolock)  inner join tbl_articulos a with(nolock)  on pd.codigo=a.codigo where pd.numero_proforma=" + this.num_proforma + " and pd.codigo in (" + codigosProforma + "')");
-        // On this path incremento reaches quotation prices only when esProforma is set; in the
-        // else branch below, quotation prices are merged without incremento.
+        // On this path incremento reaches quotation prices in this branch and in the else branch
+        // below.
         preciosProforma = this.asignarporcentajes(preciosProforma, incremento);
       }
       else
@@ -375,6 +375,7 @@ public partial class frmFormasPago : Form
         }
         else
           preciosProforma = this.facturaPV.EjecutarConsulta("select compania,'" + Escapar(this.strSucursal) + "' sucursal,pd.codigo cod_articulo, dsctoArticulo dsc_aplicado,pd.pvp*pd.valor_pos precio_act, pcadena*pd.valor_pos precio_factor,envio_pos from PV_PROFORMA_DETALLE pd with(nolock)  inner join tbl_articulos a with(nolock)  on pd.codigo=a.codigo where pd.numero_proforma=" + this.num_proforma + " and pd.codigo in (" + codigosProforma + "')");
+        preciosProforma = this.asignarporcentajes(preciosProforma, incremento);
       }
       if (preciosProforma != null && preciosProforma.Rows.Count > 0)
         preciosPVP.Merge(preciosProforma, true, MissingSchemaAction.Ignore);
