@@ -244,7 +244,7 @@ namespace FormasPago
                     }
                     else
                     {
-                        if (!FormaPagoRecuperadaProformaFact.Equals("EFE") && !FormaPagoRecuperadaProformaFact.Equals("CONV"))
+                        if (!FormaPagoRecuperadaProformaFact.Equals("EFE") && !FormaPagoRecuperadaProformaFact.Equals("COV"))
                         {
                             sqlCargarproforma = "select compania,'" + EscaparSql(strSucursal) + "' sucursal,pd.codigo cod_articulo, dsctoArticulo dsc_aplicado,"
                                              + "pcadenasindscto*pd.valor_pos precio_act, pcadenasindscto*pd.valor_pos precio_factor,envio_pos from PV_PROFORMA_DETALLE pd with(nolock) " +
@@ -627,7 +627,12 @@ namespace FormasPago
         /// </summary>
         public bool leerTarjeta()
         {
-            System.Threading.Thread.Sleep(2000);
+            DateTime finEspera = DateTime.Now.AddMilliseconds(2000);
+            while (DateTime.Now < finEspera)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
             trama = txtNoTarjeta.Lines;
             if (trama.Length == 3)
                 return true;
