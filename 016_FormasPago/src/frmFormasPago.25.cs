@@ -197,7 +197,7 @@ namespace FormasPago
             // This refreshes dtConsultaDescuento first; the checks below read the table it leaves
             // behind.
             consultaSaldo();
-            if (dtConsultaDescuento.Rows.Count > 0)
+            if (dtConsultaDescuento != null && dtConsultaDescuento.Rows.Count > 0)
             {
                 decimal usado = Convert.ToDecimal(dtConsultaDescuento.Rows[0]["cct_monto_utilizado_efectivo"].ToString());
                 decimal cupo = Convert.ToDecimal(dtConsultaDescuento.Rows[0]["cct_monto_autorizado_efectivo"].ToString());
