@@ -224,7 +224,7 @@ namespace FormasPago
 
             clsDistrDesc = new FormasPago.Clases.clsDistrDescuentos();
 
-            consultasGenerales.DatosFormasPago(strOficina, "");
+            consultasGenerales.DatosFormasPago(oficina, "");
             valorFPPar = consultasGenerales.ValorFPPar;
 
             if (dsTabPromociones != null)
@@ -769,8 +769,11 @@ namespace FormasPago
                                     // "Yes" so processing goes on with just those.
                                     if (respuestaPromocion == DialogResult.No && lstPromocionSinPregunta.Count > 0)
                                     {
-                                        dtPromocionesCumplidas.DefaultView.RowFilter = "idpromociones not in(" + limitador + ")";
-                                        dtPromocionesCumplidas = dtPromocionesCumplidas.DefaultView.ToTable();
+                                        if (limitador != "")
+                                        {
+                                            dtPromocionesCumplidas.DefaultView.RowFilter = "idpromociones not in(" + limitador + ")";
+                                            dtPromocionesCumplidas = dtPromocionesCumplidas.DefaultView.ToTable();
+                                        }
                                         respuestaPromocion = DialogResult.Yes;
                                     }
 
