@@ -87,9 +87,8 @@ namespace FormasPago
                 else if (tabFormasPago.SelectedTab == tabConvenio)
                 {
                     // Financial authorisation is offered only for the agreement whose id is "15".
-                    // SelectedValue is null when nothing is selected, and ToString() would then
-                    // throw.
-                    if (pcredito.Enabled && cboConvenios.SelectedValue.ToString().Equals("15"))
+                    // With nothing selected, SelectedValue is null and the check is false.
+                    if (pcredito.Enabled && cboConvenios.SelectedValue != null && cboConvenios.SelectedValue.ToString().Equals("15"))
                         AutorizacionFinanciera();
                 }
             }
@@ -165,9 +164,9 @@ namespace FormasPago
                             if (btnPagarTar.Enabled) PagarTar();
                         if (tabFormasPago.SelectedTab == tabConvenio || tabFormasPago.SelectedTab == tabCorporativo)
                         {
-                            // Agreement and corporate credit both pay through PagarCon. Either
-                            // button being enabled is enough.
-                            if (btnPagarCorporativo.Enabled == true || btnPagarCon.Enabled == true)
+                            // Agreement and corporate credit both pay through PagarCon. The
+                            // button of the selected tab must be enabled.
+                            if ((tabFormasPago.SelectedTab == tabCorporativo && btnPagarCorporativo.Enabled == true) || (tabFormasPago.SelectedTab == tabConvenio && btnPagarCon.Enabled == true))
                                 PagarCon();
                         }
                         if (tabFormasPago.SelectedTab == tabNotasCredito)
@@ -200,7 +199,7 @@ namespace FormasPago
                                 if (btnPagarTar.Enabled) PagarTar();
                             if (tabFormasPago.SelectedTab == tabConvenio || tabFormasPago.SelectedTab == tabCorporativo)
                             {
-                                if (btnPagarCorporativo.Enabled == true || btnPagarCon.Enabled == true)
+                                if ((tabFormasPago.SelectedTab == tabCorporativo && btnPagarCorporativo.Enabled == true) || (tabFormasPago.SelectedTab == tabConvenio && btnPagarCon.Enabled == true))
                                     PagarCon();
                             }
                             if (tabFormasPago.SelectedTab == tabNotasCredito)
@@ -394,14 +393,15 @@ namespace FormasPago
                         else
                             i = int.Parse(dtConvenios.DefaultView.ToTable().Rows[0]["id_convenio"].ToString());
 
+                        DataRow filaConv = (rowsConv > 0 && !esRecetaElectronica) ? dtConvGrupoActivo.Rows[0] : dtConvenios.DefaultView.ToTable().Rows[0];
                         // The client's agreement is recorded only when the client belongs to a
                         // group.
                         if (numeroGrupo != string.Empty)
                         {
                             idConvCliente = i;
-                            nombreConvCliente = dtConvenios.DefaultView.ToTable().Rows[0]["nombre_convenio"].ToString();
+                            nombreConvCliente = filaConv["nombre_convenio"].ToString();
                         }
-                        string tipoConvenio = dtConvenios.DefaultView.ToTable().Rows[0]["tipoConvenio"].ToString();
+                        string tipoConvenio = filaConv["tipoConvenio"].ToString();
                         if (autorizarprof)
                         {
                             // When a quote is being authorised, only its payment method decides
@@ -765,7 +765,7 @@ namespace FormasPago
                         if (!direccion.Equals(""))
                         {
                             // Ping.Send throws when the host cannot be resolved. The catch below
-                            // then shows the error, and the withholding step after it is skipped.
+                            // then shows the error.
                             PingReply p_respuesta = ping1.Send(direccion, 2500);
                             s_respuesta = p_respuesta.Status.ToString();
                             if (s_respuesta.Equals("Success"))
@@ -792,17 +792,18 @@ namespace FormasPago
                         }
                     }
 
-                    // A recovered or authorised quote that was recorded with withholding starts
-                    // with withholding ticked. This runs only when a cheque user is configured.
-                    if(proformaRecuperada||autorizarprof) {
-                        if (aplicaRetencionProforma)
-                            chbRetencion.Checked = true;
-                    }
                 }
                 catch (Exception ex)
                 {
                     MessageBox.Show("Error: " + ex.Message);
                 }
+            }
+
+            // A recovered or authorised quote that was recorded with withholding starts
+            // with withholding ticked.
+            if(proformaRecuperada||autorizarprof) {
+                if (aplicaRetencionProforma)
+                    chbRetencion.Checked = true;
             }
 
             #region sd_tar_aut
