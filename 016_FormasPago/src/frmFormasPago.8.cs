@@ -308,12 +308,12 @@ namespace FormasPago
                                                                             }
 
                                                                             string strIDPromocionesCumplidas = "";
-                                                                            for (i = 0; i < dtPromocionesCumplidas.Rows.Count; i++)
+                                                                            for (i = 0; i < lstPromocionSinPregunta.Count; i++)
                                                                             {
                                                                                 if (strIDPromocionesCumplidas == "")
-                                                                                    strIDPromocionesCumplidas = dtPromocionesCumplidas.Rows[i]["idpromociones"].ToString();
+                                                                                    strIDPromocionesCumplidas = lstPromocionSinPregunta[i].ToString();
                                                                                 else
-                                                                                    strIDPromocionesCumplidas = strIDPromocionesCumplidas + "," + dtPromocionesCumplidas.Rows[i]["idpromociones"].ToString();
+                                                                                    strIDPromocionesCumplidas = strIDPromocionesCumplidas + "," + lstPromocionSinPregunta[i].ToString();
                                                                             }
                                                                             if (lstPromocionSinPregunta.Count > 0 && strIDPromocionesCumplidas != "")
                                                                             {
