@@ -149,9 +149,9 @@ namespace FormasPago
             if (tipopa.Equals("CTA"))
                 if (!txtValorConv.Text.Trim().Equals(""))
                 {
-                    // Convert.ToDecimal throws on text that is not a number, because this check
-                    // runs only after the empty test.
-                    if (ValidaValorFP(Convert.ToDecimal(txtValorConv.Text)))
+                    // Text that is not a number disables the pay button instead of being checked.
+                    decimal valorConv;
+                    if (decimal.TryParse(txtValorConv.Text, out valorConv) && ValidaValorFP(valorConv))
                     {
                         decimal n = Convert.ToDecimal(txtValorConv.Text);
                         decimal t = Convert.ToDecimal(txtEfectivo.Text);
@@ -604,6 +604,11 @@ namespace FormasPago
                                 // ties this payment to its grid row.
                                 if (dgFormasPago.Rows.Count > 0) row[3] = Convert.ToInt32(dgFormasPago.Rows[dgFormasPago.Rows.Count - 1].Cells["gvdatos"].Value) + 1;
                                 else row[3] = 1;
+
+                                // Percent fields are read as numbers before anything is recorded.
+                                Convert.ToDecimal(esCorporativo ? txtDeducibleCorp.Text : txtDeducible.Text);
+                                Convert.ToDecimal(esCorporativo ? txtCopagoCorp.Text : txtCopago.Text);
+                                Convert.ToDecimal(esCorporativo ? txtDscAdicionalCorp.Text : txtDscAdicional.Text);
 
                                 dgFormasPago.Rows.Add(row);
 
