@@ -63,7 +63,7 @@ namespace FormasPago
                     {
                         MessageBox.Show("Este Crédito Corporativo ya se Encuentra Ingresado",
                             "Alerta", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                        cboConvenios.SelectedIndex = -1;
+                        QuitarSeleccion(cboCorporativo, cboCorporativo_SelectedIndexChanged);
 
                         return;
                     }
@@ -184,9 +184,10 @@ namespace FormasPago
             if (tipopa.Equals("CTA"))
                 if (!txtValorCorporativo.Text.Trim().Equals(""))
                 {
-                    // The typed value must pass ValidaValorFP before it is compared with the cash
-                    // still due. Otherwise the pay button is disabled.
-                    if (ValidaValorFP(Convert.ToDecimal(txtValorCorporativo.Text)))
+                    // The typed value must be a number and pass ValidaValorFP before it is
+                    // compared with the cash still due. Otherwise the pay button is disabled.
+                    decimal valorCorp;
+                    if (decimal.TryParse(txtValorCorporativo.Text, out valorCorp) && ValidaValorFP(valorCorp))
                     {
 
                         #region notacredito

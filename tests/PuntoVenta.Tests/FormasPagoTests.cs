@@ -361,6 +361,44 @@ namespace PuntoVenta.Tests
         }
 
         [Fact]
+        public void Corporativo_ValorQueEmpiezaPorElPunto_DeshabilitaElPagoHastaSerNumero()
+        {
+            // The cashier types ".50" key by key: the first key leaves "." in the box, which is not yet a number.
+            EmpresaCorporativa();
+            using (Pantalla p = new Pantalla(Empleado, "FP01", "2", "FP02", "1"))
+            {
+                p.Tecla(Keys.F8);
+                p.Escribir("txtValorCorporativo", ".");
+                Assert.False(p.Control<Control>("btnPagarCorporativo").Enabled);
+                p.Escribir("txtValorCorporativo", ".50");
+                Assert.True(p.Control<Control>("btnPagarCorporativo").Enabled);
+            }
+        }
+
+        [Fact]
+        public void Corporativo_ElMismoCreditoOtraVez_SeQuitaDeLaSeleccion()
+        {
+            EmpresaCorporativa();
+            using (Pantalla p = new Pantalla(Empleado, "FP01", "2", "FP02", "1"))
+            {
+                p.Tecla(Keys.F8);
+                p.Escribir("txtAutCredito", "CRED-3");
+                p.Escribir("txtDeducibleCorp", "0");
+                p.Escribir("txtCopagoCorp", "0");
+                p.Tecla(Keys.F9);
+                Assert.Single(p.Form.dtDatosFP.Select("ABREVIATURA = 'CTA'"));
+
+                // The company's credit, already among the payments, chosen again.
+                ComboBox corporativo = p.Control<ComboBox>("cboCorporativo");
+                corporativo.SelectedIndex = corporativo.FindStringExact("CORPORATIVO FP");
+                p.Esperar();
+                Assert.Contains("Este Crédito Corporativo ya se Encuentra Ingresado", p.Mensajes);
+                Assert.Equal(-1, corporativo.SelectedIndex);
+                Assert.DoesNotContain(p.Mensajes, m => m.StartsWith("El Cliente no está asociado a este Corporativo"));
+            }
+        }
+
+        [Fact]
         public void Corporativo_DesdeElInicio_SobreElSaldoDisponibleSeRechaza()
         {
             // 34 FP02 (408.00 before VAT) on the company's credit, with 399.50 available, in the culture that the start gives.
