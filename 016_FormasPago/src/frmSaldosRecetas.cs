@@ -708,12 +708,12 @@ namespace FormasPago
 
                             if (existe)
                             {
-                                // On a home-delivery order no balance may be left. The balance
-                                // cells stay unset here, and Convert.ToInt64 below reads them as
-                                // 0.
-                                if (sd_espedido)
+                                // On a home-delivery order no balance may be left, so a line that
+                                // would keep one is skipped.
+                                if (sd_espedido && (tempSal != 0 || fraccionSaldos != 0))
                                 {
                                     MessageBox.Show(this, "No puede existir saldos en los pedidos a domicilio!!! ", "INFORMACIÓN...!!!", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                                    continue;
                                 }
                                 else
                                 {
@@ -949,7 +949,7 @@ namespace FormasPago
         {
             for (int i = 0; i < dgv.Rows.Count; i++)
             {
-                if (Convert.ToInt32(dgv.Rows[i].Cells[9].Value.ToString()) == 1)
+                if (Convert.ToInt32(dgv.Rows[i].Cells[10].Value) == 1)
                     dgv.Rows[i].Cells[5].ReadOnly = true;
             }
         }
@@ -1384,12 +1384,9 @@ namespace FormasPago
                         long fracciones = resta - (enteros * valorPos);
                         // On home-delivery orders a remaining balance only produces the message.
                         // The grid balance and the table keep their earlier values.
-                        if (sd_espedido)
+                        if (sd_espedido && (enteros != 0 || fracciones != 0))
                         {
-                            if (enteros != 0 || fracciones != 0)
-                            {
-                                MessageBox.Show(this, "No puede existir saldos en los pedidos a domicilio!!! ", "INFORMACIÓN...!!!", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                            }
+                            MessageBox.Show(this, "No puede existir saldos en los pedidos a domicilio!!! ", "INFORMACIÓN...!!!", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         }
                         else
                         {

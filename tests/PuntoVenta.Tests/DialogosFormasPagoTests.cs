@@ -456,6 +456,23 @@ namespace PuntoVenta.Tests
         }
 
         [Fact]
+        public void SaldosRecetas_SaldoDeUnaUnidad_DejaLaFraccionDeLaRecetaEditable()
+        {
+            // Prescription R-DL5: 3 boxes and 1 unit of DL01 (30 units a box), 1 box already invoiced, 1 more in this sale:
+            // 1 box and 1 unit left. Only an article sold by the unit (valor_pos 1) has its prescribed fraction locked.
+            BaseDatos.Ejecutar(Bdd, "DELETE FROM PV_SALDOS_RECETA WHERE SERIE_RECETA = @p0", "R-DL5");
+            BaseDatos.Ejecutar(Bdd, "INSERT INTO PV_SALDOS_RECETA (SERIE_RECETA, ITEM, CODIGO, DESCRIPCION, ENTEROS_RECETA, FRACCION_RECETA, ENTEROS_FACTURA, FRACCION_FACTURA,"
+                + " ENTEROS_SALDOS, FRACCION_SALDOS, UNIDAD_POS, VALOR_POS, NUMERO_IDCLIENTE) VALUES ('R-DL5', 1, 'DL01', 'CLONAZEPAM DL X 30', 3, 1, 1, 0, 2, 1, 'DLU', 30, @p0)", Persona);
+            using (Dialogo d = new Dialogo("SaldosRecetas", "R-DL5", Persona, "DL01", "1"))
+            {
+                DataGridView lineas = d.Control<DataGridView>("dgDetalle");
+                Assert.Equal(1, lineas.Rows.Count);
+                Assert.Equal("1", lineas.Rows[0].Cells["UNIDADSALDOS"].Value.ToString());
+                Assert.False(lineas.Rows[0].Cells["fraccion"].ReadOnly);
+            }
+        }
+
+        [Fact]
         public void SaldosRecetas_ArticuloElegidoPorNombreEnLaListaOrdenada()
         {
             // DLH3, controlled too, is found by the name it shares with DL01; the cashier sorts the chooser's list by name
