@@ -170,8 +170,15 @@ namespace FormasPago
                                 sqlM = sqlM + " where  c.numero_idcliente='" + EscaparSql(cedula) + "'";
 
                                 dtResultados = facturaPV.MF_EjecutarConsulta(sqlM, "tbl_clientes");
-                                string query2M = "select * from EasyGestionEmpresarial.dbo.tbl_clientes_cupos_totales where id_cliente= '" + EscaparSql(dtResultados.Rows[0]["id_cliente"].ToString()) + "'";
-                                dtCupos = facturaPV.MF_EjecutarConsulta(query2M, "tbl_clientes_cupos_totales");
+                                if (dtResultados != null && dtResultados.Rows.Count > 0)
+                                {
+                                    string query2M = "select * from EasyGestionEmpresarial.dbo.tbl_clientes_cupos_totales where id_cliente= '" + EscaparSql(dtResultados.Rows[0]["id_cliente"].ToString()) + "'";
+                                    dtCupos = facturaPV.MF_EjecutarConsulta(query2M, "tbl_clientes_cupos_totales");
+                                }
+                                else
+                                {
+                                    dtCupos = new DataTable();
+                                }
                                 validador = true;
                             }
                             else
@@ -228,7 +235,7 @@ namespace FormasPago
                     }
 
 
-                    if (dtResult.Rows.Count > 0)
+                    if (dtResult != null && dtResult.Rows.Count > 0)
                     {
                         if (dtResult.Rows[0]["dec_codigo_descuento"].ToString() != string.Empty)
                         {
