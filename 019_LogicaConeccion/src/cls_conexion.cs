@@ -2,6 +2,7 @@ using System;
 using System.Data.SqlClient;
 using System.Data;
 using System.Diagnostics;
+using System.Globalization;
 using System.Windows.Forms;
 namespace LogicaConeccion
 {
@@ -53,6 +54,8 @@ namespace LogicaConeccion
         /// </summary>
         private static string Comillas(object valor)
         {
+            if (valor is DateTime)
+                return ((DateTime)valor).ToString("yyyy-MM-ddTHH:mm:ss.fff", CultureInfo.InvariantCulture);
             return Convert.ToString(valor).Replace("'", "''");
         }
           
@@ -115,12 +118,17 @@ namespace LogicaConeccion
             {
                 string sql = SQLQUERY + " FOR XML PATH('dtResultado'), ROOT('XML') ";
                 objComand = new SqlCommand(sql, objCon,transaccion);
-                if (objCon.State == ConnectionState.Closed)
+                bool abrio = objCon.State == ConnectionState.Closed;
+                if (abrio)
                     iniciarConexion();
 
-                System.Xml.XmlReader xr = objComand.ExecuteXmlReader();
                 DataSet ds = new DataSet();
-                ds.ReadXml(xr);
+                using (System.Xml.XmlReader xr = objComand.ExecuteXmlReader())
+                {
+                    ds.ReadXml(xr);
+                }
+                if (abrio)
+                    cerrarConexion();
 
                 if (ds.Tables.Count > 0)
                 {                    
@@ -187,7 +195,9 @@ namespace LogicaConeccion
                 string datef = System.DateTime.Now.ToString();
                 string seq = "";
                 cls_conexion cls_con = new cls_conexion(this.SERVER, this.BDD, this.USER, this.PASSWORD);
-                DataTable DTAux = cls_con.EjecturaSQL("SELECT ISNULL(MAX(cod_inventario),0)+1 cod,CONVERT(NVARCHAR,GETDATE(),111)+' '+CONVERT(NVARCHAR,GETDATE(),108)fecha FROM dbo.PV_INVENTARIO_TOTAL with(nolock)", "maxfecha");
+                DataTable DTAux = new DataTable("maxfecha");
+                SqlCommand cmdSeq = new SqlCommand("SELECT ISNULL(MAX(cod_inventario),0)+1 cod,CONVERT(NVARCHAR,GETDATE(),111)+' '+CONVERT(NVARCHAR,GETDATE(),108)fecha FROM dbo.PV_INVENTARIO_TOTAL with(updlock,holdlock)", objCon, myTrans);
+                new SqlDataAdapter(cmdSeq).Fill(DTAux);
                 if (DTAux != null && DTAux.Rows.Count != 0)
                 {
                     datef = DTAux.Rows[0][1].ToString();
