@@ -55,6 +55,14 @@ namespace LogicaConeccion
        void cerrarConexion() { objCon.Close(); }
 
         /// <summary>
+        /// Duplica las comillas simples de un valor de texto
+        /// </summary>
+        private static string textoSql(object valor)
+        {
+            return Convert.ToString(valor).Replace("'", "''");
+        }
+
+        /// <summary>
         /// Ejecutar Sentencias y Procedimientos almacenados
         /// </summary>
         /// <param name="SQLQUERY"></param>
@@ -189,11 +197,11 @@ namespace LogicaConeccion
                     for (int j = 0; j < dtPlanOficina.Rows.Count; j++)
                     {
 
-                        sql = sql + " UPDATE PLAN_INVENTARIO SET ENVIO_POS='A' where ID_PLAN=" + dtPlanOficina.Rows[j]["id_Plan"].ToString() + " and sucursal='"
-                                + dtPlanOficina.Rows[j]["SUCURSAL"].ToString() + "' AND OFICINA='"
-                                + dtPlanOficina.Rows[j]["oficina"].ToString() + "' and idBodega='"
-                                + dtPlanOficina.Rows[j]["idbodega"].ToString() + "' and origen='"
-                                + dtPlanOficina.Rows[j]["Origen"].ToString() + "'";
+                        sql = sql + " UPDATE PLAN_INVENTARIO SET ENVIO_POS='A' where ID_PLAN='" + textoSql(dtPlanOficina.Rows[j]["id_Plan"]) + "' and sucursal='"
+                                + textoSql(dtPlanOficina.Rows[j]["SUCURSAL"]) + "' AND OFICINA='"
+                                + textoSql(dtPlanOficina.Rows[j]["oficina"]) + "' and idBodega='"
+                                + textoSql(dtPlanOficina.Rows[j]["idbodega"]) + "' and origen='"
+                                + textoSql(dtPlanOficina.Rows[j]["Origen"]) + "'";
                         cambios++;
 
 
@@ -257,25 +265,25 @@ namespace LogicaConeccion
                             {
 
                                 sql = "UPDATE PLAN_INVENTARIO SET ESTADO='INACTIVO' , USUARIO_MODIFICA='" +
-                                        dtPlanOficina.Rows[j]["UsuarioM"].ToString() +
-                                        "', fecha_modifica='" + dtPlanOficina.Rows[j]["fecha_modificaM"].ToString() +
-                                        "' WHERE ID_PLAN=" + dtPlanOficina.Rows[j]["id_Plan"].ToString() + " and oficina='" +
-                                        dtPlanOficina.Rows[j]["oficina"].ToString()
-                                        + "' and sucursal='" + dtPlanOficina.Rows[j]["Sucursal"].ToString() +
-                                       "' and  idbodega='" + dtPlanOficina.Rows[j]["idbodega"].ToString() + "' and origen='" +
-                                       dtPlanOficina.Rows[j]["Origen"].ToString() + "'";
+                                        textoSql(dtPlanOficina.Rows[j]["UsuarioM"]) +
+                                        "', fecha_modifica='" + textoSql(dtPlanOficina.Rows[j]["fecha_modificaM"]) +
+                                        "' WHERE ID_PLAN='" + textoSql(dtPlanOficina.Rows[j]["id_Plan"]) + "' and oficina='" +
+                                        textoSql(dtPlanOficina.Rows[j]["oficina"])
+                                        + "' and sucursal='" + textoSql(dtPlanOficina.Rows[j]["Sucursal"]) +
+                                       "' and  idbodega='" + textoSql(dtPlanOficina.Rows[j]["idbodega"]) + "' and origen='" +
+                                       textoSql(dtPlanOficina.Rows[j]["Origen"]) + "'";
                             }
                             else
                             {
 
                                 sql = sql + " UPDATE PLAN_INVENTARIO SET ESTADO='INACTIVO', USUARIO_MODIFICA='" +
-                                    dtPlanOficina.Rows[j]["UsuarioM"].ToString()
-                                        + "', fecha_modifica='" + dtPlanOficina.Rows[j]["fecha_modificaM"].ToString() +
-                                        "' WHERE ID_PLAN=" + dtPlanOficina.Rows[j]["id_Plan"].ToString() + " and oficina='" +
-                                        dtPlanOficina.Rows[j]["oficina"].ToString()
-                                        + "' and sucursal='" + dtPlanOficina.Rows[j]["Sucursal"].ToString() +
-                                      "' and idbodega='" + dtPlanOficina.Rows[j]["idbodega"].ToString() + "' and origen='" +
-                                      dtPlanOficina.Rows[j]["Origen"].ToString() + "'";
+                                    textoSql(dtPlanOficina.Rows[j]["UsuarioM"])
+                                        + "', fecha_modifica='" + textoSql(dtPlanOficina.Rows[j]["fecha_modificaM"]) +
+                                        "' WHERE ID_PLAN='" + textoSql(dtPlanOficina.Rows[j]["id_Plan"]) + "' and oficina='" +
+                                        textoSql(dtPlanOficina.Rows[j]["oficina"])
+                                        + "' and sucursal='" + textoSql(dtPlanOficina.Rows[j]["Sucursal"]) +
+                                      "' and idbodega='" + textoSql(dtPlanOficina.Rows[j]["idbodega"]) + "' and origen='" +
+                                      textoSql(dtPlanOficina.Rows[j]["Origen"]) + "'";
                             }
                             cambios++;
                         }
@@ -352,27 +360,40 @@ namespace LogicaConeccion
 
                     string sqlws = " UPDATE C_CAJAS_PUNTOVENTA SET fechacierre='" + fechaCierre.ToString("yyyy/MM/dd 00:00:00")
                            + "',horacierre='" + fechaCierre.ToString("yyyy/MM/dd HH:mm:ss") +  ":" + fechaCierre.Millisecond
-                           + "', estado='C',estadocuadre='" + cuadreDesc + "',MontoDescuadre= " + valorDescuadre +
-                           "  WHERE id_caja=" + id_caja + " AND codigocaja='" + usuario + "'" +
-                           "  UPDATE C_CAJAS set EstadoCuadre='" + cuadreDesc +
-                           "',ESTADO='C',MontoDescuadre= " + valorDescuadre + " where Agencia='" + Oficina + "' and CodigoCaja='" + usuario
-                           + "'" +
+                           + "', estado='C',estadocuadre=@cuadreDesc,MontoDescuadre= @valorDescuadre" +
+                           "  WHERE id_caja=@id_caja AND codigocaja=@usuario" +
+                           "  UPDATE C_CAJAS set EstadoCuadre=@cuadreDesc" +
+                           ",ESTADO='C',MontoDescuadre= @valorDescuadre where Agencia=@Oficina and CodigoCaja=@usuario" +
                            "  UPDATE C_CAJAS_DIARIO SET EstadoCuadre = 'C', FechaCierre = '" + fechaCierre.ToString("yyyy/MM/dd 00:00:00") + "', HoraCierre = '" + fechaCierre.ToString("yyyy/MM/dd HH:mm:ss") + ":" + fechaCierre.Millisecond + "', Estado = 'C', MontoDescuadre = 0.00"
                            + "  WHERE Fecha = '" + fechaApertura.ToString("yyyy/MM/dd 00:00:00")
-                           + "' AND Agencia = '" + Oficina + "' AND CodigoCaja = '" + usuario + "'"
+                           + "' AND Agencia = @Oficina AND CodigoCaja = @usuario"
                            +
-                           " UPDATE c_movimientos SET valor=" + valorTotal + ",valorEfectivo=" + valorEfectivo + ",fechaproceso='"
-                           + dtFechaAsiento.ToString("yyyy/MM/dd 00:00:00") + "',horaproceso='" + dtFechaAsiento.ToString("yyyy/MM/dd HH:mm:ss") + ":" + fechaCierre.Millisecond + " ',marcado='" + marcado +
-                           "',valorchq=" + valorCHQ + ", valorotros=" + valorOtros + ",fechavalor='" + dtFechaAsiento.ToString("yyyy/MM/dd 00:00:00")
+                           " UPDATE c_movimientos SET valor=@valorTotal,valorEfectivo=@valorEfectivo,fechaproceso='"
+                           + dtFechaAsiento.ToString("yyyy/MM/dd 00:00:00") + "',horaproceso='" + dtFechaAsiento.ToString("yyyy/MM/dd HH:mm:ss") + ":" + fechaCierre.Millisecond + " ',marcado=@marcado" +
+                           ",valorchq=@valorCHQ, valorotros=@valorOtros,fechavalor='" + dtFechaAsiento.ToString("yyyy/MM/dd 00:00:00")
                            + "',fecha_rev='" + dtFechaAsiento.ToString("yyyy/MM/dd HH:mm:ss") + ":" + fechaCierre.Millisecond + "' " +
-                           " WHERE ID_MOVIMIENTO=" + id_movimiento +
-                           " UPDATE c_movimientos SET referenciatransaccion='" + referenciaTransaccion + "', valor=" + valorDescuadre + ",valorEfectivo=" +
-                           Math.Abs(valorDescuadre) + ",fechaproceso='" + dtFechaAsiento.ToString("yyyy/MM/dd 00:00:00") +
+                           " WHERE ID_MOVIMIENTO=@id_movimiento" +
+                           " UPDATE c_movimientos SET referenciatransaccion=@referenciaTransaccion, valor=@valorDescuadre,valorEfectivo=" +
+                           "@valorEfectivoDescuadre,fechaproceso='" + dtFechaAsiento.ToString("yyyy/MM/dd 00:00:00") +
                            "',horaproceso='" + dtFechaAsiento.ToString("yyyy/MM/dd HH:mm:ss") + ":" + fechaCierre.Millisecond + " ',marcado='N',valorchq=0" +
                            ", valorotros=0 " +
-                           " WHERE CODIGOTRANSACCION='CJA' and ID_MOVIMIENTO=" + id_movcja;
+                           " WHERE CODIGOTRANSACCION='CJA' and ID_MOVIMIENTO=@id_movcja";
 
                     objComand = new SqlCommand(sqlws, objCon, transaccion);
+                    objComand.Parameters.AddWithValue("@cuadreDesc", cuadreDesc ?? "");
+                    objComand.Parameters.AddWithValue("@valorDescuadre", valorDescuadre);
+                    objComand.Parameters.AddWithValue("@id_caja", id_caja ?? "");
+                    objComand.Parameters.AddWithValue("@usuario", usuario ?? "");
+                    objComand.Parameters.AddWithValue("@Oficina", Oficina ?? "");
+                    objComand.Parameters.AddWithValue("@valorTotal", valorTotal);
+                    objComand.Parameters.AddWithValue("@valorEfectivo", valorEfectivo);
+                    objComand.Parameters.AddWithValue("@marcado", marcado ?? "");
+                    objComand.Parameters.AddWithValue("@valorCHQ", valorCHQ);
+                    objComand.Parameters.AddWithValue("@valorOtros", valorOtros);
+                    objComand.Parameters.AddWithValue("@id_movimiento", id_movimiento ?? "");
+                    objComand.Parameters.AddWithValue("@referenciaTransaccion", referenciaTransaccion ?? "");
+                    objComand.Parameters.AddWithValue("@valorEfectivoDescuadre", Math.Abs(valorDescuadre));
+                    objComand.Parameters.AddWithValue("@id_movcja", id_movcja ?? "");
                     objComand.ExecuteNonQuery();
                     transaccion.Commit();
 
@@ -463,6 +484,11 @@ namespace LogicaConeccion
                 try
                 {
 
+                    usuario = textoSql(usuario);
+                    Oficina = textoSql(Oficina);
+                    cuadreDesc = textoSql(cuadreDesc);
+                    marcado = textoSql(marcado);
+                    referenciaTransaccion = textoSql(referenciaTransaccion);
                     string sqlws = " UPDATE C_CAJAS_PUNTOVENTA SET fechacierre='" + fechaCierre.ToString("yyyy/MM/dd 00:00:00")
                            + "',horacierre='" + fechaCierre.ToString("yyyy/MM/dd HH:mm:ss") + ":" + fechaCierre.Millisecond
                            + "', estado='C',estadocuadre='" + cuadreDesc + "',MontoDescuadre= " + valorDescuadre +
@@ -715,6 +741,9 @@ namespace LogicaConeccion
                 SqlTransaction transaccion = objCon.BeginTransaction("transaccionInset");
                 try
                 {
+                    usuario = textoSql(usuario);
+                    oficina = textoSql(oficina);
+                    cuadreDesc = textoSql(cuadreDesc);
                     string sql = " UPDATE C_CAJAS_PUNTOVENTA SET fechacierre='" + fechaCierre.ToString("yyyy/MM/dd 00:00:00")
                            + "',horacierre='" + fechaCierre.ToString("yyyy/MM/dd HH:mm:ss") + "', estado='C'"
                            +",estadocuadre='"+cuadreDesc+"',MontoDescuadre= "+valorDescuadre+"  WHERE id_caja=" + id_caja + " AND codigocaja='" + usuario + "'" +
@@ -943,6 +972,9 @@ namespace LogicaConeccion
                 SqlTransaction transaccion = objCon.BeginTransaction("transaccionInset");
                 try
                 {
+                    usuario = textoSql(usuario);
+                    oficina = textoSql(oficina);
+                    cuadreDesc = textoSql(cuadreDesc);
                     string sql = " UPDATE C_CAJAS_PUNTOVENTA SET fechacierre='" + fechaCierre.ToString("yyyy/MM/dd 00:00:00")
                            + "',horacierre='" + fechaCierre.ToString("yyyy/MM/dd HH:mm:ss") + "', estado='C'"
                            + ",estadocuadre='" + cuadreDesc + "',MontoDescuadre= " + valorDescuadre + "  WHERE id_caja=" + id_caja + " AND codigocaja='" + usuario + "'" +
@@ -1254,15 +1286,15 @@ namespace LogicaConeccion
                     string sql = "";
                     if (esModificacion)
                     {
-                        sql = " update Cj_Depositos set Nro_Cuenta='" + dt.Rows[0]["nro_cuenta"]
-                            + "',Valor_Total=" + dt.Rows[0]["valor_total"] + ",Valor_Parcial=" + dt.Rows[0]["valor_parcial"]
-                            + ",Fecha_Deposito='" + dt.Rows[0]["fecha_deposito"] + "',Origen='" + dt.Rows[0]["origen"]
-                            + "',Usuario_Modifica='" + dt.Rows[0]["usuario_modifica"] + "',Fecha_Modifica='" + dt.Rows[0]["fecha_modifica"]
-                            + "',Cuenta_Modificaciones=" + dt.Rows[0]["cuenta_modificaciones"] + ",Tiene_Comp='" + dt.Rows[0]["tiene_comp"]
-                            + "',Es_Parcial='" + dt.Rows[0]["es_parcial"] + "',Es_Ventas='" + dt.Rows[0]["es_ventas"]
-                            + "',Comentario='" + dt.Rows[0]["comentario"] + "',Nro_Movimiento='" + dt.Rows[0]["nro_movimiento"]
-                                + "' where oficina='" + dt.Rows[0]["oficina"] + "' and fecha_caja='" + dt.Rows[0]["fecha_caja"]
-                                + "' and nro_comp_deposito='" + dt.Rows[0]["nro_comp_deposito"] + "' and codigo_banco='" + dt.Rows[0]["codigo_banco"] + "'";
+                        sql = " update Cj_Depositos set Nro_Cuenta='" + textoSql(dt.Rows[0]["nro_cuenta"])
+                            + "',Valor_Total='" + textoSql(dt.Rows[0]["valor_total"]) + "',Valor_Parcial='" + textoSql(dt.Rows[0]["valor_parcial"])
+                            + "',Fecha_Deposito='" + textoSql(dt.Rows[0]["fecha_deposito"]) + "',Origen='" + textoSql(dt.Rows[0]["origen"])
+                            + "',Usuario_Modifica='" + textoSql(dt.Rows[0]["usuario_modifica"]) + "',Fecha_Modifica='" + textoSql(dt.Rows[0]["fecha_modifica"])
+                            + "',Cuenta_Modificaciones='" + textoSql(dt.Rows[0]["cuenta_modificaciones"]) + "',Tiene_Comp='" + textoSql(dt.Rows[0]["tiene_comp"])
+                            + "',Es_Parcial='" + textoSql(dt.Rows[0]["es_parcial"]) + "',Es_Ventas='" + textoSql(dt.Rows[0]["es_ventas"])
+                            + "',Comentario='" + textoSql(dt.Rows[0]["comentario"]) + "',Nro_Movimiento='" + textoSql(dt.Rows[0]["nro_movimiento"])
+                                + "' where oficina='" + textoSql(dt.Rows[0]["oficina"]) + "' and fecha_caja='" + textoSql(dt.Rows[0]["fecha_caja"])
+                                + "' and nro_comp_deposito='" + textoSql(dt.Rows[0]["nro_comp_deposito"]) + "' and codigo_banco='" + textoSql(dt.Rows[0]["codigo_banco"]) + "'";
                                 
                     }
                     else
@@ -1270,11 +1302,11 @@ namespace LogicaConeccion
 
                         sql = " INSERT INTO Cj_Depositos(Oficina,Fecha_Caja,Nro_Comp_Deposito,Codigo_Banco,Nro_Cuenta,Valor_Total,Valor_Parcial,Fecha_Deposito,"
                             + "Origen,Usuario_Registro,Fecha_Registro,Usuario_Modifica,Fecha_Modifica,Cuenta_Modificaciones,Tiene_Comp,envio_pos,Es_Parcial,Es_Ventas,Comentario,Nro_Movimiento)VALUES('"
-                            + dt.Rows[0]["oficina"] + "','" + dt.Rows[0]["fecha_caja"] + "','" + dt.Rows[0]["nro_comp_deposito"] + "','"
-                            + dt.Rows[0]["codigo_banco"] + "','" + dt.Rows[0]["nro_cuenta"] + "'," + dt.Rows[0]["valor_total"] + "," + dt.Rows[0]["valor_parcial"]
-                            + ",'" + dt.Rows[0]["fecha_deposito"] + "','" + dt.Rows[0]["origen"] + "','" + dt.Rows[0]["usuario_registro"] + "','" + dt.Rows[0]["fecha_registro"] + "','"
-                            + dt.Rows[0]["usuario_modifica"] + "','" + dt.Rows[0]["fecha_modifica"] + "'," + dt.Rows[0]["cuenta_modificaciones"] + ",'" + dt.Rows[0]["tiene_comp"] + "','" + dt.Rows[0]["envio_pos"] + "'";
-                        sql += ",'"+dt.Rows[0]["es_parcial"]+"','"+dt.Rows[0]["es_ventas"]+"','"+dt.Rows[0]["comentario"]+"','"+dt.Rows[0]["nro_movimiento"]+"')";
+                            + textoSql(dt.Rows[0]["oficina"]) + "','" + textoSql(dt.Rows[0]["fecha_caja"]) + "','" + textoSql(dt.Rows[0]["nro_comp_deposito"]) + "','"
+                            + textoSql(dt.Rows[0]["codigo_banco"]) + "','" + textoSql(dt.Rows[0]["nro_cuenta"]) + "','" + textoSql(dt.Rows[0]["valor_total"]) + "','" + textoSql(dt.Rows[0]["valor_parcial"])
+                            + "','" + textoSql(dt.Rows[0]["fecha_deposito"]) + "','" + textoSql(dt.Rows[0]["origen"]) + "','" + textoSql(dt.Rows[0]["usuario_registro"]) + "','" + textoSql(dt.Rows[0]["fecha_registro"]) + "','"
+                            + textoSql(dt.Rows[0]["usuario_modifica"]) + "','" + textoSql(dt.Rows[0]["fecha_modifica"]) + "','" + textoSql(dt.Rows[0]["cuenta_modificaciones"]) + "','" + textoSql(dt.Rows[0]["tiene_comp"]) + "','" + textoSql(dt.Rows[0]["envio_pos"]) + "'";
+                        sql += ",'"+textoSql(dt.Rows[0]["es_parcial"])+"','"+textoSql(dt.Rows[0]["es_ventas"])+"','"+textoSql(dt.Rows[0]["comentario"])+"','"+textoSql(dt.Rows[0]["nro_movimiento"])+"')";
                     }
 
                  
