@@ -17,8 +17,8 @@ namespace LogicaDatos_NC
         }
 
         /// <summary>
-        /// In this class every query error is swallowed and an empty table is returned, so callers
-        /// cannot tell a failure from no data. This method returns real ('R') items only.
+        /// In this class query errors are passed on to the caller, except in the schema methods,
+        /// which return an empty table. This method returns real ('R') items only.
         /// </summary>
         public DataTable Obtener_PromocionesGanadoresFacturaArtReales(string txtFactura)
         {
@@ -30,6 +30,7 @@ namespace LogicaDatos_NC
             }
             catch (System.Exception e)
             {
+                throw;
             }
             return dt;
         }
@@ -47,6 +48,7 @@ namespace LogicaDatos_NC
             }
             catch (System.Exception e)
             {
+                throw;
             }
             return dt;
         }
@@ -64,6 +66,7 @@ namespace LogicaDatos_NC
             }
             catch (System.Exception e)
             {
+                throw;
             }
             return dt;
         }
@@ -78,6 +81,7 @@ namespace LogicaDatos_NC
             }
             catch (System.Exception e)
             {
+                throw;
             }
             return dtPromociones;
         }
@@ -111,6 +115,7 @@ namespace LogicaDatos_NC
             }
             catch (System.Exception e)
             {
+                throw;
             }
             return dt;
         }
@@ -123,8 +128,7 @@ namespace LogicaDatos_NC
                 string query = "SELECT * FROM dbo.PV_PromocionesMovimientoBoletos WHERE pmb_id_cliente='" + Escapar(numero_idcliente) + "'  and pmb_estado='A' and pmb_serie_factura='" + Escapar(facturaOriginal) + "'";
                 dt = facturaPV.EjecutarConsulta(query);
                 // The table name and composite key are set after filling. If a key column is
-                // absent, the exception is swallowed and the table comes back without a key and
-                // possibly without its name.
+                // absent, the exception is passed on to the caller.
                 dt.TableName = "PV_PROMOCIONESMOVIMIENTOBOLETOS";
                 dt.PrimaryKey = new DataColumn[] {
                                     dt.Columns["pmb_compania"],
@@ -137,6 +141,7 @@ namespace LogicaDatos_NC
             }
             catch (System.Exception e)
             {
+                throw;
             }
             return dt;
         }
