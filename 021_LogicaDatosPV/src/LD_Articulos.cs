@@ -43,8 +43,7 @@ namespace LogicaDatos_PV
             }
             catch (Exception exception)
             {
-                new Exception(exception.Message);
-                return table;
+                throw new Exception(exception.Message, exception);
             }
         }
 
