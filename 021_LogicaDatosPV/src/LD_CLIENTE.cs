@@ -102,6 +102,7 @@ namespace LogicaDatos_PV
 
                 if ( !where.Equals( "" ) )
                     where = "where " + where;
+                sql += " " + where;
 
                 ComandoSelect = CrearComando( sql, CommandType.Text );
                 Recuperar( dtClientes );
@@ -176,7 +177,7 @@ namespace LogicaDatos_PV
                 sql = "select top 50 c.compania,c.tipo_idcliente,c.numero_idcliente,c.nombre_razon,c.tipo_cliente,c.estatus,c.tipo_idgrupo,c.numeroid_grupo, " +
                 " c.esgrupo,c.email,c.esempleado,c.estado_cartera,c.cli_logica_convenios,cli_fecha_nacimiento,cli_sexo,c.cve_id_estado_validacion, " +
                 " c.cli_id_lugar_referencia,c.nombre_comercial,c.id_cliente,c.esproveedor,c.contribuyente_especial, " +
-                " d.id_direccion,d.direccion,d.num_fono1,d.num_fono2,c.codigo_vendedor, c.ciudad  " +
+                " d.id_direccion,d.direccion,d.num_fono1,d.num_fono2,c.codigo_vendedor, c.ciudad into #tmp " +
                 " from tbl_clientes c (nolock) " +
                 " left outer join tbl_direcciones d (nolock) on " +
                 " c.tipo_idcliente = d.tipo_idcliente " +
