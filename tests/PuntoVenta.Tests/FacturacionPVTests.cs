@@ -192,6 +192,21 @@ namespace PuntoVenta.Tests
         }
 
         [Fact]
+        public void ConvenioDeTarjetaSoloEnSusOficinas()
+        {
+            BaseDatos.FilaEn(Db, "tbl_formapago", "forma_pago", 961, "descripcion, estado, abreviatura, vistaFacturacion, vistaFormaPagoConvenio", "TARJETA T61", "ACTIVO", "TC", "S", "S");
+            BaseDatos.FilaEn(Db, "tbl_tarjetas", "tarjeta", "T61C", "nombre, forma_pago", "TARJETA T61", 961);
+            BaseDatos.Ejecutar(Db, "DELETE FROM CONVENIO_OFICINA WHERE ID_CONVENIO = 6113");
+            BaseDatos.FilaEn(Db, "CONVENIO_FAC", "ID_CONVENIO", 6113, "NOMBRE_CONVENIO, FORMA_PAGO, tarjeta, estado, ES_INDEFINIDO, TODAS_OFICINA", "TARJETA T62", 961, "T61C", "A", "S", "N");
+            BaseDatos.Ejecutar(Db, "INSERT INTO CONVENIO_OFICINA (ID_CONVENIO, OFICINA, ESTADO) VALUES (6113, 'T62', 'ACTIVO')");
+            FacturacionPV fachada = Fachada();
+
+            // the card agreement of office T62 only: not offered at T61, offered once at T62
+            Assert.Empty(fachada.ObtenerConveniosAll("T61").Select("ID_CONVENIO = 6113"));
+            Assert.Equal(new object[] { "T62" }, fachada.ObtenerConveniosAll("T62").Select("ID_CONVENIO = 6113").Select(f => f["oficina"]).ToArray());
+        }
+
+        [Fact]
         public void ArticulosDelCarritoFueraDelConvenio()
         {
             BaseDatos.Ejecutar(Db, "DELETE FROM tbl_articulos WHERE codigo IN ('T61A', 'T61B')");
