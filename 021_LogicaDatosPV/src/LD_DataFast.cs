@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Text.RegularExpressions;
 using EasySoft.LogicaDatos;
 
 namespace LogicaDatos_PV
@@ -12,6 +13,13 @@ namespace LogicaDatos_PV
         private static string EscaparTexto(string valor)
         {
             return valor == null ? null : valor.Replace("'", "''");
+        }
+        private static string EscaparLista(string lista)
+        {
+            string[] partes = lista.Split(',');
+            for (int i = 0; i < partes.Length; i++)
+                partes[i] = "'" + EscaparTexto(partes[i].Trim().Trim('\'')) + "'";
+            return string.Join(",", partes);
         }
         public DataTable ObtenerParametrosCompania(string oficina)
         {
@@ -54,6 +62,7 @@ namespace LogicaDatos_PV
             try
             {
 
+                if (!Regex.IsMatch(nombre_tabla, @"^[\w\.\[\]#]+$")) return null;
                 string Consulta = "SELECT top(0) * FROM " + nombre_tabla + " with(nolock)";
                 ComandoSelect = CrearComando(Consulta, CommandType.Text);
                 Recuperar(dt);
@@ -105,7 +114,7 @@ namespace LogicaDatos_PV
             try
             {
 
-                string Consulta = "select count (*) from dbo.md_TRAMAS where lote='"+ EscaparTexto(lote) +"' and terminal in("+ terminales +")";
+                string Consulta = "select count (*) from dbo.md_TRAMAS where lote='"+ EscaparTexto(lote) +"' and terminal in("+ EscaparLista(terminales) +")";
                 ComandoSelect = CrearComando(Consulta, CommandType.Text);
                 Recuperar(dt);
                 return dt.Rows[0][0].ToString();
@@ -121,7 +130,7 @@ namespace LogicaDatos_PV
             try
             {
 
-                string Consulta = "SELECT ISNULL(max(secuencial),0)+1 AS numero FROM dbo.md_TRAMAS with(nolock) where mid='" + EscaparTexto(mid) + "' and terminal in("+ terminales +")";
+                string Consulta = "SELECT ISNULL(max(secuencial),0)+1 AS numero FROM dbo.md_TRAMAS with(nolock) where mid='" + EscaparTexto(mid) + "' and terminal in("+ EscaparLista(terminales) +")";
                 ComandoSelect = CrearComando(Consulta, CommandType.Text);
                 Recuperar(dt);
                 return dt.Rows[0][0].ToString();
