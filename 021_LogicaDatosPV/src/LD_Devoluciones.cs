@@ -28,7 +28,7 @@ namespace LogicaDatos_PV
             }
             catch (Exception en)
             {
-                Exception x = new Exception(en.Message);
+                throw new Exception(en.Message, en);
                 return dt;
             }
         }
@@ -47,7 +47,7 @@ namespace LogicaDatos_PV
             }
             catch (Exception en)
             {
-                Exception x = new Exception(en.Message);
+                throw new Exception(en.Message, en);
                 return dt;
             }
         }
@@ -66,7 +66,7 @@ namespace LogicaDatos_PV
             }
             catch (Exception en)
             {
-                Exception x = new Exception(en.Message);
+                throw new Exception(en.Message, en);
                 return dt;
             }
         }
@@ -96,7 +96,7 @@ namespace LogicaDatos_PV
             }
             catch (Exception excep)
             {
-                Exception x = new Exception(excep.Message);
+                throw new Exception(excep.Message, excep);
                 return dt;
             }
         }
@@ -127,7 +127,7 @@ namespace LogicaDatos_PV
             }
             catch (Exception en)
             {
-                Exception x = new Exception(en.Message);
+                throw new Exception(en.Message, en);
                 return dt;
             }
         }
@@ -146,7 +146,7 @@ namespace LogicaDatos_PV
             }
             catch (Exception en)
             {
-                Exception x = new Exception(en.Message);
+                throw new Exception(en.Message, en);
                 return dt;
             }
         }
