@@ -23,8 +23,8 @@ namespace LogicaDatos_PV
             }
             catch (Exception ex)
             {
-                Exception exc1 = new Exception(ex.Message);
-                return dt;
+                Exception exc1 = new Exception(ex.Message, ex);
+                throw exc1;
             }
         }
 
@@ -49,8 +49,8 @@ namespace LogicaDatos_PV
             }
             catch (Exception ex)
             {
-                Exception exc1 = new Exception(ex.Message);
-                return dt;
+                Exception exc1 = new Exception(ex.Message, ex);
+                throw exc1;
             }
         }
 
