@@ -19,6 +19,7 @@ namespace LogicaDatos_PV
             EventLog log = new EventLog();
             IDbTransaction trn = base.CrearTransaccion();
             IDbTransaction trn2 = null;
+            IDbTransaction trnMedicacion = null;
             if (!EventLog.SourceExists("PUNTOVENTA"))
                 EventLog.CreateEventSource("PUNTOVENTA", "Application");
             log.Source = "PUNTOVENTA";
@@ -70,9 +71,9 @@ namespace LogicaDatos_PV
                     // Tables 31 to 34 are optional. Without them these stay empty tables, so the
                     // row-count checks below skip them.
                     dtAutorizacionVendedor = Tablas.Tables[31].Copy();
-                    dtPromocionCanasta = Tablas.Tables[32].Copy();
-                    dtFidel = Tablas.Tables[33].Copy();
-                    dtPromAcumuladoMes = Tablas.Tables[34].Copy();
+                    if (Tablas.Tables.Count >= 33) dtPromocionCanasta = Tablas.Tables[32].Copy();
+                    if (Tablas.Tables.Count >= 34) dtFidel = Tablas.Tables[33].Copy();
+                    if (Tablas.Tables.Count >= 35) dtPromAcumuladoMes = Tablas.Tables[34].Copy();
                 }
 
                 // Positions 16 and 17 each feed two variables. Each gets its own copy, so marking
@@ -551,6 +552,7 @@ namespace LogicaDatos_PV
                     // This save goes through ADM_MF and returns its own transaction, kept in trn2.
                     // Null means failure, which is handled just below. trn2 is committed or rolled
                     // back together with trn later.
+                    trnMedicacion = trn2;
                     trn2 = new CALRIRO.LogicaNegocios.ADM_MF().Guarda_Facturas_MastroFactAuxiliar(dtMovPremioCanasta);
                     try
                     {
@@ -840,7 +842,7 @@ namespace LogicaDatos_PV
                                         }
                                         catch (Exception ex)
                                         {
-                                            proxy.Close();
+                                            proxy.Abort();
                                             log.WriteEntry(sucursal + " " + oficina + " " + estacion.ToString() + ex.Message + " ENTRANDO a VERIFICAR", EventLogEntryType.Error);
                                             // If the call fails, a new client asks for the status
                                             // of the same transaction. If that also fails,
@@ -856,7 +858,7 @@ namespace LogicaDatos_PV
                                             catch (Exception exe)
                                             {
                                                 log.WriteEntry(sucursal + " " + oficina + " " + estacion.ToString() + ex.Message + " EXCEPTION EN EL VERIFICAR", EventLogEntryType.Error);
-                                                proxyNuevo.Close();
+                                                proxyNuevo.Abort();
                                                 respuestaClaro = null;
                                                 LD_GENERAL dl = new LD_GENERAL("PUNTOVENTA", "CONPVEASY");
                                                 DataSet dsRec = new DataSet();
@@ -948,6 +950,7 @@ namespace LogicaDatos_PV
                                     log.WriteEntry("No existen datos en tablas de reimpresión.", EventLogEntryType.Warning);//codigo por si ocurren errores en las otras impresoras
                                     if (trn != null) trn.Rollback();
                                     if (trn2 != null) trn2.Rollback();
+                                    if (trnMedicacion != null) trnMedicacion.Rollback();
                                     return false;
                                 }
                                 // A false result from generaXML rolls back both transactions, so
@@ -976,6 +979,7 @@ namespace LogicaDatos_PV
                                     // swallowed.
                                     trn.Commit();
                                     if (trn2 != null) trn2.Commit();
+                                    if (trnMedicacion != null) trnMedicacion.Commit();
 
                                     #region EdicionRetail01102013
                                     // This runs after the commit. Any error here, including a
@@ -1041,6 +1045,7 @@ namespace LogicaDatos_PV
                                 {
                                     if (trn != null) trn.Rollback();
                                     if (trn2 != null) trn2.Rollback();
+                                    if (trnMedicacion != null) trnMedicacion.Rollback();
                                     return false;
                                 }
                             }
@@ -1065,21 +1070,27 @@ namespace LogicaDatos_PV
                         return false;
                     }
                 }
-                else trn.Commit();
+                else
+                {
+                    trn.Commit();
+                    if (trn2 != null) trn2.Commit();
+                    if (trnMedicacion != null) trnMedicacion.Commit();
+                }
                 return true;
             }
             catch (Exception ex)
             {
-                // Both transactions are rolled back before the error is wrapped, and the original
+                // All open transactions are rolled back before the error is wrapped, and the original
                 // exception is kept as the inner one.
                 if (trn != null) trn.Rollback();
                 if (trn2 != null) trn2.Rollback();
+                if (trnMedicacion != null) trnMedicacion.Rollback();
                 log.WriteEntry("Error: " + ex.Message, EventLogEntryType.Warning);
                 throw new EasyExcepcion("G: Error al Guardar la Factura", ex);
             }
             finally
             {
-                // This closes both connections after every return, commit or rollback above.
+                // This closes the open connections after every return, commit or rollback above.
                 if (trn != null)
                 {
                     if (trn.Connection != null)
@@ -1091,6 +1102,12 @@ namespace LogicaDatos_PV
                     if (trn2.Connection != null)
                         trn2.Connection.Close();
                     trn2 = null;
+                }
+                if (trnMedicacion != null)
+                {
+                    if (trnMedicacion.Connection != null)
+                        trnMedicacion.Connection.Close();
+                    trnMedicacion = null;
                 }
             }
         }

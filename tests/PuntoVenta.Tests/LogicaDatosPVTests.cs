@@ -71,6 +71,24 @@ namespace PuntoVenta.Tests
             Assert.Equal(16, Convert.ToInt64(BaseDatos.Consultar(Db, "SELECT existencias FROM tbl_articulos WHERE codigo = 'V22'").Rows[0][0]));
         }
         [Fact]
+        public void Venta_SinLasTablasOpcionalesDelFinalSeGuarda()
+        {
+            RecepcionTests.TiposDeMovimiento();
+            RecepcionTests.Articulo("V23", "O23", 20);
+            FacturacionTests.FormasDePago();
+            BaseDatos.Ejecutar(Db, "DELETE FROM PV_IPSERVIDOR WHERE ipServidor = 'pos23'");
+            BaseDatos.Ejecutar(Db, "INSERT INTO PV_IPSERVIDOR (ipServidor, ipcomponente, sucursal, oficina) VALUES ('pos23', '127.0.0.1:8082', '02', 'O23')");
+            DataSet venta = Venta("O23", 10, "V23", 4, true);
+            // the seller's authorisation (31) comes, the optional tables 32 to 34 do not
+            while (venta.Tables.Count > 32) venta.Tables.RemoveAt(32);
+            string resultado = "";
+
+            bool grabada = new LD_Promociones("PUNTOVENTA", "CONPVEASY").guardarAperturaCaja(venta, new DataSet(), false, "pos23", "N", "10.0.0.23", ref resultado);
+
+            Assert.True(grabada, resultado);
+            Assert.Equal(16L, BaseDatos.Consultar(Db, "SELECT existencias FROM tbl_bodegaproducto WHERE codigo = 'V23'").Rows[0][0]);
+        }
+        [Fact]
         public void Caja_AperturaGuardadaQuedaActivaParaElCajero()
         {
             LD_PuntoVenta pv = new LD_PuntoVenta("PUNTOVENTA", "CONPVEASY");
