@@ -728,9 +728,15 @@ namespace LogicaDatos_PV
 
                     MyEventLog.WriteEntry("Antes de llamar funcion TablasKardex", System.Diagnostics.EventLogEntryType.Warning);
 
-                    // The previous row's result is kept here before TablasKardex replaces
+                    // The results of earlier rows are gathered here before TablasKardex replaces
                     // dsKardex. The merge after the loop joins these two.
-                    if (dsKardex != null) dsKardexBodega = dsKardex;
+                    if (dsKardex != null)
+                    {
+                        if (dsKardexBodega == null) dsKardexBodega = dsKardex;
+                        else
+                            for (int t = 0; t < 4; t++)
+                                dsKardexBodega.Tables[t].Merge(dsKardex.Tables[t].Copy());
+                    }
                     dsKardex = krdex.TablasKardex(cabeceraK.Copy(), cuerpoK.Copy(), false, oficinaej, bodegaej, companiaej,
                                         sucursalej, true);
 
