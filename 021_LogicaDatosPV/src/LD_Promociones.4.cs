@@ -520,6 +520,10 @@ namespace LogicaDatos_PV
                         Grabar(dt_transf_peticiones);
                     }
 
+                    if (dt_PV_transferenciaPeticiones_det.Rows.Count > 0)
+                    {
+                        Grabar(dt_PV_transferenciaPeticiones_det);
+                    }
                     if (dt_PV_articulos_reservados.Rows.Count > 0)
                     {
                         Grabar(dt_PV_articulos_reservados);

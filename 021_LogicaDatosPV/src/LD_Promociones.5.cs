@@ -335,7 +335,7 @@ public partial class LD_Promociones : ADGenerico
                 if (PlanifU.Equals("OK"))
                 {
                     // The return header, its detail, the alquiler movements, the temporary
-                    // returns, the requests, the reserved articles and the transfer header are
+                    // returns, the requests, their detail, the reserved articles and the transfer header are
                     // saved in that order, all inside tran.
                     if (dt.Rows.Count > 0) base.Grabar(dt);
                     if (dt1.Rows.Count > 0) base.Grabar(dt1);
@@ -364,6 +364,10 @@ public partial class LD_Promociones : ADGenerico
                         base.Grabar(dtPeticionesTransferencia);
                     }
                     //Tablas transferencias Inventario
+                    if (dtTransferenciaPeticiones_Det.Rows.Count > 0)
+                    {
+                        base.Grabar(dtTransferenciaPeticiones_Det);
+                    }
                     if (dtTransferenciaPeticiones_ArtReservados.Rows.Count > 0)
                     {
                         base.Grabar(dtTransferenciaPeticiones_ArtReservados);

@@ -786,6 +786,10 @@ namespace LogicaDatos_PV
                             Evento.WriteEntry("Datos: " + dtTRANSF_PETICIONES.Rows[0]["seriefactura"].ToString() + "  " + dtTRANSF_PETICIONES.Rows.Count.ToString(), EventLogEntryType.Warning);
                             Grabar(dtTRANSF_PETICIONES);
                         }
+                        if (pv_transferencia_peticiones_det.Rows.Count > 0)
+                        {
+                            Grabar(pv_transferencia_peticiones_det);
+                        }
                         if (pv_articulos_reservados.Rows.Count > 0)
                         {
                             Grabar(pv_articulos_reservados);

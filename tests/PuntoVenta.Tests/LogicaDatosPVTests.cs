@@ -420,5 +420,69 @@ namespace PuntoVenta.Tests
             Assert.Single(BaseDatos.Consultar(Db, "SELECT 1 FROM PLAN_OFICINAS WHERE OFICINA = 'O76'").Rows);
             Assert.Single(BaseDatos.Consultar(Db, "SELECT 1 FROM PLAN_FACTURACION WHERE OFICINA = 'O76'").Rows);
         }
+
+        [Fact]
+        public void TraspasoRecibidoConSuPeticion_GuardaLaPeticionYSusLineas()
+        {
+            RecepcionTests.TiposDeMovimiento();
+            RecepcionTests.Articulo("T79", "O79", 20);
+            if (BaseDatos.Consultar(Db, "SELECT 1 FROM tbl_tipocausa WHERE TIPO_CAUSA = 'PLANINV'").Rows.Count == 0)
+                BaseDatos.Ejecutar(Db, "INSERT INTO tbl_tipocausa (TIPO_CAUSA, DESCRIPCION, estado, DESCONTABLE) VALUES ('PLANINV', 'Planificacion', 'ACTIVO', 'N')");
+            BaseDatos.Ejecutar(Db, "DELETE FROM PV_TransferenciaPeticiones_Det WHERE IDTRANSFERENCIA = 7901");
+            BaseDatos.Ejecutar(Db, "DELETE FROM TRANSF_PETICIONES WHERE IDTRANSFERENCIA = 7901");
+            DataSet ds = Devolucion("O79", 7901, "T79", 30, "TRASPASOS");
+            DataTable peticion = new DataTable("TRANSF_PETICIONES"), lineas = new DataTable("PV_TransferenciaPeticiones_Det");
+            foreach (string c in new[] { "IDTRANSFERENCIA", "SUCURSAL", "OFICINA", "ESTADO", "seriefactura" })
+                peticion.Columns.Add(c);
+            foreach (string c in new[] { "IDTRANSFERENCIA", "SUCURSAL", "OFICINA", "CODIGO_ARTICULO", "CANTIDAD_ENTERO", "CANTIDAD_UNIDAD", "ESTADO" })
+                lineas.Columns.Add(c);
+            peticion.Rows.Add(7901, "02", "O79", "RECIBIDA", "TR79");
+            lineas.Rows.Add(7901, "02", "O79", "T79", 3, 0, "RECIBIDA");
+            ds.Tables.Add(peticion); ds.Tables.Add(lineas);
+
+            DataTable resultado = new LD_Promociones("PUNTOVENTA", "CONPVEASY").GuardarDevoluciones(ds, false);
+
+            Assert.Empty(resultado.Rows);
+            Assert.Single(BaseDatos.Consultar(Db, "SELECT 1 FROM TRANSF_PETICIONES WHERE IDTRANSFERENCIA = 7901 AND OFICINA = 'O79'").Rows);
+            Assert.Equal(3, Convert.ToInt32(BaseDatos.Consultar(Db, "SELECT CANTIDAD_ENTERO FROM PV_TransferenciaPeticiones_Det WHERE IDTRANSFERENCIA = 7901 AND CODIGO_ARTICULO = 'T79'").Rows[0][0]));
+        }
+
+        [Fact]
+        public void PeticionGuardadaConVariasTablas_GuardaSuFechaYSuIndicadorEnLaCulturaDeLaFarmacia()
+        {
+            BaseDatos.Ejecutar(Db, "DELETE FROM TRANSF_PETICIONES WHERE IDTRANSFERENCIA = 7801");
+            System.Data.SqlClient.SqlConnectionStringBuilder b = new System.Data.SqlClient.SqlConnectionStringBuilder(BaseDatos.Cadena(Db));
+            cls_conexion con = new cls_conexion(b.DataSource, b.InitialCatalog, b.UserID, b.Password);
+            DataTable peticion = new DataTable("TRANSF_PETICIONES");
+            peticion.Columns.Add("IDTRANSFERENCIA", typeof(int));
+            foreach (string c in new[] { "SUCURSAL", "OFICINA", "ESTADO" })
+                peticion.Columns.Add(c);
+            peticion.Columns.Add("FECHA", typeof(DateTime));
+            peticion.Columns.Add("RETIRA_DESTINO", typeof(bool));
+            peticion.PrimaryKey = new[] { peticion.Columns["IDTRANSFERENCIA"], peticion.Columns["SUCURSAL"], peticion.Columns["OFICINA"] };
+            peticion.Rows.Add(7801, "02", "O78", "PENDIENTE", new DateTime(2024, 5, 13, 10, 30, 0), true);
+            DataSet ds = new DataSet();
+            ds.Tables.Add(peticion);
+            System.Globalization.CultureInfo cultura = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = PuntoVenta.Program.Cultura();
+            try
+            {
+                Assert.Equal("OK", con.guardarvariastablas(ds.Copy(), new[] { true }));
+                Assert.True((bool)BaseDatos.Consultar(Db, "SELECT RETIRA_DESTINO FROM TRANSF_PETICIONES WHERE IDTRANSFERENCIA = 7801").Rows[0][0]);
+                peticion.Rows[0]["ESTADO"] = "RECIBIDA";
+                peticion.Rows[0]["FECHA"] = new DateTime(2024, 5, 14, 8, 0, 0);
+                peticion.Rows[0]["RETIRA_DESTINO"] = false;
+                Assert.Equal("OK", con.guardarvariastablas(ds.Copy(), new[] { false }));
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = cultura;
+            }
+
+            DataRow fila = BaseDatos.Consultar(Db, "SELECT ESTADO, FECHA, RETIRA_DESTINO FROM TRANSF_PETICIONES WHERE IDTRANSFERENCIA = 7801").Rows[0];
+            Assert.Equal("RECIBIDA", fila["ESTADO"].ToString().Trim());
+            Assert.Equal(new DateTime(2024, 5, 14, 8, 0, 0), fila["FECHA"]);
+            Assert.False((bool)fila["RETIRA_DESTINO"]);
+        }
     }
 }
