@@ -67,7 +67,7 @@ namespace LogicaDatos_PV
                     string valor = lnFacturacionSchema.GrabarNotaCreditoFactura(documento, documentoFact,stripServer,ip_cliente);
                     logErroresPuntoVenta.WriteEntry("Valor Factura: " + valor, System.Diagnostics.EventLogEntryType.Warning);
                     string[] resp = valor.Split('|');
-                    if (resp[0].Equals("0000"))
+                    if (resp[0].Equals("0001"))
                         return true;
                     else
                         return false;
@@ -283,7 +283,7 @@ namespace LogicaDatos_PV
                     DataRow dr1 = dtCabGR.NewRow();
                     // Writes the number just read back into the sequence, so this guide owns it.
                     // This runs before the header is filled in. If any later step throws, the
-                    // number stays consumed but no guide row is added.
+                    // error reaches the caller, whose rollback also undoes this update.
                     sql = "update s set Numero_Doc = " + long.Parse(dtSecuencia.Rows[0]["secuencia"].ToString()).ToString() + " from secuencia s where s.sucursal = @sucursal and s.oficina = @oficina and convert(int, s.NumeroSerieOficina) = " + codCajaRegistrador.ToString() + " and tipo_doc = 'M' and estado_autorizacion = 'Activa' and estado_secuencia = 'Activa' ";
                     base.ComandoUpdate = base.CrearComando(sql, CommandType.Text);
                     AgregarParametro(base.ComandoUpdate, "@sucursal", sucursal);
@@ -409,7 +409,7 @@ namespace LogicaDatos_PV
             }
             catch (Exception)
             {
-
+                throw;
             }
 
         }
@@ -568,7 +568,7 @@ namespace LogicaDatos_PV
             }
             catch (Exception)
             {
-
+                throw;
             }
 
         }
