@@ -605,10 +605,10 @@ namespace LogicaDatos_PV
                 rdr_k["entero"] = 0;
                 rdr_k["fraccion"] = 0;
                 // costo_inv uses the raw cantidad column, not the quantity adjusted above. For
-                // example cantidad 10, "+2" and precio 1.50 still give 15.00. When precio is
-                // present, the row must also have a cantidad column.
+                // example cantidad 10, "+2" and precio 1.50 still give 15.00. Without a cantidad
+                // column it uses the quantity chosen above.
                 if (dtdet.Columns.Contains("precio"))
-                    rdr_k["costo_inv"] = long.Parse(dtdet.Rows[i]["cantidad"].ToString()) * Convert.ToDecimal(dtdet.Rows[i]["precio"].ToString());
+                    rdr_k["costo_inv"] = (dtdet.Columns.Contains("cantidad") ? long.Parse(dtdet.Rows[i]["cantidad"].ToString()) : Convert.ToInt64(rdr_k["cantidad"])) * Convert.ToDecimal(dtdet.Rows[i]["precio"].ToString());
                 else
                     rdr_k["costo_inv"] = 0;
 

@@ -217,7 +217,7 @@ namespace LogicaDatos_PV
                 // Cost is the raw cantidad column times precio, so a "+" bonus does not enter it.
                 // Cantidad 3 at 1.50 gives 4.50 even when 5 units move.
                 if (dtdet.Columns.Contains("precio"))
-                    dr["costo_inv"] = long.Parse(dtdet.Rows[i]["cantidad"].ToString()) * Convert.ToDecimal(dtdet.Rows[i]["precio"].ToString());
+                    dr["costo_inv"] = (dtdet.Columns.Contains("cantidad") ? long.Parse(dtdet.Rows[i]["cantidad"].ToString()) : Convert.ToInt64(dr["cantidad"])) * Convert.ToDecimal(dtdet.Rows[i]["precio"].ToString());
                 else
                     dr["costo_inv"] = 0;
 
