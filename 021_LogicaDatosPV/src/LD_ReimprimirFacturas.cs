@@ -42,7 +42,7 @@ namespace LogicaDatos_PV
             }
             catch (Exception ex)
             {
-                new Exception(ex.Message);
+                throw new Exception(ex.Message, ex);
                 return tb;
             }
         }
@@ -69,7 +69,7 @@ namespace LogicaDatos_PV
             }
             catch (Exception ex)
             {
-                new Exception(ex.Message);
+                throw new Exception(ex.Message, ex);
                 return tb;
             }
         }
@@ -98,7 +98,7 @@ namespace LogicaDatos_PV
             }
             catch (Exception ex)
             {
-                new Exception(ex.Message);
+                throw new Exception(ex.Message, ex);
                 return tb;
             }
         }
@@ -127,7 +127,7 @@ namespace LogicaDatos_PV
             }
             catch (Exception ex)
             {
-                new Exception(ex.Message);
+                throw new Exception(ex.Message, ex);
                 return tb;
             }
         }
@@ -156,7 +156,7 @@ namespace LogicaDatos_PV
             }
             catch (Exception ex)
             {
-                new Exception(ex.Message);
+                throw new Exception(ex.Message, ex);
                 return tb;
             }
         }
@@ -185,7 +185,7 @@ namespace LogicaDatos_PV
             }
             catch (Exception ex)
             {
-                new Exception(ex.Message);
+                throw new Exception(ex.Message, ex);
                 return tb;
             }
         }
