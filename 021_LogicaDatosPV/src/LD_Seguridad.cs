@@ -115,7 +115,7 @@ namespace LogicaDatos_PV
             }
             catch
             {
-                return null;
+                throw;
             }
         }
 
