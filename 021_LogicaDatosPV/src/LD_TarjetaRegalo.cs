@@ -227,9 +227,10 @@ namespace LogicaDatos_PV
             IDbTransaction trans = CrearTransaccion();
             try
             {
-                string query = "update [EasyGestionEmpresarial].[par].[tbl_par_CupoTarjetaRegalo] set [ctr_tiempo_vigencia]=@ctr_tiempo_vigencia ,[ctr_periodo_vigencia]=@ctr_periodo_vigencia , [ctr_indefinido]="
+                string query = "update [EasyGestionEmpresarial].[par].[tbl_par_CupoTarjetaRegalo] set [ctr_valor]=@ctr_valor ,[ctr_tiempo_vigencia]=@ctr_tiempo_vigencia ,[ctr_periodo_vigencia]=@ctr_periodo_vigencia , [ctr_indefinido]="
                     + "@ctr_indefinido , [ctr_fecha_modificacion]=@ctr_fecha  ,[ctr_usuario_modificacion] =@ctr_usuario, [ctr_estado]=@ctr_estado where [ctr_id] =@ctr_id";
                 ComandoUpdate = CrearComando(query, CommandType.Text);
+                AgregarParametro(ComandoUpdate, "@ctr_valor", ctr_valor);
                 AgregarParametro(ComandoUpdate, "@ctr_tiempo_vigencia", ctr_tiempo_vigencia);
                 AgregarParametro(ComandoUpdate, "@ctr_periodo_vigencia", ctr_periodo_vigencia);
                 AgregarParametro(ComandoUpdate, "@ctr_indefinido", ctr_indefinido);
