@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Data.SqlClient;
+using System.Globalization;
 using System.Diagnostics;
 
 
@@ -120,12 +121,12 @@ namespace LogicaDatos_PV
                                         campos = campos + "," + column.ColumnName;
 
                                     if (!column.AutoIncrement)
-                                        if (column.DataType.Name.Equals("String") || column.DataType.Name.Equals("DateTime"))
+                                        if (column.DataType.Name.Equals("String") || column.DataType.Name.Equals("DateTime") || column.DataType.Name.Equals("Boolean"))
                                         {
                                             if (valores.Equals(""))
-                                                valores = valores + "'" + fila[column.ColumnName].ToString().Replace("'", "''") + "'";
+                                                valores = valores + valorSql(column, fila[column.ColumnName]);
                                             else
-                                                valores = valores + ",'" + fila[column.ColumnName].ToString().Replace("'", "''") + "'";
+                                                valores = valores + "," + valorSql(column, fila[column.ColumnName]);
 
                                         }
                                         else
@@ -157,9 +158,11 @@ namespace LogicaDatos_PV
                             String valor = "";
                             foreach (DataColumn column in tabla.Columns)
                             {
-                                if (column.DataType.Name.Equals("String") || column.DataType.Name.Equals("DateTime"))
+                                if (column.AutoIncrement)
+                                    continue;
+                                if (column.DataType.Name.Equals("String") || column.DataType.Name.Equals("DateTime") || column.DataType.Name.Equals("Boolean"))
                                 {
-                                    valor = "'" + fila[column.ColumnName].ToString().Replace("'", "''") + "'";
+                                    valor = valorSql(column, fila[column.ColumnName]);
                                 }
                                 else
                                 {
@@ -190,6 +193,17 @@ namespace LogicaDatos_PV
                 return "ERROR: " + ex.Message;
             }
         }
+        private string valorSql(DataColumn column, object valor)
+        {
+            if ((valor == null || valor == DBNull.Value) && !column.DataType.Name.Equals("String"))
+                return "NULL";
+            if (valor is DateTime)
+                return "'" + ((DateTime)valor).ToString("yyyy-MM-ddTHH:mm:ss.fff", CultureInfo.InvariantCulture) + "'";
+            if (valor is bool)
+                return (bool)valor ? "1" : "0";
+            return "'" + valor.ToString().Replace("'", "''") + "'";
+        }
+
         private string Sentewhere(DataTable dt, DataRow fila)
         {
             string sentencia = "";
@@ -199,9 +213,9 @@ namespace LogicaDatos_PV
                 if (dc.DataType.Name.Equals("String") || dc.DataType.Name.Equals("DateTime")) 
                 {
                     if (sentencia.Equals(""))
-                        sentencia = sentencia + dc.ColumnName + "= '" + fila[dc.ColumnName].ToString().Replace("'", "''") + "'";
+                        sentencia = sentencia + dc.ColumnName + "= " + valorSql(dc, fila[dc.ColumnName]);
                     else
-                        sentencia = sentencia + " and " + dc.ColumnName + "= '" + fila[dc.ColumnName].ToString().Replace("'", "''") + "'";
+                        sentencia = sentencia + " and " + dc.ColumnName + "= " + valorSql(dc, fila[dc.ColumnName]);
 
 
                 }
