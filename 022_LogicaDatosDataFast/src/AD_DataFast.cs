@@ -229,6 +229,7 @@ namespace LogicaDatosDataFast
 			// The transaction is opened before Grabar so the whole table is saved or rolled back
 			// as one unit.
 			IDbTransaction TransSQL = this.CrearTransaccion();
+			IDbConnection ConexionSQL = (TransSQL != null) ? TransSQL.Connection : null;
 			try
 			{
 				this.Grabar(dtguardar,true,false,false);
@@ -248,7 +249,7 @@ namespace LogicaDatosDataFast
 				if (TransSQL != null) 
 				{
 					// The connection is closed whether the save succeeded or failed.
-					if (TransSQL.Connection != null) TransSQL.Connection.Close();
+					if (ConexionSQL != null) ConexionSQL.Close();
 					TransSQL = null;
 				}
 			}
