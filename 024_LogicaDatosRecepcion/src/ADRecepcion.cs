@@ -433,10 +433,10 @@ namespace LogicaDatosRecepcion
                     " FROM TurnosBodega.TurnosBodega.dbo.TBL_TURNOSBC t with(nolock)" +
                     " INNER JOIN TurnosBodega.TurnosBodega.dbo.TBL_TURNODETALLE td with(nolock) " +
                     " ON t.NUMERO_TURNO = td.NUMERO_TURNO" +
-                    " WHERE ";
+                    " WHERE 1=1 ";
 
                 if (turno.Equals("") == false)
-                    sql = sql + " t.NUMERO_TURNO='" + turno + "' ";
+                    sql = sql + " AND t.NUMERO_TURNO='" + turno + "' ";
 
                 sql = sql + " ORDER BY t.NUMERO_TURNO";
 
@@ -631,7 +631,7 @@ namespace LogicaDatosRecepcion
             try
             {
                 string sql =
-                   "SELECT * FROM dbo.RM_RECIBIR_CABECERA WITH(NOLOCK) WHERE IDRECIBIR=''";
+                   "SELECT * FROM dbo.RM_RECIBIR_CABECERA WITH(NOLOCK) WHERE IDRECIBIR='" + id.Replace("'", "''") + "'";
 
                 ComandoSelect = CrearComando(sql, CommandType.Text);
                 Recuperar(dt);
@@ -680,7 +680,8 @@ namespace LogicaDatosRecepcion
                 " codigo_producto IN (" + art + ") AND Estado='ACTIVO' "+
                 "            GROUP  BY fecha_mov,codigo_producto,NumeroSecuencialMovimiento "+
                 "            ORDER BY codigo_producto,fecha_mov desc,NumeroSecuencialMovimiento DESC " +
-                ")N ON k.NumeroSecuencialMovimiento=n.NumeroSecuencialMovimiento AND NUMBER=1 order by k.fecha_mov,k.NumeroSecuencialMovimiento";
+                ")N ON k.NumeroSecuencialMovimiento=n.NumeroSecuencialMovimiento AND k.codigo_producto=n.codigo_producto AND NUMBER=1 " +
+                " AND k.Oficina='" + oficina + "' AND k.idbodega='" + idbodega + "' AND k.Compania='" + compania + "' AND k.Sucursal='" + sucursal + "' order by k.fecha_mov,k.NumeroSecuencialMovimiento";
 
                 ComandoSelect = CrearComando(sql, CommandType.Text);
                 Recuperar(dt);
@@ -816,16 +817,16 @@ namespace LogicaDatosRecepcion
             try
             {
                 if (sucursal.Equals("") == false)
-                    sucursal = " SUCURSAL='" + sucursal + "'";
+                    sucursal = " and SUCURSAL='" + sucursal + "' ";
 
                 if (oficina.Equals("") == false)
-                    oficina = "and oficina = '" + oficina + "'";
+                    oficina = " and oficina = '" + oficina + "' ";
 
                 if (idbodega.Equals("") == false)
                     idbodega = "and idbodega = '" + idbodega + "'";
 
                 string sql =
-                "SELECT * FROM dbo.VOficina WITH(nolock) WHERE  " + sucursal + oficina + " ORDER BY Nombre";
+                "SELECT * FROM dbo.VOficina WITH(nolock) WHERE 1=1 " + sucursal + oficina + " ORDER BY Nombre";
 
                 ComandoSelect = CrearComando(sql, CommandType.Text);
                 Recuperar(dt);
@@ -2233,6 +2234,7 @@ namespace LogicaDatosRecepcion
         public bool grabarPedidosValravioEasySoft(DataSet dsPedido, DataSet dsArtElimi)
         {
             IDbTransaction Transaccion = CrearTransaccion();
+            IDbConnection conexion = Transaccion.Connection;
 
             try
             {
@@ -2252,14 +2254,18 @@ namespace LogicaDatosRecepcion
                     if (dtDetalleEli.Rows.Count > 0)
                         Grabar(dtDetalleEli);  //si existe articulos eliminados
                     
-                    Transaccion.Commit();
                 }
+                Transaccion.Commit();
                return true;
             }
             catch (Exception ex)
             {
                 if (Transaccion != null) Transaccion.Rollback();
                 throw new EasyExcepcion("Error al Grabar ", ex);
+            }
+            finally
+            {
+                conexion.Close();
             }
         }
 
@@ -2558,6 +2564,7 @@ namespace LogicaDatosRecepcion
         public string reservarArticulos(System.Data.DataTable dtDevolucionDet, string bodegaOrigen)
         {
             IDbTransaction Transaccion = CrearTransaccion();
+            IDbConnection conexion = Transaccion.Connection;
             try
             {
 
@@ -2596,8 +2603,13 @@ namespace LogicaDatosRecepcion
             }
             catch 
             {
+                if (Transaccion != null) Transaccion.Rollback();
 
                 return null;
+            }
+            finally
+            {
+                conexion.Close();
             }
         }
         public DataTable valor_Pos_Articulos(string codigoArticulo)
@@ -2620,6 +2632,7 @@ namespace LogicaDatosRecepcion
         public string GrabarTablas(System.Data.DataSet dsTablas)
         {            
             base.Transaccion = CrearTransaccion();
+            IDbConnection conexion = Transaccion.Connection;
             object[] tablas;
             int cont = -1;
             try 
@@ -2642,6 +2655,10 @@ namespace LogicaDatosRecepcion
                 if (Transaccion != null) Transaccion.Rollback();
                 return ex.Message;
             }
+            finally
+            {
+                conexion.Close();
+            }
         }
         #region Kardex
 
@@ -2650,7 +2667,7 @@ namespace LogicaDatosRecepcion
                                                      string oficina, string idbodega, string compania, string sucursal, bool farmacia)
         {   
             System.Diagnostics.EventLog eventLog = new System.Diagnostics.EventLog();
-            montotmas = 0; montotmen = 0;
+            montotmas = 0; montotmen = 0; error = false;
             try
             {
                 this.compania = compania; this.sucursal = sucursal; this.oficina = oficina; this.idbodega = idbodega; this.farmacia = farmacia;
@@ -2755,9 +2772,11 @@ namespace LogicaDatosRecepcion
                for (int i = (p - 1) * max; (i < p * max && i < unida.Rows.Count); i++)
                {
 
+                   if (unido.Select("codigo_producto='" + unida.Rows[i]["codigo_producto"] + "'").Length > 0) continue;
                    if (articulo.Equals("''")) articulo = "'" + unida.Rows[i]["codigo_producto"] + "'";
                    else articulo = articulo + ",'" + unida.Rows[i]["codigo_producto"] + "'";
                }
+               if (articulo.Equals("''")) continue;
                unida.DefaultView.RowFilter = "codigo_producto in (" + articulo + ")";
                dtkardex = unida.DefaultView.ToTable();
                eventLog = new System.Diagnostics.EventLog();

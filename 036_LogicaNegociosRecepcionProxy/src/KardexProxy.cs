@@ -17,8 +17,7 @@ namespace LogicaNegociosRecepcionProxy
         bool farmacia;
         /// <summary>
         /// Set by the helper methods when a line fails. Once it is true, TablasKardex returns null.
-        /// Nothing in this class ever sets it back to false, so an instance that has failed keeps
-        /// failing.
+        /// TablasKardex sets it back to false at the start of each call.
         /// </summary>
         bool error = false;
         ADRecepcion adRecepcion = null;
@@ -75,10 +74,11 @@ namespace LogicaNegociosRecepcionProxy
             System.Diagnostics.EventLog myLog = new System.Diagnostics.EventLog();
             bool exists;
             #endregion
-            // Resets the totals so that amounts from an earlier call on this instance are not
+            // Resets the totals and the error flag so that an earlier call on this instance is not
             // carried over.
             montotmas=0;
             montotmen = 0;            
+            error = false;
             try{
                               
                 this.compania = compania;
@@ -245,14 +245,16 @@ namespace LogicaNegociosRecepcionProxy
                     // valid in the filter and the query.
                     for (int p = (l - 1) * cua; (p < l * cua && p < xfrn.Rows.Count) ; p++) {
 
+                        if (dev.Select("codigo_producto='" + xfrn.Rows[p]["codigo_producto"].ToString().Replace("'", "''") + "'").Length > 0) continue;
                         if (artivalor.Equals("''"))
                             artivalor = "'"+xfrn.Rows[p]["codigo_producto"].ToString().Replace("'", "''") + "'";
                         else
                             artivalor += ",'" + xfrn.Rows[p]["codigo_producto"].ToString().Replace("'", "''")+"'";
 
                     }
-                    // The filter matches by code, not by position. A product that appears in two
-                    // batches therefore has all of its lines in each of those batches.
+                    // The filter matches by code, not by position: a batch takes all the lines of its
+                    // products, and a product that an earlier batch took is left out.
+                    if (artivalor.Equals("''")) continue;
                     xfrn.DefaultView.RowFilter = "codigo_producto in (" + artivalor + ")";
                     dtkardex = xfrn.DefaultView.ToTable();
 

@@ -70,6 +70,59 @@ namespace PuntoVenta.Tests
         }
 
         [Fact]
+        public void Turno_SinNumeroLasOrdenesDeTodosLosTurnos()
+        {
+            BaseDatos.Ejecutar("TurnosBodega", "INSERT INTO TBL_TURNOSBC (NUMERO_TURNO, HANGAR, ESTADO) VALUES ('T97', 'H1', 'ASIGNADO')");
+            BaseDatos.Ejecutar("TurnosBodega", "INSERT INTO TBL_TURNODETALLE (NUMERO_TURNO, TIPO_DOCUMENTO, NUMERO_ORDEN_COMPRA, NOMBRE_PROVEEDOR, CANTIDAD_ARTICULOS, valor_total, ESTADO) VALUES ('T97', 'OC', '9701', 'LAB SIETE', 5, 20, 'ASIGNADO')");
+
+            DataTable dt = new ADMRecepcionProxy().Turno("");
+
+            Assert.Equal("LAB SIETE", dt.Select("numero_orden_compra = '9701'")[0]["nombre_proveedor"]);
+        }
+
+        [Fact]
+        public void RecepcionCabecera_SeLeePorSuId()
+        {
+            ADMRecepcionProxy adm = new ADMRecepcionProxy();
+            int id = adm.SacarUltimoidRecibirCabecera();
+            BaseDatos.Ejecutar(Db, "INSERT INTO RM_RECIBIR_CABECERA (IDRECIBIR, NUMERO_ORDEN_COMPRA, USUARIO, ESTADO) VALUES (@p0, '9801', 'bodeguero', 'RECIBIDO')", id);
+
+            DataTable dt = adm.SacarRecibirCabecera(id.ToString());
+
+            Assert.Equal("9801", dt.Rows[0]["NUMERO_ORDEN_COMPRA"]);
+        }
+
+        [Fact]
+        public void Kardex_MasDeDoscientasLineasDeUnArticuloSeMuevenUnaSolaVez()
+        {
+            TiposDeMovimiento();
+            Articulo("K99", "O99", 20);
+            KardexProxy kardex = new KardexProxy("PUNTOVENTA");
+            DataTable cab = kardex.crearCabeceraK(), det = kardex.crearDetalleK();
+            long numMov = kardex.SacarNumMaestroMovInvent("01", "02", "O99", "B1", "AJUSMAS");
+            cab.Rows.Add(cab.NewRow());
+            foreach (var c in new (string, object)[] { ("compania", "01"), ("sucursal", "02"), ("oficina", "O99"), ("idbodega", "B1"), ("tipo_mov", "AJUSMAS"),
+                ("num_mov", numMov), ("fecha_mov", DateTime.Now), ("serie_factura", "AJ99"), ("tipo_causa", "AJUSMAS"), ("estado", "A") })
+                cab.Rows[0][c.Item1] = c.Item2;
+            for (int i = 0; i < 201; i++)
+            {
+                DataRow d = det.NewRow();
+                foreach (var c in new (string, object)[] { ("compania", "01"), ("sucursal", "02"), ("oficina", "O99"), ("idbodega", "B1"), ("tipo_mov", "AJUSMAS"),
+                    ("num_mov", numMov), ("codigo_producto", "K99"), ("secuencial", i), ("fecha_mov", DateTime.Now), ("cantidad", 1), ("precio", 0.5m),
+                    ("costo_inv", 0.5m), ("serie_factura", "AJ99"), ("tipo_causa", "AJUSMAS"), ("Estado", "ACTIVO") })
+                    d[c.Item1] = c.Item2;
+                det.Rows.Add(d);
+            }
+
+            foreach (DataSet ds in new[] { kardex.TablasKardex(cab.Copy(), det.Copy(), false, "O99", "B1", "01", "02", true),
+                new LogicaDatosRecepcion.ADRecepcion("PUNTOVENTA", "CONEXIONBDDREC").TablasKardex(cab.Copy(), det.Copy(), false, "O99", "B1", "01", "02", true) })
+            {
+                Assert.Equal(201, ds.Tables[1].Rows.Count);
+                Assert.Equal(221L, Convert.ToInt64(ds.Tables[3].Rows[0]["existencias"]));
+            }
+        }
+
+        [Fact]
         public void OrdenDeCompra_CabeceraEnviadaYSusLineasConElStockDeMatriz()
         {
             Articulo("R82", "O82", 250);
