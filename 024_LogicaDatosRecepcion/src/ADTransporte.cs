@@ -521,6 +521,8 @@ namespace LogicaDatosRecepcion
                 contador = contadorMaximoUsado;
 
                 string resultadoReserva = adr.reservarArticulos(dtDevolucionesDet, bodegaOrigen);
+                if (resultadoReserva != "OK")
+                    throw new Exception(resultadoReserva);
 
                 dtContador.Rows[0]["contador"] = contador;
                 dtContador.TableName = "CONTADORES";
@@ -840,6 +842,7 @@ namespace LogicaDatosRecepcion
                                 contenido = "Transferencias entre bodegas, error al generar KARDEX, tablas de Bodega Orígen." + dtDevolucionesCab.Rows[0]["DVC_bodega_origen"] + "tabla orígen" + dtDioSalida.TableName.ToString() + ".";
                                 Correoenviado = eC.EnviarCorreo(to, bcc, cc, Titulo, contenido, "");
 
+                                this.Transaccion.Rollback();
                                 return "No existen registros en tablas Orígen." + dtDioSalida.TableName.ToString();
                             }
                         }
@@ -851,6 +854,7 @@ namespace LogicaDatosRecepcion
                         if (dsDioFactSalida == null)
                         {
                             Correoenviado = eC.EnviarCorreo("abastecimiento@cliente.example", "soporte@proveedor.example", "", "Transferencia [" + dtContador.Rows[0]["Contador"] + "]", "Transferencias entre bodegas, error al generar KARDEX, no existen registros en tablas de Bodega Orígen." + dtDevolucionesCab.Rows[0]["DVC_bodega_origen"] + "tabla orígen", "");
+                            this.Transaccion.Rollback();
                             return "Error, no existen registros en tablas, Bodega Orígen.";
                         }
                         #endregion
@@ -872,6 +876,7 @@ namespace LogicaDatosRecepcion
                                 contenido = "Transferencias entre bodegas, error al generar KARDEX, tablas de Bodega Destino." + dtDevolucionesCab.Rows[0]["DVC_bodega_destino"] + "tabla destino" + dtDioSalida.TableName.ToString() + ".";
                                 Correoenviado = eC.EnviarCorreo(to, bcc, cc, Titulo, contenido, "");
 
+                                this.Transaccion.Rollback();
                                 return "No existen registros en tablas Destino. " + dtDioSalida.TableName.ToString();
                             }
                         }
@@ -883,6 +888,7 @@ namespace LogicaDatosRecepcion
                         if (dsDioFactingreso == null)
                         {
                             Correoenviado = eC.EnviarCorreo("abastecimiento@cliente.example", "soporte@proveedor.example", "", "Transferencia [" + dtContador.Rows[0]["Contador"] + "]", "Transferencias entre bodegas, error al generar KARDEX, no existen registros en tablas de Bodega Destino." + dtDevolucionesCab.Rows[0]["DVC_bodega_destino"] + "tabla destino", "");
+                            this.Transaccion.Rollback();
                             return "Error, no existen registros en tablas, Bodega Destino.";
                         }
                         #endregion
@@ -908,7 +914,9 @@ namespace LogicaDatosRecepcion
                     ds.Tables.Add(dsDioFactingreso.Tables[1].Copy());
                     ds.Tables.Add(dsDioFactingreso.Tables[3].Copy());
                     #endregion
-                    adr.GrabarTablas(ds);
+                    string resultadoGrabar = adr.GrabarTablas(ds);
+                    if (resultadoGrabar != "OK")
+                        throw new Exception(resultadoGrabar);
                 }
                 
 
@@ -1096,6 +1104,7 @@ namespace LogicaDatosRecepcion
                     dtDevolucionesDet.Rows[index]["DVC_COD"] = (contador) + (int.Parse(dtDevolucionesDet.Rows[index]["DVC_COD"].ToString()));
                 }
 
+                contadorMaximoUsado = contador;
                 for (index = 0; index < dtDevolucionesCab.Rows.Count; index++)
                 {
                     contadorMaximoUsado = (contador) + (int.Parse(dtDevolucionesCab.Rows[index]["DVC_COD"].ToString()));
