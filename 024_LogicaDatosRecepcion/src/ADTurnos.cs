@@ -82,8 +82,7 @@ namespace LogicaDatosRecepcion
             }
             catch (Exception exception)
             {
-                new Exception(exception.Message);
-                return null;
+                throw new Exception(exception.Message, exception);
             }
         }
 
@@ -99,8 +98,7 @@ namespace LogicaDatosRecepcion
             }
             catch (Exception exception)
             {
-                new Exception(exception.Message);
-                return null;
+                throw new Exception(exception.Message, exception);
             }
         }
 
@@ -169,8 +167,7 @@ namespace LogicaDatosRecepcion
             }
             catch (Exception exception)
             {
-                new Exception(exception.Message);
-                return null;
+                throw new Exception(exception.Message, exception);
             }
         }
 
@@ -210,8 +207,7 @@ namespace LogicaDatosRecepcion
             }
             catch (Exception exception)
             {
-                new Exception(exception.Message);
-                return null;
+                throw new Exception(exception.Message, exception);
             }
         }
 
