@@ -33,8 +33,7 @@ namespace LogicaDatosRecepcion
             }
             catch (Exception exception)
             {
-                new Exception(exception.Message);
-                return null;
+                throw new Exception(exception.Message, exception);
             }
         }
         //consulta de usuarios por cedula
@@ -50,8 +49,7 @@ namespace LogicaDatosRecepcion
             }
             catch (Exception exception)
             {
-                new Exception(exception.Message);
-                return null;
+                throw new Exception(exception.Message, exception);
             }
         }
     }
