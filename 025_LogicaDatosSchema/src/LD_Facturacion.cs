@@ -59,10 +59,11 @@ namespace LogicaDatosSchema
         /// </returns>
         public DataSet ObtenerDatosOficina()
         {
-            // Any failure, including that duplicate-table case, is swallowed here. Callers must
+            // Any failure is swallowed here. Callers must
             // treat a null result as "no data" because the exception is lost.
             try
             {
+                dsOfi = new DataSet("DatOficina");
                 DataTable tablaOficinas = new DataTable("Oficina");
                 tablaOficinas.Columns.Add("Compania");
                 tablaOficinas.Columns.Add("Sucursal");
@@ -394,7 +395,7 @@ namespace LogicaDatosSchema
             // Consulta del detalle de las facturas pendientes de envío
             string sql = @"select f.compania, f.sucursal, f.Oficina, f.tipo_documento, f.numero_factura, d.codigo_producto,
             d.secuencial, d.cantidad, d.precio, d.descuento, d.precio_total, d.comision, d.codigo_motivo, d.cantidad_devuelta, 
-            d.cantidad_entregada, d.excento_iva, d.costo, d.tipoproducto,d.descripcion, d.rangos_referencia, d.rangos_referencia,
+            d.cantidad_entregada, d.excento_iva, d.costo, d.tipoproducto,d.descripcion, d.rangos, d.rangos_referencia,
             d.valor_ice, d.valor_iva, d.tipo, d.total_ice_item, d.total_iva_item, d.observacion_det 
             from tbl_maestrofact f (nolock) 
             inner join tbl_detallefact d (nolock) on f.serie_factura = d.serie_factura

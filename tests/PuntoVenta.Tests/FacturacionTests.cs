@@ -150,6 +150,28 @@ namespace PuntoVenta.Tests
         }
 
         [Fact]
+        public void VerificarOficina_SeConsultaMasDeUnaVez()
+        {
+            BaseDatos.Ejecutar(Db, "INSERT INTO Secuencia (Compania, Sucursal, Oficina, NumeroSerieSucursal, NumeroSerieOficina, tipo_doc, IdBodega, Numero_Autorizacion_Doc, Rango_inicial, Rango_final) VALUES ('01', '02', 'F60', '060', '001', 'F', 'B1', 'AUT60', 1, 500)");
+            LN_Facturacion ln = new LN_Facturacion();
+
+            Assert.Equal("1", ln.VerificarOficina("F60"));
+            Assert.Equal("0", ln.VerificarOficina("F6X"));
+        }
+
+        [Fact]
+        public void ObtenerDetalleXML_LosRangosDeLaLinea()
+        {
+            BaseDatos.Ejecutar(Db, "INSERT INTO tbl_maestrofact (compania, Sucursal, Oficina, tipo_documento, numero_factura, Serie_Factura, estatus, envio_pos) VALUES ('01', '02', 'F61', 'F', '611', 'F611', 'A', 'N')");
+            BaseDatos.Ejecutar(Db, "INSERT INTO tbl_detallefact (Compania, Sucursal, Oficina, tipo_documento, numero_factura, codigo_producto, secuencial, cantidad, Serie_Factura, rangos, Rangos_Referencia) VALUES ('01', '02', 'F61', 'F', '611', 'ART61', 0, 1, 'F611', 'R61', 'REF61')");
+
+            DataRow linea = new LD_Facturacion("PUNTOVENTA", "CONPVEASY").ObtenerDetalleXML("F61").Rows.Cast<DataRow>().Single();
+
+            Assert.Equal("R61", linea["rangos"]);
+            Assert.Equal("REF61", linea["rangos_referencia"]);
+        }
+
+        [Fact]
         public void ObtenerCliente_PorSuNumeroDeIdentificacion()
         {
             BaseDatos.Ejecutar(Db, "INSERT INTO tbl_clientes (tipo_idcliente, numero_idcliente, nombre_razon) VALUES ('C', '0957000001', 'LUIS F57'), ('C', '0957000002', 'EVA F57')");
