@@ -26,10 +26,9 @@ namespace LogicaDatosTrans
                 return dtTablaLocalizaciones;
             }
             catch (Exception ex) { 
-                Exception xp= new Exception(ex.Message);
-                // Errors are swallowed, so an empty table can mean either no locations or a failed
-                // query.
-                return dtTablaLocalizaciones; }
+                Exception xp= new Exception(ex.Message, ex);
+                // Errors are passed on to the caller, so an empty table means no locations.
+                throw xp; }
         }
 
         private static string EscaparLista(string valores)
