@@ -119,10 +119,10 @@ namespace LogicaNegociosPV.Proxy
                         System.Security.Cryptography.X509Certificates.X509Chain chain, System.Net.Security.SslPolicyErrors sslPolicyErrors)
                { return sslPolicyErrors == System.Net.Security.SslPolicyErrors.None; };
 
-            // Both values come from the same fecha_factura. "hh" is the 12-hour clock with no
-            // AM/PM marker, so 14:05 is sent as "02:05:00".
+            // Both values come from the same fecha_factura. "HH" is the 24-hour clock, so 14:05
+            // is sent as "14:05:00".
             String fecha=Convert.ToDateTime(dtMaestroFact.Rows[0]["fecha_factura"].ToString()).ToString("yyyy/MM/dd");
-            String horaFactura= Convert.ToDateTime(dtMaestroFact.Rows[0]["fecha_factura"].ToString()).ToString("hh:mm:ss");
+            String horaFactura= Convert.ToDateTime(dtMaestroFact.Rows[0]["fecha_factura"].ToString()).ToString("HH:mm:ss");
             // Numeric fields are written with the culture's ToString. A decimal comma would
             // produce invalid JSON, so the host culture must format decimals with a point.
             detalleCabecera = "{\"codigoPedido\": " + TextoJson(cod_pedido) + ",\"numeroFactura\": " 
