@@ -177,6 +177,8 @@ namespace LogicaNegociosPV.Proxy
                                             nuevaFila["cse_valor_cabecera"] = "Bearer " + tokenDT.Rows[0]["tce_token"]?.ToString();
                                         else
                                             nuevaFila["cse_valor_cabecera"] = tokenDT.Rows[0]["tce_tipo_token"]?.ToString() + " " + tokenDT.Rows[0]["tce_token"]?.ToString();
+
+                                        dt_cabeceras.Rows.Add(nuevaFila);
                                     }
                                     else if (RespuestaToken != null)
                                     {
@@ -209,7 +211,7 @@ namespace LogicaNegociosPV.Proxy
                                         nuevaFila["cse_id_metodo"] = Convert.ToInt32(metodos[j]);
                                         nuevaFila["cse_id_cabecera"] = dt_cabeceras.Rows.Count + 1;
                                         nuevaFila["cse_nombre_cabecera"] = "CodigoAplicacion";
-                                        if (RespuestaToken.token_type != null)
+                                        if (RespuestaItem.Datos != null)
                                         {
                                             nuevaFila["cse_valor_cabecera"] = RespuestaItem.Datos.IdItem + "";
                                             dt_cabeceras.Rows.Add(nuevaFila);

@@ -113,6 +113,32 @@ namespace PuntoVenta.Tests
         }
 
         [Fact]
+        public void Aseguradora_ConElTokenGuardadoDelConvenioConsultaElContrato()
+        {
+            // A token that the insurer gave, kept for agreement 901 in gob.tbl_TokenConvenioExterno, goes on the contract's request.
+            string url = new FacturacionPV("LOCAL", null).BuscarRecetaElectronica("901").Rows[0]["cre_url_wservices"].ToString();
+            string token;
+            using (System.Net.WebClient web = new System.Net.WebClient())
+                token = Newtonsoft.Json.Linq.JObject.Parse(System.Text.Encoding.UTF8.GetString(web.UploadValues(url + "token",
+                    new System.Collections.Specialized.NameValueCollection { { "username", "farmacia" }, { "password", "clave-de-la-farmacia" } })))["accessToken"].ToString();
+            BaseDatos.Ejecutar(Db, "DELETE FROM gob.tbl_TokenConvenioExterno WHERE tce_id_convenio = 901");
+            BaseDatos.Ejecutar(Db, "INSERT INTO gob.tbl_TokenConvenioExterno (tce_id_convenio, tce_token, tce_tipo_token) VALUES (901, @p0, 'Bearer')", token);
+            try
+            {
+                ConvenioExterno convenio = new ConvenioExterno("LOCAL", null, "001", 901);
+                convenio.urlServicio = url;
+
+                RespuestaConvenio contrato = convenio.obtenerInformacion1("C", Cedula);
+                Assert.NotNull(contrato);
+                Assert.Equal("OK", contrato.Estado);
+            }
+            finally
+            {
+                BaseDatos.Ejecutar(Db, "DELETE FROM gob.tbl_TokenConvenioExterno WHERE tce_id_convenio = 901");
+            }
+        }
+
+        [Fact]
         public void Aseguradora_PorElServicioWebConfirmaYAnulaElCredito()
         {
             ConvenioExterno convenio = new ConvenioExterno("LOCAL", null, "001", 901);
@@ -148,6 +174,26 @@ namespace PuntoVenta.Tests
             DataTable logs = BaseDatos.Consultar(Db, "SELECT rlg_accion, rlg_json_recibido FROM gob.tbl_RegistroLogs WHERE rlg_num_receta = @p0 ORDER BY rlg_id_log", receta);
             Assert.Equal(new[] { "VALIDAR", "DISPENSAR", "DISPENSAR" }, logs.Rows.Cast<DataRow>().Select(f => f["rlg_accion"].ToString()));
             Assert.Contains(codigo.ToString(), logs.Rows[0]["rlg_json_recibido"].ToString());
+        }
+
+        [Fact]
+        public void Dispensacion_EnviaLaFechaDeLaDispensacionEnIso()
+        {
+            // The dispensing sent to the MSP (kept in gob.tbl_RegistroLogs) carries its date as yyyy-MM-ddTHH:mm:ss.000Z.
+            BaseDatos.Ejecutar(Db, "DELETE FROM Oficina WHERE Oficina = 'T15'");
+            BaseDatos.Ejecutar(Db, "INSERT INTO Oficina (Compania, Sucursal, Oficina, Nombre, estado) VALUES ('002', '003', 'T15', 'Farmacia 15', 'A')");
+            string receta = Unico("MSP");
+            DataTable productos = new DataTable();
+            foreach (string columna in new[] { "id_medicamento", "codigo_externo", "cantidad", "precio" })
+                productos.Columns.Add(columna);
+            productos.Rows.Add("1", "150", "1", "3.25");
+            FacturacionPV facturaPV = new FacturacionPV("LOCAL", null);
+            int codigo = int.Parse(facturaPV.validarRecetaDispensacion(902, receta, 15, productos, "T15").Rows[0]["mensaje"].ToString());
+
+            Assert.Equal("OK", facturaPV.dispensarReceta(902, receta, codigo, 15, "ORD-16", "0912345678", "Cajero", "", 1, Cedula, "Paciente", 3.25m, "T15").Rows[0]["tipo"]);
+
+            string enviado = BaseDatos.Consultar(Db, "SELECT rlg_json_enviado FROM gob.tbl_RegistroLogs WHERE rlg_num_receta = @p0 AND rlg_accion = 'DISPENSAR'", receta).Rows[0][0].ToString();
+            Assert.Matches("\"fecha_dispensacion\":\"\\d{4}-\\d{2}-\\d{2}T\\d{2}:\\d{2}:\\d{2}\\.000Z\"", enviado);
         }
 
         static DataTable Informacion(string documento)
@@ -215,6 +261,25 @@ namespace PuntoVenta.Tests
 
             string respuesta = BaseDatos.Consultar(Db, "SELECT scp_respuesta FROM log.tbl_SeguimientoConfirmarPedido WHERE scp_codigo_pedido = @p0", pedido).Rows[0][0].ToString();
             Assert.Contains("facturado con 001-001-000000151: 1 líneas por 7.28", respuesta);
+        }
+
+        [Fact]
+        public void CanalDigital_LaFacturaDeLaTardeSeConfirmaConSuHora()
+        {
+            // An invoice of 14:05 is confirmed with the hour 14:05:00, as the sent JSON kept in the tracking table shows.
+            string pedido = Unico("WEB");
+            DataTable maestro = new DataTable(), detalle = new DataTable();
+            foreach (string columna in new[] { "fecha_factura", "serie_factura", "total", "iva", "tarifa12" })
+                maestro.Columns.Add(columna, typeof(object));
+            maestro.Rows.Add(DateTime.Today.AddHours(14).AddMinutes(5), "001-001-000000152", 3.64m, 0.39m, 3.25m);
+            foreach (string columna in new[] { "codigo_producto", "Descripcion", "cantidadEntero", "cantidadFraccion", "pcadena", "total", "valor_iva", "base12" })
+                detalle.Columns.Add(columna, typeof(object));
+            detalle.Rows.Add("P150", "Amoxicilina 500 mg", 1, 0, 3.25m, 3.64m, 0.39m, 3.25m);
+
+            Assert.Equal("OK", new CanalDigital().ConfirmarFacturaPedido(pedido, maestro, detalle, "http://127.0.0.1:8070/canaldigital/pedidos/facturar", "001", "003", "127.0.0.1:8081", Cedula, "Paciente", pedido));
+
+            string enviado = BaseDatos.Consultar(Db, "SELECT scp_json FROM log.tbl_SeguimientoConfirmarPedido WHERE scp_codigo_pedido = @p0", pedido).Rows[0][0].ToString();
+            Assert.Contains("\"horaFactura\": \"14:05:00\"", enviado);
         }
 
         [Fact]
