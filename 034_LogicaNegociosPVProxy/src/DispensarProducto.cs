@@ -320,7 +320,7 @@ namespace LogicaNegociosPV.Proxy
             String servicio = dtmetodo.Rows[0]["mse_servicio"].ToString();
             if (!servicio.Trim().Equals("")) ws_ventaCon.Endpoint.Address = new System.ServiceModel.EndpointAddress("http://" + servicio + "/ws_puntoventa/ws_pventa.asmx");
 
-            envioDispensacion.fecha_dispensacion = ws_ventaCon.LN_GENERAL_ObtenerFecha().AddHours(5).ToString().Replace("/", "-").Replace(" ", "T") + ".000Z";
+            envioDispensacion.fecha_dispensacion = ws_ventaCon.LN_GENERAL_ObtenerFecha().AddHours(5).ToString("yyyy-MM-dd'T'HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + ".000Z";
 
 
             String envioSinEncriptar = "";
