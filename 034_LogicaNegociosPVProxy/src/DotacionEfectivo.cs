@@ -141,7 +141,7 @@ namespace LogicaNegociosPV.Proxy
                     from [MovimientosBovedaCaja].[dbo].[BC_Cajas] as c with (nolock)  
                     inner join [MovimientosBovedaCaja].[dbo].[BC_MovimientosCaja_cab]  as m with (nolock) on c.cja_secuencia=m.movc_serie_movimiento
                     inner join [EasySeguridad].[dbo].[usuarios] as u with (nolock) on c.cja_usuario=u.nombrecorto collate SQL_Latin1_General_CP1_CI_AS
-                    where cja_estado_cierre='ABIERTA'
+                    where cja_estado_cierre='ABIERTA' and m.movc_oficina='" + EscaparTexto(oficina) + "' and m.movc_sucursal='" + EscaparTexto(sucursal) + @"'
                     order by cja_fecha_hora_cierre desc";
             data = facturaPV.EjecutarConsulta(consulta);
             return data;
@@ -190,7 +190,7 @@ namespace LogicaNegociosPV.Proxy
             // max is NULL when no movement exists for this sucursal, oficina and caja, and then 1
             // is returned.
             if (data != null && data.Rows.Count > 0 && data.Rows[0]["numero_movimiento"] != DBNull.Value)
-                return Convert.ToInt32(data.Rows[0]["numero_movimiento"]) + 1;
+                return Convert.ToInt32(data.Rows[0]["numero_movimiento"]);
             else
                 return 1;
         }
