@@ -494,7 +494,7 @@ namespace LogicaNegociosPV.Proxy
             }
             catch (Exception)
             {
-                return new DataTable();
+                throw;
             }
         }
 
