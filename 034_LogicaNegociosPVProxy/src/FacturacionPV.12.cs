@@ -48,7 +48,7 @@ namespace LogicaNegociosPV.Proxy
 
        public DataTable ObtenerSegmentoElectronica(string codigo)
        {
-               string query = "select * from EasyGestionEmpresarial.dbo.tbl_nivel with(nolock) where cod_nivel in ("+codigo+")";
+               string query = "select * from EasyGestionEmpresarial.dbo.tbl_nivel with(nolock) where cod_nivel in ("+EscaparListaSql(codigo)+")";
 
                 ws_pventaSoapClient servicio = new ws_pventaSoapClient();
 
