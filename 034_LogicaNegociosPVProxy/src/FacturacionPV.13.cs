@@ -310,7 +310,7 @@ namespace LogicaNegociosPV.Proxy
                 left outer join EasyGestionEmpresarial.dbo.tbl_tarjetas t (nolock) on 
                 (fp.forma_pago = t.forma_pago) 
                 left outer join #tmpconvenio c (nolock) on 
-                (t.FORMA_PAGO = c.forma_pago and t.tarjeta = c.tarjeta ) or (fp.FORMA_PAGO = c.forma_pago and abreviatura = 'CTA') and c.todas_oficina='S' and c.estado='A' 
+                ((t.FORMA_PAGO = c.forma_pago and t.tarjeta = c.tarjeta ) or (fp.FORMA_PAGO = c.forma_pago and abreviatura = 'CTA')) and c.todas_oficina='S' and c.estado='A' 
                 left outer join #tmpconvenioCliente cli on cli.numero_idcliente=c.id_institucion and ((cli.cli_logica_convenios<>'' or cli.cli_logica_convenios<>null) and c.conv_emision_factura=cli.cli_logica_convenios)
                 left outer join conve.[tbl_Convenios_Complemento] cfc (nolock) on c.id_convenio = cfc.cfc_id_convenio                   
                 where  (((ES_INDEFINIDO  = 'S')  or 
