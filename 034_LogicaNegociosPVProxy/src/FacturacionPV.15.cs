@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Diagnostics;
+using System.Globalization;
 using System.Net.NetworkInformation;
 
 namespace LogicaNegociosPV.Proxy
@@ -242,8 +243,8 @@ namespace LogicaNegociosPV.Proxy
                             var saldo = efectivo + cheque;
 
                             consulta = @"insert into [MovimientosBovedaCaja].[dbo].[BC_MovimientosBoveda_Cab]   values(" + num_mov + ", '" + EscaparSql(ref_mov) + "'" +
-                            ", 45, '" + sucursal + "', '" + EscaparSql(oficina) + "', getdate(), " + saldo + ", " + efectivo + ", " + cheque + ", " +
-                            " 'MANUAL', 1, '" + EscaparSql(oficina) + "', '" + EscaparSql(ip_maquina) + "', '" + EscaparSql(usuario) + "', " + total + ", " + efectivo + ", " + cheque + ", " +
+                            ", 45, '" + sucursal + "', '" + EscaparSql(oficina) + "', getdate(), " + saldo.ToString(CultureInfo.InvariantCulture) + ", " + efectivo.ToString(CultureInfo.InvariantCulture) + ", " + cheque.ToString(CultureInfo.InvariantCulture) + ", " +
+                            " 'MANUAL', 1, '" + EscaparSql(oficina) + "', '" + EscaparSql(ip_maquina) + "', '" + EscaparSql(usuario) + "', " + total.ToString(CultureInfo.InvariantCulture) + ", " + efectivo.ToString(CultureInfo.InvariantCulture) + ", " + cheque.ToString(CultureInfo.InvariantCulture) + ", " +
                             "  'ACTIVO', '" + EscaparSql(caja) + "', 0, 'Dif_efectivo:" + diferencia_efectivo + "|Dif_cheque:" + diferencia_cheque + @"', NULL, '" + custodio + "'); select 1 as result";
                             var movCabecera = soapClient.EjecutarConsultaNombreTabla(consulta, "tbl_consulta");
                             if (movCabecera != null && movCabecera.Rows.Count > 0)
@@ -301,8 +302,8 @@ namespace LogicaNegociosPV.Proxy
                             var saldo_total = saldo_efec + saldo_cheq;
 
                             consulta = @"insert into [MovimientosBovedaCaja].[dbo].[BC_MovimientosBoveda_Cab]   values(" + num_mov + ", '" + EscaparSql(ref_mov) + "'" +
-                            ", 11, '" + EscaparSql(sucursal) + "', '" + EscaparSql(oficina) + "', getdate(), " + saldo + ", " + cant_efectivo + ", " + cant_cheque + ", " +
-                            " 'AUTOMATICO', 1, '" + EscaparSql(oficina) + "', '" + EscaparSql(ip_maquina) + "', '" + EscaparSql(usuario) + "', " + saldo_total + ", " + saldo_efec + ", " + saldo_cheq + ", " +
+                            ", 11, '" + EscaparSql(sucursal) + "', '" + EscaparSql(oficina) + "', getdate(), " + saldo.ToString(CultureInfo.InvariantCulture) + ", " + cant_efectivo.ToString(CultureInfo.InvariantCulture) + ", " + cant_cheque.ToString(CultureInfo.InvariantCulture) + ", " +
+                            " 'AUTOMATICO', 1, '" + EscaparSql(oficina) + "', '" + EscaparSql(ip_maquina) + "', '" + EscaparSql(usuario) + "', " + saldo_total.ToString(CultureInfo.InvariantCulture) + ", " + saldo_efec.ToString(CultureInfo.InvariantCulture) + ", " + saldo_cheq.ToString(CultureInfo.InvariantCulture) + ", " +
                             "  'ACTIVO', '" + EscaparSql(caja) + "', 0, '" + EscaparSql(fechaventa) + @"', NULL, '" + custodio1 + "'); select 1 as result";
                             var movCabecera = EjecutarConsulta(consulta);
                             if (movCabecera != null && movCabecera.Rows.Count > 0)
