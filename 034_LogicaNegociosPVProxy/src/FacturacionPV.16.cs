@@ -11,9 +11,9 @@ namespace LogicaNegociosPV.Proxy
         public DataTable obtenerCanalArticulos(string codigo, string estado)
         {
             string consulta = "select * from [EasygestionEmpresarial].[par].[tbl_CanalArticulos] with(nolock) ";
-            consulta += "where car_codigo_param = '" + codigo + "'";
+            consulta += "where car_codigo_param = '" + EscaparComillas(codigo) + "'";
             if (!string.IsNullOrEmpty(estado))
-                consulta += " and car_estado = '" + estado + "' ";
+                consulta += " and car_estado = '" + EscaparComillas(estado) + "' ";
             return EjecutarConsulta(consulta);
         }
         public DataTable obtenerCanalOficinas(string top, string codigo_canal)
@@ -68,6 +68,10 @@ namespace LogicaNegociosPV.Proxy
             try
             {
                 string consulta = "";
+                tipo = EscaparComillas(tipo);
+                cajero = EscaparComillas(cajero);
+                fecha_ini = EscaparComillas(fecha_ini);
+                fecha_fin = EscaparComillas(fecha_fin);
                 if (tipo == "TODOS")
                 {
                     if (oficinas == "TODAS")//Devuelve Todas las oficinas y caje
@@ -148,11 +152,11 @@ namespace LogicaNegociosPV.Proxy
             try
             {
                 string consulta = "execute [EasygestionEmpresarial].[pv].[PA_BoquearPlanificacion] " +
-                                                                cp_id_pla + ", '" +
-                                                                cp_oficina + "', '" +
-                                                                cp_origen + "', '" +
-                                                                cp_usuario_registro + "','" +
-                                                                cp_ip_registro + "', 'FARMAPOS'" +
+                                                                "'" + EscaparComillas(cp_id_pla) + "', '" +
+                                                                EscaparComillas(cp_oficina) + "', '" +
+                                                                EscaparComillas(cp_origen) + "', '" +
+                                                                EscaparComillas(cp_usuario_registro) + "','" +
+                                                                EscaparComillas(cp_ip_registro) + "', 'FARMAPOS'" +
                                                             ";";
                 return EjecutarConsulta(consulta);
             }
@@ -167,7 +171,7 @@ namespace LogicaNegociosPV.Proxy
             try
             {
                 string consulta = "update EasyGestionEmpresarial.[pmov].[tbl_ControlPlanificaciones] set [cp_estado] ='LIBRE', " +
-                           "cp_fecha_registro=GETDATE() where [cp_usuario_registro] ='" + user + "' and cp_dispositivo='FARMAPOS'; " +
+                           "cp_fecha_registro=GETDATE() where [cp_usuario_registro] ='" + EscaparComillas(user) + "' and cp_dispositivo='FARMAPOS'; " +
                            "SELECT 1 AS RESULT;";
                 return EjecutarConsulta(consulta);
             }
@@ -313,13 +317,13 @@ namespace LogicaNegociosPV.Proxy
                 string consulta = @"select distinct gcl_codigo, gcl_descripcion from (
                 select cab.gcl_codigo, gcl_descripcion from EasyGestionEmpresarial.par.tbl_par_GrupoClientes_cab cab with(nolock)
                 inner join EasyGestionEmpresarial.par.tbl_par_GrupoClientes_det dt with(nolock) on dt.gcl_codigo = cab.gcl_codigo
-                where gcl_estado = 'ACTIVO' and gcl_id_cliente = '" + cedula + @"'
+                where gcl_estado = 'ACTIVO' and gcl_id_cliente = '" + EscaparComillas(cedula) + @"'
                 union all
                 select cab.gcl_codigo, gcl_descripcion from [EasyGestionEmpresarial].[dbo].tbl_clientes cli with(nolock) inner join [EasyGestionEmpresarial].[dbo].[CONVENIO_FAC] conv with(nolock)
                 on cli.numeroid_grupo=conv.[ID_INSTITUCION] inner join  [EasyGestionEmpresarial].[par].[tbl_par_GrupoClientesConvenio] cliconv with(nolock)
                 on cliconv.id_convenio = conv.ID_CONVENIO inner join EasyGestionEmpresarial.par.tbl_par_GrupoClientes_cab cab with(nolock)
                 on cab.gcl_codigo =cliconv.gcl_codigo
-                where cli.numero_idcliente= '" + cedula + @"'and gcl_estado = 'ACTIVO' and conv.ESTADO='A' and (conv.ES_INDEFINIDO='S' or conv.FECHA_FIN_CONVENIO>GETDATE())) as t";
+                where cli.numero_idcliente= '" + EscaparComillas(cedula) + @"'and gcl_estado = 'ACTIVO' and conv.ESTADO='A' and (conv.ES_INDEFINIDO='S' or conv.FECHA_FIN_CONVENIO>GETDATE())) as t";
                 return EjecutarConsulta(consulta);
             }
             catch (Exception ex)
@@ -433,6 +437,11 @@ namespace LogicaNegociosPV.Proxy
         {
             if (mov.Equals("-1")) mov = "";
             if (causa.Equals("-1")) causa = "";
+            mov = EscaparComillas(mov);
+            causa = EscaparComillas(causa);
+            comprobante = EscaparComillas(comprobante);
+            fechadesde = EscaparComillas(fechadesde);
+            fechahasta = EscaparComillas(fechahasta);
             string where = "";
             string where1 = "";
 
@@ -471,6 +480,10 @@ namespace LogicaNegociosPV.Proxy
 
         public DataTable BuscarDetalleAjustesCI(string oficina, string solicitud, string comprobante, string tipo)
         {
+            oficina = EscaparComillas(oficina);
+            solicitud = EscaparComillas(solicitud);
+            comprobante = EscaparComillas(comprobante);
+            tipo = EscaparComillas(tipo);
             //CASO CUANDO ES POS
             String consulta = "select distinct * from( select ID_PLAN comprobante,CEDULA cedula,NOMBRES+' '+APELLIDOS empleado,NOMBRES as nombres,APELLIDOS as apellidos,DSC dsc,VALDSC cantdsc,0 nporcent,0 nvaldesc,TIPO,''farmacia" +
                                ",cast(0 as decimal(12, 4)) gasto,cast(0 as decimal(12, 4)) prgasto,'PI'tabla"
@@ -483,8 +496,8 @@ namespace LogicaNegociosPV.Proxy
         public bool ValidarCancelados(string idplan, string tipo)
         {
             bool valida = false;
-            string consulta = "select * from [EasyGestionEmpresarial].[dbo].[PLAN_DESCUENTODET] with(nolock) where pld_estado_aprobacion='CANCELADO' and ID_PLAN='" + idplan + "'" +
-                              "and TIPO='" + tipo + "'";
+            string consulta = "select * from [EasyGestionEmpresarial].[dbo].[PLAN_DESCUENTODET] with(nolock) where pld_estado_aprobacion='CANCELADO' and ID_PLAN='" + EscaparComillas(idplan) + "'" +
+                              "and TIPO='" + EscaparComillas(tipo) + "'";
             DataTable dt = EjecutarConsulta(consulta);
             if (dt.Rows.Count > 0)
                 valida = true;
@@ -497,6 +510,12 @@ namespace LogicaNegociosPV.Proxy
                              + " left join[EasygestionEmpresarial].[dbo].[tbl_tipocausa] m with(nolock) on a.sdc_causa=m.tipo_causa"
                              + "  left join[EasygestionEmpresarial].[dbo].[tbl_tipomov] c with(nolock) on c.tipo_mov= a.sdc_movimiento";
 
+            movimiento = EscaparComillas(movimiento);
+            causa = EscaparComillas(causa);
+            estado = EscaparComillas(estado);
+            desde = EscaparComillas(desde);
+            hasta = EscaparComillas(hasta);
+            comprobante = EscaparComillas(comprobante);
             string where = "";
             if (estado.Equals("TODOS")) where = " where sdc_estado like '%%' "; else where = " where sdc_estado='" + estado + "'";
 
@@ -554,7 +573,7 @@ namespace LogicaNegociosPV.Proxy
 
         public DataTable ObtenerCategorias(string dato, string cruce)
         {
-            string v = " 'in(" + dato.Replace("'", "''") + ")','" + cruce.ToUpper() + "'";
+            string v = " 'in(" + dato.Replace("'", "''") + ")','" + EscaparComillas(cruce.ToUpper()) + "'";
             string consulta = "exec par.pa_BuscarCategorias " + v;
             return EjecutarConsulta(consulta);
         }
