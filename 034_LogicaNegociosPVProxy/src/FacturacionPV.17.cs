@@ -23,11 +23,11 @@ namespace LogicaNegociosPV.Proxy
             if (nivelprofundida != "")
                 A += "where profundidad in (0," + nivelprofundida + ")";
             if (nivelpadre != "")
-                A += "where cod_nivel in(  select distinct cod_nivel2 from (  " +
+                A += (nivelprofundida != "" ? "and (" : "where (") + "cod_nivel in(  select distinct cod_nivel2 from (  " +
                 "Select cod_nivel2 from tbl_niveles WITH(nolock) where cod_nivel1= " + nivelpadre + " union all  " +
                 "Select cod_nivel3 from tbl_niveles WITH(nolock) where cod_nivel1= " + nivelpadre + " union all  " +
                 "Select cod_nivel4 from tbl_niveles WITH(nolock) where cod_nivel1= " + nivelpadre + " union all  " +
-                "Select cod_nivel5 from tbl_niveles WITH(nolock) where cod_nivel1= " + nivelpadre + " ) as B) or cod_nivel in(1," + nivelpadre + ")";
+                "Select cod_nivel5 from tbl_niveles WITH(nolock) where cod_nivel1= " + nivelpadre + " ) as B) or cod_nivel in(1," + nivelpadre + "))";
             return EjecutarConsulta(A);
         }
 
