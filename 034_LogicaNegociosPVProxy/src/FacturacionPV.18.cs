@@ -477,6 +477,10 @@ namespace LogicaNegociosPV.Proxy
                         ds1.Tables.Add(dtProductos);
 
                         string mensaje = GrabarDataSetBC(ds1);
+
+                        SD_esPedido = false;
+                        sd_ipServidorF = "";
+
                         return mensaje;
                     }
                 }
