@@ -489,7 +489,7 @@ namespace LogicaNegociosPV.Proxy
                 return EjecutarConsulta(sentencia);
             }catch(Exception e)
             {
-                return new DataTable();
+                throw;
             }
         }
 
@@ -502,7 +502,7 @@ namespace LogicaNegociosPV.Proxy
             }
             catch (Exception e)
             {
-                return new DataTable();
+                throw;
             }
         }
 
