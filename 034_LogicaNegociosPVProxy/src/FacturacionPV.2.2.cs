@@ -547,7 +547,7 @@ namespace LogicaNegociosPV.Proxy
             {
                 ws_pventaSoapClient ws_pventaSoapClient = new ws_pventaSoapClient();
 
-                string sql = @"select c.*   FROM [EasyGestionEmpresarial].[dbo].[Oficina] o with(nolock) inner join     [EasyGestionEmpresarial].[dbo].[tbl_ciudad] c with(nolock) on  o.canton = c.[ciudad]   where  Oficina ='"+EscaparTextoSql(oficina)+"'";
+                string sql = @"select c.*   FROM [EasyGestionEmpresarial].[dbo].[Oficina] o with(nolock) inner join     [EasyGestionEmpresarial].[dbo].[tbl_ciudad] c with(nolock) on  o.provincia = c.provincia and o.canton = c.[ciudad]   where  Oficina ='"+EscaparTextoSql(oficina)+"'";
                 return ws_pventaSoapClient.EjecutarConsultaNombreTabla(sql, "tbl_ciudad");
 
             }
@@ -797,7 +797,7 @@ namespace LogicaNegociosPV.Proxy
             }
             catch (Exception)
             {
-                return new DataTable();
+                throw;
             }
         }
 
