@@ -121,15 +121,15 @@ namespace LogicaNegociosPV.Proxy
             dsTablas.Tables.Add(dtFacVendedores.Copy());
             dsTablas.Tables.Add(dtAutorizacionSalud.Copy());
             dsTablas.Tables.Add(dtVentasNovartis.Copy());
-            dsTablas.Tables.Add(dtPV_PROMOCIONES_MOVPREMIOS);
-            dsTablas.Tables.Add(PV_PROMOCIONES_FAC_SOLIDARIA);
-            dsTablas.Tables.Add(PV_FacturaRecetaElectronica);
-            dsTablas.Tables.Add(dtRecetaElectronicaDet);
-            dsTablas.Tables.Add(dtPV_PromocionesMovimientoBoletos);
-            dsTablas.Tables.Add(dtPV_PromocionesDescuentoPromocional);
-            dsTablas.Tables.Add(dtPV_PromocionesRecargasGanadas);
-            dsTablas.Tables.Add(dtPV_PAR_PromocionesPines);
-            dsTablas.Tables.Add(dtPV_PromocionesVentasCliente);
+            dsTablas.Tables.Add(dtPV_PROMOCIONES_MOVPREMIOS.Copy());
+            dsTablas.Tables.Add(PV_PROMOCIONES_FAC_SOLIDARIA.Copy());
+            dsTablas.Tables.Add(PV_FacturaRecetaElectronica.Copy());
+            dsTablas.Tables.Add(dtRecetaElectronicaDet.Copy());
+            dsTablas.Tables.Add(dtPV_PromocionesMovimientoBoletos.Copy());
+            dsTablas.Tables.Add(dtPV_PromocionesDescuentoPromocional.Copy());
+            dsTablas.Tables.Add(dtPV_PromocionesRecargasGanadas.Copy());
+            dsTablas.Tables.Add(dtPV_PAR_PromocionesPines.Copy());
+            dsTablas.Tables.Add(dtPV_PromocionesVentasCliente.Copy());
             if (UbicacionLogicaNegocio == "LOCAL")
                 return new LogicaNegocios_PV.LN_Promociones().guardarAperturaCaja(dsTablas, dsKardex, esFacturacion, stripServer, notacred, ipCliente(), out resultadorecarga);
             else
@@ -166,15 +166,15 @@ namespace LogicaNegociosPV.Proxy
             dsTablas1.Tables.Add(dtFacVendedores.Copy());
             dsTablas1.Tables.Add(dtAutorizacionSalud.Copy());
             dsTablas1.Tables.Add(dtVentasNovartis.Copy());
-            dsTablas1.Tables.Add(dtPV_PROMOCIONES_MOVPREMIOS);
-            dsTablas1.Tables.Add(PV_PROMOCIONES_FAC_SOLIDARIA);
-            dsTablas1.Tables.Add(PV_FacturaRecetaElectronica);
-            dsTablas1.Tables.Add(dtRecetaElectronicaDet);
-            dsTablas1.Tables.Add(dtPV_PromocionesMovimientoBoletos);
-            dsTablas1.Tables.Add(dtPV_PromocionesDescuentoPromocional);
-            dsTablas1.Tables.Add(dtPV_PromocionesRecargasGanadas);
-            dsTablas1.Tables.Add(dtPV_PAR_PromocionesPines);
-            dsTablas1.Tables.Add(dtPV_PromocionesVentasCliente);
+            dsTablas1.Tables.Add(dtPV_PROMOCIONES_MOVPREMIOS.Copy());
+            dsTablas1.Tables.Add(PV_PROMOCIONES_FAC_SOLIDARIA.Copy());
+            dsTablas1.Tables.Add(PV_FacturaRecetaElectronica.Copy());
+            dsTablas1.Tables.Add(dtRecetaElectronicaDet.Copy());
+            dsTablas1.Tables.Add(dtPV_PromocionesMovimientoBoletos.Copy());
+            dsTablas1.Tables.Add(dtPV_PromocionesDescuentoPromocional.Copy());
+            dsTablas1.Tables.Add(dtPV_PromocionesRecargasGanadas.Copy());
+            dsTablas1.Tables.Add(dtPV_PAR_PromocionesPines.Copy());
+            dsTablas1.Tables.Add(dtPV_PromocionesVentasCliente.Copy());
 
             bool hay_tarjetaregalo = false;
             foreach (DataTable dt in dsTablas.Tables)
