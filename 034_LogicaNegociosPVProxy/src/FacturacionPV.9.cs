@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Security;
 using System.Xml;
 
 
@@ -193,7 +194,7 @@ namespace LogicaNegociosPV.Proxy
             string consulta = "SELECT DISTINCT tbl_CompensacionesOficina.como_id_tarjeta, tbl_tarjetas.nombre, tbl_tarjetas.porcentaje_comision, tbl_tarjetas.tipo_documento, case when tbl_tarjetas.tar_estado=\'A\' then 'ACTIVO' ELSE 'INACTIVO' END AS ESTADO,  COUNT( DISTINCT tbl_CompensacionesOficina.como_forma_pago) AS como_forma_pago" +
                                     " FROM tbl_tarjetas with(nolock) INNER JOIN " +
                                     " tbl_CompensacionesOficina with(nolock) ON tbl_tarjetas.tarjeta = tbl_CompensacionesOficina.como_id_tarjeta " +
-                                    "WHERE "+where+" GROUP BY tbl_CompensacionesOficina.como_id_tarjeta, tbl_tarjetas.nombre, tbl_tarjetas.porcentaje_comision, tbl_tarjetas.tipo_documento , tbl_tarjetas.tar_estado";
+                                    (where != "" ? "WHERE " + where : "") + " GROUP BY tbl_CompensacionesOficina.como_id_tarjeta, tbl_tarjetas.nombre, tbl_tarjetas.porcentaje_comision, tbl_tarjetas.tipo_documento , tbl_tarjetas.tar_estado";
             var wsCompensacion = new ws_pventa.ws_pventaSoapClient();
 
             return wsCompensacion.EjecutarConsultaNombreTabla(consulta, "tbl_tarjetas");
@@ -252,31 +253,31 @@ namespace LogicaNegociosPV.Proxy
             {
                 XmlDocument xmlDoc = new XmlDocument();
                 xmlDoc.LoadXml(xmlCliente);
-                string clientes = "codtienda=\"" + xmlDoc.LastChild["codtienda"].InnerText + "\" ";
-                clientes = clientes + "cedula=\"" + xmlDoc.LastChild["cedula"].InnerText + "\" ";
-                clientes = clientes + "tipo_idcliente=\"" + xmlDoc.LastChild["tipo_idcliente"].InnerText + "\" ";
-                clientes = clientes + "Tipo_cliente=\"" + xmlDoc.LastChild["Tipo_cliente"].InnerText + "\" ";
-                clientes = clientes + "nombre1=\"" + xmlDoc.LastChild["nombre1"].InnerText + "\" ";
-                clientes = clientes + "nombre2=\"" + xmlDoc.LastChild["nombre2"].InnerText + "\" ";
-                clientes = clientes + "apellido1=\"" + xmlDoc.LastChild["apellido1"].InnerText + "\" ";
-                clientes = clientes + "apellido2=\"" + xmlDoc.LastChild["apellido2"].InnerText + "\" ";
-                clientes = clientes + "fechanaci=\"" + xmlDoc.LastChild["fechanaci"].InnerText + "\" ";
-                clientes = clientes + "sexo=\"" + xmlDoc.LastChild["sexo"].InnerText + "\" ";
-                clientes = clientes + "provincia=\"" + xmlDoc.LastChild["provincia"].InnerText + "\" ";
-                clientes = clientes + "direccion=\"" + xmlDoc.LastChild["direccion"].InnerText + "\" ";
-                clientes = clientes + "correo=\"" + xmlDoc.LastChild["correo"].InnerText + "\" ";
-                clientes = clientes + "telfconv=\"" + xmlDoc.LastChild["telfconv"].InnerText + "\" ";
-                clientes = clientes + "telfcel=\"" + xmlDoc.LastChild["telfcel"].InnerText + "\" ";
-                clientes = clientes + "cupocredito=\"" + xmlDoc.LastChild["cupocredito"].InnerText + "\" ";
-                clientes = clientes + "montodisponible=\"" + xmlDoc.LastChild["montodisponible"].InnerText + "\" ";
-                clientes = clientes + "valorapagar=\"" + xmlDoc.LastChild["valorapagar"].InnerText + "\" ";
-                clientes = clientes + "fechaproximopago=\"" + xmlDoc.LastChild["fechaproximopago"].InnerText + "\" ";
-                clientes = clientes + "diasmora=\"" + xmlDoc.LastChild["diasmora"].InnerText + "\" ";
-                clientes = clientes + "valorvencido=\"" + xmlDoc.LastChild["valorvencido"].InnerText + "\" ";
-                clientes = clientes + "valorprecancelacion=\"" + xmlDoc.LastChild["valorprecancelacion"].InnerText + "\" ";
-                clientes = clientes + "diapago=\"" + xmlDoc.LastChild["diapago"].InnerText + "\" ";
-                clientes = clientes + "fechaprimeracompra=\"" + xmlDoc.LastChild["fechaprimeracompra"].InnerText + "\" ";
-                clientes = clientes + "estado=\"PENDIENTE|" + xmlDoc.LastChild["estado"].InnerText + "|" + xmlDoc.LastChild["subestado"].InnerText + "\" ";
+                string clientes = "codtienda=\"" + SecurityElement.Escape(xmlDoc.LastChild["codtienda"].InnerText) + "\" ";
+                clientes = clientes + "cedula=\"" + SecurityElement.Escape(xmlDoc.LastChild["cedula"].InnerText) + "\" ";
+                clientes = clientes + "tipo_idcliente=\"" + SecurityElement.Escape(xmlDoc.LastChild["tipo_idcliente"].InnerText) + "\" ";
+                clientes = clientes + "Tipo_cliente=\"" + SecurityElement.Escape(xmlDoc.LastChild["Tipo_cliente"].InnerText) + "\" ";
+                clientes = clientes + "nombre1=\"" + SecurityElement.Escape(xmlDoc.LastChild["nombre1"].InnerText) + "\" ";
+                clientes = clientes + "nombre2=\"" + SecurityElement.Escape(xmlDoc.LastChild["nombre2"].InnerText) + "\" ";
+                clientes = clientes + "apellido1=\"" + SecurityElement.Escape(xmlDoc.LastChild["apellido1"].InnerText) + "\" ";
+                clientes = clientes + "apellido2=\"" + SecurityElement.Escape(xmlDoc.LastChild["apellido2"].InnerText) + "\" ";
+                clientes = clientes + "fechanaci=\"" + SecurityElement.Escape(xmlDoc.LastChild["fechanaci"].InnerText) + "\" ";
+                clientes = clientes + "sexo=\"" + SecurityElement.Escape(xmlDoc.LastChild["sexo"].InnerText) + "\" ";
+                clientes = clientes + "provincia=\"" + SecurityElement.Escape(xmlDoc.LastChild["provincia"].InnerText) + "\" ";
+                clientes = clientes + "direccion=\"" + SecurityElement.Escape(xmlDoc.LastChild["direccion"].InnerText) + "\" ";
+                clientes = clientes + "correo=\"" + SecurityElement.Escape(xmlDoc.LastChild["correo"].InnerText) + "\" ";
+                clientes = clientes + "telfconv=\"" + SecurityElement.Escape(xmlDoc.LastChild["telfconv"].InnerText) + "\" ";
+                clientes = clientes + "telfcel=\"" + SecurityElement.Escape(xmlDoc.LastChild["telfcel"].InnerText) + "\" ";
+                clientes = clientes + "cupocredito=\"" + SecurityElement.Escape(xmlDoc.LastChild["cupocredito"].InnerText) + "\" ";
+                clientes = clientes + "montodisponible=\"" + SecurityElement.Escape(xmlDoc.LastChild["montodisponible"].InnerText) + "\" ";
+                clientes = clientes + "valorapagar=\"" + SecurityElement.Escape(xmlDoc.LastChild["valorapagar"].InnerText) + "\" ";
+                clientes = clientes + "fechaproximopago=\"" + SecurityElement.Escape(xmlDoc.LastChild["fechaproximopago"].InnerText) + "\" ";
+                clientes = clientes + "diasmora=\"" + SecurityElement.Escape(xmlDoc.LastChild["diasmora"].InnerText) + "\" ";
+                clientes = clientes + "valorvencido=\"" + SecurityElement.Escape(xmlDoc.LastChild["valorvencido"].InnerText) + "\" ";
+                clientes = clientes + "valorprecancelacion=\"" + SecurityElement.Escape(xmlDoc.LastChild["valorprecancelacion"].InnerText) + "\" ";
+                clientes = clientes + "diapago=\"" + SecurityElement.Escape(xmlDoc.LastChild["diapago"].InnerText) + "\" ";
+                clientes = clientes + "fechaprimeracompra=\"" + SecurityElement.Escape(xmlDoc.LastChild["fechaprimeracompra"].InnerText) + "\" ";
+                clientes = clientes + "estado=\"PENDIENTE|" + SecurityElement.Escape(xmlDoc.LastChild["estado"].InnerText) + "|" + SecurityElement.Escape(xmlDoc.LastChild["subestado"].InnerText) + "\" ";
                 string valorTar = "";
                 string tarjInterno = "";
                 tarjInterno = xmlDoc.LastChild["cedula"].InnerText + "TDE142259";
@@ -332,8 +333,15 @@ namespace LogicaNegociosPV.Proxy
                         sd_ipServidorF = _tabla.Rows[0]["ip_red"].ToString();
                         SD_esPedido = true;
                         String qrtientd = @"execute ITE_Cliente.cli.PA_PV_RegistroClienteAfiliacion '" + EscaparSql(clientes) + "'";
-                        DataTable resulTienda = EjecutarConsulta(qrtientd);
-                        SD_esPedido = false;
+                        DataTable resulTienda;
+                        try
+                        {
+                            resulTienda = EjecutarConsulta(qrtientd);
+                        }
+                        finally
+                        {
+                            SD_esPedido = false;
+                        }
                         string qrmatriz = @"execute easygestionempresarial.cli.PA_PV_RegistroClienteAfiliacion '" + EscaparSql(clientes) + "'";
                         try
                         {
