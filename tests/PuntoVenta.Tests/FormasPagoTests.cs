@@ -174,11 +174,10 @@ namespace PuntoVenta.Tests
             }
         }
 
-        [Fact]
-        public void Retencion_ElectronicaSobreBienesYSuIva()
+        /// <summary>A special taxpayer of its own, and the withholding rules for special taxpayers that don't export (no
+        /// other test's: the rules in force all apply): 1 % of the goods, 30 % of their VAT.</summary>
+        static string ContribuyenteEspecial()
         {
-            // A special taxpayer of its own, and the withholding rules for special taxpayers that don't export (no other
-            // test's: the rules in force all apply): 1 % of the goods, 30 % of their VAT.
             const string especial = "1790044444001";
             Fila("tbl_clientes", "numero_idcliente", especial, "compania, tipo_idcliente, nombre_razon, estatus, numeroid_grupo, contribuyente_especial",
                 "002", "R", "CONTRIBUYENTE ESPECIAL FP", 1, "", "1");
@@ -186,6 +185,13 @@ namespace PuntoVenta.Tests
                 "Bien", "Fuente", 1, "1.1.3.01", "S", false, true);
             Fila("GE_PAR_ComprobantesRetencion", "pcr_codigo", "FPI", "pcr_tipo, pcr_impuesto, pcr_porcentaje, pcr_cuenta_contable, pcr_aplica_pos, pcr_exportador, pcr_contribuyente_especial",
                 "Bien", "IVA", 30, "1.1.3.02", "S", false, true);
+            return especial;
+        }
+
+        [Fact]
+        public void Retencion_ElectronicaSobreBienesYSuIva()
+        {
+            string especial = ContribuyenteEspecial();
             using (Pantalla p = new Pantalla(especial, "FP01", "2", "FP02", "1"))
             {
                 p.Tecla(Keys.F1);
@@ -207,17 +213,12 @@ namespace PuntoVenta.Tests
                 Assert.Equal("E", retencion.Rows[0]["dr_tipo_comprobante"]);
             }
         }
+
         [Fact]
         public void Retencion_ElEfectivoEntregadoDaElVueltoSobreLoQueQueda()
         {
-            // The special taxpayer and rules of Retencion_ElectronicaSobreBienesYSuIva: 0.60 withheld of 18.44.
-            const string especial = "1790044444001";
-            Fila("tbl_clientes", "numero_idcliente", especial, "compania, tipo_idcliente, nombre_razon, estatus, numeroid_grupo, contribuyente_especial",
-                "002", "R", "CONTRIBUYENTE ESPECIAL FP", 1, "", "1");
-            Fila("GE_PAR_ComprobantesRetencion", "pcr_codigo", "FPF", "pcr_tipo, pcr_impuesto, pcr_porcentaje, pcr_cuenta_contable, pcr_aplica_pos, pcr_exportador, pcr_contribuyente_especial",
-                "Bien", "Fuente", 1, "1.1.3.01", "S", false, true);
-            Fila("GE_PAR_ComprobantesRetencion", "pcr_codigo", "FPI", "pcr_tipo, pcr_impuesto, pcr_porcentaje, pcr_cuenta_contable, pcr_aplica_pos, pcr_exportador, pcr_contribuyente_especial",
-                "Bien", "IVA", 30, "1.1.3.02", "S", false, true);
+            // 0.60 withheld of 18.44.
+            string especial = ContribuyenteEspecial();
             // The customer hands over 20.00 before the withholding is entered (F9), and after it: the change is 2.16 both
             // ways, and 17.84 is taken as cash.
             foreach (bool retencionPrimero in new[] { false, true })

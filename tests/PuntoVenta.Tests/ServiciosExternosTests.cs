@@ -75,16 +75,23 @@ namespace PuntoVenta.Tests
             Assert.Empty(BaseDatos.Consultar("EasyGestionEmpresarial", "SELECT clase FROM tbl_clases WHERE clase = 'X152'").Rows);
         }
 
+        /// <summary>The office's Medianet switch (this machine's stand-in) and its till 007's terminal, with no frames yet.</summary>
+        static void TerminalMedianet(string oficina, string terminal)
+        {
+            const string Easy = "EasyGestionEmpresarial";
+            BaseDatos.Ejecutar(Easy, "DELETE FROM DF_PARAMETROSCOMPANIA WHERE oficina = @p0", oficina);
+            BaseDatos.Ejecutar(Easy, "INSERT INTO DF_PARAMETROSCOMPANIA (Compania, oficina, mid, fecha_vigencia, ipservidor, puerto, timeout, grabalogtransaccion, grabalogmsg) "
+                + "VALUES ('002', @p0, @p1, @p2, '127.0.0.1', 8071, 5000, 0, 0)", oficina, "MID" + oficina.Substring(1), DateTime.Now.AddYears(1));
+            BaseDatos.Ejecutar(Easy, "DELETE FROM DF_PARAMETROSCAJA WHERE oficina = @p0", oficina);
+            BaseDatos.Ejecutar(Easy, "INSERT INTO DF_PARAMETROSCAJA (oficina, caja, tid) VALUES (@p0, '007', @p1)", oficina, terminal);
+            BaseDatos.Ejecutar(Easy, "DELETE FROM md_TRAMAS WHERE terminal = @p0", terminal);
+        }
+
         [Fact]
         public void Medianet_AutorizaElPagoConTarjetaDeslizadaYRechazaUnaVencida()
         {
             const string Easy = "EasyGestionEmpresarial";
-            BaseDatos.Ejecutar(Easy, "DELETE FROM DF_PARAMETROSCOMPANIA WHERE oficina = 'T24'");
-            BaseDatos.Ejecutar(Easy, "INSERT INTO DF_PARAMETROSCOMPANIA (Compania, oficina, mid, fecha_vigencia, ipservidor, puerto, timeout, grabalogtransaccion, grabalogmsg) "
-                + "VALUES ('002', 'T24', 'MID24', @p0, '127.0.0.1', 8071, 5000, 0, 0)", DateTime.Now.AddYears(1));
-            BaseDatos.Ejecutar(Easy, "DELETE FROM DF_PARAMETROSCAJA WHERE oficina = 'T24'");
-            BaseDatos.Ejecutar(Easy, "INSERT INTO DF_PARAMETROSCAJA (oficina, caja, tid) VALUES ('T24', '007', 'TID24007')");
-            BaseDatos.Ejecutar(Easy, "DELETE FROM md_TRAMAS WHERE terminal = 'TID24007'");
+            TerminalMedianet("T24", "TID24007");
             // The culture that the start gives: the card's expiry (YY/MM) is read day first.
             CultureInfo cultura = Thread.CurrentThread.CurrentCulture, culturaUI = Thread.CurrentThread.CurrentUICulture;
             Thread.CurrentThread.CurrentCulture = Thread.CurrentThread.CurrentUICulture = Program.Cultura();
@@ -114,13 +121,7 @@ namespace PuntoVenta.Tests
         [Fact]
         public void Medianet_SinCaducidadEnElTrack1TomaLaTarjetaDelTrack2()
         {
-            const string Easy = "EasyGestionEmpresarial";
-            BaseDatos.Ejecutar(Easy, "DELETE FROM DF_PARAMETROSCOMPANIA WHERE oficina = 'T26'");
-            BaseDatos.Ejecutar(Easy, "INSERT INTO DF_PARAMETROSCOMPANIA (Compania, oficina, mid, fecha_vigencia, ipservidor, puerto, timeout, grabalogtransaccion, grabalogmsg) "
-                + "VALUES ('002', 'T26', 'MID26', @p0, '127.0.0.1', 8071, 5000, 0, 0)", DateTime.Now.AddYears(1));
-            BaseDatos.Ejecutar(Easy, "DELETE FROM DF_PARAMETROSCAJA WHERE oficina = 'T26'");
-            BaseDatos.Ejecutar(Easy, "INSERT INTO DF_PARAMETROSCAJA (oficina, caja, tid) VALUES ('T26', '007', 'TID26007')");
-            BaseDatos.Ejecutar(Easy, "DELETE FROM md_TRAMAS WHERE terminal = 'TID26007'");
+            TerminalMedianet("T26", "TID26007");
             CultureInfo cultura = Thread.CurrentThread.CurrentCulture, culturaUI = Thread.CurrentThread.CurrentUICulture;
             Thread.CurrentThread.CurrentCulture = Thread.CurrentThread.CurrentUICulture = Program.Cultura();
             try

@@ -153,16 +153,23 @@ namespace PuntoVenta.Tests
             Assert.True(Newtonsoft.Json.JsonConvert.DeserializeObject<RespuestaAnulacion>(anulacion).Datos.Anulado);
         }
     
-        [Fact]
-        public void Dispensacion_AutorizaYDispensaLaRecetaUnaVezYGuardaElIntercambio()
+        /// <summary>Office T15, and the medicine 150 prescribed in the given quantity at 3.25.</summary>
+        static DataTable RecetaDeLaFarmacia15(string cantidad)
         {
             BaseDatos.Ejecutar(Db, "DELETE FROM Oficina WHERE Oficina = 'T15'");
             BaseDatos.Ejecutar(Db, "INSERT INTO Oficina (Compania, Sucursal, Oficina, Nombre, estado) VALUES ('002', '003', 'T15', 'Farmacia 15', 'A')");
-            string receta = Unico("MSP");
             DataTable productos = new DataTable();
             foreach (string columna in new[] { "id_medicamento", "codigo_externo", "cantidad", "precio" })
                 productos.Columns.Add(columna);
-            productos.Rows.Add("1", "150", "2", "3.25");
+            productos.Rows.Add("1", "150", cantidad, "3.25");
+            return productos;
+        }
+
+        [Fact]
+        public void Dispensacion_AutorizaYDispensaLaRecetaUnaVezYGuardaElIntercambio()
+        {
+            string receta = Unico("MSP");
+            DataTable productos = RecetaDeLaFarmacia15("2");
             FacturacionPV facturaPV = new FacturacionPV("LOCAL", null);
 
             DataRow autorizacion = facturaPV.validarRecetaDispensacion(902, receta, 15, productos, "T15").Rows[0];
@@ -180,13 +187,8 @@ namespace PuntoVenta.Tests
         public void Dispensacion_EnviaLaFechaDeLaDispensacionEnIso()
         {
             // The dispensing sent to the MSP (kept in gob.tbl_RegistroLogs) carries its date as yyyy-MM-ddTHH:mm:ss.000Z.
-            BaseDatos.Ejecutar(Db, "DELETE FROM Oficina WHERE Oficina = 'T15'");
-            BaseDatos.Ejecutar(Db, "INSERT INTO Oficina (Compania, Sucursal, Oficina, Nombre, estado) VALUES ('002', '003', 'T15', 'Farmacia 15', 'A')");
             string receta = Unico("MSP");
-            DataTable productos = new DataTable();
-            foreach (string columna in new[] { "id_medicamento", "codigo_externo", "cantidad", "precio" })
-                productos.Columns.Add(columna);
-            productos.Rows.Add("1", "150", "1", "3.25");
+            DataTable productos = RecetaDeLaFarmacia15("1");
             FacturacionPV facturaPV = new FacturacionPV("LOCAL", null);
             int codigo = int.Parse(facturaPV.validarRecetaDispensacion(902, receta, 15, productos, "T15").Rows[0]["mensaje"].ToString());
 
