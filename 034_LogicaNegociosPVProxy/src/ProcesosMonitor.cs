@@ -283,18 +283,17 @@ namespace LogicaNegociosPV.Proxy
                                     // stays.
                                     if (!dtEnviarDatos.Rows[i][dato1].ToString().Equals(""))
                                     {
-                                        // Unlike the detail and message tables, this Add is not
-                                        // guarded. A key that is already a column throws
-                                        // DuplicateNameException, and the whole method returns an
-                                        // empty DataSet.
-                                        dtProceso.Columns.Add(dato1);
+                                        // As in the detail and message tables, a key that is
+                                        // already a column, from another input row or another
+                                        // configuration row, reuses that column.
+                                        if (!dtProceso.Columns.Contains(dato1)) dtProceso.Columns.Add(dato1);
                                         dr[dato1] = dtEnviarDatos.Rows[i][dato1].ToString();
                                     }
                                 }
                             }
                             dtProceso.Rows.Add(dr);
-                            dsRespuesta.Tables.Add(dtProceso);
                         }
+                        dsRespuesta.Tables.Add(dtProceso);
                     }
                     else
                         dsRespuesta.Tables.Add(dtProceso);
@@ -327,8 +326,8 @@ namespace LogicaNegociosPV.Proxy
                                 }
                             }
                             dtProceso2.Rows.Add(dr);
-                            dsRespuesta.Tables.Add(dtProceso2);
                         }
+                        dsRespuesta.Tables.Add(dtProceso2);
                     }
                     else
                         dsRespuesta.Tables.Add(dtProceso2);
@@ -358,8 +357,8 @@ namespace LogicaNegociosPV.Proxy
                                 }
                             }
                             dtProceso3.Rows.Add(dr);
-                            dsRespuesta.Tables.Add(dtProceso3);
                         }
+                        dsRespuesta.Tables.Add(dtProceso3);
                     }
                     else
                         dsRespuesta.Tables.Add(dtProceso3);
@@ -421,30 +420,27 @@ namespace LogicaNegociosPV.Proxy
                         else{
                             if (!dato1.Equals("") && posicion == 1)
                             {
-                                // Adding a column that already exists throws
-                                // DuplicateNameException. That happens with a second configuration
-                                // row using the same keys, or with an input table that already has
-                                // the column. This method has no catch, so the exception reaches
-                                // the caller.
-                                dtEnviarDatos.Columns.Add(valor);
+                                // A column that already exists, from a second configuration row
+                                // using the same keys or from the input table, is reused.
+                                if (!dtEnviarDatos.Columns.Contains(valor)) dtEnviarDatos.Columns.Add(valor);
                                 dr[valor] = dato1;
                             }
 
                             if (!dato2.Equals("") && posicion == 2)
                             {
-                                dtEnviarDatos.Columns.Add(valor);
+                                if (!dtEnviarDatos.Columns.Contains(valor)) dtEnviarDatos.Columns.Add(valor);
                                 dr[valor] = dato2;
                             }
 
                             if (!dato3.Equals("") && posicion == 3)
                             {
-                                dtEnviarDatos.Columns.Add(valor);
+                                if (!dtEnviarDatos.Columns.Contains(valor)) dtEnviarDatos.Columns.Add(valor);
                                 dr[valor] = dato3;
                             }
 
                             if (!dato4.Equals("") && posicion == 4)
                             {
-                                dtEnviarDatos.Columns.Add(valor);
+                                if (!dtEnviarDatos.Columns.Contains(valor)) dtEnviarDatos.Columns.Add(valor);
                                 dr[valor] = dato4;
                             }
                             posicion++;
@@ -488,25 +484,25 @@ namespace LogicaNegociosPV.Proxy
                         {
                             if (!dato1.Equals("") && posicion == 1)
                             {
-                                dtEnviarDatos.Columns.Add(valor);
+                                if (!dtEnviarDatos.Columns.Contains(valor)) dtEnviarDatos.Columns.Add(valor);
                                 dr[valor] = dato1;
                             }
 
                             if (!dato2.Equals("") && posicion == 2)
                             {
-                                dtEnviarDatos.Columns.Add(valor);
+                                if (!dtEnviarDatos.Columns.Contains(valor)) dtEnviarDatos.Columns.Add(valor);
                                 dr[valor] = dato2;
                             }
 
                             if (!dato3.Equals("") && posicion == 3)
                             {
-                                dtEnviarDatos.Columns.Add(valor);
+                                if (!dtEnviarDatos.Columns.Contains(valor)) dtEnviarDatos.Columns.Add(valor);
                                 dr[valor] = dato3;
                             }
 
                             if (!dato4.Equals("") && posicion == 4)
                             {
-                                dtEnviarDatos.Columns.Add(valor);
+                                if (!dtEnviarDatos.Columns.Contains(valor)) dtEnviarDatos.Columns.Add(valor);
                                 dr[valor] = dato4;
                             }
                             posicion++;
