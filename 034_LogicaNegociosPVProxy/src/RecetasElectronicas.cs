@@ -300,7 +300,7 @@ namespace LogicaNegociosPV.Proxy
                         {
                             res = new EstructuraRecetaElectronica.GEN.RecetaGen
                             {
-                                rec_titular = datos_receta.rec_titular.Select(r => new EstructuraRecetaElectronica.GEN.RecetaTitular
+                                rec_titular = datos_receta.rec_titular == null ? null : datos_receta.rec_titular.Select(r => new EstructuraRecetaElectronica.GEN.RecetaTitular
                                 {
                                     ti_tipoident = r.ti_tipoident,
                                     ti_cedula = r.ti_cedula,
@@ -461,7 +461,8 @@ namespace LogicaNegociosPV.Proxy
 
         /// <summary>
         /// This returns a pair: "OK" followed by the parsed prescription, or "ERROR" followed by
-        /// the first RecetaID validation message from the error JSON.
+        /// the first RecetaID validation message from the error JSON, or the helper's own message
+        /// when the reply is not that JSON.
         /// </summary>
         public List<object> obtenerReceta(string codigoReceta)
         {
@@ -500,9 +501,16 @@ namespace LogicaNegociosPV.Proxy
             {
                 listado = new List<object>();
                 EstructuraRecetaElectronica.BELMETRA.ErrorReceta vreceta = new EstructuraRecetaElectronica.BELMETRA.ErrorReceta();
-                vreceta = JsonConvert.DeserializeObject<EstructuraRecetaElectronica.BELMETRA.ErrorReceta>(respuesta);
                 listado.Add("ERROR");
-                listado.Add(vreceta.responseException.exceptionMessage.errors.RecetaID[0]);
+                try
+                {
+                    vreceta = JsonConvert.DeserializeObject<EstructuraRecetaElectronica.BELMETRA.ErrorReceta>(respuesta);
+                    listado.Add(vreceta.responseException.exceptionMessage.errors.RecetaID[0]);
+                }
+                catch (Exception)
+                {
+                    listado.Add(respuesta);
+                }
             }
 
             return listado;
@@ -510,7 +518,7 @@ namespace LogicaNegociosPV.Proxy
 
         /// <summary>
         /// This returns "OK" with the customer's prescriptions, or "ERROR" with the service's
-        /// exception message.
+        /// exception message, or with the helper's own message when the reply is not that JSON.
         /// </summary>
         public List<object> obtenerRecetasCliente(string idCliente)
         {
@@ -545,9 +553,16 @@ namespace LogicaNegociosPV.Proxy
             {
                 listado = new List<object>();
                 EstructuraRecetaElectronica.BELMETRA.ErrorEnvioVenta verror = new EstructuraRecetaElectronica.BELMETRA.ErrorEnvioVenta();
-                verror = JsonConvert.DeserializeObject<EstructuraRecetaElectronica.BELMETRA.ErrorEnvioVenta>(respuesta);
                 listado.Add("ERROR");
-                listado.Add(verror.error.exceptionMessage);
+                try
+                {
+                    verror = JsonConvert.DeserializeObject<EstructuraRecetaElectronica.BELMETRA.ErrorEnvioVenta>(respuesta);
+                    listado.Add(verror.error.exceptionMessage);
+                }
+                catch (Exception)
+                {
+                    listado.Add(respuesta);
+                }
             }
 
             return listado;
@@ -602,9 +617,16 @@ namespace LogicaNegociosPV.Proxy
             {
                 listado = new List<object>();
                 EstructuraRecetaElectronica.BELMETRA.ErrorEnvioVenta verror = new EstructuraRecetaElectronica.BELMETRA.ErrorEnvioVenta();
-                verror = JsonConvert.DeserializeObject<EstructuraRecetaElectronica.BELMETRA.ErrorEnvioVenta>(respuesta);
                 listado.Add("ERROR");
-                listado.Add(verror.error.exceptionMessage);
+                try
+                {
+                    verror = JsonConvert.DeserializeObject<EstructuraRecetaElectronica.BELMETRA.ErrorEnvioVenta>(respuesta);
+                    listado.Add(verror.error.exceptionMessage);
+                }
+                catch (Exception)
+                {
+                    listado.Add(respuesta);
+                }
             }
             return listado;
         }
@@ -935,8 +957,9 @@ namespace LogicaNegociosPV.Proxy
                             string json_response_consulta = "{" + response.Content.ToString() + "}";
                             // Every double quote becomes a single quote. Callers depend on this
                             // when they search for "'reason':" and "'isError':", and
-                            // Newtonsoft.Json still reads single-quoted JSON.
-                            json_response_consulta = json_response_consulta.Replace("\"", "'");
+                            // Newtonsoft.Json still reads single-quoted JSON. Apostrophes in values
+                            // are escaped first so those strings stay whole.
+                            json_response_consulta = json_response_consulta.Replace("'", "\\'").Replace("\"", "'");
                             try
                             {
                                 log2.WriteEntry("json_response_consulta - " + json_response_consulta, EventLogEntryType.Warning);

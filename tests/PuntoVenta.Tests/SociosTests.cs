@@ -59,6 +59,17 @@ namespace PuntoVenta.Tests
         }
 
         [Fact]
+        public void Motorizado_ElMotivoConApostrofoSeLeeEnLaCancelacion()
+        {
+            RenvovelConsultas renvovel = new RenvovelConsultas { Url = Url("RENVOVEL", "URL") };
+
+            renvovel.ingresoRenvovel(new Login { ruc = "1790012345001", apiKey = "clave", email = "bodega@cliente.example", lang = "es" });
+            int reserva = renvovel.crearDomicilio(new EnvioDomicilio { businessBranchNamesToTransfer = new[] { "001", "115" }, orderReference = "PED-2" }).bookingId;
+            RespuestaCancelar cancelada = renvovel.cancelarOrden(new EnvioCancelar { bookingId = reserva, cancelReason = "Cliente D'Alessandro ausente" });
+            Assert.Equal("Reserva " + reserva + " cancelada: Cliente D'Alessandro ausente", cancelada.message);
+        }
+
+        [Fact]
         public void Motorizado_PorElServicioWebReservaYCancela()
         {
             RenvovelConsultas renvovel = new RenvovelConsultas { Url = Url("RENVOVEL", "URL") };
@@ -242,6 +253,17 @@ namespace PuntoVenta.Tests
             List<object> pdf = new RecetasElectronicas().obtenerRecetaPDF(codigo);
             Assert.Equal("OK", pdf[0]);
             Assert.StartsWith("25-50-44-46", pdf[1].ToString());
+        }
+
+        [Fact]
+        public void Belmetra_LaVentaAUnClienteConApostrofoSeConfirma()
+        {
+            EnvioVenta venta = new EnvioVenta { idPrescripcion = Unico("BA"), invoiceDate = DateTime.Today, invoiceSerie = "001-001-000000151", invoiceIva = 0.39m,
+                invoiceTotal = 3.64m, invoiceRuc = "1790012345001", invoiceClient = "María D'Alessandro", prescriptionDetail = "{}", requestDate = DateTime.Today };
+
+            List<object> respuesta = new RecetasElectronicas().procesarReceta(venta);
+            Assert.Equal("OK", respuesta[0]);
+            Assert.Equal("María D'Alessandro", ((RespuestaEnvio)respuesta[1]).data.invoiceClient);
         }
 
         [Fact]
