@@ -18,7 +18,7 @@ namespace LogicaNegociosPV.Proxy
     {
         /// <summary>
         /// These fields keep the last successful result of each call. When a later response is
-        /// empty, that earlier object is returned instead of a fresh one.
+        /// empty, that earlier object is returned instead of a fresh one, except in consultarOrden.
         /// </summary>
         private RespuestaAcceso respuestaLogin = new RespuestaAcceso();
         private RespuestaEnvioDomicilio respuestaDomicilio = new RespuestaEnvioDomicilio();
@@ -53,11 +53,10 @@ namespace LogicaNegociosPV.Proxy
              if (response.Content.Length - 2 > 0)
              {
                  response.Content = response.Content.Substring(1, response.Content.Length-2); //ELIMINAR PRIMERAS Y ULTIMAS COMILLAS
-                 // After the outer quotes are removed, the body is wrapped back in braces and its
-                 // double quotes become single quotes, which Newtonsoft accepts. The same cleanup
-                 // is repeated in the three methods below.
+                 // After the outer quotes are removed, the body is wrapped back in braces and
+                 // parsed as is, so an apostrophe in a value stays inside its string. The three
+                 // methods below do the same.
                  string resul = "{" + response.Content.ToString() + "}";
-                 resul = resul.Replace("\"", "'");
                  try
                  {
                      respuestaLogin = Newtonsoft.Json.JsonConvert.DeserializeObject<RespuestaAcceso>(resul);
@@ -106,7 +105,6 @@ namespace LogicaNegociosPV.Proxy
             {
                 response.Content = response.Content.Substring(1, response.Content.Length - 2); //ELIMINAR PRIMERAS Y ULTIMAS COMILLAS
                 string resul = "{" + response.Content.ToString() + "}";
-                resul = resul.Replace("\"", "'");
                 try
                 {
                     respuestaDomicilio = Newtonsoft.Json.JsonConvert.DeserializeObject<RespuestaEnvioDomicilio>(resul);
@@ -127,7 +125,7 @@ namespace LogicaNegociosPV.Proxy
         }
 
         /// <summary>
-        /// Uses the same token, response cleanup and fallback to the last result as crearDomicilio.
+        /// Uses the same token and response cleanup as crearDomicilio; an empty response gives a fresh result.
         /// </summary>
         public RespuestaDetalleOrden consultarOrden(DetalleOrden orden)
         {
@@ -143,7 +141,6 @@ namespace LogicaNegociosPV.Proxy
             {
                 response.Content = response.Content.Substring(1, response.Content.Length - 2); //ELIMINAR PRIMERAS Y ULTIMAS COMILLAS
                 string resul = "{" + response.Content.ToString() + "}";
-                resul = resul.Replace("\"", "'");
                 try
                 {
                     respuestaOrden = Newtonsoft.Json.JsonConvert.DeserializeObject<RespuestaDetalleOrden>(resul);
@@ -162,7 +159,7 @@ namespace LogicaNegociosPV.Proxy
             else
             {
 
-                return respuestaOrden;
+                return new RespuestaDetalleOrden();
             }
         }
 
@@ -183,7 +180,6 @@ namespace LogicaNegociosPV.Proxy
             {
                 response.Content = response.Content.Substring(1, response.Content.Length - 2); //ELIMINAR PRIMERAS Y ULTIMAS COMILLAS
                 string resul = "{" + response.Content.ToString() + "}";
-                resul = resul.Replace("\"", "'");
                 try
                 {
                     respuestaCancelar = Newtonsoft.Json.JsonConvert.DeserializeObject<RespuestaCancelar>(resul);
@@ -210,12 +206,20 @@ namespace LogicaNegociosPV.Proxy
         {
             RespuestaAccesoTransferencia respuestaLogT = new RespuestaAccesoTransferencia();
                 System.Diagnostics.EventLog logIntegracion = new System.Diagnostics.EventLog();
-                // Creating an event source needs administrative rights. Without them this throws
-                // before the try block, so the exception reaches the caller.
-                if (!System.Diagnostics.EventLog.SourceExists("PUNTOVENTA"))
-                    System.Diagnostics.EventLog.CreateEventSource("PUNTOVENTA", "Application");
-                logIntegracion.Source = "PUNTOVENTA";
-                logIntegracion.WriteEntry("Entra a método ingresoRenvovelTransferencia", System.Diagnostics.EventLogEntryType.Warning);
+                // Creating an event source needs administrative rights. Without them the source
+                // can be neither looked up nor written to, so nothing is logged and the method
+                // goes on.
+                try
+                {
+                    if (!System.Diagnostics.EventLog.SourceExists("PUNTOVENTA"))
+                        System.Diagnostics.EventLog.CreateEventSource("PUNTOVENTA", "Application");
+                    logIntegracion.Source = "PUNTOVENTA";
+                }
+                catch (System.Security.SecurityException)
+                {
+                    logIntegracion = null;
+                }
+                logIntegracion?.WriteEntry("Entra a método ingresoRenvovelTransferencia", System.Diagnostics.EventLogEntryType.Warning);
 
                 var jsonEnvio = "";
                 var respJson = "";
@@ -230,23 +234,23 @@ namespace LogicaNegociosPV.Proxy
                     {
 
                         respuestaLogT = Newtonsoft.Json.JsonConvert.DeserializeObject<RespuestaAccesoTransferencia>(respJson);
-                        logIntegracion.WriteEntry("Finalizó método ingresoRenvovelTransferencia", System.Diagnostics.EventLogEntryType.Warning);
+                        logIntegracion?.WriteEntry("Finalizó método ingresoRenvovelTransferencia", System.Diagnostics.EventLogEntryType.Warning);
                         return respuestaLogT;
 
 
                     }
                     catch (Exception ex)
                     {
-                        logIntegracion.WriteEntry("ingresoRenvovelTransferencia Deserializar - " + ex.Message.ToString(), System.Diagnostics.EventLogEntryType.Warning);
+                        logIntegracion?.WriteEntry("ingresoRenvovelTransferencia Deserializar - " + ex.Message.ToString(), System.Diagnostics.EventLogEntryType.Warning);
                         // The raw response text is written to the event log so failed parses can
                         // be examined.
-                        logIntegracion.WriteEntry("ingresoRenvovelTransferencia Json - " + respJson.ToString(), System.Diagnostics.EventLogEntryType.Warning);
+                        logIntegracion?.WriteEntry("ingresoRenvovelTransferencia Json - " + respJson.ToString(), System.Diagnostics.EventLogEntryType.Warning);
                         return null;
                     }
                 }
                 catch (Exception ex)
                 {
-                    logIntegracion.WriteEntry("ingresoRenvovelTransferencia Error - " + ex.Message.ToString(), System.Diagnostics.EventLogEntryType.Warning);
+                    logIntegracion?.WriteEntry("ingresoRenvovelTransferencia Error - " + ex.Message.ToString(), System.Diagnostics.EventLogEntryType.Warning);
                     return null;
                 }
         }
@@ -259,10 +263,17 @@ namespace LogicaNegociosPV.Proxy
         {
             RespuestaEnvioDomicilioTransferencia respuestaCrearT = new RespuestaEnvioDomicilioTransferencia();
                 System.Diagnostics.EventLog logIntegracion = new System.Diagnostics.EventLog();
-                if (!System.Diagnostics.EventLog.SourceExists("PUNTOVENTA"))
-                    System.Diagnostics.EventLog.CreateEventSource("PUNTOVENTA", "Application");
-                logIntegracion.Source = "PUNTOVENTA";
-                logIntegracion.WriteEntry("Entra a método crearDomicilioTransferencia", System.Diagnostics.EventLogEntryType.Warning);
+                try
+                {
+                    if (!System.Diagnostics.EventLog.SourceExists("PUNTOVENTA"))
+                        System.Diagnostics.EventLog.CreateEventSource("PUNTOVENTA", "Application");
+                    logIntegracion.Source = "PUNTOVENTA";
+                }
+                catch (System.Security.SecurityException)
+                {
+                    logIntegracion = null;
+                }
+                logIntegracion?.WriteEntry("Entra a método crearDomicilioTransferencia", System.Diagnostics.EventLogEntryType.Warning);
 
                 var jsonEnvio = "";
                 var respJson = "";
@@ -277,21 +288,21 @@ namespace LogicaNegociosPV.Proxy
                         respuestaCrearT = Newtonsoft.Json.JsonConvert.DeserializeObject<RespuestaEnvioDomicilioTransferencia>(respJson);
                         // The full response is written to the Application event log at Warning
                         // level, even when the call succeeds.
-                        logIntegracion.WriteEntry("Finalizó método crearDomicilioTransferencia " + respJson, System.Diagnostics.EventLogEntryType.Warning);
+                        logIntegracion?.WriteEntry("Finalizó método crearDomicilioTransferencia " + respJson, System.Diagnostics.EventLogEntryType.Warning);
                         return respuestaCrearT;
 
 
                     }
                     catch (Exception ex)
                     {
-                        logIntegracion.WriteEntry("crearDomicilioTransferencia Deserializar - " + ex.Message.ToString(), System.Diagnostics.EventLogEntryType.Warning);
-                        logIntegracion.WriteEntry("crearDomicilioTransferencia Json - " + respJson.ToString(), System.Diagnostics.EventLogEntryType.Warning);
+                        logIntegracion?.WriteEntry("crearDomicilioTransferencia Deserializar - " + ex.Message.ToString(), System.Diagnostics.EventLogEntryType.Warning);
+                        logIntegracion?.WriteEntry("crearDomicilioTransferencia Json - " + respJson.ToString(), System.Diagnostics.EventLogEntryType.Warning);
                         return null;
                     }
                 }
                 catch (Exception ex)
                 {
-                    logIntegracion.WriteEntry("crearDomicilioTransferencia Error - " + ex.Message.ToString(), System.Diagnostics.EventLogEntryType.Warning);
+                    logIntegracion?.WriteEntry("crearDomicilioTransferencia Error - " + ex.Message.ToString(), System.Diagnostics.EventLogEntryType.Warning);
                     return null;
                 }
 
@@ -304,10 +315,17 @@ namespace LogicaNegociosPV.Proxy
         {
             RespuestaDetalleOrdenTransferencia respuestaDetOrdenT = new RespuestaDetalleOrdenTransferencia();
                 System.Diagnostics.EventLog logIntegracion = new System.Diagnostics.EventLog();
-                if (!System.Diagnostics.EventLog.SourceExists("PUNTOVENTA"))
-                    System.Diagnostics.EventLog.CreateEventSource("PUNTOVENTA", "Application");
-                logIntegracion.Source = "PUNTOVENTA";
-                logIntegracion.WriteEntry("Entra a método consultarOrdenTransferencia", System.Diagnostics.EventLogEntryType.Warning);
+                try
+                {
+                    if (!System.Diagnostics.EventLog.SourceExists("PUNTOVENTA"))
+                        System.Diagnostics.EventLog.CreateEventSource("PUNTOVENTA", "Application");
+                    logIntegracion.Source = "PUNTOVENTA";
+                }
+                catch (System.Security.SecurityException)
+                {
+                    logIntegracion = null;
+                }
+                logIntegracion?.WriteEntry("Entra a método consultarOrdenTransferencia", System.Diagnostics.EventLogEntryType.Warning);
 
                 var jsonEnvio = "";
                 var respJson = "";
@@ -320,21 +338,21 @@ namespace LogicaNegociosPV.Proxy
                     {
 
                         respuestaDetOrdenT = Newtonsoft.Json.JsonConvert.DeserializeObject<RespuestaDetalleOrdenTransferencia>(respJson);
-                        logIntegracion.WriteEntry("Finalizó método consultarOrdenTransferencia " + respJson, System.Diagnostics.EventLogEntryType.Warning);
+                        logIntegracion?.WriteEntry("Finalizó método consultarOrdenTransferencia " + respJson, System.Diagnostics.EventLogEntryType.Warning);
                         return respuestaDetOrdenT;
 
 
                     }
                     catch (Exception ex)
                     {
-                        logIntegracion.WriteEntry("consultarOrdenTransferencia Deserializar - " + ex.Message.ToString(), System.Diagnostics.EventLogEntryType.Warning);
-                        logIntegracion.WriteEntry("consultarOrdenTransferencia Json - " + respJson.ToString(), System.Diagnostics.EventLogEntryType.Warning);
+                        logIntegracion?.WriteEntry("consultarOrdenTransferencia Deserializar - " + ex.Message.ToString(), System.Diagnostics.EventLogEntryType.Warning);
+                        logIntegracion?.WriteEntry("consultarOrdenTransferencia Json - " + respJson.ToString(), System.Diagnostics.EventLogEntryType.Warning);
                         return null;
                     }
                 }
                 catch (Exception ex)
                 {
-                    logIntegracion.WriteEntry("consultarOrdenTransferencia Error - " + ex.Message.ToString(), System.Diagnostics.EventLogEntryType.Warning);
+                    logIntegracion?.WriteEntry("consultarOrdenTransferencia Error - " + ex.Message.ToString(), System.Diagnostics.EventLogEntryType.Warning);
                     return null;
                 }
 
@@ -348,10 +366,17 @@ namespace LogicaNegociosPV.Proxy
 
             RespuestaCancelarTransferencia respuestaDetOrdenCT = new RespuestaCancelarTransferencia();
                 System.Diagnostics.EventLog logIntegracion = new System.Diagnostics.EventLog();
-                if (!System.Diagnostics.EventLog.SourceExists("PUNTOVENTA"))
-                    System.Diagnostics.EventLog.CreateEventSource("PUNTOVENTA", "Application");
-                logIntegracion.Source = "PUNTOVENTA";
-                logIntegracion.WriteEntry("Entra a método cancelarOrdenTransferencia", System.Diagnostics.EventLogEntryType.Warning);
+                try
+                {
+                    if (!System.Diagnostics.EventLog.SourceExists("PUNTOVENTA"))
+                        System.Diagnostics.EventLog.CreateEventSource("PUNTOVENTA", "Application");
+                    logIntegracion.Source = "PUNTOVENTA";
+                }
+                catch (System.Security.SecurityException)
+                {
+                    logIntegracion = null;
+                }
+                logIntegracion?.WriteEntry("Entra a método cancelarOrdenTransferencia", System.Diagnostics.EventLogEntryType.Warning);
 
                 var jsonEnvio = "";
                 var respJson = "";
@@ -364,21 +389,21 @@ namespace LogicaNegociosPV.Proxy
                     {
 
                         respuestaDetOrdenCT = Newtonsoft.Json.JsonConvert.DeserializeObject<RespuestaCancelarTransferencia>(respJson);
-                        logIntegracion.WriteEntry("Finalizó método cancelarOrdenTransferencia " + respJson, System.Diagnostics.EventLogEntryType.Warning);
+                        logIntegracion?.WriteEntry("Finalizó método cancelarOrdenTransferencia " + respJson, System.Diagnostics.EventLogEntryType.Warning);
                         return respuestaDetOrdenCT;
 
 
                     }
                     catch (Exception ex)
                     {
-                        logIntegracion.WriteEntry("cancelarOrdenTransferencia Deserializar - " + ex.Message.ToString(), System.Diagnostics.EventLogEntryType.Warning);
-                        logIntegracion.WriteEntry("cancelarOrdenTransferencia Json - " + respJson.ToString(), System.Diagnostics.EventLogEntryType.Warning);
+                        logIntegracion?.WriteEntry("cancelarOrdenTransferencia Deserializar - " + ex.Message.ToString(), System.Diagnostics.EventLogEntryType.Warning);
+                        logIntegracion?.WriteEntry("cancelarOrdenTransferencia Json - " + respJson.ToString(), System.Diagnostics.EventLogEntryType.Warning);
                         return null;
                     }
                 }
                 catch (Exception ex)
                 {
-                    logIntegracion.WriteEntry("cancelarOrdenTransferencia Error - " + ex.Message.ToString(), System.Diagnostics.EventLogEntryType.Warning);
+                    logIntegracion?.WriteEntry("cancelarOrdenTransferencia Error - " + ex.Message.ToString(), System.Diagnostics.EventLogEntryType.Warning);
                     return null;
                 }
         }
