@@ -678,6 +678,9 @@ namespace LogicaNegociosTrans
 
                                 //Guardar pedido
                                 bool correcto = false;
+                                // Each attempt takes a new order number (another upload may have taken
+                                // the last one); after three failed attempts the upload fails.
+                                int intentos = 0;
                                 do
                                 {
                                     try
@@ -747,6 +750,8 @@ namespace LogicaNegociosTrans
                                         event_Log.Source = "TRASPASOS";
                                         event_Log.WriteEntry("Error al Grabar el Traspaso " + "Falso" , EventLogEntryType.Warning);
                                         correcto = false;
+                                        if (++intentos >= 3)
+                                            return false;
                                     }
                                 } while (!correcto);
                             }
@@ -1435,7 +1440,7 @@ namespace LogicaNegociosTrans
                                                 foreach (DataRow dr in dtExcel.Rows)
                                                 {
                                                     DataTable dtp = dtListaPreciosDeCodigos.Copy();
-                                                    dtp.DefaultView.RowFilter = ("lpd_codigo_articulo=" + dr["codigo"]);
+                                                    dtp.DefaultView.RowFilter = ("lpd_codigo_articulo='" + escaparComillas(dr["codigo"].ToString()) + "'");
                                                     dtp = dtp.DefaultView.ToTable();
                                                     //Consulta articulos y los suma por el precio de la lista de precio
                                                     if (dtp.Rows.Count > 0)
