@@ -142,8 +142,7 @@ namespace CALRIRO.LogicaDatos
             }
             catch (Exception ex)
             {
-                new Exception("Error Buscar_Producto", ex);
-                return null;
+                throw new Exception("Error Buscar_Producto", ex);
             }
 
         }

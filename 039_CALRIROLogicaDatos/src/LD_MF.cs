@@ -98,8 +98,7 @@ namespace CALRIRO.LogicaDatos
             }
             catch (Exception ex)
             {
-                new Exception("Error Buscar_Producto", ex);
-                return null;
+                throw new Exception("Error Buscar_Producto", ex);
             }
 
         }
@@ -117,8 +116,7 @@ namespace CALRIRO.LogicaDatos
             }
             catch (Exception ex)
             {
-                new Exception("Error Saca_PromocionesFarmacias", ex);
-                return null;
+                throw new Exception("Error Saca_PromocionesFarmacias", ex);
             }
 
         }
@@ -142,13 +140,12 @@ namespace CALRIRO.LogicaDatos
             }
             catch (Exception ex)
             {
-                new Exception("Error pa_BuscarNotaCreditoCupon", ex);
-                return null;
+                throw new Exception("Error pa_BuscarNotaCreditoCupon", ex);
             }
         }
         /// <summary>
         /// The article's stock (tbl_articulos.existencias, in fractions) when it covers the quantity asked;
-        /// an empty table when it does not, null on error.
+        /// an empty table when it does not; an error throws.
         /// </summary>
         public DataTable buscarStockProducto(string codigo, int cantidad)
         {
@@ -164,8 +161,7 @@ namespace CALRIRO.LogicaDatos
             }
             catch (Exception ex)
             {
-                new Exception("Error buscarStockProducto", ex);
-                return null;
+                throw new Exception("Error buscarStockProducto", ex);
             }
         }
     }
