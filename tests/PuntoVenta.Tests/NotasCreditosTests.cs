@@ -98,6 +98,32 @@ namespace PuntoVenta.Tests
             Assert.Equal(25L, Convert.ToInt64(BaseDatos.Consultar(Bdd, "SELECT existencias FROM tbl_bodegaproducto WHERE idbodega = '942' AND codigo = 'T42A'").Rows[0][0]));
         }
 
+        [Fact]
+        public void CargaInicial_UnArticuloSinValorPosAvisaElErrorYNoSubeNada()
+        {
+            Oficina("946");
+            Articulo("T42D", "JARABE PRUEBA", 0, 1m, 0);
+            BaseDatos.Ejecutar("EasyContabilidad", "INSERT INTO CTCOSTO (compania, sucursal, oficina, ctcosto) VALUES ('042', '042', '946', 'CC946')");
+            string hoja = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "datos", "CargaInicialSinValorPos.xlsx"));
+
+            using (Dialogos dialogos = new Dialogos())
+            using (Form pantalla = Abrir("CargaInicial"))
+            {
+                Elegir(pantalla, "946");
+                dialogos.Cuando("DialogForm", archivo =>
+                {
+                    archivo.Controls.OfType<ComboBox>().First(c => c.Text == "").Text = hoja;
+                    archivo.Controls.OfType<Button>().First(b => b.Text == "Open").PerformClick();
+                });
+                Dialogos.Buscar<Button>(pantalla, "btnCargar").PerformClick();
+                // The save's error comes back to the screen, which keeps the sheet for another try.
+                Dialogos.Buscar<Button>(pantalla, "btnSubir").PerformClick();
+                Assert.StartsWith("\nError al Subir el Archivo\n", dialogos.Mensajes.Single());
+                Assert.True(Dialogos.Buscar<Button>(pantalla, "btnSubir").Enabled);
+            }
+            Assert.Empty(BaseDatos.Consultar(Bdd, "SELECT * FROM tbl_maestromovinvent WHERE compania = '042' AND oficina = '946'").Rows);
+        }
+
         static void Movimiento(string oficina, long numMov, decimal monto)
         {
             BaseDatos.Ejecutar(Bdd, "INSERT INTO tbl_maestromovinvent (compania, sucursal, oficina, tipo_mov, num_mov, fecha_mov, tx_referencia, numero_idcliente, monto, idbodega, userid, estado, serie_factura, tipo_causa) VALUES ('042', '042', @p0, 'I', @p1, @p2, 'REF. CARGA INI.', '', @p3, @p0, 'usuario_demo', 'A', @p4, 'I')",
@@ -130,6 +156,21 @@ namespace PuntoVenta.Tests
                 Assert.Equal(0, ((DataTable)grid.DataSource).Rows.Count);
                 Assert.False(Dialogos.Buscar<Button>(pantalla, "btnExportar").Enabled);
                 Assert.Empty(dialogos.Mensajes);
+            }
+        }
+
+        [Fact]
+        public void ResumenMovimiento_LaFarmaciaAbreSinLaOficina001YElijeLaSuya()
+        {
+            Oficina("947");
+
+            using (Dialogos dialogos = new Dialogos())
+            using (Form pantalla = new ResumenMovimiento("042", "042", "947", true))
+            {
+                pantalla.Show();
+                Application.DoEvents();
+                Elegir(pantalla, "947");
+                Assert.Equal("042|042|947|947", Dialogos.Buscar<ComboBox>(pantalla, "cbBodega").SelectedValue);
             }
         }
 
@@ -312,6 +353,26 @@ namespace PuntoVenta.Tests
             }
             Assert.Equal(new[] { "0 0 N N | SALKIT 2 0 8.0000 8.0000", "9 9 N N | ENTKIT 4 4 4.0000 4.0000" }, Estado("T42U", "T42V"));
             Assert.Empty(BaseDatos.Consultar(Bdd, "SELECT * FROM tbl_articulo_kit WHERE cod_kit = 'T42U'").Rows);
+        }
+
+        [Fact]
+        public void CrearKit_ElKitBuscadoRestaSuCantidadDelStockDeSusComponentes()
+        {
+            ArticuloEnBodega("T42W", "KIT VIAJE PRUEBA", 1, 4m, 2, "S", "N");
+            ArticuloEnBodega("T42Y", "SUERO PRUEBA", 1, 1m, 5, "N", "S");
+            BaseDatos.Ejecutar(Bdd, "INSERT INTO tbl_articulo_kit (Compania, cod_kit, codigo, cantidad) VALUES ('002', 'T42W', 'T42Y', 2)");
+
+            using (Dialogos dialogos = new Dialogos())
+            using (Form pantalla = Abrir("CrearKit"))
+            {
+                Elegir(dialogos, "T42W");
+                ((Button)Dialogos.Buscar<Control>(pantalla, "btnBuscarKit")).PerformClick();
+                // A key in the kit quantity (2 kits of 2 each): the component's stock shows what is left of its 5.
+                typeof(Control).GetMethod("OnKeyUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Dialogos.Buscar<Control>(pantalla, "txtCantidadKit"), new object[] { new KeyEventArgs(Keys.Tab) });
+                DataTable componentes = (DataTable)Dialogos.Buscar<DataGridView>(pantalla, "dgArticulosKit").DataSource;
+                Assert.Equal(1, Convert.ToInt32(componentes.Rows[0]["stock"]));
+                Assert.Empty(dialogos.Mensajes);
+            }
         }
     }
 }

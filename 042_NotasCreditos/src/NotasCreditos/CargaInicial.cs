@@ -363,6 +363,8 @@ namespace NotasCreditos
 
         private void grabar()
         {
+            try
+            {
             ingresarjardex();
             int cont = 3;
             // For warehouse "001" the catalogue table is also saved, so the array grows to 4. The
@@ -414,6 +416,12 @@ namespace NotasCreditos
             {
                 estado = true;
                 mensaje = "\nError al Subir el Archivo";
+            }
+            }
+            catch (Exception ex)
+            {
+                mensaje = "\nError al Subir el Archivo\n" + ex.Message;
+                estado = true;
             }
                 
         }
