@@ -55,6 +55,12 @@ namespace NotasCreditos
                     {
                         dtaerticuloskit = logica.sacarArticulosKit(compania, articulo);
 
+                        // Existing components also need their original rows in dtartselec.
+                        string codigos = "";
+                        foreach (DataRow comp in dtaerticuloskit.Rows)
+                            codigos += (codigos.Equals("") ? "'" : ",'") + comp["codigo"].ToString().Trim() + "'";
+                        dtartselec = codigos.Equals("") ? null : logica.sacarArticulos(compania, codigos);
+
                         // A new kit is accepted only if the item already has components or its
                         // stock reads exactly "0" as text. Searching for an existing kit (kit
                         // true) skips this check.
@@ -475,6 +481,8 @@ namespace NotasCreditos
             catch (Exception ex)
             {
                 MessageBoxWPF.MessageBox_XML.WPF_MessageBox(ex.Message, "Error", MessageBoxWPF.MessageBox_XML.LOGO.ERROR, MessageBoxWPF.MessageBox_XML.BOTONES.ACEPTAR);
+                // Emptied here rather than recreated: the service that crearDetalleK calls may be what failed.
+                if (dtDetMovInv != null) dtDetMovInv.Clear();
             }
         }
 
