@@ -56,6 +56,12 @@ namespace NotasCreditos
             DataTable movs = logica.sacarMovimientos("");
             if (movs == null || movs.Rows.Count == 0)
                 MessageBox_XML.WPF_MessageBox("Error al cargar las Causas", "Error", MessageBox_XML.LOGO.ERROR, MessageBox_XML.BOTONES.ACEPTAR);
+            if (movs == null)
+            {
+                movs = new DataTable();
+                movs.Columns.Add("tipo_mov");
+                movs.Columns.Add("descripcion");
+            }
             // Setting the key throws if two rows share a tipo_mov, so the movement list must have
             // unique codes.
             movs.PrimaryKey = new DataColumn[] { movs.Columns["tipo_mov"] };
@@ -137,7 +143,7 @@ namespace NotasCreditos
             try
             {
                 SaveFileDialog save = new SaveFileDialog();
-                save.Filter = "Archivo de Excel 2003|*.xls|Archivo de Excel 2007|*.xlsx";
+                save.Filter = "Archivo de Excel 2003|*.xls";
                 // The dialog result is not read. A cancel leaves FileName empty, which the check
                 // below treats as no export.
                 save.ShowDialog();
@@ -185,7 +191,7 @@ namespace NotasCreditos
             // While DataSource is bound and before ValueMember is set, SelectedValue is the
             // DataRowView itself, so its text is the type name. Loading warehouses is skipped
             // until a real office code is there.
-            if (cbOficinas.SelectedValue.ToString().Trim() != "System.Data.DataRowView")
+            if (cbOficinas.SelectedValue != null && cbOficinas.SelectedValue.ToString().Trim() != "System.Data.DataRowView")
                 Cargar_Bodegas();
         }
 
@@ -346,8 +352,8 @@ namespace NotasCreditos
                 info.Columns["serie_factura"].ColumnName = "Num Movimiento";
                 info.Columns["userid"].ColumnName = "Usuario";
 
-                // Whichever extension was picked in the dialog, the file content is the HTML table
-                // rendered by this web DataGrid.
+                // The file content is the HTML table rendered by this web DataGrid, which Excel
+                // opens only under .xls, so the dialog offers no .xlsx.
                 System.Web.UI.WebControls.DataGrid dg = new System.Web.UI.WebControls.DataGrid();
                 dg.DataSource = info;
                 dg.DataBind();
