@@ -25,6 +25,12 @@ namespace NotasCreditos
             Cargar_Proveedores();
             DataTable dts = logica.sacarMovimientos("");
             if (dts == null || dts.Rows.Count == 0) MessageBoxWPF.MessageBox_XML.WPF_MessageBox("Error al cargar las Causas", "Error", MessageBoxWPF.MessageBox_XML.LOGO.ERROR, MessageBoxWPF.MessageBox_XML.BOTONES.ACEPTAR);
+            if (dts == null)
+            {
+                dts = new DataTable();
+                dts.Columns.Add("tipo_mov");
+                dts.Columns.Add("descripcion");
+            }
             dts.PrimaryKey = new DataColumn[] { dts.Columns["tipo_mov"] };
             cbMovimientos.Datos = dts;
             cbMovimientos.CodigoNombre = new object[] { "tipo_mov", "descripcion" };
@@ -34,7 +40,7 @@ namespace NotasCreditos
 
         private void cbOficinas_SelectedValueChanged(object sender, EventArgs e)
         {
-            if (cbOficinas.SelectedValue.ToString().Trim() != "System.Data.DataRowView")
+            if (cbOficinas.SelectedValue != null && cbOficinas.SelectedValue.ToString().Trim() != "System.Data.DataRowView")
                 Cargar_Bodegas();
         }
         private void Cargar_Oficinas(string oficina)
@@ -153,7 +159,7 @@ namespace NotasCreditos
             try
             {
                 SaveFileDialog guardar = new SaveFileDialog();
-                guardar.Filter = "Archivo de Excel 2003|*.xls|Archivo de Excel 2007|*.xlsx";
+                guardar.Filter = "Archivo de Excel 2003|*.xls";
                 guardar.ShowDialog();
                 if (!guardar.FileName.Equals(""))
                 {
