@@ -734,13 +734,14 @@ namespace FormasPago
 
         /// <summary>
         /// Moves focus to the next control in tab order after ctrlFous. GetNextControl returns null
-        /// when none follows, and Focus would then throw.
+        /// when none follows, and focus then stays where it is.
         /// </summary>
         public void focus(Control ctrlFous)
         {
             Control ctrl;
             ctrl = this.GetNextControl(ctrlFous, true);
-            ctrl.Focus();
+            if (ctrl != null)
+                ctrl.Focus();
         }
 
         #endregion

@@ -53,7 +53,8 @@ namespace modControles
         {
             // Moves forward in tab order from ctrlFous.
             Control siguiente = frm.GetNextControl(ctrlFous, true);
-            siguiente.Focus();
+            if (siguiente != null)
+                siguiente.Focus();
         }
     }
 }
