@@ -64,14 +64,19 @@ namespace PuntoVenta.Controles
 
         private void ctrButton_MouseMove(object sender, System.Windows.Forms.MouseEventArgs e)
         {
+            // Raised many times per second: the file's bitmap and the replaced image are disposed.
+            Image anterior = this.Image;
             if (this.dtDatos.Rows.Count == 0)
             {
-                this.Image = new Bitmap(new Bitmap(System.IO.Path.Combine(this.URL, "imgs", "lupasobre1.png")), this.Width - 2, this.Height - 2);
+                using (Image sobre = new Bitmap(System.IO.Path.Combine(this.URL, "imgs", "lupasobre1.png")))
+                    this.Image = new Bitmap(sobre, this.Width - 2, this.Height - 2);
             }
             else
             {
-                this.Image = new Bitmap(new Bitmap(System.IO.Path.Combine(this.URL, "imgs", "select.gif")), this.Width - 2, this.Height - 2);
+                using (Image sobre = new Bitmap(System.IO.Path.Combine(this.URL, "imgs", "select.gif")))
+                    this.Image = new Bitmap(sobre, this.Width - 2, this.Height - 2);
             }
+            if (anterior != null) anterior.Dispose();
         }
 
         private void ctrButton_MouseLeave(object sender, System.EventArgs e)

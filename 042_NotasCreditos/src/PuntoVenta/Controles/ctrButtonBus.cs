@@ -31,7 +31,12 @@ namespace PuntoVenta.Controles
         {
             // The hover picture is read from the imgs folder under the startup path, not from
             // resources, so that file must ship beside the executable.
-            this.Image = (Image)new Bitmap((Image)new Bitmap(URL + "\\imgs\\lupasobre1.png"), this.Width - 2, this.Height - 2);
+            using (Image hover = new Bitmap(URL + "\\imgs\\lupasobre1.png"))
+            {
+                Image old = this.Image;
+                this.Image = (Image)new Bitmap(hover, this.Width - 2, this.Height - 2);
+                if (old != null) old.Dispose();
+            }
         }
 
         private void ctrButton_MouseLeave(object sender, EventArgs e)
