@@ -6,6 +6,7 @@ namespace RecepcionTraspasos
     using System.Data;
     using System.IO;
     using System.Net;
+    using System.Security;
 
     public static class clsConsultas
     {
@@ -129,7 +130,7 @@ namespace RecepcionTraspasos
             {
                 throw new Exception("No se ha encontrado la ruta C:\\EasyCashManagement\\GuiaRemision...");
             }
-            dtDatos.DefaultView.RowFilter = "trd_canf > 0";
+            dtDatos.DefaultView.RowFilter = "trd_canf > 0 or trd_cod > 0";
             dtDatos = dtDatos.DefaultView.ToTable();
             string str2 = "";
             dtArt.PrimaryKey = new DataColumn[] { dtArt.Columns["codigo"] };
@@ -137,7 +138,7 @@ namespace RecepcionTraspasos
             foreach (DataRow row2 in dtDatos.Rows)
             {
                 row = dtArt.Rows.Find(row2["pr_cod"]);
-                str2 = row["descripcion"].ToString().Trim();
+                str2 = SecurityElement.Escape(row["descripcion"].ToString().Trim());
                 str = str.Replace("@NuevaFila", "<z:row Compania='" + compania + "' Sucursal='" + sucursal + "' Oficina='" + oficina + "' NumeroGuiaRemision='" + numeroguiaremision + "' codigo_producto='" + row2["pr_cod"].ToString().Trim() + "' cantidad='" + row2["TRD_CANF"] + "' Num_Serial='" + numserial + "' secuencial='0' serie_factura='' PVP='" + row2["PVP"] + "' PVF='" + row2["PVF"] + "' PPP='0' Bonificacion='0' Descripcion='" + str2 + "' fraccion='" + row2["TRD_CANFF"] + "'/>\n@NuevaFila ");
             }
             str = str.Replace("@NuevaFila", "");
@@ -246,6 +247,7 @@ namespace RecepcionTraspasos
                 IDBODEGAORG = datosORG.Split(new char[] { '|' })[3];
                 USUARIO = dtCab.Rows[0]["TR_USUD"].ToString();
                 CENTRO_COSTO = getCentroCosto(COMPANIA, SUCURSAL, OFICINA);
+                IDBODEGADES = datosDES.Split(new char[] { '|' })[3];
                 DataSet set = TableKardex(dtDet, COMPANIA, SUCURSAL, OFICINA, IDBODEGAORG, USUARIO, CODCAJAREGISTRADOR, MONEDA, CENTRO_COSTO, "STRASPASOS", IDBODEGADES);
                 COMPANIA = datosDES.Split(new char[] { '|' })[0];
                 SUCURSAL = datosDES.Split(new char[] { '|' })[1];
@@ -387,7 +389,7 @@ namespace RecepcionTraspasos
                 row2["tipo_causa"] = "TRASPASOS";
                 row2["entero"] = 0;
                 row2["fraccion"] = 0;
-                row2["costo_inv"] = num * Convert.ToDecimal(table3.Rows.Find(row3["pr_cod"])["PPP"]);
+                row2["costo_inv"] = num * Convert.ToDecimal(row2["precio"]);
                 row2["costo_total"] = 0;
                 row2["costo_unitario"] = 0;
                 table2.Rows.Add(row2);
