@@ -89,8 +89,8 @@ namespace RecepcionTraspasos
 
                 try {
                     // Setting the key throws if two grid rows share a numTraspaso. That exception,
-                    // and any other in this block, is caught without a message, and the form still
-                    // closes.
+                    // and any other in this block, is caught and reported to the user, and the form
+                    // still closes.
                     dtMercaderia.PrimaryKey = new DataColumn[] { dtMercaderia.Columns["numTraspaso"] };
                     dtMercaderia.TableName = "VIRT_TRASPASOVERIFMERCADERIA";
 
@@ -133,7 +133,7 @@ namespace RecepcionTraspasos
                 }
                 catch (Exception)
                 {
-
+                    MessageBox.Show("Ocurrió un error al guardar intente nuevamente.", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
             
 
@@ -386,7 +386,7 @@ namespace RecepcionTraspasos
         {
 
             // Guides whose envio_pos is null or anything other than 'R' are listed.
-            string where = "ID_BODEGA = '" + OFICINA + "' and (envio_pos is null or envio_pos <> 'R')";
+            string where = "ID_BODEGA = '" + IDBODEGA + "' and (envio_pos is null or envio_pos <> 'R')";
             RecepcionTraspasos.ws_bodega.ws_bodegaSoapClient ws = new RecepcionTraspasos.ws_bodega.ws_bodegaSoapClient();
 
             object data = ws.TraspasoCabeceraVirtual("", where);
@@ -475,9 +475,9 @@ namespace RecepcionTraspasos
 
                            
                         }
-                        // When any saved progress exists, only guides with saved rows are shown.
-                        // Guides without saved progress are left out of the grid.
-                        this.dgArticulos.DataSource = gT;
+                        // When any saved progress exists, guides with saved rows show their saved lists.
+                        // Guides without saved progress keep their generated lists in the grid.
+                        this.dgArticulos.DataSource = guias;
                    
                     }
                     else

@@ -30,7 +30,7 @@ namespace PuntoVenta
 
         // The pharmacy's screens (receive a transfer, verify the packages of the pending ones): its office and
         // warehouse (the settings OficinaFarmacia and IdBodegaFarmacia, or the arguments [oficina idbodega]; the
-        // screens look for the transfers whose destination warehouse is the office's code), company, branch, user
+        // screens look for the transfers whose destination warehouse is that warehouse), company, branch, user
         // and currency from the settings.
         static readonly object RecepcionTraspaso = Program.Registrar("RecepcionTraspaso", args => new frm_RecepcionTraspaso
         {
