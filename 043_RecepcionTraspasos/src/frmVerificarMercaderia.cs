@@ -22,8 +22,8 @@ namespace RecepcionTraspasos
         private string tipoMov = "";
         private string trFol = "";
         /// <summary>
-        /// Codes still pending per type, each followed by a comma. Verified codes are removed with
-        /// Replace, which leaves empty pieces between commas, so every reader skips empty pieces.
+        /// Codes still pending per type, each followed by a comma. Verified codes are removed
+        /// together with their comma, so box 1 leaves box 10's code whole; readers skip empty pieces.
         /// </summary>
         string cadVerifCajas = "";
         string cadVerifPacas = "";
@@ -46,7 +46,8 @@ namespace RecepcionTraspasos
 
         /// <summary>
         /// The caller may hand in rows from an earlier check of the same movement. Load restores
-        /// the VERIFICADO ones, and Guardar only appends codes that have no row yet.
+        /// the VERIFICADO ones. Guardar appends codes that have no row yet and marks an earlier
+        /// row VERIFICADO when its code is verified now.
         /// </summary>
         public DataTable dtMercaderia = new DataTable("Mercaderia");
 
@@ -110,7 +111,7 @@ namespace RecepcionTraspasos
                         if(numC==0) lbxMercaderia.Items.Add("Cajas verificadas:");
                         lbxMercaderia.Items.Add("Caja:" + fila["idMercaderiaVerificada"].ToString());
                         cadCajasVerificada = cadCajasVerificada + fila["idMercaderiaVerificada"].ToString() + ",";
-                        cadVerifCajas = cadVerifCajas.Replace(fila["idMercaderiaVerificada"].ToString(), "");
+                        cadVerifCajas = cadVerifCajas.Replace(fila["idMercaderiaVerificada"].ToString() + ",", "");
                         numC++;
                         // The completion message is added when the restored count reaches the
                         // expected count, as it is for a live scan.
@@ -135,7 +136,7 @@ namespace RecepcionTraspasos
                         if (numP == 0) lbxMercaderia.Items.Add("Pacas verificadas:");
                         lbxMercaderia.Items.Add("Paca:" + fila["idMercaderiaVerificada"].ToString());
                         cadPacasVerificada = cadPacasVerificada + fila["idMercaderiaVerificada"].ToString() + ",";
-                        cadVerifPacas = cadVerifPacas.Replace(fila["idMercaderiaVerificada"].ToString(), "");
+                        cadVerifPacas = cadVerifPacas.Replace(fila["idMercaderiaVerificada"].ToString() + ",", "");
                         numP++;
                         if (numP == nroPacas) { lbxMercaderia.Items.Add("Pacas verificadas correctamente"); lbxMercaderia.Items.Add(""); }
                   
@@ -155,7 +156,7 @@ namespace RecepcionTraspasos
                         if (numF == 0) lbxMercaderia.Items.Add("Fundas verificadas:");
                         lbxMercaderia.Items.Add("Funda:" + fila["idMercaderiaVerificada"].ToString());
                         cadFundasVerificada = cadFundasVerificada + fila["idMercaderiaVerificada"].ToString() + ",";
-                        cadVerifFundas = cadVerifFundas.Replace(fila["idMercaderiaVerificada"].ToString(), "");
+                        cadVerifFundas = cadVerifFundas.Replace(fila["idMercaderiaVerificada"].ToString() + ",", "");
                         numF++;
                         if (numF == nroFundas) { lbxMercaderia.Items.Add("Fundas verificadas correctamente"); lbxMercaderia.Items.Add(""); }
             
@@ -423,8 +424,8 @@ namespace RecepcionTraspasos
                     DataRow fila;
 
                     // A row is added only when no row with that code exists yet, whatever its
-                    // status. Rows restored at Load are therefore not duplicated, and they keep
-                    // their old status, user and date.
+                    // status. Rows restored at Load are therefore not duplicated; an existing row
+                    // that is not yet VERIFICADO is updated when the code is now verified.
                     dtMercaderia.DefaultView.RowFilter = "idMercaderiaVerificada='" + cadena.Split(',')[i].ToString() + "'";
                     if (dtMercaderia.DefaultView.ToTable().Rows.Count == 0)
                     {
@@ -436,6 +437,18 @@ namespace RecepcionTraspasos
                         fila["tipoMercaderia"] = tipoMerc;
 
                         dtMercaderia.Rows.Add(fila);
+                    }
+                    else if (estado.Equals("VERIFICADO"))
+                    {
+                        foreach (DataRow existente in dtMercaderia.Select(dtMercaderia.DefaultView.RowFilter))
+                        {
+                            if (!existente["estado"].ToString().Equals(estado))
+                            {
+                                existente["estado"] = estado;
+                                existente["fecha"] = System.DateTime.Now.ToString();
+                                existente["usuario"] = usuario;
+                            }
+                        }
                     }
                 }
             }
@@ -513,7 +526,7 @@ namespace RecepcionTraspasos
                 {
                     if (flgCaj)
                     {
-                        cadVerifCajas = cadVerifCajas.Replace(cadena, "");
+                        cadVerifCajas = cadVerifCajas.Replace(cadena + ",", "");
                         // The label shows position over total. The third of five boxes reads "3 de
                         // 5".
                         lblNCajas.Text = (contCajas + 1).ToString() + " de " + nroCajas.ToString();
@@ -533,7 +546,7 @@ namespace RecepcionTraspasos
                         if (flgPac)
                         {
 
-                            cadVerifPacas = cadVerifPacas.Replace(cadena, "");
+                            cadVerifPacas = cadVerifPacas.Replace(cadena + ",", "");
                             lblNPacas.Text = (contPacas + 1).ToString() + " de " + nroPacas.ToString();
                             if (contPacas == 0) lbxMercaderia.Items.Add("Pacas verificadas:");
                             lbxMercaderia.Items.Add("Paca:" + cadena + " correcta.");
@@ -550,7 +563,7 @@ namespace RecepcionTraspasos
 
                             if (flgFun)
                             {
-                                cadVerifFundas = cadVerifFundas.Replace(cadena, "");
+                                cadVerifFundas = cadVerifFundas.Replace(cadena + ",", "");
                                 lblNFundas.Text = (contFundas + 1).ToString() + " de " + nroFundas.ToString();
                                 if (contFundas == 0) lbxMercaderia.Items.Add("Fundas verificadas:");
                                 lbxMercaderia.Items.Add("Funda:" + cadena + " correcta.");
