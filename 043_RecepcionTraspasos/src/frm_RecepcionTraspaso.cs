@@ -144,7 +144,7 @@ namespace RecepcionTraspasos
         {
             try
             {
-                string where = "tr_fol = '" + EscaparSql(strSerie) + " ' and tr_tipomov = '" + EscaparSql(this.TIPOMOV) + "' and ID_BODEGA = '" + EscaparSql(this.OFICINA) + "' and (envio_pos is null or envio_pos <> 'R')";
+                string where = "tr_fol = '" + EscaparSql(strSerie) + " ' and tr_tipomov = '" + EscaparSql(this.TIPOMOV) + "' and ID_BODEGA = '" + EscaparSql(this.IDBODEGA) + "' and (envio_pos is null or envio_pos <> 'R')";
                 RecepcionTraspasos.ws_bodega.ws_bodegaSoapClient ws = new RecepcionTraspasos.ws_bodega.ws_bodegaSoapClient();
                 // The service returns header, detail and article tables at indexes 0, 1 and 2.
                 object[] envio = ws.TraspasoVirtual("", where);
@@ -180,7 +180,7 @@ namespace RecepcionTraspasos
             // Clearing first lets a reload after a receipt drop the note just received, since only
             // notes not marked 'R' are listed.
             this.cboNoGuia.Items.Clear();
-            string where = "ID_BODEGA = '" + EscaparSql(this.OFICINA) + "' and (envio_pos is null or envio_pos <> 'R')";
+            string where = "ID_BODEGA = '" + EscaparSql(this.IDBODEGA) + "' and (envio_pos is null or envio_pos <> 'R')";
             RecepcionTraspasos.ws_bodega.ws_bodegaSoapClient ws = new RecepcionTraspasos.ws_bodega.ws_bodegaSoapClient();
             object env = ws.TraspasoCabeceraVirtual("", where);
 
@@ -806,7 +806,7 @@ namespace RecepcionTraspasos
                     dRow["tipo_causa"] = "TRASPASOS";
                     dRow["entero"] = 0;
                     dRow["fraccion"] = 0;
-                    dRow["costo_inv"] = Total * Convert.ToDecimal(dr["PPP"]); ;
+                    dRow["costo_inv"] = Total * Convert.ToDecimal(dRow["precio"]); ;
                     dRow["costo_total"] = 0;
                     dRow["costo_unitario"] = 0;
                     dtInventDet.Rows.Add(dRow);
