@@ -95,7 +95,7 @@ namespace RecepcionTraspasos
             frm.ShowDialog();
             // Items already listed were checked against the current origin's stock. Picking a
             // different origin therefore needs confirmation and empties the list.
-            if (dgDetalles.RowCount > 0 && !IDBODEGAORG.Equals(frm.dtSelect.Rows[0]["idbodega"].ToString()))
+            if (dgDetalles.RowCount > 0 && frm.dtSelect != null && frm.dtSelect.Rows.Count > 0 && !IDBODEGAORG.Equals(frm.dtSelect.Rows[0]["idbodega"].ToString()))
             {
                 resp = MessageBoxWPF.MessageBox_XML.WPF_MessageBox("Desea cambiar la oficina origen..? Perdera la información de los productos seleccionados...", "ATENCION!!!", MessageBoxWPF.MessageBox_XML.LOGO.INFORMACION, MessageBoxWPF.MessageBox_XML.BOTONES.ACEPTARCANCELAR);
                 if (resp.Equals("CANCELAR"))
@@ -394,6 +394,9 @@ namespace RecepcionTraspasos
             
             int ingEnt = System.Convert.ToInt32(txtentero.Text == "" ? "0" : txtentero.Text) * System.Convert.ToInt32(rowStock["valor_pos"]);
             int ingFra = System.Convert.ToInt32(txtfraccion.Text == "" ? "0" : txtfraccion.Text);
+            DataRow[] yaIngresado = tblDatosGrid.Select("codigo = '" + rowStock["codigo"].ToString().Replace("'", "''") + "'");
+            if (yaIngresado.Length > 0)
+                ingFra = ingFra + System.Convert.ToInt32(yaIngresado[0]["entero"]) * System.Convert.ToInt32(rowStock["valor_pos"]) + System.Convert.ToInt32(yaIngresado[0]["fraccion"]);
 
             int ingTotal = ingEnt + ingFra;
             if (ingTotal > stockStock)
@@ -462,9 +465,9 @@ namespace RecepcionTraspasos
                     // The row is taken off the list while it is being edited. Pressing Enter again
                     // re-adds it through PasarItem.
                     drencontrado.Delete();
-                    // DefaultView leaves out deleted rows, so the grid is rebound to a copy that
-                    // holds only the remaining items.
-                    dgDetalles.DataSource = dtw.DefaultView.ToTable();
+                    // The grid's view leaves out deleted rows, so the grid stays bound to the list
+                    // table and shows only the remaining items.
+                    dgDetalles.DataSource = dtw;
                     txtentero.Focus();
                 }
             }
@@ -776,7 +779,7 @@ namespace RecepcionTraspasos
             FechaH = fechaActual.ToString("yyyy/MM/dd");
             HTieme = fechaActual.ToString("HH:mm:ss");
             noFol = noTraspaso;
-            DirBodDes = ciudadC;
+            DirBodDes = DireccionBodegaDestino;
             CodigoBarras = "";
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frm_generartraspasos));
             pBox.InitialImage = ((System.Drawing.Image)(resources.GetObject("pBox.InitialImage")));

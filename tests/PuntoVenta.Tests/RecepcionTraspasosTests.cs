@@ -83,6 +83,29 @@ namespace PuntoVenta.Tests
             Assert.Contains("TF9101F1\t", escrito);
         }
 
+        [Fact]
+        public void VerificarMercaderia_LaCajaUnoNoTocaLaDiezYUnaPendienteAnteriorQuedaVerificada()
+        {
+            BaseDatos.Ejecutar("EasyGestionEmpresarial", "DELETE FROM VIRT_TRASPASOCAB WHERE TR_TIPOMOV = 'TF' AND TR_FOL = 9103");
+            BaseDatos.Ejecutar("EasyGestionEmpresarial", "INSERT INTO VIRT_TRASPASOCAB (TR_FOL, TR_TIPOMOV, ID_BODEGA_ORG, ID_BODEGA, TR_CAJA, TR_FUNDA, TR_PACA) " +
+                "VALUES (9103, 'TF', '001', '168', 20, 0, 0)");
+            var pantalla = (frmVerificarMercaderia)Program.CrearPantalla("VerificarMercaderia", new[] { "TF", "9103" });
+            // An earlier check of the twenty boxes: box 1 verified, box 2 left pending.
+            foreach (string columna in new[] { "idMercaderiaVerificada", "fecha", "usuario", "estado", "tipoMercaderia" })
+                pantalla.dtMercaderia.Columns.Add(columna);
+            pantalla.dtMercaderia.Rows.Add("TF9103C1", "", "usuario_demo", "VERIFICADO", "C");
+            pantalla.dtMercaderia.Rows.Add("TF9103C2", "", "usuario_demo", "PENDIENTE", "C");
+            using (var mensajes = new Mensajes())
+            {
+                pantalla.Show();
+                foreach (string caja in new[] { "TF9103C2", "TF9103C10", "TF9103C20" })
+                    Teclear(Campo<TextBox>(pantalla, "txtCajas"), caja);
+                Assert.Empty(mensajes.Textos);
+                ProgramaTests.Escrito(Campo<Button>(pantalla, "btnAceptar").PerformClick);
+            }
+            Assert.Equal("VERIFICADO", pantalla.dtMercaderia.Select("idMercaderiaVerificada = 'TF9103C2'").Single()["estado"]);
+        }
+
         /// <summary>
         /// While it lives, each search dialog of App_WinDevProv that opens is answered with the row whose idbodega or codigo is
         /// the next value of the list (Enter on it), and the rows that it showed are kept.
@@ -148,6 +171,24 @@ namespace PuntoVenta.Tests
             DataRow guardada = BaseDatos.Consultar("EasyGestionEmpresarial", "SELECT procesado, pendiente FROM VIRT_TRASPASOVERIFMERCADERIA WHERE numTraspaso = 'TA9141'").Rows[0];
             Assert.Equal("TA9141C2,", guardada["procesado"]);
             Assert.Equal("TA9141C1,TA9141F1,", guardada["pendiente"]);
+        }
+
+        [Fact]
+        public void VerificMercaderia_ListaLasGuiasDeLaBodegaConYSinAvanceGuardado()
+        {
+            // Office O15 keeps warehouse V15: two guides to V15 pending, only the first with progress saved.
+            BaseDatos.Ejecutar("EasyGestionEmpresarial", "INSERT INTO VIRT_TRASPASOCAB (TR_FOL, TR_TIPOMOV, ID_BODEGA_ORG, ID_BODEGA, TR_FECEM, TR_CAJA, TR_FUNDA, TR_PACA) "
+                + "VALUES (9151, 'TA', '001', 'V15', @p0, 2, 0, 0), (9152, 'TA', '001', 'V15', @p0, 1, 0, 0)", DateTime.Today);
+            BaseDatos.Ejecutar("EasyGestionEmpresarial", "INSERT INTO VIRT_TRASPASOVERIFMERCADERIA (numTraspaso, tipoMovimiento, procesado, pendiente, estado) "
+                + "VALUES ('TA9151', 'TA', 'TA9151C1,', 'TA9151C2,', 'A')");
+            var pantalla = (frmVerificMercaderia)Program.CrearPantalla("VerificMercaderia", new[] { "O15", "V15" });
+            using (new Mensajes())
+            {
+                pantalla.Show();
+                Assert.Equal(new[] { "TA9151|TA9151C2,", "TA9152|TA9152C1," }, Campo<DataGridView>(pantalla, "dgArticulos").Rows.Cast<DataGridViewRow>()
+                    .Select(f => f.Cells["numTraspaso"].Value + "|" + f.Cells["pendiente"].Value).OrderBy(t => t));
+            }
+            pantalla.Close();
         }
 
         [Fact]
@@ -277,6 +318,47 @@ namespace PuntoVenta.Tests
             Assert.All(etiquetas, t => Assert.Matches(@"CUENCA\s+AUSTRO", t));
             Assert.Equal(new[] { "CAJA 1 DE 2", "CAJA 2 DE 2", "FUNDA 1 DE 1" }, etiquetas.Select(t =>
                 System.Text.RegularExpressions.Regex.Match(t, @"(CAJA|FUNDA|PACA)\s+TOTAL CFP: 3\s+(\d DE \d)")).Select(m => m.Groups[1] + " " + m.Groups[2]).OrderBy(t => t));
+        }
+
+        [Fact]
+        public void GenerarTraspasos_UnaLineaDeFraccionesConApostrofoVaALaGuiaYLaSalidaLlevaSuDestino()
+        {
+            const string Db = "EasyGestionEmpresarial";
+            RecepcionTests.TiposDeMovimiento();
+            BaseDatos.Ejecutar(Db, "INSERT INTO tbl_bodegas (idbodega, nombre, Oficina, Compania, Sucursal) VALUES ('X01', 'BODEGA X', '001', '002', '003'), ('X02', 'FARMACIA X2', 'X22', '002', '003')");
+            BaseDatos.Ejecutar(Db, "INSERT INTO Secuencia (Compania, Sucursal, Oficina, NumeroSerieSucursal, NumeroSerieOficina, tipo_doc, IdBodega, Numero_Autorizacion_Doc, "
+                + "numero_doc, estado_autorizacion, estado_secuencia, digitos_secuencia_SRI) VALUES ('002', '003', '001', '001', '016', 'M', 'X01', 'AUTX', 900, 'Activa', 'Activa', 9)");
+            BaseDatos.Ejecutar(Db, "INSERT INTO tbl_unidadmedida (idunidadmedida, unidadmedida, abreviatura) VALUES ('XUN', 'UNIDAD X', 'U')");
+            BaseDatos.Ejecutar(Db, "INSERT INTO tbl_articulos (compania, codigo, descripcion, UNIDAD_POS, valor_POS, PVP, PVF, ppp, iva, existencias) VALUES ('002', 'X14A', 'GASA D''ALTA & CIA', 'XUN', 10, 3.00, 2.50, 2.00, '0', 8)");
+            BaseDatos.Ejecutar(Db, "INSERT INTO tbl_articulos_codigosbarra (codigo, codigo_barra, es_principal, estado) VALUES ('X14A', '786016001', 'S', 'A')");
+            BaseDatos.Ejecutar(Db, "INSERT INTO tbl_bodegaproducto (compania, sucursal, oficina, idbodega, codigo, existencias, reservados) VALUES ('002', '003', '001', 'X01', 'X14A', 8, 0)");
+            var pantalla = (frm_generartraspasos)Program.CrearPantalla("GenerarTraspasos", new string[0]);
+            // An emission point of its own, so its guide numbers stay apart from the other tests' guides.
+            pantalla.dtPuntoEmisionUsuario.Rows[0]["puntoEmision"] = "016";
+            using (var mensajes = new Mensajes())
+            using (new Busquedas("X01", "X02", ""))
+            {
+                pantalla.Show();
+                Campo<Button>(pantalla, "btnbuscarorigen").PerformClick();
+                Campo<Button>(pantalla, "btnbuscardestino").PerformClick();
+                // Five of the eight fractions in stock, then five more of the same article: together over the stock.
+                for (int i = 0; i < 2; i++)
+                {
+                    Teclear(Campo<TextBox>(pantalla, "txtcodigo"), "X14A");
+                    Teclear(Campo<TextBox>(pantalla, "txtentero"), "0");
+                    Teclear(Campo<TextBox>(pantalla, "txtfraccion"), "5");
+                }
+                Assert.StartsWith("La cantidad ingresada supera el stock disponible", mensajes.Textos.Last());
+                // The origin's search closed without a choice keeps the origin and the list.
+                Campo<Button>(pantalla, "btnbuscarorigen").PerformClick();
+                Campo<TextBox>(pantalla, "txtcajas").Text = "1";
+                Campo<Button>(pantalla, "btnAceptar").PerformClick();
+                Assert.StartsWith("El traspaso se ha generado correctamente", mensajes.Textos.Last());
+            }
+            pantalla.Close();
+            DataRow linea = BaseDatos.Consultar(Db, "SELECT cantidad, fraccion, Descripcion FROM tbl_detalleguiaremision WHERE codigo_producto = 'X14A'").Rows.Cast<DataRow>().Single();
+            Assert.Equal(new object[] { 0, 5, "GASA D'ALTA & CIA" }, linea.ItemArray);
+            Assert.Equal("X02", BaseDatos.Consultar(Db, "SELECT idbodegadestino FROM tbl_movinvent WHERE tipo_mov = 'STRASPASOS' AND codigo_producto = 'X14A'").Rows[0][0]);
         }
     }
 }
