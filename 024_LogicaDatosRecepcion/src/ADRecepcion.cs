@@ -2799,7 +2799,7 @@ namespace LogicaDatosRecepcion
                    dtbodegaproducto = sacarBodegaProducto(compania, sucursal, oficina, idbodega, articulo);
 
                }
-               else
+               else if (unidadarticulo == null)
                {
                    dtarticulos = SacarArticulosB(compania);
                    dtkardexart = SacarKardexArt("''", oficina, idbodega, compania, sucursal);
@@ -2829,7 +2829,7 @@ namespace LogicaDatosRecepcion
                    }
                }
                unido.Merge(dtkardex.Copy());
-
+               if (cargarini) { unidadarticulo.Clear(); unidadbodegaproducto.Clear(); }
                unidadarticulo.Merge(dtarticulos.Copy());
                unidadbodegaproducto.Merge(dtbodegaproducto.Copy());
                eventLog = new System.Diagnostics.EventLog();
@@ -2988,7 +2988,8 @@ namespace LogicaDatosRecepcion
                     debug = ppkardex;
                     
                     if (!ppkardex.Equals("")) pre = ppkardex;
-                    else pre = Math.Round((decimal.Parse(unatablamaestra.Rows[0]["PPP"].ToString()) / System.Convert.ToInt64(valor_pos)), 4).ToString();
+                    else if (farmacia) pre = Math.Round((decimal.Parse(unatablamaestra.Rows[0]["PPP"].ToString()) / System.Convert.ToInt64(valor_pos)), 4).ToString();
+                    else pre = unatablamaestra.Rows[0]["PPP"].ToString();
                     pos["precio"] = Math.Round(decimal.Parse(pre), 4);
                     int cantidadkardex = int.Parse(pos["cantidad"].ToString());
                     pos["costo_inv"] = ((decimal)cantidadkardex * decimal.Parse(pre));
@@ -3065,11 +3066,11 @@ namespace LogicaDatosRecepcion
                          if (totalxkardex < 0 && cantidadpos > 0)
                          {
                              debug = "S7";
-                             totalmes = ((total * ppp) + Math.Abs(ultimocosto)) / (totalxcantidad + Math.Abs(totalxkardex));
+                             totalmes = ((totalxcantidad * ppp) + Math.Abs(ultimocosto)) / (totalxcantidad + Math.Abs(totalxkardex));
                          }
                          else
                          {
-                             if (total != 0) { debug = "S8"; totalmes = totalxprecio / totalxcantidad; }
+                             if (total != 0) { debug = "S8"; totalmes = System.Convert.ToDecimal(pos["costo_total"]) / total; }
                              else { totalmes = ppp; }
                          }
 

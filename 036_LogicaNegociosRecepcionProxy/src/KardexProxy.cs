@@ -16,7 +16,8 @@ namespace LogicaNegociosRecepcionProxy
         long num_mov;
         bool farmacia;
         /// <summary>
-        /// Set by the helper methods when a line fails. Once it is true, TablasKardex returns null.
+        /// Set by the helper methods when a line fails, and by moverkardex when loading or processing
+        /// fails. Once it is true, TablasKardex returns null.
         /// TablasKardex sets it back to false at the start of each call.
         /// </summary>
         bool error = false;
@@ -42,8 +43,8 @@ namespace LogicaNegociosRecepcionProxy
         /// </summary>
         DataTable dtmovimientos = null;
         /// <summary>
-        /// These three tables are reloaded for each batch of 200 lines. After the last batch they
-        /// hold the merged rows of every batch.
+        /// These three tables are reloaded for each batch of 200 lines, or loaded once in the first
+        /// batch of an initial load. After the last batch they hold the merged rows of every batch.
         /// </summary>
         DataTable dtarticulos = null;
         DataTable dtbodegaproducto = null;
@@ -65,8 +66,8 @@ namespace LogicaNegociosRecepcionProxy
         }       
         /// <summary>
         /// Returns header, detail, products and product-per-warehouse in that order, with primary
-        /// keys set. Returns null if an exception reaches this method or if any line set the error
-        /// flag. dtCabMovInvent must have at least one row, because row 0 gets the amount.
+        /// keys set. Returns null if an exception reaches this method or if the error flag was
+        /// set. dtCabMovInvent must have at least one row, because row 0 gets the amount.
         /// </summary>
         public DataSet TablasKardex(DataTable dtCabMovInvent, DataTable dtDetMovInvent ,bool cargarini,string oficina, string idbodega,string compania, string sucursal,bool farmacia)
         {                      
@@ -218,7 +219,7 @@ namespace LogicaNegociosRecepcionProxy
                 myLog.WriteEntry("Dev=" + dtkardex.Rows.Count.ToString(), System.Diagnostics.EventLogEntryType.Warning);
                 // Number of batches, rounded up. For example, 450 lines give 450/200 = 2 remaining
                 // 2.25, so divi becomes 3 (200, 200 and 50 lines). With 0 lines the loop does not
-                // run, and dtarticulos and dtbodegaproducto keep their earlier values.
+                // run, the copies of the merged tables below throw, and TablasKardex returns null.
                 int divi = dtkardex.Rows.Count / cua;
                 decimal resi = Convert.ToDecimal(dtkardex.Rows.Count) / Convert.ToDecimal(cua);
                 if (resi > Convert.ToDecimal(divi))
@@ -267,8 +268,8 @@ namespace LogicaNegociosRecepcionProxy
                     artivalor = "''";
                     myLog.WriteEntry("Dev="+cargarini.ToString(), System.Diagnostics.EventLogEntryType.Warning);
                     // For a normal movement only this batch's products are loaded. For an initial
-                    // load (cargarini) all products of the company are loaded, and the kardex
-                    // query gets the empty list "''".
+                    // load (cargarini) all products of the company are loaded once, in the first
+                    // batch, and the kardex query gets the empty list "''".
                     if (!cargarini)
                     {
 
@@ -289,7 +290,7 @@ namespace LogicaNegociosRecepcionProxy
                         myLog.WriteEntry("Dev:sacarBodegaProducto", System.Diagnostics.EventLogEntryType.Warning);
 
                     }
-                    else
+                    else if (dev1 == null)
                     {
                         dtarticulos = adRecepcion.SacarArticulosB(compania);
                         myLog.WriteEntry("Dev1:sacarArticulos", System.Diagnostics.EventLogEntryType.Warning);
@@ -328,8 +329,13 @@ namespace LogicaNegociosRecepcionProxy
                    }
                     #endregion
                  // Each batch's rows are copied and merged. dtkardex, dtarticulos and
-                 // dtbodegaproducto are replaced in the next batch.
+                 // dtbodegaproducto are replaced in the next batch, except on an initial load,
+                 // where the same loaded tables carry every batch and replace the earlier merge.
                  dev.Merge(dtkardex.Copy());
+                 if (cargarini) {
+                     dev1.Clear();
+                     dev2.Clear();
+                 }
                   dev1.Merge(dtarticulos.Copy());
                   dev2.Merge(dtbodegaproducto.Copy()); 
                      myLog = new System.Diagnostics.EventLog();
@@ -359,6 +365,7 @@ namespace LogicaNegociosRecepcionProxy
                     System.Diagnostics.EventLog.CreateEventSource("kar", "Application");
                 myLog.Source = "kar";
                 myLog.WriteEntry("Kardex exception=" + ex.Message, System.Diagnostics.EventLogEntryType.Warning);
+                error = true;
             }
         }
 
@@ -500,8 +507,7 @@ namespace LogicaNegociosRecepcionProxy
 
                 log = "S2";
                 // Kardex pricing. If there is no kardex row, or its cost cannot be parsed, the
-                // price falls back to PPP/valor_pos. This division happens even outside pharmacy
-                // mode.
+                // price falls back to PPP, divided by valor_pos in pharmacy mode.
                 if ((tipodecosto(pos["tipo_mov"].ToString()).Equals("K")))
                 {
                     string k2 = "";
@@ -517,8 +523,10 @@ namespace LogicaNegociosRecepcionProxy
                     log = k2;
                     if (!k2.Equals(""))
                         precio = k2;
-                    else
+                    else if (farmacia)
                         precio = (Math.Round(decimal.Parse(dt.Rows[0]["PPP"].ToString()) / Convert.ToInt64(valpos), 4)).ToString();
+                    else
+                        precio = dt.Rows[0]["PPP"].ToString();
                     pos["precio"] = Math.Round(decimal.Parse(precio), 4);
                     int canti = int.Parse(pos["cantidad"].ToString());
                     pos["costo_inv"] = (canti * decimal.Parse(precio));
@@ -619,16 +627,16 @@ namespace LogicaNegociosRecepcionProxy
                         if ((cantiKardex < 0) && (cantiAct > 0))
                         {
                             log = "S7";
-                            p = (total * precio_venta + Math.Abs(costo_art_Act)) / (canti + Math.Abs(cantiKardex));
+                            p = (canti * precio_venta + Math.Abs(costo_art_Act)) / (canti + Math.Abs(cantiKardex));
                         }
                         else
                         {
                             if (!(total == 0))
                             {
                                 log = "S8";
-                                // canti is the line quantity. A zero quantity throws here, and
-                                // that is caught below as an error.
-                                p = costoiinv / canti;
+                                // The new average is the resulting total cost over the resulting
+                                // quantity.
+                                p = Convert.ToDecimal(pos["costo_total"]) / total;
                             }
                             else
                             {

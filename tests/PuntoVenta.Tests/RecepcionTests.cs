@@ -49,7 +49,8 @@ namespace PuntoVenta.Tests
 
             DataTable articulo = BaseDatos.Consultar(Db, "SELECT existencias, ppp FROM tbl_articulos WHERE codigo = 'K36'");
             Assert.Equal(30, Convert.ToInt64(articulo.Rows[0]["existencias"]));
-            Assert.Equal(8m, Convert.ToDecimal(articulo.Rows[0]["ppp"]));
+            // 20 units at 0.50 and 10 at 0.80: 18.00 for 30 units, 0.60 a unit, 6.00 a box of 10.
+            Assert.Equal(6m, Convert.ToDecimal(articulo.Rows[0]["ppp"]));
             Assert.Equal(30L, BaseDatos.Consultar(Db, "SELECT existencias FROM tbl_bodegaproducto WHERE codigo = 'K36'").Rows[0][0]);
             DataTable linea = BaseDatos.Consultar(Db, "SELECT Cantidad_Total, entero, fraccion, costo_total, costo_unitario FROM tbl_movinvent WHERE codigo_producto = 'K36' AND serie_factura = 'AJ36'");
             Assert.Equal(30, Convert.ToInt64(linea.Rows[0]["Cantidad_Total"]));
@@ -57,6 +58,40 @@ namespace PuntoVenta.Tests
             Assert.Equal(18m, Convert.ToDecimal(linea.Rows[0]["costo_total"]));
             Assert.Equal(8m, Convert.ToDecimal(BaseDatos.Consultar(Db, "SELECT monto FROM tbl_maestromovinvent WHERE serie_factura = 'AJ36'").Rows[0][0]));
         }
+        [Fact]
+        public void Kardex_UnIngresoQueSacaDelSaldoNegativoPromediaAmbosCostos()
+        {
+            TiposDeMovimiento();
+            Articulo("K37", "O37", -30);
+            KardexProxy kardex = new KardexProxy("PUNTOVENTA");
+            DataTable cab = kardex.crearCabeceraK(), det = kardex.crearDetalleK();
+            cab.Rows.Add(cab.NewRow());
+            DataRow d = det.NewRow();
+            foreach (var c in new (string, object)[] { ("compania", "01"), ("sucursal", "02"), ("oficina", "O37"), ("idbodega", "B1"), ("tipo_mov", "AJUSMAS"),
+                ("num_mov", 1), ("serie_factura", "AJ37"), ("tipo_causa", "AJUSMAS") })
+                cab.Rows[0][c.Item1] = d[c.Item1] = c.Item2;
+            foreach (var c in new (string, object)[] { ("codigo_producto", "K37"), ("secuencial", 0), ("cantidad", 70), ("precio", 0.5m), ("costo_inv", 35m) })
+                d[c.Item1] = c.Item2;
+            det.Rows.Add(d);
+
+            DataSet ds = kardex.TablasKardex(cab, det, false, "O37", "B1", "01", "02", true);
+
+            // -30 units at 0.50 and 70 more at 0.50: still 0.50 a unit, 5.00 a box.
+            Assert.Equal(5m, Convert.ToDecimal(ds.Tables[2].Rows[0]["ppp"]));
+        }
+
+        [Fact]
+        public void Kardex_SinLineasDevuelveNull()
+        {
+            KardexProxy kardex = new KardexProxy("PUNTOVENTA");
+            DataTable cab = kardex.crearCabeceraK();
+            cab.Rows.Add("01", "02", "O38");
+            foreach (string c in new[] { "tipo_mov", "serie_factura", "tipo_causa" })
+                cab.Rows[0][c] = "AJUSMAS";
+            cab.Rows[0]["num_mov"] = 1;
+            Assert.Null(kardex.TablasKardex(cab, kardex.crearDetalleK(), false, "O38", "B1", "01", "02", true));
+        }
+
         [Fact]
         public void Turno_LasOrdenesDelCamionEnElServidorDeTurnos()
         {

@@ -290,7 +290,7 @@ namespace PuntoVenta.Tests
             BaseDatos.Ejecutar(Db, "INSERT INTO Secuencia (Compania, Sucursal, Oficina, NumeroSerieSucursal, NumeroSerieOficina, tipo_doc, IdBodega, Numero_Autorizacion_Doc, "
                 + "numero_doc, estado_autorizacion, estado_secuencia, digitos_secuencia_SRI) VALUES ('002', '003', '001', '001', '006', 'M', 'E01', 'AUTE', 0, 'Activa', 'Activa', 9)");
             BaseDatos.Ejecutar(Db, "INSERT INTO tbl_unidadmedida (idunidadmedida, unidadmedida, abreviatura) VALUES ('EUN', 'UNIDAD E', 'U')");
-            BaseDatos.Ejecutar(Db, "INSERT INTO tbl_articulos (compania, codigo, descripcion, UNIDAD_POS, valor_POS, PVP, PVF, ppp, iva) VALUES ('002', 'E14A', 'VENDA E', 'EUN', 10, 3.00, 2.50, 2.00, '0')");
+            BaseDatos.Ejecutar(Db, "INSERT INTO tbl_articulos (compania, codigo, descripcion, UNIDAD_POS, valor_POS, PVP, PVF, ppp, iva, existencias) VALUES ('002', 'E14A', 'VENDA E', 'EUN', 10, 3.00, 2.50, 2.00, '0', 100)");
             BaseDatos.Ejecutar(Db, "INSERT INTO tbl_articulos_codigosbarra (codigo, codigo_barra, es_principal, estado) VALUES ('E14A', '786015001', 'S', 'A')");
             BaseDatos.Ejecutar(Db, "INSERT INTO tbl_bodegaproducto (compania, sucursal, oficina, idbodega, codigo, existencias, reservados) VALUES ('002', '003', '001', 'E01', 'E14A', 100, 0)");
             DateTime inicio = DateTime.Now.AddSeconds(-1);
