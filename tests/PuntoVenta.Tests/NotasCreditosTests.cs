@@ -55,19 +55,11 @@ namespace PuntoVenta.Tests
             Articulo("T42B", "IBUPROFENO 400MG", 1, 3.2m, 0);
             BaseDatos.Ejecutar(Bdd, "INSERT INTO tbl_bodegaproducto (compania, sucursal, oficina, idbodega, codigo, existencias, reservados, estado) VALUES ('042', '042', '942', '942', 'T42A', 0, 0, 'A')");
             BaseDatos.Ejecutar("EasyContabilidad", "INSERT INTO CTCOSTO (compania, sucursal, oficina, ctcosto) VALUES ('042', '042', '942', 'CC942')");
-            string hoja = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "datos", "CargaInicial.xlsx"));
 
             using (Dialogos dialogos = new Dialogos())
             using (Form pantalla = Abrir("CargaInicial"))
             {
-                Elegir(pantalla, "942");
-                // Mono's file dialog: the file name box is the empty one.
-                dialogos.Cuando("DialogForm", archivo =>
-                {
-                    archivo.Controls.OfType<ComboBox>().First(c => c.Text == "").Text = hoja;
-                    archivo.Controls.OfType<Button>().First(b => b.Text == "Open").PerformClick();
-                });
-                Dialogos.Buscar<Button>(pantalla, "btnCargar").PerformClick();
+                CargarHoja(dialogos, pantalla, "942", "CargaInicial.xlsx");
                 // The sheet's row for another warehouse stays out.
                 Assert.Equal("Total Artículos a Subir: 3", Dialogos.Buscar<Label>(pantalla, "lblTotalArticulo").Text);
                 Assert.Equal("Total Artículos que no se Subirán: 1", Dialogos.Buscar<Label>(pantalla, "lblTotalArticuloNO").Text);
@@ -98,24 +90,31 @@ namespace PuntoVenta.Tests
             Assert.Equal(25L, Convert.ToInt64(BaseDatos.Consultar(Bdd, "SELECT existencias FROM tbl_bodegaproducto WHERE idbodega = '942' AND codigo = 'T42A'").Rows[0][0]));
         }
 
+        /// <summary>Chooses the office and loads the test sheet datos/archivo through the screen's file dialog.</summary>
+        static void CargarHoja(Dialogos dialogos, Form pantalla, string oficina, string archivo)
+        {
+            string hoja = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "datos", archivo));
+            Elegir(pantalla, oficina);
+            // Mono's file dialog: the file name box is the empty one.
+            dialogos.Cuando("DialogForm", dialogo =>
+            {
+                dialogo.Controls.OfType<ComboBox>().First(c => c.Text == "").Text = hoja;
+                dialogo.Controls.OfType<Button>().First(b => b.Text == "Open").PerformClick();
+            });
+            Dialogos.Buscar<Button>(pantalla, "btnCargar").PerformClick();
+        }
+
         [Fact]
         public void CargaInicial_UnArticuloSinValorPosAvisaElErrorYNoSubeNada()
         {
             Oficina("946");
             Articulo("T42D", "JARABE PRUEBA", 0, 1m, 0);
             BaseDatos.Ejecutar("EasyContabilidad", "INSERT INTO CTCOSTO (compania, sucursal, oficina, ctcosto) VALUES ('042', '042', '946', 'CC946')");
-            string hoja = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "datos", "CargaInicialSinValorPos.xlsx"));
 
             using (Dialogos dialogos = new Dialogos())
             using (Form pantalla = Abrir("CargaInicial"))
             {
-                Elegir(pantalla, "946");
-                dialogos.Cuando("DialogForm", archivo =>
-                {
-                    archivo.Controls.OfType<ComboBox>().First(c => c.Text == "").Text = hoja;
-                    archivo.Controls.OfType<Button>().First(b => b.Text == "Open").PerformClick();
-                });
-                Dialogos.Buscar<Button>(pantalla, "btnCargar").PerformClick();
+                CargarHoja(dialogos, pantalla, "946", "CargaInicialSinValorPos.xlsx");
                 // The save's error comes back to the screen, which keeps the sheet for another try.
                 Dialogos.Buscar<Button>(pantalla, "btnSubir").PerformClick();
                 Assert.StartsWith("\nError al Subir el Archivo\n", dialogos.Mensajes.Single());

@@ -276,23 +276,38 @@ namespace PuntoVenta.Tests
             return textos;
         }
 
+        /// <summary>
+        /// The head office's warehouse L01 and the pharmacy's L02 (office L22), the guides' numbering at the emission point,
+        /// and the article L14A (10 units a box) with its stock in fractions in L01.
+        /// </summary>
+        static void Traspasable(string letra, string puntoEmision, int numeroDoc, string descripcion, int existencias)
+        {
+            const string Db = "EasyGestionEmpresarial";
+            string bodega = letra + "01", articulo = letra + "14A", unidad = letra + "UN";
+            BaseDatos.Ejecutar(Db, "INSERT INTO tbl_bodegas (idbodega, nombre, Oficina, Compania, Sucursal) VALUES (@p0, @p1, '001', '002', '003'), (@p2, @p3, @p4, '002', '003')",
+                bodega, "BODEGA " + letra, letra + "02", "FARMACIA " + letra + "2", letra + "22");
+            BaseDatos.Ejecutar(Db, "INSERT INTO Secuencia (Compania, Sucursal, Oficina, NumeroSerieSucursal, NumeroSerieOficina, tipo_doc, IdBodega, Numero_Autorizacion_Doc, "
+                + "numero_doc, estado_autorizacion, estado_secuencia, digitos_secuencia_SRI) VALUES ('002', '003', '001', '001', @p0, 'M', @p1, @p2, @p3, 'Activa', 'Activa', 9)",
+                puntoEmision, bodega, "AUT" + letra, numeroDoc);
+            BaseDatos.Ejecutar(Db, "INSERT INTO tbl_unidadmedida (idunidadmedida, unidadmedida, abreviatura) VALUES (@p0, @p1, 'U')", unidad, "UNIDAD " + letra);
+            BaseDatos.Ejecutar(Db, "INSERT INTO tbl_articulos (compania, codigo, descripcion, UNIDAD_POS, valor_POS, PVP, PVF, ppp, iva, existencias) "
+                + "VALUES ('002', @p0, @p1, @p2, 10, 3.00, 2.50, 2.00, '0', @p3)", articulo, descripcion, unidad, existencias);
+            BaseDatos.Ejecutar(Db, "INSERT INTO tbl_articulos_codigosbarra (codigo, codigo_barra, es_principal, estado) VALUES (@p0, @p1, 'S', 'A')", articulo, "786" + puntoEmision + "001");
+            BaseDatos.Ejecutar(Db, "INSERT INTO tbl_bodegaproducto (compania, sucursal, oficina, idbodega, codigo, existencias, reservados) VALUES ('002', '003', '001', @p0, @p1, @p2, 0)",
+                bodega, articulo, existencias);
+        }
+
         [Fact]
         public void GenerarTraspasos_GrabaElTraspasoEImprimeUnaEtiquetaPorBulto()
         {
             const string Db = "EasyGestionEmpresarial";
             RecepcionTests.TiposDeMovimiento();
-            BaseDatos.Ejecutar(Db, "INSERT INTO tbl_bodegas (idbodega, nombre, Oficina, Compania, Sucursal) VALUES ('E01', 'BODEGA E', '001', '002', '003'), ('E02', 'FARMACIA E2', 'E22', '002', '003')");
+            // The head office's guides at the emission point of the setting PuntoEmisionGuias (006).
+            Traspasable("E", "006", 0, "VENDA E", 100);
             BaseDatos.Ejecutar(Db, "INSERT INTO Oficina (Compania, Sucursal, Oficina, Nombre, estado, direccion1, canton) VALUES ('002', '003', 'E22', 'FARMACIA E2', 'A', 'AV. LOJA 22', 'E22C')");
             BaseDatos.Ejecutar(Db, "INSERT INTO tbl_ciudad (ciudad, descripcion) VALUES ('E22C', 'CUENCA')");
             BaseDatos.Ejecutar("LorraRix", "INSERT INTO ZONA (ID_ZONA, Z_DESC) VALUES ('ZE', 'AUSTRO')");
             BaseDatos.Ejecutar("LorraRix", "INSERT INTO ASIGNACION_ZONA_TIENDA (AZT_OFICINA, AZT_ZONA) VALUES ('E02', 'ZE')");
-            // The head office's guides at the emission point of the setting PuntoEmisionGuias (006).
-            BaseDatos.Ejecutar(Db, "INSERT INTO Secuencia (Compania, Sucursal, Oficina, NumeroSerieSucursal, NumeroSerieOficina, tipo_doc, IdBodega, Numero_Autorizacion_Doc, "
-                + "numero_doc, estado_autorizacion, estado_secuencia, digitos_secuencia_SRI) VALUES ('002', '003', '001', '001', '006', 'M', 'E01', 'AUTE', 0, 'Activa', 'Activa', 9)");
-            BaseDatos.Ejecutar(Db, "INSERT INTO tbl_unidadmedida (idunidadmedida, unidadmedida, abreviatura) VALUES ('EUN', 'UNIDAD E', 'U')");
-            BaseDatos.Ejecutar(Db, "INSERT INTO tbl_articulos (compania, codigo, descripcion, UNIDAD_POS, valor_POS, PVP, PVF, ppp, iva, existencias) VALUES ('002', 'E14A', 'VENDA E', 'EUN', 10, 3.00, 2.50, 2.00, '0', 100)");
-            BaseDatos.Ejecutar(Db, "INSERT INTO tbl_articulos_codigosbarra (codigo, codigo_barra, es_principal, estado) VALUES ('E14A', '786015001', 'S', 'A')");
-            BaseDatos.Ejecutar(Db, "INSERT INTO tbl_bodegaproducto (compania, sucursal, oficina, idbodega, codigo, existencias, reservados) VALUES ('002', '003', '001', 'E01', 'E14A', 100, 0)");
             DateTime inicio = DateTime.Now.AddSeconds(-1);
             var pantalla = (frm_generartraspasos)Program.CrearPantalla("GenerarTraspasos", new string[0]);
             using (var mensajes = new Mensajes())
@@ -325,13 +340,7 @@ namespace PuntoVenta.Tests
         {
             const string Db = "EasyGestionEmpresarial";
             RecepcionTests.TiposDeMovimiento();
-            BaseDatos.Ejecutar(Db, "INSERT INTO tbl_bodegas (idbodega, nombre, Oficina, Compania, Sucursal) VALUES ('X01', 'BODEGA X', '001', '002', '003'), ('X02', 'FARMACIA X2', 'X22', '002', '003')");
-            BaseDatos.Ejecutar(Db, "INSERT INTO Secuencia (Compania, Sucursal, Oficina, NumeroSerieSucursal, NumeroSerieOficina, tipo_doc, IdBodega, Numero_Autorizacion_Doc, "
-                + "numero_doc, estado_autorizacion, estado_secuencia, digitos_secuencia_SRI) VALUES ('002', '003', '001', '001', '016', 'M', 'X01', 'AUTX', 900, 'Activa', 'Activa', 9)");
-            BaseDatos.Ejecutar(Db, "INSERT INTO tbl_unidadmedida (idunidadmedida, unidadmedida, abreviatura) VALUES ('XUN', 'UNIDAD X', 'U')");
-            BaseDatos.Ejecutar(Db, "INSERT INTO tbl_articulos (compania, codigo, descripcion, UNIDAD_POS, valor_POS, PVP, PVF, ppp, iva, existencias) VALUES ('002', 'X14A', 'GASA D''ALTA & CIA', 'XUN', 10, 3.00, 2.50, 2.00, '0', 8)");
-            BaseDatos.Ejecutar(Db, "INSERT INTO tbl_articulos_codigosbarra (codigo, codigo_barra, es_principal, estado) VALUES ('X14A', '786016001', 'S', 'A')");
-            BaseDatos.Ejecutar(Db, "INSERT INTO tbl_bodegaproducto (compania, sucursal, oficina, idbodega, codigo, existencias, reservados) VALUES ('002', '003', '001', 'X01', 'X14A', 8, 0)");
+            Traspasable("X", "016", 900, "GASA D'ALTA & CIA", 8);
             var pantalla = (frm_generartraspasos)Program.CrearPantalla("GenerarTraspasos", new string[0]);
             // An emission point of its own, so its guide numbers stay apart from the other tests' guides.
             pantalla.dtPuntoEmisionUsuario.Rows[0]["puntoEmision"] = "016";
