@@ -58,7 +58,7 @@ CREATE TABLE tbl_parametrizacion_general (id_param bigint NOT NULL, compania var
 CREATE TABLE tbl_dias_reposicion (id_param bigint NOT NULL, compania varchar(3) NOT NULL, idbodega varchar(3) NOT NULL, dia int NOT NULL, PRIMARY KEY (id_param, compania, idbodega, dia));
 CREATE TABLE tbl_parametrizacion_especial (id_param bigint NOT NULL PRIMARY KEY, descripcion varchar(200), fecha_inicio datetime, fecha_fin datetime, dias_inventario int, cantidad_maxima int, nivel_servicio decimal(9,4), usuario varchar(30), fecha datetime, estado char(1), observacion varchar(500));
 CREATE TABLE tbl_parametrizacion_especial_detalle (id_param bigint NOT NULL, idbodega varchar(3) NOT NULL, codigo varchar(20) NOT NULL, descripcion varchar(200), cantidad_maxima int, PRIMARY KEY (id_param, idbodega, codigo));
--- 034 point-of-sale facade (issue 6): till openings and cash advances, card frames, gift-card codes,
+-- 034 point-of-sale facade: till openings and cash advances, card frames, gift-card codes,
 -- distributor orders, agreements, the settings table and the reprint store of the dispensing receipts.
 CREATE TABLE PV_APERTURACAJA (IDAPERTURACAJA bigint NOT NULL PRIMARY KEY, SUCURSAL varchar(5), OFICINA varchar(5), CODCAJAREG int, TIPO varchar(30),
     ESTADO varchar(10), USUARIOCREACION varchar(30), FECHA_APERTURA datetime, FECHAHORACERRADA datetime, VALORAPERTURA decimal(18,2))
@@ -74,7 +74,7 @@ CREATE TABLE tbl_tablas (id_tabla varchar(30) NOT NULL, cx_argumento varchar(50)
 CREATE TABLE promo.tbl_ImagenCuponPromocion (icp_id_imagen varchar(50) NOT NULL PRIMARY KEY, icp_imagen varbinary(max))
 CREATE TABLE pv.tbl_Reimpresion (reim_id_reimpresion int NOT NULL PRIMARY KEY, reim_numero_documento varchar(50), reim_modulo varchar(30),
     reim_cadena_impresion varchar(max), reim_fecha datetime, reim_tipo_impresora varchar(50))
--- 029/020 credit notes (issue 6): the store's environment (validity of credit notes), delivery articles, offices that receive returns.
+-- 029/020 credit notes: the store's environment (validity of credit notes), delivery articles, offices that receive returns.
 CREATE TABLE pv_articulodelivery (ard_codigo varchar(20) NOT NULL PRIMARY KEY, ard_descripcion varchar(200), ard_estado char(1))
 CREATE TABLE RM_OFICINADEV (bodegadev varchar(5) NOT NULL, oficina varchar(5) NOT NULL, descripcion varchar(100), PRIMARY KEY (bodegadev, oficina))
 -- 016 the payment screen (frmFormasPago) and the start that opens it: customers and their addresses, prices by branch.
@@ -119,7 +119,7 @@ CREATE TABLE CONVENIO_ARTICULOS (ID_CONVENIO int NOT NULL, COD_ARTICULOS varchar
 CREATE TABLE CONVENIO_MF (ID_CONVENIO int NOT NULL, COD_ARTICULOS varchar(20) NOT NULL, PRIMARY KEY (ID_CONVENIO, COD_ARTICULOS));
 CREATE TABLE CONVENIO_PROMOCION (ID_CONVENIO int NOT NULL, ID_PROMOCION int NOT NULL, PRIMARY KEY (ID_CONVENIO, ID_PROMOCION));
 CREATE TABLE CONVENIO_SEGMENTOS (ID_CONVENIO int NOT NULL, PROFUNDIDAD int NOT NULL, NIVEL int NOT NULL, ESTADO varchar(10), PRIMARY KEY (ID_CONVENIO, PROFUNDIDAD, NIVEL));
--- 043 transfers (issue 13): the virtual transfers that the pharmacies receive, their remission guides, the check of their
+-- 043 transfers: the virtual transfers that the pharmacies receive, their remission guides, the check of their
 -- packages, the rental items' barcodes and movements, and the table that the warehouse bulk-loads a transfer from.
 CREATE TABLE VIRT_TRASPASOCAB (TR_FOL int NOT NULL, TR_TIPOMOV varchar(5) NOT NULL, ID_BODEGA_ORG varchar(5) NOT NULL, ID_BODEGA varchar(5),
     TR_USUD varchar(30), TR_USUA varchar(30), TR_FECEM datetime, TR_NOMBODD varchar(100), TR_DIRBODD varchar(200), TR_NOMBODH varchar(100),
@@ -146,21 +146,21 @@ CREATE TABLE PV_MOVIMIENTOS_ALQUILER (num_mov bigint IDENTITY(1,1) PRIMARY KEY, 
     tipo_mov varchar(20), codigo_producto varchar(20), codigo_barra varchar(50), fecha_movi datetime, UserId varchar(30), unidad_tiempo varchar(20),
     Nro_Documento varchar(20), tipo_documento varchar(5), caja varchar(5), causa varchar(50))
 CREATE TABLE BorrarCargainicialNuevaFarmacia (codigo varchar(20) NOT NULL PRIMARY KEY, TOTAL int, FACTOR int)
--- Issue 4 (001, 004/005, 007/008, 015/023, 022/032, 026, 030/027): branches, zones and cities.
+-- 001, 004/005, 007/008, 015/023, 022/032, 026, 030/027: branches, zones and cities.
 CREATE TABLE sucursal (sucursal varchar(3) NOT NULL PRIMARY KEY, nombre varchar(100));
 CREATE TABLE tbl_zona (zona varchar(3) NOT NULL PRIMARY KEY, descripcion varchar(100));
 CREATE TABLE tbl_ciudad (ciudad varchar(5) NOT NULL PRIMARY KEY, descripcion varchar(100), provincia varchar(3));
--- Issue 4: articles' distribution unit, brands (tbl_marca) and segments (tbl_marcas.marca), bonuses, reserving company.
+-- articles' distribution unit, brands (tbl_marca) and segments (tbl_marcas.marca), bonuses, reserving company.
 ALTER TABLE tbl_articulos ADD unidad_distribucion varchar(10);
 CREATE TABLE tbl_marca (idmarca int NOT NULL PRIMARY KEY, descripcion varchar(100));
 ALTER TABLE tbl_marcas ADD marca int;
 CREATE TABLE com_bonificaciones (codigo varchar(20) NOT NULL, nivel_bonificacion varchar(5) NOT NULL, cantidad_minima decimal(18,4), bonificacion decimal(18,4), PRIMARY KEY (codigo, nivel_bonificacion));
 ALTER TABLE pv_articulos_reservados ADD compania varchar(5);
--- Issue 4 (004/005): an invoice's note and withholding, the archive of invoices, the types of customer returns.
+-- 004/005: an invoice's note and withholding, the archive of invoices, the types of customer returns.
 ALTER TABLE tbl_maestrofact ADD numero_nota varchar(20);
 ALTER TABLE tbl_maestrofact ADD retencion varchar(20);
 CREATE TABLE tbl_tipodevclientes (tipo varchar(5) NOT NULL PRIMARY KEY, descripcion varchar(100));
--- Issue 4 (007/008): corporate credit: clients and their limits, authorisations (11 columns in this order), payment
+-- 007/008: corporate credit: clients and their limits, authorisations (11 columns in this order), payment
 -- schemes (their number last), receivables and gift vouchers.
 ALTER TABLE tbl_clientes ADD cupo_credito decimal(18,4);
 ALTER TABLE tbl_clientes ADD saldo_actual decimal(18,4);
@@ -176,12 +176,12 @@ CREATE TABLE bon_cabecera (cod_bono_cab varchar(10) NOT NULL PRIMARY KEY, descri
     fecha_desde datetime, fecha_hasta datetime, maneja_saldo bit);
 CREATE TABLE bon_detalle (cod_bono_cab varchar(10) NOT NULL, cod_bono varchar(20) NOT NULL, valor_bono decimal(18,4), saldo_bono decimal(18,4), estado varchar(20), PRIMARY KEY (cod_bono_cab, cod_bono));
 CREATE TABLE bon_kardex_bono (cod_bono_cab varchar(10) NOT NULL, cod_bono varchar(20) NOT NULL, cod_movimiento bigint NOT NULL, sec_movimiento int IDENTITY(1,1), compania varchar(3), sucursal varchar(3), oficina varchar(3), bodega varchar(5), serie_factura varchar(30), monto decimal(18,4), saldo decimal(18,4), usuario varchar(30), fecha_registro datetime, referencia varchar(100), estado varchar(20), PRIMARY KEY (cod_bono_cab, cod_bono, cod_movimiento));
--- Issue 4 (022/032): the card terminal's settings, answers and frames (DF_TRAMAS in this column order).
+-- 022/032: the card terminal's settings, answers and frames (DF_TRAMAS in this column order).
 CREATE TABLE DF_PARAMETROSCAJA (oficina varchar(3) NOT NULL, caja varchar(3) NOT NULL, tid varchar(8), pca_ip_pinpad varchar(30), PRIMARY KEY (oficina, caja));
 CREATE TABLE DF_PARAMETROSCOMPANIA (Compania varchar(3) NOT NULL, oficina varchar(3) NOT NULL, mid varchar(12), fecha_vigencia datetime, ipservidor varchar(50), puerto int, timeout int, grabalogtransaccion int, grabalogmsg int);
 CREATE TABLE DF_RESPUESTAS (codigo_respuesta varchar(2) NOT NULL PRIMARY KEY, mensaje varchar(100));
 CREATE TABLE DF_TRAMAS (transaccion varchar(1), longitud varchar(2), numero_tarjeta varchar(20), fecha_caducidad varchar(4), valor varchar(12), fecha_transaccion varchar(4), hora_transaccion varchar(6), codigo_local varchar(3), codigo_caja varchar(3), tipo_credito varchar(2), numero_meses varchar(2), numero_autorizacion varchar(6), numero_auditoria varchar(6), codigo_respuesta varchar(2), terminal_id varchar(8), longitud_trackII varchar(2), trackII varchar(100), iva varchar(12), lote varchar(6), interes varchar(12), cvv varchar(4), trackI varchar(100), banco varchar(50), emisor varchar(50), total varchar(12), mensaje_promocional varchar(200));
--- Issue 4 (030/027): transfers between pharmacies: groups of offices, the transfers an office sends, the requests it
+-- 030/027: transfers between pharmacies: groups of offices, the transfers an office sends, the requests it
 -- receives (keyed by the transfer and the office of origin); stores' returns.
 CREATE TABLE TRANSF_GRUPO (IDGRUPO int NOT NULL PRIMARY KEY, NOMBRE varchar(100), ESTADO varchar(10));
 CREATE TABLE TRANSF_GRUPO_FARMACIAS (IDGRUPOFARMACIA int NOT NULL PRIMARY KEY, IDGRUPO int, SUCURSAL varchar(3), OFICINA varchar(3), ESTADO varchar(10), tgf_es_hub bit, tgf_aplica_motorizado bit);
@@ -189,7 +189,7 @@ CREATE TABLE TRANSF_TRANSFERENCIASCAB (IDTRANSFERENCIA int NOT NULL PRIMARY KEY,
 CREATE TABLE TRANSF_TRANSFERENCIASDET (IDTRANSFERENCIA int NOT NULL, CODIGO_ARTICULO varchar(20) NOT NULL, CANTIDAD_ENTERO int, CANTIDAD_UNIDAD int, VALOR_POS int, ESTADO varchar(20), PRIMARY KEY (IDTRANSFERENCIA, CODIGO_ARTICULO));
 CREATE TABLE TRANSF_PETICIONES (IDTRANSFERENCIA int NOT NULL, COMPANIA varchar(3), SUCURSAL varchar(3) NOT NULL, OFICINA varchar(3) NOT NULL, USUARIO_PETICION varchar(30), USUARIO_RECEPCION varchar(30), ESTADO varchar(20), FECHA datetime, IP_SERVER_ORIGEN varchar(30), IP_CAJA varchar(30), COMPROBANTE varchar(30), SUCURSAL_DESTINO varchar(3), OFICINA_DESTINO varchar(3), RETIRA_DESTINO bit, NUMERO_MOVIMIENTO varchar(20), MOTIVO varchar(200), USUARIO_MODIFICACION varchar(30), seriefactura varchar(30), PRIMARY KEY (IDTRANSFERENCIA, SUCURSAL, OFICINA));
 CREATE TABLE PV_TransferenciaPeticiones_Det (IDTRANSFERENCIA int NOT NULL, SUCURSAL varchar(3) NOT NULL, OFICINA varchar(3) NOT NULL, CODIGO_ARTICULO varchar(20) NOT NULL, CANTIDAD_ENTERO int, CANTIDAD_UNIDAD int, VALOR_POS int, ESTADO varchar(20), PRIMARY KEY (IDTRANSFERENCIA, SUCURSAL, OFICINA, CODIGO_ARTICULO));
--- 021/024/036 kardex (issue 5): movement headers and lines, stock by warehouse, movement types and causes.
+-- 021/024/036 kardex: movement headers and lines, stock by warehouse, movement types and causes.
 CREATE TABLE tbl_maestromovinvent (compania varchar(5) NOT NULL, sucursal varchar(5) NOT NULL, oficina varchar(5) NOT NULL, tipo_mov varchar(20) NOT NULL,
     num_mov bigint NOT NULL, fecha_mov datetime, tx_referencia varchar(200), tipo_idcliente varchar(5), numero_idcliente varchar(20), tipo_documento varchar(5),
     num_documento varchar(30), monto decimal(18,4), idbodega varchar(5), contabilizado char(1), fechacontabilizacion datetime, tipocomprobante varchar(5),
@@ -208,7 +208,7 @@ CREATE TABLE tbl_tipocausa (TIPO_CAUSA varchar(20) NOT NULL PRIMARY KEY, DESCRIP
 CREATE TABLE tbl_tipomovcausa (TIPO_MOV varchar(20) NOT NULL, TIPO_CAUSA varchar(20) NOT NULL, PRIMARY KEY (TIPO_MOV, TIPO_CAUSA))
 ALTER TABLE tbl_articulos ADD fecha_mod_precios datetime, tipoproducto char(1), es_kit char(1), pertenece_kit char(1)
 ALTER TABLE tbl_movinvent ADD tbl_movinvent int
--- 021/025 invoices (issue 5): the document sequences, the invoices with their lines and payments, forms of payment, cards, banks.
+-- 021/025 invoices: the document sequences, the invoices with their lines and payments, forms of payment, cards, banks.
 CREATE TABLE Secuencia (Compania varchar(5) NOT NULL, Sucursal varchar(5) NOT NULL, Oficina varchar(5) NOT NULL, NumeroSerieSucursal varchar(3) NOT NULL,
     NumeroSerieOficina varchar(3) NOT NULL, tipo_doc varchar(5) NOT NULL, IdBodega varchar(5) NOT NULL, Numero_Autorizacion_Doc varchar(50) NOT NULL,
     numero_doc bigint, estado_autorizacion varchar(10), estado_secuencia varchar(10), FechaInicioSistema datetime, FechaFinSistema datetime,
@@ -240,7 +240,7 @@ CREATE TABLE tbl_bancos (banco varchar(10) NOT NULL PRIMARY KEY, nombre varchar(
 GO
 CREATE VIEW v_tbl_maestromovinvent AS SELECT * FROM tbl_maestromovinvent
 GO
--- 021 reprint of invoices (issue 5): what the sale saves to print it again, and the archive (_1) of it and of the invoices.
+-- 021 reprint of invoices: what the sale saves to print it again, and the archive (_1) of it and of the invoices.
 CREATE TABLE PV_REIMPR_CABECERA (SERIE_FACTURA varchar(30) NOT NULL, fecha_Factura datetime)
 CREATE TABLE PV_REIMPR_DETALLES (SERIE_FACTURA varchar(30) NOT NULL, codigo varchar(20), descripcion varchar(200), cantidad int, valor decimal(18,4))
 CREATE TABLE PV_REIMPR_FORMAPAGO (SERIE_FACTURA varchar(30) NOT NULL, forma_pago varchar(10), valor decimal(18,4))
@@ -254,7 +254,7 @@ CREATE TABLE PV_REIMPR_MEDFRECUENTE_1 (SERIE_FACTURA varchar(30) NOT NULL, codig
 CREATE TABLE tbl_maestrofact_1 (Serie_Factura varchar(30) NOT NULL, tipo_documento char(1) NOT NULL, Sucursal varchar(5), Oficina varchar(5),
     numero_factura varchar(30), fecha_factura datetime, subtotal decimal(18,4), subtotal_noiva decimal(18,4), ValorIva decimal(18,4), totalfactura decimal(18,4),
     estatus char(1), NombreTransporte varchar(100), PRIMARY KEY (Serie_Factura, tipo_documento))
--- 021 cash desk (issue 5): openings, advances and closings of the tills with their details; staff discount plans.
+-- 021 cash desk: openings, advances and closings of the tills with their details; staff discount plans.
 ALTER TABLE PV_APERTURACAJA ADD FECHAHORAAPERTURA datetime
 CREATE TABLE PV_DETALLES_APERTURA_CAJA (IDAPERTURACAJA bigint NOT NULL, OFICINA varchar(5), SUCURSAL varchar(5), USUARIOCREACION varchar(30), CODCAJAREG int,
     TIPO varchar(20), ESTADO varchar(20), DENOMINACION varchar(30), CANTIDAD int, VALOR decimal(18,2), FECHA datetime)
@@ -264,11 +264,11 @@ CREATE TABLE PLAN_DESCUENTOCAB (ID_PLAN bigint NOT NULL, SUCURSAL varchar(5) NOT
 CREATE TABLE PLAN_DESCUENTODET (ID_PLAN bigint NOT NULL, ID_ITEM int NOT NULL, SUCURSAL varchar(5) NOT NULL, OFICINA varchar(5) NOT NULL, CEDULA varchar(20),
     nombre varchar(100), apellido varchar(100), porcentaje decimal(9,2), estado char(1), VALDSC decimal(18,2), TIPO varchar(5), IDBODEGA varchar(5),
     PRIMARY KEY (ID_PLAN, ID_ITEM, SUCURSAL, OFICINA))
--- 021 gift cards (issue 5): batches of card codes.
+-- 021 gift cards: batches of card codes.
 ALTER TABLE par.tbl_par_CodigoTarjetaRegalo_cab ADD ctr_usuario varchar(30)
 CREATE TABLE par.tbl_par_CodigoTarjetaRegalo_det (ctrd_id bigint NOT NULL, ctrd_numero_tarjeta varchar(30) NOT NULL, ctrd_trackI varchar(100),
     ctrd_trackII varchar(100), ctrd_estado char(1), PRIMARY KEY (ctrd_id, ctrd_numero_tarjeta))
--- 021 sequences of the application (issue 5), print log, Calravex orders, insurer invoices.
+-- 021 sequences of the application, print log, Calravex orders, insurer invoices.
 CREATE TABLE tbl_Ambiente_Secuenciales (nombre_secuencia varchar(50) NOT NULL PRIMARY KEY, secuencia bigint)
 CREATE TABLE CM_LOG (serie_factura varchar(30), usuario varchar(30), fecha datetime, descripcion varchar(200))
 ALTER TABLE PV_PedidoCalravex_Cab ADD sucursal varchar(5), idbodega varchar(5), estado_pedido varchar(5), usuario varchar(30)
@@ -276,7 +276,7 @@ CREATE TABLE PV_PedidoCalravex_Det (numero_pedido bigint NOT NULL, codigo varcha
     descuento2 decimal(18,4), convertibilidad int, iva char(1), total decimal(18,4), PRIMARY KEY (numero_pedido, codigo))
 CREATE TABLE CONVENIO_FACTURAS (id_convenio int NOT NULL, serie_factura varchar(30) NOT NULL, cnf_estado_valija varchar(20), nombre_convenio varchar(200),
     NUMERO_IDPACIENTE varchar(20), NOMBRE_PACIENTE varchar(200), AUTORIZACIONCONVENIO varchar(50), PRIMARY KEY (id_convenio, serie_factura))
--- 021 returns and transfers (issue 5): the pharmacies' returns, the remission guides with their carrier, the offices and the company.
+-- 021 returns and transfers: the pharmacies' returns, the remission guides with their carrier, the offices and the company.
 CREATE TABLE PV_CAB_DEVFARMACIAS (IDDEVOLUCIONES bigint NOT NULL, OFICINA varchar(5) NOT NULL, NOMBRE_OFICINA varchar(100), SUCURSAL varchar(5) NOT NULL,
     NOMBRE_SUCURSAL varchar(100), FECHA_DEVOLUCION datetime, USUARIO_CREACION varchar(30), FECHA_MODIFICACION datetime, USUARIO_MODIFICACION varchar(30),
     COD_CAUSA varchar(20), CAUSA varchar(100), TIPO_MOVIMIENTO varchar(20), DESCRIPCION_MOVIMIENTO varchar(100), NOMBRE_USUARIO varchar(100),
@@ -297,7 +297,7 @@ CREATE TABLE PV_TransportistaGuiaRemision (tgr_nombre_transportista varchar(200)
 CREATE TABLE Oficina (Compania varchar(5), Sucursal varchar(5), Oficina varchar(5) NOT NULL PRIMARY KEY, Nombre varchar(100), estado char(1),
     tipo_idFranquiciado varchar(5), numero_idFranquiciado varchar(20), establecimiento_SRI varchar(3), direccion1 varchar(200), canton varchar(10),
     provincia varchar(10), zona varchar(10), ofi_tipo_facturacion varchar(20), codigonovartis varchar(20))
--- 021 inventory plans (issue 5): counts of an office's articles, by office and by invoicing day.
+-- 021 inventory plans: counts of an office's articles, by office and by invoicing day.
 CREATE TABLE PLAN_INVENTARIO (ID_PLAN bigint NOT NULL, NOMBRE varchar(100), FECHA_INICIO datetime, FECHA_FIN datetime, SOLICITANTE varchar(30), ESTADO varchar(20),
     NOCONTEO int, TIPO varchar(20), DESCONTABLE char(1), USUARIO varchar(30), FECHA_CREACION datetime, USUARIO_MODIFICA varchar(30), FECHA_MODIFICA datetime,
     USUARIO_IMPRESO varchar(30), FECHA_IMPRESO datetime, USUARIO_RECONTEO varchar(30), FECHA_RECONTEO datetime, USUARIO_DESCUENTO varchar(30),
@@ -316,7 +316,7 @@ CREATE TABLE PLAN_FACTURACION (ID_PLAN bigint NOT NULL, FECHA_INICIO datetime, F
 GO
 CREATE VIEW VOficina AS SELECT * FROM Oficina
 GO
--- 024 warehouse (issue 5): purchase orders, goods receipts, transfer flags of the warehouses, minimum cash advances of the offices.
+-- 024 warehouse: purchase orders, goods receipts, transfer flags of the warehouses, minimum cash advances of the offices.
 CREATE TABLE tbl_mesacompras (numero_orden_compra bigint NOT NULL, compania varchar(5) NOT NULL, tipo varchar(5) NOT NULL, oficina_org varchar(5), idbodega_org varchar(5),
     numero_idproveedor varchar(20), tipo_idproveedor varchar(5), estado varchar(20), total decimal(18,2), fecha datetime,
     PRIMARY KEY (numero_orden_compra, compania, tipo))
@@ -341,18 +341,18 @@ CREATE VIEW vmovinvent_varticulos AS SELECT k.*, a.descripcion AS descripart, a.
     LEFT JOIN tbl_maestromovinvent m ON k.compania = m.compania AND k.sucursal = m.sucursal AND k.oficina = m.oficina AND k.tipo_mov = m.tipo_mov
     AND k.num_mov = m.num_mov AND k.serie_factura = m.serie_factura AND k.tipo_causa = m.tipo_causa
 GO
--- 039/040 frequent-medication promotions (issue 5): the invoices that count towards a promotion, copied to the head office.
+-- 039/040 frequent-medication promotions: the invoices that count towards a promotion, copied to the head office.
 CREATE TABLE tbl_maestrofact_auxiliar (COMPANIA varchar(5) NOT NULL, SUCURSAL varchar(5) NOT NULL, OFICINA varchar(5) NOT NULL, NUMERO_FACTURA varchar(30) NOT NULL,
     CODIGO_ARTICULO varchar(20) NOT NULL, CODIGO_BODEGA varchar(5), NOMBRE_CLIENTE varchar(200), TIPO_ID_CIENTE varchar(5), NUMERO_IDCLIENTE varchar(20),
     DIRECCION_CLIENTE varchar(200), DESCRIPCION_ARTICULO varchar(200), CANTIDAD_ARTICULO int, CODIGO_MEDICO varchar(20), CIUDAD varchar(50),
     PROVINCIA varchar(50), ESTADO varchar(20), DEVOLUCION varchar(5), OBSERVACION varchar(200), FECHA_FACTURA datetime, FECHA_CARGA datetime,
     FECHA_INGRESO datetime, FECHA_CANGE datetime, NUMERO_AUTORIZACION int, NUMERO_FACTURA_CANJE varchar(30), ORIGEN varchar(20), USUARIO_INGRESO varchar(30),
     ESTABLECIMIENTO_SRI varchar(3), PRIMARY KEY (COMPANIA, SUCURSAL, OFICINA, NUMERO_FACTURA, CODIGO_ARTICULO))
--- 024/026/036 suppliers and the company's services (issue 5): where each service's database is, and with which user.
+-- 024/026/036 suppliers and the company's services: where each service's database is, and with which user.
 CREATE TABLE tbl_proveedores (tipo_idproveedor varchar(5) NOT NULL, numero_idproveedor varchar(20) NOT NULL, nombre_razon varchar(200), nombre_comercial varchar(200),
     contribuyente_especial char(1), pro_estado_cuarentena char(1), PRIMARY KEY (tipo_idproveedor, numero_idproveedor))
 CREATE TABLE VTA_GEN_DatosEmpresaServicios (servicio varchar(50) NOT NULL PRIMARY KEY, ip varchar(100), usuario varchar(30), clave varchar(50))
--- The point-of-sale server's invoicing service (stubs/FarmaInvoincing, issue 14) is on this machine at the port of its settings.
+-- The point-of-sale server's invoicing service (stubs/FarmaInvoincing) is on this machine at the port of its settings.
 UPDATE PV_IPSERVIDOR SET ipcomponente = '127.0.0.1:8082' WHERE ipServidor = '127.0.0.1';
 
 -- ws_pventa (stubs/ws_pventa): the users of a planning (generic SQL), an invoice's top-ups.
@@ -362,7 +362,7 @@ CREATE TABLE PV_Recargas (rec_secuencial int IDENTITY(1,1) NOT NULL PRIMARY KEY,
     rec_valor decimal(18,2), rec_autorizacion varchar(10), rec_respuesta varchar(200), rec_fecha datetime, rec_codigo_producto varchar(20),
     rec_proveedor varchar(30), rec_factura_auxiliar varchar(30))
 
--- 028, 033, 037 (issue 8): the offices' franchise and server, branches, warehouses, lines, orders, client machines.
+-- 028, 033, 037: the offices' franchise and server, branches, warehouses, lines, orders, client machines.
 ALTER TABLE Oficina ADD es_franquicia char(1), IP_Server varchar(30);
 CREATE TABLE VSucursal (Sucursal varchar(3) NOT NULL PRIMARY KEY, Nombre varchar(100));
 CREATE TABLE tbl_bodegas (idbodega varchar(5) NOT NULL PRIMARY KEY, nombre varchar(100), Oficina varchar(3), Compania varchar(3), Sucursal varchar(3));
@@ -385,7 +385,7 @@ ALTER TABLE tbl_articulos ADD idconcentracion int;
 ALTER TABLE tbl_articulos ADD idempaque int;
 ALTER TABLE tbl_articulos ADD idunidadmedida varchar(10);
 ALTER TABLE tbl_articulos ADD idpresentacion int;
--- 037 (issue 8): a pharmacy's order sheet made into transfer orders: generics, price list 9, credit quota, folio sizes, picking aisles, the issues of each order.
+-- 037: a pharmacy's order sheet made into transfer orders: generics, price list 9, credit quota, folio sizes, picking aisles, the issues of each order.
 CREATE TABLE tbl_articulos_genericos (codigo_articulo varchar(20) NOT NULL, codArt varchar(20) NOT NULL, Generico varchar(200), PRIMARY KEY (codigo_articulo, codArt));
 CREATE TABLE COM_ListasPrecios_Det (lpc_codigo int NOT NULL, lpd_codigo_articulo varchar(20) NOT NULL, lpd_precio decimal(18,4), PRIMARY KEY (lpc_codigo, lpd_codigo_articulo));
 CREATE TABLE tbl_ClienteCupoPorOficina (cpo_oficina varchar(3) NOT NULL PRIMARY KEY, cpo_monto_autorizado decimal(18,2), cpo_monto_utilizado decimal(18,2));
@@ -395,16 +395,16 @@ CREATE TABLE tbl_UbicacionesPL (UbiBodega varchar(10) NOT NULL PRIMARY KEY);
 CREATE TABLE tbl_NOVEDADES_TRASPASOS (id_Traspaso varchar(20) NOT NULL, codigo varchar(20) NOT NULL, descripcion varchar(200), tipo varchar(500), cantidadPedida int, cantidadEnviada int,
     oficina varchar(3), nombreOficina varchar(100), sucursal varchar(3), nombreSucursal varchar(100), Eliminar varchar(2), usuarioCreacion varchar(30), fechaCreacion datetime,
     Cambio_Generico varchar(300), PRIMARY KEY (id_Traspaso, codigo));
--- 013 agreements through 034 (issue 6): the plan of an agreement's article, who issues an agreement's invoices, its deferred terms,
+-- 013 agreements through 034: the plan of an agreement's article, who issues an agreement's invoices, its deferred terms,
 -- the segment levels of the articles.
 ALTER TABLE CONVENIO_ARTICULOS ADD cnva_tipo_plan varchar(20)
 ALTER TABLE CONVENIO_FAC ADD conv_emision_factura varchar(20)
 CREATE TABLE CON_Diferidos (id_convenio int NOT NULL, cdf_plazo int NOT NULL, cdf_monto_minimo decimal(18,2), PRIMARY KEY (id_convenio, cdf_plazo))
 CREATE TABLE tbl_niveles (cod_nivel_segmento int NOT NULL PRIMARY KEY, cod_nivel1 int, cod_nivel2 int, cod_nivel3 int, cod_nivel4 int)
--- 034 promotions of a quotation (issue 6).
+-- 034 promotions of a quotation.
 CREATE TABLE promo.tbl_FacturaPromocionesProforma (fpp_numero_proforma varchar(30) NOT NULL, fpp_codigo_promocion varchar(20) NOT NULL, fpp_valor decimal(18,2),
     PRIMARY KEY (fpp_numero_proforma, fpp_codigo_promocion))
--- 020/029 credit notes (issue 6): an invoice's electronic prescription, the guarantees of its services, its promotion tickets.
+-- 020/029 credit notes: an invoice's electronic prescription, the guarantees of its services, its promotion tickets.
 CREATE TABLE PV_RecetaElectronica_Cab (serie_factura varchar(30) NOT NULL PRIMARY KEY, num_receta varchar(30), estado_receta varchar(20), fecha_factura datetime, cre_id int)
 CREATE TABLE PV_RecetaElectronica_Det (serie_factura varchar(30) NOT NULL, CODIGO_PRODUCTO varchar(20) NOT NULL, principio varchar(200), cantidad_facturada int,
     valor decimal(18,4), PRIMARY KEY (serie_factura, CODIGO_PRODUCTO))
@@ -414,9 +414,9 @@ CREATE TABLE PV_PromocionesMovimientoBoletos (pmb_compania varchar(3) NOT NULL, 
     pmb_codigo_premio varchar(20) NOT NULL, idpromociones int NOT NULL, pmb_numero_caja varchar(5) NOT NULL, pmb_numero_boleto int NOT NULL,
     pmb_id_cliente varchar(20), pmb_estado char(1), pmb_serie_factura varchar(30),
     PRIMARY KEY (pmb_compania, pmb_sucursal, pmb_oficina, pmb_codigo_premio, idpromociones, pmb_numero_caja, pmb_numero_boleto))
--- Issue 15, the stand-ins of devices and partners on this machine (scripts/comun.sh): the customer display's address.
+-- The stand-ins of devices and partners on this machine (scripts/comun.sh): the customer display's address.
 INSERT INTO tbl_tablas (id_tabla, cx_argumento, tx_descripcion) VALUES ('MONITOR', 'IPADDRESS_PUERTO', '127.0.0.1|8072');
--- 020/029 (issue 6): a frequent-medication redemption or coupon (tipo_MF) of an invoice (serie_factura).
+-- 020/029: a frequent-medication redemption or coupon (tipo_MF) of an invoice (serie_factura).
 ALTER TABLE tbl_maestrofact_auxiliar ADD tipo_MF varchar(10)
 ALTER TABLE tbl_maestrofact_auxiliar ADD serie_factura varchar(30)
 -- The partners' services (their stand-in stubs/Socios, 127.0.0.1:8070): the courier of the transfers (tbl_tablas RENVOVEL),
@@ -476,8 +476,8 @@ INSERT INTO par.tbl_ParametroPrestacionExterna (ppe_id_referencia, ppe_id_metodo
     (2, 1, 'application/json', '{"usuario":"farmacia","clave":"clave-de-la-farmacia"}', 'body'),
     (2, 2, 'application/json', '{"documento":"@documento","codigoCaja":"@codigoCaja","usuarioCaja":"@usuarioCaja","oficina":"@oficina","fechaTransaccion":"@fechaTransaccion","ruc":"@ruc"}', 'body'),
     (2, 3, 'application/json', '{"documento":"@documento","monto":"@monto","referencia":"@referenciaAnular"}', 'body');
--- 042 inventory screens (issue 12): the warehouses' view, the kits' components, and the kardex lines with their
--- history (empty here); the kardex view (issue 5's) carries the article and the header's document after k.*.
+-- 042 inventory screens: the warehouses' view, the kits' components, and the kardex lines with their
+-- history (empty here); the kardex view carries the article and the header's document after k.*.
 CREATE TABLE tbl_articulo_kit (Compania varchar(5) NOT NULL, cod_kit varchar(20) NOT NULL, codigo varchar(20) NOT NULL, cantidad int, PRIMARY KEY (Compania, cod_kit, codigo));
 GO
 CREATE VIEW VBODEGAS AS SELECT Compania, Sucursal, Oficina, idbodega, nombre FROM tbl_bodegas
@@ -501,7 +501,7 @@ CREATE TABLE pv_medicosespecialidad (mesp_id int NOT NULL PRIMARY KEY, mesp_codi
 CREATE TABLE pv_medicos (med_codigo varchar(20) NOT NULL PRIMARY KEY, med_tipo_idmedico varchar(5), med_numero_idmedico varchar(20), med_nombres varchar(200), mesp_id int, zona varchar(10), ciudad varchar(10));
 CREATE TABLE PV_CABECERA_SALDOS (SERIE_RECETA varchar(30) NOT NULL, NUMERO_IDCLIENTE varchar(20) NOT NULL, NOMBRE_MEDICO varchar(200), CODIGO_MEDICO varchar(20), ESPECIALIDAD varchar(100), NUMERO_INH varchar(30), DIRECCION_MEDICO varchar(200), TELEFONO_MEDICO varchar(30), FECHA_RECETA datetime, PRIMARY KEY (SERIE_RECETA, NUMERO_IDCLIENTE));
 CREATE TABLE PV_SALDOS_RECETA (SERIE_RECETA varchar(30) NOT NULL, ITEM int NOT NULL, CODIGO varchar(20), DESCRIPCION varchar(200), ENTEROS_RECETA int, FRACCION_RECETA int, ENTEROS_FACTURA int, FRACCION_FACTURA int, ENTEROS_SALDOS int, FRACCION_SALDOS int, UNIDAD_POS varchar(10), VALOR_POS int, NUMERO_IDCLIENTE varchar(20), PRIMARY KEY (SERIE_RECETA, ITEM));
--- 016's cash dialog frmClienteEfectivo (issue 11): the consumer-final bases (refused above bcf_base_sri, a supervisor's
+-- 016's cash dialog frmClienteEfectivo: the consumer-final bases (refused above bcf_base_sri, a supervisor's
 -- sign-in and an observation above bcf_base_torrarex) and their log, the discount barcodes of the agreements and their
 -- offices, and the cash-discount card's quota register.
 ALTER TABLE PV_BaseConsumidorFinal ADD bcf_base_sri decimal(18,2), bcf_base_torrarex decimal(18,2)
@@ -512,7 +512,7 @@ CREATE TABLE CONVENIOS_COD_BARRA_OFICINAS (ID_CONV_BARRA int NOT NULL, OFICINA v
 ALTER TABLE CONVENIO_FACTURAS ADD compania varchar(3), Sucursal varchar(5), oficina varchar(3), por_desc decimal(9,2), cod_barra varchar(50), por_desc_barra decimal(9,2), valor_desc decimal(18,2), por_comision decimal(9,2), estado varchar(10)
 CREATE TABLE PV_FacturasCupoEfectivo (fce_id_registro int NOT NULL PRIMARY KEY, fce_oficina varchar(3), tipo_idcliente varchar(5), numero_idcliente varchar(20), fce_fecha_ingreso datetime, fce_valor_cupo decimal(18,2), fce_descuento_aplicado decimal(18,2), fce_estado varchar(20), fce_usuario varchar(30), fce_numero_factura varchar(30));
 GO
--- MedicacionFrecuente (issues 10/11): the article's frequent-medication mark, that the sale hands the payment screens
+-- MedicacionFrecuente: the article's frequent-medication mark, that the sale hands the payment screens
 -- (es_mf of the articles assigned, read through varticulos_sinprecio); the view is made again so that it shows it (a
 -- view's * is read when the view is made).
 ALTER TABLE tbl_articulos ADD es_mf char(1)
@@ -521,7 +521,7 @@ DROP VIEW varticulos_sinprecio
 GO
 CREATE VIEW varticulos_sinprecio AS SELECT * FROM tbl_articulos
 GO
--- 039/040 frequent medication (issue 4): what AD_MF (CONEXIONWEBMF) and LD_MF (CONPVEASY) read. vmaestrofact_auxiliar is the
+-- 039/040 frequent medication: what AD_MF (CONEXIONWEBMF) and LD_MF (CONPVEASY) read. vmaestrofact_auxiliar is the
 -- view of the invoices' table (also under the names codigo_producto, tipo_idcliente); the promotions gain their quantity,
 -- bonus, redemption terms; authorizations of redemptions; MF articles, prizes; functions and procedures over them.
 CREATE VIEW vmaestrofact_auxiliar AS SELECT f.*, f.CODIGO_ARTICULO AS codigo_producto, f.TIPO_ID_CIENTE AS tipo_idcliente FROM tbl_maestrofact_auxiliar f

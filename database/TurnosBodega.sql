@@ -1,4 +1,4 @@
--- TurnosBodega: the trucks' appointments at the warehouse, their documents and the hangars (024, issue 5).
+-- TurnosBodega: the trucks' appointments at the warehouse, their documents and the hangars (024).
 CREATE TABLE TBL_TURNOSBC (NUMERO_TURNO varchar(20) NOT NULL PRIMARY KEY, HANGAR varchar(10), NOMBRE_CONDUCTOR varchar(100), FECHA_LLEGADA datetime,
     HORA_LLEGADA varchar(5), HORA_SALIDA varchar(5), ESTADO varchar(20))
 CREATE TABLE TBL_TURNODETALLE (NUMERO_TURNO varchar(20) NOT NULL, TIPO_DOCUMENTO varchar(10), NUMERO_ORDEN_COMPRA varchar(30) NOT NULL, NOMBRE_PROVEEDOR varchar(200),

@@ -4,7 +4,7 @@
 CREATE TABLE OFICINAS (CODIGO_OFICINA varchar(5) NOT NULL, CODIGO_SUCURSAL varchar(5) NOT NULL, NOMBRE varchar(100), migrada bit)
 
 CREATE TABLE OFICINA_IP_SERVER (oficina varchar(5) NOT NULL, ip_red varchar(30))
--- Issue 4 (023): the offices' e-mail.
+-- 023: the offices' e-mail.
 ALTER TABLE OFICINAS ADD EMAIL varchar(100);
--- 037 (issue 8): the offices' mail, that the transfer orders' issues go to.
+-- 037: the offices' mail, that the transfer orders' issues go to.
 ALTER TABLE OFICINAS ADD correo_electronico varchar(100);
