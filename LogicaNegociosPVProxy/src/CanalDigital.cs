@@ -33,11 +33,11 @@ namespace LogicaNegociosPV.Proxy
             String r = "OK";
             // The date is parsed with the current culture and sent in the short date format, so
             // the text sent to the endpoint depends on the machine's regional settings.
-            String t = DateTime.Parse(fecha).ToShortDateString();
+            String fechaAnulacion = DateTime.Parse(fecha).ToShortDateString();
 
             // Every free-text value goes through TextoJson so quotes and backslashes are escaped
             // and null becomes an empty JSON string; idAnula is written as a bare number.
-            String cuerpo = "{\n  \"codigoPedido\": " + TextoJson(codPedido) + ",\n  \"fechaAnulacion\": " + TextoJson(t) + ",\n  \"motivoAnulacion\": " + TextoJson(motivoAnula) + ",\n  \"observacionesAnulacion\": " + TextoJson(observacionAnula) + ",\n  \"idMotivoAnulacion\": " + idAnula.ToString() + ",\n \"pedidoAnulado\":true \n}";
+            String cuerpo = "{\n  \"codigoPedido\": " + TextoJson(codPedido) + ",\n  \"fechaAnulacion\": " + TextoJson(fechaAnulacion) + ",\n  \"motivoAnulacion\": " + TextoJson(motivoAnula) + ",\n  \"observacionesAnulacion\": " + TextoJson(observacionAnula) + ",\n  \"idMotivoAnulacion\": " + idAnula.ToString() + ",\n \"pedidoAnulado\":true \n}";
             var client = new RestClient(URL1);
 
             RestRequest request = new RestRequest(Method.POST);
@@ -143,29 +143,29 @@ namespace LogicaNegociosPV.Proxy
                      
             String detalleFormat="";
     
-            foreach (DataRow var in dtDetalleFact.Rows)
+            foreach (DataRow drDetalle in dtDetalleFact.Rows)
             {
                 if (detalleFormat == "")
                 {
-                    detalleFormat = "{\"codigoArticulo\": " + TextoJson(var["codigo_producto"].ToString())
-                        + ",\"nombreArticulo\": " + TextoJson(var["Descripcion"].ToString())
-                        + ",\"cantidadEntero\": " + var["cantidadEntero"].ToString()
-                        + ",\"cantidadFraccion\": " + var["cantidadFraccion"].ToString()
-                        + ",\"precio\": " + var["pcadena"].ToString()
-                        + ",\"total\": " + var["total"].ToString()
-                        + ",\"valorIva\": " + var["valor_iva"].ToString()
-                    + ",\"base12\": " + var["base12"].ToString() + "}";
+                    detalleFormat = "{\"codigoArticulo\": " + TextoJson(drDetalle["codigo_producto"].ToString())
+                        + ",\"nombreArticulo\": " + TextoJson(drDetalle["Descripcion"].ToString())
+                        + ",\"cantidadEntero\": " + drDetalle["cantidadEntero"].ToString()
+                        + ",\"cantidadFraccion\": " + drDetalle["cantidadFraccion"].ToString()
+                        + ",\"precio\": " + drDetalle["pcadena"].ToString()
+                        + ",\"total\": " + drDetalle["total"].ToString()
+                        + ",\"valorIva\": " + drDetalle["valor_iva"].ToString()
+                    + ",\"base12\": " + drDetalle["base12"].ToString() + "}";
                 }
                 else
                 {
-                    detalleFormat = detalleFormat + ",{\"codigoArticulo\": " + TextoJson(var["codigo_producto"].ToString())
-                        + ",\"nombreArticulo\": " + TextoJson(var["Descripcion"].ToString())
-                        + ",\"cantidadEntero\": " + var["cantidadEntero"].ToString()
-                        + ",\"cantidadFraccion\": " + var["cantidadFraccion"].ToString()
-                        + ",\"precio\": " + var["pcadena"].ToString()
-                        + ",\"total\": " + var["total"].ToString()
-                        + ",\"valorIva\": " + var["valor_iva"].ToString()
-                        + ",\"base12\": " + var["base12"].ToString() + "}";
+                    detalleFormat = detalleFormat + ",{\"codigoArticulo\": " + TextoJson(drDetalle["codigo_producto"].ToString())
+                        + ",\"nombreArticulo\": " + TextoJson(drDetalle["Descripcion"].ToString())
+                        + ",\"cantidadEntero\": " + drDetalle["cantidadEntero"].ToString()
+                        + ",\"cantidadFraccion\": " + drDetalle["cantidadFraccion"].ToString()
+                        + ",\"precio\": " + drDetalle["pcadena"].ToString()
+                        + ",\"total\": " + drDetalle["total"].ToString()
+                        + ",\"valorIva\": " + drDetalle["valor_iva"].ToString()
+                        + ",\"base12\": " + drDetalle["base12"].ToString() + "}";
                 }
             }
             detalleCabecera += detalleFormat;
@@ -185,7 +185,7 @@ namespace LogicaNegociosPV.Proxy
         /// Writes one row to log.tbl_SeguimientoConfirmarPedido. Any failure is swallowed, so a
         /// logging problem is never seen by callers.
         /// </summary>
-        public void GuardarLog(string dtMaestroFact, string json, string resp, string oficina, string sucursal, string ip_server, string codigo_pedido, string fecha1, string observacion)
+        public void GuardarLog(string serie_factura, string json, string resp, string oficina, string sucursal, string ip_server, string codigo_pedido, string fecha, string observacion)
         {
             try
             {
@@ -194,27 +194,27 @@ namespace LogicaNegociosPV.Proxy
                 // "top 0" returns no rows, only the table schema, so the new row gets matching
                 // column names and types.
                 String sql = "select top 0 * from EasyGestionEmpresarial.log.tbl_SeguimientoConfirmarPedido with(nolock)";
-                DataTable sq = facturaPV.EjecutarConsulta(sql);
-                DataRow fila = sq.NewRow();
-                fila["scp_serie_factura"] = dtMaestroFact;
+                DataTable dtSeguimiento = facturaPV.EjecutarConsulta(sql);
+                DataRow fila = dtSeguimiento.NewRow();
+                fila["scp_serie_factura"] = serie_factura;
                 fila["scp_codigo_pedido"] = codigo_pedido;
                 fila["scp_oficina"] = oficina;
                 fila["scp_sucursal"] = sucursal;
                 fila["scp_json"] = json;
                 fila["scp_respuesta"] = resp;
                 fila["scp_observacion"] = observacion;
-                fila["scp_fecha"] = fecha1;
+                fila["scp_fecha"] = fecha;
                 fila["envio_pos"] = "";
-                sq.Rows.Add(fila);
+                dtSeguimiento.Rows.Add(fila);
                 // The primary key and table name tell GrabarBarrasDescuento which table to save to
                 // and which columns identify the row.
-                sq.PrimaryKey = new DataColumn[] { sq.Columns["scp_serie_factura"], sq.Columns["scp_codigo_pedido"], sq.Columns["scp_oficina"], sq.Columns["scp_sucursal"] };
-                sq.TableName = "EasyGestionEmpresarial.log.tbl_SeguimientoConfirmarPedido";
+                dtSeguimiento.PrimaryKey = new DataColumn[] { dtSeguimiento.Columns["scp_serie_factura"], dtSeguimiento.Columns["scp_codigo_pedido"], dtSeguimiento.Columns["scp_oficina"], dtSeguimiento.Columns["scp_sucursal"] };
+                dtSeguimiento.TableName = "EasyGestionEmpresarial.log.tbl_SeguimientoConfirmarPedido";
                 // These flags on the shared FacturacionPV instance are set before saving and stay
                 // set for later calls.
                 facturaPV.SD_esPedido = true;
                 facturaPV.sd_ipServidorF = ip_server;
-                String res = facturaPV.GrabarBarrasDescuento(sq);
+                String res = facturaPV.GrabarBarrasDescuento(dtSeguimiento);
             }
             catch (Exception ex)
             {
