@@ -176,9 +176,8 @@ namespace LogicaNegociosPV.Proxy
             // Unlike the cancellation path, a failure here is not caught by the caller, although
             // GuardarLog already swallows its own errors.
             GuardarLog(dtMaestroFact.Rows[0]["serie_factura"].ToString(), detalleCabecera, responses.Content, oficina, sucursal, ip_server, codigoInterno, dtMaestroFact.Rows[0]["fecha_factura"].ToString(), "CONFIRMACION");
-            String resp = r;
 
-            return resp;
+            return r;
         }
 
         /// <summary>

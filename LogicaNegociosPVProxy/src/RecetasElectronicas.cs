@@ -486,10 +486,9 @@ namespace LogicaNegociosPV.Proxy
             LogicaNegociosPV.Proxy.ws_pventa.ws_pventaSoapClient ServicioWEB = new LogicaNegociosPV.Proxy.ws_pventa.ws_pventaSoapClient();
             object[] metodo = ServicioWEB.ejecutarMetodoPrestacionExterna("Receta", "BELMETRA", dt_reemplazo, dt_headers, dt_param);
 
-            var metodo2 = metodo;
             // Only the first cell of the first returned table is read, which is the message row
             // from the external-service helper.
-            String respuesta = ((DataTable)metodo2[0]).Rows[0][0].ToString();
+            String respuesta = ((DataTable)metodo[0]).Rows[0][0].ToString();
             try
             {
                 listado = new List<object>();
@@ -540,8 +539,7 @@ namespace LogicaNegociosPV.Proxy
             LogicaNegociosPV.Proxy.ws_pventa.ws_pventaSoapClient ServicioWEB = new LogicaNegociosPV.Proxy.ws_pventa.ws_pventaSoapClient();
             object[] metodo = ServicioWEB.ejecutarMetodoPrestacionExterna("Cliente", "BELMETRA", dt_reemplazo, dt_headers, dt_param);
 
-            var metodo2 = metodo;
-            String respuesta = ((DataTable)metodo2[0]).Rows[0][0].ToString();
+            String respuesta = ((DataTable)metodo[0]).Rows[0][0].ToString();
             try
             {
                 listado = new List<object>();
@@ -591,8 +589,7 @@ namespace LogicaNegociosPV.Proxy
             // dt_reemplazo is not rebuilt here, so it still holds the rows from the last lookup on
             // this instance, or is empty on a new instance.
             object[] metodo = ServicioWEB.ejecutarMetodoPrestacionExterna("Confirmar", "BELMETRA", dt_reemplazo, dt_headers, dt_param);
-            var metodo2 = metodo;
-            String respuesta = ((DataTable)metodo2[0]).Rows[0][0].ToString();
+            String respuesta = ((DataTable)metodo[0]).Rows[0][0].ToString();
             try
             {
                 listado = new List<object>();
@@ -690,8 +687,7 @@ namespace LogicaNegociosPV.Proxy
             LogicaNegociosPV.Proxy.ws_pventa.ws_pventaSoapClient ServicioWEB = new LogicaNegociosPV.Proxy.ws_pventa.ws_pventaSoapClient();
             object[] metodo = ServicioWEB.ejecutarMetodoPrestacionExterna("RecetaPDF", "BELMETRA", dt_reemplazo, dt_headers, dt_param);
 
-            var metodo2 = metodo;
-            String respuesta = ((DataTable)metodo2[0]).Rows[0][0].ToString();
+            String respuesta = ((DataTable)metodo[0]).Rows[0][0].ToString();
             try
             {
                 // This check relies on the quote rewriting in ejecutarMetodoPrestacionExterna. The
@@ -729,13 +725,13 @@ namespace LogicaNegociosPV.Proxy
                     // message table. If that table is missing, the result is "Error" in mixed
                     // case, unlike the "ERROR" used by the other branches.
                     string banderaEncontro = "N";
-                    if (metodo2.Length > 1)
+                    if (metodo.Length > 1)
                     {
-                        for (int m = 0; m < metodo2.Length; m++)
+                        for (int m = 0; m < metodo.Length; m++)
                         {
-                            if (((DataTable)metodo2[m]).TableName.Equals("dt_archivo"))
+                            if (((DataTable)metodo[m]).TableName.Equals("dt_archivo"))
                             {
-                                respuesta = ((DataTable)metodo2[m]).Rows[0]["valor"].ToString();
+                                respuesta = ((DataTable)metodo[m]).Rows[0]["valor"].ToString();
                                 banderaEncontro = "S";
                                 break;
                             }
