@@ -39,9 +39,9 @@ namespace LogicaNegociosPV.Proxy
         }
         public DataTable EjecutarConsultaMatriz(string sql)
         {
-            var cs = new Farma_Convenio.Convenio_Farma();
+            var lnConvenio = new Farma_Convenio.Convenio_Farma();
             if (UbicacionLogicaNegocio == "LOCAL")
-                return cs.EjecutarConsultaMatriz(sql);
+                return lnConvenio.EjecutarConsultaMatriz(sql);
             else
             {
                 var lNegocio = new ws_pventaSoapClient();

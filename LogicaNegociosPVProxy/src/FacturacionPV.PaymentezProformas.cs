@@ -19,16 +19,16 @@ namespace LogicaNegociosPV.Proxy
         #region Ws_Cuponera
         public DataTable ontenerNiveles(string nivelprofundida, string nivelpadre)
         {
-            string A = "Select * from tbl_nivel with (nolock)  ";
+            string sql = "Select * from tbl_nivel with (nolock)  ";
             if (nivelprofundida != "")
-                A += "where profundidad in (0," + nivelprofundida + ")";
+                sql += "where profundidad in (0," + nivelprofundida + ")";
             if (nivelpadre != "")
-                A += (nivelprofundida != "" ? "and (" : "where (") + "cod_nivel in(  select distinct cod_nivel2 from (  " +
+                sql += (nivelprofundida != "" ? "and (" : "where (") + "cod_nivel in(  select distinct cod_nivel2 from (  " +
                 "Select cod_nivel2 from tbl_niveles WITH(nolock) where cod_nivel1= " + nivelpadre + " union all  " +
                 "Select cod_nivel3 from tbl_niveles WITH(nolock) where cod_nivel1= " + nivelpadre + " union all  " +
                 "Select cod_nivel4 from tbl_niveles WITH(nolock) where cod_nivel1= " + nivelpadre + " union all  " +
                 "Select cod_nivel5 from tbl_niveles WITH(nolock) where cod_nivel1= " + nivelpadre + " ) as B) or cod_nivel in(1," + nivelpadre + "))";
-            return EjecutarConsulta(A);
+            return EjecutarConsulta(sql);
         }
 
         public DataTable datosNiveles(String articulos)
