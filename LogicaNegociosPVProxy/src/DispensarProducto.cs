@@ -43,8 +43,8 @@ namespace LogicaNegociosPV.Proxy
 
         public DataSet obtenerTablasReceta(String receta)
         {
-            DataSet tablaCliente = new DataSet();
-            tablaCliente.Tables.Clear();
+            DataSet dsReceta = new DataSet();
+            dsReceta.Tables.Clear();
             dt_metodos.DefaultView.RowFilter = "mse_nombre_metodo='Obtener'";
             DataTable dtmetodo = dt_metodos.DefaultView.ToTable();
             dt_metodos.DefaultView.RowFilter = "";
@@ -53,17 +53,17 @@ namespace LogicaNegociosPV.Proxy
             String servicio = dtmetodo.Rows[0]["mse_servicio"].ToString();
             if (!servicio.Trim().Equals("")) ws_ventaCon.Endpoint.Address = new System.ServiceModel.EndpointAddress("http://" + servicio + "/ws_puntoventa/ws_pventa.asmx");
 
-            String variable = ws_ventaCon.obtenerRecetaDispensacion(Convert.ToInt32(dtmetodo.Rows[0]["mse_id_metodo"].ToString()),
+            String jsonRespuesta = ws_ventaCon.obtenerRecetaDispensacion(Convert.ToInt32(dtmetodo.Rows[0]["mse_id_metodo"].ToString()),
                  dtmetodo.Rows[0]["mse_url_metodo"].ToString().Replace("@num_receta", receta), dtmetodo.Rows[0]["mse_tipo_metodo"].ToString(), dt_metodos, dt_parametros, dt_cabeceras, dt_puntos, urlServicio);
             try
             {
                 if (encripta != null && !encripta.Equals(""))
                 {
-                    RespuestaEncripta respuestaCifrada = JsonConvert.DeserializeObject<RespuestaEncripta>(variable);
+                    RespuestaEncripta respuestaCifrada = JsonConvert.DeserializeObject<RespuestaEncripta>(jsonRespuesta);
                     if (respuestaCifrada.data != null)
-                        variable = encr.Decrypt(respuestaCifrada.data, encripta);
+                        jsonRespuesta = encr.Decrypt(respuestaCifrada.data, encripta);
                     else
-                        variable = encr.Decrypt(respuestaCifrada.error, encripta);
+                        jsonRespuesta = encr.Decrypt(respuestaCifrada.error, encripta);
 
                 }
             }
@@ -74,16 +74,16 @@ namespace LogicaNegociosPV.Proxy
 
             try
             {
-                String respuesta = guardarLogsDispensacion("I", sucursal, oficina, receta, variable, "", receta, "OBTENER");
+                String respuesta = guardarLogsDispensacion("I", sucursal, oficina, receta, jsonRespuesta, "", receta, "OBTENER");
             }
             catch
             {
 
             }
 
-            if (!variable.Contains("'error'") && !variable.Contains("\"error\""))
+            if (!jsonRespuesta.Contains("'error'") && !jsonRespuesta.Contains("\"error\""))
             {
-                RespuestaExitosa respuestaExito = JsonConvert.DeserializeObject<RespuestaExitosa>(variable);
+                RespuestaExitosa respuestaExito = JsonConvert.DeserializeObject<RespuestaExitosa>(jsonRespuesta);
                 DataTable clienteDispensar = new DataTable();
                 clienteDispensar.Columns.Add(new DataColumn("oid"));
                 clienteDispensar.Columns.Add(new DataColumn("organico_id"));
@@ -128,10 +128,10 @@ namespace LogicaNegociosPV.Proxy
                 cliente["id_cliente"] = respuestaExito.paciente.persona.identificacion;
                 cliente["nombres"] = respuestaExito.paciente.persona.nombres;
                 cliente["apellidos"] = respuestaExito.paciente.persona.apellidos;
-                cliente["json_receta"] = variable;
+                cliente["json_receta"] = jsonRespuesta;
                 clienteDispensar.Rows.Add(cliente);
                 clienteDispensar.TableName = "tbl_Cliente";
-                tablaCliente.Tables.Add(clienteDispensar);
+                dsReceta.Tables.Add(clienteDispensar);
 
 
                 DataTable recetaDispensar = new DataTable();
@@ -140,17 +140,17 @@ namespace LogicaNegociosPV.Proxy
                 recetaDispensar.Columns.Add(new DataColumn("cantidad"));
                 recetaDispensar.Columns.Add(new DataColumn("dosis"));
                 recetaDispensar.Columns.Add(new DataColumn("precio"));
-                foreach (RecetaDetalleExitosa receta1 in respuestaExito.recetaDetalle)
+                foreach (RecetaDetalleExitosa detalleReceta in respuestaExito.recetaDetalle)
                 {
-                    DataRow receta2 = recetaDispensar.NewRow();
-                    receta2["id_medicamento"] = receta1.id;
-                    receta2["codigo_externo"] = receta1.medicamento_id;
-                    receta2["cantidad"] = receta1.cantidad_prescrita;
-                    receta2["dosis"] = receta1.dosis_cantidad;
-                    recetaDispensar.Rows.Add(receta2);
+                    DataRow drProducto = recetaDispensar.NewRow();
+                    drProducto["id_medicamento"] = detalleReceta.id;
+                    drProducto["codigo_externo"] = detalleReceta.medicamento_id;
+                    drProducto["cantidad"] = detalleReceta.cantidad_prescrita;
+                    drProducto["dosis"] = detalleReceta.dosis_cantidad;
+                    recetaDispensar.Rows.Add(drProducto);
                 }
                 recetaDispensar.TableName = "tbl_Productos";
-                tablaCliente.Tables.Add(recetaDispensar);
+                dsReceta.Tables.Add(recetaDispensar);
             }
             else
             {
@@ -160,21 +160,21 @@ namespace LogicaNegociosPV.Proxy
                 DataRow erroresR = respuestaError.NewRow();
                 try
                 {
-                    RespuestaError respuestaErrores = JsonConvert.DeserializeObject<RespuestaError>(variable);
+                    RespuestaError respuestaErrores = JsonConvert.DeserializeObject<RespuestaError>(jsonRespuesta);
                     erroresR["tipo"] = "ERROR";
                     erroresR["mensaje"] = respuestaErrores.error.error + " - " + respuestaErrores.error.message;
                 }
                 catch (Exception)
                 {
-                    RespuestaError2 respuestaErrores = JsonConvert.DeserializeObject<RespuestaError2>(variable);
+                    RespuestaError2 respuestaErrores = JsonConvert.DeserializeObject<RespuestaError2>(jsonRespuesta);
                     erroresR["tipo"] = "ERROR";
                     erroresR["mensaje"] = respuestaErrores.detalle;
                 }
                 respuestaError.Rows.Add(erroresR);
-                tablaCliente.Tables.Add(respuestaError);
+                dsReceta.Tables.Add(respuestaError);
             }
 
-            return tablaCliente;
+            return dsReceta;
         }
 
         public DataTable validarReceta(String receta, int farmacia, DataTable dt_productos)
@@ -228,18 +228,18 @@ namespace LogicaNegociosPV.Proxy
 
             }
 
-            String variable = ws_ventaCon.validarRecetaDispensacion(Convert.ToInt32(dtmetodo.Rows[0]["mse_id_metodo"].ToString()),
+            String jsonRespuesta = ws_ventaCon.validarRecetaDispensacion(Convert.ToInt32(dtmetodo.Rows[0]["mse_id_metodo"].ToString()),
                 dtmetodo.Rows[0]["mse_url_metodo"].ToString(), dtmetodo.Rows[0]["mse_tipo_metodo"].ToString(), dt_metodos, dt_parametros, dt_cabeceras, dt_puntos, urlServicio, variablejson);
            
             try
             {
                 if (encripta != null && !encripta.Equals(""))
                 {
-                    RespuestaEncripta respuestaCifrada = JsonConvert.DeserializeObject<RespuestaEncripta>(variable);
+                    RespuestaEncripta respuestaCifrada = JsonConvert.DeserializeObject<RespuestaEncripta>(jsonRespuesta);
                     if (respuestaCifrada.data != null)
-                        variable = encr.Decrypt(respuestaCifrada.data, encripta);
+                        jsonRespuesta = encr.Decrypt(respuestaCifrada.data, encripta);
                     else
-                        variable = encr.Decrypt(respuestaCifrada.error, encripta);
+                        jsonRespuesta = encr.Decrypt(respuestaCifrada.error, encripta);
 
                 }
             }
@@ -250,15 +250,15 @@ namespace LogicaNegociosPV.Proxy
 
             try
             {
-                String respuesta = guardarLogsDispensacion("U", sucursal, oficina, "", variable, respuestaLog, "", "");
+                String respuesta = guardarLogsDispensacion("U", sucursal, oficina, "", jsonRespuesta, respuestaLog, "", "");
             }
             catch
             {
 
             }
-            if (!variable.Contains("'error'") && !variable.Contains("\"error\""))
+            if (!jsonRespuesta.Contains("'error'") && !jsonRespuesta.Contains("\"error\""))
             {
-                respuestaAutorizacion respuestaExito = JsonConvert.DeserializeObject<respuestaAutorizacion>(variable);
+                respuestaAutorizacion respuestaExito = JsonConvert.DeserializeObject<respuestaAutorizacion>(jsonRespuesta);
 
                 DataTable autorizacion = new DataTable();
                 autorizacion.Columns.Add(new DataColumn("tipo"));
@@ -278,13 +278,13 @@ namespace LogicaNegociosPV.Proxy
                 DataRow erroresR = respuestaError.NewRow();
                 try
                 {
-                    RespuestaError respuestaErrores = JsonConvert.DeserializeObject<RespuestaError>(variable);
+                    RespuestaError respuestaErrores = JsonConvert.DeserializeObject<RespuestaError>(jsonRespuesta);
                     erroresR["tipo"] = "ERROR";
                     erroresR["mensaje"] = respuestaErrores.error.error + " - " + respuestaErrores.error.message;
                 }
                 catch (Exception)
                 {
-                    RespuestaError2 respuestaErrores = JsonConvert.DeserializeObject<RespuestaError2>(variable);
+                    RespuestaError2 respuestaErrores = JsonConvert.DeserializeObject<RespuestaError2>(jsonRespuesta);
                     erroresR["tipo"] = "ERROR";
                     erroresR["mensaje"] = respuestaErrores.detalle;
                 }
@@ -349,18 +349,18 @@ namespace LogicaNegociosPV.Proxy
 
             }
 
-            String variable = ws_ventaCon.ConfirmarRecetaDispensacion(Convert.ToInt32(dtmetodo.Rows[0]["mse_id_metodo"].ToString()),
+            String jsonRespuesta = ws_ventaCon.ConfirmarRecetaDispensacion(Convert.ToInt32(dtmetodo.Rows[0]["mse_id_metodo"].ToString()),
                 dtmetodo.Rows[0]["mse_url_metodo"].ToString(), dtmetodo.Rows[0]["mse_tipo_metodo"].ToString(), dt_metodos, dt_parametros, dt_cabeceras, dt_puntos, urlServicio, variablejson);
 
             try
             {
                 if (encripta != null && !encripta.Equals(""))
                 {
-                    RespuestaEncripta respuestaCifrada = JsonConvert.DeserializeObject<RespuestaEncripta>(variable);
+                    RespuestaEncripta respuestaCifrada = JsonConvert.DeserializeObject<RespuestaEncripta>(jsonRespuesta);
                     if (respuestaCifrada.data != null)
-                        variable = encr.Decrypt(respuestaCifrada.data, encripta);
+                        jsonRespuesta = encr.Decrypt(respuestaCifrada.data, encripta);
                     else
-                        variable = encr.Decrypt(respuestaCifrada.error, encripta);
+                        jsonRespuesta = encr.Decrypt(respuestaCifrada.error, encripta);
 
                 }
             }
@@ -372,15 +372,15 @@ namespace LogicaNegociosPV.Proxy
 
             try
             {
-                String respuesta = guardarLogsDispensacion("U", sucursal, oficina, "", variable, respuestaLog, "", "");
+                String respuesta = guardarLogsDispensacion("U", sucursal, oficina, "", jsonRespuesta, respuestaLog, "", "");
              }
             catch
             {
 
             }
-            if (!variable.Contains("'error'") && !variable.Contains("\"error\""))
+            if (!jsonRespuesta.Contains("'error'") && !jsonRespuesta.Contains("\"error\""))
             {
-                RespuestaDispensar respuestaExito = JsonConvert.DeserializeObject<RespuestaDispensar>(variable);
+                RespuestaDispensar respuestaExito = JsonConvert.DeserializeObject<RespuestaDispensar>(jsonRespuesta);
 
                 DataTable dispensado = new DataTable();
                 dispensado.Columns.Add(new DataColumn("tipo"));
@@ -400,13 +400,13 @@ namespace LogicaNegociosPV.Proxy
                 DataRow erroresR = respuestaError.NewRow();
                 try
                 {
-                    RespuestaError respuestaErrores = JsonConvert.DeserializeObject<RespuestaError>(variable);
+                    RespuestaError respuestaErrores = JsonConvert.DeserializeObject<RespuestaError>(jsonRespuesta);
                     erroresR["tipo"] = "ERROR";
                     erroresR["mensaje"] = respuestaErrores.error.error + " - " + respuestaErrores.error.message;
                 }
                 catch (Exception)
                 {
-                    RespuestaError2 respuestaErrores = JsonConvert.DeserializeObject<RespuestaError2>(variable);
+                    RespuestaError2 respuestaErrores = JsonConvert.DeserializeObject<RespuestaError2>(jsonRespuesta);
                     erroresR["tipo"] = "ERROR";
                     erroresR["mensaje"] = respuestaErrores.detalle;
                 }
@@ -419,8 +419,8 @@ namespace LogicaNegociosPV.Proxy
 
         public void anularReceta(String receta, int establecimiento)
         {
-            DataSet tablaCliente = new DataSet();
-            tablaCliente.Tables.Clear();
+            DataSet dsReceta = new DataSet();
+            dsReceta.Tables.Clear();
             dt_metodos.DefaultView.RowFilter = "mse_nombre_metodo='Anular'";
             DataTable dtmetodo = dt_metodos.DefaultView.ToTable();
             dt_metodos.DefaultView.RowFilter = "";
@@ -438,7 +438,7 @@ namespace LogicaNegociosPV.Proxy
                 dtparametro.Rows[i]["pse_valor_parametro"] = dtparametro.Rows[i]["pse_valor_parametro"].ToString().Replace("@num_receta", receta).Replace("@establecimiento", establecimiento.ToString()); ;
             }
 
-            String variable = ws_ventaCon.anularRecetaDispensacion(Convert.ToInt32(dtmetodo.Rows[0]["mse_id_metodo"].ToString()),
+            String jsonRespuesta = ws_ventaCon.anularRecetaDispensacion(Convert.ToInt32(dtmetodo.Rows[0]["mse_id_metodo"].ToString()),
                 dtmetodo.Rows[0]["mse_url_metodo"].ToString().Replace("@num_receta", receta), dtmetodo.Rows[0]["mse_tipo_metodo"].ToString(), dt_metodos, dtparametro, dtheader, urlServicio);
         }
 

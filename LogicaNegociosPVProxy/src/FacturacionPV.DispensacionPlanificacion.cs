@@ -26,8 +26,8 @@ namespace LogicaNegociosPV.Proxy
                 {
                     string establecimiento = "";
                     bool establecimientoParametrizado = false;
-                    DataTable dt1 = ds.Tables[0];
-                    establecimiento = dt1.Rows[0]["establecimiento_id"].ToString();
+                    DataTable dtCliente = ds.Tables[0];
+                    establecimiento = dtCliente.Rows[0]["establecimiento_id"].ToString();
                     string mensajeEble = "NO parametrizado";
                     string consulta = "select * from [EasyGestionEmpresarial].[pv].[tbl_EstablecimientoFarmaciaDispensacion] where efd_id_convenio="+ id_convenio.ToString()+ " and efd_id_establecimiento='" + EscaparValorSql(establecimiento) +"'";
                     DataTable dtEstablecimiento = EjecutarConsulta(consulta);
@@ -71,9 +71,9 @@ namespace LogicaNegociosPV.Proxy
                     }
                     else
                     {
-                        DataTable dt2 = ds.Tables[1];
+                        DataTable dtProductosReceta = ds.Tables[1];
                         int productosValidosStock = 0;
-                        foreach (DataRow dtrw in dt2.Rows)
+                        foreach (DataRow dtrw in dtProductosReceta.Rows)
                         {
                             codigos.Append(",''" + EscaparValorSql(EscaparValorSql(dtrw["codigo_externo"].ToString())) + "''");
                         }
@@ -81,7 +81,7 @@ namespace LogicaNegociosPV.Proxy
                         DataTable dtProductos = EjecutarConsulta(sentencia);
                         dtProductos.DefaultView.RowFilter = "existenciak >0";
                         DataTable dtFiltrado = dtProductos.DefaultView.ToTable();
-                        DataTable dtStockProductos = dt2.Clone();
+                        DataTable dtStockProductos = dtProductosReceta.Clone();
                         dtStockProductos.Columns.Add("codigo_barra");
                         dtStockProductos.Columns.Add("codigo");
                         dtStockProductos.Columns.Add("descripcion");
@@ -95,7 +95,7 @@ namespace LogicaNegociosPV.Proxy
                         dtStockProductos.TableName = "ValidarStock";
                         if (dtFiltrado != null && dtFiltrado.Rows.Count > 0)
                         {//HAY PRODUCTOS POSIBLES PARA DISPENSAR
-                            foreach (DataRow dtrw in dt2.Rows)
+                            foreach (DataRow dtrw in dtProductosReceta.Rows)
                             {//RECORRES LOS PRODUCTOS
                                 decimal preciomenor = 0;
                                 try
@@ -283,7 +283,7 @@ namespace LogicaNegociosPV.Proxy
                                     productosValidosStock++;
                                 }
                             }
-                            foreach (DataRow dtrw in dt2.Rows)
+                            foreach (DataRow dtrw in dtProductosReceta.Rows)
                             {
                                 int cantidad = int.Parse(dtrw["cantidad"].ToString());
                                 bool existe = false;
@@ -312,8 +312,8 @@ namespace LogicaNegociosPV.Proxy
                                 }
                             }
                             if (valida_precio.ToUpper().Equals("S"))
-                                dtStockProductos = validarPrecio(dt2, dtStockProductos);
-                            foreach (DataRow dtrw in dt2.Rows)
+                                dtStockProductos = validarPrecio(dtProductosReceta, dtStockProductos);
+                            foreach (DataRow dtrw in dtProductosReceta.Rows)
                             {
                                 DataRow[] dtrfilter = dtFiltrado.Select("codigo_externo = '" + (dtrw["codigo_externo"]) + "' and RESTRINGIDO_INVENTARIO='S'");
                                 if ((dtrfilter != null && dtrfilter.Length > 0))
@@ -332,7 +332,7 @@ namespace LogicaNegociosPV.Proxy
                         }
                         else
                         {
-                            foreach (DataRow dtrw in dt2.Rows)
+                            foreach (DataRow dtrw in dtProductosReceta.Rows)
                             {
                                 int cantidad = int.Parse(dtrw["cantidad"].ToString());
                                 bool existe = false;
@@ -364,8 +364,8 @@ namespace LogicaNegociosPV.Proxy
                         DataTable dtcopiaProducto = ds.Tables[0].Copy();
                         ds = new DataSet();
                         ds.Tables.Add(dtcopiaProducto);
-                        ds.Tables.Add(dt2.Copy());
-                        if (dt2.Rows.Count == productosValidosStock)
+                        ds.Tables.Add(dtProductosReceta.Copy());
+                        if (dtProductosReceta.Rows.Count == productosValidosStock)
                             ds.Tables.Add(dtStockProductos);
                         else
                             ds.Tables.Add(dtStockProductos.Clone());
@@ -663,9 +663,9 @@ namespace LogicaNegociosPV.Proxy
             try
             {
                 string sentencia = "select * from EasyGestionEmpresarial.par.[tbl_TransferenciaProductosExcluidos] with(nolock) where tpe_estado = 'ACTIVO' and tpe_codigo_prod = '" + EscaparValorSql(codProd) + "'";
-                DataTable dt2 = EjecutarConsulta(sentencia);
-                if (dt2 != null && dt2.Rows.Count > 0)
-                    return "NO|" + dt2.Rows[0]["tpe_descripcion_prod"].ToString();
+                DataTable dt = EjecutarConsulta(sentencia);
+                if (dt != null && dt.Rows.Count > 0)
+                    return "NO|" + dt.Rows[0]["tpe_descripcion_prod"].ToString();
                 else
                     return "OK";
             }
@@ -686,9 +686,9 @@ namespace LogicaNegociosPV.Proxy
                     sentencia += " and tep_transf_automatica = 0 ";
                 else if (tipoTransf.Equals("M"))
                     sentencia += " and tep_transf_manual = 0 ";
-                DataTable dt2 = EjecutarConsulta(sentencia);
-                if (dt2 != null && dt2.Rows.Count > 0)
-                    return "NO|" + dt2.Rows[0]["descripcion"].ToString() + "|" + dt2.Rows[0]["tep_descripcion_estado"].ToString();
+                DataTable dt = EjecutarConsulta(sentencia);
+                if (dt != null && dt.Rows.Count > 0)
+                    return "NO|" + dt.Rows[0]["descripcion"].ToString() + "|" + dt.Rows[0]["tep_descripcion_estado"].ToString();
                 else
                     return "OK";
             }
