@@ -411,7 +411,7 @@ namespace LogicaNegociosPV.Proxy
                           where TR_FOL in (select num_documento from #tmp) and TR_TIPOMOV in('TA','TF')";
             try
             {
-                var datos1 = EjecutarConsulta(consulta0);
+                EjecutarConsulta(consulta0);
             }
             catch (Exception) { }
 

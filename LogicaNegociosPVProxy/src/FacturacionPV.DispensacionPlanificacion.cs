@@ -433,8 +433,7 @@ namespace LogicaNegociosPV.Proxy
             {
                 url = dt.Rows[0]["cre_url_wservices"].ToString();
                 DispensarProducto consultaConvenio = new DispensarProducto(UbicacionLogicaNegocio, null, url, id_convenio,oficina);
-                DataTable dt2 = consultaConvenio.validarReceta(receta, farmacia, dt_productos);
-                return dt2;
+                return consultaConvenio.validarReceta(receta, farmacia, dt_productos);
             }
             return null;
         }
@@ -449,8 +448,7 @@ namespace LogicaNegociosPV.Proxy
             {
                 url = dt.Rows[0]["cre_url_wservices"].ToString();
                 DispensarProducto consultaConvenio = new DispensarProducto(UbicacionLogicaNegocio, null, url, id_convenio,oficina);
-                DataTable dt2 = consultaConvenio.dispensarRecetaReceta(receta, autorizacion, farmacia_id, numero_orden, cedula_cajero, cajero, observacion, fuente_datos, cedula_receptor, receptor, valor_total);
-                return dt2;
+                return consultaConvenio.dispensarRecetaReceta(receta, autorizacion, farmacia_id, numero_orden, cedula_cajero, cajero, observacion, fuente_datos, cedula_receptor, receptor, valor_total);
             }
             return null; ;
         }
