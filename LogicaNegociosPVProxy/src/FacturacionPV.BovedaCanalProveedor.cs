@@ -18,8 +18,7 @@ namespace LogicaNegociosPV.Proxy
                     " where [cfs_id_convenio] ='" + EscaparSql(id_convenio) + "' and [cfs_oficina] ='" + EscaparSql(oficina) + "' and [cfs_estado] ='ACTIVO' and " +
                     "  ([cfs_es_indefinido] ='S' or getdate() between [cfs_fecha_inicio] and [cfs_fecha_fin])";
 
-                DataTable datos = EjecutarConsulta(consulta);
-                return datos;
+                return EjecutarConsulta(consulta);
             }
             catch (Exception)
             { }
@@ -33,8 +32,7 @@ namespace LogicaNegociosPV.Proxy
             try
             {
                 string consulta = "SELECT isnull( max(numeroitem),0) as 'secuencia'  FROM[EasyPagos].[dbo].[C_MOVIMIENTOS] with(nolock) where codigoservicio = '" + EscaparSql(codigoservicio) + "'";
-                DataTable datos = EjecutarConsulta(consulta);
-                return datos;
+                return EjecutarConsulta(consulta);
             }
             catch (Exception)
             { }
@@ -49,8 +47,7 @@ namespace LogicaNegociosPV.Proxy
             {
                 string consulta = "select * from MovimientosBovedaCaja.[caja].[tbl_SolicitudSalidaCaja] with (nolock)   where psu_oficina = '" + EscaparSql(OFICINA) + "' and ssc_estado = '" + EscaparSql(estado) + "' and getdate() between ssc_fecha_inicio and ssc_fecha_fin ";
 
-                DataTable datos = EjecutarConsulta(consulta);
-                return datos;
+                return EjecutarConsulta(consulta);
             }
             catch (Exception)
             { }
@@ -62,8 +59,7 @@ namespace LogicaNegociosPV.Proxy
             {
                 string consulta = "SELECT *  FROM [MovimientosBovedaCaja].[caja].[tbl_SolicitudSalidaCaja] with(nolock) where ssc_id_solicitud ='" + EscaparSql(id_salida) + "'";
 
-                DataTable datos = EjecutarConsulta(consulta);
-                return datos;
+                return EjecutarConsulta(consulta);
             }
             catch (Exception)
             { }
@@ -76,8 +72,7 @@ namespace LogicaNegociosPV.Proxy
             {
                 string consulta = "  update [MovimientosBovedaCaja].[caja].[tbl_SolicitudSalidaCaja] set [ssc_estado] ='PAGADO'  " +
                 "where[ssc_id_solicitud] = '" + EscaparSql(id_salida) + "'; select 1 as result; ";
-                DataTable datos = EjecutarConsulta(consulta);
-                return datos;
+                return EjecutarConsulta(consulta);
             }
             catch (Exception)
             { }
@@ -100,8 +95,7 @@ namespace LogicaNegociosPV.Proxy
                 consulta += " and ";
                 consulta += " convert(nvarchar(8),reim_fecha,112)>= convert(nvarchar(8),'" + EscaparSql(fechad.Substring(0, 10).Replace("-", "").Replace("/", "")) + "',112) and convert(nvarchar(8),reim_fecha,112)<= convert(nvarchar(8),'" + EscaparSql(fechah.Substring(0, 10).Replace("-", "").Replace("/", "")) + "',112)";
             }
-            var datos = EjecutarConsulta(consulta);
-            return datos;
+            return EjecutarConsulta(consulta);
         }
 
         public DataTable obtenerReimpresionSalida(string codigo)
@@ -113,8 +107,7 @@ namespace LogicaNegociosPV.Proxy
             + " inner join[MovimientosBovedaCaja].[dbo].[BC_PAR_Custodios] as c with (nolock)  on s.ssc_usuario_custodio=c.cus_usuario_custodio"
             + " left join[EasygestionEmpresarial].[dbo].[Oficina] o with(nolock) on o.oficina= s.psu_oficina"
             + " collate SQL_Latin1_General_CP1_CI_AS where modulo= 'SALIDACAJA' and r.reim_numero_documento='" + EscaparSql(codigo) + "'";
-            var datos = EjecutarConsulta(consulta);
-            return datos;
+            return EjecutarConsulta(consulta);
         }
 
         #endregion
@@ -162,8 +155,7 @@ namespace LogicaNegociosPV.Proxy
             var soapClient = new ws_pventa.ws_pventaSoapClient();
             if (!UbicacionSistema.Equals("FARMACIA") && IPFarmacia != "")
                 soapClient.Endpoint.Address = new System.ServiceModel.EndpointAddress("http://" + IPFarmacia + "/ws_puntoventa/ws_pventa.asmx");
-            var datos = soapClient.EjecutarConsultaNombreTabla(consulta, "tbl_consulta");
-            return datos;
+            return soapClient.EjecutarConsultaNombreTabla(consulta, "tbl_consulta");
         }
 
         public DataTable ObtenerCajasAbiertasFarmacia()
@@ -174,8 +166,7 @@ namespace LogicaNegociosPV.Proxy
             var soapClient = new ws_pventa.ws_pventaSoapClient();
             if (!UbicacionSistema.Equals("FARMACIA") && IPFarmacia != "")
                 soapClient.Endpoint.Address = new System.ServiceModel.EndpointAddress("http://" + IPFarmacia + "/ws_puntoventa/ws_pventa.asmx");
-            var datos = soapClient.EjecutarConsultaNombreTabla(consulta, "tbl_consulta");
-            return datos;
+            return soapClient.EjecutarConsultaNombreTabla(consulta, "tbl_consulta");
         }
         public DataTable ObtenerUltimoCuadreManual()
         {
@@ -185,8 +176,7 @@ namespace LogicaNegociosPV.Proxy
             var soapClient = new ws_pventa.ws_pventaSoapClient();
             if (!UbicacionSistema.Equals("FARMACIA") && IPFarmacia != "")
                 soapClient.Endpoint.Address = new System.ServiceModel.EndpointAddress("http://" + IPFarmacia + "/ws_puntoventa/ws_pventa.asmx");
-            var datos = soapClient.EjecutarConsultaNombreTabla(consulta, "tbl_consulta");
-            return datos;
+            return soapClient.EjecutarConsultaNombreTabla(consulta, "tbl_consulta");
         }
 
         public DataTable CuadrarBovedaFarmacia(string saldo, string saldo_efec, string saldo_cheq)
@@ -201,8 +191,7 @@ namespace LogicaNegociosPV.Proxy
                 var soapClient = new ws_pventa.ws_pventaSoapClient();
                 if (!UbicacionSistema.Equals("FARMACIA") && IPFarmacia != "")
                     soapClient.Endpoint.Address = new System.ServiceModel.EndpointAddress("http://" + IPFarmacia + "/ws_puntoventa/ws_pventa.asmx");
-                var datos = soapClient.EjecutarConsultaNombreTabla(consulta, "tbl_consulta");
-                return datos;
+                return soapClient.EjecutarConsultaNombreTabla(consulta, "tbl_consulta");
             }
             catch (Exception)
             { }
@@ -521,15 +510,13 @@ namespace LogicaNegociosPV.Proxy
                 " inner join ServicioDomicilio.[dbo].[SD_DatosEcommerce] with(nolock) on pfa_codigo_pedido = pca_codigo" +
                 "  where[pfa_serie_factura] = '" + EscaparSql(factura) + "'";
 
-            var datos = EjecutarConsulta(consulta);
-            return datos;
+            return EjecutarConsulta(consulta);
         }
 
         public DataTable ObtenerOficna_x_Nombre(string NombreOfi)
         {
             string consulta = "select correo_electronico from [EasyGestionEmpresarial].[dbo].[Oficina] with(nolock) where nombre in('" + EscaparSql(NombreOfi) + "')";
-            var datos = EjecutarConsulta(consulta);
-            return datos;
+            return EjecutarConsulta(consulta);
         }
         #endregion
 
@@ -624,15 +611,13 @@ namespace LogicaNegociosPV.Proxy
         public DataTable obtenerEstructuraCanalProveedor()
         {
             string consulta = @"select TOP(0) * from [EasygestionEmpresarial].[par].[tbl_CanalProveedor] with(nolock)";
-            DataTable DTDatos = EjecutarConsulta(consulta);
-            return DTDatos;
+            return EjecutarConsulta(consulta);
         }
 
         public DataTable obtenerEstructuraCanalArticulos()
         {
             string consulta = @"select TOP(0) * from [EasygestionEmpresarial].[par].[tbl_CanalArticulos] with(nolock)";
-            DataTable DTDatos = EjecutarConsulta(consulta);
-            return DTDatos;
+            return EjecutarConsulta(consulta);
         }
 
         public DataTable obtenerListaPrecios()

@@ -15,9 +15,7 @@ namespace LogicaNegociosPV.Proxy
 
                 string query = "select isnull((max(tip_codigo)+1),1) as codigo from EasyGestionEmpresarial.par.tbl_par_TipoSegmento with(nolock)";
 
-                DataTable result = ws_pventaSoapClient.EjecutarConsultaNombreTabla(query, "tbl_par_TipoSegmento");
-
-                return result;
+                return ws_pventaSoapClient.EjecutarConsultaNombreTabla(query, "tbl_par_TipoSegmento");
              
           
 
@@ -29,9 +27,7 @@ namespace LogicaNegociosPV.Proxy
 
                 string query = "select top(0)* from EasyGestionEmpresarial.par.tbl_par_TipoSegmento with(nolock)";
 
-                DataTable result = ws_pventaSoapClient.EjecutarConsultaNombreTabla(query, "tbl_par_TipoSegmento");
-
-                return result;
+                return ws_pventaSoapClient.EjecutarConsultaNombreTabla(query, "tbl_par_TipoSegmento");
             
        }
 
@@ -41,9 +37,7 @@ namespace LogicaNegociosPV.Proxy
 
                 string query = "select top(0)* from [EasyGestionEmpresarial].[par].[tbl_par_SegmentoElectronica] with(nolock)";
 
-                DataTable result = ws_pventaSoapClient.EjecutarConsultaNombreTabla(query, "tbl_par_TipoSegmento");
-
-                return result;
+                return ws_pventaSoapClient.EjecutarConsultaNombreTabla(query, "tbl_par_TipoSegmento");
        }
 
        public DataTable ObtenerSegmentoElectronica(string codigo)
@@ -52,9 +46,7 @@ namespace LogicaNegociosPV.Proxy
 
                 ws_pventaSoapClient servicio = new ws_pventaSoapClient();
 
-                DataTable result = servicio.EjecutarConsultaNombreTabla(query, "tbl_articulos");
-
-                return result;
+                return servicio.EjecutarConsultaNombreTabla(query, "tbl_articulos");
        }
 
     }

@@ -153,8 +153,7 @@ namespace LogicaNegociosPV.Proxy
             sql = $"SELECT {top} FROM {tabla} {where}";
 
             var consulta = new ws_pventaSoapClient();
-            DataTable dt = consulta.LN_GENERAL_EjecutarSQL(sql, tabla);
-            return dt;
+            return consulta.LN_GENERAL_EjecutarSQL(sql, tabla);
         }
         public String Guardar_Articulos_ARCSA(DataTable dt_Cab, DataTable dt_Det)
         {

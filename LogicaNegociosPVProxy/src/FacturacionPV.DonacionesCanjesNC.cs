@@ -54,9 +54,7 @@ namespace LogicaNegociosPV.Proxy
 
             string consulta = "select top(0) * from EasyGestionEmpresarial.par.tbl_Diagnostico with(nolock)";
 
-            DataTable dtDatos = ws.EjecutarConsultaNombreTabla(consulta, "par.tbl_Diagnostico");
-
-            return dtDatos;
+            return ws.EjecutarConsultaNombreTabla(consulta, "par.tbl_Diagnostico");
         }
 
         public DataTable BuscarDiagnostico(string codigo)
@@ -66,9 +64,7 @@ namespace LogicaNegociosPV.Proxy
 
             string consulta = " select convert(bit,0) as sel, diag_codigo,diag_nombre_diagnostico,diag_grupo,diag_estado from EasyGestionEmpresarial.par.tbl_Diagnostico with (nolock) where diag_codigo in (" + codigo + ")";
 
-            DataTable dtDatos = ws.EjecutarConsultaNombreTabla(consulta, "par.tbl_Diagnostico");
-
-            return dtDatos;
+            return ws.EjecutarConsultaNombreTabla(consulta, "par.tbl_Diagnostico");
         }
 
         public DataTable RegistrosDiagnostico(string estado_A)
@@ -84,9 +80,7 @@ namespace LogicaNegociosPV.Proxy
             }
 
 
-            DataTable dtDatos = ws.EjecutarConsultaNombreTabla(consulta, "par.tbl_Diagnostico");
-
-            return dtDatos;
+            return ws.EjecutarConsultaNombreTabla(consulta, "par.tbl_Diagnostico");
         }
         #endregion
 
@@ -174,9 +168,7 @@ namespace LogicaNegociosPV.Proxy
                 consulta = consulta + ";";
             }
 
-            DataTable dtDatos = ws.EjecutarConsultaNombreTabla(consulta, "tbl_proveedores");
-
-            return dtDatos;
+            return ws.EjecutarConsultaNombreTabla(consulta, "tbl_proveedores");
         }
 
         public DataTable obtenerProveedores(string id, string nombre)
@@ -199,9 +191,7 @@ namespace LogicaNegociosPV.Proxy
                 consulta = consulta + ";";
             }
 
-            DataTable dtDatos = ws.EjecutarConsultaNombreTabla(consulta, "tbl_proveedores");
-
-            return dtDatos;
+            return ws.EjecutarConsultaNombreTabla(consulta, "tbl_proveedores");
         }
         #endregion
 
@@ -230,9 +220,7 @@ namespace LogicaNegociosPV.Proxy
 
             string consulta = @"select * FROM [EasygestionEmpresarial].[par].[tbl_par_DonacionInstitucion] (nolock) where [di_codigo]=" + codigo;
 
-            DataTable dtFacturas = ws.EjecutarConsultaNombreTabla(consulta, "par.tbl_par_DonacionInstitucion");
-
-            return dtFacturas;
+            return ws.EjecutarConsultaNombreTabla(consulta, "par.tbl_par_DonacionInstitucion");
         }
 
 
@@ -260,9 +248,7 @@ namespace LogicaNegociosPV.Proxy
                 consulta = consulta ?? "";
             }
 
-            DataTable dtFacturas = ws.EjecutarConsultaNombreTabla(consulta, "par.tbl_par_DonacionInstitucion");
-
-            return dtFacturas;
+            return ws.EjecutarConsultaNombreTabla(consulta, "par.tbl_par_DonacionInstitucion");
         }
 
 
@@ -274,9 +260,7 @@ namespace LogicaNegociosPV.Proxy
 
             string consulta = "select top(100) [di_codigo] as 'CÓDIGO',[di_codigo_institucion] AS 'CÉDULA/RUC',[di_institucion] AS 'NOMBRE',[di_estado] AS 'ESTADO' FROM [EasygestionEmpresarial].[par].[tbl_par_DonacionInstitucion] with(nolock)  WHERE [di_estado] ='" + EscaparSql(estado) + "' AND [di_fecha_inicio] >= CONVERT(Datetime, '" + EscaparSql(fecha_inicio) + "', 120)  and [di_fecha_fin] <= CONVERT(Datetime, '" + EscaparSql(fecha_fin) + "', 120)";
 
-            DataTable dtFacturas = ws.EjecutarConsultaNombreTabla(consulta, "par.tbl_par_DonacionInstitucion");
-
-            return dtFacturas;
+            return ws.EjecutarConsultaNombreTabla(consulta, "par.tbl_par_DonacionInstitucion");
         }
 
         public DataTable BuscarDonacionInstitucionOficina(string codigo)
@@ -286,9 +270,7 @@ namespace LogicaNegociosPV.Proxy
 
             string consulta = @"SELECT *  FROM [EasyGestionEmpresarial].[par].[tbl_par_DonacionInstitucionOficina] (nolock) where [di_codigo] ='" + EscaparSql(codigo) + "'";
 
-            DataTable dtFacturas = ws.EjecutarConsultaNombreTabla(consulta, "par.tbl_par_DonacionInstitucionOficina");
-
-            return dtFacturas;
+            return ws.EjecutarConsultaNombreTabla(consulta, "par.tbl_par_DonacionInstitucionOficina");
 
         }
 
@@ -299,9 +281,7 @@ namespace LogicaNegociosPV.Proxy
 
             string consulta = @"SELECT * FROM [EasyGestionEmpresarial].[par].[tbl_par_DonacionInstitucionSucursal]  (nolock) where [di_codigo] ='" + EscaparSql(codigo) + "'";
 
-            DataTable dtFacturas = ws.EjecutarConsultaNombreTabla(consulta, "par.tbl_par_DonacionInstitucionSucursal");
-
-            return dtFacturas;
+            return ws.EjecutarConsultaNombreTabla(consulta, "par.tbl_par_DonacionInstitucionSucursal");
 
         }
 
@@ -311,9 +291,7 @@ namespace LogicaNegociosPV.Proxy
 
             string consulta = "SELECT  [Oficina] AS 'OFICINA',[Sucursal] AS 'SUCURSAl',[Nombre] AS 'NOMBRE',[Oficina] as 'IDBODEGA' , '' AS 'ESTADO'  FROM [EasyGestionEmpresarial].[dbo].[Oficina] WITH(NOLOCK) WHERE [Oficina] IN (" + oficinas + ") AND [Sucursal] IN(" + sucursales + ")";
 
-            DataTable resultado = ws.EjecutarConsultaNombreTabla(consulta, "tbl_Oficina");
-
-            return resultado;
+            return ws.EjecutarConsultaNombreTabla(consulta, "tbl_Oficina");
         }
 
         public DataTable ObtenerDonaciones(string oficina, string sucursal, string where)
@@ -351,9 +329,7 @@ namespace LogicaNegociosPV.Proxy
 
                 consulta += (where.Trim().Length > 0) ? " " + where : "";
 
-                System.Data.DataTable resultado = ws.EjecutarConsultaNombreTabla(consulta, "tbl_par_DonacionInstitucion");
-
-                return resultado;
+                return ws.EjecutarConsultaNombreTabla(consulta, "tbl_par_DonacionInstitucion");
             }
             catch
             {
@@ -374,9 +350,7 @@ namespace LogicaNegociosPV.Proxy
                               on cli.[numero_idcliente] = cm.[SecuencialBanco] 
                               where CodigoServicio = 'DON' and FechaProceso between '" + EscaparSql(fecha_ini) + "' and '" + EscaparSql(fecha_fin) + "'";
 
-            System.Data.DataTable resultado = ws.EjecutarConsultaNombreTabla(consulta, "C_MOVIMIENTOS");
-
-            return resultado;
+            return ws.EjecutarConsultaNombreTabla(consulta, "C_MOVIMIENTOS");
         }
 
         #endregion
@@ -399,9 +373,7 @@ namespace LogicaNegociosPV.Proxy
             if (!UbicacionSistema.Equals("FARMACIA") && IPFarmacia != "")
                 ws.Endpoint.Address = new System.ServiceModel.EndpointAddress("http://" + IPFarmacia + "/ws_puntoventa/ws_pventa.asmx");
 
-            System.Data.DataTable dtDatos = ws.EjecutarConsultaNombreTabla(consulta, "PV_GARANTIAS_SERVICIOS");
-
-            return dtDatos;
+            return ws.EjecutarConsultaNombreTabla(consulta, "PV_GARANTIAS_SERVICIOS");
         }
 
         #endregion
@@ -414,9 +386,7 @@ namespace LogicaNegociosPV.Proxy
             if (!UbicacionSistema.Equals("FARMACIA") && IPFarmacia != "")
                 ws.Endpoint.Address = new System.ServiceModel.EndpointAddress("http://" + IPFarmacia + "/ws_puntoventa/ws_pventa.asmx");
 
-            DataTable dtDatos = ws.EjecutarConsultaNombreTabla(consulta,"tbl_consulta");
-
-            return dtDatos;
+            return ws.EjecutarConsultaNombreTabla(consulta,"tbl_consulta");
         }
 
         public DataTable Obtener_usuario_by_nombrecorto(string usuario)
@@ -428,8 +398,7 @@ namespace LogicaNegociosPV.Proxy
             if (!UbicacionSistema.Equals("FARMACIA") && IPFarmacia != "")
                 ws.Endpoint.Address = new System.ServiceModel.EndpointAddress("http://" + IPFarmacia + "/ws_puntoventa/ws_pventa.asmx");
 
-            System.Data.DataTable resultado = ws.LN_Seguridad_EjecutarSQL(consulta);
-            return resultado;
+            return ws.LN_Seguridad_EjecutarSQL(consulta);
         }
 
         public DataTable Obtener_FormaPagoConvenio()
@@ -441,9 +410,7 @@ namespace LogicaNegociosPV.Proxy
             if (!UbicacionSistema.Equals("FARMACIA") && IPFarmacia != "")
                 ws.Endpoint.Address = new System.ServiceModel.EndpointAddress("http://" + IPFarmacia + "/ws_puntoventa/ws_pventa.asmx");
             
-            DataTable dtDatos = ws.EjecutarConsultaNombreTabla(consulta,"CONVENIO_FAC");
-
-            return dtDatos;
+            return ws.EjecutarConsultaNombreTabla(consulta,"CONVENIO_FAC");
         }
 
         public bool IngresarUsuarioPlanificacion(string id_plan, string tipo,string usuario,string estado)
@@ -463,8 +430,7 @@ namespace LogicaNegociosPV.Proxy
         {
             
             ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
-            System.Data.DataTable resultado = ws.EjecutarConsultaNombreTabla("select * from [EasyGestionEmpresarial].[dbo].[PLAN_USUARIO] (nolock) where [ID_PLAN] ='" + EscaparSql(id_plan) + "' and [ORIGEN] ='" + EscaparSql(tipo) + "'  and [estado] ='" + EscaparSql(estado) + "'", "result");
-            return resultado;
+            return ws.EjecutarConsultaNombreTabla("select * from [EasyGestionEmpresarial].[dbo].[PLAN_USUARIO] (nolock) where [ID_PLAN] ='" + EscaparSql(id_plan) + "' and [ORIGEN] ='" + EscaparSql(tipo) + "'  and [estado] ='" + EscaparSql(estado) + "'", "result");
 
         }
 
@@ -472,8 +438,7 @@ namespace LogicaNegociosPV.Proxy
         {
             string consulta = "select top 0 * from " + nombreTabla;
             ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
-            System.Data.DataTable resultado = ws.EjecutarConsultaNombreTabla(consulta, nombreTabla);
-            return resultado;
+            return ws.EjecutarConsultaNombreTabla(consulta, nombreTabla);
         }
 
         #region "Canjes NC"
@@ -485,9 +450,7 @@ namespace LogicaNegociosPV.Proxy
 
             string consulta = "select top 0 * from EasyGestionEmpresarial.[par].[tbl_par_CanjeNotasCredito] with(nolock) ";
 
-            DataTable dtDatos = ws.EjecutarConsultaNombreTabla(consulta, "par.tbl_par_CanjeNotasCredito");
-
-            return dtDatos;
+            return ws.EjecutarConsultaNombreTabla(consulta, "par.tbl_par_CanjeNotasCredito");
         }
 
         public DataTable ObtenerSchemaCanjeFormasPago()
@@ -497,9 +460,7 @@ namespace LogicaNegociosPV.Proxy
 
             string consulta = "select top 0 * from EasyGestionEmpresarial.[par].[tbl_par_CanjeFormasPago] (nolock)";
 
-            DataTable dtDatos = ws.EjecutarConsultaNombreTabla(consulta, "par.tbl_par_CanjeFormasPago");
-
-            return dtDatos;
+            return ws.EjecutarConsultaNombreTabla(consulta, "par.tbl_par_CanjeFormasPago");
         }
 
 
@@ -510,9 +471,7 @@ namespace LogicaNegociosPV.Proxy
 
             string consulta = "select top 0 * from EasyGestionEmpresarial.[par].[tbl_par_CanjeOficina] (nolock)";
 
-            DataTable dtDatos = ws.EjecutarConsultaNombreTabla(consulta, "par.tbl_par_CanjeOficina");
-
-            return dtDatos;
+            return ws.EjecutarConsultaNombreTabla(consulta, "par.tbl_par_CanjeOficina");
         }
 
         public DataTable ObtenerSchemaCanjeSucursal()
@@ -522,9 +481,7 @@ namespace LogicaNegociosPV.Proxy
 
             string consulta = "select top 0 * from EasyGestionEmpresarial.[par].[tbl_par_CanjeSucursal] (nolock)";
 
-            DataTable dtDatos = ws.EjecutarConsultaNombreTabla(consulta, "par.tbl_par_CanjeSucursal");
-
-            return dtDatos;
+            return ws.EjecutarConsultaNombreTabla(consulta, "par.tbl_par_CanjeSucursal");
         }
 
 
@@ -559,9 +516,7 @@ namespace LogicaNegociosPV.Proxy
 
             ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
 
-            DataTable dtDatos = ws.EjecutarConsultaNombreTabla(consulta, "par.tbl_par_CanjeNotasCredito");
-
-            return dtDatos;
+            return ws.EjecutarConsultaNombreTabla(consulta, "par.tbl_par_CanjeNotasCredito");
         }
 
         public DataTable ObtenerAllCanjesNC(string where)
@@ -590,9 +545,7 @@ namespace LogicaNegociosPV.Proxy
 
             ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
 
-            DataTable dtDatos = ws.EjecutarConsultaNombreTabla(consulta, "par.tbl_par_CanjeNotasCredito");
-
-            return dtDatos;
+            return ws.EjecutarConsultaNombreTabla(consulta, "par.tbl_par_CanjeNotasCredito");
         }
 
 
@@ -643,8 +596,7 @@ namespace LogicaNegociosPV.Proxy
             }
 
             string consulta = "SELECT mfac.Sucursal,mfac.idbodega,mfac.numero_devolucion,mfac.tipo_idcliente,mfac.numero_idcliente,mfac.numero_factura,(ROUND(cxp.valor_apagar,2)-ROUND(cxp.valor_pagado,2))as valor_apagar,ROUND(cxp.valor_pagado,2)as valor_pagado,cxp.Serie_Factura,cxp.estado,cxp.fecha_documento,fecha_factura,nombretransporte \r\n                        FROM EasyGestionEmpresarial.dbo.tbl_maestrofact AS mfac(NOLOCK) \r\n                        INNER JOIN EasyGestionEmpresarial.dbo.tbl_cxpagar AS cxp(NOLOCK)\r\n                        ON mfac.Serie_Factura = cxp.Serie_Factura \r\n                        WHERE  cxp.tipo_documento='R' AND mfac.tipo_documento='D' " + reemplazoPVnt + reemplazoFechasP + reemplazoFarm + " AND cxp.estado='P'";
-            System.Data.DataTable resultado = ws.EjecutarConsultaNombreTabla(consulta,"tbl_consulta");
-            return resultado;
+            return ws.EjecutarConsultaNombreTabla(consulta,"tbl_consulta");
         }
         #endregion
 
@@ -654,8 +606,7 @@ namespace LogicaNegociosPV.Proxy
             ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
             string consulta = @"select *  FROM [EasyPagos].[dbo].[C_MOVIMIENTOS] with(nolock)  where NivelAutorizacion ='"+EscaparSql(nota_credito)+"'";
 
-            DataTable dtDatos = ws.EjecutarConsultaNombreTabla(consulta, "tbl_consulta");
-            return dtDatos;
+            return ws.EjecutarConsultaNombreTabla(consulta, "tbl_consulta");
         }
         #endregion
 
@@ -673,9 +624,7 @@ namespace LogicaNegociosPV.Proxy
                 if (!UbicacionSistema.Equals("FARMACIA") && IPFarmacia != "")
                     ws.Endpoint.Address = new System.ServiceModel.EndpointAddress("http://" + IPFarmacia + "/ws_puntoventa/ws_pventa.asmx");
 
-                DataTable dtDatos = ws.EjecutarConsultaNombreTabla(sqlQuery,"tbl_consulta");
-
-                return dtDatos;
+                return ws.EjecutarConsultaNombreTabla(sqlQuery,"tbl_consulta");
 
             }
             catch (Exception)
@@ -700,9 +649,7 @@ namespace LogicaNegociosPV.Proxy
                 if (!UbicacionSistema.Equals("FARMACIA") && IPFarmacia != "")
                     ws.Endpoint.Address = new System.ServiceModel.EndpointAddress("http://" + IPFarmacia + "/ws_puntoventa/ws_pventa.asmx");
 
-                DataTable dtDatos = ws.EjecutarConsultaNombreTabla(sqlQuery, "tbl_consulta");
-
-                return dtDatos;
+                return ws.EjecutarConsultaNombreTabla(sqlQuery, "tbl_consulta");
 
             }
             catch (Exception)

@@ -162,8 +162,7 @@ namespace LogicaNegociosPV.Proxy
 
             var json = JsonConvert.SerializeObject(dc);
             json_envio_datos = json.ToString();
-            clsDatosSeguro dds = Setec_deserializar_datoscliente(usuariows, clavews, json.ToString());
-            return dds;
+            return Setec_deserializar_datoscliente(usuariows, clavews, json.ToString());
         }
 
         public clsDatosSeguro Setec_deserializar_datoscliente(string usuariows, string clavews, string datacliente)
@@ -173,9 +172,7 @@ namespace LogicaNegociosPV.Proxy
                 var objWS = new ws_pventa.ws_pventaSoapClient();
                 string resp = objWS.SETEC_ObtenerDatosClienteSeguro(usuariows, clavews, datacliente);
                 json_recivo_datos = resp;
-                clsDatosSeguro datos_seguros = JsonConvert.DeserializeObject<clsDatosSeguro>(resp);
-
-                return datos_seguros;
+                return JsonConvert.DeserializeObject<clsDatosSeguro>(resp);
             }
             catch
             {
@@ -248,9 +245,7 @@ namespace LogicaNegociosPV.Proxy
             {
                 var objWS = new ws_pventa.ws_pventaSoapClient();
                 string resp = objWS.SETEC_ConfirmarSeguro(usuariows, clavews, dataconfirm);
-                clsRespConfirm datos_confirmacion = JsonConvert.DeserializeObject<clsRespConfirm>(resp);
-
-                return datos_confirmacion;
+                return JsonConvert.DeserializeObject<clsRespConfirm>(resp);
             }
             catch
             {
@@ -404,8 +399,7 @@ namespace LogicaNegociosPV.Proxy
             }
             catch (Exception)
             {
-                DataTable dt = new DataTable();
-                return dt;
+                return new DataTable();
             }
         }
 
@@ -419,8 +413,7 @@ namespace LogicaNegociosPV.Proxy
             }
             catch (Exception)
             {
-                DataTable dt = new DataTable();
-                return dt;
+                return new DataTable();
             }
         }
 
@@ -466,8 +459,7 @@ namespace LogicaNegociosPV.Proxy
         public string GEN_EnviarSMS(string empresa, string idcliente, string mensaje, string celular, string codPais, bool flagEnvioMail, string remite, string[] para, string asunto, string servidor_correo)
         {
             var objWS = new ws_pventa.ws_pventaSoapClient();
-            string respuesta = objWS.GEN_EnviarSMS(empresa, idcliente, mensaje, celular, codPais, flagEnvioMail, remite,para, asunto,servidor_correo);
-            return respuesta;
+            return objWS.GEN_EnviarSMS(empresa, idcliente, mensaje, celular, codPais, flagEnvioMail, remite,para, asunto,servidor_correo);
            
         }
 

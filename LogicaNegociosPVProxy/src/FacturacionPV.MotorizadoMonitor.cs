@@ -279,9 +279,7 @@ namespace LogicaNegociosPV.Proxy
                                 dt.TableName = "log.tbl_SeguimientoMotorizado";
                                 dt.PrimaryKey = new DataColumn[] { dt.Columns["sgm_id"], dt.Columns["id_comprobanteTransferencia"] };
 
-                                string res = GrabarBarrasDescuento(dt);
-
-                                return res;
+                                return GrabarBarrasDescuento(dt);
                             }
                             else
                                 return "ERROR|" + envDom.message.ToUpper();
@@ -300,9 +298,7 @@ namespace LogicaNegociosPV.Proxy
                     dt.TableName = "log.tbl_SeguimientoMotorizado";
                     dt.PrimaryKey = new DataColumn[] { dt.Columns["sgm_id"], dt.Columns["id_comprobanteTransferencia"] };
 
-                    string res = GrabarBarrasDescuento(dt);
-
-                    return res;
+                    return GrabarBarrasDescuento(dt);
                 }
                 else
                     return "ERROR| Sin información.";
@@ -430,8 +426,7 @@ namespace LogicaNegociosPV.Proxy
             // Uses the client's configured endpoint and returns the service's result array
             // unchanged.
             LogicaNegociosPV.Proxy.ws_pventa.ws_pventaSoapClient ws = new LogicaNegociosPV.Proxy.ws_pventa.ws_pventaSoapClient();
-            object[] resultado = ws.ejecutarMetodoPrestacionExterna(metodo, referencia, dt_reemplazo, dt_headers, dt_param);
-            return resultado;
+            return ws.ejecutarMetodoPrestacionExterna(metodo, referencia, dt_reemplazo, dt_headers, dt_param);
         }
 
         #endregion
@@ -486,8 +481,7 @@ namespace LogicaNegociosPV.Proxy
                                 from EasySeguridad.dbo.Usuarios as usu with(nolock) 
                                 inner join EasySeguridad.dbo.Atribuciones as atr with(nolock) on usu.NombreCorto = atr.NombreCorto
                                 where atr.Aplicacion='SD' and atr.Transaccion='sm_nuevo' and usu.Perfil_Referencia <>'prf_DESVINCULADO' and usu.Grupo <> 'Perfiles' and usu.NombreCorto <> 'P1800BC' ";
-                    DataTable dtUsuariosSD1800 = EjecutarConsultaMatriz(strSql);
-                    return dtUsuariosSD1800;
+                    return EjecutarConsultaMatriz(strSql);
                 }
                 return new DataTable();
             }

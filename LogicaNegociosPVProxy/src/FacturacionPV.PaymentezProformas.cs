@@ -817,16 +817,14 @@ namespace LogicaNegociosPV.Proxy
             ws_pventaSoapClient ws = new ws_pventaSoapClient();
             if (UbicacionSistema.Equals("FARMACIA"))
                 ws.Endpoint.Address = new System.ServiceModel.EndpointAddress("http://" + IPFarmacia + "/ws_puntoventa/ws_pventa.asmx");
-            string resultado = ws.WS_GrabarDataSet(dsProformas);
-            return resultado;
+            return ws.WS_GrabarDataSet(dsProformas);
         }
         #endregion facturaciones proformas
 
         public DataTable obtenerValorPagoCredito(string numFactura)
         {
             string sql = "select (SELECT isnull(sum(valor),0) FROM [EasyGestionEmpresarial].[dbo].[tbl_desglosecanc] with (nolock) where forma_pago=5 and valor>0 and serie_Factura='"+EscaparTextoSql(numFactura)+"') - (select isnull(sum(desg.valor),0) from [EasyGestionEmpresarial].[dbo].[tbl_maestrofact] maestro with (nolock) inner join\r\n                [EasyGestionEmpresarial].[dbo].[tbl_desglosecanc] desg with (nolock) on maestro.Serie_Factura=desg.serie_factura\r\n                where nombreTransporte='"+EscaparTextoSql(numFactura)+"' and forma_pago=5) as valor_credito";
-            DataTable dt = EjecutarConsulta(sql);
-            return dt;
+            return EjecutarConsulta(sql);
         }
         
         public DataTable ObtenerCodigoSap(string cedula, string tipoCliente)

@@ -53,9 +53,7 @@ namespace LogicaNegociosPV.Proxy
 
                 string query = "select isnull(max([fef_id]),0) as result FROM [par].[tbl_par_FechaFeriado] with (nolock) ";
 
-                DataTable result = ws_pventaSoapClient.EjecutarConsultaNombreTabla(query, "tbl_par_FechaFeriado");
-
-                return result;
+                return ws_pventaSoapClient.EjecutarConsultaNombreTabla(query, "tbl_par_FechaFeriado");
             }
             catch (Exception)
             {
@@ -76,9 +74,7 @@ namespace LogicaNegociosPV.Proxy
                 string query = @"select top 100 [fef_id],[fef_descripcion],CONVERT(varchar, [fef_fecha], 111) as fef_fecha,[fef_estado] 
                                 FROM [par].[tbl_par_FechaFeriado] with (nolock)  order by [fef_id] asc";
 
-                DataTable result = ws_pventaSoapClient.EjecutarConsultaNombreTabla(query, "tbl_par_FechaFeriado");
-
-                return result;
+                return ws_pventaSoapClient.EjecutarConsultaNombreTabla(query, "tbl_par_FechaFeriado");
             }
             catch (Exception)
             {
@@ -98,9 +94,7 @@ namespace LogicaNegociosPV.Proxy
 
                 string query = "select * FROM [par].[tbl_par_FechaFeriado] with (nolock)  where [fef_id]='" + EscaparTextoSql(cod) + "'";
 
-                DataTable result = ws_pventaSoapClient.EjecutarConsultaNombreTabla(query, "tbl_par_FechaFeriado");
-
-                return result;
+                return ws_pventaSoapClient.EjecutarConsultaNombreTabla(query, "tbl_par_FechaFeriado");
             }
             catch (Exception)
             {
@@ -120,9 +114,7 @@ namespace LogicaNegociosPV.Proxy
 
                 string query = "select top(0) * FROM [par].[tbl_par_FechaFeriado]  with (nolock) ";
 
-                DataTable result = ws_pventaSoapClient.EjecutarConsultaNombreTabla(query, "tbl_par_FechaFeriado");
-
-                return result;
+                return ws_pventaSoapClient.EjecutarConsultaNombreTabla(query, "tbl_par_FechaFeriado");
             }
             catch (Exception)
             {
@@ -142,9 +134,7 @@ namespace LogicaNegociosPV.Proxy
 
                 string query = "select isnull(max([srd_id]),0) as result FROM [par].[tbl_par_SuspensionRegistroDeposito] with (nolock) ";
 
-                DataTable result = ws_pventaSoapClient.EjecutarConsultaNombreTabla(query, "tbl_par_SuspensionRegistroDeposito");
-
-                return result;
+                return ws_pventaSoapClient.EjecutarConsultaNombreTabla(query, "tbl_par_SuspensionRegistroDeposito");
             }
             catch (Exception)
             {
@@ -165,9 +155,7 @@ namespace LogicaNegociosPV.Proxy
 
                 string query = "select top(0) * FROM [par].[tbl_par_SuspensionRegistroDeposito] with(nolock) ";
 
-                DataTable result = ws_pventaSoapClient.EjecutarConsultaNombreTabla(query, "tbl_par_SuspensionRegistroDeposito");
-
-                return result;
+                return ws_pventaSoapClient.EjecutarConsultaNombreTabla(query, "tbl_par_SuspensionRegistroDeposito");
             }
             catch (Exception)
             {
@@ -188,9 +176,7 @@ namespace LogicaNegociosPV.Proxy
 
                 string query = "select * FROM [par].[tbl_par_SuspensionRegistroDeposito] with (nolock)  where [srd_id]='" + EscaparTextoSql(cod) + "'";
 
-                DataTable result = ws_pventaSoapClient.EjecutarConsultaNombreTabla(query, "tbl_par_SuspensionRegistroDeposito");
-
-                return result;
+                return ws_pventaSoapClient.EjecutarConsultaNombreTabla(query, "tbl_par_SuspensionRegistroDeposito");
             }
             catch (Exception)
             {
@@ -218,9 +204,7 @@ namespace LogicaNegociosPV.Proxy
                 }
 
 
-                DataTable result = ws_pventaSoapClient.EjecutarConsultaNombreTabla(query, "tbl_par_SuspensionRegistroDeposito");
-
-                return result;
+                return ws_pventaSoapClient.EjecutarConsultaNombreTabla(query, "tbl_par_SuspensionRegistroDeposito");
             }
             catch (Exception)
             {
@@ -887,9 +871,7 @@ namespace LogicaNegociosPV.Proxy
         {
             ws_pventaSoapClient ws_facturacion = new ws_pventaSoapClient();
 
-            DataTable dt = ws_facturacion.EjecutarConsultaNombreTabla("SELECT *  FROM [EasyGestionEmpresarial].[dbo].[GE_PAR_EmpresasIpServicios] with(nolock) where pes_nombre = 'EasyGestionEmpresarial' ", "GE_PAR_EmpresasIpServicios");
-           
-            return dt;
+            return ws_facturacion.EjecutarConsultaNombreTabla("SELECT *  FROM [EasyGestionEmpresarial].[dbo].[GE_PAR_EmpresasIpServicios] with(nolock) where pes_nombre = 'EasyGestionEmpresarial' ", "GE_PAR_EmpresasIpServicios");
         }
 
         #endregion

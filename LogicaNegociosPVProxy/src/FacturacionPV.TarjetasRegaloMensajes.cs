@@ -146,8 +146,7 @@ namespace LogicaNegociosPV.Proxy
             String sqlCadena =
            @" SELECT top (100) * FROM [EasyGestionEmpresarial].[par].[tbl_par_CupoTarjetaRegalo] (nolock) " + where;
             var consulta = new ws_pventa.ws_pventaSoapClient();
-            DataTable result = consulta.EjecutarConsultaNombreTabla(sqlCadena, "par.tbl_par_CupoTarjetaRegalo");
-            return result;
+            return consulta.EjecutarConsultaNombreTabla(sqlCadena, "par.tbl_par_CupoTarjetaRegalo");
         }
 
         public String TR_SecuencialCodigoTarjetasRegalo()

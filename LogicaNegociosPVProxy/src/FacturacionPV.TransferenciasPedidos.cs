@@ -129,9 +129,7 @@ namespace LogicaNegociosPV.Proxy
               inner join [EasygestionEmpresarial].[dbo].[bn_Empresa] as e with (nolock) on sa.codigo_empresa=e.codigo_empresa and e.estado='ACTIVO'
               inner join [EasygestionEmpresarial].[dbo].[tbl_articulos] as a  with (nolock) on a.codigo=sa.codigo and status='A'
               where sa.estado='ACTIVO'";
-            DataTable recargas = EjecutarConsulta(consulta);
-
-            return recargas;
+            return EjecutarConsulta(consulta);
         }
 
 
@@ -141,9 +139,7 @@ namespace LogicaNegociosPV.Proxy
             if (MetodoVerificarConeccionMatriz())
             {
                 string consulta = @"SELECT cast(tmc_tipo as nvarchar(10))+''+cast(tmc_codigo_transferencia as nvarchar(8)) trns,tmc_codigo_transferencia tr_trns  FROM matriz.EasygestionEmpresarial.ai.tbl_TransferenciasMasivasCab with(nolock) where tmc_estado_cabecera='PENDIENTE' and tmc_id_oficina_origen='" + EscaparTextoSql(oficina) + "'";
-                DataTable transferencias = EjecutarConsulta(consulta);
-
-                return transferencias;
+                return EjecutarConsulta(consulta);
             }
             else
                 return new DataTable();
@@ -154,9 +150,7 @@ namespace LogicaNegociosPV.Proxy
             if (MetodoVerificarConeccionMatriz())
             {
                 string consulta = @"SELECT * FROM matriz.EasygestionEmpresarial.ai.tbl_TransferenciasMasivasCab with(nolock) where tmc_codigo_transferencia= '" + EscaparTextoSql(codigoTM) + "' and tmc_estado_cabecera='PENDIENTE' and tmc_id_oficina_origen='" + EscaparTextoSql(oficina) + "'";
-                DataTable transferencias = EjecutarConsulta(consulta);
-
-                return transferencias;
+                return EjecutarConsulta(consulta);
             }
             else
                 return new DataTable();
@@ -170,9 +164,7 @@ namespace LogicaNegociosPV.Proxy
                                     @" inner join matriz.EasygestionEmpresarial.ai.tbl_TransferenciasMasivasCab c with(nolock) on c.tmc_codigo_transferencia = d.tmd_codigo_transferencia and d.tmd_estado_detalle = 'ACTIVO' " +
                                     @" inner join EasygestionEmpresarial.dbo.tbl_articulos a with(nolock) on d.tmd_codigo = a.codigo " +
                                     @" where c.tmc_codigo_transferencia = '" + EscaparTextoSql(codigoTM) + "' and c.tmc_estado_cabecera = 'PENDIENTE'";
-                DataTable detalle = EjecutarConsulta(consulta);
-
-                return detalle;
+                return EjecutarConsulta(consulta);
             }
             else
                 return new DataTable();
@@ -183,9 +175,7 @@ namespace LogicaNegociosPV.Proxy
             if (MetodoVerificarConeccionMatriz())
             {
                 string consulta = @"update matriz.EasygestionEmpresarial.ai.tbl_TransferenciasMasivasCab set tmc_estado_cabecera='" + EscaparTextoSql(estado1) + "' where tmc_codigo_transferencia= '" + EscaparTextoSql(codigoTM) + "' and tmc_estado_cabecera='" + EscaparTextoSql(estado2) + "' and tmc_id_oficina_origen='" + EscaparTextoSql(oficina) + "'";
-                DataTable dtRecarga = EjecutarConsulta(consulta);
-
-                return dtRecarga;
+                return EjecutarConsulta(consulta);
             }
             else
                 return new DataTable();
@@ -199,9 +189,7 @@ namespace LogicaNegociosPV.Proxy
                 {
                     string consultaZona = @"select distinct zt.AZT_OFICINA oficina,zt.AZT_NOMBRE nombre,zt.AZT_DIRECCION1 direccion, zt.AZT_ZONA zona,l.nombre ciudad  from matriz.tranporte.dbo.Asignacion_zona_traspasos zt with(nolock) " +
                                              @" inner join matriz.tranporte.dbo.tbl_localidad l with(nolock) on l.id_zona = zt.azt_zona and zt.id_localidad = l.id  where azt_oficina in(" + oficinas + ")";
-                    DataTable dtZona = EjecutarConsulta(consultaZona);
-
-                    return dtZona;
+                    return EjecutarConsulta(consultaZona);
                 }
                 else
                     return new DataTable();
@@ -210,9 +198,7 @@ namespace LogicaNegociosPV.Proxy
             {
                 string consultaZona = @"select distinct zt.AZT_OFICINA oficina,zt.AZT_NOMBRE nombre,zt.AZT_DIRECCION1 direccion, zt.AZT_ZONA zona,l.nombre ciudad  from LNK_SRV25.tranporte.dbo.Asignacion_zona_traspasos zt with(nolock) " +
                                      @" inner join LNK_SRV25.tranporte.dbo.tbl_localidad l with(nolock) on l.id_zona = zt.azt_zona and zt.id_localidad = l.id  where azt_oficina in(" + oficinas + ")";
-                DataTable dtZona = EjecutarConsulta(consultaZona);
-
-                return dtZona;
+                return EjecutarConsulta(consultaZona);
             }
         }
 
