@@ -217,8 +217,7 @@ namespace LogicaNegociosPV.Proxy
             string consulta = @" SELECT TOP (1)  movb_saldo as general, movb_saldo_efectivo as efectivo, movb_saldo_cheque as cheque    
                     FROM [MovimientosBovedaCaja].[dbo].[BC_MovimientosBoveda_Cab] with(nolock) 
 				    order by [movb_fecha_movimiento] desc";
-            DataTable data = facturaPV.EjecutarConsulta(consulta);
-            return data;
+            return facturaPV.EjecutarConsulta(consulta);
         }
 
         public DataTable obtenerCustodios() {
@@ -227,8 +226,7 @@ namespace LogicaNegociosPV.Proxy
              inner join [MovimientosBovedaCaja].[dbo].[BC_PAR_CustodiosOficina] as o with (nolock)  on p.cusp_id=o.cusp_id
              where cus_estado='ACTIVO' AND p.cusp_estado='ACTIVO' and o.co_estado='ACTIVO' 
              group by c.cus_usuario_custodio, c.cus_numero_cedula, c.cus_nombres,c.cus_estado, o.co_oficina";
-            DataTable data = facturaPV.EjecutarConsulta(consulta);
-            return data;
+            return facturaPV.EjecutarConsulta(consulta);
         }
 
         public DataTable obtenerAvancesEfectivo()
@@ -237,15 +235,13 @@ namespace LogicaNegociosPV.Proxy
             where movc_serie_movimiento like '%-AE%' and movc_estado<>'RECHAZADO'
             and movc_fecha_movimiento > CAST(CAST(GETDATE() AS DATE) AS DATETIME)
             order by movc_fecha_movimiento desc";
-            DataTable data = facturaPV.EjecutarConsulta(consulta);
-            return data;
+            return facturaPV.EjecutarConsulta(consulta);
         }
 
         public DataTable ObtenerVentas(string sucursal, string oficina, string usuario) {
             string consulta = @" SELECT * FROM [EasyGestionEmpresarial].dbo.PV_FACTURACIONVENTAS WITH (NOLOCK) " +
                 @" WHERE Sucursal='" + EscaparTexto(sucursal) + "' AND Oficina='" + EscaparTexto(oficina) + "' AND UserId='" + EscaparTexto(usuario) + "'";
-            DataTable data = facturaPV.EjecutarConsulta(consulta);
-            return data;
+            return facturaPV.EjecutarConsulta(consulta);
         }
 
         public DataTable obtenerResumenVentas(string fechaVenta,string oficina)
@@ -253,16 +249,14 @@ namespace LogicaNegociosPV.Proxy
             string consulta = @"SELECT * FROM [EasyGestionEmpresarial].[dbo].[tbl_Impresion_ResumenVentas]  WITH (NOLOCK) 
               where oficina='" + EscaparTexto(oficina) + "' and fechaVenta = '" + EscaparTexto(fechaVenta) + "'\r\n"+
               @"order by fechaVenta desc";
-            DataTable data = facturaPV.EjecutarConsulta(consulta);
-            return data;
+            return facturaPV.EjecutarConsulta(consulta);
         }
 
         public DataTable obtenerRegistroBoveda(DateTime fecha) {
             // The date is matched as text in the current culture's short format against
             // movb_comentario.
             string consulta = "select * FROM [MovimientosBovedaCaja].[dbo].[BC_MovimientosBoveda_Cab]  with(nolock) where movb_comentario ='" + fecha.ToShortDateString() + "' and movb_referencia ='AUTOMATICO'";
-            DataTable data = facturaPV.EjecutarConsulta(consulta);
-            return data;
+            return facturaPV.EjecutarConsulta(consulta);
         }
 
         public DataTable obtenerRegistroDeposito(string fechaVenta)
@@ -271,14 +265,12 @@ namespace LogicaNegociosPV.Proxy
                                 where oficina='0079'
                                 and fechaVenta ='" + EscaparTexto(fechaVenta) + @"' 
                                 order by fechaVenta desc";
-            DataTable data = facturaPV.EjecutarConsulta(consulta);
-            return data;
+            return facturaPV.EjecutarConsulta(consulta);
         }
         public DataTable obtenerNombres(string usuario)
         {
             string consulta = @"select Nombre+' '+Apellido as Nombres from [EasySeguridad].[dbo].[Usuarios] as usuario with(nolock) where nombrecorto='" + EscaparTexto(usuario) + "'";
-            DataTable data = facturaPV.EjecutarConsulta(consulta);
-            return data;
+            return facturaPV.EjecutarConsulta(consulta);
         }
         public void obtenerParametrizacionDotacionMatriz(string strOficina)
         {

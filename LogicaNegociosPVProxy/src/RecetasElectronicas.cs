@@ -133,8 +133,7 @@ namespace LogicaNegociosPV.Proxy
             try
             {
                 global::LogicaNegociosPV.Proxy.ws_pventa.ws_pventaSoapClient serv = new global::LogicaNegociosPV.Proxy.ws_pventa.ws_pventaSoapClient();
-                string resp_confirmacion = serv.ConfirmarRecetaMSP(usuario, contrasena, usuario_ext, contrasena_ext, ruc, num_establecimiento, receta, aplicaexoneracion, token);
-                return resp_confirmacion;
+                return serv.ConfirmarRecetaMSP(usuario, contrasena, usuario_ext, contrasena_ext, ruc, num_establecimiento, receta, aplicaexoneracion, token);
             }
             catch (Exception e) { return e.Message; }
 
@@ -148,8 +147,7 @@ namespace LogicaNegociosPV.Proxy
             try
             {
                 global::LogicaNegociosPV.Proxy.ws_pventa.ws_pventaSoapClient serv = new global::LogicaNegociosPV.Proxy.ws_pventa.ws_pventaSoapClient();
-                string resp_anulacion = serv.CancelarRecetaMSP(usuario, contrasena, usuario_ext, contrasena_ext, ruc, num_establecimiento, receta, token);
-                return resp_anulacion;
+                return serv.CancelarRecetaMSP(usuario, contrasena, usuario_ext, contrasena_ext, ruc, num_establecimiento, receta, token);
             }
             catch (Exception e) { return e.Message; }
         }
@@ -213,8 +211,7 @@ namespace LogicaNegociosPV.Proxy
                     });
                 }
                 global::LogicaNegociosPV.Proxy.ws_pventa.ws_pventaSoapClient serv = new global::LogicaNegociosPV.Proxy.ws_pventa.ws_pventaSoapClient();
-                string respecibo = serv.ConfirmarOrdenAtencionInmedical(ordenatencion, codautorizacion, nro_factura, nro_autorizacion, direccionfarmacia, totalfactura, detallerec.ToArray());
-                return respecibo;
+                return serv.ConfirmarOrdenAtencionInmedical(ordenatencion, codautorizacion, nro_factura, nro_autorizacion, direccionfarmacia, totalfactura, detallerec.ToArray());
             }
             catch (Exception e)
             {
