@@ -170,11 +170,11 @@ namespace LogicaNegociosPV.Proxy
                 return new DataTable();
         }
 
-        public DataTable actualizarTransferenciasMatriz(string oficina, string codigoTM, string estado1, string estado2)
+        public DataTable actualizarTransferenciasMatriz(string oficina, string codigoTM, string estadoNuevo, string estadoActual)
         {
             if (MetodoVerificarConeccionMatriz())
             {
-                string consulta = @"update matriz.EasygestionEmpresarial.ai.tbl_TransferenciasMasivasCab set tmc_estado_cabecera='" + EscaparTextoSql(estado1) + "' where tmc_codigo_transferencia= '" + EscaparTextoSql(codigoTM) + "' and tmc_estado_cabecera='" + EscaparTextoSql(estado2) + "' and tmc_id_oficina_origen='" + EscaparTextoSql(oficina) + "'";
+                string consulta = @"update matriz.EasygestionEmpresarial.ai.tbl_TransferenciasMasivasCab set tmc_estado_cabecera='" + EscaparTextoSql(estadoNuevo) + "' where tmc_codigo_transferencia= '" + EscaparTextoSql(codigoTM) + "' and tmc_estado_cabecera='" + EscaparTextoSql(estadoActual) + "' and tmc_id_oficina_origen='" + EscaparTextoSql(oficina) + "'";
                 return EjecutarConsulta(consulta);
             }
             else
@@ -204,20 +204,20 @@ namespace LogicaNegociosPV.Proxy
 
         public DataSet ResumenPedido(long codigo)
         {
-            DataSet dsRecetasMedicas = new DataSet();
+            DataSet dsPedido = new DataSet();
 
             string sql = " EXEC [ServicioDomicilio].dbo.PA_SD_DatosPedidoFarmacia " + codigo.ToString();
-            DataTable dtDatos = EjecutarConsulta(sql); dtDatos.TableName = "dt_pf";
+            DataTable dtPedidoFarmacia = EjecutarConsulta(sql); dtPedidoFarmacia.TableName = "dt_pf";
             sql = " EXEC [ServicioDomicilio].dbo.PA_SD_DatosPedidoDetalle " + codigo.ToString();
-            DataTable dtDatos2 = EjecutarConsulta(sql); dtDatos2.TableName = "dt_pd";
+            DataTable dtPedidoDetalle = EjecutarConsulta(sql); dtPedidoDetalle.TableName = "dt_pd";
             sql = " EXEC [ServicioDomicilio].dbo.PA_SD_DatosPedidoMotorizado " + codigo.ToString();
-            DataTable dtDatos3 = EjecutarConsulta(sql); dtDatos3.TableName = "dt_pm";
+            DataTable dtPedidoMotorizado = EjecutarConsulta(sql); dtPedidoMotorizado.TableName = "dt_pm";
 
-            dsRecetasMedicas.Tables.Add(dtDatos);
-            dsRecetasMedicas.Tables.Add(dtDatos2);
-            dsRecetasMedicas.Tables.Add(dtDatos3);
+            dsPedido.Tables.Add(dtPedidoFarmacia);
+            dsPedido.Tables.Add(dtPedidoDetalle);
+            dsPedido.Tables.Add(dtPedidoMotorizado);
 
-            return dsRecetasMedicas;
+            return dsPedido;
 
         }
 
@@ -454,15 +454,15 @@ namespace LogicaNegociosPV.Proxy
                         dtProductos.PrimaryKey = new DataColumn[] { dtProductos.Columns["Compania"], dtProductos.Columns["idbodega"], dtProductos.Columns["codigo"] };
 
                         sql = "SELECT * FROM EasyFacturas_Data.dbo.Tablas WITH(NOLOCK) WHERE IDTabla='IP_MATRIZ'";
-                        DataTable dt1 = EjecutarConsulta(sql);
+                        DataTable dtIpMatriz = EjecutarConsulta(sql);
                         SD_esPedido = true;
-                        sd_ipServidorF = dt1.Rows[0]["TABLADescripcion"].ToString();
+                        sd_ipServidorF = dtIpMatriz.Rows[0]["TABLADescripcion"].ToString();
 
-                        DataSet ds1 = new DataSet();
-                        ds1.Tables.Add(dt);
-                        ds1.Tables.Add(dtProductos);
+                        DataSet dsReverso = new DataSet();
+                        dsReverso.Tables.Add(dt);
+                        dsReverso.Tables.Add(dtProductos);
 
-                        string mensaje = GrabarDataSetBC(ds1);
+                        string mensaje = GrabarDataSetBC(dsReverso);
 
                         SD_esPedido = false;
                         sd_ipServidorF = "";
