@@ -19,47 +19,47 @@ namespace LogicaNegociosPV.Proxy
         /// </summary>
         public string pasaValidacionesParametrizaciones(string codProd, string tipoTransf)
         {
-            string resEx = "";
-            string resEs = "";
+            string resExcluidos = "";
+            string resEstados = "";
             try
             {
-                string men = "OK";
+                string mensaje = "OK";
 
                 //VALIDAR EXCLUIDOS DE LAS TRANSFERENCIAS
-                resEx = validarExcluidosTransferencias(codProd);
+                resExcluidos = validarExcluidosTransferencias(codProd);
 
                 // A reply longer than three characters that is not "Error" counts as a hit. The
                 // reply is pipe-separated, and its second field holds the product text to show.
-                if (resEx.Length > 3 && !resEx.Equals("Error"))
+                if (resExcluidos.Length > 3 && !resExcluidos.Equals("Error"))
                 {
-                    string[] pro = resEx.Split('|');
+                    string[] pro = resExcluidos.Split('|');
 
                     // Without a second field, the message falls back to the code that was passed
                     // in.
                     if (pro.Length > 1)
-                        men = "Estimado usuario, el producto " + pro[1].ToString() + " se encuentra excluido para realizar la transferencia. ";
+                        mensaje = "Estimado usuario, el producto " + pro[1].ToString() + " se encuentra excluido para realizar la transferencia. ";
                     else
-                        men = "Estimado usuario, el producto " + codProd + " se encuentra excluido para realizar la transferencia. ";
+                        mensaje = "Estimado usuario, el producto " + codProd + " se encuentra excluido para realizar la transferencia. ";
                 }
                 else
                 {
                     //VALIDAR ESTADOS NO TRANSFERIBLES
-                    resEs = validarEstadosTransferencias(codProd, tipoTransf);
+                    resEstados = validarEstadosTransferencias(codProd, tipoTransf);
 
                     // Same reply rule as the exclusion check. Here the third field carries the
                     // state that blocks the transfer.
-                    if (resEs.Length > 3 && !resEs.Equals("Error"))
+                    if (resEstados.Length > 3 && !resEstados.Equals("Error"))
                     {
-                        string[] pr = resEs.Split('|');
+                        string[] pr = resEstados.Split('|');
 
                         if (pr.Length > 2)
-                            men = "Estimado usuario, el producto " + pr[1].ToString() + " tiene un estado (" + pr[2].ToString() + ") parametrizado como no transferible, motivo por el cual no es posible realizar la transferencia. ";
+                            mensaje = "Estimado usuario, el producto " + pr[1].ToString() + " tiene un estado (" + pr[2].ToString() + ") parametrizado como no transferible, motivo por el cual no es posible realizar la transferencia. ";
                         else
-                            men = "Estimado usuario, el producto " + codProd + " se encuentra dentro de los estados parametrizados como no transferibles, motivo por el cual no es posible realizar la transferencia. ";
+                            mensaje = "Estimado usuario, el producto " + codProd + " se encuentra dentro de los estados parametrizados como no transferibles, motivo por el cual no es posible realizar la transferencia. ";
                     }
                 }                
 
-                return men;
+                return mensaje;
             }
             catch (Exception ex)
             {
