@@ -246,8 +246,8 @@ namespace LogicaNegociosPV.Proxy
             DataTable datosMensajes = new DataTable();
 
             DataTable dtProceso = new DataTable();
-            DataTable dtProceso2 = new DataTable();
-            DataTable dtProceso3 = new DataTable();
+            DataTable dtProcesoDetalles = new DataTable();
+            DataTable dtProcesoMensajes = new DataTable();
             try
             {
                 if (dsEnviarDatos != null && dsEnviarDatos.Tables.Count > 0) {
@@ -303,7 +303,7 @@ namespace LogicaNegociosPV.Proxy
                         datosDetalles = facturaPV.EjecutarConsulta("select * from [EasyGestionEmpresarial].[mon].[tbl_ProcesoInformacionMonitor] with(nolock) where pim_tipo='DATOS DETALLES'");
                         for (int a = 0; a < datosDetalles.Rows.Count; a++)
                         {
-                            DataRow dr = dtProceso2.NewRow();
+                            DataRow dr = dtProcesoDetalles.NewRow();
                             string[] descripcion = datosDetalles.Rows[a]["pim_descripcion"].ToString().Split(',');
                             foreach (string x in descripcion)
                             {
@@ -319,25 +319,25 @@ namespace LogicaNegociosPV.Proxy
                                         // The empty catch keeps the existing column, and the value
                                         // is still assigned below.
                                         try {
-                                            dtProceso2.Columns.Add(dato1);
+                                            dtProcesoDetalles.Columns.Add(dato1);
                                         }catch{}
                                         dr[dato1] = dtEnvioDetalle.Rows[i][dato1].ToString();
                                     }
                                 }
                             }
-                            dtProceso2.Rows.Add(dr);
+                            dtProcesoDetalles.Rows.Add(dr);
                         }
-                        dsRespuesta.Tables.Add(dtProceso2);
+                        dsRespuesta.Tables.Add(dtProcesoDetalles);
                     }
                     else
-                        dsRespuesta.Tables.Add(dtProceso2);
+                        dsRespuesta.Tables.Add(dtProcesoDetalles);
 
                     if (dtEnviarFinanciero != null && dtEnviarFinanciero.Rows.Count > 0)
                     {
                         datosMensajes = facturaPV.EjecutarConsulta("select * from [EasyGestionEmpresarial].[mon].[tbl_ProcesoInformacionMonitor] with(nolock) where pim_tipo='DATOS MENSAJES'");
                         for (int a = 0; a < datosMensajes.Rows.Count; a++)
                         {
-                            DataRow dr = dtProceso3.NewRow();
+                            DataRow dr = dtProcesoMensajes.NewRow();
                             string[] descripcion = datosMensajes.Rows[a]["pim_descripcion"].ToString().Split(',');
                             foreach (string x in descripcion)
                             {
@@ -350,18 +350,18 @@ namespace LogicaNegociosPV.Proxy
                                     if (!dtEnviarFinanciero.Rows[i][dato1].ToString().Equals(""))
                                     {
                                         try {
-                                            dtProceso3.Columns.Add(dato1);
+                                            dtProcesoMensajes.Columns.Add(dato1);
                                         }catch{}
                                         dr[dato1] = dtEnviarFinanciero.Rows[i][dato1].ToString();
                                     }
                                 }
                             }
-                            dtProceso3.Rows.Add(dr);
+                            dtProcesoMensajes.Rows.Add(dr);
                         }
-                        dsRespuesta.Tables.Add(dtProceso3);
+                        dsRespuesta.Tables.Add(dtProcesoMensajes);
                     }
                     else
-                        dsRespuesta.Tables.Add(dtProceso3);
+                        dsRespuesta.Tables.Add(dtProcesoMensajes);
                 }
                 else
                 {
