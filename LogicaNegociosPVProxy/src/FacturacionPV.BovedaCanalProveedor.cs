@@ -387,7 +387,7 @@ namespace LogicaNegociosPV.Proxy
         {
             // * * Actualiza el estado para no traer los que estén en la Tabla visual de historial
             // * * en estado R
-            string consulta0 = @"select num_documento into #tmp 
+            string consultaActualizarEstado = @"select num_documento into #tmp 
                           from  [EasygestionEmpresarial].[dbo].[tbl_maestromovinvent] with (nolock) 
                           where tipo_mov='TRASPASOS' and tipo_causa='TRASPASOS' and num_documento in (
                           select TR_FOL 
@@ -400,7 +400,7 @@ namespace LogicaNegociosPV.Proxy
                           where TR_FOL in (select num_documento from #tmp) and TR_TIPOMOV in('TA','TF')";
             try
             {
-                EjecutarConsulta(consulta0);
+                EjecutarConsulta(consultaActualizarEstado);
             }
             catch (Exception) { }
 
