@@ -48,10 +48,10 @@ namespace LogicaNegociosPV.Proxy
                 where movc_serie_movimiento like '%de%' and movc_fecha_movimiento between '" + EscaparTexto(fechaVenta) + " 00:00:00.000' and '" + EscaparTexto(fechaVenta) + " 23:59:59.999' and movc_sucursal='" + EscaparTexto(sucursal) + "' "+
                 @" and movc_descripcion is not null and movc_oficina='" + EscaparTexto(oficina) + "'";
             data = facturaPV.EjecutarConsulta(consulta);
-            string porcentaje = "0";
+            string totalDotacion = "0";
             if (data != null && data.Rows.Count > 0)
-                porcentaje = data.Rows[0]["total_dotacion"].ToString();
-            return porcentaje;
+                totalDotacion = data.Rows[0]["total_dotacion"].ToString();
+            return totalDotacion;
         }
         public string obtenerDotacionesRealizadasUsuario(string oficina, string sucursal, string fechaVenta, string usuario)
         {
@@ -60,10 +60,10 @@ namespace LogicaNegociosPV.Proxy
                 where movc_serie_movimiento like '%de%' and movc_fecha_movimiento between '" + EscaparTexto(fechaVenta) + " 00:00:00.000' and '" + EscaparTexto(fechaVenta) + " 23:59:59.999' and movc_sucursal='" + EscaparTexto(sucursal) + "' " +
                 @" and movc_descripcion is not null and movc_oficina='" + EscaparTexto(oficina) + "' and movc_usuario='" + EscaparTexto(usuario) + "'";
             data = facturaPV.EjecutarConsulta(consulta);
-            string porcentaje = "0";
+            string totalDotacion = "0";
             if (data != null && data.Rows.Count > 0)
-                porcentaje = data.Rows[0]["total_dotacion"].ToString();
-            return porcentaje;
+                totalDotacion = data.Rows[0]["total_dotacion"].ToString();
+            return totalDotacion;
         }
         public string obtenerDotacionesRealizadasActual(string oficina, string sucursal, string fechaVenta)
         {
@@ -74,10 +74,10 @@ namespace LogicaNegociosPV.Proxy
                 where movc_serie_movimiento like '%de%' and movc_fecha_movimiento between '" + EscaparTexto(fechaVenta) + " 00:00:00.000' and '" + EscaparTexto(fechaVenta) + " 23:59:59.999' and movc_sucursal='" + EscaparTexto(sucursal) + "' "+
                 @" and movc_descripcion is null  and movc_oficina='" + EscaparTexto(oficina) + "'";
             data = facturaPV.EjecutarConsulta(consulta);
-            string porcentaje = "0";
+            string totalDotacion = "0";
             if (data != null && data.Rows.Count > 0)
-                porcentaje = data.Rows[0]["total_dotacion"].ToString();
-            return porcentaje;
+                totalDotacion = data.Rows[0]["total_dotacion"].ToString();
+            return totalDotacion;
         }
         public string obtenerDotacionesRealizadasActualUsuario(string oficina, string sucursal, string fechaVenta, string usuario)
         {
@@ -86,10 +86,10 @@ namespace LogicaNegociosPV.Proxy
                 where movc_serie_movimiento like '%de%' and movc_fecha_movimiento between '" + EscaparTexto(fechaVenta) + " 00:00:00.000' and '" + EscaparTexto(fechaVenta) + " 23:59:59.999' and movc_sucursal='" + EscaparTexto(sucursal) + "' " +
                 @" and movc_descripcion is null  and movc_oficina='" + EscaparTexto(oficina) + "' and movc_usuario='" + EscaparTexto(usuario) + "'";
             data = facturaPV.EjecutarConsulta(consulta);
-            string porcentaje = "0";
+            string totalDotacion = "0";
             if (data != null && data.Rows.Count > 0)
-                porcentaje = data.Rows[0]["total_dotacion"].ToString();
-            return porcentaje;
+                totalDotacion = data.Rows[0]["total_dotacion"].ToString();
+            return totalDotacion;
         }
         /// <summary>
         /// Remaining cash for tills is the previous day's cash sales times the office's active
