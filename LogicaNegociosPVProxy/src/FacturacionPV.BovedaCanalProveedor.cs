@@ -273,7 +273,7 @@ namespace LogicaNegociosPV.Proxy
                     var datosCaja = EjecutarConsulta(consulta);
                     if (datosCaja != null && datosCaja.Rows.Count > 0)
                     {
-                        var custodio1 = datosCaja.Rows[0]["cus_usuario_custodio"].ToString();
+                        var custodioCaja = datosCaja.Rows[0]["cus_usuario_custodio"].ToString();
                         var saldo_efec = Convert.ToDecimal(datosCaja.Rows[0]["movb_saldo_efectivo"].ToString()) - cant_efectivo;
                         var saldo_cheq = Convert.ToDecimal(datosCaja.Rows[0]["movb_saldo_cheque"].ToString()) - cant_cheque;
 
@@ -293,7 +293,7 @@ namespace LogicaNegociosPV.Proxy
                             consulta = @"insert into [MovimientosBovedaCaja].[dbo].[BC_MovimientosBoveda_Cab]   values(" + num_mov + ", '" + EscaparSql(ref_mov) + "'" +
                             ", 11, '" + EscaparSql(sucursal) + "', '" + EscaparSql(oficina) + "', getdate(), " + saldo.ToString(CultureInfo.InvariantCulture) + ", " + cant_efectivo.ToString(CultureInfo.InvariantCulture) + ", " + cant_cheque.ToString(CultureInfo.InvariantCulture) + ", " +
                             " 'AUTOMATICO', 1, '" + EscaparSql(oficina) + "', '" + EscaparSql(ip_maquina) + "', '" + EscaparSql(usuario) + "', " + saldo_total.ToString(CultureInfo.InvariantCulture) + ", " + saldo_efec.ToString(CultureInfo.InvariantCulture) + ", " + saldo_cheq.ToString(CultureInfo.InvariantCulture) + ", " +
-                            "  'ACTIVO', '" + EscaparSql(caja) + "', 0, '" + EscaparSql(fechaventa) + @"', NULL, '" + custodio1 + "'); select 1 as result";
+                            "  'ACTIVO', '" + EscaparSql(caja) + "', 0, '" + EscaparSql(fechaventa) + @"', NULL, '" + custodioCaja + "'); select 1 as result";
                             var movCabecera = EjecutarConsulta(consulta);
                             if (movCabecera != null && movCabecera.Rows.Count > 0)
                             {

@@ -28,14 +28,14 @@ namespace LogicaNegociosPV.Proxy
                     bool establecimientoParametrizado = false;
                     DataTable dtCliente = ds.Tables[0];
                     establecimiento = dtCliente.Rows[0]["establecimiento_id"].ToString();
-                    string mensajeEble = "NO parametrizado";
+                    string nombreEstablecimiento = "NO parametrizado";
                     string consulta = "select * from [EasyGestionEmpresarial].[pv].[tbl_EstablecimientoFarmaciaDispensacion] where efd_id_convenio="+ id_convenio.ToString()+ " and efd_id_establecimiento='" + EscaparValorSql(establecimiento) +"'";
                     DataTable dtEstablecimiento = EjecutarConsulta(consulta);
                     if (dtEstablecimiento != null && dtEstablecimiento.Rows.Count>0)
                     {
                         string farmaciasParam = dtEstablecimiento.Rows[0]["efd_farmacias"].ToString();
                         string[] farmacias = farmaciasParam.Split(',');
-                        mensajeEble = dtEstablecimiento.Rows[0]["efd_nombre_establecimiento"].ToString();
+                        nombreEstablecimiento = dtEstablecimiento.Rows[0]["efd_nombre_establecimiento"].ToString();
                         for (int i=0;i< farmacias.Length;i++)
                         {
                             if(oficina.Equals(farmacias[i]))
@@ -60,7 +60,7 @@ namespace LogicaNegociosPV.Proxy
                         try
                         {
                             dtrow["tipo"] = "ERROR";
-                            dtrow["mensaje"] = "Estimado usuario, la farmacia no puede entregar recetas del establecimiento: " + establecimiento + " - "+ mensajeEble + ". Establecimiento no adherido al convenio.";
+                            dtrow["mensaje"] = "Estimado usuario, la farmacia no puede entregar recetas del establecimiento: " + establecimiento + " - "+ nombreEstablecimiento + ". Establecimiento no adherido al convenio.";
                         }
                         catch (Exception e1)
                         {
