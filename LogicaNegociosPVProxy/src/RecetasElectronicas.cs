@@ -572,12 +572,12 @@ namespace LogicaNegociosPV.Proxy
             List<object> listado = new List<object>();
             EstructuraRecetaElectronica.BELMETRA.RespuestaEnvio respReceta = new EstructuraRecetaElectronica.BELMETRA.RespuestaEnvio();
             dt_param.Rows.Clear();
-            String conver = "";
-            conver = JsonConvert.SerializeObject(datosEnvio);
+            String jsonDatosEnvio = "";
+            jsonDatosEnvio = JsonConvert.SerializeObject(datosEnvio);
 
             DataRow dr = dt_param.NewRow();
             dr["ppe_nombre_parametro"] = "application/json";
-            dr["ppe_valor_parametro"] = conver;
+            dr["ppe_valor_parametro"] = jsonDatosEnvio;
             dr["ppe_tipo_parametro"] = "body";
 
             dt_param.Rows.Add(dr);
@@ -644,8 +644,8 @@ namespace LogicaNegociosPV.Proxy
             }
             VentaDetalle detalleVenta = new VentaDetalle();
             detalleVenta.medicine_details = dtos;
-            String conver = "";
-            conver = JsonConvert.SerializeObject(detalleVenta);
+            String jsonDetalleVenta = "";
+            jsonDetalleVenta = JsonConvert.SerializeObject(detalleVenta);
 
             EstructuraRecetaElectronica.BELMETRA.EnvioVenta datosEnvio = new EstructuraRecetaElectronica.BELMETRA.EnvioVenta();
             datosEnvio.idPrescripcion = dt_cabecera.Rows[0]["serieReceta"].ToString();
@@ -655,7 +655,7 @@ namespace LogicaNegociosPV.Proxy
             datosEnvio.invoiceTotal = Convert.ToDecimal(dt_cabecera.Rows[0]["totalVenta"].ToString());
             datosEnvio.invoiceRuc = dt_cabecera.Rows[0]["numeroCliente"].ToString();
             datosEnvio.invoiceClient = dt_cabecera.Rows[0]["nombreCliente"].ToString();
-            datosEnvio.prescriptionDetail = conver;
+            datosEnvio.prescriptionDetail = jsonDetalleVenta;
             datosEnvio.requestDate = Convert.ToDateTime(dt_cabecera.Rows[0]["fechaConsulta"].ToString());
             return datosEnvio;
         }
