@@ -95,41 +95,41 @@ namespace LogicaNegociosPV.Proxy
             dt_reemplazo.Rows.Clear();
 
             
-            DataRow drv1 = dt_reemplazo.NewRow();
-            drv1["valor1"] = "@documento";
-            drv1["valor2"] = @dt_informacion.Rows[0]["documento"];
-            drv1["valor3"] = "body";
-            dt_reemplazo.Rows.Add(drv1);
+            DataRow drDocumento = dt_reemplazo.NewRow();
+            drDocumento["valor1"] = "@documento";
+            drDocumento["valor2"] = @dt_informacion.Rows[0]["documento"];
+            drDocumento["valor3"] = "body";
+            dt_reemplazo.Rows.Add(drDocumento);
 
-            DataRow drv2 = dt_reemplazo.NewRow();
-            drv2["valor1"] = "@codigoCaja";
-            drv2["valor2"] = dt_informacion.Rows[0]["caja"];
-            drv2["valor3"] = "body";
-            dt_reemplazo.Rows.Add(drv2);
+            DataRow drCodigoCaja = dt_reemplazo.NewRow();
+            drCodigoCaja["valor1"] = "@codigoCaja";
+            drCodigoCaja["valor2"] = dt_informacion.Rows[0]["caja"];
+            drCodigoCaja["valor3"] = "body";
+            dt_reemplazo.Rows.Add(drCodigoCaja);
 
-            DataRow drv5 = dt_reemplazo.NewRow();
-            drv5["valor1"] = "@usuarioCaja";
-            drv5["valor2"] = dt_informacion.Rows[0]["usuario"];
-            drv5["valor3"] = "body";
-            dt_reemplazo.Rows.Add(drv5);
+            DataRow drUsuarioCaja = dt_reemplazo.NewRow();
+            drUsuarioCaja["valor1"] = "@usuarioCaja";
+            drUsuarioCaja["valor2"] = dt_informacion.Rows[0]["usuario"];
+            drUsuarioCaja["valor3"] = "body";
+            dt_reemplazo.Rows.Add(drUsuarioCaja);
 
-            DataRow drv3 = dt_reemplazo.NewRow();
-            drv3["valor1"] = "@oficina";
-            drv3["valor2"] = dt_informacion.Rows[0]["oficina"];
-            drv3["valor3"] = "body";
-            dt_reemplazo.Rows.Add(drv3);
+            DataRow drOficina = dt_reemplazo.NewRow();
+            drOficina["valor1"] = "@oficina";
+            drOficina["valor2"] = dt_informacion.Rows[0]["oficina"];
+            drOficina["valor3"] = "body";
+            dt_reemplazo.Rows.Add(drOficina);
 
-            DataRow drv7 = dt_reemplazo.NewRow();
-            drv7["valor1"] = "@fechaTransaccion";
-            drv7["valor2"] = @DateTimeToUnix(DateTime.Now);
-            drv7["valor3"] = "body";
-            dt_reemplazo.Rows.Add(drv7);
+            DataRow drFechaTransaccion = dt_reemplazo.NewRow();
+            drFechaTransaccion["valor1"] = "@fechaTransaccion";
+            drFechaTransaccion["valor2"] = @DateTimeToUnix(DateTime.Now);
+            drFechaTransaccion["valor3"] = "body";
+            dt_reemplazo.Rows.Add(drFechaTransaccion);
 
-            DataRow drv13 = dt_reemplazo.NewRow();
-            drv13["valor1"] = "@ruc";
-            drv13["valor2"] = drv13["valor2"] = dt_informacion.Rows[0]["ruc"];
-            drv13["valor3"] = "body";
-            dt_reemplazo.Rows.Add(drv13);
+            DataRow drRuc = dt_reemplazo.NewRow();
+            drRuc["valor1"] = "@ruc";
+            drRuc["valor2"] = drRuc["valor2"] = dt_informacion.Rows[0]["ruc"];
+            drRuc["valor3"] = "body";
+            dt_reemplazo.Rows.Add(drRuc);
 
 
             DataTable[] dt_respuesta = ws.ejecutarMetodoPrestacionExterna("Cliente", "MISUELDO", dt_reemplazo, dt_headers, dt_param);
@@ -195,60 +195,60 @@ namespace LogicaNegociosPV.Proxy
             dt_reemplazo.Rows.Clear();
 
 
-            DataRow drv1 = dt_reemplazo.NewRow();
-            drv1["valor1"] = "@documento";
-            drv1["valor2"] = dt_informacion.Rows[0]["documento"];
-            drv1["valor3"] = "body";
-            dt_reemplazo.Rows.Add(drv1);
+            DataRow drDocumento = dt_reemplazo.NewRow();
+            drDocumento["valor1"] = "@documento";
+            drDocumento["valor2"] = dt_informacion.Rows[0]["documento"];
+            drDocumento["valor3"] = "body";
+            dt_reemplazo.Rows.Add(drDocumento);
 
-            DataRow drv2 = dt_reemplazo.NewRow();
-            drv2["valor1"] = "@codigoCaja";
-            drv2["valor2"] = dt_informacion.Rows[0]["caja"];
-            drv2["valor3"] = "body";
-            dt_reemplazo.Rows.Add(drv2);
+            DataRow drCodigoCaja = dt_reemplazo.NewRow();
+            drCodigoCaja["valor1"] = "@codigoCaja";
+            drCodigoCaja["valor2"] = dt_informacion.Rows[0]["caja"];
+            drCodigoCaja["valor3"] = "body";
+            dt_reemplazo.Rows.Add(drCodigoCaja);
 
-            DataRow drv5 = dt_reemplazo.NewRow();
-            drv5["valor1"] = "@usuarioCaja";
-            drv5["valor2"] = dt_informacion.Rows[0]["usuario"];
-            drv5["valor3"] = "body";
-            dt_reemplazo.Rows.Add(drv5);
+            DataRow drUsuarioCaja = dt_reemplazo.NewRow();
+            drUsuarioCaja["valor1"] = "@usuarioCaja";
+            drUsuarioCaja["valor2"] = dt_informacion.Rows[0]["usuario"];
+            drUsuarioCaja["valor3"] = "body";
+            dt_reemplazo.Rows.Add(drUsuarioCaja);
 
-            DataRow drv6 = dt_reemplazo.NewRow();
-            drv6["valor1"] = "@monto";
-            drv6["valor2"] = Convert.ToDouble(dt_informacion.Rows[0]["monto"]) * 100;
-            drv6["valor3"] = "body";
-            dt_reemplazo.Rows.Add(drv6);
+            DataRow drMonto = dt_reemplazo.NewRow();
+            drMonto["valor1"] = "@monto";
+            drMonto["valor2"] = Convert.ToDouble(dt_informacion.Rows[0]["monto"]) * 100;
+            drMonto["valor3"] = "body";
+            dt_reemplazo.Rows.Add(drMonto);
 
-            DataRow drv3 = dt_reemplazo.NewRow();
-            drv3["valor1"] = "@oficina";
-            drv3["valor2"] = dt_informacion.Rows[0]["oficina"];
-            drv3["valor3"] = "body";
-            dt_reemplazo.Rows.Add(drv3);
+            DataRow drOficina = dt_reemplazo.NewRow();
+            drOficina["valor1"] = "@oficina";
+            drOficina["valor2"] = dt_informacion.Rows[0]["oficina"];
+            drOficina["valor3"] = "body";
+            dt_reemplazo.Rows.Add(drOficina);
 
-            DataRow drs1 = dt_reemplazo.NewRow();
-            drs1["valor1"] = "@serie";
-            drs1["valor2"] = dt_informacion.Rows[0]["serie"];
-            drs1["valor3"] = "body";
-            dt_reemplazo.Rows.Add(drs1);
+            DataRow drSerie = dt_reemplazo.NewRow();
+            drSerie["valor1"] = "@serie";
+            drSerie["valor2"] = dt_informacion.Rows[0]["serie"];
+            drSerie["valor3"] = "body";
+            dt_reemplazo.Rows.Add(drSerie);
 
             fecha = DateTimeToUnix(DateTime.Now);
-            DataRow drv7 = dt_reemplazo.NewRow();
-            drv7["valor1"] = "@fechaTransaccion";
-            drv7["valor2"] = fecha.ToString() + "000";
-            drv7["valor3"] = "body";
-            dt_reemplazo.Rows.Add(drv7);
+            DataRow drFechaTransaccion = dt_reemplazo.NewRow();
+            drFechaTransaccion["valor1"] = "@fechaTransaccion";
+            drFechaTransaccion["valor2"] = fecha.ToString() + "000";
+            drFechaTransaccion["valor3"] = "body";
+            dt_reemplazo.Rows.Add(drFechaTransaccion);
 
-            DataRow dr13 = dt_reemplazo.NewRow();
-            dr13["valor1"] = "@FirmaRespuesta";
-            dr13["valor2"] = Convert.ToBase64String(GenerarFirma(Convert.ToDouble(dt_informacion.Rows[0]["monto"]), dt_headers, dt_informacion, RespValidar.codigoInstitucionAut));
-            dr13["valor3"] = "body";
-            dt_reemplazo.Rows.Add(dr13);
+            DataRow drFirmaRespuesta = dt_reemplazo.NewRow();
+            drFirmaRespuesta["valor1"] = "@FirmaRespuesta";
+            drFirmaRespuesta["valor2"] = Convert.ToBase64String(GenerarFirma(Convert.ToDouble(dt_informacion.Rows[0]["monto"]), dt_headers, dt_informacion, RespValidar.codigoInstitucionAut));
+            drFirmaRespuesta["valor3"] = "body";
+            dt_reemplazo.Rows.Add(drFirmaRespuesta);
 
-            DataRow drv9 = dt_reemplazo.NewRow();
-            drv9["valor1"] = "@institucion";
-            drv9["valor2"] = RespValidar.codigoInstitucionAut;
-            drv9["valor3"] = "body";
-            dt_reemplazo.Rows.Add(drv9);
+            DataRow drInstitucion = dt_reemplazo.NewRow();
+            drInstitucion["valor1"] = "@institucion";
+            drInstitucion["valor2"] = RespValidar.codigoInstitucionAut;
+            drInstitucion["valor3"] = "body";
+            dt_reemplazo.Rows.Add(drInstitucion);
 
             DataTable[] dt_respuesta = ws.ejecutarMetodoPrestacionExterna("Credito", "MISUELDO", dt_reemplazo, dt_headers, dt_param);
 
@@ -344,89 +344,89 @@ namespace LogicaNegociosPV.Proxy
             dt_reemplazo.Rows.Clear();
 
 
-            DataRow drv1 = dt_reemplazo.NewRow();
-            drv1["valor1"] = "@documento";
-            drv1["valor2"] = dt_informacion.Rows[0]["documento"];
-            drv1["valor3"] = "body";
-            dt_reemplazo.Rows.Add(drv1);
+            DataRow drDocumento = dt_reemplazo.NewRow();
+            drDocumento["valor1"] = "@documento";
+            drDocumento["valor2"] = dt_informacion.Rows[0]["documento"];
+            drDocumento["valor3"] = "body";
+            dt_reemplazo.Rows.Add(drDocumento);
 
-            DataRow drv2 = dt_reemplazo.NewRow();
-            drv2["valor1"] = "@codigoCaja";
-            drv2["valor2"] = dt_informacion.Rows[0]["caja"];
-            drv2["valor3"] = "body";
-            dt_reemplazo.Rows.Add(drv2);
+            DataRow drCodigoCaja = dt_reemplazo.NewRow();
+            drCodigoCaja["valor1"] = "@codigoCaja";
+            drCodigoCaja["valor2"] = dt_informacion.Rows[0]["caja"];
+            drCodigoCaja["valor3"] = "body";
+            dt_reemplazo.Rows.Add(drCodigoCaja);
 
-            DataRow drv5 = dt_reemplazo.NewRow();
-            drv5["valor1"] = "@usuarioCaja";
-            drv5["valor2"] = dt_informacion.Rows[0]["usuario"];
-            drv5["valor3"] = "body";
-            dt_reemplazo.Rows.Add(drv5);
+            DataRow drUsuarioCaja = dt_reemplazo.NewRow();
+            drUsuarioCaja["valor1"] = "@usuarioCaja";
+            drUsuarioCaja["valor2"] = dt_informacion.Rows[0]["usuario"];
+            drUsuarioCaja["valor3"] = "body";
+            dt_reemplazo.Rows.Add(drUsuarioCaja);
 
-            DataRow drv6 = dt_reemplazo.NewRow();
-            drv6["valor1"] = "@monto";
-            drv6["valor2"] = Convert.ToDouble(dt_informacion.Rows[0]["monto"]) * 100;
-            drv6["valor3"] = "body";
-            dt_reemplazo.Rows.Add(drv6);
-
-
-            DataRow drv3 = dt_reemplazo.NewRow();
-            drv3["valor1"] = "@oficina";
-            drv3["valor2"] = dt_informacion.Rows[0]["oficina"];
-            drv3["valor3"] = "body";
-            dt_reemplazo.Rows.Add(drv3);
-
-            DataRow drs1 = dt_reemplazo.NewRow();
-            drs1["valor1"] = "@serie";
-            drs1["valor2"] = dt_informacion.Rows[0]["serie"];
-            drs1["valor3"] = "body";
-            dt_reemplazo.Rows.Add(drs1);
-
-            DataRow drv8 = dt_reemplazo.NewRow();
-            drv8["valor1"] = "@numeroLote";
-            drv8["valor2"] = RespPagar.numeroLote;
-            drv8["valor3"] = "body";
-            dt_reemplazo.Rows.Add(drv8);
-
-            DataRow drv9 = dt_reemplazo.NewRow();
-            drv9["valor1"] = "@institucion";
-            drv9["valor2"] = RespPagar.codigoInstitucionAut;
-            drv9["valor3"] = "body";
-            dt_reemplazo.Rows.Add(drv9);
+            DataRow drMonto = dt_reemplazo.NewRow();
+            drMonto["valor1"] = "@monto";
+            drMonto["valor2"] = Convert.ToDouble(dt_informacion.Rows[0]["monto"]) * 100;
+            drMonto["valor3"] = "body";
+            dt_reemplazo.Rows.Add(drMonto);
 
 
-            DataRow drv10 = dt_reemplazo.NewRow();
-            drv10["valor1"] = "@codigoAnular";
-            drv10["valor2"] = RespPagar.codigoAutorizacion;
-            drv10["valor3"] = "body";
-            dt_reemplazo.Rows.Add(drv10);
+            DataRow drOficina = dt_reemplazo.NewRow();
+            drOficina["valor1"] = "@oficina";
+            drOficina["valor2"] = dt_informacion.Rows[0]["oficina"];
+            drOficina["valor3"] = "body";
+            dt_reemplazo.Rows.Add(drOficina);
+
+            DataRow drSerie = dt_reemplazo.NewRow();
+            drSerie["valor1"] = "@serie";
+            drSerie["valor2"] = dt_informacion.Rows[0]["serie"];
+            drSerie["valor3"] = "body";
+            dt_reemplazo.Rows.Add(drSerie);
+
+            DataRow drNumeroLote = dt_reemplazo.NewRow();
+            drNumeroLote["valor1"] = "@numeroLote";
+            drNumeroLote["valor2"] = RespPagar.numeroLote;
+            drNumeroLote["valor3"] = "body";
+            dt_reemplazo.Rows.Add(drNumeroLote);
+
+            DataRow drInstitucion = dt_reemplazo.NewRow();
+            drInstitucion["valor1"] = "@institucion";
+            drInstitucion["valor2"] = RespPagar.codigoInstitucionAut;
+            drInstitucion["valor3"] = "body";
+            dt_reemplazo.Rows.Add(drInstitucion);
 
 
-            DataRow drv11 = dt_reemplazo.NewRow();
-            drv11["valor1"] = "@fechaAnular";
-            drv11["valor2"] = RespPagar.fechaHoraTransaccion;
-            drv11["valor3"] = "body";
-            dt_reemplazo.Rows.Add(drv11);
+            DataRow drCodigoAnular = dt_reemplazo.NewRow();
+            drCodigoAnular["valor1"] = "@codigoAnular";
+            drCodigoAnular["valor2"] = RespPagar.codigoAutorizacion;
+            drCodigoAnular["valor3"] = "body";
+            dt_reemplazo.Rows.Add(drCodigoAnular);
 
 
-            DataRow drv12 = dt_reemplazo.NewRow();
-            drv12["valor1"] = "@referenciaAnular";
-            drv12["valor2"] = RespPagar.referenciaTransaccion;
-            drv12["valor3"] = "body";
-            dt_reemplazo.Rows.Add(drv12);
+            DataRow drFechaAnular = dt_reemplazo.NewRow();
+            drFechaAnular["valor1"] = "@fechaAnular";
+            drFechaAnular["valor2"] = RespPagar.fechaHoraTransaccion;
+            drFechaAnular["valor3"] = "body";
+            dt_reemplazo.Rows.Add(drFechaAnular);
+
+
+            DataRow drReferenciaAnular = dt_reemplazo.NewRow();
+            drReferenciaAnular["valor1"] = "@referenciaAnular";
+            drReferenciaAnular["valor2"] = RespPagar.referenciaTransaccion;
+            drReferenciaAnular["valor3"] = "body";
+            dt_reemplazo.Rows.Add(drReferenciaAnular);
 
             fecha = DateTimeToUnix(DateTime.Now);
-            DataRow drv7 = dt_reemplazo.NewRow();
-            drv7["valor1"] = "@fechaTransaccion";
-            drv7["valor2"] = fecha.ToString()+"000";
-            drv7["valor3"] = "body";
-            dt_reemplazo.Rows.Add(drv7);
+            DataRow drFechaTransaccion = dt_reemplazo.NewRow();
+            drFechaTransaccion["valor1"] = "@fechaTransaccion";
+            drFechaTransaccion["valor2"] = fecha.ToString()+"000";
+            drFechaTransaccion["valor3"] = "body";
+            dt_reemplazo.Rows.Add(drFechaTransaccion);
 
 
-            DataRow dr13 = dt_reemplazo.NewRow();
-            dr13["valor1"] = "@FirmaRespuesta";
-            dr13["valor2"] = Convert.ToBase64String(GenerarFirma(Convert.ToDouble(dt_informacion.Rows[0]["monto"]), dt_headers, dt_informacion, RespValidar.codigoInstitucionAut));
-            dr13["valor3"] = "body";
-            dt_reemplazo.Rows.Add(dr13);
+            DataRow drFirmaRespuesta = dt_reemplazo.NewRow();
+            drFirmaRespuesta["valor1"] = "@FirmaRespuesta";
+            drFirmaRespuesta["valor2"] = Convert.ToBase64String(GenerarFirma(Convert.ToDouble(dt_informacion.Rows[0]["monto"]), dt_headers, dt_informacion, RespValidar.codigoInstitucionAut));
+            drFirmaRespuesta["valor3"] = "body";
+            dt_reemplazo.Rows.Add(drFirmaRespuesta);
 
             ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
             DataTable[] dt_respuesta = ws.ejecutarMetodoPrestacionExterna("Anular", "MISUELDO", dt_reemplazo, dt_headers, dt_param);
