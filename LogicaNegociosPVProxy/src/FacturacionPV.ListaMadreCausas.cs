@@ -443,17 +443,17 @@ namespace LogicaNegociosPV.Proxy
             fechadesde = EscaparComillas(fechadesde);
             fechahasta = EscaparComillas(fechahasta);
             string where = "";
-            string where1 = "";
+            string whereDevoluciones = "";
 
             if (comprobante.Length > 0)
             {
                 where += " pd.id_plan='" + comprobante + "' ";
-                where1 += " pd1.ID_PLAN in ('" + comprobante + "')";
+                whereDevoluciones += " pd1.ID_PLAN in ('" + comprobante + "')";
             }
             else
             {
                 where += "convert(nvarchar(8),pd.FECHA_INGRESO,112)>=convert(nvarchar(8),'" + fechadesde + "',112) and convert(nvarchar(8),pd.FECHA_INGRESO,112)<=convert(nvarchar(8),'" + fechahasta + "',112)";
-                where1 += "TIPO_MOVIMIENTO like('" + mov.Trim() + "%') and COD_CAUSA like ('" + causa.Trim() + "%') and convert(nvarchar(8),df.FECHA_DEVOLUCION,112)>=convert(nvarchar(8),'" + fechadesde + "',112)  and convert(nvarchar(8),df.FECHA_DEVOLUCION,112)<=convert(nvarchar(8),'" + fechahasta + "',112)";
+                whereDevoluciones += "TIPO_MOVIMIENTO like('" + mov.Trim() + "%') and COD_CAUSA like ('" + causa.Trim() + "%') and convert(nvarchar(8),df.FECHA_DEVOLUCION,112)>=convert(nvarchar(8),'" + fechadesde + "',112)  and convert(nvarchar(8),df.FECHA_DEVOLUCION,112)<=convert(nvarchar(8),'" + fechahasta + "',112)";
             }
 
             string consulta = @"select distinct cast(sdc_tipo as nvarchar(10)) +'_'+cast(sdc_comprobante as nvarchar(20)) id 
@@ -472,7 +472,7 @@ namespace LogicaNegociosPV.Proxy
                                 from[EasyGestionEmpresarial].[dbo].[PV_CAB_DEVFARMACIAS] df with(nolock)
                                 inner join[EasyGestionEmpresarial].[dbo].PLAN_DESCUENTOCAB pd1 with(nolock) on pd1.ID_PLAN=df.IDDEVOLUCIONES and TIPO_MOVIMIENTO like('%'+TIPO) and TIPO not in('DC','DDE','DDC') and df.OFICINA=pd1.OFICINA
                                 inner join[EasyGestionEmpresarial].[dbo].[PLAN_DESCUENTODET] pdd with(nolock) on pdd.ID_PLAN=pd1.ID_PLAN and  pdd.TIPO = pd1.TIPO and ( pdd.pld_estado_aprobacion is null or pdd.pld_estado_aprobacion not in('CANCELADO') )
-                                where " + where1 + @"
+                                where " + whereDevoluciones + @"
                                 )as v where cod_mov like('" + mov.Trim() + "%') and cod_causa like('" + causa.Trim() + "%') " +
                                 @"select * from #tmp where cast(tipo as nvarchar(10)) +'_'+cast(comprobante as nvarchar(20)) not in (select id from #tmpS) ";
             return EjecutarConsulta(consulta);
