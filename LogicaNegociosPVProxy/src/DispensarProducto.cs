@@ -548,18 +548,18 @@ namespace LogicaNegociosPV.Proxy
         public String guardarLogsDispensacion(String estado, String sucursal, String oficina, String logEnviado, String logRespuesta, String secuencialLog, String receta, String accion)
         {
             DateTime fechaSistema = facturaPV.ObtenerFecha();
-            DataTable dtliquidacion = new DataTable();
-            DataSet dtsobjeto = new DataSet();
-            dtsobjeto.Tables.Clear();
+            DataTable dtRegistroLogs = new DataTable();
+            DataSet dsRegistroLogs = new DataSet();
+            dsRegistroLogs.Tables.Clear();
             int secuencia = 1;
             String resultado = "OK";
             try
             {
                 if (estado.Equals("I"))
                 {
-                    dtliquidacion = facturaPV.EjecutarConsulta(" select top(0) * from EasyGestionEmpresarial.gob.tbl_RegistroLogs with(nolock) ");
-                    dtliquidacion.TableName = "EasyGestionEmpresarial.gob.tbl_RegistroLogs";
-                    dtliquidacion.PrimaryKey = new DataColumn[] { dtliquidacion.Columns["rlg_id_log"] };
+                    dtRegistroLogs = facturaPV.EjecutarConsulta(" select top(0) * from EasyGestionEmpresarial.gob.tbl_RegistroLogs with(nolock) ");
+                    dtRegistroLogs.TableName = "EasyGestionEmpresarial.gob.tbl_RegistroLogs";
+                    dtRegistroLogs.PrimaryKey = new DataColumn[] { dtRegistroLogs.Columns["rlg_id_log"] };
                     try
                     {
                         secuencia = Convert.ToInt32(facturaPV.EjecutarConsulta("select isnull( max(rlg_id_log),0) as secuencia from EasyGestionEmpresarial.gob.tbl_RegistroLogs with(nolock) ").Rows[0]["secuencia"].ToString()) + 1;
@@ -569,7 +569,7 @@ namespace LogicaNegociosPV.Proxy
 
                     }
                     secuencialLog = "DM000" + secuencia.ToString();
-                    DataRow dr = dtliquidacion.NewRow();
+                    DataRow dr = dtRegistroLogs.NewRow();
                     dr["rlg_id_log"] = secuencia;
                     dr["rlg_sucursal"] = sucursal;
                     dr["rlg_oficina"] = oficina;
@@ -581,9 +581,9 @@ namespace LogicaNegociosPV.Proxy
                     dr["rlg_num_receta"] = receta;
                     dr["rlg_accion"] = accion;
                     dr["envio_pos"] = "A";
-                    dtliquidacion.Rows.Add(dr);
-                    dtliquidacion.AcceptChanges();
-                    foreach (DataRow row1 in dtliquidacion.Rows)
+                    dtRegistroLogs.Rows.Add(dr);
+                    dtRegistroLogs.AcceptChanges();
+                    foreach (DataRow row1 in dtRegistroLogs.Rows)
                     {
                         row1.AcceptChanges();
                         row1.SetAdded();
@@ -591,23 +591,23 @@ namespace LogicaNegociosPV.Proxy
                 }
                 else if (estado.Equals("U"))
                 {
-                    dtliquidacion = facturaPV.EjecutarConsulta("select * from EasyGestionEmpresarial.gob.tbl_RegistroLogs with(nolock) where rlg_secuencial_log='" + (secuencialLog ?? "").Replace("'", "''") + "'");
-                    dtliquidacion.TableName = "EasyGestionEmpresarial.gob.tbl_RegistroLogs";
-                    dtliquidacion.PrimaryKey = new DataColumn[] { dtliquidacion.Columns["rlg_id_log"] };
-                    dtliquidacion.Rows[0]["rlg_json_recibido"] = logRespuesta;
-                    dtliquidacion.Rows[0]["rlg_fecha_modifica"] = fechaSistema;
-                    dtliquidacion.Rows[0]["envio_pos"] = "A";
-                    dtliquidacion.AcceptChanges();
-                    foreach (DataRow row1 in dtliquidacion.Rows)
+                    dtRegistroLogs = facturaPV.EjecutarConsulta("select * from EasyGestionEmpresarial.gob.tbl_RegistroLogs with(nolock) where rlg_secuencial_log='" + (secuencialLog ?? "").Replace("'", "''") + "'");
+                    dtRegistroLogs.TableName = "EasyGestionEmpresarial.gob.tbl_RegistroLogs";
+                    dtRegistroLogs.PrimaryKey = new DataColumn[] { dtRegistroLogs.Columns["rlg_id_log"] };
+                    dtRegistroLogs.Rows[0]["rlg_json_recibido"] = logRespuesta;
+                    dtRegistroLogs.Rows[0]["rlg_fecha_modifica"] = fechaSistema;
+                    dtRegistroLogs.Rows[0]["envio_pos"] = "A";
+                    dtRegistroLogs.AcceptChanges();
+                    foreach (DataRow row1 in dtRegistroLogs.Rows)
                     {
                         row1.AcceptChanges();
                         row1.SetModified();
                     }
                 }
 
-                dtsobjeto.Tables.Add(dtliquidacion);
+                dsRegistroLogs.Tables.Add(dtRegistroLogs);
  
-                resultado = facturaPV.GrabarDataSet(dtsobjeto);
+                resultado = facturaPV.GrabarDataSet(dsRegistroLogs);
                 if (resultado.Equals("OK"))
                 {
                     return secuencialLog;

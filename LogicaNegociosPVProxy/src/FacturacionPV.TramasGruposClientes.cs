@@ -287,13 +287,13 @@ namespace LogicaNegociosPV.Proxy
         }
         public bool GrabarCambios(System.Data.DataTable dtMid, System.Data.DataTable dtTid)
         {
-            DataSet dtGrabarMidTid = new DataSet("dsMidTid");
-            dtGrabarMidTid.Tables.Add(dtMid);
-            dtGrabarMidTid.Tables.Add(dtTid);
+            DataSet dsMidTid = new DataSet("dsMidTid");
+            dsMidTid.Tables.Add(dtMid);
+            dsMidTid.Tables.Add(dtTid);
             if (UbicacionLogicaNegocio == "LOCAL")
-                return new LogicaNegocios_PV.LN_DataFast().GrabarCambios(dtGrabarMidTid);
+                return new LogicaNegocios_PV.LN_DataFast().GrabarCambios(dsMidTid);
             else
-                return new LogicaNegociosPV.Proxy.ws_pventa.ws_pventaSoapClient().DF_GrabarCambios(dtGrabarMidTid);
+                return new LogicaNegociosPV.Proxy.ws_pventa.ws_pventaSoapClient().DF_GrabarCambios(dsMidTid);
         }
         public System.Data.DataTable ObtenerRespuestas()
         {
