@@ -186,16 +186,12 @@ namespace DataTableOperaciones
         /// </summary>
         static object MAX(string Operador, string Col1)
         {
-            object retValue = 0;
-            retValue = DTAUX.Compute("max(" + Col1 + ")",Filtro);
-            return retValue;
+            return DTAUX.Compute("max(" + Col1 + ")",Filtro);
         }
 
         static object MIN(string Operador, string Col1)
         {
-            object retValue = 0;
-            retValue = DTAUX.Compute("min(" + Col1 + ")",Filtro);
-            return retValue;
+            return DTAUX.Compute("min(" + Col1 + ")",Filtro);
         }
 
         /// <summary>
@@ -204,9 +200,7 @@ namespace DataTableOperaciones
         /// </summary>
         static object COUNT(string Operador, string Col1)
         {
-            object retValue = 0;
-            retValue = DTAUX.Compute("count(" + Col1 + ")",Filtro);
-            return retValue;
+            return DTAUX.Compute("count(" + Col1 + ")",Filtro);
         }
 
         /// <summary>
