@@ -343,7 +343,7 @@ namespace DataTableOperaciones
             // Split only on commas, so names must be listed without spaces, e.g. "A,B". A space
             // would become part of the column name.
             string[] strColumns = strGroupBy.Split(',');
-            System.Data.DataTable dtOrdered = null;
+            System.Data.DataTable dtGrupo = null;
             
             System.Data.DataTable dtResul = new System.Data.DataTable();
             DataRow row = null;
@@ -397,13 +397,13 @@ namespace DataTableOperaciones
                             subFilter = subFilter.Substring(0, subFilter.Length - 5);
 
                             dtAux.DefaultView.RowFilter = subFilter;
-                            dtOrdered = dtAux.DefaultView.ToTable();
+                            dtGrupo = dtAux.DefaultView.ToTable();
                             // Advancing by the count of matched rows skips exactly the current
                             // run. If the filter matched a different number of rows than the run,
                             // later groups would start mid-run.
-                            skip = skip + dtOrdered.Rows.Count;
+                            skip = skip + dtGrupo.Rows.Count;
 
-                            foreach (DataRow dr in dtOrdered.Rows)
+                            foreach (DataRow dr in dtGrupo.Rows)
                             {
                                 retValue = retValue + Convert.ToDecimal(dr[Col1]);
                             }
@@ -447,10 +447,10 @@ namespace DataTableOperaciones
                             subFilter = subFilter.Substring(0, subFilter.Length - 5);
 
                             dtAux.DefaultView.RowFilter = subFilter;
-                            dtOrdered = dtAux.DefaultView.ToTable();
-                            skip = skip + dtOrdered.Rows.Count;
+                            dtGrupo = dtAux.DefaultView.ToTable();
+                            skip = skip + dtGrupo.Rows.Count;
 
-                            foreach (DataRow dr in dtOrdered.Rows)
+                            foreach (DataRow dr in dtGrupo.Rows)
                     {
                         retValue = retValue + (Convert.ToDecimal(dr[Col1]) + Convert.ToDecimal(dr[Col2]));
                     }
@@ -491,10 +491,10 @@ namespace DataTableOperaciones
                             subFilter = subFilter.Substring(0, subFilter.Length - 5);
 
                             dtAux.DefaultView.RowFilter = subFilter;
-                            dtOrdered = dtAux.DefaultView.ToTable();
-                            skip = skip + dtOrdered.Rows.Count;
+                            dtGrupo = dtAux.DefaultView.ToTable();
+                            skip = skip + dtGrupo.Rows.Count;
 
-                            foreach (DataRow dr in dtOrdered.Rows)
+                            foreach (DataRow dr in dtGrupo.Rows)
                     {
                         retValue = retValue + (Convert.ToDecimal(dr[Col1]) - Convert.ToDecimal(dr[Col2]));
                     }
@@ -535,10 +535,10 @@ namespace DataTableOperaciones
                             subFilter = subFilter.Substring(0, subFilter.Length - 5);
 
                             dtAux.DefaultView.RowFilter = subFilter;
-                            dtOrdered = dtAux.DefaultView.ToTable();
-                            skip = skip + dtOrdered.Rows.Count;
+                            dtGrupo = dtAux.DefaultView.ToTable();
+                            skip = skip + dtGrupo.Rows.Count;
 
-                            foreach (DataRow dr in dtOrdered.Rows)
+                            foreach (DataRow dr in dtGrupo.Rows)
                     {
                         retValue = retValue + (Convert.ToDecimal(dr[Col1]) * Convert.ToDecimal(dr[Col2]));
                     }
@@ -579,10 +579,10 @@ namespace DataTableOperaciones
                             subFilter = subFilter.Substring(0, subFilter.Length - 5);
 
                             dtAux.DefaultView.RowFilter = subFilter;
-                            dtOrdered = dtAux.DefaultView.ToTable();
-                            skip = skip + dtOrdered.Rows.Count;
+                            dtGrupo = dtAux.DefaultView.ToTable();
+                            skip = skip + dtGrupo.Rows.Count;
 
-                            foreach (DataRow dr in dtOrdered.Rows)
+                            foreach (DataRow dr in dtGrupo.Rows)
                     {
                         // As in SUM, each row is divided separately and the quotients are summed
                         // per group. A zero in Col2 throws.
@@ -616,7 +616,7 @@ namespace DataTableOperaciones
         static System.Data.DataTable GroupByMAX(string Operador, string Col1)
         {
             object retValue = 0;
-            System.Data.DataTable dtRetValue = null;
+            System.Data.DataTable dtGrupo = null;
 
             System.Data.DataTable dtResul = new System.Data.DataTable();
             DataRow row = null;
@@ -660,8 +660,8 @@ namespace DataTableOperaciones
 
                     // The view is still filtered only to count the group's rows for skip.
                     dtAux.DefaultView.RowFilter = subFilter;
-                    dtRetValue = dtAux.DefaultView.ToTable();
-                    skip = skip + dtRetValue.Rows.Count;
+                    dtGrupo = dtAux.DefaultView.ToTable();
+                    skip = skip + dtGrupo.Rows.Count;
                                                       
                     row = dtResul.NewRow();
                     row["RESULTADO"] = retValue;                            
@@ -687,7 +687,7 @@ namespace DataTableOperaciones
         static System.Data.DataTable GroupByMIN(string Operador, string Col1)
         {
             object retValue = 0;
-            System.Data.DataTable dtRetValue = null;
+            System.Data.DataTable dtGrupo = null;
 
             System.Data.DataTable dtResul = new System.Data.DataTable();
             DataRow row = null;
@@ -729,8 +729,8 @@ namespace DataTableOperaciones
                     retValue = Convert.ToDecimal(dtAux.Compute("min(" + Col1 + ")", subFilter));
 
                     dtAux.DefaultView.RowFilter = subFilter;
-                    dtRetValue = dtAux.DefaultView.ToTable();
-                    skip = skip + dtRetValue.Rows.Count;
+                    dtGrupo = dtAux.DefaultView.ToTable();
+                    skip = skip + dtGrupo.Rows.Count;
 
                     row = dtResul.NewRow();
                     row["RESULTADO"] = retValue;                   
@@ -757,7 +757,7 @@ namespace DataTableOperaciones
         static System.Data.DataTable GroupByCOUNT(string Operador, string Col1)
         {
             object retValue = 0;
-            System.Data.DataTable dtRetValue = null;
+            System.Data.DataTable dtGrupo = null;
 
             System.Data.DataTable dtResul = new System.Data.DataTable();
             DataRow row = null;
@@ -800,8 +800,8 @@ namespace DataTableOperaciones
                     retValue = Convert.ToDecimal(dtAux.Compute("count(" + Col1 + ")", subFilter));
 
                     dtAux.DefaultView.RowFilter = subFilter;
-                    dtRetValue = dtAux.DefaultView.ToTable();
-                    skip = skip + dtRetValue.Rows.Count;
+                    dtGrupo = dtAux.DefaultView.ToTable();
+                    skip = skip + dtGrupo.Rows.Count;
 
                     row = dtResul.NewRow();
                     row["RESULTADO"] = retValue;                   
