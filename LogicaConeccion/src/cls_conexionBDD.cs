@@ -1450,11 +1450,11 @@ namespace LogicaConeccion
             try
             {
                 bool cab = true;
-                string sqlCab = " use [EasyGestionEmpresarial] select ISNULL(MAX(ID_ITEM),0)+1 AS NUM_DSCTO from dbo.PLAN_DESCUENTODET with (nolock) "
+                string sqlDet = " use [EasyGestionEmpresarial] select ISNULL(MAX(ID_ITEM),0)+1 AS NUM_DSCTO from dbo.PLAN_DESCUENTODET with (nolock) "
                                         + " where sucursal=@sucursal and oficina=@oficina" + " and tipo='DC'";
 
 
-                objComand = new SqlCommand(sqlCab, objCon);
+                objComand = new SqlCommand(sqlDet, objCon);
                 objComand.Parameters.AddWithValue("@sucursal", sucursal ?? "");
                 objComand.Parameters.AddWithValue("@oficina", oficina ?? "");
                 if (objCon.State == ConnectionState.Closed) iniciarConexion();
