@@ -618,7 +618,7 @@ namespace LogicaConeccion
                 myCommand.CommandText = "UPDATE dbo.PV_INVENTARIO_TOTAL SET estado='" + Comillas(estado) + "',conteo=conteo+1 WHERE cod_inventario='" + Comillas(cod) + "'";
                 myCommand.ExecuteNonQuery();
 
-                int u = 0, cu = 0;
+                int indiceUsuario = 0, asignadosUsuario = 0;
                 foreach (DataRow dr in dtarticulos.Rows)
                 {
                     myCommand.CommandText = "UPDATE dbo.PV_INVENTARIO_TOTAL_DETALLE SET estado='" + Comillas(dr["reconteo"]) + "' WHERE codigo='" + Comillas(dr["codigo"]) + "' AND cod_inventario='" + Comillas(cod) + "'";
@@ -632,13 +632,13 @@ namespace LogicaConeccion
                             {
                                 if (dtusuariosconteo.Rows.Count != 0)
                                 {
-                                    myCommand.CommandText = "INSERT PV_INVENTARIO_TOTAL_DETALLE_USUARIO SELECT cod_inventario,sucursal,  oficina,idbodega,codigo,'" + Comillas(dtusuariosconteo.Rows[u]["usuario"]) + "',2,0,GETDATE(),GETDATE(),'N' FROM dbo.PV_INVENTARIO_TOTAL_DETALLE with(nolock) WHERE cod_inventario='" + Comillas(cod) + "' AND sucursal='" + Comillas(dr["sucursal"]) + "' AND oficina='" + Comillas(dr["oficina"]) + "' AND idbodega='" + Comillas(dr["idbodega"]) + "' AND codigo='" + Comillas(dr["codigo"]) + "'";
+                                    myCommand.CommandText = "INSERT PV_INVENTARIO_TOTAL_DETALLE_USUARIO SELECT cod_inventario,sucursal,  oficina,idbodega,codigo,'" + Comillas(dtusuariosconteo.Rows[indiceUsuario]["usuario"]) + "',2,0,GETDATE(),GETDATE(),'N' FROM dbo.PV_INVENTARIO_TOTAL_DETALLE with(nolock) WHERE cod_inventario='" + Comillas(cod) + "' AND sucursal='" + Comillas(dr["sucursal"]) + "' AND oficina='" + Comillas(dr["oficina"]) + "' AND idbodega='" + Comillas(dr["idbodega"]) + "' AND codigo='" + Comillas(dr["codigo"]) + "'";
                                     myCommand.ExecuteNonQuery();
-                                    cu++;
-                                    if (cu == Convert.ToInt16(dtusuariosconteo.Rows[u]["cantidad"]))
+                                    asignadosUsuario++;
+                                    if (asignadosUsuario == Convert.ToInt16(dtusuariosconteo.Rows[indiceUsuario]["cantidad"]))
                                     {                                        
-                                        u++;
-                                        cu = 0;
+                                        indiceUsuario++;
+                                        asignadosUsuario = 0;
                                     }
                                 }                             
                             }
@@ -648,14 +648,14 @@ namespace LogicaConeccion
                     {
                         if (dr["reconteo"].ToString().Equals("RECONTEO"))
                         {
-                            myCommand.CommandText = "INSERT PV_INVENTARIO_TOTAL_DETALLE_USUARIO SELECT cod_inventario,sucursal,  oficina,idbodega,codigo,'" + Comillas(dtusuariosconteo.Rows[u]["usuario"]) + "','" + Comillas(conteo) + "'+1,0,GETDATE(),GETDATE(),'N' FROM dbo.PV_INVENTARIO_TOTAL_DETALLE with(nolock) WHERE cod_inventario='" + Comillas(cod) + "' AND sucursal='" + Comillas(dr["sucursal"]) + "' AND oficina='" + Comillas(dr["oficina"]) + "' AND idbodega='" + Comillas(dr["idbodega"]) + "' AND codigo='" + Comillas(dr["codigo"]) + "'";
+                            myCommand.CommandText = "INSERT PV_INVENTARIO_TOTAL_DETALLE_USUARIO SELECT cod_inventario,sucursal,  oficina,idbodega,codigo,'" + Comillas(dtusuariosconteo.Rows[indiceUsuario]["usuario"]) + "','" + Comillas(conteo) + "'+1,0,GETDATE(),GETDATE(),'N' FROM dbo.PV_INVENTARIO_TOTAL_DETALLE with(nolock) WHERE cod_inventario='" + Comillas(cod) + "' AND sucursal='" + Comillas(dr["sucursal"]) + "' AND oficina='" + Comillas(dr["oficina"]) + "' AND idbodega='" + Comillas(dr["idbodega"]) + "' AND codigo='" + Comillas(dr["codigo"]) + "'";
 
                             myCommand.ExecuteNonQuery();
-                            cu++;
-                            if (cu == Convert.ToInt16(dtusuariosconteo.Rows[u]["cantidad"]))
+                            asignadosUsuario++;
+                            if (asignadosUsuario == Convert.ToInt16(dtusuariosconteo.Rows[indiceUsuario]["cantidad"]))
                             {
-                                u++;
-                                cu = 0;
+                                indiceUsuario++;
+                                asignadosUsuario = 0;
                             }
                         }
                     }
