@@ -407,11 +407,11 @@ namespace LogicaDatos_PV
                         MyLog.WriteEntry("Después de asignar DataSet y Antes de Grabar Kardex" + TablasDatosKardex.Tables.Count.ToString(), EventLogEntryType.Warning);
 
 
-                        string sw = "N";
+                        string procesaNega = "N";
                         try
                         {
                             if (TM.Equals("COMPDIR"))
-                                sw = "S";
+                                procesaNega = "S";
                         }
                         catch { }
 
@@ -419,7 +419,7 @@ namespace LogicaDatos_PV
                         // COMPDIR. The caller then gets the negative rows in a table named
                         // "dtExistencias", gets null on failure, and gets an empty "dtDatos" table
                         // on success.
-                        if ((dtNegativos.Rows.Count == 0)||(sw.Equals("S")))
+                        if ((dtNegativos.Rows.Count == 0)||(procesaNega.Equals("S")))
                         {
                             for (int i = 0; i < TablasDatosKardex.Tables.Count; i++)
                                 if (TablasDatosKardex.Tables[i] != null)

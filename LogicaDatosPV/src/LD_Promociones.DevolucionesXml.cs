@@ -249,11 +249,11 @@ public partial class LD_Promociones : ADGenerico
 
                         //Validacion sólo para transferencia Inm
                         eventApp.WriteEntry("Después de asignar DataSet y Antes de Grabar Kardex" + dsTablasKardexModelo.Tables.Count.ToString(), EventLogEntryType.Warning);
-                        string inm = "N";
+                        string procesaNega = "N";
                         try
                         {
                             if (Tipo_Mov.Equals("COMPDIR"))
-                                inm = "S";
+                                procesaNega = "S";
                         }
                         catch { }
                         
@@ -261,7 +261,7 @@ public partial class LD_Promociones : ADGenerico
                         // when Tipo_Mov is COMPDIR, which skips the check. Tables are saved in
                         // index order, so the kardex and any guide tables appended above go to the
                         // database before the return and transfer tables below.
-                        if (dtNegativos.Rows.Count == 0 || inm == "S")
+                        if (dtNegativos.Rows.Count == 0 || procesaNega == "S")
                         {
 
                             for (int i = 0; i < dsTablasKardexModelo.Tables.Count; i++)
@@ -575,17 +575,17 @@ public partial class LD_Promociones : ADGenerico
 
                         //Validacion sólo para transferencia Inm
                         eventApp.WriteEntry("Después de asignar DataSet y Antes de Grabar Kardex" + dsTablasKardexModelo.Tables.Count.ToString(), EventLogEntryType.Warning);
-                        string inm = "N";
+                        string procesaNega = "N";
                         try
                         {
                             if (Tipo_Mov.Equals("COMPDIR"))
-                                inm = "S";
+                                procesaNega = "S";
                         }
                         catch { }
 
                         // The negative-stock rule is the same as in GuardarDevoluciones: any
                         // existencias below zero stops the save unless Tipo_Mov is COMPDIR.
-                        if (dtNegativos.Rows.Count == 0 || inm == "S")
+                        if (dtNegativos.Rows.Count == 0 || procesaNega == "S")
                         {
 
                             for (int i = 0; i < dsTablasKardexModelo.Tables.Count; i++)
