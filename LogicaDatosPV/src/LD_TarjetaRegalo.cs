@@ -413,7 +413,7 @@ namespace LogicaDatos_PV
                     theLog.WriteEntry("Total Fact: " + total_factura.ToString() + " | precioTR_detalle: " + dtTrasladoDet.Rows[0]["precio"].ToString() + " | #Registros TR: " + dtSaldoTR.Rows.Count.ToString(), EventLogEntryType.Warning);
 
                     //***********************************Devoluciones de farmacia
-                    LD_Promociones pb = new LD_Promociones(aplicacion, baseDatos);
+                    LD_Promociones ldPromociones = new LD_Promociones(aplicacion, baseDatos);
 
                     DataTable dtCabecera = new DataTable("PV_CAB_DEVFARMACIAS");
                     DataTable dtDetalle = new DataTable("PV_DET_DEVFARMACIAS");
@@ -556,7 +556,7 @@ namespace LogicaDatos_PV
                     // than 7 digits keep all their digits.
                     numero_dev = "002TR" + sucursal + oficina + siguiente.ToString().PadLeft(7, '0');
                     theLog.WriteEntry("Antes de llamar funcion  ingresarjardex - serie movinvent:" + numero_dev, EventLogEntryType.Warning);
-                    pb.ingresarjardex(numero_dev, dtTrasladoDet, ref dtCabeceraKardex, ref dtDetalleKardex, compania, sucursal, oficina, idbodega, numero_factura,
+                    ldPromociones.ingresarjardex(numero_dev, dtTrasladoDet, ref dtCabeceraKardex, ref dtDetalleKardex, compania, sucursal, oficina, idbodega, numero_factura,
                         total_factura, fecha_factura, estacionId, moneda, centrodecosto, userId, numero_idcliente, tipo_idcliente, cliente1,
                         estado, tipo_doc, estado_despacho, observacion, nota_credito, secuencias_lote, "");
 
