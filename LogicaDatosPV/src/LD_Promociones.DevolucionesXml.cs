@@ -35,7 +35,7 @@ public partial class LD_Promociones : ADGenerico
             DataTable dt1 = Tablas.Tables[1].Copy();
             DataTable dtKardexCAb = Tablas.Tables[2].Copy();
             DataTable dtExtra = Tablas.Tables[3].Copy(); //Solo para la facturacion de matriz
-            DataTable dtta = new DataTable();
+            DataTable dtMovAlquiler = new DataTable();
             DataTable dtDatosCAbDevoluciones = new DataTable();
             DataTable dtDatosDetDevoluciones = new DataTable();
                 DataTable dtPeticionesTransferencia = new DataTable(); //Solo para la transferencias de inventario
@@ -78,7 +78,7 @@ public partial class LD_Promociones : ADGenerico
                             // The fifth table is taken by position only when none of the named
                             // tables is present. It is saved later as the alquiler movements.
                             if (Tablas.Tables.Count > 4)
-                                dtta = Tablas.Tables[4].Copy();
+                                dtMovAlquiler = Tablas.Tables[4].Copy();
                         }
                     }
                 }
@@ -339,10 +339,10 @@ public partial class LD_Promociones : ADGenerico
                     // saved in that order, all inside tran.
                     if (dt.Rows.Count > 0) base.Grabar(dt);
                     if (dt1.Rows.Count > 0) base.Grabar(dt1);
-                    if (dtta.Rows.Count > 0)
+                    if (dtMovAlquiler.Rows.Count > 0)
                     {
                         eventApp.WriteEntry("entro a grabar Movimientos Alquiler", EventLogEntryType.Warning);
-                        base.Grabar(dtta);
+                        base.Grabar(dtMovAlquiler);
                     }
                     else
                         eventApp.WriteEntry("No entro a grabar Movimientos Alquiler", EventLogEntryType.Warning);
