@@ -20,7 +20,7 @@ namespace LogicaDatos_PV
     {
         ///////////PUNTO DE VENTA
         KardexProxy krdex = new KardexProxy("PUNTOVENTA");
-        LD_PlanInventario facturaPV = new LD_PlanInventario("PUNTOVENTA", "CONPVEASY");
+        LD_PlanInventario ldPlanInventario = new LD_PlanInventario("PUNTOVENTA", "CONPVEASY");
         DataTable dtTBL_ARTICULOS = new DataTable("TBL_ARTICULOS");
         ///////////PLANIFICACION DE INVENTARIO
         DataTable dtArticulosPlanificacion = new DataTable("dtArticulosPlanificacion");
@@ -282,11 +282,11 @@ namespace LogicaDatos_PV
             //Verificamos que no exista una planificacion creada en el dia.
             //Si existe, entonces la planificacion se guarda en esa planificacion.
             //Si no existe , la planificacion se guarda al final
-            dtPlanFacturacion = facturaPV.ObtenerPlanificacionesXDia(oficina);
+            dtPlanFacturacion = ldPlanInventario.ObtenerPlanificacionesXDia(oficina);
             Int64 resultado = -1;
             if (dtPlanFacturacion.Rows.Count == 0)
             {
-                resultado = Convert.ToInt64(facturaPV.ObtenerIdPlan(oficina));
+                resultado = Convert.ToInt64(ldPlanInventario.ObtenerIdPlan(oficina));
                 estadoModificar = false;
             }
             else
@@ -353,14 +353,14 @@ namespace LogicaDatos_PV
 
                     if (estadoModificar)
                     {
-                        dtPlanInventario = facturaPV.ObtenerPlanInventario(" 100 percent ", "id_plan = " + idCodigoPlan + " and oficina='" + EscaparTexto(oficina) + "' and origen='PIF'");
+                        dtPlanInventario = ldPlanInventario.ObtenerPlanInventario(" 100 percent ", "id_plan = " + idCodigoPlan + " and oficina='" + EscaparTexto(oficina) + "' and origen='PIF'");
                         // Expects the reused plan to have an inventory plan row. If none exists,
                         // the IndexOutOfRangeException is returned as error text.
                         drPlan = dtPlanInventario.Rows[0];
                     }
                     else
                     {
-                        dtPlanInventario = facturaPV.ObtenerPlanInventario("0", "");
+                        dtPlanInventario = ldPlanInventario.ObtenerPlanInventario("0", "");
                         drPlan = dtPlanInventario.NewRow();
                         drPlan["ID_PLAN"] = Convert.ToInt64(idCodigoPlan);
                     }
@@ -377,7 +377,7 @@ namespace LogicaDatos_PV
                     drPlan["TIPO"] = "NORMAL";
                     // Requires a cause row for PLANINV; without one the exception is reported as
                     // error text.
-                    drPlan["DESCONTABLE"] = facturaPV.ObtenerCausa(" tipo_causa='PLANINV'").Rows[0]["DESCONTABLE"];
+                    drPlan["DESCONTABLE"] = ldPlanInventario.ObtenerCausa(" tipo_causa='PLANINV'").Rows[0]["DESCONTABLE"];
                     // Called before the new row is added, reading the values just set on drPlan.
                     LlenarPlanFacturacion(Convert.ToDateTime(drPlan["FECHA_INICIO"]), Convert.ToDateTime(drPlan["FECHA_FIN"]), drPlan["ESTADO"].ToString(), oficina, idbodega, sucursal);
 
@@ -436,9 +436,9 @@ namespace LogicaDatos_PV
             {
 
                 if (estadoModificar)
-                    dtPlanArticulos = facturaPV.ObtenerPlanArticulos(" 100 percent ", "id_plan = " + idCodigoPlan + " AND oficina='" + EscaparTexto(oficina) + "' and origen='PIF'");
+                    dtPlanArticulos = ldPlanInventario.ObtenerPlanArticulos(" 100 percent ", "id_plan = " + idCodigoPlan + " AND oficina='" + EscaparTexto(oficina) + "' and origen='PIF'");
                 else
-                    dtPlanArticulos = facturaPV.ObtenerPlanArticulos("0", "");
+                    dtPlanArticulos = ldPlanInventario.ObtenerPlanArticulos("0", "");
 
                 // ID_PLAN 	COD_ARTICULO 	CLASE 	LINEA 	ESTADO 	CANTIDAD	CONTEO 	DIFERENCIA	ENTERO	FRACCION	FECHA_RECONTEO	USUARIO_RECONTEO	FECHA_FINALIZADO	USUARIO_FINALIZADO	VALORDIFERENCIA	OFICINA	SUCURSAL	IDBODEGA	PROCESO	ORIGEN	
                
@@ -515,9 +515,9 @@ namespace LogicaDatos_PV
             {
 
                 if (estadoModificar)
-                    dtPlanOficinas = facturaPV.ObtenerPlanOficinas(" 100 percent ", "id_plan = " + idCodigoPlan + " and oficina_CREACION='" + EscaparTexto(oficina) + "' and origen='PIF'");
+                    dtPlanOficinas = ldPlanInventario.ObtenerPlanOficinas(" 100 percent ", "id_plan = " + idCodigoPlan + " and oficina_CREACION='" + EscaparTexto(oficina) + "' and origen='PIF'");
                 else
-                    dtPlanOficinas = facturaPV.ObtenerPlanOficinas("0", "");
+                    dtPlanOficinas = ldPlanInventario.ObtenerPlanOficinas("0", "");
 
                 //ID_PLAN 	SUCURSAL 	OFICINA 	IDBODEGA	SUCURSAL_CREACION	OFICINA_CREACION	IDBODEGA_CREACION	ORIGEN
               dtPlanOficinas.PrimaryKey = new DataColumn[] { dtPlanOficinas.Columns["ID_PLAN"], dtPlanOficinas.Columns["SUCURSAL"]
