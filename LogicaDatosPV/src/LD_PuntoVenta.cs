@@ -1629,8 +1629,8 @@ namespace LogicaDatos_PV
             {
                 base.Grabar(dtGrupCli_Cab);
                 DataRow row = dtGrupCli_Cab.Rows[0];
-                string gruposClientes = row["gcl_codigo"].ToString();
-                string fuente = "";
+                string codigoGrupo = row["gcl_codigo"].ToString();
+                string sql = "";
 
                 log.WriteEntry(op_select, System.Diagnostics.EventLogEntryType.Warning);
                 if (dtGrupCli_Cab.Rows[0]["gcl_tipo_grupo"].ToString().Equals("A"))
@@ -1638,8 +1638,8 @@ namespace LogicaDatos_PV
                     switch (op_select)
                     {
                         case "reemplazar":
-                            fuente = "DELETE FROM [EasyGestionEmpresarial].[par].[tbl_par_GrupoClientes_det] WHERE [gcl_codigo]=" + gruposClientes;
-                            this.ComandoUpdate = base.CrearComando(fuente, CommandType.Text);
+                            sql = "DELETE FROM [EasyGestionEmpresarial].[par].[tbl_par_GrupoClientes_det] WHERE [gcl_codigo]=" + codigoGrupo;
+                            this.ComandoUpdate = base.CrearComando(sql, CommandType.Text);
                             base.EjecutarNoQuery(this.ComandoUpdate);
                             base.Grabar(dtGrupCli_Det);
                             break;
@@ -1649,8 +1649,8 @@ namespace LogicaDatos_PV
                         case "excluir":
                             foreach (DataRow row1 in dtGrupCli_Det.Rows)
                             {
-                                fuente = "DELETE FROM [EasyGestionEmpresarial].[par].[tbl_par_GrupoClientes_det] WHERE [gcl_codigo]=" + row1["gcl_codigo"].ToString() + " AND [gcl_id_cliente]='" + Escapar(row1["gcl_id_cliente"].ToString()) + "' ";
-                                this.ComandoUpdate = base.CrearComando(fuente, CommandType.Text);
+                                sql = "DELETE FROM [EasyGestionEmpresarial].[par].[tbl_par_GrupoClientes_det] WHERE [gcl_codigo]=" + row1["gcl_codigo"].ToString() + " AND [gcl_id_cliente]='" + Escapar(row1["gcl_id_cliente"].ToString()) + "' ";
+                                this.ComandoUpdate = base.CrearComando(sql, CommandType.Text);
                                 base.EjecutarNoQuery(this.ComandoUpdate);
                             }
                             break;
@@ -1658,8 +1658,8 @@ namespace LogicaDatos_PV
                 }
                 else if (dtGrupCli_Cab.Rows[0]["gcl_tipo_grupo"].ToString().Equals("C"))
                 {
-                    fuente = "DELETE FROM [EasyGestionEmpresarial].[par].[tbl_par_GrupoClientesConvenio] WHERE [gcl_codigo]=" + gruposClientes;
-                    this.ComandoUpdate = base.CrearComando(fuente, CommandType.Text);
+                    sql = "DELETE FROM [EasyGestionEmpresarial].[par].[tbl_par_GrupoClientesConvenio] WHERE [gcl_codigo]=" + codigoGrupo;
+                    this.ComandoUpdate = base.CrearComando(sql, CommandType.Text);
                     base.EjecutarNoQuery(this.ComandoUpdate);
                     base.Grabar(dtGrupCli_Det);
                 }
