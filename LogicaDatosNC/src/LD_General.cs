@@ -40,9 +40,8 @@ namespace LogicaDatos_NC
 
         public DataTable Obtener_OficinaNovartis(string oficina)
         {
-            DataTable dtOficina = facturaPV.LN_GENERAL_EjecutarSQL("select oficina,codigonovartis FROM dbo.Oficina WITH(NOLOCK) where oficina = '" + Escapar(oficina) + "'", "oficina");
+            return facturaPV.LN_GENERAL_EjecutarSQL("select oficina,codigonovartis FROM dbo.Oficina WITH(NOLOCK) where oficina = '" + Escapar(oficina) + "'", "oficina");
 
-            return dtOficina;
         }
 
         /// <summary>
@@ -56,9 +55,8 @@ namespace LogicaDatos_NC
 
         public DataTable Obtener_EasyFacturasTblTablas()
         {
-            DataTable dt = facturaPV.LN_GENERAL_EjecutarSQL("SELECT * FROM EasyFacturas_Data.dbo.Tablas WITH(NOLOCK) WHERE IDTabla='IP_MATRIZ'", "Tablas");
+            return facturaPV.LN_GENERAL_EjecutarSQL("SELECT * FROM EasyFacturas_Data.dbo.Tablas WITH(NOLOCK) WHERE IDTabla='IP_MATRIZ'", "Tablas");
 
-            return dt;
 
         }
 
@@ -70,8 +68,7 @@ namespace LogicaDatos_NC
         {
 
             string sql = "select * from sucursal (nolock) where sucursal = '"+Escapar(sucursal)+"'";
-            System.Data.DataTable dt = new LogicaNegociosPV.Proxy.ws_pventa.ws_pventaSoapClient().EjecutarConsultaNombreTabla(sql, "sucursal");
-            return dt;
+            return new LogicaNegociosPV.Proxy.ws_pventa.ws_pventaSoapClient().EjecutarConsultaNombreTabla(sql, "sucursal");
         }
     }
 

@@ -202,8 +202,7 @@ namespace LogicaDatos_NC
             // that prefix. Only PFIZER authorizations match.
             string sql = "SELECT Serie_Factura,Autorizacion,fecha FROM dbo.PV_AUTORIZACION_SALUD (NOLOCK) WHERE Serie_Factura = '002F" + Escapar(numFactura) + "' AND pas_tipo_laboratorio = 'PFIZER'";
 
-            DataTable dt = new LogicaNegociosPV.Proxy.ws_pventa.ws_pventaSoapClient().EjecutarConsultaNombreTabla(sql, "PV_AUTORIZACION_SALUD");
-            return dt;
+            return new LogicaNegociosPV.Proxy.ws_pventa.ws_pventaSoapClient().EjecutarConsultaNombreTabla(sql, "PV_AUTORIZACION_SALUD");
         }
     }
 }

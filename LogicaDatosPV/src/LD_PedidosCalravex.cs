@@ -439,8 +439,7 @@ namespace LogicaDatos_PV
 
                  if (dtdetpedido.Rows.Count == 0)
                  {
-                     string msgerror = "Error|El pedido no tiene detalle";
-                     return msgerror;
+                     return "Error|El pedido no tiene detalle";
                  }
 
 

@@ -152,8 +152,7 @@ namespace LogicaDatos_PV
                     else if (StrConnArray[i].ToUpper().IndexOf("INITIAL CATALOG") != -1)
                         nom_BDD = StrConnArray[i].Split('=')[1];
                 }
-                object[] datos = new object[] { serverName, user, password, nom_BDD };
-                return datos;
+                return new object[] { serverName, user, password, nom_BDD };
             }
             catch (Exception e)
             {
