@@ -77,15 +77,12 @@ namespace LogicaDatos_NC
         public DataTable Obtener_MensajeImpresionPorFecha(string fechaActual,string sucursal,string oficina)
         {
             string strSQL;
-            DataTable dt;
 
             strSQL =        "SELECT * FROM pv_MensajeFacturaImpresion (nolock) mf "+ 
                             " inner join pv_MensajeFacturaImpresionOficina mfo on mf.id=mfo.idMensaje "+
                             " where activo = 1 and esMensajePrincipal=0 and '" + Escapar(fechaActual) + "' between convert(nvarchar,fechaHoraInicio,120) and convert(nvarchar,fechaHoraFin,120) "+
                             " and mf.sucursal='" + Escapar(sucursal) + "' and oficina='" + Escapar(oficina) + "'";
-            dt = facturaPV.EjecutarConsulta(strSQL);
-
-            return dt;
+            return facturaPV.EjecutarConsulta(strSQL);
         }
 
         /// <summary>
@@ -105,11 +102,9 @@ namespace LogicaDatos_NC
         public DataTable Obtener_FacturasPsicotropicos(string serie_factura,string numero_idcliente)
         {
             string strSQL;
-            DataTable dt;
 
             strSQL = "SELECT * FROM dbo.PV_FACTURAS_PSICOTROPICOS WHERE SERIE_factura='" + Escapar(serie_factura) + "' and numero_idcliente='" + Escapar(numero_idcliente) + "'";
-            dt = facturaPV.EjecutarConsulta(strSQL);
-            return dt;
+            return facturaPV.EjecutarConsulta(strSQL);
         }
 
         /// <summary>
