@@ -115,11 +115,11 @@ namespace LogicaDatos_NC
         {
             string strSQL = "SELECT * FROM dbo.SD_PedidoFactura where pfa_serie_factura='" + Escapar(serie_factura) + "'";
 
-            DataTable tmpD = facturaPV.EjecutarConsulta(strSQL);
-            if (tmpD.Rows.Count > 0)
+            DataTable dtPedidoFactura = facturaPV.EjecutarConsulta(strSQL);
+            if (dtPedidoFactura.Rows.Count > 0)
                 return true;
             else
-                if (tmpD.Rows.Count == 0)
+                if (dtPedidoFactura.Rows.Count == 0)
                     return false;
                 else
                     return false;
