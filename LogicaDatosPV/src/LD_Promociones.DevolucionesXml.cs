@@ -198,10 +198,10 @@ public partial class LD_Promociones : ADGenerico
                 //Completamos el detalle de devoluciones con los datos del kardex
                 if (dtDatosCAbDevoluciones.Rows.Count > 0)
                 {
-                    DataTable db = dsTablasKardexModelo.Tables[1].Copy();
+                    DataTable dtKardexDetalle = dsTablasKardexModelo.Tables[1].Copy();
                     // The key on codigo_producto throws if the kardex detail lists the same
                     // product twice.
-                    db.PrimaryKey = new DataColumn[] { db.Columns["codigo_producto"] };
+                    dtKardexDetalle.PrimaryKey = new DataColumn[] { dtKardexDetalle.Columns["codigo_producto"] };
                     DataTable dtmaestro = dsTablasKardexModelo.Tables[0].Copy();
                     DataTable dtArticulos = dsTablasKardexModelo.Tables[2].Copy();
                     dtArticulos.PrimaryKey = new DataColumn[] { dtArticulos.Columns["codigo"] };
@@ -212,14 +212,14 @@ public partial class LD_Promociones : ADGenerico
                     // whatever values its temporary return row already had.
                     for (int i = 0; i < dtDatosDetDevoluciones.Rows.Count; i++)
                     {
-                        if (db.Rows.Find(dtDatosDetDevoluciones.Rows[i]["mtd_codigo_articulo"].ToString()) != null
+                        if (dtKardexDetalle.Rows.Find(dtDatosDetDevoluciones.Rows[i]["mtd_codigo_articulo"].ToString()) != null
                             && dtArticulos.Rows.Find(dtDatosDetDevoluciones.Rows[i]["mtd_codigo_articulo"].ToString()) != null
                             )
                         {
                             dtDatosDetDevoluciones.Rows[i]["mtd_nombre_articulo"] = dtArticulos.Rows.Find(dtDatosDetDevoluciones.Rows[i]["mtd_codigo_articulo"].ToString())["descripcion"];
                             dtDatosDetDevoluciones.Rows[i]["mtd_valor_pos"] = dtArticulos.Rows.Find(dtDatosDetDevoluciones.Rows[i]["mtd_codigo_articulo"].ToString())["Valor_pos"];
-                            dtDatosDetDevoluciones.Rows[i]["mtd_costo_unitario"] = db.Rows.Find(dtDatosDetDevoluciones.Rows[i]["mtd_codigo_articulo"].ToString())["precio"];
-                            dtDatosDetDevoluciones.Rows[i]["mtd_costo_total"] = db.Rows.Find(dtDatosDetDevoluciones.Rows[i]["mtd_codigo_articulo"].ToString())["costo_inv"];
+                            dtDatosDetDevoluciones.Rows[i]["mtd_costo_unitario"] = dtKardexDetalle.Rows.Find(dtDatosDetDevoluciones.Rows[i]["mtd_codigo_articulo"].ToString())["precio"];
+                            dtDatosDetDevoluciones.Rows[i]["mtd_costo_total"] = dtKardexDetalle.Rows.Find(dtDatosDetDevoluciones.Rows[i]["mtd_codigo_articulo"].ToString())["costo_inv"];
 
                         }
                     }
