@@ -1018,12 +1018,12 @@ namespace LogicaDatos_PV
 
                                                     }
                                                 }
-                                                string[] vecCant = valoresCuantos.Split(',');
+                                                string[] valores = valoresCuantos.Split(',');
                                                 LogicaDatos_PV.wcfRecargas.Service1Client proxyPromo = new LogicaDatos_PV.wcfRecargas.Service1Client();
                                                 try
                                                 {
                                                     //guardo promocion
-                                                    proxyPromo.GuardarPromocion(sucu, oficina_, caja, celular, factura, operadora, vecCant, origen);
+                                                    proxyPromo.GuardarPromocion(sucu, oficina_, caja, celular, factura, operadora, valores, origen);
                                                 }
                                                 catch (Exception ex)
                                                 {
