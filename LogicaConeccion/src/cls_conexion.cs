@@ -68,9 +68,8 @@ namespace LogicaConeccion
         {
             try
             {
-                string sql = SQLQUERY;
                 DataTable dt = new DataTable(tabla);
-                SqlCommand comand = new SqlCommand(sql, objCon);
+                SqlCommand comand = new SqlCommand(SQLQUERY, objCon);
                 comand.CommandTimeout = 600;
                 SqlDataAdapter sqlDB = new SqlDataAdapter(comand);
                 objCon.Open();

@@ -57,10 +57,9 @@ namespace LogicaDatos_PV
         {
             try
             {
-                String sqlcomando = SQLQUERY;
                 DataTable dt = new DataTable(tabla);
 
-                SqlDataAdapter sda = new SqlDataAdapter(sqlcomando, objCon);
+                SqlDataAdapter sda = new SqlDataAdapter(SQLQUERY, objCon);
 
                 objCon.Open();
 
