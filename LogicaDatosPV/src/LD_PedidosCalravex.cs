@@ -603,21 +603,21 @@ namespace LogicaDatos_PV
 
          public DataTable estadopedidos()
          {
-             DataTable dstablaestados = new DataTable("estados");
-             dstablaestados.Columns.Add("estado", typeof(string));
-             dstablaestados.Columns.Add("descripcion", typeof(string));
+             DataTable dtEstados = new DataTable("estados");
+             dtEstados.Columns.Add("estado", typeof(string));
+             dtEstados.Columns.Add("descripcion", typeof(string));
 
-             dstablaestados.Rows.Add("P", "PENDIENTE");
-             dstablaestados.Rows.Add("PI", "POR IMPRIMIR");
-             dstablaestados.Rows.Add("PF", "POR FACTURAR");
-             dstablaestados.Rows.Add("AC", "AUTORIZACION COMERCIAL");
-             dstablaestados.Rows.Add("AF", "AUTORIZACION FINANCIERA");
-             dstablaestados.Rows.Add("FA", "FACTURADO");
-             dstablaestados.Rows.Add("N", "ANULADO");
-             dstablaestados.Rows.Add("NC", "NEGADO COMERCIAL");
-             dstablaestados.Rows.Add("NF", "NEGADO FINANCIERO");
+             dtEstados.Rows.Add("P", "PENDIENTE");
+             dtEstados.Rows.Add("PI", "POR IMPRIMIR");
+             dtEstados.Rows.Add("PF", "POR FACTURAR");
+             dtEstados.Rows.Add("AC", "AUTORIZACION COMERCIAL");
+             dtEstados.Rows.Add("AF", "AUTORIZACION FINANCIERA");
+             dtEstados.Rows.Add("FA", "FACTURADO");
+             dtEstados.Rows.Add("N", "ANULADO");
+             dtEstados.Rows.Add("NC", "NEGADO COMERCIAL");
+             dtEstados.Rows.Add("NF", "NEGADO FINANCIERO");
 
-             return dstablaestados; 
+             return dtEstados; 
          }
 
          public string cambiarestado(string estado)
