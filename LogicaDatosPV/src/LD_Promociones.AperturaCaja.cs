@@ -611,7 +611,7 @@ namespace LogicaDatos_PV
                     {
                         log.WriteEntry("entra a sql secuencia mejora", EventLogEntryType.Warning);
                         //aumente tipo_doc = 'R' para que lea la secuencia ya que han cambiado la estructuta
-                        DataTable ds = new DataTable("secuencia");
+                        DataTable dtSecuencia = new DataTable("secuencia");
 
                         // Single quotes are doubled in every text value placed in this query. The
                         // station is padded to three digits, so station 7 gives "007".
@@ -627,10 +627,10 @@ namespace LogicaDatos_PV
 
 
                         ComandoSelect = CrearComando(sql, CommandType.Text);
-                        Recuperar(ds);
-                        if (ds != null && ds.Rows.Count > 0)
+                        Recuperar(dtSecuencia);
+                        if (dtSecuencia != null && dtSecuencia.Rows.Count > 0)
                         {
-                            numero_serie = ds.Rows[0]["NumeroSerieSucursal"].ToString();
+                            numero_serie = dtSecuencia.Rows[0]["NumeroSerieSucursal"].ToString();
                         }
                         // With compania "1", series "002", station 7 and document "123", this
                         // gives "1R0020070000123". Numbers longer than seven digits are not cut.
@@ -674,14 +674,14 @@ namespace LogicaDatos_PV
                     log.WriteEntry("Antes de llamar funcion TablasKardex", EventLogEntryType.Warning);
                     //realiza kardex de manera normal. variable false enviada en el tercer parámetro, solo cuado necesito generar mov batch y que queden las existencias iniciales
 
-                    DataSet dtKardex = krdex.TablasKardex(dtcabeceraxml.Copy(), dtdetallexml.Copy(), false, oficina, idbodega, compania, sucursal,true);
+                    DataSet dsTablasKardex = krdex.TablasKardex(dtcabeceraxml.Copy(), dtdetallexml.Copy(), false, oficina, idbodega, compania, sucursal,true);
 
                     object[] arrayDataTablesKardex = null;
-                    if (dtKardex != null && dtKardex.Tables.Count != 0)
+                    if (dsTablasKardex != null && dsTablasKardex.Tables.Count != 0)
                     {
                         // A non-empty result must hold at least four tables; only the first four
                         // are used. The one at index 2 holds the existences checked for negatives.
-                        arrayDataTablesKardex = new object[] { dtKardex.Tables[0], dtKardex.Tables[1], dtKardex.Tables[2], dtKardex.Tables[3] };
+                        arrayDataTablesKardex = new object[] { dsTablasKardex.Tables[0], dsTablasKardex.Tables[1], dsTablasKardex.Tables[2], dsTablasKardex.Tables[3] };
                     }
                     log.WriteEntry("Objeto Kardex" + (arrayDataTablesKardex != null ? arrayDataTablesKardex.Length.ToString() : "null"), EventLogEntryType.Warning);
                     if (arrayDataTablesKardex != null)
