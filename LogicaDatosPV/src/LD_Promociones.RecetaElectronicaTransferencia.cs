@@ -255,18 +255,18 @@ namespace LogicaDatos_PV
                     {
                         if (tablasKardex.Length != 1)
                         {
-                            DataSet tabla = null;
+                            DataSet dsTablasKardex = null;
                             DataTable dtExitencias = new DataTable("dtExistencias");
 
                             if (tablasKardex.Length > 0)
                             {
-                                tabla = new DataSet("dsKardex");
+                                dsTablasKardex = new DataSet("dsKardex");
                                 for (int i = 0; i < tablasKardex.Length; i++)
                                 {
                                     // Table 2 of the kardex result holds the stock levels used for
                                     // replenishment planning.
                                     if (i == 2) dtExitencias = ((DataTable)tablasKardex[i]).Copy();
-                                    tabla.Tables.Add(((DataTable)tablasKardex[i]).Copy());
+                                    dsTablasKardex.Tables.Add(((DataTable)tablasKardex[i]).Copy());
                                 }
 
                             }
@@ -282,18 +282,18 @@ namespace LogicaDatos_PV
                             dt_temp = dt_temp.DefaultView.ToTable();
 
                             Evento.WriteEntry("Después de asignar DataSet y Antes de Grabar Kardex", EventLogEntryType.Warning);
-                            if (tabla != null)
+                            if (dsTablasKardex != null)
                             {
                                 // Billing saves only the kardex header table; otherwise every
                                 // table of the result is saved.
                                 if (esFacturacion)
-                                    Grabar(tabla.Tables[0]);
+                                    Grabar(dsTablasKardex.Tables[0]);
                                 else
                                 {
-                                    for (int i = 0; i < tabla.Tables.Count; i++)
+                                    for (int i = 0; i < dsTablasKardex.Tables.Count; i++)
                                     {
-                                        if (tabla.Tables[i] != null)
-                                            Grabar(tabla.Tables[i]);
+                                        if (dsTablasKardex.Tables[i] != null)
+                                            Grabar(dsTablasKardex.Tables[i]);
                                     }
                                 }
                             }
