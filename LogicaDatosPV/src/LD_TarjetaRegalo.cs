@@ -294,7 +294,7 @@ namespace LogicaDatos_PV
             // Authorize the writing operation in the event log.
             if (!System.Diagnostics.EventLog.SourceExists("PUNTOVENTA")) System.Diagnostics.EventLog.CreateEventSource("PUNTOVENTA", "Application");
             theLog.Source = "PUNTOVENTA";
-            string cliente = "";
+            string comandoSaldos = "";
             string productos = "";
 
             try
@@ -691,7 +691,7 @@ namespace LogicaDatos_PV
                                     // the date strings built with ToString().
                                     DataTable dtResultado = new CALRIRO.LogicaNegocios.ADM_MF().EjecutarConsulta("set language 'english'; " + comandoBase, "tbl_TarjetaRegaloSaldo");
 
-                                    cliente = comandoBase;
+                                    comandoSaldos = comandoBase;
 
                                     theLog.WriteEntry("Luego de ejecutar comando INSERT en la tabla saldos_tarjetas Reg: " + dtSaldoTR.Rows.Count.ToString(), EventLogEntryType.Warning);
 
