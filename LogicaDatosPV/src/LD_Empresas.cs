@@ -23,8 +23,7 @@ namespace LogicaDatos_PV
             }
             catch (Exception ex)
             {
-                Exception exc1 = new Exception(ex.Message, ex);
-                throw exc1;
+                throw new Exception(ex.Message, ex);
             }
         }
 
@@ -49,8 +48,7 @@ namespace LogicaDatos_PV
             }
             catch (Exception ex)
             {
-                Exception exc1 = new Exception(ex.Message, ex);
-                throw exc1;
+                throw new Exception(ex.Message, ex);
             }
         }
 
