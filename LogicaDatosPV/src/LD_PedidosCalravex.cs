@@ -25,11 +25,10 @@ namespace LogicaDatos_PV
          {
              try
              {
-                 string sqlcomando = SQLQUERY;
                  DataTable dt = new DataTable(tabla);
 
 
-                 ComandoSelect = this.CrearComando(sqlcomando, CommandType.Text);
+                 ComandoSelect = this.CrearComando(SQLQUERY, CommandType.Text);
 
                  this.Recuperar(dt);
 
