@@ -251,24 +251,24 @@ namespace CALRIRO.LogicaDatos
                 ComandoSelect = CrearComando(sql, CommandType.Text);
                 Recuperar(dt_autoriza);
 
-                DataTable dt2 = new DataTable("Fecha");
+                DataTable dtFecha = new DataTable("Fecha");
                 sql = " SELECT GETDATE() AS  FECHA ";
 
                 ComandoSelect = CrearComando(sql, CommandType.Text);
-                Recuperar(dt2);
+                Recuperar(dtFecha);
 
-                DataRow dtnuevo_au = dt_autoriza.NewRow();
-                dtnuevo_au["NUMERO"] = num_auto_cre;
-                dtnuevo_au["FECHA_INGRESO"] = dt2.Rows[0]["FECHA"].ToString();
-                dtnuevo_au["OFICINA_GENERADA"] = oficina;
-                dtnuevo_au["TIPO_IDCLIENTE"] = dtFacturas.Rows[0]["TIPO_ID_CIENTE"].ToString();
-                dtnuevo_au["NUMERO_IDCLIENTE"] = dtFacturas.Rows[0]["NUMERO_IDCLIENTE"].ToString();
-                dtnuevo_au["NUMERO_FACT_CANJEADAS"] = num_fact_canjeadas;
-                dtnuevo_au["ID_ARTICULOS_PROMOCION"] = id_articulos_promocion;
-                dtnuevo_au["ESTADO_PROCESADO"] = "N";
-                dtnuevo_au["COMENTARIO"] = "";
-                dtnuevo_au["ID_PREMIO"] = id_premio;
-                dt_autoriza.Rows.Add(dtnuevo_au);
+                DataRow drAutorizacion = dt_autoriza.NewRow();
+                drAutorizacion["NUMERO"] = num_auto_cre;
+                drAutorizacion["FECHA_INGRESO"] = dtFecha.Rows[0]["FECHA"].ToString();
+                drAutorizacion["OFICINA_GENERADA"] = oficina;
+                drAutorizacion["TIPO_IDCLIENTE"] = dtFacturas.Rows[0]["TIPO_ID_CIENTE"].ToString();
+                drAutorizacion["NUMERO_IDCLIENTE"] = dtFacturas.Rows[0]["NUMERO_IDCLIENTE"].ToString();
+                drAutorizacion["NUMERO_FACT_CANJEADAS"] = num_fact_canjeadas;
+                drAutorizacion["ID_ARTICULOS_PROMOCION"] = id_articulos_promocion;
+                drAutorizacion["ESTADO_PROCESADO"] = "N";
+                drAutorizacion["COMENTARIO"] = "";
+                drAutorizacion["ID_PREMIO"] = id_premio;
+                dt_autoriza.Rows.Add(drAutorizacion);
 
                 DataColumn[] key1 = new DataColumn[1];
                 key1[0] = dt_autoriza.Columns["NUMERO"];
@@ -290,7 +290,7 @@ namespace CALRIRO.LogicaDatos
 
                     if (dtFacturas.Rows[i]["ESTADO"].ToString() == "PROCESADA")
                     {
-                        dtFacturas.Rows[i]["FECHA_CANGE"] = dt2.Rows[0]["FECHA"].ToString();
+                        dtFacturas.Rows[i]["FECHA_CANGE"] = dtFecha.Rows[0]["FECHA"].ToString();
                         dtFacturas.Rows[i]["NUMERO_AUTORIZACION"] = num_auto_cre;
                     }
                 }
@@ -339,26 +339,26 @@ namespace CALRIRO.LogicaDatos
 
                 Grabar(dt);
 
-                DataTable dt2 = new DataTable("EasyGestionEmpresarial.dbo.tbl_maestrofact_auxiliar");
+                DataTable dtMaestroFactAuxiliar = new DataTable("EasyGestionEmpresarial.dbo.tbl_maestrofact_auxiliar");
                 sql = " SELECT * FROM EasyGestionEmpresarial.dbo.vmaestrofact_auxiliar WHERE NUMERO_AUTORIZACION=" + numero_autorizacion;
 
                 ComandoSelect = CrearComando(sql, CommandType.Text);
-                Recuperar(dt2);
+                Recuperar(dtMaestroFactAuxiliar);
 
                 DataColumn[] key = new DataColumn[5];
-                key[0] = dt2.Columns["COMPANIA"];
-                key[1] = dt2.Columns["SUCURSAL"];
-                key[2] = dt2.Columns["OFICINA"];
-                key[3] = dt2.Columns["NUMERO_FACTURA"];
-                key[4] = dt2.Columns["CODIGO_ARTICULO"];
-                dt2.PrimaryKey = key;
-                for (int i = 0; i < dt2.Rows.Count; i++)
+                key[0] = dtMaestroFactAuxiliar.Columns["COMPANIA"];
+                key[1] = dtMaestroFactAuxiliar.Columns["SUCURSAL"];
+                key[2] = dtMaestroFactAuxiliar.Columns["OFICINA"];
+                key[3] = dtMaestroFactAuxiliar.Columns["NUMERO_FACTURA"];
+                key[4] = dtMaestroFactAuxiliar.Columns["CODIGO_ARTICULO"];
+                dtMaestroFactAuxiliar.PrimaryKey = key;
+                for (int i = 0; i < dtMaestroFactAuxiliar.Rows.Count; i++)
                 {
-                    dt2.Rows[i]["ESTADO"] = "NOPROCESADA";
-                    dt2.Rows[i]["FECHA_CANGE"] = "1900/01/01";
-                    dt2.Rows[i]["NUMERO_AUTORIZACION"] = 0;
+                    dtMaestroFactAuxiliar.Rows[i]["ESTADO"] = "NOPROCESADA";
+                    dtMaestroFactAuxiliar.Rows[i]["FECHA_CANGE"] = "1900/01/01";
+                    dtMaestroFactAuxiliar.Rows[i]["NUMERO_AUTORIZACION"] = 0;
                 }
-                Grabar(dt2);
+                Grabar(dtMaestroFactAuxiliar);
 
                 tra.Commit();
                 return true;
