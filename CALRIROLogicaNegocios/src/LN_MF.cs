@@ -50,8 +50,7 @@ namespace CALRIRO.LogicaNegocios
         /// </summary>
         public DataTable buscarStockProducto(string codigo, int cantidad)
         {
-            DataTable dtStock = ld_mf.buscarStockProducto(codigo, cantidad);
-            return dtStock;
+            return ld_mf.buscarStockProducto(codigo, cantidad);
         }
 
     }
