@@ -13,8 +13,7 @@ namespace LogicaNegociosDataFast
 		
 		public string ObtenerConexion()
 		{
-			string cn= AccessPoint.GetParametro("PUNTOVENTA","CONPVEASY");
-			return cn;
+			return AccessPoint.GetParametro("PUNTOVENTA","CONPVEASY");
 		}
 		
 		public DateTime ObtenerFecha()
