@@ -18,12 +18,12 @@ namespace LogicaNegociosDataFast
 		
 		public DateTime ObtenerFecha()
 		{						
-			object fe = this.adDataFast.ObtenerFecha();		
+			object fecha = this.adDataFast.ObtenerFecha();		
 
 			// With no date from the server, the local machine clock is used instead.
-			if (fe != null)
+			if (fecha != null)
 			{
-				return Convert.ToDateTime(fe);
+				return Convert.ToDateTime(fecha);
 			}
 			else
 			{
