@@ -17,8 +17,8 @@ namespace LogicaDatosTrans
         {
             try
             {
-                string sqlActualizar = "select getdate() as fecha";
-                this.ComandoSelect = this.CrearComando(sqlActualizar, CommandType.Text);
+                string sqlFecha = "select getdate() as fecha";
+                this.ComandoSelect = this.CrearComando(sqlFecha, CommandType.Text);
                // Uses the database server's clock, not the local machine's. Returns null if the
                // query fails.
                return   this.EjecutarEscalar(ComandoSelect);
