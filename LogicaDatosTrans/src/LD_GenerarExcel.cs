@@ -136,7 +136,7 @@ namespace LogicaDatosTrans
         /// </summary>
         public int sacarUltimoIdPedidoPuntualAUT()
         {
-            DataTable dtArticulos = new DataTable("tbl_ordencompra");
+            DataTable dtOrdenCompra = new DataTable("tbl_ordencompra");
             try
             {
                 // The next number is MAX+1 over numero_orden_compra, converted to BIGINT, only for
@@ -144,8 +144,8 @@ namespace LogicaDatosTrans
                 // stored as text must convert, or the query throws and the method returns 0.
                 string sentenciaSQL = "SELECT ISNULL(MAX(CONVERT(BIGINT,numero_orden_compra)),0)+1 FROM dbo.tbl_ordencompra with(nolock) where tipo=(select ip from VTA_GEN_DatosEmpresaServicios where servicio='Traspasos')";
                 this.ComandoSelect = this.CrearComando(sentenciaSQL, System.Data.CommandType.Text);
-                this.Recuperar(dtArticulos);
-                DataRow[] filasOrden = dtArticulos.Select();
+                this.Recuperar(dtOrdenCompra);
+                DataRow[] filasOrden = dtOrdenCompra.Select();
                 string idOrdenC = filasOrden[0].ItemArray[0].ToString();
                 if (idOrdenC.Equals("")) { return 1; }
 
@@ -161,48 +161,48 @@ namespace LogicaDatosTrans
 
         public System.Data.DataTable sacarPedidoPuntualnumero(string numerocompra)
         {
-            DataTable dtArticulos = new DataTable("tbl_ordencompra");
+            DataTable dtOrdenCompra = new DataTable("tbl_ordencompra");
             try
             {
                 // Only open transfer orders match: tipo 'TM' with estado 'INCOMPLETA'.
                 string sentenciaSQL = "SELECT * FROM dbo.tbl_ordencompra WITH(NOLOCK) WHERE tipo='TM' AND estado='INCOMPLETA' AND numero_orden_compra='" + Escapar(numerocompra) + "'";
                 this.ComandoSelect = this.CrearComando(sentenciaSQL, System.Data.CommandType.Text);
-                this.Recuperar(dtArticulos);
-                return dtArticulos;
+                this.Recuperar(dtOrdenCompra);
+                return dtOrdenCompra;
             }
             catch (Exception ex) {
                 Exception xp= new Exception(ex.Message);
-                return dtArticulos; }
+                return dtOrdenCompra; }
 
         }
 
         public System.Data.DataTable sacarPedidoPuntualDetalle(string numero_orden)
         {
-            DataTable dtArticulos = new DataTable("tbl_ordencompra_detalle");
+            DataTable dtOrdenCompraDetalle = new DataTable("tbl_ordencompra_detalle");
             try
             {
                 string sentenciaSQL = "SELECT * FROM dbo.tbl_ordencompra_detalle WITH(NOLOCK) WHERE tipo='TM' and numero_orden_compra='" + Escapar(numero_orden) + "'";
                 this.ComandoSelect = this.CrearComando(sentenciaSQL, System.Data.CommandType.Text);
-                this.Recuperar(dtArticulos);
-                return dtArticulos;
+                this.Recuperar(dtOrdenCompraDetalle);
+                return dtOrdenCompraDetalle;
             }
             catch (Exception ex) {
                 Exception xp= new Exception(ex.Message);
-                return dtArticulos; }
+                return dtOrdenCompraDetalle; }
 
         }
 
         public int sacarUltimoIdPedidoPuntualDetalle()
         {
-            DataTable dtArticulos = new DataTable("tbl_ordencompra_detalle");
+            DataTable dtOrdenCompraDetalle = new DataTable("tbl_ordencompra_detalle");
             try
             {
                 // Reads MAX+1 across the whole detail table with NOLOCK. Two callers running at
                 // the same time can get the same id.
                 string sentenciaSQL = "SELECT ISNULL(MAX(id_orden_compra_detalle),0)+1 FROM dbo.tbl_ordencompra_detalle WITH(NOLOCK)"; 
                 this.ComandoSelect = this.CrearComando(sentenciaSQL, System.Data.CommandType.Text);
-                this.Recuperar(dtArticulos);
-                DataRow[] filasOrden = dtArticulos.Select();
+                this.Recuperar(dtOrdenCompraDetalle);
+                DataRow[] filasOrden = dtOrdenCompraDetalle.Select();
                 string idOrdenC = filasOrden[0].ItemArray[0].ToString();
                 if (idOrdenC.Equals("")) { return 1; }
 
