@@ -106,7 +106,6 @@ namespace LogicaDatosTrans
                 return dtArticulos;
             }
             catch (Exception ex) {
-                Exception xp= new Exception(ex.Message); 
                 // On error this returns the empty table. ObtenerArticulosBodegaProductos returns
                 // null instead.
                 return dtArticulos;
@@ -126,7 +125,6 @@ namespace LogicaDatosTrans
                 return dtArticulos;
             }
             catch (Exception ex) { 
-                Exception xp= new Exception(ex.Message); 
                 return null;
             }
 
@@ -155,7 +153,7 @@ namespace LogicaDatosTrans
             }
             catch (Exception ex) {
                 // A return of 0 means failure, because a successful result is always at least 1.
-                Exception xp= new Exception(ex.Message); return 0; }
+                return 0; }
 
         }
 
@@ -171,7 +169,6 @@ namespace LogicaDatosTrans
                 return dtOrdenCompra;
             }
             catch (Exception ex) {
-                Exception xp= new Exception(ex.Message);
                 return dtOrdenCompra; }
 
         }
@@ -187,7 +184,6 @@ namespace LogicaDatosTrans
                 return dtOrdenCompraDetalle;
             }
             catch (Exception ex) {
-                Exception xp= new Exception(ex.Message);
                 return dtOrdenCompraDetalle; }
 
         }
@@ -209,7 +205,7 @@ namespace LogicaDatosTrans
                 return int.Parse(idOrdenC);
             }
             catch (Exception ex) {
-                Exception xp= new Exception(ex.Message); return 0; }
+                return 0; }
 
         }
 

@@ -26,9 +26,8 @@ namespace LogicaDatosTrans
                 return dtTablaLocalizaciones;
             }
             catch (Exception ex) { 
-                Exception xp= new Exception(ex.Message, ex);
                 // Errors are passed on to the caller, so an empty table means no locations.
-                throw xp; }
+                throw new Exception(ex.Message, ex); }
         }
 
         private static string EscaparLista(string valores)
