@@ -48,7 +48,6 @@ namespace LogicaDatosDataFast
 			}
 			catch (Exception ex)
 			{
-				Exception ex1 = new Exception(ex.Message);
 				return null;
 			}
 		}
@@ -88,7 +87,6 @@ namespace LogicaDatosDataFast
 			}
 			catch (Exception ex)
 			{
-				Exception ex1 = new Exception(ex.Message);
 				return null;
 			}
 		}
@@ -108,7 +106,6 @@ namespace LogicaDatosDataFast
 			}
 			catch (Exception ex)
 			{
-				Exception ex1 = new Exception(ex.Message);
 				return null;
 			}
 		}
@@ -128,7 +125,6 @@ namespace LogicaDatosDataFast
 			}
 			catch (Exception ex)
 			{
-				Exception ex1 = new Exception(ex.Message);
 				return null;
 			}
 		}
@@ -150,7 +146,6 @@ namespace LogicaDatosDataFast
 			}
 			catch (Exception ex)
 			{
-				Exception ex1 = new Exception(ex.Message);
 				// Unlike the lookups above, failure here returns the table (possibly empty)
 				// instead of null, so callers must check the row count.
 				return dtSalida;
@@ -174,7 +169,6 @@ namespace LogicaDatosDataFast
 			}
 			catch (Exception ex)
 			{
-				Exception ex1 = new Exception(ex.Message);
 				return dtSalida;
 			}
 		}
@@ -196,7 +190,6 @@ namespace LogicaDatosDataFast
 			}
 			catch (Exception ex)
 			{
-				Exception ex1 = new Exception(ex.Message);
 				return dtSalida;
 			}
 		}
@@ -215,7 +208,6 @@ namespace LogicaDatosDataFast
 			}
 			catch (Exception ex)
 			{
-				Exception ex1 = new Exception(ex.Message);
 				return dtSalida;
 			}
 		}
