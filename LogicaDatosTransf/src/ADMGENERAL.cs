@@ -94,15 +94,15 @@ namespace LogicaDatosTransf
                 {
                     // Only offices marked migrada=1 that have a row in OFICINA_IP_SERVER are
                     // listed, together with their ip_red.
-                    string sqlD2 = " SELECT o.*,os.ip_red FROM dbo.OFICINA_IP_SERVER AS os WITH(NOLOCK)"
+                    string sqlOficinas = " SELECT o.*,os.ip_red FROM dbo.OFICINA_IP_SERVER AS os WITH(NOLOCK)"
                                   + "INNER JOIN dbo.OFICINAS AS o WITH(NOLOCK)"  
                                   + " ON os.oficina=o.CODIGO_OFICINA WHERE migrada=1 ";
                     // FOR XML PATH wraps each row in a dtResultado element under an XML root, and
                     // the DataSet reads that back as a table. SQL Server leaves NULL columns out
                     // of each row element, so a column that is null in every row is missing from
                     // the table.
-                    string sqlD2f = sqlD2 + " FOR XML PATH('dtResultado'), ROOT('XML') ";
-                     objComand = new SqlCommand(sqlD2f, objCon);
+                    string sqlOficinasXml = sqlOficinas + " FOR XML PATH('dtResultado'), ROOT('XML') ";
+                     objComand = new SqlCommand(sqlOficinasXml, objCon);
                     if (objCon.State == ConnectionState.Closed)
                         Abierto = iniciarConexion();
                     if (Abierto)
