@@ -57,7 +57,7 @@ namespace ValmeNia.Convenios.logicadatos
 				ds.Tables.Add("tbl_bodegas");
 				string Sql="set transaction isolation level read uncommitted select (oficina +': '+Nombre)bodega from oficina where oficina <>'000' and oficina <> 'TOT'and estado='A' order by oficina";
 				base.ComandoSelect=base.CrearComando(Sql,CommandType.Text);
-				base.Recuperar((DataTable)ds.Tables["tbl_bodegas"]);
+				base.Recuperar(ds.Tables["tbl_bodegas"]);
 				return ds;
 			}
 			catch(Exception e)
@@ -74,7 +74,7 @@ namespace ValmeNia.Convenios.logicadatos
 				ds.Tables.Add("tbl_TipoDoc");
 				string Sql="set transaction isolation level read uncommitted select (tipo_doc+': '+descripcion)tipodoc from tbl_tipodoc";
 				base.ComandoSelect=base.CrearComando(Sql,CommandType.Text);
-				base.Recuperar((DataTable)ds.Tables["tbl_TipoDoc"]);
+				base.Recuperar(ds.Tables["tbl_TipoDoc"]);
 				return ds;
 			}
 			catch(Exception e)
@@ -91,7 +91,7 @@ namespace ValmeNia.Convenios.logicadatos
 				ds.Tables.Add("tbl_Oficina");
 				string Sql="set transaction isolation level read uncommitted select (oficina +': '+Nombre)oficina from oficina where oficina <>'000' and oficina <> 'TOT'and estado='A'";
 				base.ComandoSelect=base.CrearComando(Sql,CommandType.Text);
-				base.Recuperar((DataTable)ds.Tables["tbl_Oficina"]);
+				base.Recuperar(ds.Tables["tbl_Oficina"]);
 				return ds;
 			}
 			catch(Exception e)
@@ -111,7 +111,7 @@ namespace ValmeNia.Convenios.logicadatos
 				base.ComandoSelect=base.CrearComando(Sql,CommandType.Text);
 				AgregarParametro(base.ComandoSelect,"@tipo",tipo);
 				AgregarParametro(base.ComandoSelect,"@codigo",Codigo);
-				base.Recuperar((DataTable)ds.Tables["tbl_cliente"]);
+				base.Recuperar(ds.Tables["tbl_cliente"]);
 				return ds;
 			}
 			catch(Exception e)
@@ -135,7 +135,7 @@ namespace ValmeNia.Convenios.logicadatos
 				AgregarParametro(base.ComandoSelect,"@tipo",tipo);
 				AgregarParametro(base.ComandoSelect,"@codigo",Codigo);
 				ds.Tables["tbl_miembros"].Clear();
-				base.Recuperar((DataTable)ds.Tables["tbl_miembros"]);
+				base.Recuperar(ds.Tables["tbl_miembros"]);
 				return ds;
 			}
 			catch(Exception e)
@@ -154,7 +154,7 @@ namespace ValmeNia.Convenios.logicadatos
 				AgregarParametro(base.ComandoSelect,"@tipo",tipo);
 				AgregarParametro(base.ComandoSelect,"@codigo",Codigo);
 				AgregarParametro(base.ComandoSelect,"@nombre",nombre);
-				base.Recuperar((DataTable)ds.Tables["tbl_ClientBusq"]);
+				base.Recuperar(ds.Tables["tbl_ClientBusq"]);
 				return ds;
 			}
 			catch(Exception e)
@@ -175,7 +175,7 @@ namespace ValmeNia.Convenios.logicadatos
 				AgregarParametro(base.ComandoSelect,"@codigo",Codigo);
 				AgregarParametro(base.ComandoSelect,"@nombre",nombre);
 				ds.Tables["tbl_grupos"].Clear();
-				base.Recuperar((DataTable)ds.Tables["tbl_grupos"]);
+				base.Recuperar(ds.Tables["tbl_grupos"]);
 				return ds;
 			}
 			catch(Exception e)
@@ -199,7 +199,7 @@ namespace ValmeNia.Convenios.logicadatos
 				
 				DataTable tabla1=new DataTable(tabla);
 				base.ComandoSelect=base.CrearComando(sql,CommandType.Text);
-				base.Recuperar((DataTable)tabla1);
+				base.Recuperar(tabla1);
 				return tabla1;
 				
 			}
@@ -241,7 +241,7 @@ namespace ValmeNia.Convenios.logicadatos
                 ds.Tables["tbl_esquemas"].Clear();
                 string Sql = "SELECT     tbl_esquema_pago.id_esquema 'Esq No', tbl_clientes.tipo_idcliente 'Tipo Id', tbl_clientes.numero_idcliente 'Numero Id', tbl_clientes.nombre_razon 'Nombre/Razon', tbl_esquema_pago.dias Dias, tbl_formapago.descripcion 'Forma de Pago', tbl_esquema_pago.porcentaje Porcentaje, tbl_esquema_pago.tipo_aplicacion 'Tipo Aplicacion' FROM tbl_clientes INNER JOIN tbl_esquema_pago ON tbl_clientes.tipo_idcliente = tbl_esquema_pago.tipo_idcliente AND tbl_clientes.numero_idcliente = tbl_esquema_pago.numero_idcliente AND tbl_esquema_pago.estado = 1 INNER JOIN tbl_formapago ON tbl_esquema_pago.forma_pago = tbl_formapago.forma_pago";
                 base.ComandoSelect = base.CrearComando(Sql, CommandType.Text);
-                base.Recuperar((DataTable)ds.Tables["tbl_esquemas"]);
+                base.Recuperar(ds.Tables["tbl_esquemas"]);
                 return ds;
             }
             catch (Exception e)
@@ -260,7 +260,7 @@ namespace ValmeNia.Convenios.logicadatos
             base.ComandoSelect = base.CrearComando("SELECT plazo_credito+extension_dias_cartera dias,numeroid_grupo,tipo_idgrupo FROM tbl_clientes WITH(NOLOCK) WHERE numero_idcliente=@numeroid AND tipo_idcliente=@tipoid", CommandType.Text);
             AgregarParametro(base.ComandoSelect, "@numeroid", numeroid);
             AgregarParametro(base.ComandoSelect, "@tipoid", tipoid);
-            base.Recuperar((DataTable)tabla);
+            base.Recuperar(tabla);
             return tabla;
         }
 
@@ -327,7 +327,7 @@ namespace ValmeNia.Convenios.logicadatos
                     AgregarParametro(base.ComandoSelect, "@tipo", tippoID);
                     AgregarParametro(base.ComandoSelect, "@numero", NumeroID);
                     AgregarParametro(base.ComandoSelect, "@fecha", fecha);
-                    base.Recuperar((DataTable)ds.Tables["tbl_vencidos"]);
+                    base.Recuperar(ds.Tables["tbl_vencidos"]);
                 }
                 else
                 {
@@ -384,7 +384,7 @@ namespace ValmeNia.Convenios.logicadatos
                 string Sql = "SELECT * FROM dbo.tbl_autorizaciones WITH(NOLOCK) WHERE numero_autorizacion=@numero";
                 base.ComandoSelect = base.CrearComando(Sql, CommandType.Text);
                 AgregarParametro(base.ComandoSelect, "@numero", numeroauto);
-                base.Recuperar((DataTable)tabla);
+                base.Recuperar(tabla);
                 return tabla;
 				
 			}
@@ -663,7 +663,7 @@ namespace ValmeNia.Convenios.logicadatos
 				AgregarParametro(base.ComandoSelect,"@bodega",bodega);
 				// Rows are added to tbl_autorizaciones, which is not cleared first, so they build
 				// up over repeated calls.
-				base.Recuperar((DataTable)ds.Tables["tbl_autorizaciones"]);
+				base.Recuperar(ds.Tables["tbl_autorizaciones"]);
 				return ds;
 			}
 			catch(Exception e)
@@ -850,7 +850,7 @@ namespace ValmeNia.Convenios.logicadatos
                 base.ComandoSelect = base.CrearComando(Sql, CommandType.Text);
                 AgregarParametro(base.ComandoSelect, "@codigocab", codigocab);
                 AgregarParametro(base.ComandoSelect, "@codigodet", codigodet);
-                base.Recuperar((DataTable)tabla);
+                base.Recuperar(tabla);
                 return tabla;
             }
             catch (Exception)
