@@ -439,7 +439,7 @@ namespace ValmeNia.Convenios.logicadatos
 			}
 			catch(Exception err)
 			{
-				return err.Message.ToString() +" - INGRESO AUTORIZACION";
+				return err.Message +" - INGRESO AUTORIZACION";
 			}
 		}
 		
@@ -485,7 +485,7 @@ namespace ValmeNia.Convenios.logicadatos
 			}
 			catch(Exception err)
 			{
-				return err.Message.ToString() +" - INGRESO AUTORIZACION";
+				return err.Message +" - INGRESO AUTORIZACION";
 			}
 		}
 
@@ -523,7 +523,7 @@ namespace ValmeNia.Convenios.logicadatos
 			}
 			catch(Exception err)
 			{
-				return err.Message.ToString() +" - INGRESO AUTORIZACION";
+				return err.Message +" - INGRESO AUTORIZACION";
 			}
 		}
 
@@ -540,7 +540,7 @@ namespace ValmeNia.Convenios.logicadatos
 			}
 			catch(Exception err)
 			{
-				return err.Message.ToString();
+				return err.Message;
 			}
 		}
 
@@ -557,7 +557,7 @@ namespace ValmeNia.Convenios.logicadatos
 			}
 			catch(Exception err)
 			{
-				return err.Message.ToString();
+				return err.Message;
 			}
 		}
 
@@ -575,7 +575,7 @@ namespace ValmeNia.Convenios.logicadatos
 			}
 			catch(Exception err)
 			{
-				return err.Message.ToString();
+				return err.Message;
 			}
 		}
 
@@ -594,7 +594,7 @@ namespace ValmeNia.Convenios.logicadatos
 			}
 			catch(Exception err)
 			{
-				return err.Message.ToString();
+				return err.Message;
 			}
 		}
 
@@ -611,7 +611,7 @@ namespace ValmeNia.Convenios.logicadatos
 			}
 			catch(Exception err)
 			{
-				return err.Message.ToString();
+				return err.Message;
 			}
 		}
 
@@ -641,7 +641,7 @@ namespace ValmeNia.Convenios.logicadatos
 			}
 			catch(Exception err)
 			{
-				return err.Message.ToString();
+				return err.Message;
 			}
 		}
 
@@ -691,7 +691,7 @@ namespace ValmeNia.Convenios.logicadatos
 			}
 			catch(Exception err)
 			{
-				return err.Message.ToString();
+				return err.Message;
 			}
 		}
 		/// <summary>
@@ -711,7 +711,7 @@ namespace ValmeNia.Convenios.logicadatos
 			}
 			catch(Exception err)
 			{
-				return err.Message.ToString();
+				return err.Message;
 			}
 		}
 		/// <summary>
@@ -734,7 +734,7 @@ namespace ValmeNia.Convenios.logicadatos
 			}
 			catch(Exception err)
 			{
-				return err.Message.ToString();
+				return err.Message;
 			}
 		}
 		/// <summary>
@@ -748,7 +748,7 @@ namespace ValmeNia.Convenios.logicadatos
 				string Sql="update tbl_clientes_cupos_totales set monto_autorizado=@monto, fechaactualizacion='"+fecha.ToString("yyyy/MM/dd HH:mm:ss")+"' where id_cliente in(select id_cliente from tbl_clientes where tipo_idgrupo=@tipo and numeroid_grupo=@codclient)";
 				
 				base.ComandoUpdate=base.CrearComando(Sql,CommandType.Text);
-				AgregarParametro(base.ComandoUpdate,"@monto",monto.ToString().Replace(",","."));
+				AgregarParametro(base.ComandoUpdate,"@monto",monto.Replace(",","."));
 				AgregarParametro(base.ComandoUpdate,"@tipo",tipo);
 				AgregarParametro(base.ComandoUpdate,"@codclient",codclient);
 				string  respuesta=Convert.ToString(base.EjecutarNoQuery(base.ComandoUpdate));
@@ -756,7 +756,7 @@ namespace ValmeNia.Convenios.logicadatos
 			}
 			catch(Exception err)
 			{
-				return err.Message.ToString();
+				return err.Message;
 			}
 		}
 		public string update_montoCuposCompania(string tipo,string codclient,string monto,DateTime fecha)
@@ -774,7 +774,7 @@ namespace ValmeNia.Convenios.logicadatos
 			}
 			catch(Exception err)
 			{
-				return err.Message.ToString();
+				return err.Message;
 			}
 		}
 		/// <summary>
@@ -796,7 +796,7 @@ namespace ValmeNia.Convenios.logicadatos
 			}
 			catch(Exception err)
 			{
-				return err.Message.ToString();
+				return err.Message;
 			}
 		}
 		public string UpdEsq(string numesq,string tipoId,string NumID,string dias,string tipoPago,double Porcent,string CoD)
@@ -816,7 +816,7 @@ namespace ValmeNia.Convenios.logicadatos
 			}
 			catch(Exception err)
 			{
-				return err.Message.ToString();
+				return err.Message;
 			}
 		}
 		/// <summary>
@@ -834,7 +834,7 @@ namespace ValmeNia.Convenios.logicadatos
 			}
 			catch(Exception err)
 			{
-				return err.Message.ToString();
+				return err.Message;
 			}
 		}
 
