@@ -434,8 +434,7 @@ namespace ValmeNia.Convenios.logicadatos
 				AgregarParametro(base.ComandoInsert,"@solicitante",solicitante);
 				// Returns the affected-row count as text on success, or the error message plus a
 				// tag on failure. Callers tell the two apart by the text.
-				string  respuesta=Convert.ToString(base.EjecutarNoQuery(base.ComandoInsert));
-				return respuesta;
+				return Convert.ToString(base.EjecutarNoQuery(base.ComandoInsert));
 			}
 			catch(Exception err)
 			{
@@ -535,8 +534,7 @@ namespace ValmeNia.Convenios.logicadatos
 				
 				base.ComandoUpdate=base.CrearComando(Sql,CommandType.Text);
 				AgregarParametro(base.ComandoUpdate,"@codclient",codclient);
-				string  respuesta=Convert.ToString(base.EjecutarNoQuery(base.ComandoUpdate));
-				return respuesta;
+				return Convert.ToString(base.EjecutarNoQuery(base.ComandoUpdate));
 			}
 			catch(Exception err)
 			{
@@ -552,8 +550,7 @@ namespace ValmeNia.Convenios.logicadatos
 				
 				base.ComandoUpdate=base.CrearComando(Sql,CommandType.Text);
 				AgregarParametro(base.ComandoUpdate,"@codclient",codclient);
-				string  respuesta=Convert.ToString(base.EjecutarNoQuery(base.ComandoUpdate));
-				return respuesta;
+				return Convert.ToString(base.EjecutarNoQuery(base.ComandoUpdate));
 			}
 			catch(Exception err)
 			{
@@ -570,8 +567,7 @@ namespace ValmeNia.Convenios.logicadatos
 				
 				base.ComandoUpdate=base.CrearComando(Sql,CommandType.Text);
 				AgregarParametro(base.ComandoUpdate,"@codclient",codclient);
-				string  respuesta=Convert.ToString(base.EjecutarNoQuery(base.ComandoUpdate));
-				return respuesta;
+				return Convert.ToString(base.EjecutarNoQuery(base.ComandoUpdate));
 			}
 			catch(Exception err)
 			{
@@ -589,8 +585,7 @@ namespace ValmeNia.Convenios.logicadatos
 				
 				base.ComandoUpdate=base.CrearComando(Sql,CommandType.Text);
 				AgregarParametro(base.ComandoUpdate,"@codclient",codclient);
-				string  respuesta=Convert.ToString(base.EjecutarNoQuery(base.ComandoUpdate));
-				return respuesta;
+				return Convert.ToString(base.EjecutarNoQuery(base.ComandoUpdate));
 			}
 			catch(Exception err)
 			{
@@ -606,8 +601,7 @@ namespace ValmeNia.Convenios.logicadatos
 				
 				base.ComandoUpdate=base.CrearComando(Sql,CommandType.Text);
 				AgregarParametro(base.ComandoUpdate,"@codclient",codclient);
-				string  respuesta=Convert.ToString(base.EjecutarNoQuery(base.ComandoUpdate));
-				return respuesta;
+				return Convert.ToString(base.EjecutarNoQuery(base.ComandoUpdate));
 			}
 			catch(Exception err)
 			{
@@ -636,8 +630,7 @@ namespace ValmeNia.Convenios.logicadatos
 				AgregarParametro(base.ComandoInsert,"@maq",MAQ);
 				AgregarParametro(base.ComandoInsert,"@desc",DESC);
 				AgregarParametro(base.ComandoInsert,"@nodo",NODO);
-				string  respuesta=Convert.ToString(base.EjecutarNoQuery(base.ComandoInsert));
-				return respuesta;
+				return Convert.ToString(base.EjecutarNoQuery(base.ComandoInsert));
 			}
 			catch(Exception err)
 			{
@@ -686,8 +679,7 @@ namespace ValmeNia.Convenios.logicadatos
 				AgregarParametro(base.ComandoUpdate,"@tipoId",tipoID);
 				AgregarParametro(base.ComandoUpdate,"@numId",NumID);
 				AgregarParametro(base.ComandoUpdate,"@bodega",bodega);
-				string  respuesta=Convert.ToString(base.EjecutarNoQuery(base.ComandoUpdate));
-				return respuesta;
+				return Convert.ToString(base.EjecutarNoQuery(base.ComandoUpdate));
 			}
 			catch(Exception err)
 			{
@@ -706,8 +698,7 @@ namespace ValmeNia.Convenios.logicadatos
 				base.ComandoUpdate=base.CrearComando(Sql,CommandType.Text);
 				AgregarParametro(base.ComandoUpdate,"@tipo",tipo);
 				AgregarParametro(base.ComandoUpdate,"@codigo",codigo);
-				string  respuesta=Convert.ToString(base.EjecutarNoQuery(base.ComandoUpdate));
-				return respuesta;
+				return Convert.ToString(base.EjecutarNoQuery(base.ComandoUpdate));
 			}
 			catch(Exception err)
 			{
@@ -729,8 +720,7 @@ namespace ValmeNia.Convenios.logicadatos
 				AgregarParametro(base.ComandoUpdate,"@monto",monto.Replace(",","."));
 				AgregarParametro(base.ComandoUpdate,"@codclient",codclient);
 				AgregarParametro(base.ComandoUpdate,"@tipo",tipo);
-				string  respuesta=Convert.ToString(base.EjecutarNoQuery(base.ComandoUpdate));
-				return respuesta;
+				return Convert.ToString(base.EjecutarNoQuery(base.ComandoUpdate));
 			}
 			catch(Exception err)
 			{
@@ -751,8 +741,7 @@ namespace ValmeNia.Convenios.logicadatos
 				AgregarParametro(base.ComandoUpdate,"@monto",monto.Replace(",","."));
 				AgregarParametro(base.ComandoUpdate,"@tipo",tipo);
 				AgregarParametro(base.ComandoUpdate,"@codclient",codclient);
-				string  respuesta=Convert.ToString(base.EjecutarNoQuery(base.ComandoUpdate));
-				return respuesta;
+				return Convert.ToString(base.EjecutarNoQuery(base.ComandoUpdate));
 			}
 			catch(Exception err)
 			{
@@ -769,8 +758,7 @@ namespace ValmeNia.Convenios.logicadatos
 				AgregarParametro(base.ComandoUpdate,"@monto",monto.Replace(",","."));
 				AgregarParametro(base.ComandoUpdate,"@tipo",tipo);
 				AgregarParametro(base.ComandoUpdate,"@codclient",codclient);
-				string  respuesta=Convert.ToString(base.EjecutarNoQuery(base.ComandoUpdate));
-				return respuesta;
+				return Convert.ToString(base.EjecutarNoQuery(base.ComandoUpdate));
 			}
 			catch(Exception err)
 			{
@@ -791,8 +779,7 @@ namespace ValmeNia.Convenios.logicadatos
 				AgregarParametro(base.ComandoInsert,"@dias",dias);
 				AgregarParametro(base.ComandoInsert,"@tipoPago",tipoPago);
 				AgregarParametro(base.ComandoInsert,"@cod",CoD);
-				string  respuesta=Convert.ToString(base.EjecutarNoQuery(base.ComandoInsert));
-				return respuesta;
+				return Convert.ToString(base.EjecutarNoQuery(base.ComandoInsert));
 			}
 			catch(Exception err)
 			{
@@ -811,8 +798,7 @@ namespace ValmeNia.Convenios.logicadatos
 				AgregarParametro(base.ComandoUpdate,"@numesq",numesq);
 				AgregarParametro(base.ComandoUpdate,"@tipoId",tipoId);
 				AgregarParametro(base.ComandoUpdate,"@numId",NumID);
-				string  respuesta=Convert.ToString(base.EjecutarNoQuery(base.ComandoUpdate));
-				return respuesta;
+				return Convert.ToString(base.EjecutarNoQuery(base.ComandoUpdate));
 			}
 			catch(Exception err)
 			{
@@ -829,8 +815,7 @@ namespace ValmeNia.Convenios.logicadatos
 				string Sql="update tbl_esquema_pago set estado=0 where id_esquema=@numesq";
 				base.ComandoUpdate=base.CrearComando(Sql,CommandType.Text);
 				AgregarParametro(base.ComandoUpdate,"@numesq",numesq);
-				string  respuesta=Convert.ToString(base.EjecutarNoQuery(base.ComandoUpdate));
-				return respuesta;
+				return Convert.ToString(base.EjecutarNoQuery(base.ComandoUpdate));
 			}
 			catch(Exception err)
 			{
