@@ -335,8 +335,8 @@ namespace ValmeNia.Convenios.logicadatos
                     // may already be in it. A fresh table holds only the Error column.
                     ds.Tables.Remove("tbl_vencidos");
 
-                    DataTable x = new DataTable("tbl_vencidos");
-                    ds.Tables.Add(x);
+                    DataTable tablaVencidos = new DataTable("tbl_vencidos");
+                    ds.Tables.Add(tablaVencidos);
 
 
                     ds.Tables["tbl_vencidos"].Columns.Add("Error");
