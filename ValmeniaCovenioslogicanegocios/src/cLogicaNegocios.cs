@@ -57,12 +57,12 @@ namespace Valmenia.Covenios.logicanegocios
 					break;
 				}
 
-				double qw = this.convertDouble(result[6]);
-				double ew = this.convertDouble(result[8]);
+				double cupoCredito = this.convertDouble(result[6]);
+				double montoUtilizado = this.convertDouble(result[8]);
 				// Available balance is limit minus used plus overdraft. For example, 1000 - 400 +
 				// 100 gives 700, which replaces the stored saldo_actual in slot 7.
-				double sb = qw - ew + this.convertDouble(result[9]);
-				result[7] = sb.ToString();
+				double saldoDisponible = cupoCredito - montoUtilizado + this.convertDouble(result[9]);
+				result[7] = saldoDisponible.ToString();
 				// The holder lookup reloads the same table name, so the previous rows are cleared
 				// first.
 				this.ds.Tables["tbl_cliente"].Clear();
@@ -217,7 +217,7 @@ namespace Valmenia.Covenios.logicanegocios
 			DateTime fecha;
 			string tiempo;
 			string res = "";
-			string msaning = "";
+			string mensajeLog = "";
 			// The new authorization number is the last one plus one, read before the insert.
 			numaut = this.objLD.obtenNumAut();
 			numaut++;
@@ -278,15 +278,15 @@ namespace Valmenia.Covenios.logicanegocios
 				numautGrup = 0;
 				if (tipgen == 2)
 				{
-					msaning = "CREA AUTORIZACION CON SOBREGIRO:";
+					mensajeLog = "CREA AUTORIZACION CON SOBREGIRO:";
 				}
 				else if (tipgen == 3)
 				{
-					msaning = "CREA AUTORIZACION:";
+					mensajeLog = "CREA AUTORIZACION:";
 				}
 				else if (tipgen == 4)
 				{
-					msaning = "CREA AUTORIZACION CON DOCUMENTOS VENCIDOS:";
+					mensajeLog = "CREA AUTORIZACION CON DOCUMENTOS VENCIDOS:";
 				}
 
 				return numaut.ToString();
@@ -340,7 +340,7 @@ namespace Valmenia.Covenios.logicanegocios
             double sobre = this.convertDouble(sobregiro);
 			double utilizado = this.convertDouble(dtcupocliente.Rows[0]["cupo_usado"].ToString());
 
-			string[] tdcli = this.cliente(numeroid, tipoid);
+			string[] datosCliente = this.cliente(numeroid, tipoid);
 			// The used amount passed to the insert already includes this request.
 			utilizado += montoped;
 			if (montoped > cupdispo + sobre)
@@ -408,7 +408,7 @@ namespace Valmenia.Covenios.logicanegocios
 			{
 				retornoaut = this.GeneraAut(tipoid, numeroid, 
 					usuario, montoped, referencia,
-					bodega, solicitante, tdcli[11], "PENDIENTE", 
+					bodega, solicitante, datosCliente[11], "PENDIENTE", 
 					utilizado, tipgen);
 			}
 
@@ -494,16 +494,16 @@ namespace Valmenia.Covenios.logicanegocios
 		public string actualiza_cupo(string tipo, string codigo, string monto)
 		{
 			long qq;
-			DateTime fe = DateTime.Now;
-			string hora = fe.ToShortTimeString();
+			DateTime fecha = DateTime.Now;
+			string hora = fecha.ToShortTimeString();
 
 			try
 			{
 				// All three limit tables are updated in sequence. "1" is returned whatever
 				// messages they give; only an exception reports failure.
 				string mens = this.objLD.update_montoClientes(tipo, codigo, monto);
-				string mens1 = this.objLD.update_montoCuposTotales(tipo, codigo, monto, fe);
-				string mens2 = this.objLD.update_montoCuposCompania(tipo, codigo, monto, fe);
+				string mens1 = this.objLD.update_montoCuposTotales(tipo, codigo, monto, fecha);
+				string mens2 = this.objLD.update_montoCuposCompania(tipo, codigo, monto, fecha);
 				qq = 0;
 				return "1";
 			}
