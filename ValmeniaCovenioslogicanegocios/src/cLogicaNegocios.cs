@@ -272,7 +272,7 @@ namespace Valmenia.Covenios.logicanegocios
 				// suffix and no number.
 				if (!res.Equals("1"))
 				{
-					return res.ToString() + "|error de registro en autorizacion";
+					return res + "|error de registro en autorizacion";
 				}
 
 				numautGrup = 0;
@@ -305,14 +305,13 @@ namespace Valmenia.Covenios.logicanegocios
 			// the text "1,5" becomes "1.5", and under "," the text "1.5" becomes "1,5". Thousands
 			// separators are not told apart from decimals.
 			System.Globalization.CultureInfo ci = Application.CurrentCulture;
-			string cadena = ci.NumberFormat.NumberDecimalSeparator;
-			string separador = cadena;
+			string separador = ci.NumberFormat.NumberDecimalSeparator;
 			switch (separador)
 			{
 				case ".":
-					return Convert.ToDouble(str.Replace(",", cadena));
+					return Convert.ToDouble(str.Replace(",", separador));
 				case ",":
-					return Convert.ToDouble(str.Replace(".", cadena));
+					return Convert.ToDouble(str.Replace(".", separador));
 				default:
 					return Convert.ToDouble(str);
 			}
@@ -479,21 +478,18 @@ namespace Valmenia.Covenios.logicanegocios
 			DateTime fecha = DateTime.Now;
 
 			// Group status flag: 1 inactivates and 0 activates.
-			string res3 = this.objLD.update_estate_grupo(tipo, codigo, 1);
-			return res3;
+			return this.objLD.update_estate_grupo(tipo, codigo, 1);
 		}
 
 		public string activa_grupo(string tipo, string codigo)
 		{
 			DateTime fecha = DateTime.Now;
 
-			string res3 = this.objLD.update_estate_grupo(tipo, codigo, 0);
-			return res3;
+			return this.objLD.update_estate_grupo(tipo, codigo, 0);
 		}
 
 		public string actualiza_cupo(string tipo, string codigo, string monto)
 		{
-			long qq;
 			DateTime fecha = DateTime.Now;
 			string hora = fecha.ToShortTimeString();
 
@@ -504,7 +500,6 @@ namespace Valmenia.Covenios.logicanegocios
 				string mens = this.objLD.update_montoClientes(tipo, codigo, monto);
 				string mens1 = this.objLD.update_montoCuposTotales(tipo, codigo, monto, fecha);
 				string mens2 = this.objLD.update_montoCuposCompania(tipo, codigo, monto, fecha);
-				qq = 0;
 				return "1";
 			}
 			catch (Exception e)
@@ -516,20 +511,17 @@ namespace Valmenia.Covenios.logicanegocios
 		public string creaEsquema(string tipoId, string NumID, string dias, string tipoPago, double Porcent, string CoD)
 		{
 			// Only the first character of the id type is stored; an empty tipoId throws here.
-			string myQuery = this.objLD.InsertEsq(tipoId.Substring(0, 1), NumID, dias, tipoPago, Porcent, CoD);
-			return myQuery;
+			return this.objLD.InsertEsq(tipoId.Substring(0, 1), NumID, dias, tipoPago, Porcent, CoD);
 		}
 
 		public string updateEsquema(string numesq, string tipoId, string NumID, string dias, string tipoPago, double Porcent, string CoD)
 		{
-			string myQuery = this.objLD.UpdEsq(numesq, tipoId.Substring(0, 1), NumID, dias, tipoPago, Porcent, CoD);
-			return myQuery;
+			return this.objLD.UpdEsq(numesq, tipoId.Substring(0, 1), NumID, dias, tipoPago, Porcent, CoD);
 		}
 
 		public string BorraEsq(string numesq)
 		{
-			string myQuery = this.objLD.DeleteEsq(numesq);
-			return myQuery;
+			return this.objLD.DeleteEsq(numesq);
 		}
 
 		public DataTable obtenStrucAuto(string numeroauto)
