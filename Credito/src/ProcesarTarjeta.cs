@@ -134,10 +134,10 @@ namespace Credito
                 String track2 = leido[1].Substring(1, leido[1].Length - 2);
                 track2 = DevolverTramas1(track2);
                 char[] punto = { '.', ',' };
-                string[] logitud = track1.Split('^');
+                string[] camposTrack1 = track1.Split('^');
                 string numero_tarjeta = "0";
                 string envio = transaccion;
-                int longitud = logitud[0].Length;
+                int longitud = camposTrack1[0].Length;
                 string numero = "";
                 longitud--;
                 numero = longitud.ToString();
@@ -206,7 +206,7 @@ namespace Credito
                         sr.Dispose();
                         fs.Dispose();
                         File.WriteAllText(archivoentrada, envio);
-                        GuardarTrama(transaccion, numero, numero_tarjeta, logitud[2].Substring(0, 4), valor1, dmtransaccion, htransaccion, tipo_diferido, this.numero_meses, numero_autorizacion, numero_auditoria.ToString().PadLeft(6, '0'),codigo_respuesta, track2.Length.ToString(), track2, track1, null, null, null,  null, interes);
+                        GuardarTrama(transaccion, numero, numero_tarjeta, camposTrack1[2].Substring(0, 4), valor1, dmtransaccion, htransaccion, tipo_diferido, this.numero_meses, numero_autorizacion, numero_auditoria.ToString().PadLeft(6, '0'),codigo_respuesta, track2.Length.ToString(), track2, track1, null, null, null,  null, interes);
                         string archivo1 = archivorespuesta;
                         Thread.Sleep(200);
                         for (int j = 0; j < 11; j++)     //iterando para ver si hay archivos temporales SOLO para uno la desventaja es que no mira si la carpeta existe 
@@ -241,7 +241,7 @@ namespace Credito
                                     fila["caja"] = numero_caja;
                                     fila["tid"] = id_terminal;
                                     fila["numero_tarjeta"] = salida.Substring(3, longitud);
-                                    fila["fecha_caducidad"] = logitud[2].Substring(0, 4).Insert(2, "/");
+                                    fila["fecha_caducidad"] = camposTrack1[2].Substring(0, 4).Insert(2, "/");
                                     fila["numero_auditoria"] = numero_auditoria.ToString().PadLeft(6, '0');
                                     fila["adquiriente"] = salida.Substring(143 + longitud + track2.Length, 50);
                                     fila["fecha_aprobacion"] = date.ToShortDateString();
@@ -265,16 +265,16 @@ namespace Credito
                                 }
                                 else
                                 {
-                                    DataTable c = logicanegocios.Respuesta(codigo_respuesta);
+                                    DataTable dtRespuesta = logicanegocios.Respuesta(codigo_respuesta);
                                     respuesta.Columns.Add("error");
                                     DataRow fila = respuesta.NewRow();
-                                    if (c.Rows.Count > 0)
-                                        fila["error"] = c.Rows[0]["mensaje"].ToString();
+                                    if (dtRespuesta.Rows.Count > 0)
+                                        fila["error"] = dtRespuesta.Rows[0]["mensaje"].ToString();
                                     else
                                         fila["error"] = codigo_respuesta.ToString();
                                     respuesta.Rows.Add(fila);
                                 }
-                                bool a = GuardarTrama("1", numero, salida.Substring(3, longitud), logitud[2].Substring(0, 4), valor1, salida.Substring(19 + longitud, 4), salida.Substring(23+longitud,6), tipo_diferido, this.numero_meses, numero_autorizacion, salida.Substring(45 + longitud, 6), codigo_respuesta, track2.Length.ToString(), track2, track1,salida.Substring(93+longitud+track2.Length,50),salida.Substring(143+longitud+track2.Length,50),salida.Substring(193+longitud+track2.Length,12),salida.Substring(205+longitud+track2.Length,80),salida.Substring(81+longitud+track2.Length,12));
+                                bool a = GuardarTrama("1", numero, salida.Substring(3, longitud), camposTrack1[2].Substring(0, 4), valor1, salida.Substring(19 + longitud, 4), salida.Substring(23+longitud,6), tipo_diferido, this.numero_meses, numero_autorizacion, salida.Substring(45 + longitud, 6), codigo_respuesta, track2.Length.ToString(), track2, track1,salida.Substring(93+longitud+track2.Length,50),salida.Substring(143+longitud+track2.Length,50),salida.Substring(193+longitud+track2.Length,12),salida.Substring(205+longitud+track2.Length,80),salida.Substring(81+longitud+track2.Length,12));
                                 File.WriteAllText(archivorespuesta, "*".PadRight(501, ' '));
                                 j = 11;
                                 break;
@@ -305,8 +305,8 @@ namespace Credito
                 {
                     if (!lectura)
                     {
-                        bool a=Reversa_autorizacion("3", envio, track1, track2);
-                        if (a)
+                        bool anulacionEnviada=Reversa_autorizacion("3", envio, track1, track2);
+                        if (anulacionEnviada)
                         {
                             respuesta.Columns.Add("error");
                             DataRow fila = respuesta.NewRow();
@@ -336,11 +336,11 @@ namespace Credito
             bool env = false;
             string archivo = archivoentrada;
             string archivo1 = archivorespuesta;
-            int a = Convert.ToInt32(envia.Substring(1, 2));
-            string numero = a.ToString();
-            if (a != 14)
+            int longitud = Convert.ToInt32(envia.Substring(1, 2));
+            string numero = longitud.ToString();
+            if (longitud != 14)
             {
-                a = 16;
+                longitud = 16;
             }
             File.WriteAllText(archivorespuesta, "*".PadRight(501, ' '));
             for (int i = 0; i < 10; i++)     //iterando para ver si hay archivos temporales SOLO para uno la desventaja es que no mira si la carpeta existe 
@@ -356,7 +356,7 @@ namespace Credito
                     fs.Close();
                     sr.Dispose();
                     fs.Dispose();
-                    bool env1 = GuardarTrama("3", numero, envia.Substring(3, a), envia.Substring(3 + a, 4), envia.Substring(7 + a, 12), envia.Substring(19 + a, 4), envia.Substring(23 + a, 6), envia.Substring(35 + a, 2), envia.Substring(37 + a, 2), envia.Substring(39 + a, 6), envia.Substring(45 + a, 6), envia.Substring(51 + a, 2), envia.Substring(61 + a, 2), trk2, trk1, null, null, null, null, "000000000000");
+                    bool env1 = GuardarTrama("3", numero, envia.Substring(3, longitud), envia.Substring(3 + longitud, 4), envia.Substring(7 + longitud, 12), envia.Substring(19 + longitud, 4), envia.Substring(23 + longitud, 6), envia.Substring(35 + longitud, 2), envia.Substring(37 + longitud, 2), envia.Substring(39 + longitud, 6), envia.Substring(45 + longitud, 6), envia.Substring(51 + longitud, 2), envia.Substring(61 + longitud, 2), trk2, trk1, null, null, null, null, "000000000000");
                     break;
                 }
                 Thread.Sleep(300);
@@ -383,11 +383,11 @@ namespace Credito
             if (tabla.Rows.Count > 0)
             {
                 escritura = false;
-                int a = Convert.ToInt32(tabla.Rows[0]["longitud"].ToString());
+                int longitud = Convert.ToInt32(tabla.Rows[0]["longitud"].ToString());
                 String track1 = DevolverTramas(tabla.Rows[0]["trackI"].ToString());
-                if (a != 14)
+                if (longitud != 14)
                 {
-                    a = 16;
+                    longitud = 16;
                 }
                 String track2 = tabla.Rows[0]["trackII"].ToString();
                 string transaccion = "3";      //transaccion de anulacion
@@ -401,7 +401,7 @@ namespace Credito
                     else if (tabla.Columns[j].ColumnName.Equals("hora_transaccion"))
                         transaccion += htransaccion;
                     else if (tabla.Columns[j].ColumnName.Equals("numero_tarjeta"))
-                        transaccion += numero_tarjeta.PadRight(a, '0');
+                        transaccion += numero_tarjeta.PadRight(longitud, '0');
                     else
                         transaccion += tabla.Rows[0][j].ToString();
                 }
@@ -430,8 +430,8 @@ namespace Credito
                             if (salida[0] != '*')
                             {
                                 lectura = true;
-                                numero_autorizacion = salida.Substring(39 + a, 6);
-                                codigo_respuesta = salida.Substring(51 + a, 2);
+                                numero_autorizacion = salida.Substring(39 + longitud, 6);
+                                codigo_respuesta = salida.Substring(51 + longitud, 2);
                                 string fecha = DateTime.Now.ToShortDateString();
                                 string hora = DateTime.Now.ToLongTimeString();
                                 if (codigo_respuesta.Equals("00"))
@@ -453,14 +453,14 @@ namespace Credito
                                     respuesta.Columns.Add("mensaje");
                                     respuesta.Columns.Add("nombre_cliente");
                                     DataRow fila = respuesta.NewRow();
-                                    lote = salida.Substring(75 + a + track2.Length, 6);
-                                    fila["lote"] = salida.Substring(75 + a + track2.Length, 6);
+                                    lote = salida.Substring(75 + longitud + track2.Length, 6);
+                                    fila["lote"] = salida.Substring(75 + longitud + track2.Length, 6);
                                     fila["caja"] = numero_caja;
                                     fila["tid"] = id_terminal;
-                                    fila["numero_tarjeta"] = salida.Substring(3, a);
+                                    fila["numero_tarjeta"] = salida.Substring(3, longitud);
                                     fila["fecha_caducidad"] = tabla.Rows[0]["fecha_caducidad"].ToString().Insert(2, "/");
                                     fila["numero_auditoria"] = tabla.Rows[0]["numero_auditoria"].ToString();
-                                    fila["adquiriente"] = salida.Substring(143 + a + track2.Length, 50);
+                                    fila["adquiriente"] = salida.Substring(143 + longitud + track2.Length, 50);
                                     fila["fecha_aprobacion"] = fecha;
                                     fila["hora_aprobacion"] = hora;
                                     fila["numero_autorizacion"] = tabla.Rows[0]["numero_autorizacion"].ToString();
@@ -472,30 +472,30 @@ namespace Credito
                                     string iva = tabla.Rows[0]["iva"].ToString().Insert(10, signoDecimal);
                                     decimal ivaf = Convert.ToDecimal(iva);
                                     fila["iva"] = ivaf;
-                                    interes = salida.Substring(81 + a + track2.Length, 12);
+                                    interes = salida.Substring(81 + longitud + track2.Length, 12);
                                     interes = interes.Insert(10, signoDecimal);
                                     decimal inter = Convert.ToDecimal(interes);
                                     fila["interes"] = inter;
-                                    string totalrespuesta = salida.Substring(193 + a + track2.Length, 12);
+                                    string totalrespuesta = salida.Substring(193 + longitud + track2.Length, 12);
                                     totalrespuesta = totalrespuesta.Insert(10, signoDecimal);
                                     decimal totalrespues = Convert.ToDecimal(totalrespuesta);
                                     fila["total"] = totalrespues;
-                                    fila["mensaje"] = salida.Substring(205 + a + track2.Length);
+                                    fila["mensaje"] = salida.Substring(205 + longitud + track2.Length);
                                     fila["nombre_cliente"] = nombre_cliente;
                                     respuesta.Rows.Add(fila);
                                 }
                                 else
                                 {
-                                    DataTable c = logicanegocios.Respuesta(codigo_respuesta);
+                                    DataTable dtRespuesta = logicanegocios.Respuesta(codigo_respuesta);
                                     respuesta.Columns.Add("error");
                                     DataRow fila = respuesta.NewRow();
-                                    if (c.Rows.Count > 0)
-                                        fila["error"] = c.Rows[0]["mensaje"].ToString();
+                                    if (dtRespuesta.Rows.Count > 0)
+                                        fila["error"] = dtRespuesta.Rows[0]["mensaje"].ToString();
                                     else
                                         fila["error"] = codigo_respuesta.ToString();
                                     respuesta.Rows.Add(fila);
                                 }
-                                GuardarTramaAnulacionRespuesta(tabla.Rows[0],salida.Substring(0,1),salida.Substring(19+a,4),salida.Substring(23+a,6),numero_autorizacion,salida.Substring(45+a,6),salida.Substring(93+a+track2.Length,50),salida.Substring(143+a+track2.Length,50),salida.Substring(193+a+track2.Length,12),salida.Substring(287+a+track2.Length),salida.Substring(81+a+track2.Length,12),codigo_respuesta);
+                                GuardarTramaAnulacionRespuesta(tabla.Rows[0],salida.Substring(0,1),salida.Substring(19+longitud,4),salida.Substring(23+longitud,6),numero_autorizacion,salida.Substring(45+longitud,6),salida.Substring(93+longitud+track2.Length,50),salida.Substring(143+longitud+track2.Length,50),salida.Substring(193+longitud+track2.Length,12),salida.Substring(287+longitud+track2.Length),salida.Substring(81+longitud+track2.Length,12),codigo_respuesta);
                                 File.WriteAllText(archivorespuesta, "*".PadRight(501, ' '));
                                 j = 12;
                                 break;
@@ -548,9 +548,9 @@ namespace Credito
         public void HabilitarCarpetas(string ipServer)
         {
             conexion = Interaction.CreateObject("FacturacionPV", ipServer);
-            string sy = Environment.SystemDirectory;
+            string directorioSistema = Environment.SystemDirectory;
             Process p = new Process();
-            p.StartInfo.FileName = sy + "\\HabilitarCarpeta.bat";
+            p.StartInfo.FileName = directorioSistema + "\\HabilitarCarpeta.bat";
             p.Start();
             p.WaitForExit();
         }
