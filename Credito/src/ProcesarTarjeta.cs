@@ -271,10 +271,10 @@ namespace Credito
                                     if (dtRespuesta.Rows.Count > 0)
                                         fila["error"] = dtRespuesta.Rows[0]["mensaje"].ToString();
                                     else
-                                        fila["error"] = codigo_respuesta.ToString();
+                                        fila["error"] = codigo_respuesta;
                                     respuesta.Rows.Add(fila);
                                 }
-                                bool a = GuardarTrama("1", numero, salida.Substring(3, longitud), camposTrack1[2].Substring(0, 4), valor1, salida.Substring(19 + longitud, 4), salida.Substring(23+longitud,6), tipo_diferido, this.numero_meses, numero_autorizacion, salida.Substring(45 + longitud, 6), codigo_respuesta, track2.Length.ToString(), track2, track1,salida.Substring(93+longitud+track2.Length,50),salida.Substring(143+longitud+track2.Length,50),salida.Substring(193+longitud+track2.Length,12),salida.Substring(205+longitud+track2.Length,80),salida.Substring(81+longitud+track2.Length,12));
+                                GuardarTrama("1", numero, salida.Substring(3, longitud), camposTrack1[2].Substring(0, 4), valor1, salida.Substring(19 + longitud, 4), salida.Substring(23+longitud,6), tipo_diferido, this.numero_meses, numero_autorizacion, salida.Substring(45 + longitud, 6), codigo_respuesta, track2.Length.ToString(), track2, track1,salida.Substring(93+longitud+track2.Length,50),salida.Substring(143+longitud+track2.Length,50),salida.Substring(193+longitud+track2.Length,12),salida.Substring(205+longitud+track2.Length,80),salida.Substring(81+longitud+track2.Length,12));
                                 File.WriteAllText(archivorespuesta, "*".PadRight(501, ' '));
                                 j = 11;
                                 break;
@@ -356,7 +356,7 @@ namespace Credito
                     fs.Close();
                     sr.Dispose();
                     fs.Dispose();
-                    bool env1 = GuardarTrama("3", numero, envia.Substring(3, longitud), envia.Substring(3 + longitud, 4), envia.Substring(7 + longitud, 12), envia.Substring(19 + longitud, 4), envia.Substring(23 + longitud, 6), envia.Substring(35 + longitud, 2), envia.Substring(37 + longitud, 2), envia.Substring(39 + longitud, 6), envia.Substring(45 + longitud, 6), envia.Substring(51 + longitud, 2), envia.Substring(61 + longitud, 2), trk2, trk1, null, null, null, null, "000000000000");
+                    GuardarTrama("3", numero, envia.Substring(3, longitud), envia.Substring(3 + longitud, 4), envia.Substring(7 + longitud, 12), envia.Substring(19 + longitud, 4), envia.Substring(23 + longitud, 6), envia.Substring(35 + longitud, 2), envia.Substring(37 + longitud, 2), envia.Substring(39 + longitud, 6), envia.Substring(45 + longitud, 6), envia.Substring(51 + longitud, 2), envia.Substring(61 + longitud, 2), trk2, trk1, null, null, null, null, "000000000000");
                     break;
                 }
                 Thread.Sleep(300);
@@ -405,8 +405,7 @@ namespace Credito
                     else
                         transaccion += tabla.Rows[0][j].ToString();
                 }
-                string remplazar = " ";
-                transaccion += remplazar.PadRight(200, ' ');
+                transaccion += " ".PadRight(200, ' ');
                 string archivo = archivoentrada;
                 for (int i = 0; i < 10; i++)     //iterando para ver si hay archivos temporales SOLO para uno la desventaja es que no mira si la carpeta existe 
                 {
@@ -492,7 +491,7 @@ namespace Credito
                                     if (dtRespuesta.Rows.Count > 0)
                                         fila["error"] = dtRespuesta.Rows[0]["mensaje"].ToString();
                                     else
-                                        fila["error"] = codigo_respuesta.ToString();
+                                        fila["error"] = codigo_respuesta;
                                     respuesta.Rows.Add(fila);
                                 }
                                 GuardarTramaAnulacionRespuesta(tabla.Rows[0],salida.Substring(0,1),salida.Substring(19+longitud,4),salida.Substring(23+longitud,6),numero_autorizacion,salida.Substring(45+longitud,6),salida.Substring(93+longitud+track2.Length,50),salida.Substring(143+longitud+track2.Length,50),salida.Substring(193+longitud+track2.Length,12),salida.Substring(287+longitud+track2.Length),salida.Substring(81+longitud+track2.Length,12),codigo_respuesta);
@@ -605,7 +604,6 @@ namespace Credito
         // metodo q ejecuta la solicitud de los trans realizadas por tarjeta de credito para general el .far.
         private void GenerarResumenVentas(String mesdia, String compania)
         {
-            String cadena = mesdia;
             DateTime date = new ADM_DataFast().ObtenerFecha();
             int anio = (fecha_resumen ?? date).Year;
             DataTable cajas = logicanegocios.Cajas(codigo_local);
@@ -615,8 +613,8 @@ namespace Credito
             int numerolinea = 1;
             for (int i = 0; i < cajas.Rows.Count; i++)
             {
-                String lote = logicanegocios.Lote(cadena,cajas.Rows[i]["tid"].ToString());
-                DataTable tb = logicanegocios.TramasFecha(cadena, cajas.Rows[i]["tid"].ToString());
+                String lote = logicanegocios.Lote(mesdia,cajas.Rows[i]["tid"].ToString());
+                DataTable tb = logicanegocios.TramasFecha(mesdia, cajas.Rows[i]["tid"].ToString());
                 if (lote != null && tb != null && tb.Rows.Count > 0)
                 {
                     String trans= "";
@@ -624,7 +622,7 @@ namespace Credito
                     ADM_DataFast adm = new ADM_DataFast();
                     String mid = adm.MID(compania,codigo_local);
                     escribir += mid.PadRight(12, '0');
-                    escribir += anio.ToString().Substring(2) + cadena;
+                    escribir += anio.ToString().Substring(2) + mesdia;
                     escribir += lote.PadLeft(7, '0');
                     escribir += cajas.Rows[i]["tid"].ToString();
                     escribir += " ".PadLeft(166);
@@ -661,7 +659,7 @@ namespace Credito
                     }
                     trans = "3";
                     trans += mid.PadRight(12, '0');
-                    trans += anio.ToString().Substring(2) + cadena;
+                    trans += anio.ToString().Substring(2) + mesdia;
                     trans += lote.PadLeft(7, '0');
                     trans += tb.Rows.Count.ToString().PadLeft(6, '0');
                     trans += " ".PadLeft(168, ' ');
@@ -670,7 +668,7 @@ namespace Credito
                 }
             }
             String final = "9";
-            final += anio.ToString().Substring(2) + cadena;
+            final += anio.ToString().Substring(2) + mesdia;
             final += numerolinea.ToString().PadLeft(6, '0');
             final += " ".PadLeft(187,' ');
             sw.WriteLine(final);
