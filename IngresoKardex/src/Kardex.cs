@@ -81,22 +81,19 @@ namespace IngresoKardex
         public DataTable sacarcausas(string cod_causa, string descripcion, string abrebviatura)
         {
             ws_pventa.ws_pventaSoapClient dscrud = new ws_pventa.ws_pventaSoapClient();
-            DataTable dtKardex = dscrud.KP_RC_sacarcausas(cod_causa, descripcion, abrebviatura, this.aplicacion);
-            return dtKardex;
+            return dscrud.KP_RC_sacarcausas(cod_causa, descripcion, abrebviatura, this.aplicacion);
         }
 
         public DataTable sacarMovimientos(string tipo_movimiento)
         {
             ws_pventa.ws_pventaSoapClient dscrud = new ws_pventa.ws_pventaSoapClient();
-            DataTable dtMovimientos = dscrud.KP_RC_sacarMovimientos(tipo_movimiento, this.aplicacion);
-            return dtMovimientos;
+            return dscrud.KP_RC_sacarMovimientos(tipo_movimiento, this.aplicacion);
         }
 
         public DataTable SacarKardexArt(string articulos, string oficina, string idbodega, string compania, string sucursal)
         {
             ws_pventa.ws_pventaSoapClient dscrud = new ws_pventa.ws_pventaSoapClient();
-            DataTable dtKardex = dscrud.KP_RC_SacarKardexArt(articulos, oficina, idbodega, compania, sucursal, this.aplicacion);
-            return dtKardex;
+            return dscrud.KP_RC_SacarKardexArt(articulos, oficina, idbodega, compania, sucursal, this.aplicacion);
         }
 
 
@@ -107,8 +104,7 @@ namespace IngresoKardex
         public long SacarSecuenciaMovInvent(string compania, string sucursal, string oficina, string idbodega)
         {
             ws_pventa.ws_pventaSoapClient dscrud = new ws_pventa.ws_pventaSoapClient();
-            long secuencia = dscrud.KP_RC_SacarSecuenciaMovInvent(compania, sucursal, oficina, idbodega, this.aplicacion);
-            return secuencia;
+            return dscrud.KP_RC_SacarSecuenciaMovInvent(compania, sucursal, oficina, idbodega, this.aplicacion);
         }
 
 
@@ -116,8 +112,7 @@ namespace IngresoKardex
         public long SacarNumMaestroMovInvent(string compania, string sucursal, string oficina, string idbodega, string tipomov)
         {
             ws_pventa.ws_pventaSoapClient dscrud = new ws_pventa.ws_pventaSoapClient();
-            long numeromaestro = dscrud.KP_RC_SacarNumMaestroMovInvent(compania, sucursal, oficina, idbodega, tipomov, this.aplicacion);
-            return numeromaestro;
+            return dscrud.KP_RC_SacarNumMaestroMovInvent(compania, sucursal, oficina, idbodega, tipomov, this.aplicacion);
         }
 
     }
