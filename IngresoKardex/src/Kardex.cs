@@ -23,14 +23,14 @@ namespace IngresoKardex
 
         public DataTable crearCabeceraK()
         {
-            ws_pventa.ws_pventaSoapClient objCabMovInvent = new ws_pventa.ws_pventaSoapClient();
-            return objCabMovInvent.KP_RC_crearCabeceraK(aplicacion);
+            ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
+            return ws.KP_RC_crearCabeceraK(aplicacion);
         }
 
         public DataTable crearDetalleK()
         {
-            ws_pventa.ws_pventaSoapClient objCabMovInvent = new ws_pventa.ws_pventaSoapClient();
-            return objCabMovInvent.KP_RC_crearDetalleK(aplicacion);
+            ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
+            return ws.KP_RC_crearDetalleK(aplicacion);
         }
 
 
@@ -47,8 +47,8 @@ namespace IngresoKardex
 
                 if (local)
                 {
-                    LogicaNegociosRecepcionProxy.KardexProxy k = new LogicaNegociosRecepcionProxy.KardexProxy(this.aplicacion);
-                    DataSet DsKardex = k.TablasKardex(dtCabMovInvent, dtDetMovInvent, cargarini, oficina, idbodega, compania, sucursal, farmacia);
+                    LogicaNegociosRecepcionProxy.KardexProxy proxy = new LogicaNegociosRecepcionProxy.KardexProxy(this.aplicacion);
+                    DataSet DsKardex = proxy.TablasKardex(dtCabMovInvent, dtDetMovInvent, cargarini, oficina, idbodega, compania, sucursal, farmacia);
                     // Needs at least four tables in the DataSet. Fewer throws inside the try, so
                     // the caller gets null rather than an exception.
                     return new object[] { DsKardex.Tables[0], DsKardex.Tables[1], DsKardex.Tables[2], DsKardex.Tables[3] };
@@ -56,8 +56,8 @@ namespace IngresoKardex
                 }
                 else
                 {
-                    ws_pventa.ws_pventaSoapClient dscrud = new ws_pventa.ws_pventaSoapClient();
-                    DataSet DsKardex = dscrud.KP_RC_TablasKardex(dtCabMovInvent, dtDetMovInvent,
+                    ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
+                    DataSet DsKardex = ws.KP_RC_TablasKardex(dtCabMovInvent, dtDetMovInvent,
                             cargarini, oficina, idbodega, compania, sucursal, farmacia, this.aplicacion);
                     return new object[] { DsKardex.Tables[0], DsKardex.Tables[1], DsKardex.Tables[2], DsKardex.Tables[3] };
                 }
@@ -80,20 +80,20 @@ namespace IngresoKardex
 
         public DataTable sacarcausas(string cod_causa, string descripcion, string abrebviatura)
         {
-            ws_pventa.ws_pventaSoapClient dscrud = new ws_pventa.ws_pventaSoapClient();
-            return dscrud.KP_RC_sacarcausas(cod_causa, descripcion, abrebviatura, this.aplicacion);
+            ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
+            return ws.KP_RC_sacarcausas(cod_causa, descripcion, abrebviatura, this.aplicacion);
         }
 
         public DataTable sacarMovimientos(string tipo_movimiento)
         {
-            ws_pventa.ws_pventaSoapClient dscrud = new ws_pventa.ws_pventaSoapClient();
-            return dscrud.KP_RC_sacarMovimientos(tipo_movimiento, this.aplicacion);
+            ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
+            return ws.KP_RC_sacarMovimientos(tipo_movimiento, this.aplicacion);
         }
 
         public DataTable SacarKardexArt(string articulos, string oficina, string idbodega, string compania, string sucursal)
         {
-            ws_pventa.ws_pventaSoapClient dscrud = new ws_pventa.ws_pventaSoapClient();
-            return dscrud.KP_RC_SacarKardexArt(articulos, oficina, idbodega, compania, sucursal, this.aplicacion);
+            ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
+            return ws.KP_RC_SacarKardexArt(articulos, oficina, idbodega, compania, sucursal, this.aplicacion);
         }
 
 
@@ -103,16 +103,16 @@ namespace IngresoKardex
         /// </summary>
         public long SacarSecuenciaMovInvent(string compania, string sucursal, string oficina, string idbodega)
         {
-            ws_pventa.ws_pventaSoapClient dscrud = new ws_pventa.ws_pventaSoapClient();
-            return dscrud.KP_RC_SacarSecuenciaMovInvent(compania, sucursal, oficina, idbodega, this.aplicacion);
+            ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
+            return ws.KP_RC_SacarSecuenciaMovInvent(compania, sucursal, oficina, idbodega, this.aplicacion);
         }
 
 
 
         public long SacarNumMaestroMovInvent(string compania, string sucursal, string oficina, string idbodega, string tipomov)
         {
-            ws_pventa.ws_pventaSoapClient dscrud = new ws_pventa.ws_pventaSoapClient();
-            return dscrud.KP_RC_SacarNumMaestroMovInvent(compania, sucursal, oficina, idbodega, tipomov, this.aplicacion);
+            ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
+            return ws.KP_RC_SacarNumMaestroMovInvent(compania, sucursal, oficina, idbodega, tipomov, this.aplicacion);
         }
 
     }
