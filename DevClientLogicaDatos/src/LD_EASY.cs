@@ -146,20 +146,20 @@ namespace DevClient.LogicaDatos
                 string valor_pos = " * ar.valor_pos";
                 log.WriteEntry("antes de preguntar si es calravex", EventLogEntryType.Warning);
                 DataTable dtOficinas = this.EjecutarConsultaNombreTabla("SELECT * FROM dbo.Oficina WITH(nolock) WHERE Nombre LIKE '%calravex%'", "Oficina");
-                string cadena = "0,";
+                string oficinasCalravex = "0,";
                 foreach (DataRow dr in dtOficinas.Rows) {
-                    cadena = cadena + dr["oficina"].ToString().Trim()+",";
+                    oficinasCalravex = oficinasCalravex + dr["oficina"].ToString().Trim()+",";
                 }
-                log.WriteEntry(cadena, EventLogEntryType.Warning);
+                log.WriteEntry(oficinasCalravex, EventLogEntryType.Warning);
                 // factura.Substring(4, 3) assumes the invoice number has at least 7 characters; a
                 // shorter value throws here and the method returns null through the catch below.
                 log.WriteEntry(factura.Substring(4, 3).Trim(), EventLogEntryType.Warning);
-                log.WriteEntry(cadena.IndexOf(factura.Substring(4, 3).Trim(), 0).ToString(), EventLogEntryType.Warning);
+                log.WriteEntry(oficinasCalravex.IndexOf(factura.Substring(4, 3).Trim(), 0).ToString(), EventLogEntryType.Warning);
                 // The office code taken from the invoice is searched as plain text inside the
                 // comma list, so a code that appears anywhere in the list counts as a match, even
                 // inside a longer code. The list always starts with "0,", so an office code of "0"
                 // matches even when no office row is found.
-                if (cadena.IndexOf(factura.Substring(4, 3).Trim(), 0) >= 0)
+                if (oficinasCalravex.IndexOf(factura.Substring(4, 3).Trim(), 0) >= 0)
                 {
                     // For these offices the stored quantity and bonus are used as they are,
                     // instead of being multiplied by the article's valor_pos. Example: with
@@ -320,15 +320,15 @@ namespace DevClient.LogicaDatos
                 string valor_pos = " * ar.valor_pos";
                 log.WriteEntry("antes de preguntar si es calravex", EventLogEntryType.Warning);
                 DataTable dtOficinas = this.EjecutarConsultaNombreTabla("SELECT * FROM dbo.Oficina WITH(nolock) WHERE Nombre LIKE '%calravex%'", "Oficina");
-                string cadena = "0,";
+                string oficinasCalravex = "0,";
                 foreach (DataRow dr in dtOficinas.Rows)
                 {
-                    cadena = cadena + dr["oficina"].ToString().Trim() + ",";
+                    oficinasCalravex = oficinasCalravex + dr["oficina"].ToString().Trim() + ",";
                 }
-                log.WriteEntry(cadena, EventLogEntryType.Warning);
+                log.WriteEntry(oficinasCalravex, EventLogEntryType.Warning);
                 log.WriteEntry(factura.Substring(4, 3).Trim(), EventLogEntryType.Warning);
-                log.WriteEntry(cadena.IndexOf(factura.Substring(4, 3).Trim(), 0).ToString(), EventLogEntryType.Warning);
-                if (cadena.IndexOf(factura.Substring(4, 3).Trim(), 0) >= 0)
+                log.WriteEntry(oficinasCalravex.IndexOf(factura.Substring(4, 3).Trim(), 0).ToString(), EventLogEntryType.Warning);
+                if (oficinasCalravex.IndexOf(factura.Substring(4, 3).Trim(), 0) >= 0)
                 {
                     valor_pos = "";
                     log.WriteEntry("oficina Calravex", EventLogEntryType.Warning);
@@ -434,15 +434,15 @@ namespace DevClient.LogicaDatos
                     String valor_pos = " * ar.valor_pos";
                     log.WriteEntry("antes de preguntar si es calravex", EventLogEntryType.Warning);
                     DataTable dtOficinas = this.EjecutarConsultaNombreTabla("SELECT * FROM dbo.Oficina WITH(nolock) WHERE Nombre LIKE '%calravex%'", "Oficina");
-                    String cadena = "0,";
+                    String oficinasCalravex = "0,";
                     foreach (DataRow dr in dtOficinas.Rows)
                     {
-                        cadena = cadena + dr["oficina"].ToString().Trim() + ",";
+                        oficinasCalravex = oficinasCalravex + dr["oficina"].ToString().Trim() + ",";
                     }
-                    log.WriteEntry(cadena, EventLogEntryType.Warning);
+                    log.WriteEntry(oficinasCalravex, EventLogEntryType.Warning);
                     log.WriteEntry(factura.Substring(4, 3).Trim(), EventLogEntryType.Warning);
-                    log.WriteEntry(cadena.IndexOf(factura.Substring(4, 3).Trim(), 0).ToString(), EventLogEntryType.Warning);
-                    if (cadena.IndexOf(factura.Substring(4, 3).Trim(), 0) >= 0)
+                    log.WriteEntry(oficinasCalravex.IndexOf(factura.Substring(4, 3).Trim(), 0).ToString(), EventLogEntryType.Warning);
+                    if (oficinasCalravex.IndexOf(factura.Substring(4, 3).Trim(), 0) >= 0)
                     {
                         valor_pos = "";
                         log.WriteEntry("oficina Calravex", EventLogEntryType.Warning);
