@@ -123,15 +123,14 @@ namespace Credito
                 this.codigo_verificacion = codigo_verificacion.PadLeft(4, '0');
                 escritura = false;
                 lectura = false;
-                string[] leido = trama;
                 string transaccion = "1";
                 numero_autorizacion = "000000";
                 codigo_respuesta = "00";
                 lote = "000000";
                 interes = "000000000000";
-                string track1 = leido[0].Substring(1, leido[0].Length - 2);
+                string track1 = trama[0].Substring(1, trama[0].Length - 2);
                 track1 = DevolverTramas(track1);
-                String track2 = leido[1].Substring(1, leido[1].Length - 2);
+                String track2 = trama[1].Substring(1, trama[1].Length - 2);
                 track2 = DevolverTramas1(track2);
                 char[] punto = { '.', ',' };
                 string[] camposTrack1 = track1.Split('^');
@@ -191,11 +190,10 @@ namespace Credito
                 envio += this.codigo_verificacion;
                 envio += track1;
                 envio += " ".PadRight(200, ' ');
-                string archivo = archivoentrada;
                 File.WriteAllText(archivorespuesta, "*".PadRight(501, ' '));
                 for (int i = 0; i < 10; i++)     //iterando para ver si hay archivos temporales SOLO para uno la desventaja es que no mira si la carpeta existe 
                 {
-                    FileStream fs = new FileStream(archivo, FileMode.Open, FileAccess.Read);
+                    FileStream fs = new FileStream(archivoentrada, FileMode.Open, FileAccess.Read);
                     StreamReader sr = new StreamReader(fs);
                     String linea = sr.ReadLine();
                     if (linea[0].Equals('*'))
@@ -207,11 +205,10 @@ namespace Credito
                         fs.Dispose();
                         File.WriteAllText(archivoentrada, envio);
                         GuardarTrama(transaccion, numero, numero_tarjeta, camposTrack1[2].Substring(0, 4), valor1, dmtransaccion, htransaccion, tipo_diferido, this.numero_meses, numero_autorizacion, numero_auditoria.ToString().PadLeft(6, '0'),codigo_respuesta, track2.Length.ToString(), track2, track1, null, null, null,  null, interes);
-                        string archivo1 = archivorespuesta;
                         Thread.Sleep(200);
                         for (int j = 0; j < 11; j++)     //iterando para ver si hay archivos temporales SOLO para uno la desventaja es que no mira si la carpeta existe 
                         {
-                            string salida = File.ReadAllText(archivo1);
+                            string salida = File.ReadAllText(archivorespuesta);
                             if (salida[0] != '*')
                             {
                                 lectura = true;
@@ -254,12 +251,10 @@ namespace Credito
                                     System.Globalization.CultureInfo miCultura = Application.CurrentCulture;
                                     string signoDecimal = miCultura.NumberFormat.NumberDecimalSeparator;
                                     interes = interes.Insert(10, signoDecimal);
-                                    decimal inter = Convert.ToDecimal(interes);
-                                    fila["interes"] = inter;
+                                    fila["interes"] = Convert.ToDecimal(interes);
                                     string totalrespuesta = salida.Substring(193 + longitud + track2.Length, 12);
                                     totalrespuesta = totalrespuesta.Insert(10, signoDecimal);
-                                    decimal totalrespues = Convert.ToDecimal(totalrespuesta);
-                                    fila["total"] = totalrespues;
+                                    fila["total"] = Convert.ToDecimal(totalrespuesta);
                                     fila["mensaje"] = salida.Substring(205 + longitud + track2.Length, 80);
                                     respuesta.Rows.Add(fila);
                                 }
@@ -334,8 +329,6 @@ namespace Credito
             string envia = envio;
             envia = tipo_transaccion + envia.Substring(1);
             bool env = false;
-            string archivo = archivoentrada;
-            string archivo1 = archivorespuesta;
             int longitud = Convert.ToInt32(envia.Substring(1, 2));
             string numero = longitud.ToString();
             if (longitud != 14)
@@ -345,11 +338,11 @@ namespace Credito
             File.WriteAllText(archivorespuesta, "*".PadRight(501, ' '));
             for (int i = 0; i < 10; i++)     //iterando para ver si hay archivos temporales SOLO para uno la desventaja es que no mira si la carpeta existe 
             {
-                String salida = File.ReadAllText(archivo);
+                String salida = File.ReadAllText(archivoentrada);
                 if (salida[0].Equals('*'))
                 {
                     env = true;
-                    FileStream fs = new FileStream(archivo, FileMode.Open, FileAccess.Write);
+                    FileStream fs = new FileStream(archivoentrada, FileMode.Open, FileAccess.Write);
                     StreamWriter sr = new StreamWriter(fs);
                     sr.WriteLine(envia);
                     sr.Close();
@@ -406,10 +399,9 @@ namespace Credito
                         transaccion += tabla.Rows[0][j].ToString();
                 }
                 transaccion += " ".PadRight(200, ' ');
-                string archivo = archivoentrada;
                 for (int i = 0; i < 10; i++)     //iterando para ver si hay archivos temporales SOLO para uno la desventaja es que no mira si la carpeta existe 
                 {
-                    FileStream fs = new FileStream(archivo, FileMode.Open, FileAccess.Read);
+                    FileStream fs = new FileStream(archivoentrada, FileMode.Open, FileAccess.Read);
                     StreamReader sr = new StreamReader(fs);
                     String linea = sr.ReadLine();
                     if (linea[0].Equals('*'))
@@ -421,11 +413,10 @@ namespace Credito
                         fs.Dispose();
                         File.WriteAllText(archivoentrada, transaccion);
                         GuardarTramaAnulacion(tabla.Rows[0],"3", dmtransaccion, htransaccion);
-                        string archivo1 = archivorespuesta;
                         Thread.Sleep(200);
                         for (int j = 0; j < 12; j++)     //iterando para ver si hay archivos temporales SOLO para uno la desventaja es que no mira si la carpeta existe 
                         {
-                            String salida = File.ReadAllText(archivo1);
+                            String salida = File.ReadAllText(archivorespuesta);
                             if (salida[0] != '*')
                             {
                                 lectura = true;
@@ -466,19 +457,15 @@ namespace Credito
                                     System.Globalization.CultureInfo miCultura = Application.CurrentCulture;
                                     string signoDecimal = miCultura.NumberFormat.NumberDecimalSeparator;
                                     string valor = tabla.Rows[0]["valor"].ToString().Insert(10, signoDecimal);
-                                    decimal valorf = Convert.ToDecimal(valor);
-                                    fila["valor"] = valorf;
+                                    fila["valor"] = Convert.ToDecimal(valor);
                                     string iva = tabla.Rows[0]["iva"].ToString().Insert(10, signoDecimal);
-                                    decimal ivaf = Convert.ToDecimal(iva);
-                                    fila["iva"] = ivaf;
+                                    fila["iva"] = Convert.ToDecimal(iva);
                                     interes = salida.Substring(81 + longitud + track2.Length, 12);
                                     interes = interes.Insert(10, signoDecimal);
-                                    decimal inter = Convert.ToDecimal(interes);
-                                    fila["interes"] = inter;
+                                    fila["interes"] = Convert.ToDecimal(interes);
                                     string totalrespuesta = salida.Substring(193 + longitud + track2.Length, 12);
                                     totalrespuesta = totalrespuesta.Insert(10, signoDecimal);
-                                    decimal totalrespues = Convert.ToDecimal(totalrespuesta);
-                                    fila["total"] = totalrespues;
+                                    fila["total"] = Convert.ToDecimal(totalrespuesta);
                                     fila["mensaje"] = salida.Substring(205 + longitud + track2.Length);
                                     fila["nombre_cliente"] = nombre_cliente;
                                     respuesta.Rows.Add(fila);
