@@ -50,7 +50,7 @@ namespace Credito
         private void btnAnular_Click(object sender, EventArgs e)
         {
             // A new processor is built on every click, even when validation then fails.
-            ProcesarTarjeta efectuarPago = new ProcesarTarjeta(local, caja, ruta_servidor);
+            ProcesarTarjeta procesador = new ProcesarTarjeta(local, caja, ruta_servidor);
             // Only exact empty text is rejected, so whitespace-only entries still reach the
             // processor.
             if (txtAutorizacion.Text != "" && txtAuditoria.Text != "")
@@ -61,7 +61,7 @@ namespace Credito
 
                  // Audit number goes first, then authorization; the returned table replaces any
                  // earlier response.
-                 dtrespuesta = efectuarPago.Requerimiento_anulazion(NroAuditoria, NroAutorizacion);
+                 dtrespuesta = procesador.Requerimiento_anulazion(NroAuditoria, NroAutorizacion);
             }
             else
                 MessageBox.Show("El número de Autorización y  de Auditoría no pueden estar vacíos");

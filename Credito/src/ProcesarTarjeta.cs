@@ -328,7 +328,7 @@ namespace Credito
             Thread.Sleep(8000);
             string envia = envio;
             envia = tipo_transaccion + envia.Substring(1);
-            bool env = false;
+            bool enviado = false;
             int longitud = Convert.ToInt32(envia.Substring(1, 2));
             string numero = longitud.ToString();
             if (longitud != 14)
@@ -341,7 +341,7 @@ namespace Credito
                 String salida = File.ReadAllText(archivoentrada);
                 if (salida[0].Equals('*'))
                 {
-                    env = true;
+                    enviado = true;
                     FileStream fs = new FileStream(archivoentrada, FileMode.Open, FileAccess.Write);
                     StreamWriter sr = new StreamWriter(fs);
                     sr.WriteLine(envia);
@@ -355,14 +355,14 @@ namespace Credito
                 Thread.Sleep(300);
 
             }
-            if (!env)
+            if (!enviado)
             {
                 respuesta.Columns.Add("error");
                 DataRow fila = respuesta.NewRow();
                 fila["error"] = "No envío anulación tiempo vencido";
                 respuesta.Rows.Add(fila);              
             }
-            return env;
+            return enviado;
         }
 
         // metodo que procesa la trama que dependiendo de la autorizacion y del numero de autorizacion, envia la anulacion.
