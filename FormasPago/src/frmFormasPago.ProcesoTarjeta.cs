@@ -881,13 +881,13 @@ namespace FormasPago
                                                                 txtTotalFactura.Text = (Math.Round((Convert.ToDecimal(txtTotalFactura.Text) - valorPorcentajeProformaDif), 4)).ToString();
 
                                                             //Validar que la suma de las formas de pagos no sean mayor al valor de la factura
-                                                            decimal vv = 0;
+                                                            decimal sumaPagos = 0;
                                                             for (int m = 0; m < dtFormasPago.Rows.Count; m++)
-                                                                vv += Convert.ToDecimal(dtFormasPago.Rows[m]["valor_pagado"].ToString());
+                                                                sumaPagos += Convert.ToDecimal(dtFormasPago.Rows[m]["valor_pagado"].ToString());
 
                                                             // Cash is preset to the invoice total minus what has
                                                             // already been paid by other methods.
-                                                            txtEfectivo.Text = (Convert.ToDecimal(txtTotalFactura.Text) - vv).ToString();
+                                                            txtEfectivo.Text = (Convert.ToDecimal(txtTotalFactura.Text) - sumaPagos).ToString();
 
                                                             // If rounding pushes the minimum above the invoice
                                                             // total, the taxed base is lowered by one cent and
@@ -1065,7 +1065,7 @@ namespace FormasPago
                                     // Card amount less the card tax, rounded to cents; it is
                                     // printed on the voucher as the consumption value. Example:
                                     // card amount 56.00 with card tax 6.00 gives 50.00.
-                                    decimal bse = Math.Round((valorTarjetaCredito - ValorIva_tarjetas), 2, MidpointRounding.AwayFromZero);
+                                    decimal valorConsumo = Math.Round((valorTarjetaCredito - ValorIva_tarjetas), 2, MidpointRounding.AwayFromZero);
 
 
                                     // The untaxed part sent to the switch is what the customer
@@ -1092,10 +1092,10 @@ namespace FormasPago
                                         #region Tarjeta Ingresada de Formas Manuales
 
                                         String ntarjeta;
-                                        String num1;
-                                        String num2;
-                                        String dedede;
-                                        int ictdc;
+                                        String primerosDigitos;
+                                        String ultimosDigitos;
+                                        String digitosOcultos;
+                                        int posicion;
 
                                         ntarjeta = dtDataFast.Rows[0]["numero_tarjeta"].ToString();
 
@@ -1105,14 +1105,14 @@ namespace FormasPago
                                         // 8 X's. Substring throws on a number shorter than four
                                         // digits, which the outer catch turns into an error
                                         // message.
-                                        num1 = ntarjeta.Substring(0, 4);
-                                        num2 = ntarjeta.Substring(ntarjeta.Length - 4, 4);
-                                        dedede = "";
-                                        for (ictdc = 0; ictdc < ntarjeta.Length - num1.Length - num2.Length; ictdc++)
-                                            dedede += "X";
+                                        primerosDigitos = ntarjeta.Substring(0, 4);
+                                        ultimosDigitos = ntarjeta.Substring(ntarjeta.Length - 4, 4);
+                                        digitosOcultos = "";
+                                        for (posicion = 0; posicion < ntarjeta.Length - primerosDigitos.Length - ultimosDigitos.Length; posicion++)
+                                            digitosOcultos += "X";
                                         txtNoTarjeta.Clear();
                                         txtTarjetaManual.Text = dtDataFast.Rows[0]["numero_tarjeta"].ToString();
-                                        numtarX = num1 + dedede + num2;
+                                        numtarX = primerosDigitos + digitosOcultos + ultimosDigitos;
 
                                         #endregion
 
@@ -1154,7 +1154,7 @@ namespace FormasPago
                                         // to already include it.
                                         totalVoucher = valorvoucher + interesvoucher;
                                         fila["VALOR_COMPRA"] = valorvoucher;
-                                        fila["VALOR_CONSUMO"] = bse;
+                                        fila["VALOR_CONSUMO"] = valorConsumo;
                                         fila["BASESINIVA"] = valorSubtotalNoIva_tarjetas;
                                         fila["BASOCONIVA"] = ValorSubtotalIva_tarjetas;
                                         fila["IVA"] = ValorIva_tarjetas;
