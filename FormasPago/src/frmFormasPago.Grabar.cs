@@ -744,11 +744,11 @@ namespace FormasPago
         {
 
             decimal DESCUENTOCALC = 0.0M;
-            decimal valor3 = 0.0M;
-            decimal valor5 = 0.0M;
-            decimal valor6 = 0.0M;
+            decimal ivaCalculado = 0.0M;
+            decimal totalRedondeado = 0.0M;
+            decimal subtotalGravado = 0.0M;
             valorPVP = 0.0M;
-            decimal valor7 = 0.0M;
+            decimal subtotalNoGravado = 0.0M;
             SUBTOTALIVA = 0.0M;
             SUBTOTALNOIVA = 0.0M;
             foreach (System.Windows.Forms.DataGridViewRow FilaGrid in dgDetalle.Rows)
@@ -757,47 +757,47 @@ namespace FormasPago
                 // the non-taxable subtotal. A null cell throws.
                 if (FilaGrid.Cells["iva"].Value.ToString().Equals("S"))
                 {
-                    valor6 = valor6 + Math.Round(Convert.ToDecimal(FilaGrid.Cells["vt"].Value), 4);
-                    // valor6 and valor7 add line totals rounded to 4 decimals. SUBTOTALIVA and
+                    subtotalGravado = subtotalGravado + Math.Round(Convert.ToDecimal(FilaGrid.Cells["vt"].Value), 4);
+                    // subtotalGravado and subtotalNoGravado add line totals rounded to 4 decimals. SUBTOTALIVA and
                     // SUBTOTALNOIVA add the unrounded values, so the two pairs can differ
                     // slightly.
                     SUBTOTALIVA += Convert.ToDecimal(FilaGrid.Cells["vt"].Value);
                 }
                 else
                 {
-                    valor7 = valor7 + Math.Round(Convert.ToDecimal(FilaGrid.Cells["vt"].Value), 4);
+                    subtotalNoGravado = subtotalNoGravado + Math.Round(Convert.ToDecimal(FilaGrid.Cells["vt"].Value), 4);
                     SUBTOTALNOIVA += Convert.ToDecimal(FilaGrid.Cells["vt"].Value);
                 }
                 valorPVP = valorPVP + Math.Round(Convert.ToDecimal(FilaGrid.Cells["vtotalPVP"].Value), 4);
                 
             }
-            decimal lnvalor4 = 0.0M;
+            decimal descuentoRedondeado = 0.0M;
 
 
             // VAT is charged on the taxable subtotal after the global discount. For example,
-            // valor6 100, valorDescuento 10 and IVA1 12 give 90 × 12 / 100 = 10.8000.
-            valor3 = Math.Round(((valor6 - valor6 * valorDescuento / 100) * IVA1 / 100), 4);
+            // subtotalGravado 100, valorDescuento 10 and IVA1 12 give 90 × 12 / 100 = 10.8000.
+            ivaCalculado = Math.Round(((subtotalGravado - subtotalGravado * valorDescuento / 100) * IVA1 / 100), 4);
 
             // The same VAT is kept unrounded for consumers that need the exact amount.
-            IVAREAL = ((valor6 - valor6 * valorDescuento / 100) * IVA1 / 100);
+            IVAREAL = ((subtotalGravado - subtotalGravado * valorDescuento / 100) * IVA1 / 100);
 
-            // The discount covers both subtotals. For example, with valor7 50 and valor6 100 at
+            // The discount covers both subtotals. For example, with subtotalNoGravado 50 and subtotalGravado 100 at
             // 10, the discount is 5 + 10 = 15.
-            DESCUENTOCALC = (valor7 * valorDescuento / 100) + (valor6 * valorDescuento / 100);
+            DESCUENTOCALC = (subtotalNoGravado * valorDescuento / 100) + (subtotalGravado * valorDescuento / 100);
 
             DESCUENTOREAL = DESCUENTOCALC;
 
-            lnvalor4 = Math.Round((DESCUENTOCALC), 4);
-            strTxtDescuento = lnvalor4.ToString();
+            descuentoRedondeado = Math.Round((DESCUENTOCALC), 4);
+            strTxtDescuento = descuentoRedondeado.ToString();
             // TOTALFACT mixes unrounded discounted subtotals with the VAT rounded to 4 decimals.
             // In the example above, 90 + 45 + 10.8 = 145.8.
-            TOTALFACT = (valor6 - valor6 * valorDescuento / 100) +
-                (valor7 - valor7 * valorDescuento / 100) + valor3;
+            TOTALFACT = (subtotalGravado - subtotalGravado * valorDescuento / 100) +
+                (subtotalNoGravado - subtotalNoGravado * valorDescuento / 100) + ivaCalculado;
 
-            // valor5 is the same total rounded to cents, with halves rounded away from zero, so
+            // totalRedondeado is the same total rounded to cents, with halves rounded away from zero, so
             // 145.805 becomes 145.81.
-            valor5 = Math.Round((valor6 - valor6 * valorDescuento / 100) +
-                (valor7 - valor7 * valorDescuento / 100) + valor3, 2, MidpointRounding.AwayFromZero);
+            totalRedondeado = Math.Round((subtotalGravado - subtotalGravado * valorDescuento / 100) +
+                (subtotalNoGravado - subtotalNoGravado * valorDescuento / 100) + ivaCalculado, 2, MidpointRounding.AwayFromZero);
             // Runs after all totals are set, so it sees the recalculated values.
             desactivarPos();
         }
