@@ -262,9 +262,9 @@ namespace FormasPago
                     if (this.EsCalravex)
                         this.txtTotalFactura.Text = Math.Round((Convert.ToDecimal(this.txtTotalFactura.Text) - valorPorcentajeProformaDif), 4).ToString();
                     List<string> lstCodFinal = new List<string>();
-                    decimal num = 0M;
+                    decimal cantidadGanada = 0M;
                     string idPromociones = "";
-                    decimal num2 = 0M;
+                    decimal cantidadTotal = 0M;
                     this.dtPV_PROMOCIONES_MOVPREMIOS = this.consultaPromociones.ObtenerPROMOCIONES_MOVPREMIOS();
                     this.dtPV_PROMOCIONES_MOVPREMIOS.TableName = "PV_PROMOCIONES_MOVPREMIOS";
                     DataTable parentTable = this.dtPV_PROMOCIONES_MOVPREMIOS;
@@ -301,7 +301,7 @@ namespace FormasPago
                             // Quantity and promotion id are summed or taken across every
                             // accumulable prize row with this article code. For example, two rows
                             // of 1 and 2 units give CANTIDAD 3.
-                            num = promoMet.sumarCantidad(table);
+                            cantidadGanada = promoMet.sumarCantidad(table);
                             idPromociones = promoMet.obtenerIdPromociones(table);
                             if (table.Rows.Count > 0)
                             {
@@ -329,8 +329,8 @@ namespace FormasPago
                                     row["NUMEROMOV"] = 0;
                                     row["TIPOMOV"] = table.Rows[0]["TIPOMOV"].ToString();
                                     row["FECHAMOV"] = DateTime.Now.ToString();
-                                    row["CANTIDAD"] = num;
-                                    row["CANTIDADTOTAL"] = num;
+                                    row["CANTIDAD"] = cantidadGanada;
+                                    row["CANTIDADTOTAL"] = cantidadGanada;
                                     row["SERIE_FACTURA"] = "0";
                                     row["ESTADO"] = "ACTIVO";
                                     row["OBSERVACION"] = "GANADO POR EL CLIENTE";
@@ -352,11 +352,11 @@ namespace FormasPago
                                     // The running total is the previous CANTIDADTOTAL plus this
                                     // sale's quantity. For example, a previous total of 5 plus 3
                                     // won now gives CANTIDADTOTAL 8, with CANTIDAD 3.
-                                    num2 = decimal.Parse(table3.Rows[0]["CANTIDADTOTAL"].ToString());
-                                    decimal num3 = num;
-                                    num2 += num3;
-                                    row2["CANTIDAD"] = num;
-                                    row2["CANTIDADTOTAL"] = num2;
+                                    cantidadTotal = decimal.Parse(table3.Rows[0]["CANTIDADTOTAL"].ToString());
+                                    decimal num3 = cantidadGanada;
+                                    cantidadTotal += num3;
+                                    row2["CANTIDAD"] = cantidadGanada;
+                                    row2["CANTIDADTOTAL"] = cantidadTotal;
                                     row2["SERIE_FACTURA"] = "0";
                                     row2["ESTADO"] = "ACTIVO";
                                     row2["OBSERVACION"] = "GANADO POR EL CLIENTE";
