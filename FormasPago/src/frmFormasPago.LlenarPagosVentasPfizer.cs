@@ -394,16 +394,16 @@ namespace FormasPago
             DataRow rowMFPfizerEntero = null;
             DataRow rowMFPfizer = null;
             DataRow[] rowProductos;
-            DataTable dtTest = new DataTable();
-            dtTest.Columns.Add("codigo");
-            dtTest.Columns.Add("cantidad_bonifica");
-            dtTest.Columns.Add("cantidad_compra");
-            dtTest.Columns.Add("autorizacion");
-            dtTest.Columns.Add("serie_factura");
-            dtTest.Columns.Add("descripcion");
-            dtTest.Columns.Add("codigopfizer");
-            dtTest.Columns.Add("tipo_documento");
-            DataRow dtrowTest = null;
+            DataTable dtVentasPfizer = new DataTable();
+            dtVentasPfizer.Columns.Add("codigo");
+            dtVentasPfizer.Columns.Add("cantidad_bonifica");
+            dtVentasPfizer.Columns.Add("cantidad_compra");
+            dtVentasPfizer.Columns.Add("autorizacion");
+            dtVentasPfizer.Columns.Add("serie_factura");
+            dtVentasPfizer.Columns.Add("descripcion");
+            dtVentasPfizer.Columns.Add("codigopfizer");
+            dtVentasPfizer.Columns.Add("tipo_documento");
+            DataRow filaVentaPfizer = null;
             foreach (DataRow dr in dsProductosPfizer.Tables[1].Rows)
             {
                 // The sku is first matched unquoted, as a number. If nothing matches or the sku is
@@ -430,17 +430,17 @@ namespace FormasPago
                     compro = Convert.ToInt32(dr["Compras"]);
 
                
-                    dtrowTest = dtTest.NewRow();
-                    dtrowTest["codigo"] = row[0]["codigo_producto"];
-                    dtrowTest["cantidad_bonifica"] = "0";
-                    dtrowTest["cantidad_compra"] = compro;
-                    dtrowTest["autorizacion"] = dsProductosPfizer.Tables[0].Rows[0]["CotizacionId"];
+                    filaVentaPfizer = dtVentasPfizer.NewRow();
+                    filaVentaPfizer["codigo"] = row[0]["codigo_producto"];
+                    filaVentaPfizer["cantidad_bonifica"] = "0";
+                    filaVentaPfizer["cantidad_compra"] = compro;
+                    filaVentaPfizer["autorizacion"] = dsProductosPfizer.Tables[0].Rows[0]["CotizacionId"];
                     // Drops the first four characters of the invoice series; serieFact must be at
                     // least 4 characters long or Substring throws.
-                    dtrowTest["serie_factura"] = serieFact.Substring(4);
-                    dtrowTest["descripcion"] = rowProductos[0]["descripcion"];
-                    dtrowTest["codigopfizer"] = rowProductos[0]["codigonovartis"].ToString().Trim();
-                    dtrowTest["tipo_documento"] = "F";
+                    filaVentaPfizer["serie_factura"] = serieFact.Substring(4);
+                    filaVentaPfizer["descripcion"] = rowProductos[0]["descripcion"];
+                    filaVentaPfizer["codigopfizer"] = rowProductos[0]["codigonovartis"].ToString().Trim();
+                    filaVentaPfizer["tipo_documento"] = "F";
 
                     enteros = Convert.ToInt32(dr["Beneficios"]);
                     comprados = enteros * Convert.ToInt32(rowProductos[0]["valor_pos"]);
@@ -488,11 +488,11 @@ namespace FormasPago
                                 
                                 dtMFPfizer.Rows.Add(rowMFPfizer);
                             
-                                dtrowTest["cantidad_bonifica"] = Convert.ToInt32(dr["Beneficios"]) * Convert.ToInt32(rowProductos[0]["valor_pos"]);
+                                filaVentaPfizer["cantidad_bonifica"] = Convert.ToInt32(dr["Beneficios"]) * Convert.ToInt32(rowProductos[0]["valor_pos"]);
                             }
                             else
                             {
-                                dtrowTest["cantidad_bonifica"] = 0;
+                                filaVentaPfizer["cantidad_bonifica"] = 0;
                             }
                         }
                         else
@@ -510,7 +510,7 @@ namespace FormasPago
 
                                 dtMFPfizerDevBon.Rows.Add(rowMFPfizer);
                             }
-                            dtrowTest["cantidad_bonifica"] = 0;
+                            filaVentaPfizer["cantidad_bonifica"] = 0;
                         }
                     }
                     else
@@ -527,14 +527,14 @@ namespace FormasPago
 
                            dtMFPfizerDevBon.Rows.Add(rowMFPfizer);
                         }        
-                        dtrowTest["cantidad_bonifica"] = 0;
+                        filaVentaPfizer["cantidad_bonifica"] = 0;
                     }
-                    dtTest.Rows.Add(dtrowTest);
+                    dtVentasPfizer.Rows.Add(filaVentaPfizer);
                 }
             }
             // Adds a fresh table to dsVentasPfizer on every call, so calling this more than once
             // leaves several result tables in the set.
-            dsVentasPfizer.Tables.Add(dtTest);
+            dsVentasPfizer.Tables.Add(dtVentasPfizer);
         }
 
         private decimal sumarfpagos()
