@@ -27,7 +27,7 @@ namespace FormasPago
         private DataTable obtenerTipoTarjeta(string trackk)
         {
             char[] bines = new char[] { '0', '1', '2', '3', '4', '5', '6', '7', '8', '9' };
-            string binn = "";
+            string digitosTrack = "";
             DataTable dtgeneral = new DataTable();
 
             // Collects the first unbroken run of digits, so leading sentinel characters are
@@ -37,9 +37,9 @@ namespace FormasPago
                 if (trackk[r].Equals('0') || trackk[r].Equals('1') || trackk[r].Equals('2') || trackk[r].Equals('3') || trackk[r].Equals('4') || trackk[r].Equals('5') || trackk[r].Equals('6') ||
                     trackk[r].Equals('7') || trackk[r].Equals('8') || trackk[r].Equals('9'))
                 {
-                    binn = binn + trackk[r];
+                    digitosTrack = digitosTrack + trackk[r];
                 }
-                else if (binn != "")
+                else if (digitosTrack != "")
                     break;
             }
 
@@ -50,7 +50,7 @@ namespace FormasPago
             // Only the first six digits are used, and there must be at least six or Substring
             // throws. Example: digits 454321... pad to "00045432100", which matches the 11-digit
             // BinDesde/BinHasta format.
-            bin = bin.Insert(3, binn.Substring(0, 6)).Substring(0, 11);
+            bin = bin.Insert(3, digitosTrack.Substring(0, 6)).Substring(0, 11);
             string cod_financiadora = "";
             string switchh = "";
             //Verificador VCT
@@ -199,15 +199,15 @@ namespace FormasPago
         public string EnrutamientoSwitch(string trackk)
         {
             char[] bines = new char[] { '0', '1', '2', '3', '4', '5', '6', '7', '8', '9' };
-            string binn = "";
+            string digitosTrack = "";
             for (int r = 0; r < trackk.Length; r++)
             {
                 if (trackk[r].Equals('0') || trackk[r].Equals('1') || trackk[r].Equals('2') || trackk[r].Equals('3') || trackk[r].Equals('4') || trackk[r].Equals('5') || trackk[r].Equals('6') ||
                     trackk[r].Equals('7') || trackk[r].Equals('8') || trackk[r].Equals('9'))
                 {
-                    binn = binn + trackk[r];
+                    digitosTrack = digitosTrack + trackk[r];
                 }
-                else if (binn != "")
+                else if (digitosTrack != "")
                     break;
 
             }
@@ -218,7 +218,7 @@ namespace FormasPago
             string bin = "00000000000";
             // Same padding as in obtenerTipoTarjeta. Example: 454321 becomes "00045432100". Fewer
             // than six digits throws.
-            bin = bin.Insert(3, binn.Substring(0, 6)).Substring(0, 11);
+            bin = bin.Insert(3, digitosTrack.Substring(0, 6)).Substring(0, 11);
             string cod_financiadora = "";
             string switchh = "";
             //Verificador VCT
@@ -277,10 +277,10 @@ namespace FormasPago
 
                             //Devuelve un objeto tipo Ping enviando el ip de la Matriz
                             PingReply StatusIP = enviarPing.Send(ipMatriz, 2500);
-                            String SatusIP = StatusIP.Status.ToString();
+                            String estadoIP = StatusIP.Status.ToString();
                             //Pregunta si existe Conección con la matriz
 
-                            if (SatusIP.Equals("Success"))
+                            if (estadoIP.Equals("Success"))
                             {
                                 trama = txtNoTarjeta.Lines;
                                 tipocredito = tipocreditoescogio;
@@ -849,9 +849,9 @@ namespace FormasPago
                         {
                             //Devuelve un objeto tipo Ping enviando el ip de la Matriz
                             PingReply StatusIP = enviarPing.Send(ipMatriz, 2500);
-                            String SatusIP = StatusIP.Status.ToString();
+                            String estadoIP = StatusIP.Status.ToString();
                             //Pregunta si existe Conección con la matriz
-                            if (SatusIP.Equals("Success"))
+                            if (estadoIP.Equals("Success"))
                             {
                                 DataTable dt_ncr = consultasGenerales.ObtenerNotaCreditoMatriz(num_nc);
                                 DataTable dt_farmacia_ncr = consultasGenerales.ObtenerNotaCreditoFarmacia(num_nc);

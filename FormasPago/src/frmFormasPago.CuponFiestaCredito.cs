@@ -437,14 +437,14 @@ namespace FormasPago
                         DataTable dts = consultasGenerales.ObtenerTablaTablas();
                         if (dts != null && dts.Rows.Count != 0)
                         {
-                            string m = dts.Rows[0]["tabladescripcion"].ToString();
+                            string ipMatriz = dts.Rows[0]["tabladescripcion"].ToString();
 
-                            if (!m.Equals(""))
+                            if (!ipMatriz.Equals(""))
                             {
                                 // A 2.5 second ping is used as a cheap reachability check, so an
                                 // unreachable head office fails fast instead of waiting for the
                                 // service call to time out.
-                                PingReply pr = ping.Send(m, 2500);
+                                PingReply pr = ping.Send(ipMatriz, 2500);
                                 estado = pr.Status.ToString();
                                 if (estado.Equals("Success"))
                                 {

@@ -410,11 +410,11 @@ namespace FormasPago
                 DataTable dtpingdireccion = consultasGenerales.ObtenerTablaTablas();
                 if (dtpingdireccion != null && dtpingdireccion.Rows.Count != 0)
                 {
-                    string iped = dtpingdireccion.Rows[0]["tabladescripcion"].ToString();
-                    if (!iped.Equals(""))
+                    string ipMatriz = dtpingdireccion.Rows[0]["tabladescripcion"].ToString();
+                    if (!ipMatriz.Equals(""))
                     {
                         // Waits up to 2500 ms. Only a "Success" status turns on automatic mode.
-                        PingReply connect = pingDireccion.Send(iped, 2500);
+                        PingReply connect = pingDireccion.Send(ipMatriz, 2500);
                         desc = connect.Status.ToString();
                         if (desc.Equals("Success"))
                         {
