@@ -74,7 +74,7 @@ namespace FormasPago
             // decides taxed versus untaxed.
             foreach (DataGridViewRow dr in dgDetalle.Rows)
             {
-                var Buscandor1 = dtArticulosVirtualesRecargas.Rows.Find(dr.Cells["codarticulo"].Value);
+                var articuloVirtualRecarga = dtArticulosVirtualesRecargas.Rows.Find(dr.Cells["codarticulo"].Value);
                 // Both discounts are reset for each row, so a row with empty discount cells never
                 // carries over the previous row's amounts.
                 vdescProm = VdCab = 0;
@@ -90,7 +90,7 @@ namespace FormasPago
                         vdescProm = Convert.ToDecimal(dr.Cells["vdescProm"].Value.ToString());
 
 
-                if (Buscandor1 != null)
+                if (articuloVirtualRecarga != null)
                 {
                     // Only the exact value "S" counts as taxed. A null "iva" cell throws on
                     // ToString.

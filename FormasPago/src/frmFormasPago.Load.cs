@@ -421,10 +421,10 @@ namespace FormasPago
                                             // LlenarCorporativo reads dtConvenios, so it is
                                             // swapped for the active agreements only while the
                                             // combo is filled, then put back.
-                                            DataTable conv1 = dtConvenios;
+                                            DataTable dtConveniosRespaldo = dtConvenios;
                                             dtConvenios = dtConvGrupoActivo.DefaultView.ToTable();
                                             LlenarCorporativo();
-                                            dtConvenios = conv1;
+                                            dtConvenios = dtConveniosRespaldo;
                                             cboCorporativo.Enabled = true;
                                         }
                                         else
@@ -493,10 +493,10 @@ namespace FormasPago
                                     tabFormasPago.SelectedTab = tabCorporativo;
                                     if (rowsConv > 1)
                                     {
-                                        DataTable conv1 = dtConvenios;
+                                        DataTable dtConveniosRespaldo = dtConvenios;
                                         dtConvenios = dtConvGrupoActivo.DefaultView.ToTable();
                                         LlenarCorporativo();
-                                        dtConvenios = conv1;
+                                        dtConvenios = dtConveniosRespaldo;
                                         cboCorporativo.Enabled = true;
                                     }
                                     else
@@ -685,10 +685,10 @@ namespace FormasPago
                         {
                             if (rowsConv > 1)
                             {
-                                DataTable conv1 = dtConvenios;
+                                DataTable dtConveniosRespaldo = dtConvenios;
                                 dtConvenios = dtConvGrupoActivo.DefaultView.ToTable();
                                 LlenarCorporativo();
-                                dtConvenios = conv1;
+                                dtConvenios = dtConveniosRespaldo;
                                 cboCorporativo.Enabled = true;
                             }
                             else

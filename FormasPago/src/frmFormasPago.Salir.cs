@@ -697,7 +697,7 @@ namespace FormasPago
                 decimal valorT = decimal.Parse(txtTotalFactura.Text);
                 valorT -= valorExtra;
 
-                decimal otravez=0;
+                decimal ivaUnCentavoMas=0;
 
                 // If the card minimum exceeds the total because of rounding, the taxed base is
                 // lowered by one cent and VAT is recomputed. This is done once, so a gap larger
@@ -715,9 +715,9 @@ namespace FormasPago
                 }
                 else if (valormontominimo_tarjeta != 0 && valormontominimo_tarjeta < Convert.ToDecimal(txtTotalFactura.Text))
                 {
-                    otravez = 0;
-                    otravez = Math.Round((ValorSubtotalIva_tarjetas + Convert.ToDecimal(0.01)) * (IVA1 / 100), 2, MidpointRounding.AwayFromZero);
-                    if (otravez == ValorIva_tarjetas)
+                    ivaUnCentavoMas = 0;
+                    ivaUnCentavoMas = Math.Round((ValorSubtotalIva_tarjetas + Convert.ToDecimal(0.01)) * (IVA1 / 100), 2, MidpointRounding.AwayFromZero);
+                    if (ivaUnCentavoMas == ValorIva_tarjetas)
                     {
                         ValorSubtotalIva_tarjetas += Convert.ToDecimal(0.01);
                         ValorIva_tarjetas = Math.Round(ValorSubtotalIva_tarjetas * (IVA1 / 100), 2, MidpointRounding.AwayFromZero);

@@ -172,8 +172,8 @@ namespace FormasPago
                                 dtResultados = facturaPV.MF_EjecutarConsulta(sqlM, "tbl_clientes");
                                 if (dtResultados != null && dtResultados.Rows.Count > 0)
                                 {
-                                    string query2M = "select * from EasyGestionEmpresarial.dbo.tbl_clientes_cupos_totales where id_cliente= '" + EscaparSql(dtResultados.Rows[0]["id_cliente"].ToString()) + "'";
-                                    dtCupos = facturaPV.MF_EjecutarConsulta(query2M, "tbl_clientes_cupos_totales");
+                                    string queryCupos = "select * from EasyGestionEmpresarial.dbo.tbl_clientes_cupos_totales where id_cliente= '" + EscaparSql(dtResultados.Rows[0]["id_cliente"].ToString()) + "'";
+                                    dtCupos = facturaPV.MF_EjecutarConsulta(queryCupos, "tbl_clientes_cupos_totales");
                                 }
                                 else
                                 {
