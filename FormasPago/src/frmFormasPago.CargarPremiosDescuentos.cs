@@ -363,13 +363,12 @@ namespace FormasPago
             totalDescuento = 0;
 
             DataView view = new DataView(dtPremiosAux);
-            DataView view2 = view;
             bool distinct = true;
             // A distinct projection over these columns removes rows that repeat the same promotion
             // and prize data. Any column not listed here is dropped from dtPremiosAux from this
             // point on.
             string[] strArray1 = new string[] { "Idpromociones", "CODIGOARTICULO", "TIPOARTICULO", "TIPOMOV", "CANTIDAD", "VTOTAL", "REQUIERECUPON", "TIENECUPON", "ESACUMULABLE", "UMEDIDA", "LEYENDA", "NOMBREPROMOCION" };
-            dtPremiosAux = view2.ToTable(distinct, strArray1);
+            dtPremiosAux = view.ToTable(distinct, strArray1);
             dtPremiosAux.DefaultView.Sort = "idPromociones";
             dtPremiosAux = dtPremiosAux.DefaultView.ToTable();
             // The per-sale discount tables are emptied, so each run rebuilds them from scratch and

@@ -15,7 +15,6 @@ namespace FormasPago
             // txtEfectivo must hold a number. Convert.ToDecimal throws before any logging or
             // validation runs.
             decimal lnTotalPagos = Convert.ToDecimal(txtEfectivo.Text);
-            string efe = "";
 
             System.Diagnostics.EventLog logApp = new System.Diagnostics.EventLog();
             // Create an instance of EventLog

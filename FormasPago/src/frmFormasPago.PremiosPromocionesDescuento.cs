@@ -353,8 +353,7 @@ namespace FormasPago
                                     // sale's quantity. For example, a previous total of 5 plus 3
                                     // won now gives CANTIDADTOTAL 8, with CANTIDAD 3.
                                     cantidadTotal = decimal.Parse(table3.Rows[0]["CANTIDADTOTAL"].ToString());
-                                    decimal num3 = cantidadGanada;
-                                    cantidadTotal += num3;
+                                    cantidadTotal += cantidadGanada;
                                     row2["CANTIDAD"] = cantidadGanada;
                                     row2["CANTIDADTOTAL"] = cantidadTotal;
                                     row2["SERIE_FACTURA"] = "0";
