@@ -394,7 +394,7 @@ namespace FormasPago
                 dtTar = schemaTARJETA();
                 // An empty amount counts as 0 for the cash reduction. valorTarjeta below still
                 // parses the raw text and throws on empty.
-                valoraux1 = Convert.ToDecimal(txtvalortarjeta.Text.ToString().Trim().Equals("") ? "0" : txtvalortarjeta.Text.ToString());
+                valoraux1 = Convert.ToDecimal(txtvalortarjeta.Text.Trim().Equals("") ? "0" : txtvalortarjeta.Text);
                 listaprecio = true;
                 calcularchequetar();
                 valorTarjeta = Convert.ToDecimal(txtvalortarjeta.Text);
@@ -607,7 +607,7 @@ namespace FormasPago
                         DataRow rowUltimaPromocionDetalle = dtDatosPromociones.NewRow();
                         rowUltimaPromocionDetalle["CODIGO"] = dtPromocionesCampos.Rows[0]["CODIGOSCONDICIONES"].ToString();
                         rowUltimaPromocionDetalle["CODARTICULO"] = "-1";
-                        rowUltimaPromocionDetalle["VALOR"] = cboBancoTar.Text.ToString();
+                        rowUltimaPromocionDetalle["VALOR"] = cboBancoTar.Text;
                         rowUltimaPromocionDetalle["Valor_pos"] = "-1";
                         rowUltimaPromocionDetalle["PVP"] = "-1";
                         rowUltimaPromocionDetalle["PCADENA"] = "-1";
@@ -807,7 +807,7 @@ namespace FormasPago
                     valtotalfac = Math.Round(Convert.ToDecimal(txtTotalFactura.Text), 4);
                     // With a co-payment or surcharge, the invoice total box is used. Otherwise the
                     // distributed total plus any interest is used.
-                    txtEfectivo.Text = Math.Round((Convert.ToDecimal(valtotalfac) - valorpagado - retenciontot), 2).ToString();
+                    txtEfectivo.Text = Math.Round((valtotalfac - valorpagado - retenciontot), 2).ToString();
                 }
                 else
                 {
@@ -816,7 +816,7 @@ namespace FormasPago
                     if (valorExtra > 0)
                         valtotalfac = valtotalfac + valorExtra;
 
-                    txtEfectivo.Text = Math.Round((Convert.ToDecimal(valtotalfac) - valorpagado - retenciontot), 2).ToString();
+                    txtEfectivo.Text = Math.Round((valtotalfac - valorpagado - retenciontot), 2).ToString();
                     txtVuelto.Text = "0";
                 }
             }

@@ -684,7 +684,7 @@ namespace FormasPago
                         // valor_pos is the number of units per pack, and a value of 0 makes the
                         // division below throw. Because the catch is empty, grid rows already
                         // updated keep their new prices while the totals are not recalculated.
-                        valor1 = (decimal)(Convert.ToInt32(FilaGrid.Cells["valor_pos"].Value.ToString()));
+                        valor1 = Convert.ToInt32(FilaGrid.Cells["valor_pos"].Value.ToString());
                         if (fila != null)
                             FilaGrid.Cells["pvf"].Value = Math.Round( Convert.ToDecimal(fila["precio_act"])/valor1,4);
                     }
@@ -711,7 +711,7 @@ namespace FormasPago
                     {
                         fila = dtNewPrecios.Rows.Find(FilaGrid.Cells["codarticulo"].Value);
                         decimal valor1 = new decimal(0);
-                        valor1 = (decimal)(Convert.ToInt32(FilaGrid.Cells["valor_pos"].Value.ToString()));
+                        valor1 = Convert.ToInt32(FilaGrid.Cells["valor_pos"].Value.ToString());
                         DataRow[] filaspr = null;
                         if (fila != null)
                         {

@@ -41,7 +41,7 @@ namespace FormasPago
             // An empty or blank box counts as 0, which the next check rejects. Any other text that
             // is not a decimal makes Convert.ToDecimal throw a FormatException, because no try
             // block surrounds this line.
-            valorapagar = Convert.ToDecimal(txtvalortarjeta.Text.ToString().Trim().Equals("") ? "0" : txtvalortarjeta.Text.ToString());
+            valorapagar = Convert.ToDecimal(txtvalortarjeta.Text.Trim().Equals("") ? "0" : txtvalortarjeta.Text);
             if (valorapagar > 0)
             {
                 if (!txtNoVoucher.Text.Equals(""))

@@ -160,7 +160,7 @@ namespace FormasPago
 
                 // An empty amount box reads as "0" and is rejected by the greater-than-zero check
                 // that follows.
-                cantidadPago = Convert.ToDecimal(txtValorRet.Text.ToString().Trim().Equals("") ? "0" : txtValorRet.Text.ToString());
+                cantidadPago = Convert.ToDecimal(txtValorRet.Text.Trim().Equals("") ? "0" : txtValorRet.Text);
                 if (cantidadPago > 0)
                 {
                     if (strTipoComprobante.Equals("F"))
@@ -495,7 +495,7 @@ namespace FormasPago
             decimal cantidadPago = 0;
             bool pasapago = true;
 
-            cantidadPago = Convert.ToDecimal(txtValorChq.Text.ToString().Trim().Equals("") ? "0" : txtValorChq.Text.ToString());
+            cantidadPago = Convert.ToDecimal(txtValorChq.Text.Trim().Equals("") ? "0" : txtValorChq.Text);
             if (cantidadPago > 0)
             {
                 if (!txtNoChq.Text.Equals(""))

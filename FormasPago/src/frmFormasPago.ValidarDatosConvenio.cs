@@ -430,8 +430,6 @@ namespace FormasPago
                     if (aplicret == false && chbRetencion.Checked == true)
                         calcularretencion(false);
 
-                    ValorIva = Convert.ToDecimal(ValorIva);
-                    ValorSubtotalIva = Convert.ToDecimal(ValorSubtotalIva);
                     // In the no-reprice path the base total is cash minus retention, and the
                     // agreement discount is applied later through distValDesc.
                     total = Convert.ToDecimal(txtEfectivo.Text) - Convert.ToDecimal(txtValorRet.Text);
@@ -771,7 +769,7 @@ namespace FormasPago
 
 
                     if (valAntesDesc > 0)
-                        txtTotalFactura.Text = Math.Round(Convert.ToDecimal(total), 2).ToString();
+                        txtTotalFactura.Text = Math.Round(total, 2).ToString();
                     else
                         txtTotalFactura.Text = Math.Round((Convert.ToDecimal(txtTotalFactura.Text) - valdescuento), 2).ToString();
 
@@ -885,7 +883,7 @@ namespace FormasPago
                             total = clsDistrDesc.ValorTotal;
 
                             if (valAntesDesc > 0)
-                                txtTotalFactura.Text = Math.Round(Convert.ToDecimal(total) + valorExtra, 2).ToString();
+                                txtTotalFactura.Text = Math.Round(total + valorExtra, 2).ToString();
                             else
                                 txtTotalFactura.Text = Math.Round(Convert.ToDecimal(txtTotalFactura.Text) - valdescuento + valorExtra, 2).ToString();
 
@@ -997,13 +995,13 @@ namespace FormasPago
                     valorCopagoReceta = deducible;
                     // The deducible terms cancel, so the cash box shows total plus surcharge plus
                     // extra.
-                    this.txtEfectivo.Text = Math.Round(deducible + recargoconv + Convert.ToDecimal(total) - deducible + valorExtra, 2).ToString();
+                    this.txtEfectivo.Text = Math.Round(deducible + recargoconv + total - deducible + valorExtra, 2).ToString();
 
                     if (esCorporativo)
-                        txtValorCorporativo.Text = Math.Round(Convert.ToDecimal(total) - deducible, 2).ToString();
+                        txtValorCorporativo.Text = Math.Round(total - deducible, 2).ToString();
                     else
-                        txtValorConv.Text = Math.Round(Convert.ToDecimal(total) - deducible, 2).ToString();
-                    totalCorpConvProforma = Convert.ToDecimal(total) - deducible;
+                        txtValorConv.Text = Math.Round(total - deducible, 2).ToString();
+                    totalCorpConvProforma = total - deducible;
                 }
                 else
                 {
@@ -1023,12 +1021,12 @@ namespace FormasPago
                     deducible += ValorIva;
                     deducible += deduciblecon;
                     valorCopagoReceta = deducible;
-                    this.txtEfectivo.Text = Math.Round(deducible + recargoconv + Convert.ToDecimal(total) - deducible, 2).ToString();
+                    this.txtEfectivo.Text = Math.Round(deducible + recargoconv + total - deducible, 2).ToString();
 
                     if (esCorporativo)
-                        txtValorCorporativo.Text = Math.Round(Convert.ToDecimal(total) - deducible, 2).ToString();
+                        txtValorCorporativo.Text = Math.Round(total - deducible, 2).ToString();
                     else
-                        txtValorConv.Text = Math.Round(Convert.ToDecimal(total) - deducible, 2).ToString();
+                        txtValorConv.Text = Math.Round(total - deducible, 2).ToString();
                 }
 
                 // The surcharge goes into the invoice total only. The agreement amounts above
