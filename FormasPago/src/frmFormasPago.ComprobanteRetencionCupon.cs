@@ -340,27 +340,27 @@ namespace FormasPago
 
             string _codigosLAS = "";
 
-            List<string> resut = new List<string>();
+            List<string> idsPromociones = new List<string>();
             // This fills promoMet.CodigosDetalle and LineasDetalle from the grid, and both are
             // read later in this method.
             promoMet.ObtenerCodigosArticulosFacturacion(dgDetalle);
-            promoMet.ObtenerIdPromociones_artConfirmarCupon(dtPremiosAux, resut);
+            promoMet.ObtenerIdPromociones_artConfirmarCupon(dtPremiosAux, idsPromociones);
             var cadena = "";
 
-            if (resut.Count > 0)
+            if (idsPromociones.Count > 0)
             {
 
                 // Joins the ids with commas for ObtenerArticulosParticipantes, for example
                 // ["3","7"] becomes "3,7".
-                for (I = 0; I < resut.Count; I++)
+                for (I = 0; I < idsPromociones.Count; I++)
                 {
                     if (cadena == "")
                     {
-                        cadena = resut[I];
+                        cadena = idsPromociones[I];
                     }
                     else
                     {
-                        cadena = cadena + "," + resut[I];
+                        cadena = cadena + "," + idsPromociones[I];
                     }
                 }
 
@@ -368,10 +368,10 @@ namespace FormasPago
                 promoMet.ObtenerArticulosParticipantes(cadena);
                 promoMet.crearColumnasDTArticuloCupon(dtArticulosCupon);
 
-                for (I = 0; I < resut.Count; I++)
+                for (I = 0; I < idsPromociones.Count; I++)
                 {
 
-                    dtpromPremios2.DefaultView.RowFilter = "IDPROMOCIONES=" + resut[I];
+                    dtpromPremios2.DefaultView.RowFilter = "IDPROMOCIONES=" + idsPromociones[I];
                     dtpromPremios = dtpromPremios2.DefaultView.ToTable().Copy();
                     // Rows[0] requires that the promotion id exists in PV_PROMOCIONES, or this
                     // throws IndexOutOfRangeException.
@@ -385,11 +385,11 @@ namespace FormasPago
                             // DuplicateNameException.
                             if (!dtArticulosCupon.Columns.Contains("arte_tipo_articulo"))
                                 dtArticulosCupon.Columns.Add("arte_tipo_articulo"); // Controla si es descuento fijo aplicado a linea o a todas los articulos
-                            promoMet.DtArt.DefaultView.RowFilter = "idPromociones=" + resut[I];
+                            promoMet.DtArt.DefaultView.RowFilter = "idPromociones=" + idsPromociones[I];
                             DatArt = promoMet.DtArt.DefaultView.ToTable().Copy();
-                            dtpromPremios2.DefaultView.RowFilter = "idPromociones=" + resut[I];
+                            dtpromPremios2.DefaultView.RowFilter = "idPromociones=" + idsPromociones[I];
                             dtPremiosAux = dtpromPremios2.DefaultView.ToTable().Copy();
-                            dtPremiosAux2.DefaultView.RowFilter = "IdPromociones=" + resut[I];
+                            dtPremiosAux2.DefaultView.RowFilter = "IdPromociones=" + idsPromociones[I];
                             dtPremiosAux1 = dtPremiosAux2.DefaultView.ToTable();
 
                             if (dtPremiosAux1.Rows.Count > 0)
@@ -401,7 +401,7 @@ namespace FormasPago
                                 if (DatArt.Rows.Count > 0)
                                 {
                                     promoMet.DtAux1 = DatArt;
-                                    promoMet.ArticulosDefinidos(dtPremiosAux1, dtArticulosCupon, resut, I, dtPremiosAux, dgDetalle);
+                                    promoMet.ArticulosDefinidos(dtPremiosAux1, dtArticulosCupon, idsPromociones, I, dtPremiosAux, dgDetalle);
                                 }
                                 else
                                 {
@@ -420,7 +420,7 @@ namespace FormasPago
                                                     for (I1 = 0; I1 < DatArt.Rows.Count; I1++)
                                                     {
                                                         var rowe = dtArticulosCupon.NewRow();
-                                                        rowe["idPromociones"] = resut[I];
+                                                        rowe["idPromociones"] = idsPromociones[I];
                                                         rowe["tipoPremio"] = dtPremiosAux1.Rows[I5]["tipoArticulo"].ToString();
                                                         rowe["NombrePromocion"] = dtPremiosAux.Rows[0]["NOMBRE_PROMOCION"].ToString();
                                                         rowe["CodigoPremio"] = DatArt.Rows[I1]["codigo"].ToString();
@@ -447,7 +447,7 @@ namespace FormasPago
                                                         for (I1 = 0; I1 < DatArt.Rows.Count; I1++)
                                                         {
                                                             var rowe = dtArticulosCupon.NewRow();
-                                                            rowe["idPromociones"] = resut[I];
+                                                            rowe["idPromociones"] = idsPromociones[I];
                                                             rowe["tipoPremio"] = dtPremiosAux1.Rows[I5]["tipoArticulo"].ToString();
                                                             rowe["NombrePromocion"] = dtPremiosAux.Rows[0]["NOMBRE_PROMOCION"].ToString();
                                                             rowe["CodigoPremio"] = DatArt.Rows[I1]["codigo"].ToString();
@@ -468,7 +468,7 @@ namespace FormasPago
                                             else
                                             {
                                                 var rowe = dtArticulosCupon.NewRow();
-                                                rowe["idPromociones"] = resut[I];
+                                                rowe["idPromociones"] = idsPromociones[I];
                                                 rowe["tipoPremio"] = dtPremiosAux1.Rows[I5]["tipoArticulo"].ToString();
                                                 rowe["NombrePromocion"] = dtPremiosAux.Rows[0]["NOMBRE_PROMOCION"].ToString();
                                                 rowe["CodigoPremio"] = dtPremiUnico.Rows[0]["codigo"].ToString();
@@ -483,7 +483,7 @@ namespace FormasPago
                                             for (I1 = 0; I1 < dtPremiUnico.Rows.Count; I1++)
                                             {
                                                 var rowe = dtArticulosCupon.NewRow();
-                                                rowe["idPromociones"] = resut[I];
+                                                rowe["idPromociones"] = idsPromociones[I];
                                                 rowe["tipoPremio"] = dtPremiosAux1.Rows[I5]["tipoArticulo"].ToString();
                                                 rowe["NombrePromocion"] = dtPremiosAux.Rows[0]["NOMBRE_PROMOCION"].ToString();
                                                 rowe["CodigoPremio"] = dtPremiUnico.Rows[I1]["codigo"].ToString();
@@ -503,17 +503,17 @@ namespace FormasPago
 
                         case "C"://EspecificaCategorias
                             promoMet.DtAux1 = DatArt;
-                            promoMet.artConfirmarCuponCaseC(dtpromPremios2, dtPremiosAux, resut, dtPremiosAux1, dgDetalle, dtArticulosCupon, I, dtPremiosAux2);
+                            promoMet.artConfirmarCuponCaseC(dtpromPremios2, dtPremiosAux, idsPromociones, dtPremiosAux1, dgDetalle, dtArticulosCupon, I, dtPremiosAux2);
                             break;
                         case "L"://EspecificaLineaClase
                             if (!dtArticulosCupon.Columns.Contains("arte_tipo_articulo"))
                                 dtArticulosCupon.Columns.Add("arte_tipo_articulo"); // Controla si es descuento fijo aplicado a linea o a todas los articulos
-                            promoMet.DtArtLinea.DefaultView.RowFilter = "IDPROMOCIONES=" + resut[I];
+                            promoMet.DtArtLinea.DefaultView.RowFilter = "IDPROMOCIONES=" + idsPromociones[I];
                             DatArt = promoMet.DtArtLinea.DefaultView.ToTable();
 
-                            dtpromPremios2.DefaultView.RowFilter = "IDPROMOCIONES=" + resut[I];
+                            dtpromPremios2.DefaultView.RowFilter = "IDPROMOCIONES=" + idsPromociones[I];
                             dtPremiosAux = dtpromPremios2.DefaultView.ToTable().Copy();
-                            dtPremiosAux2.DefaultView.RowFilter = "IDPROMOCIONES=" + resut[I];
+                            dtPremiosAux2.DefaultView.RowFilter = "IDPROMOCIONES=" + idsPromociones[I];
                             dtPremiosAux1 = dtPremiosAux2.DefaultView.ToTable().Copy();
 
                             if (dtPremiosAux1.Rows.Count > 0)
@@ -566,7 +566,7 @@ namespace FormasPago
                                                             if (codigoLinea == DatArt.Rows[i5]["Clase"].ToString() && codigoSublinea == DatArt.Rows[i5]["Linea"].ToString())
                                                             {
                                                                 var rowe = dtArticulosCupon.NewRow();
-                                                                rowe["idPromociones"] = resut[I];
+                                                                rowe["idPromociones"] = idsPromociones[I];
                                                                 rowe["tipoPremio"] = dtPremiosAux1.Rows[I5]["tipoArticulo"].ToString();
                                                                 rowe["NombrePromocion"] = dtPremiosAux.Rows[0]["NOMBRE_PROMOCION"].ToString();
                                                                 rowe["CodigoPremio"] = dgDetalle.Rows[I1].Cells["codarticulo"].Value.ToString();
@@ -601,7 +601,7 @@ namespace FormasPago
 
 
                                                     var rowe = dtArticulosCupon.NewRow();
-                                                    rowe["idPromociones"] = resut[I];
+                                                    rowe["idPromociones"] = idsPromociones[I];
                                                     rowe["tipoPremio"] = dtPremiosAux1.Rows[I5]["tipoArticulo"].ToString();
                                                     rowe["NombrePromocion"] = dtPremiosAux.Rows[0]["NOMBRE_PROMOCION"].ToString();
                                                     rowe["CodigoPremio"] = dtPremiUnico.Rows[0]["codigo"].ToString();
@@ -618,7 +618,7 @@ namespace FormasPago
                                                 if (dtPremiUnico.Rows.Count > 0)
                                                 {
                                                     var rowe = dtArticulosCupon.NewRow();
-                                                    rowe["idPromociones"] = resut[I];
+                                                    rowe["idPromociones"] = idsPromociones[I];
                                                     rowe["tipoPremio"] = dtPremiosAux1.Rows[I5]["tipoArticulo"].ToString();
                                                     rowe["NombrePromocion"] = dtPremiosAux.Rows[0]["NOMBRE_PROMOCION"].ToString();
                                                     rowe["CodigoPremio"] = dtPremiUnico.Rows[0]["codigo"].ToString();
@@ -634,7 +634,7 @@ namespace FormasPago
 
                             break;
                         case "G":
-                            promoMet.artConfirmarCuponCaseG(resut, dtpromPremios2, dtPremiosAux, dtPremiosAux1, I, dgDetalle, dtArticulosCupon, dtPremiosAux2);
+                            promoMet.artConfirmarCuponCaseG(idsPromociones, dtpromPremios2, dtPremiosAux, dtPremiosAux1, I, dgDetalle, dtArticulosCupon, dtPremiosAux2);
                             break;
                     }
                 }

@@ -100,14 +100,14 @@ namespace FormasPago
                 }
            //fin 2014/08/28 se modifico el formato de meses para colocar "Meses" o "Mes" caso 14877
 
-                DataRow drn;
-                drn = dtaux.NewRow();
-                drn["Meses"] = "[Seleccionar]";
-                dtaux.Rows.Add(drn);
-                DataRow drnn;
-                drnn = dtaux.NewRow();
-                drnn["Meses"] = "Corriente";
-                dtaux.Rows.Add(drnn);
+                DataRow filaSeleccionar;
+                filaSeleccionar = dtaux.NewRow();
+                filaSeleccionar["Meses"] = "[Seleccionar]";
+                dtaux.Rows.Add(filaSeleccionar);
+                DataRow filaCorriente;
+                filaCorriente = dtaux.NewRow();
+                filaCorriente["Meses"] = "Corriente";
+                dtaux.Rows.Add(filaCorriente);
                 // Merge appends the month rows after "[Seleccionar]" and "Corriente"; with no
                 // months from the procedure the list still holds those two entries.
                 dtaux.Merge(respuestaMeses);

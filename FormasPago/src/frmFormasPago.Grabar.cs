@@ -680,13 +680,13 @@ namespace FormasPago
                     foreach (System.Windows.Forms.DataGridViewRow FilaGrid in dgDetalle.Rows)
                     {
                         fila = dtNewPrecios.Rows.Find(FilaGrid.Cells["codarticulo"].Value);
-                        decimal valor1 =  new decimal(0);
+                        decimal valorPos =  new decimal(0);
                         // valor_pos is the number of units per pack, and a value of 0 makes the
                         // division below throw. Because the catch is empty, grid rows already
                         // updated keep their new prices while the totals are not recalculated.
-                        valor1 = Convert.ToInt32(FilaGrid.Cells["valor_pos"].Value.ToString());
+                        valorPos = Convert.ToInt32(FilaGrid.Cells["valor_pos"].Value.ToString());
                         if (fila != null)
-                            FilaGrid.Cells["pvf"].Value = Math.Round( Convert.ToDecimal(fila["precio_act"])/valor1,4);
+                            FilaGrid.Cells["pvf"].Value = Math.Round( Convert.ToDecimal(fila["precio_act"])/valorPos,4);
                     }
                     // The order matters: line totals first, then the invoice totals built from
                     // them, then the card amounts built from those totals.
@@ -710,8 +710,8 @@ namespace FormasPago
                     foreach (System.Windows.Forms.DataGridViewRow FilaGrid in dgDetalle.Rows)
                     {
                         fila = dtNewPrecios.Rows.Find(FilaGrid.Cells["codarticulo"].Value);
-                        decimal valor1 = new decimal(0);
-                        valor1 = Convert.ToInt32(FilaGrid.Cells["valor_pos"].Value.ToString());
+                        decimal valorPos = new decimal(0);
+                        valorPos = Convert.ToInt32(FilaGrid.Cells["valor_pos"].Value.ToString());
                         DataRow[] filaspr = null;
                         if (fila != null)
                         {
@@ -723,11 +723,11 @@ namespace FormasPago
                                 { }
                                 else
                                     FilaGrid.Cells["pvf"].Value =
-                                        Math.Round((Math.Round(Convert.ToDecimal(fila["precio_act"]) / valor1, 4) -
-                                        (Math.Round((Convert.ToDecimal(fila["precio_act"]) / valor1), 4) * (Convert.ToDecimal(fila["dsc_Aplicado"].ToString()) / 100)))
+                                        Math.Round((Math.Round(Convert.ToDecimal(fila["precio_act"]) / valorPos, 4) -
+                                        (Math.Round((Convert.ToDecimal(fila["precio_act"]) / valorPos), 4) * (Convert.ToDecimal(fila["dsc_Aplicado"].ToString()) / 100)))
                                         , 4);
                             else
-                                FilaGrid.Cells["pvf"].Value = Math.Round(Convert.ToDecimal(fila["precio_act"]) / valor1, 4);
+                                FilaGrid.Cells["pvf"].Value = Math.Round(Convert.ToDecimal(fila["precio_act"]) / valorPos, 4);
                         }
                     }
                     calcularTotalPCadena();

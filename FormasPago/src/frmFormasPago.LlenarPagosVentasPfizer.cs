@@ -66,16 +66,16 @@ namespace FormasPago
             cboTarjeta.SelectedValue = fila["tarjeta"].ToString();
             cboBancoTar.SelectedValue = fila["codigobanco"].ToString();
             DataTable dttipocredito = dtTipoCredito;
-            string Ctipocredito=string.Empty;
+            string codigoTipoCredito=string.Empty;
             // The credit type name is mapped to its codigo_medianet so the combo can be selected
             // by value. If nothing matches, the selection is set to an empty string.
             dttipocredito.DefaultView.RowFilter = "tipo_credito ='" + fila["tipocredito"].ToString() + "'";//FILTRO LOS DATOS PARA CAMBIAR  AL CODIGO Y COLOCARLO EN EL COMBO#
             if (dttipocredito.DefaultView.ToTable().Rows.Count > 0)
-                Ctipocredito = dttipocredito.DefaultView.ToTable().Rows[0]["codigo_medianet"].ToString();
+                codigoTipoCredito = dttipocredito.DefaultView.ToTable().Rows[0]["codigo_medianet"].ToString();
             // The combo is reloaded before SelectedValue is set so that the code is among its
             // items.
             this.CargarTipoCredito();
-            cbotipocredito.SelectedValue = Ctipocredito;
+            cbotipocredito.SelectedValue = codigoTipoCredito;
             cboplazo.Text= fila["plazovencimiento"].ToString();
             if (cboplazo != null)
             {

@@ -37,7 +37,7 @@ namespace FormasPago
             String ids;
             bool aplica, esTMedianet;
             decimal valorTarjeta, valorEfectivo, vuelto;
-            DataTable dtIde;
+            DataTable dtIpServidor;
             decimal valorRef;
             decimal valorxRef;
             decimal valorAux;
@@ -124,12 +124,12 @@ namespace FormasPago
                                         dtDatosPromociones.Rows.Clear();
                                         cargarDatosPromocionesTarjeta(dtDatosTarjeta);//carga los datos de la promoción con tarjeta
 
-                                        dtIde = null;
-                                        dtIde = consultasGenerales.ObtenerIpServidor();
+                                        dtIpServidor = null;
+                                        dtIpServidor = consultasGenerales.ObtenerIpServidor();
                                         string ipServidor;
                                         // Takes the server address from the first row; an empty
                                         // result throws here and is reported by the outer catch.
-                                        ipServidor = dtIde.Rows[0]["ipServidor"].ToString();
+                                        ipServidor = dtIpServidor.Rows[0]["ipServidor"].ToString();
 
                                         #region
 
