@@ -562,8 +562,8 @@ namespace FormasPago
             // chosen in cmbPlazoC wins over cmbPlazo.
             if (esDifereidoCorporativo)
             {
-                DataRowView dtsel = (DataRowView)cmbPlazoC.SelectedItem;
-                if (dtsel == null || dtsel["Meses"].ToString() == "Corriente")
+                DataRowView plazoSeleccionado = (DataRowView)cmbPlazoC.SelectedItem;
+                if (plazoSeleccionado == null || plazoSeleccionado["Meses"].ToString() == "Corriente")
                 {
                     // A "Corriente" plan or no selection counts as a single month, "1".
                     parametrosconv[19] = "1";
@@ -572,21 +572,21 @@ namespace FormasPago
                 {
                     // Takes the text before the first space, e.g. "3 meses" gives "3". A "Meses"
                     // value with no space makes IndexOf return -1 and Substring throw.
-                    parametrosconv[19] = dtsel["Meses"].ToString().Substring(0, dtsel["Meses"].ToString().IndexOf(" "));
+                    parametrosconv[19] = plazoSeleccionado["Meses"].ToString().Substring(0, plazoSeleccionado["Meses"].ToString().IndexOf(" "));
                 }
             }
             else
             {
                 if (esDifereidoConvenio)
                 {
-                    DataRowView dtsel = (DataRowView)cmbPlazo.SelectedItem;
-                    if (dtsel == null || dtsel["Meses"].ToString() == "Corriente")
+                    DataRowView plazoSeleccionado = (DataRowView)cmbPlazo.SelectedItem;
+                    if (plazoSeleccionado == null || plazoSeleccionado["Meses"].ToString() == "Corriente")
                     {
                         parametrosconv[19] = "1";
                     }
                     else
                     {
-                        parametrosconv[19] = dtsel["Meses"].ToString().Substring(0,dtsel["Meses"].ToString().IndexOf(" "));
+                        parametrosconv[19] = plazoSeleccionado["Meses"].ToString().Substring(0,plazoSeleccionado["Meses"].ToString().IndexOf(" "));
                     }
                 }
                 else

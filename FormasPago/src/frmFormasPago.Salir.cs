@@ -369,26 +369,26 @@ namespace FormasPago
                     // number unchanged, but only when RUC and name are filled in.
                     if(strTipoComprobante.Equals("F"))
                     {
-                        foreach (DataRow rwdrDati in dtDatosRetencion.Rows)
+                        foreach (DataRow filaRetencion in dtDatosRetencion.Rows)
                         {
-                            rwdrDati["dr_tipo_comprobante"] = strTipoComprobante;
-                            rwdrDati["dr_numero_retencion"] = txtNoRet.Text.Substring(0, 6) + "-" + txtNoRet.Text.Substring(6, 9);
-                            rwdrDati["dr_anio_fiscal"] = dtAnioRet.Value.Year.ToString();
-                            rwdrDati["dr_numero_autorizacion"] = txtautorizacionret.Text;
-                            rwdrDati["dr_validez_retencion"] = dtValidezRet.Value;
+                            filaRetencion["dr_tipo_comprobante"] = strTipoComprobante;
+                            filaRetencion["dr_numero_retencion"] = txtNoRet.Text.Substring(0, 6) + "-" + txtNoRet.Text.Substring(6, 9);
+                            filaRetencion["dr_anio_fiscal"] = dtAnioRet.Value.Year.ToString();
+                            filaRetencion["dr_numero_autorizacion"] = txtautorizacionret.Text;
+                            filaRetencion["dr_validez_retencion"] = dtValidezRet.Value;
                         }
                     }
                     else if (strTipoComprobante.Equals("E"))
                     {
                         if (!txtRucRet.Text.Equals("") && !txtNomRet.Text.Equals(""))
                         {
-                            foreach (DataRow rwdrDati in dtDatosRetencion.Rows)
+                            foreach (DataRow filaRetencion in dtDatosRetencion.Rows)
                             {
-                                rwdrDati["dr_tipo_comprobante"] = strTipoComprobante;
-                                rwdrDati["dr_numero_retencion"] = txtNoRet.Text;
-                                rwdrDati["dr_anio_fiscal"] = dtAnioRet.Value.Year.ToString();
-                                rwdrDati["dr_numero_autorizacion"] = txtautorizacionret.Text;
-                                rwdrDati["dr_validez_retencion"] = dtValidezRet.Value;
+                                filaRetencion["dr_tipo_comprobante"] = strTipoComprobante;
+                                filaRetencion["dr_numero_retencion"] = txtNoRet.Text;
+                                filaRetencion["dr_anio_fiscal"] = dtAnioRet.Value.Year.ToString();
+                                filaRetencion["dr_numero_autorizacion"] = txtautorizacionret.Text;
+                                filaRetencion["dr_validez_retencion"] = dtValidezRet.Value;
                             }
                         }
                     }
