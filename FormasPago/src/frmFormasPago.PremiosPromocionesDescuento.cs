@@ -268,51 +268,51 @@ namespace FormasPago
                     this.dtPV_PROMOCIONES_MOVPREMIOS = this.consultaPromociones.ObtenerPROMOCIONES_MOVPREMIOS();
                     this.dtPV_PROMOCIONES_MOVPREMIOS.TableName = "PV_PROMOCIONES_MOVPREMIOS";
                     DataTable parentTable = this.dtPV_PROMOCIONES_MOVPREMIOS;
-                    DataColumn[] columnArray1 = new DataColumn[9];
-                    columnArray1[0] = this.dtPV_PROMOCIONES_MOVPREMIOS.Columns["COMPANIA"];
-                    columnArray1[1] = this.dtPV_PROMOCIONES_MOVPREMIOS.Columns["SUCURSAL"];
-                    columnArray1[2] = this.dtPV_PROMOCIONES_MOVPREMIOS.Columns["OFICINA"];
-                    columnArray1[3] = this.dtPV_PROMOCIONES_MOVPREMIOS.Columns["IDCLIENTE"];
-                    columnArray1[4] = this.dtPV_PROMOCIONES_MOVPREMIOS.Columns["IDPROMOCIONES"];
-                    columnArray1[5] = this.dtPV_PROMOCIONES_MOVPREMIOS.Columns["CODIGOARTICULO"];
-                    columnArray1[6] = this.dtPV_PROMOCIONES_MOVPREMIOS.Columns["TIPOARTICULO"];
-                    columnArray1[7] = this.dtPV_PROMOCIONES_MOVPREMIOS.Columns["NUMEROMOV"];
-                    columnArray1[8] = this.dtPV_PROMOCIONES_MOVPREMIOS.Columns["SERIE_FACTURA"];
+                    DataColumn[] columnasClave = new DataColumn[9];
+                    columnasClave[0] = this.dtPV_PROMOCIONES_MOVPREMIOS.Columns["COMPANIA"];
+                    columnasClave[1] = this.dtPV_PROMOCIONES_MOVPREMIOS.Columns["SUCURSAL"];
+                    columnasClave[2] = this.dtPV_PROMOCIONES_MOVPREMIOS.Columns["OFICINA"];
+                    columnasClave[3] = this.dtPV_PROMOCIONES_MOVPREMIOS.Columns["IDCLIENTE"];
+                    columnasClave[4] = this.dtPV_PROMOCIONES_MOVPREMIOS.Columns["IDPROMOCIONES"];
+                    columnasClave[5] = this.dtPV_PROMOCIONES_MOVPREMIOS.Columns["CODIGOARTICULO"];
+                    columnasClave[6] = this.dtPV_PROMOCIONES_MOVPREMIOS.Columns["TIPOARTICULO"];
+                    columnasClave[7] = this.dtPV_PROMOCIONES_MOVPREMIOS.Columns["NUMEROMOV"];
+                    columnasClave[8] = this.dtPV_PROMOCIONES_MOVPREMIOS.Columns["SERIE_FACTURA"];
                     // This composite primary key makes Rows.Add throw a ConstraintException if two
                     // rows share all nine values.
-                    parentTable.PrimaryKey = columnArray1;
+                    parentTable.PrimaryKey = columnasClave;
                     this.dtPV_PROMOCIONES_MOVPREMIOS.Columns["NUMEROMOV"].AutoIncrement = true;
                     this.dtPremios.DefaultView.RowFilter = "EsAcumulable='S'";
-                    DataTable table = this.dtPremios.DefaultView.ToTable();
-                    DataTable table2 = table.Copy();
+                    DataTable dtAcumulables = this.dtPremios.DefaultView.ToTable();
+                    DataTable dtAcumulablesTodos = dtAcumulables.Copy();
                     // CodigoProductos fills lstCodFinal with the article codes taken from the
                     // accumulable prizes. The loop below then works out one movement row per code.
-                    promoMet.CodigoProductos(table, lstCodFinal); //premios acumulables
+                    promoMet.CodigoProductos(dtAcumulables, lstCodFinal); //premios acumulables
                     // When no prize is accumulable, no movement rows are built, although the total
                     // has already been adjusted.
-                    if (table.Rows.Count > 0)
+                    if (dtAcumulables.Rows.Count > 0)
                     {
                         for (int i = 0; i < lstCodFinal.Count; i++)
                         {
                             // Single quotes are doubled so that a code containing an apostrophe
                             // cannot break the RowFilter expression.
-                            table2.DefaultView.RowFilter = "CODIGOARTICULO='" + lstCodFinal[i].Replace("'", "''") + "'";
-                            table = table2.DefaultView.ToTable();
+                            dtAcumulablesTodos.DefaultView.RowFilter = "CODIGOARTICULO='" + lstCodFinal[i].Replace("'", "''") + "'";
+                            dtAcumulables = dtAcumulablesTodos.DefaultView.ToTable();
                             // Quantity and promotion id are summed or taken across every
                             // accumulable prize row with this article code. For example, two rows
                             // of 1 and 2 units give CANTIDAD 3.
-                            cantidadGanada = promoMet.sumarCantidad(table);
-                            idPromociones = promoMet.obtenerIdPromociones(table);
-                            if (table.Rows.Count > 0)
+                            cantidadGanada = promoMet.sumarCantidad(dtAcumulables);
+                            idPromociones = promoMet.obtenerIdPromociones(dtAcumulables);
+                            if (dtAcumulables.Rows.Count > 0)
                             {
                                 // Looks up the customer's latest movement for this article and
                                 // type at this office and branch. Its CANTIDADTOTAL becomes the
                                 // base for the running total. The call uses dtClientes.Rows[0], so
                                 // a customer row must be loaded.
-                                DataTable table3 = this.consultaPromociones.ObtenerPROMOCIONES_MOVPREMIOSTOP1(lstCodFinal[i].ToString(), table.Rows[0]["TIPOARTICULO"].ToString(), this.dtClientes.Rows[0]["numero_idcliente"].ToString(), this.strOficina, this.strSucursal);
+                                DataTable dtUltimoMovimiento = this.consultaPromociones.ObtenerPROMOCIONES_MOVPREMIOSTOP1(lstCodFinal[i].ToString(), dtAcumulables.Rows[0]["TIPOARTICULO"].ToString(), this.dtClientes.Rows[0]["numero_idcliente"].ToString(), this.strOficina, this.strSucursal);
                                 // This is the first movement for the customer and article, so
                                 // CANTIDADTOTAL starts equal to the quantity won now.
-                                if (table3.Rows.Count == 0)
+                                if (dtUltimoMovimiento.Rows.Count == 0)
                                 {
                                     DataRow row = this.dtPV_PROMOCIONES_MOVPREMIOS.NewRow();
                                     row["COMPANIA"] = this.strCompania;
@@ -321,13 +321,13 @@ namespace FormasPago
                                     row["IDCLIENTE"] = this.dtClientes.Rows[0]["numero_idcliente"].ToString();
                                     row["IDPROMOCIONES"] = idPromociones;
                                     row["CODIGOARTICULO"] = lstCodFinal[i];
-                                    row["TIPOARTICULO"] = table.Rows[0]["TIPOARTICULO"].ToString();
+                                    row["TIPOARTICULO"] = dtAcumulables.Rows[0]["TIPOARTICULO"].ToString();
                                     // NUMEROMOV is an auto-increment column, so this 0 is
                                     // overwritten by the next generated value when the row is
                                     // added. That keeps the nine-column primary key unique across
                                     // codes.
                                     row["NUMEROMOV"] = 0;
-                                    row["TIPOMOV"] = table.Rows[0]["TIPOMOV"].ToString();
+                                    row["TIPOMOV"] = dtAcumulables.Rows[0]["TIPOMOV"].ToString();
                                     row["FECHAMOV"] = DateTime.Now.ToString();
                                     row["CANTIDAD"] = cantidadGanada;
                                     row["CANTIDADTOTAL"] = cantidadGanada;
@@ -345,14 +345,14 @@ namespace FormasPago
                                     row2["IDCLIENTE"] = this.dtClientes.Rows[0]["numero_idcliente"].ToString();
                                     row2["IDPROMOCIONES"] = idPromociones;
                                     row2["CODIGOARTICULO"] = lstCodFinal[i];
-                                    row2["TIPOARTICULO"] = table.Rows[0]["TIPOARTICULO"].ToString();
+                                    row2["TIPOARTICULO"] = dtAcumulables.Rows[0]["TIPOARTICULO"].ToString();
                                     row2["NUMEROMOV"] = 0;
-                                    row2["TIPOMOV"] = table.Rows[0]["TIPOMOV"].ToString();
+                                    row2["TIPOMOV"] = dtAcumulables.Rows[0]["TIPOMOV"].ToString();
                                     row2["FECHAMOV"] = DateTime.Now.ToString();
                                     // The running total is the previous CANTIDADTOTAL plus this
                                     // sale's quantity. For example, a previous total of 5 plus 3
                                     // won now gives CANTIDADTOTAL 8, with CANTIDAD 3.
-                                    cantidadTotal = decimal.Parse(table3.Rows[0]["CANTIDADTOTAL"].ToString());
+                                    cantidadTotal = decimal.Parse(dtUltimoMovimiento.Rows[0]["CANTIDADTOTAL"].ToString());
                                     cantidadTotal += cantidadGanada;
                                     row2["CANTIDAD"] = cantidadGanada;
                                     row2["CANTIDADTOTAL"] = cantidadTotal;
