@@ -267,7 +267,6 @@ namespace FormasPago
                     decimal cantidadTotal = 0M;
                     this.dtPV_PROMOCIONES_MOVPREMIOS = this.consultaPromociones.ObtenerPROMOCIONES_MOVPREMIOS();
                     this.dtPV_PROMOCIONES_MOVPREMIOS.TableName = "PV_PROMOCIONES_MOVPREMIOS";
-                    DataTable parentTable = this.dtPV_PROMOCIONES_MOVPREMIOS;
                     DataColumn[] columnasClave = new DataColumn[9];
                     columnasClave[0] = this.dtPV_PROMOCIONES_MOVPREMIOS.Columns["COMPANIA"];
                     columnasClave[1] = this.dtPV_PROMOCIONES_MOVPREMIOS.Columns["SUCURSAL"];
@@ -280,7 +279,7 @@ namespace FormasPago
                     columnasClave[8] = this.dtPV_PROMOCIONES_MOVPREMIOS.Columns["SERIE_FACTURA"];
                     // This composite primary key makes Rows.Add throw a ConstraintException if two
                     // rows share all nine values.
-                    parentTable.PrimaryKey = columnasClave;
+                    this.dtPV_PROMOCIONES_MOVPREMIOS.PrimaryKey = columnasClave;
                     this.dtPV_PROMOCIONES_MOVPREMIOS.Columns["NUMEROMOV"].AutoIncrement = true;
                     this.dtPremios.DefaultView.RowFilter = "EsAcumulable='S'";
                     DataTable dtAcumulables = this.dtPremios.DefaultView.ToTable();
