@@ -741,11 +741,11 @@ namespace FormasPago
             if (EsCalravex)
                 objcredito = new FormasPago.WSCreditoPV.ServiceSoapClient().creditocliente(dtClientes.Rows[0]["tipo_idcliente"].ToString(), dtClientes.Rows[0]["numero_idcliente"].ToString());
 
-            decimal valor2;
+            decimal valorSolicitado;
             if (esCorporativo)
-                valor2 = Convert.ToDecimal(txtValorCorporativo.Text);
+                valorSolicitado = Convert.ToDecimal(txtValorCorporativo.Text);
             else
-                valor2 = Convert.ToDecimal(txtValorConv.Text);
+                valorSolicitado = Convert.ToDecimal(txtValorConv.Text);
 
             // Items 7, 8 and 9 of objcredito are available credit, assigned credit and days. A
             // comma is turned into "." before parsing with the invariant culture.
@@ -755,7 +755,7 @@ namespace FormasPago
             decimal creditoasignado = Convert.ToDecimal(objcredito[8].Replace(",", "."), CultureInfo.InvariantCulture);
             dias = Convert.ToDecimal(objcredito[9].Replace(",", "."), CultureInfo.InvariantCulture);
             CreditoDisponible = creditodispo;
-            if (valor2 > creditodispo && !EsCalravex)
+            if (valorSolicitado > creditodispo && !EsCalravex)
             {
                 return "\nEl Cupo Solicitado supera el Saldo disponible y no puede Sobregirarse";
             }

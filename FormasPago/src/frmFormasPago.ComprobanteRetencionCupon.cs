@@ -260,17 +260,17 @@ namespace FormasPago
                     {
                         if (dtformapconv.Rows.Count > 0)
                         {
-                            DataTable dt1 = new DataTable();
-                            dt1 = dtformapconv.Copy();
+                            DataTable dtFormasPagoConvenio = new DataTable();
+                            dtFormasPagoConvenio = dtformapconv.Copy();
                             // This filter uses idConvCliente, not the idconv picked above. Only
                             // "RET" rows matter in this loop.
-                            dt1.DefaultView.RowFilter = "id_convenio=" + idConvCliente;
-                            dt1 = dt1.DefaultView.ToTable();
-                            if (dt1 != null && dt1.Rows.Count != 0)
+                            dtFormasPagoConvenio.DefaultView.RowFilter = "id_convenio=" + idConvCliente;
+                            dtFormasPagoConvenio = dtFormasPagoConvenio.DefaultView.ToTable();
+                            if (dtFormasPagoConvenio != null && dtFormasPagoConvenio.Rows.Count != 0)
                             {
-                                for (int i = 0; i < dt1.Rows.Count; i++)
+                                for (int i = 0; i < dtFormasPagoConvenio.Rows.Count; i++)
                                 {
-                                    switch (dt1.Rows[i]["abreviatura"].ToString())
+                                    switch (dtFormasPagoConvenio.Rows[i]["abreviatura"].ToString())
                                     {
                                         case "RET":
                                             chbRetencion.Enabled = true;

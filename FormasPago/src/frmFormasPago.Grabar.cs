@@ -595,11 +595,11 @@ namespace FormasPago
                                     dtPremiosSeleccionados_1 = f.dtPremiosSeleccionados.Copy();
                                     if (dtPremiosSeleccionados_1.Rows.Count > 0)
                                     {
-                                        decimal  valor = 0, valor2;
+                                        decimal  valor = 0, valorPremio;
                                         for (int i = 0; i < dtPremiosSeleccionados_1.Rows.Count; i++)
                                         {
-                                            valor2 = decimal.Parse(dtPremiosSeleccionados_1.Rows[i]["VTOTAL"].ToString());
-                                            valor = valor + valor2;
+                                            valorPremio = decimal.Parse(dtPremiosSeleccionados_1.Rows[i]["VTOTAL"].ToString());
+                                            valor = valor + valorPremio;
                                             // The running total is rounded to cents after each
                                             // addition. For example, 1.234 + 2.345 gives 1.23 and
                                             // then 3.58.

@@ -208,49 +208,49 @@ namespace FormasPago
                             cod2 = codbono.Split('-')[1];
                             DateTime hoy = facturaPV.ObtenerFecha();
 
-                            DataTable dt1;
+                            DataTable dtBono;
                             // For orders, the client is pointed at the WS_Credito endpoint on
                             // sd_ipServidorF. Otherwise it uses the endpoint from configuration.
                             if (sd_esPedido)
                             {
                                 ServiceSoapClient wsTemp = new ServiceSoapClient();
                                 wsTemp.Endpoint.Address = new System.ServiceModel.EndpointAddress("http://" + sd_ipServidorF + "/WS_Credito/Service.asmx");
-                                dt1 = wsTemp.sacarbono(cod1, cod2);
+                                dtBono = wsTemp.sacarbono(cod1, cod2);
                             }
                             else
                             {
                                 ServiceSoapClient wsTemp = new ServiceSoapClient();
                                 
-                                dt1 = wsTemp.sacarbono(cod1, cod2);
+                                dtBono = wsTemp.sacarbono(cod1, cod2);
                             }
-                            if (dt1 != null && dt1.Rows.Count != 0)
+                            if (dtBono != null && dtBono.Rows.Count != 0)
                             {
                                 // The voucher is accepted only if both status fields are ACTIVO,
                                 // today is inside fecha_desde..fecha_hasta (both ends inclusive),
                                 // and the balance is positive. Each failure clears the voucher
                                 // fields and shows the reason.
-                                if (dt1.Rows[0]["estado"].ToString().Equals("ACTIVO"))
+                                if (dtBono.Rows[0]["estado"].ToString().Equals("ACTIVO"))
                                 {
-                                    if (dt1.Rows[0]["estado1"].ToString().Equals("ACTIVO"))
+                                    if (dtBono.Rows[0]["estado1"].ToString().Equals("ACTIVO"))
                                     {
-                                        if (Convert.ToDateTime(dt1.Rows[0]["fecha_desde"]) <= hoy && Convert.ToDateTime(dt1.Rows[0]["fecha_hasta"]) >= hoy)
+                                        if (Convert.ToDateTime(dtBono.Rows[0]["fecha_desde"]) <= hoy && Convert.ToDateTime(dtBono.Rows[0]["fecha_hasta"]) >= hoy)
                                         {
-                                            if (Convert.ToDecimal(dt1.Rows[0]["saldo_bono"]) > 0)
+                                            if (Convert.ToDecimal(dtBono.Rows[0]["saldo_bono"]) > 0)
                                             {
                                                 txtCodBono.Enabled = false;
-                                                txtNombreBono.Text = dt1.Rows[0]["nombre_bono"].ToString();
-                                                txtValorBono.Text = dt1.Rows[0]["valor_bono"].ToString();
+                                                txtNombreBono.Text = dtBono.Rows[0]["nombre_bono"].ToString();
+                                                txtValorBono.Text = dtBono.Rows[0]["valor_bono"].ToString();
                                                 // The amount to pay is editable only for vouchers
                                                 // that keep a balance. Otherwise the full remaining
                                                 // balance is charged.
-                                                txtManejaSaldoBono.Text = (bool)dt1.Rows[0]["maneja_saldo"] ? "SI" : "NO";
+                                                txtManejaSaldoBono.Text = (bool)dtBono.Rows[0]["maneja_saldo"] ? "SI" : "NO";
                                                 if (txtManejaSaldoBono.Text.Equals("SI")) txtValorBonoPagar.Enabled = true; else txtValorBonoPagar.Enabled = false;
-                                                txtSaldoBono.Text = dt1.Rows[0]["saldo_bono"].ToString();
+                                                txtSaldoBono.Text = dtBono.Rows[0]["saldo_bono"].ToString();
                                                 // The amount to pay starts at the full remaining
                                                 // balance.
                                                 txtValorBonoPagar.Text = txtSaldoBono.Text;
-                                                txtFechaDesdeBono.Text = dt1.Rows[0]["fecha_desde"].ToString();
-                                                txtFechaHastaBono.Text = dt1.Rows[0]["fecha_hasta"].ToString();
+                                                txtFechaDesdeBono.Text = dtBono.Rows[0]["fecha_desde"].ToString();
+                                                txtFechaHastaBono.Text = dtBono.Rows[0]["fecha_hasta"].ToString();
                                                 btnPagarNC.Enabled = true;
                                                 btnNuevoBono.Enabled = true;
                                                 btnPagarNC.Focus();
@@ -271,13 +271,13 @@ namespace FormasPago
                                     else
                                     {
                                         borrarBono();
-                                        MessageBox.Show("El BONO se encuentra: " + dt1.Rows[0]["estado1"].ToString());
+                                        MessageBox.Show("El BONO se encuentra: " + dtBono.Rows[0]["estado1"].ToString());
                                     }
                                 }
                                 else
                                 {
                                     borrarBono();
-                                    MessageBox.Show("El BONO se encuentra: " + dt1.Rows[0]["estado"].ToString());
+                                    MessageBox.Show("El BONO se encuentra: " + dtBono.Rows[0]["estado"].ToString());
                                 }
                             }
                             else

@@ -34,7 +34,7 @@ namespace FormasPago
             DataTable dt = dtConvenios.DefaultView.ToTable();
 
             dtformapconv.DefaultView.RowFilter = "id_convenio = " + idconvenio;
-            DataTable dt2 = dtformapconv.DefaultView.ToTable();
+            DataTable dtFormasPagoConvenio = dtformapconv.DefaultView.ToTable();
 
             // A "FORMA PAGO" agreement locks the amount box only on the side being used, convenio
             // or corporate. The other side stays editable.
@@ -423,7 +423,7 @@ namespace FormasPago
                         txtTotalFactura.Text = Math.Round(Convert.ToDecimal(txtTotalFactura.Text) - valorPorcentajeProformaDif, 4).ToString();
 
                     txtEfectivo.Text = txtTotalFactura.Text;
-                    bloquearformas(dt2);
+                    bloquearformas(dtFormasPagoConvenio);
                 }
                 else
                 {
