@@ -253,7 +253,7 @@ namespace FormasPago
             }
         }
 
-        private void txtValorCorporativo_losrFocus(object sender, EventArgs e)
+        private void txtValorCorporativo_lostFocus(object sender, EventArgs e)
         {
             // This uses the same agreement id as the agreement box, so the corporate amount is
             // checked against the agreement picked in strIdConvenio.
@@ -271,7 +271,7 @@ namespace FormasPago
             // LostFocus is not exposed in the designer, so these handlers are hooked here. Each
             // call to Load adds them again.
             txtValorConv.LostFocus += new System.EventHandler(txtValorConv_lostFocus);
-            txtValorCorporativo.LostFocus += new System.EventHandler(txtValorCorporativo_losrFocus);
+            txtValorCorporativo.LostFocus += new System.EventHandler(txtValorCorporativo_lostFocus);
 
             if (dtDatosFP != null)
                 this.dtDatosFP.Rows.Clear();
