@@ -105,14 +105,14 @@ namespace FormasPago
                             // summary row. If Compute yields nothing parseable, Parse throws and
                             // the outer catch only logs. dtValorPorPromocionAux then keeps just
                             // the rows added so far.
-                            decimal d1 = decimal.Parse(dtPromoActual.Compute("MAX([ValorFactura])", "").ToString());
-                            dr["ValorFactura"] = d1.ToString();
+                            decimal maximo = decimal.Parse(dtPromoActual.Compute("MAX([ValorFactura])", "").ToString());
+                            dr["ValorFactura"] = maximo.ToString();
 
-                            d1 = decimal.Parse(dtPromoActual.Compute("MAX([ValorDetalle])", "").ToString());
-                            dr["ValorDetalle"] = d1.ToString();
+                            maximo = decimal.Parse(dtPromoActual.Compute("MAX([ValorDetalle])", "").ToString());
+                            dr["ValorDetalle"] = maximo.ToString();
 
-                            d1 = decimal.Parse(dtPromoActual.Compute("MAX([CantidadPremios])", "").ToString());
-                            dr["CantidadPremios"] = d1.ToString();
+                            maximo = decimal.Parse(dtPromoActual.Compute("MAX([CantidadPremios])", "").ToString());
+                            dr["CantidadPremios"] = maximo.ToString();
 
                             dtValorPorPromocionAux.Rows.Add(dr);
                         }
