@@ -294,11 +294,11 @@ namespace FormasPago
             DataTable dtconv = new DataTable();
 
             CargarConvenios();
-            string FuncionCupon = LlenarConvenios();
-            FuncionCupon = "'" + FuncionCupon + "'";
+            string idConvenios = LlenarConvenios();
+            idConvenios = "'" + idConvenios + "'";
 
-            FuncionCupon = LlenarCorporativo();
-            FuncionCupon = "'" + FuncionCupon + "'";
+            idConvenios = LlenarCorporativo();
+            idConvenios = "'" + idConvenios + "'";
             cuponesqsedebenimprimir.Clear();
             cuponesqsedebenimprimir.Columns.Add("codArticulo");
             cuponesqsedebenimprimir.Columns.Add("cantidad");
