@@ -92,9 +92,9 @@ namespace FormasPago
                     dtMFNovartis.Columns.Add("fraccion");
                     dtMFNovartis.Columns.Add("codigonovartis");
 
-                    int enteros = 0, fracciones = 0, factor = 0;
+                    int existencia = 0, fraccionBonifica = 0, fraccionCompra = 0;
                     DataRow[] drMFart = null, drMFVentaNov = null;
-                    int k, m, l;
+                    int enteros, fracciones, fraccionesEnteros;
                     DataRow rowAdd = null;
                     foreach (DataRow row in dtnovartis.Rows)
                     {
@@ -105,28 +105,28 @@ namespace FormasPago
                         // empty Select makes drMFart[0] throw.
                         drMFVentaNov = dsVentaNovartis.Tables["ventasconBen"].Select("idenproducto = '" + drMFart[0]["codigonovartis"] + "'");
 
-                        enteros = System.Convert.ToInt32(drMFart[0]["existenciak"]);
-                        fracciones = System.Convert.ToInt32(row["fraccionbonifica"]);
-                        factor = System.Convert.ToInt32(row["fraccioncompra"]);
+                        existencia = System.Convert.ToInt32(drMFart[0]["existenciak"]);
+                        fraccionBonifica = System.Convert.ToInt32(row["fraccionbonifica"]);
+                        fraccionCompra = System.Convert.ToInt32(row["fraccioncompra"]);
 
                         // The stock on hand must cover both the bonus fractions and the purchased
                         // fractions. Otherwise the bonus is set to zero in the sale table, so
                         // nothing is redeemed for this product.
-                        if (enteros >= fracciones + factor)
+                        if (existencia >= fraccionBonifica + fraccionCompra)
                         {
                             if (rptDevolucion.Equals("SI"))
                             {
                                 // Integer division splits the bonus into whole packs and leftover
-                                // fractions: fraccionbonifica 25 with valor_pos 10 gives k = 2, l
-                                // = 20, m = 5. A valor_pos of zero throws DivideByZeroException.
-                                k = (System.Convert.ToInt32(row["fraccionbonifica"]) / System.Convert.ToInt32(drMFart[0]["valor_pos"]));
+                                // fractions: fraccionbonifica 25 with valor_pos 10 gives enteros = 2, fraccionesEnteros
+                                // = 20, fracciones = 5. A valor_pos of zero throws DivideByZeroException.
+                                enteros = (System.Convert.ToInt32(row["fraccionbonifica"]) / System.Convert.ToInt32(drMFart[0]["valor_pos"]));
                                 //Calcular el total de enteros
-                                l = k * System.Convert.ToInt32(drMFart[0]["valor_pos"]);
+                                fraccionesEnteros = enteros * System.Convert.ToInt32(drMFart[0]["valor_pos"]);
                                 //Calcular el total de las fracciones
-                                m = System.Convert.ToInt32(row["fraccionbonifica"]) - l;
-                                // k + m is zero only when fraccionbonifica is zero. In that case
+                                fracciones = System.Convert.ToInt32(row["fraccionbonifica"]) - fraccionesEnteros;
+                                // enteros + fracciones is zero only when fraccionbonifica is zero. In that case
                                 // no redemption row is added and the bonus is cleared.
-                                if (k + m > 0)
+                                if (enteros + fracciones > 0)
                                 {
                                     rowAdd = dtarticuloscanje.NewRow();
 
@@ -149,8 +149,8 @@ namespace FormasPago
                                     DataRow row3 = dtMFNovartis.NewRow();
                                     row3["codigo"] = drMFart[0]["codigo"];
                                     row3["descripcion"] = drMFart[0]["descripcion"];
-                                    row3["entero"] = k;
-                                    row3["fraccion"] = m;
+                                    row3["entero"] = enteros;
+                                    row3["fraccion"] = fracciones;
                                     row3["codigonovartis"] = row["idenproducto"];
                                     dtMFNovartis.Rows.Add(row3);
                                 }
