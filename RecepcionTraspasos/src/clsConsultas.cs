@@ -98,23 +98,18 @@ namespace RecepcionTraspasos
             oficina = datosORG.Split(new char[] { '|' })[2].ToString();
             numeroguiaremision = "-1";
             numserial = SERIEGUIA;
-            string str2 = compania;
-            string str3 = sucursal;
-            string str4 = oficina;
-            string str5 = CODCAJAREGISTRADOR;
-            string str6 = USUARIO;
-            string str7 = datosORG.Split(new char[] { '|' })[3].ToString();
-            string str8 = "num_guiaremision";
-            string str9 = "NumeroGuiaRemision";
-            string str10 = Dns.GetHostByName(Dns.GetHostName()).AddressList[0].ToString();
-            string str11 = "select top 0 * from tbl_maestroguiaremision ";
-            string str12 = "select top 0 * from tbl_detalleguiaremision ";
-            string str13 = "Secuencial";
-            string[] textArray1 = new string[] { 
-                str2, "|", str3, "|", str4, "|", CODCAJAREGISTRADOR, "|", str6, "|", str7, "|", str8, "|", str9, "|", str10, 
-                "|", str11, "|", str12, "|", str13, "|", RecepcionTraspasos.Properties.Settings.Default.IpServer
+            string idBodega = datosORG.Split(new char[] { '|' })[3].ToString();
+            string documento = "num_guiaremision";
+            string columnaNumero = "NumeroGuiaRemision";
+            string ip = Dns.GetHostByName(Dns.GetHostName()).AddressList[0].ToString();
+            string sqlCabecera = "select top 0 * from tbl_maestroguiaremision ";
+            string sqlDetalle = "select top 0 * from tbl_detalleguiaremision ";
+            string secuencial = "Secuencial";
+            string[] partesDatosGuia = new string[] { 
+                compania, "|", sucursal, "|", oficina, "|", CODCAJAREGISTRADOR, "|", USUARIO, "|", idBodega, "|", documento, "|", columnaNumero, "|", ip, 
+                "|", sqlCabecera, "|", sqlDetalle, "|", secuencial, "|", RecepcionTraspasos.Properties.Settings.Default.IpServer
              };
-            DatosGuia = string.Concat(textArray1);
+            DatosGuia = string.Concat(partesDatosGuia);
             str = str.Replace("@estado_ingreso", "");
             return str;
         }
@@ -132,14 +127,14 @@ namespace RecepcionTraspasos
             }
             dtDatos.DefaultView.RowFilter = "trd_canf > 0 or trd_cod > 0";
             dtDatos = dtDatos.DefaultView.ToTable();
-            string str2 = "";
+            string descripcion = "";
             dtArt.PrimaryKey = new DataColumn[] { dtArt.Columns["codigo"] };
-            DataRow row = null;
-            foreach (DataRow row2 in dtDatos.Rows)
+            DataRow filaArticulo = null;
+            foreach (DataRow filaDetalle in dtDatos.Rows)
             {
-                row = dtArt.Rows.Find(row2["pr_cod"]);
-                str2 = SecurityElement.Escape(row["descripcion"].ToString().Trim());
-                str = str.Replace("@NuevaFila", "<z:row Compania='" + compania + "' Sucursal='" + sucursal + "' Oficina='" + oficina + "' NumeroGuiaRemision='" + numeroguiaremision + "' codigo_producto='" + row2["pr_cod"].ToString().Trim() + "' cantidad='" + row2["TRD_CANF"] + "' Num_Serial='" + numserial + "' secuencial='0' serie_factura='' PVP='" + row2["PVP"] + "' PVF='" + row2["PVF"] + "' PPP='0' Bonificacion='0' Descripcion='" + str2 + "' fraccion='" + row2["TRD_CANFF"] + "'/>\n@NuevaFila ");
+                filaArticulo = dtArt.Rows.Find(filaDetalle["pr_cod"]);
+                descripcion = SecurityElement.Escape(filaArticulo["descripcion"].ToString().Trim());
+                str = str.Replace("@NuevaFila", "<z:row Compania='" + compania + "' Sucursal='" + sucursal + "' Oficina='" + oficina + "' NumeroGuiaRemision='" + numeroguiaremision + "' codigo_producto='" + filaDetalle["pr_cod"].ToString().Trim() + "' cantidad='" + filaDetalle["TRD_CANF"] + "' Num_Serial='" + numserial + "' secuencial='0' serie_factura='' PVP='" + filaDetalle["PVP"] + "' PVF='" + filaDetalle["PVF"] + "' PPP='0' Bonificacion='0' Descripcion='" + descripcion + "' fraccion='" + filaDetalle["TRD_CANFF"] + "'/>\n@NuevaFila ");
             }
             str = str.Replace("@NuevaFila", "");
             return str;
@@ -248,17 +243,17 @@ namespace RecepcionTraspasos
                 USUARIO = dtCab.Rows[0]["TR_USUD"].ToString();
                 CENTRO_COSTO = getCentroCosto(COMPANIA, SUCURSAL, OFICINA);
                 IDBODEGADES = datosDES.Split(new char[] { '|' })[3];
-                DataSet set = TableKardex(dtDet, COMPANIA, SUCURSAL, OFICINA, IDBODEGAORG, USUARIO, CODCAJAREGISTRADOR, MONEDA, CENTRO_COSTO, "STRASPASOS", IDBODEGADES);
+                DataSet dsSalida = TableKardex(dtDet, COMPANIA, SUCURSAL, OFICINA, IDBODEGAORG, USUARIO, CODCAJAREGISTRADOR, MONEDA, CENTRO_COSTO, "STRASPASOS", IDBODEGADES);
                 COMPANIA = datosDES.Split(new char[] { '|' })[0];
                 SUCURSAL = datosDES.Split(new char[] { '|' })[1];
                 OFICINA = datosDES.Split(new char[] { '|' })[2];
                 IDBODEGADES = datosDES.Split(new char[] { '|' })[3];
                 CENTRO_COSTO = getCentroCosto(COMPANIA, SUCURSAL, OFICINA);
-                DataSet set2 = TableKardex(dtDet, COMPANIA, SUCURSAL, OFICINA, IDBODEGADES, USUARIO, CODCAJAREGISTRADOR, MONEDA, CENTRO_COSTO, "TRASPASOS", IDBODEGADES);
-                set.Tables["tbl_maestromovinvent"].Merge(set2.Tables["tbl_maestromovinvent"]);
-                set.Tables["tbl_movinvent"].Merge(set2.Tables["tbl_movinvent"]);
-                set.Tables["tbl_bodegaproducto"].Merge(set2.Tables["tbl_bodegaproducto"]);
-                object[] dsK = new object[] { set.Tables["tbl_maestromovinvent"].Copy(), set.Tables["tbl_movinvent"].Copy(), set.Tables["tbl_articulos"].Copy(), set.Tables["tbl_bodegaproducto"].Copy() };
+                DataSet dsEntrada = TableKardex(dtDet, COMPANIA, SUCURSAL, OFICINA, IDBODEGADES, USUARIO, CODCAJAREGISTRADOR, MONEDA, CENTRO_COSTO, "TRASPASOS", IDBODEGADES);
+                dsSalida.Tables["tbl_maestromovinvent"].Merge(dsEntrada.Tables["tbl_maestromovinvent"]);
+                dsSalida.Tables["tbl_movinvent"].Merge(dsEntrada.Tables["tbl_movinvent"]);
+                dsSalida.Tables["tbl_bodegaproducto"].Merge(dsEntrada.Tables["tbl_bodegaproducto"]);
+                object[] dsK = new object[] { dsSalida.Tables["tbl_maestromovinvent"].Copy(), dsSalida.Tables["tbl_movinvent"].Copy(), dsSalida.Tables["tbl_articulos"].Copy(), dsSalida.Tables["tbl_bodegaproducto"].Copy() };
                 string xmlstrGuia_cabecera = xmlGuiaCabecera(dtCab, datosORG, datosDES, FECHA, USUARIO);
                 string xmlstrGuia_det = xmlGuiaDetalle(dtDet, dtArt);
                 return new LN_EASY().GrabarTraspasoFarmacia(dtVirCab, dtVirDet, dtCab, dtDet, dsK, DatosGuia, xmlstrGuia_cabecera, xmlstrGuia_det).ToString();
@@ -271,49 +266,48 @@ namespace RecepcionTraspasos
 
         public static DataSet TableKardex(DataTable dtDetalle, string COMPANIA, string SUCURSAL, string OFICINA, string IDBODEGA, string USUARIO, string CAJA, string MONEDA, string CENTRO_COSTO, string TIPOMOV, string BODEGADES)
         {
-            string str = "";
+            string serieFactura = "";
             DateTime time = new LN_GENERAL().FechaServer();
             KardexProxy proxy = new KardexProxy("PLBODEGA");
-            DataTable table = proxy.crearCabeceraK();
-            DataTable table2 = proxy.crearDetalleK();
-            string str2 = "";
-            string str3 = "";
+            DataTable dtCabeceraK = proxy.crearCabeceraK();
+            DataTable dtDetalleK = proxy.crearDetalleK();
+            string filtro = "";
+            string codigos = "";
             foreach (DataRow row in dtDetalle.Rows)
             {
                 if ((Convert.ToDecimal(row["trd_canf"].ToString()) > 0) || (Convert.ToDecimal(row["trd_cod"]) > 0))
                 {
-                    str3 = str3 + "'" + row["pr_cod"].ToString().Trim() + "',";
+                    codigos = codigos + "'" + row["pr_cod"].ToString().Trim() + "',";
                 }
             }
-            str3 = str3.Substring(0, str3.Length - 1);
-            str2 = "codigo in (" + str3 + ")";
-            object obj2 = new LN_EASY().ObtenerArticulos(" distinct ", str2);
-            DataTable table3 = (DataTable) obj2;
-            table3.PrimaryKey = new DataColumn[] { table3.Columns["codigo"] };
-            decimal num = 0;
-            int num2 = 0;
+            codigos = codigos.Substring(0, codigos.Length - 1);
+            filtro = "codigo in (" + codigos + ")";
+            DataTable dtArticulos = new LN_EASY().ObtenerArticulos(" distinct ", filtro);
+            dtArticulos.PrimaryKey = new DataColumn[] { dtArticulos.Columns["codigo"] };
+            decimal cantidad = 0;
+            int secuencial = 0;
             long numMovInvent = proxy.SacarNumMaestroMovInvent(COMPANIA, SUCURSAL, OFICINA, IDBODEGA, TIPOMOV);
-            string str4 = numMovInvent.ToString();
+            string numDocumento = numMovInvent.ToString();
             if (TIPOMOV.Equals("STRASPASOS"))
             {
-                str = COMPANIA + "STF" + OFICINA + str4.PadLeft(Convert.ToInt32(DigitosSRI), '0');
+                serieFactura = COMPANIA + "STF" + OFICINA + numDocumento.PadLeft(Convert.ToInt32(DigitosSRI), '0');
             }
             else
             {
-                str = COMPANIA + "ETF" + OFICINA + str4.PadLeft(Convert.ToInt32(DigitosSRI), '0');
+                serieFactura = COMPANIA + "ETF" + OFICINA + numDocumento.PadLeft(Convert.ToInt32(DigitosSRI), '0');
             }
-            DataRow row2 = table.NewRow();
+            DataRow row2 = dtCabeceraK.NewRow();
             row2["compania"] = COMPANIA;
             row2["sucursal"] = SUCURSAL;
             row2["oficina"] = OFICINA;
             row2["tipo_mov"] = TIPOMOV;
             row2["num_mov"] = numMovInvent;
             row2["fecha_mov"] = time;
-            row2["tx_referencia"] = "REF. TRASPASO# " + str4;
+            row2["tx_referencia"] = "REF. TRASPASO# " + numDocumento;
             row2["tipo_idcliente"] = "R";
             row2["numero_idcliente"] = "9999999999999";
             row2["tipo_documento"] = "F";
-            row2["num_documento"] = str4;
+            row2["num_documento"] = numDocumento;
             row2["monto"] = 0;
             row2["idbodega"] = IDBODEGA;
             row2["contabilizado"] = null;
@@ -344,28 +338,28 @@ namespace RecepcionTraspasos
             row2["tipo_doc_inv"] = "";
             row2["numero_doc_inv"] = "";
             row2["tipo_doc_exterior"] = "";
-            row2["serie_factura"] = str;
+            row2["serie_factura"] = serieFactura;
             row2["tipo_causa"] = "TRASPASOS";
             row2["sucursalasiento"] = SUCURSAL;
             row2["oficinaasiento"] = OFICINA;
             row2["ctcostoasiento"] = CENTRO_COSTO;
-            table.Rows.Add(row2);
-            long num4 = 1L;
-            foreach (DataRow row3 in dtDetalle.Select("trd_canf > 0 or trd_cod > 0"))
+            dtCabeceraK.Rows.Add(row2);
+            long numeroSecuencial = 1L;
+            foreach (DataRow filaDetalle in dtDetalle.Select("trd_canf > 0 or trd_cod > 0"))
             {
-                num = (Convert.ToDecimal(row3["trd_canf"]) * Convert.ToDecimal(table3.Rows.Find(row3["pr_cod"])["valor_POS"])) + Convert.ToDecimal(row3["trd_cod"]);
-                row2 = table2.NewRow();
+                cantidad = (Convert.ToDecimal(filaDetalle["trd_canf"]) * Convert.ToDecimal(dtArticulos.Rows.Find(filaDetalle["pr_cod"])["valor_POS"])) + Convert.ToDecimal(filaDetalle["trd_cod"]);
+                row2 = dtDetalleK.NewRow();
                 row2["compania"] = COMPANIA;
                 row2["sucursal"] = SUCURSAL;
                 row2["oficina"] = OFICINA;
                 row2["tipo_mov"] = TIPOMOV;
                 row2["num_mov"] = numMovInvent;
-                row2["codigo_producto"] = row3["pr_cod"];
-                row2["secuencial"] = num2;
+                row2["codigo_producto"] = filaDetalle["pr_cod"];
+                row2["secuencial"] = secuencial;
                 row2["fecha_mov"] = time;
-                row2["cantidad"] = num;
-                row2["precio"] = Math.Round((Convert.ToDecimal(table3.Rows.Find(row3["pr_cod"])["PPP"]) / Convert.ToDecimal(table3.Rows.Find(row3["pr_cod"])["valor_POS"])), 4);
-                row2["tx_referencia"] = "REF. TRASPASO# " + str4;
+                row2["cantidad"] = cantidad;
+                row2["precio"] = Math.Round((Convert.ToDecimal(dtArticulos.Rows.Find(filaDetalle["pr_cod"])["PPP"]) / Convert.ToDecimal(dtArticulos.Rows.Find(filaDetalle["pr_cod"])["valor_POS"])), 4);
+                row2["tx_referencia"] = "REF. TRASPASO# " + numDocumento;
                 row2["moneda"] = MONEDA;
                 row2["idbodega"] = IDBODEGA;
                 row2["estacionid"] = CAJA;
@@ -379,26 +373,26 @@ namespace RecepcionTraspasos
                 row2["saldoexistencias"] = DBNull.Value;
                 row2["costopromedio"] = 0;
                 row2["otros_gastos_nacionalizacion"] = DBNull.Value;
-                row2["numerosecuencialmovimiento"] = num4;
+                row2["numerosecuencialmovimiento"] = numeroSecuencial;
                 row2["iva_unitario"] = 0;
                 row2["tbl_movinvent"] = 0;
                 row2["cantidad_total"] = 0;
                 row2["estado"] = "ACTIVO";
                 row2["ice_unitario"] = 0;
-                row2["serie_factura"] = str;
+                row2["serie_factura"] = serieFactura;
                 row2["tipo_causa"] = "TRASPASOS";
                 row2["entero"] = 0;
                 row2["fraccion"] = 0;
-                row2["costo_inv"] = num * Convert.ToDecimal(row2["precio"]);
+                row2["costo_inv"] = cantidad * Convert.ToDecimal(row2["precio"]);
                 row2["costo_total"] = 0;
                 row2["costo_unitario"] = 0;
-                table2.Rows.Add(row2);
-                num4++;
-                num2++;
+                dtDetalleK.Rows.Add(row2);
+                numeroSecuencial++;
+                secuencial++;
             }
-            if ((table != null) && (table.Rows.Count > 0))
+            if ((dtCabeceraK != null) && (dtCabeceraK.Rows.Count > 0))
             {
-                return proxy.TablasKardex(table, table2, false, OFICINA, IDBODEGA, COMPANIA, SUCURSAL, true);
+                return proxy.TablasKardex(dtCabeceraK, dtDetalleK, false, OFICINA, IDBODEGA, COMPANIA, SUCURSAL, true);
             }
             return null;
         }
