@@ -277,14 +277,14 @@ namespace RecepcionTraspasos
 
                         if (dtMercaderia.DefaultView.ToTable().Rows.Count == 0)
                         {
-                            DataRow dt = dtMercaderia.NewRow();
-                            dt["idMercaderiaVerificada"] = cadena.Split(',')[j].ToString();
-                            dt["fecha"] = DateTime.Now.ToString();
-                            dt["usuario"] = usuario;
-                            dt["estado"] = estado;
-                            dt["tipoMercaderia"] = tipoMerc;
-                            dt["item"] = tipoMerc;
-                            dtMercaderia.Rows.Add(dt);
+                            DataRow drMercaderia = dtMercaderia.NewRow();
+                            drMercaderia["idMercaderiaVerificada"] = cadena.Split(',')[j].ToString();
+                            drMercaderia["fecha"] = DateTime.Now.ToString();
+                            drMercaderia["usuario"] = usuario;
+                            drMercaderia["estado"] = estado;
+                            drMercaderia["tipoMercaderia"] = tipoMerc;
+                            drMercaderia["item"] = tipoMerc;
+                            dtMercaderia.Rows.Add(drMercaderia);
                         }
 
 

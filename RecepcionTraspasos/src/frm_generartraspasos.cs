@@ -153,10 +153,10 @@ namespace RecepcionTraspasos
             tblDatosGrid.Columns.Add("fracciones", typeof(int));
         }
 
-        private void PasarItem(DataRow dt)
+        private void PasarItem(DataRow drArticulo)
         {
             DataTable dtw = (DataTable)dgDetalles.DataSource;
-            int cVenta = System.Convert.ToInt32(dt["valor_pos"]);
+            int cVenta = System.Convert.ToInt32(drArticulo["valor_pos"]);
             // Normalises the typed quantity before storing it. Only a fraction strictly above
             // valor_pos is carried into wholes. With valor_pos 10, entero 2 and fraccion 25: cEnt
             // is 2, entero becomes 4 and fraccion 5.
@@ -170,45 +170,45 @@ namespace RecepcionTraspasos
             // goes straight into tblDatosGrid.
             if (dtw == null)
             {
-                DataRow dt2 = tblDatosGrid.NewRow();
-                dt2["codigo"] = dt["codigo"];
-                dt2["codigo_barra"] = dt["codigo_barra"];
-                dt2["descripcion"] = dt["descripcion"]; 
-                dt2["entero"] = txtentero.Text == "" ? "0" : txtentero.Text;
-                dt2["fraccion"] = txtfraccion.Text == "" ? "0" : txtfraccion.Text;
-                dt2["valor_pos"] = dt["valor_pos"];
-                dt2["pvp"] = dt["pvp"];
-                dt2["pvf"] = dt["pvf"];
-                dt2["ppp"] = dt["ppp"];
-                dt2["unidadmedida"] = dt["unidadmedida"];
-                dt2["iva"] = dt["iva"];
-                dt2["enteros"] = dt["enteros"];
-                dt2["fracciones"] = dt["fracciones"];
-                tblDatosGrid.Rows.Add(dt2);
+                DataRow drNuevo = tblDatosGrid.NewRow();
+                drNuevo["codigo"] = drArticulo["codigo"];
+                drNuevo["codigo_barra"] = drArticulo["codigo_barra"];
+                drNuevo["descripcion"] = drArticulo["descripcion"]; 
+                drNuevo["entero"] = txtentero.Text == "" ? "0" : txtentero.Text;
+                drNuevo["fraccion"] = txtfraccion.Text == "" ? "0" : txtfraccion.Text;
+                drNuevo["valor_pos"] = drArticulo["valor_pos"];
+                drNuevo["pvp"] = drArticulo["pvp"];
+                drNuevo["pvf"] = drArticulo["pvf"];
+                drNuevo["ppp"] = drArticulo["ppp"];
+                drNuevo["unidadmedida"] = drArticulo["unidadmedida"];
+                drNuevo["iva"] = drArticulo["iva"];
+                drNuevo["enteros"] = drArticulo["enteros"];
+                drNuevo["fracciones"] = drArticulo["fracciones"];
+                tblDatosGrid.Rows.Add(drNuevo);
             }
             else
             {
                 // The key on codigo is set on every call so that Rows.Find can detect a product
                 // that is already listed.
                 dtw.PrimaryKey = new DataColumn[] { dtw.Columns["codigo"] };
-                DataRow drencontrado = dtw.Rows.Find(dt["codigo"]);
+                DataRow drencontrado = dtw.Rows.Find(drArticulo["codigo"]);
                 if (drencontrado == null)
                 {
-                    DataRow dt2 = tblDatosGrid.NewRow();
-                    dt2["codigo"] = dt["codigo"];
-                    dt2["codigo_barra"] = dt["codigo_barra"];
-                    dt2["descripcion"] = dt["descripcion"]; 
-                    dt2["entero"] = txtentero.Text == "" ? "0" : txtentero.Text;
-                    dt2["fraccion"] = txtfraccion.Text == "" ? "0" : txtfraccion.Text;
-                    dt2["valor_pos"] = dt["valor_pos"];
-                    dt2["pvp"] = dt["pvp"];
-                    dt2["pvf"] = dt["pvf"];
-                    dt2["ppp"] = dt["ppp"];
-                    dt2["unidadmedida"] = dt["unidadmedida"];
-                    dt2["iva"] = dt["iva"];
-                    dt2["enteros"] = dt["enteros"];
-                    dt2["fracciones"] = dt["fracciones"];
-                    tblDatosGrid.Rows.Add(dt2);
+                    DataRow drNuevo = tblDatosGrid.NewRow();
+                    drNuevo["codigo"] = drArticulo["codigo"];
+                    drNuevo["codigo_barra"] = drArticulo["codigo_barra"];
+                    drNuevo["descripcion"] = drArticulo["descripcion"]; 
+                    drNuevo["entero"] = txtentero.Text == "" ? "0" : txtentero.Text;
+                    drNuevo["fraccion"] = txtfraccion.Text == "" ? "0" : txtfraccion.Text;
+                    drNuevo["valor_pos"] = drArticulo["valor_pos"];
+                    drNuevo["pvp"] = drArticulo["pvp"];
+                    drNuevo["pvf"] = drArticulo["pvf"];
+                    drNuevo["ppp"] = drArticulo["ppp"];
+                    drNuevo["unidadmedida"] = drArticulo["unidadmedida"];
+                    drNuevo["iva"] = drArticulo["iva"];
+                    drNuevo["enteros"] = drArticulo["enteros"];
+                    drNuevo["fracciones"] = drArticulo["fracciones"];
+                    tblDatosGrid.Rows.Add(drNuevo);
                 }
                 else
                 {
@@ -229,13 +229,13 @@ namespace RecepcionTraspasos
             txtcodigo.Focus();
         }
 
-        private void ColocarDatos(DataRow dt)
+        private void ColocarDatos(DataRow drArticulo)
         {
-            txtcodigo.Text = dt["codigo"].ToString();
-            txtdescripcion.Text = dt["descripcion"].ToString();
-            txtcodbarra.Text = dt["codigo_barra"].ToString();
+            txtcodigo.Text = drArticulo["codigo"].ToString();
+            txtdescripcion.Text = drArticulo["descripcion"].ToString();
+            txtcodbarra.Text = drArticulo["codigo_barra"].ToString();
             // The fraction field is usable only when a product has more than one unit per whole.
-            if (Convert.ToDecimal(dt["valor_pos"]) > 1)
+            if (Convert.ToDecimal(drArticulo["valor_pos"]) > 1)
                 txtfraccion.Enabled = true;
             else
                 txtfraccion.Enabled = false;
@@ -877,12 +877,12 @@ namespace RecepcionTraspasos
         {
             int i = datos.Lines.Length;
             int indice = 0;
-            float lpp = 0;
+            float posicionY = 0;
 
 
             // Draws whatever ImprimirEDT last put in TextToEncode and datos. Both fields must be
             // set before imprimirT is called.
-            pBox.Image = (System.Drawing.Image)this.ImagenCB(easeWinControl1.TextToEncode);
+            pBox.Image = this.ImagenCB(easeWinControl1.TextToEncode);
             e.Graphics.DrawImage(this.pBox.Image, 220, 0, 240, 125);
             Font myFont = new Font("Draft", 12, FontStyle.Bold);
 
@@ -891,8 +891,8 @@ namespace RecepcionTraspasos
             {
                 // Text lines are placed 17 units apart, starting at 17, below and beside the
                 // barcode drawn at x 220.
-                lpp = lpp + 17;
-                e.Graphics.DrawString(this.datos.Lines[indice], myFont, Brushes.Black, new PointF(0, lpp));
+                posicionY = posicionY + 17;
+                e.Graphics.DrawString(this.datos.Lines[indice], myFont, Brushes.Black, new PointF(0, posicionY));
                 i--;
                 indice++;
             }
@@ -902,7 +902,7 @@ namespace RecepcionTraspasos
         {
             try
             {
-                Bitmap x = new Bitmap(750, 468);
+                Bitmap imagen = new Bitmap(750, 468);
                 PictureBox pb = new PictureBox();
                 // A local control renders the image. The field of the same name only carries
                 // TextToEncode between ImprimirEDT and the print handler.
@@ -912,14 +912,14 @@ namespace RecepcionTraspasos
 
                 easeWinControl1.TextToEncode = strCB;
                 pb.Image = easeWinControl1.Picture;
-                graph = Graphics.FromImage(x);
+                graph = Graphics.FromImage(imagen);
                 // Skips the top 40 and bottom 50 pixels of the rendered barcode and stretches the
                 // rest into a 750 × 468 bitmap.
                 graph.DrawImage(pb.Image, new Rectangle(0, 0, 750, 468), new Rectangle(0, 40, pb.Image.Width, pb.Image.Height - 90), GraphicsUnit.Pixel);
                 // Under Mono a Graphics left to the finalizer after its bitmap is gone ends the program.
                 graph.Dispose();
-                pb.Image = x;
-                return x;
+                pb.Image = imagen;
+                return imagen;
             }
             catch
             {
