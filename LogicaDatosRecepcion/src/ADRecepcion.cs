@@ -916,11 +916,11 @@ namespace LogicaDatosRecepcion
         public DataTable SacarMovimentoKardex(string compania,string sucursal, string oficina, string id_bodega, string movimiento, string fechai,string fechaf, string articulo)
         {
             DataTable dt = new DataTable("tbl_movinvent");
-            DataTable dt1 = new DataTable("tbl_movinvent");
+            DataTable dtFechaMinima = new DataTable("tbl_movinvent");
             string fechaipasar = fechai;
             System.Diagnostics.EventLog eventLog = new System.Diagnostics.EventLog();
-            bool bNoEsCaso = System.Diagnostics.EventLog.SourceExists("RECEPCION");
-            if (!bNoEsCaso) System.Diagnostics.EventLog.CreateEventSource("RECEPCION", "Application");
+            bool existeOrigen = System.Diagnostics.EventLog.SourceExists("RECEPCION");
+            if (!existeOrigen) System.Diagnostics.EventLog.CreateEventSource("RECEPCION", "Application");
             eventLog.Source = "RECEPCION";
             eventLog.WriteEntry("ADRECEPCION sacarMovimientosKD", System.Diagnostics.EventLogEntryType.Warning);
             try
@@ -960,31 +960,31 @@ namespace LogicaDatosRecepcion
                         articulo = " and k.codigo_producto='" + articulo + "'";
                     }
                 }
-                bool band;
+                bool incluirHistorico;
 
                 if (sqlmin != "")
                 {
                     ComandoSelect = CrearComando(sqlmin, CommandType.Text);
-                    Recuperar(dt1);
-                    if (dt1 != null && dt1.Rows.Count > 0)
+                    Recuperar(dtFechaMinima);
+                    if (dtFechaMinima != null && dtFechaMinima.Rows.Count > 0)
                     {
                         try
                         { 
-                            DateTime minima=Convert.ToDateTime(dt1.Rows[0]["fechaminima"].ToString());
+                            DateTime minima=Convert.ToDateTime(dtFechaMinima.Rows[0]["fechaminima"].ToString());
                             DateTime actual = Convert.ToDateTime(fechaipasar);
-                            if (actual < minima) band = true;
-                            else band = false;
-                            eventLog.WriteEntry("ADRECEPCION "+band.ToString()+" ADRECEPCION sacarMovimientos", System.Diagnostics.EventLogEntryType.Warning);
+                            if (actual < minima) incluirHistorico = true;
+                            else incluirHistorico = false;
+                            eventLog.WriteEntry("ADRECEPCION "+incluirHistorico.ToString()+" ADRECEPCION sacarMovimientos", System.Diagnostics.EventLogEntryType.Warning);
                         }
                         catch
                         {
-                            band = true;
+                            incluirHistorico = true;
                         }
                         
                     }
-                    else band = true;
+                    else incluirHistorico = true;
                 }
-                else band = true;
+                else incluirHistorico = true;
 
 
 
@@ -1001,7 +1001,7 @@ namespace LogicaDatosRecepcion
                 string sql = sql2003 + compania + movimiento + fechai + articulo;
 
 
-                if (band)
+                if (incluirHistorico)
                 { 
                     sql2003 = sql + " Union all SELECT k.*,m.DESCRIPCION AS descripmov,c.DESCRIPCION AS descripcau";
                     sql2003 = sql2003+ "        FROM vmovinvent_varticuloshist k ";
@@ -1035,8 +1035,8 @@ namespace LogicaDatosRecepcion
             DataTable dt1 = new DataTable("tbl_movinvent");
             string fechaipasar = fechai;
             System.Diagnostics.EventLog eventLog = new System.Diagnostics.EventLog();
-            bool bNoEsCaso = System.Diagnostics.EventLog.SourceExists("RECEPCION");
-            if (!bNoEsCaso) System.Diagnostics.EventLog.CreateEventSource("RECEPCION", "Application");
+            bool existeOrigen = System.Diagnostics.EventLog.SourceExists("RECEPCION");
+            if (!existeOrigen) System.Diagnostics.EventLog.CreateEventSource("RECEPCION", "Application");
             eventLog.Source = "RECEPCION";
             eventLog.WriteEntry("ADRECEPCION sacarMovimientosKDHistorico", System.Diagnostics.EventLogEntryType.Warning);
 
@@ -1231,8 +1231,8 @@ namespace LogicaDatosRecepcion
         {
             IDbTransaction Transaccion = CrearTransaccion();
             System.Diagnostics.EventLog eventLog = new System.Diagnostics.EventLog();
-            bool bNoEsCaso = System.Diagnostics.EventLog.SourceExists("RECEPCION");
-            if (!bNoEsCaso) System.Diagnostics.EventLog.CreateEventSource("RECEPCION", "Application");
+            bool existeOrigen = System.Diagnostics.EventLog.SourceExists("RECEPCION");
+            if (!existeOrigen) System.Diagnostics.EventLog.CreateEventSource("RECEPCION", "Application");
             eventLog.Source = "RECEPCION";
             try
             {
@@ -1454,8 +1454,8 @@ namespace LogicaDatosRecepcion
             try
             {
                 System.Diagnostics.EventLog eventLog = new System.Diagnostics.EventLog();
-                bool bNoEsCaso = System.Diagnostics.EventLog.SourceExists("RECEPCION");
-                if (!bNoEsCaso) System.Diagnostics.EventLog.CreateEventSource("RECEPCION", "Application");
+                bool existeOrigen = System.Diagnostics.EventLog.SourceExists("RECEPCION");
+                if (!existeOrigen) System.Diagnostics.EventLog.CreateEventSource("RECEPCION", "Application");
                 eventLog.Source = "RECEPCION";
                 string sql = "SELECT * FROM dbo.tbl_tipocausa WITH(NOLOCK) WHERE estado='ACTIVO' and DESCRIPCION LIKE '" + descripcion + "%' ";
                 if (cod_causa.Equals("") == false)
@@ -1551,8 +1551,8 @@ namespace LogicaDatosRecepcion
             {
                 new Exception(ex.Message);
                 System.Diagnostics.EventLog eventLog = new System.Diagnostics.EventLog();
-                bool bNoEsCaso = System.Diagnostics.EventLog.SourceExists("RECEPCION");
-                if (!bNoEsCaso) System.Diagnostics.EventLog.CreateEventSource("RECEPCION", "Application");
+                bool existeOrigen = System.Diagnostics.EventLog.SourceExists("RECEPCION");
+                if (!existeOrigen) System.Diagnostics.EventLog.CreateEventSource("RECEPCION", "Application");
                 eventLog.Source = "RECEPCION";
                 eventLog.WriteEntry("ADRECEPCION " + ex.Message + " ADRECEPCION sacarMovimientos", System.Diagnostics.EventLogEntryType.Warning);
 
@@ -1721,8 +1721,8 @@ namespace LogicaDatosRecepcion
                 {
                     string error;
                     System.Diagnostics.EventLog eventLog = new System.Diagnostics.EventLog();
-                    bool bNoEsCaso = System.Diagnostics.EventLog.SourceExists("RECEPCION");
-                    if (!bNoEsCaso) System.Diagnostics.EventLog.CreateEventSource("RECEPCION", "Application");
+                    bool existeOrigen = System.Diagnostics.EventLog.SourceExists("RECEPCION");
+                    if (!existeOrigen) System.Diagnostics.EventLog.CreateEventSource("RECEPCION", "Application");
                     eventLog.Source = "RECEPCION";
                     eventLog.WriteEntry("Antes de grabar lo de Nadia ", System.Diagnostics.EventLogEntryType.Warning);
                     error = GrabarXML(xml, ipserver);
@@ -1779,8 +1779,8 @@ namespace LogicaDatosRecepcion
                 if ((!ipserver.Trim().Equals("")) && (xml != null)) // si hay dato en el string xml y  que no sea vacio y nulo
                 {
                     System.Diagnostics.EventLog eventLog = new System.Diagnostics.EventLog();
-                    bool bNoEsCaso = System.Diagnostics.EventLog.SourceExists("RECEPCION");
-                    if (!bNoEsCaso) System.Diagnostics.EventLog.CreateEventSource("RECEPCION", "Application");
+                    bool existeOrigen = System.Diagnostics.EventLog.SourceExists("RECEPCION");
+                    if (!existeOrigen) System.Diagnostics.EventLog.CreateEventSource("RECEPCION", "Application");
                     eventLog.Source = "RECEPCION";
                     eventLog.WriteEntry("Antes de grabar lo de Nadia ", System.Diagnostics.EventLogEntryType.Warning);
                     error = GrabarXML(xml, ipserver);
@@ -1837,8 +1837,8 @@ namespace LogicaDatosRecepcion
                 if ((!ipserver.Trim().Equals("")) && (xml != null)) // si hay dato en el string xml y  que no sea vacio y nulo
                 {
                     System.Diagnostics.EventLog eventLog = new System.Diagnostics.EventLog();
-                    bool bNoEsCaso = System.Diagnostics.EventLog.SourceExists("RECEPCION");
-                    if (!bNoEsCaso) System.Diagnostics.EventLog.CreateEventSource("RECEPCION", "Application");
+                    bool existeOrigen = System.Diagnostics.EventLog.SourceExists("RECEPCION");
+                    if (!existeOrigen) System.Diagnostics.EventLog.CreateEventSource("RECEPCION", "Application");
                     eventLog.Source = "RECEPCION";
                     eventLog.WriteEntry("Antes de grabar lo de Nadia ", System.Diagnostics.EventLogEntryType.Warning);
                     eventLog.WriteEntry("Parametro transaccion:"+esSuministro, System.Diagnostics.EventLogEntryType.Warning);
@@ -1896,8 +1896,8 @@ namespace LogicaDatosRecepcion
                 if ((!ipserver.Trim().Equals("")) && (xml != null)) // si hay dato en el string xml y  que no sea vacio y nulo
                 {
                     System.Diagnostics.EventLog eventLog = new System.Diagnostics.EventLog();
-                    bool bNoEsCaso = System.Diagnostics.EventLog.SourceExists("RECEPCION");
-                    if (!bNoEsCaso) System.Diagnostics.EventLog.CreateEventSource("RECEPCION", "Application");
+                    bool existeOrigen = System.Diagnostics.EventLog.SourceExists("RECEPCION");
+                    if (!existeOrigen) System.Diagnostics.EventLog.CreateEventSource("RECEPCION", "Application");
                     eventLog.Source = "RECEPCION";
                     eventLog.WriteEntry("Antes de grabar lo de Nadia ", System.Diagnostics.EventLogEntryType.Warning);
                     string error = GrabarXML(xml, ipserver);
@@ -1964,8 +1964,8 @@ namespace LogicaDatosRecepcion
                 if ((!ipserver.Trim().Equals("")) && (xml != null)) // si hay dato en el string xml y  que no sea vacio y nulo
                 {
                     System.Diagnostics.EventLog eventLog = new System.Diagnostics.EventLog();
-                    bool bNoEsCaso = System.Diagnostics.EventLog.SourceExists("RECEPCION");
-                    if (!bNoEsCaso) System.Diagnostics.EventLog.CreateEventSource("RECEPCION", "Application");
+                    bool existeOrigen = System.Diagnostics.EventLog.SourceExists("RECEPCION");
+                    if (!existeOrigen) System.Diagnostics.EventLog.CreateEventSource("RECEPCION", "Application");
                     eventLog.Source = "RECEPCION";
                     eventLog.WriteEntry("Antes de grabar lo de Nadia ", System.Diagnostics.EventLogEntryType.Warning);
                     error = GrabarXML(xml, ipserver);
@@ -2013,8 +2013,8 @@ namespace LogicaDatosRecepcion
         public String GrabarXML(string[] XML, string ip_servidor) 
         {
             System.Diagnostics.EventLog eventLog = new System.Diagnostics.EventLog();
-            bool bNoEsCaso = System.Diagnostics.EventLog.SourceExists("RECEPCION");
-            if (!bNoEsCaso) System.Diagnostics.EventLog.CreateEventSource("RECEPCION", "Application");
+            bool existeOrigen = System.Diagnostics.EventLog.SourceExists("RECEPCION");
+            if (!existeOrigen) System.Diagnostics.EventLog.CreateEventSource("RECEPCION", "Application");
             eventLog.Source = "RECEPCION";
             try
             {
@@ -2083,8 +2083,8 @@ namespace LogicaDatosRecepcion
             catch (Exception e)
             {
                 System.Diagnostics.EventLog eventLog = new System.Diagnostics.EventLog();
-                bool bNoEsCaso = System.Diagnostics.EventLog.SourceExists("RECEPCION");
-                if (!bNoEsCaso) System.Diagnostics.EventLog.CreateEventSource("RECEPCION", "Application");
+                bool existeOrigen = System.Diagnostics.EventLog.SourceExists("RECEPCION");
+                if (!existeOrigen) System.Diagnostics.EventLog.CreateEventSource("RECEPCION", "Application");
                 eventLog.Source = "RECEPCION";
                 eventLog.WriteEntry("Error " +cont+"  " +e.Message, System.Diagnostics.EventLogEntryType.Warning);
                 return null;
@@ -2094,8 +2094,8 @@ namespace LogicaDatosRecepcion
         public String GrabarXML(string[] XML, string ip_servidor, bool esSuministros)
         {
             System.Diagnostics.EventLog eventLog = new System.Diagnostics.EventLog();
-            bool bNoEsCaso = System.Diagnostics.EventLog.SourceExists("RECEPCION");
-            if (!bNoEsCaso) System.Diagnostics.EventLog.CreateEventSource("RECEPCION", "Application");
+            bool existeOrigen = System.Diagnostics.EventLog.SourceExists("RECEPCION");
+            if (!existeOrigen) System.Diagnostics.EventLog.CreateEventSource("RECEPCION", "Application");
             eventLog.Source = "RECEPCION";
             try
             {
@@ -2124,8 +2124,8 @@ namespace LogicaDatosRecepcion
         private object[] ObtenerArgumentosXML(string[] xml, bool esSuministros)
         {
             System.Diagnostics.EventLog eventLog = new System.Diagnostics.EventLog();
-            bool bNoEsCaso = System.Diagnostics.EventLog.SourceExists("RECEPCION");
-            if (!bNoEsCaso) System.Diagnostics.EventLog.CreateEventSource("RECEPCION", "Application");
+            bool existeOrigen = System.Diagnostics.EventLog.SourceExists("RECEPCION");
+            if (!existeOrigen) System.Diagnostics.EventLog.CreateEventSource("RECEPCION", "Application");
             eventLog.Source = "RECEPCION";
             int cont = 0;
             try
@@ -2672,8 +2672,8 @@ namespace LogicaDatosRecepcion
             {
                 this.compania = compania; this.sucursal = sucursal; this.oficina = oficina; this.idbodega = idbodega; this.farmacia = farmacia;
                 eventLog = new System.Diagnostics.EventLog();
-                bool bNoEsCaso = System.Diagnostics.EventLog.SourceExists("PUNTOVENTA");
-                if (!bNoEsCaso) System.Diagnostics.EventLog.CreateEventSource("PUNTOVENTA", "Application");
+                bool existeOrigen = System.Diagnostics.EventLog.SourceExists("PUNTOVENTA");
+                if (!existeOrigen) System.Diagnostics.EventLog.CreateEventSource("PUNTOVENTA", "Application");
                 eventLog.Source = "PUNTOVENTA";
                 eventLog.WriteEntry("Kardex Kardex Funcion TablasKardex", System.Diagnostics.EventLogEntryType.Warning);
                 moverkardex(ref dtDetMovInvent, cargarini, dtCabMovInvent);
@@ -2681,8 +2681,8 @@ namespace LogicaDatosRecepcion
             catch (Exception e)
             {
                 eventLog = new System.Diagnostics.EventLog();
-                bool bNoEsCaso = System.Diagnostics.EventLog.SourceExists("PUNTOVENTA");
-                if (!bNoEsCaso) System.Diagnostics.EventLog.CreateEventSource("PUNTOVENTA", "Application");
+                bool existeOrigen = System.Diagnostics.EventLog.SourceExists("PUNTOVENTA");
+                if (!existeOrigen) System.Diagnostics.EventLog.CreateEventSource("PUNTOVENTA", "Application");
                 eventLog.Source = "PUNTOVENTA";
                 eventLog.WriteEntry("Kardex" + e.Message + " Kardex Funcion TablasKardex", System.Diagnostics.EventLogEntryType.Warning);
                 return null;
@@ -2757,15 +2757,15 @@ namespace LogicaDatosRecepcion
            System.Data.DataTable unidadbodegaproducto = null;
 
             System.Diagnostics.EventLog eventLog = new System.Diagnostics.EventLog();
-            bool bNoEsCaso = System.Diagnostics.EventLog.SourceExists("kar");
-            if (!bNoEsCaso) System.Diagnostics.EventLog.CreateEventSource("kar", "Application");
+            bool existeOrigen = System.Diagnostics.EventLog.SourceExists("kar");
+            if (!existeOrigen) System.Diagnostics.EventLog.CreateEventSource("kar", "Application");
             eventLog.Source = "kar";
             eventLog.WriteEntry("Kardex div=" + contador, System.Diagnostics.EventLogEntryType.Warning);
            for (int p = 1; p <= contador; p++)
            {
                eventLog = new System.Diagnostics.EventLog();
-               bNoEsCaso = System.Diagnostics.EventLog.SourceExists("kar");
-               if (!bNoEsCaso) System.Diagnostics.EventLog.CreateEventSource("kar", "Application");
+               existeOrigen = System.Diagnostics.EventLog.SourceExists("kar");
+               if (!existeOrigen) System.Diagnostics.EventLog.CreateEventSource("kar", "Application");
                eventLog.Source = "kar";
                eventLog.WriteEntry("Kardex k=" + p, System.Diagnostics.EventLogEntryType.Warning);
                articulo = "''";
@@ -2780,8 +2780,8 @@ namespace LogicaDatosRecepcion
                unida.DefaultView.RowFilter = "codigo_producto in (" + articulo + ")";
                dtkardex = unida.DefaultView.ToTable();
                eventLog = new System.Diagnostics.EventLog();
-               bNoEsCaso = System.Diagnostics.EventLog.SourceExists("kar");
-               if (!bNoEsCaso) System.Diagnostics.EventLog.CreateEventSource("kar", "Application");
+               existeOrigen = System.Diagnostics.EventLog.SourceExists("kar");
+               if (!existeOrigen) System.Diagnostics.EventLog.CreateEventSource("kar", "Application");
                eventLog.Source = "kar";
                eventLog.WriteEntry("Kardex " + articulo + "=" + dtkardex.Rows.Count, System.Diagnostics.EventLogEntryType.Warning);
                articulo = "''";
@@ -2833,8 +2833,8 @@ namespace LogicaDatosRecepcion
                unidadarticulo.Merge(dtarticulos.Copy());
                unidadbodegaproducto.Merge(dtbodegaproducto.Copy());
                eventLog = new System.Diagnostics.EventLog();
-               bNoEsCaso = System.Diagnostics.EventLog.SourceExists("kar");
-               if (!bNoEsCaso) System.Diagnostics.EventLog.CreateEventSource("kar", "Application");
+               existeOrigen = System.Diagnostics.EventLog.SourceExists("kar");
+               if (!existeOrigen) System.Diagnostics.EventLog.CreateEventSource("kar", "Application");
                eventLog.Source = "kar";
                eventLog.WriteEntry("Kardex merge=" + dtkardex.Rows.Count, System.Diagnostics.EventLogEntryType.Warning);
            }
@@ -2843,8 +2843,8 @@ namespace LogicaDatosRecepcion
            dtarticulos = unidadarticulo.Copy();
            dtbodegaproducto = unidadbodegaproducto.Copy();
            eventLog = new System.Diagnostics.EventLog();
-           bNoEsCaso = System.Diagnostics.EventLog.SourceExists("kar");
-           if (!bNoEsCaso) System.Diagnostics.EventLog.CreateEventSource("kar", "Application");
+           existeOrigen = System.Diagnostics.EventLog.SourceExists("kar");
+           if (!existeOrigen) System.Diagnostics.EventLog.CreateEventSource("kar", "Application");
            eventLog.Source = "kar";
            eventLog.WriteEntry("Kardex final=" + dtkardex.Rows.Count, System.Diagnostics.EventLogEntryType.Warning);
         }
@@ -3107,8 +3107,8 @@ namespace LogicaDatosRecepcion
             catch (Exception e)
             {
                 System.Diagnostics.EventLog eventLog = new System.Diagnostics.EventLog();
-                bool bNoEsCaso = System.Diagnostics.EventLog.SourceExists("PUNTOVENTA");
-                if (!bNoEsCaso) System.Diagnostics.EventLog.CreateEventSource("PUNTOVENTA", "Application");
+                bool existeOrigen = System.Diagnostics.EventLog.SourceExists("PUNTOVENTA");
+                if (!existeOrigen) System.Diagnostics.EventLog.CreateEventSource("PUNTOVENTA", "Application");
                 eventLog.Source = "PUNTOVENTA";
                 eventLog.WriteEntry("Kardex" + e.Message + debug+"--"+mvto+" Kardex Funcion valorizarcosto", System.Diagnostics.EventLogEntryType.Warning);
                 error = true;
@@ -3127,8 +3127,8 @@ namespace LogicaDatosRecepcion
             catch (Exception e)
             {
                 System.Diagnostics.EventLog eventLog = new System.Diagnostics.EventLog();
-                bool bNoEsCaso = System.Diagnostics.EventLog.SourceExists("PUNTOVENTA");
-                if (!bNoEsCaso) System.Diagnostics.EventLog.CreateEventSource("PUNTOVENTA", "Application");
+                bool existeOrigen = System.Diagnostics.EventLog.SourceExists("PUNTOVENTA");
+                if (!existeOrigen) System.Diagnostics.EventLog.CreateEventSource("PUNTOVENTA", "Application");
                 eventLog.Source = "PUNTOVENTA";
                 eventLog.WriteEntry("Kardex" + e.Message + " Kardex Funcion Ver Tipo", System.Diagnostics.EventLogEntryType.Warning);
                 error = true; 
@@ -3148,8 +3148,8 @@ namespace LogicaDatosRecepcion
             catch (Exception e)
             {
                 System.Diagnostics.EventLog eventLog = new System.Diagnostics.EventLog();
-                bool bNoEsCaso = System.Diagnostics.EventLog.SourceExists("PUNTOVENTA");
-                if (!bNoEsCaso) System.Diagnostics.EventLog.CreateEventSource("PUNTOVENTA", "Application");
+                bool existeOrigen = System.Diagnostics.EventLog.SourceExists("PUNTOVENTA");
+                if (!existeOrigen) System.Diagnostics.EventLog.CreateEventSource("PUNTOVENTA", "Application");
                 eventLog.Source = "PUNTOVENTA";
                 eventLog.WriteEntry("Kardex" + e.Message + " Kardex Funcion Afecta Costo", System.Diagnostics.EventLogEntryType.Warning);
                 error = true; 
@@ -3184,8 +3184,8 @@ namespace LogicaDatosRecepcion
             catch (Exception e)
             {
                 System.Diagnostics.EventLog eventLog = new System.Diagnostics.EventLog();
-                bool bNoEsCaso = System.Diagnostics.EventLog.SourceExists("PUNTOVENTA");
-                if (!bNoEsCaso) System.Diagnostics.EventLog.CreateEventSource("PUNTOVENTA", "Application");
+                bool existeOrigen = System.Diagnostics.EventLog.SourceExists("PUNTOVENTA");
+                if (!existeOrigen) System.Diagnostics.EventLog.CreateEventSource("PUNTOVENTA", "Application");
                 eventLog.Source = "PUNTOVENTA";
                 eventLog.WriteEntry("Kardex" + e.Message + " Kardex Funcion ValorKardex", System.Diagnostics.EventLogEntryType.Warning);
                 error = true; 
