@@ -226,10 +226,10 @@ namespace LogicaNegociosRecepcionProxy
                     divi++;
                 // Working copy that is used for filtering. The ref parameter is reassigned to each
                 // batch's filtered table, and at the end to the merged result.
-                DataTable xfrn = dtkardex.Copy();
-                DataTable dev= dtkardex.Clone();
-                DataTable dev1 = null;
-                DataTable dev2 = null;
+                DataTable dtKardexCompleto = dtkardex.Copy();
+                DataTable dtKardexUnido= dtkardex.Clone();
+                DataTable dtArticulosUnido = null;
+                DataTable dtBodegaProductoUnido = null;
                 myLog.WriteEntry("Dev=" + dtCabMovInvent.Rows[0]["num_mov"].ToString(), System.Diagnostics.EventLogEntryType.Warning);
                 myLog.WriteEntry("Kardex div=" + divi, System.Diagnostics.EventLogEntryType.Warning);
                 for (int l = 1; l <= divi; l++) {
@@ -244,20 +244,20 @@ namespace LogicaNegociosRecepcionProxy
                     // Builds a quoted, comma-separated list of the codes at positions (l-1)*200 up
                     // to l*200. A single quote inside a code is doubled so that the list stays
                     // valid in the filter and the query.
-                    for (int p = (l - 1) * cua; (p < l * cua && p < xfrn.Rows.Count) ; p++) {
+                    for (int p = (l - 1) * cua; (p < l * cua && p < dtKardexCompleto.Rows.Count) ; p++) {
 
-                        if (dev.Select("codigo_producto='" + xfrn.Rows[p]["codigo_producto"].ToString().Replace("'", "''") + "'").Length > 0) continue;
+                        if (dtKardexUnido.Select("codigo_producto='" + dtKardexCompleto.Rows[p]["codigo_producto"].ToString().Replace("'", "''") + "'").Length > 0) continue;
                         if (artivalor.Equals("''"))
-                            artivalor = "'"+xfrn.Rows[p]["codigo_producto"].ToString().Replace("'", "''") + "'";
+                            artivalor = "'"+dtKardexCompleto.Rows[p]["codigo_producto"].ToString().Replace("'", "''") + "'";
                         else
-                            artivalor += ",'" + xfrn.Rows[p]["codigo_producto"].ToString().Replace("'", "''")+"'";
+                            artivalor += ",'" + dtKardexCompleto.Rows[p]["codigo_producto"].ToString().Replace("'", "''")+"'";
 
                     }
                     // The filter matches by code, not by position: a batch takes all the lines of its
                     // products, and a product that an earlier batch took is left out.
                     if (artivalor.Equals("''")) continue;
-                    xfrn.DefaultView.RowFilter = "codigo_producto in (" + artivalor + ")";
-                    dtkardex = xfrn.DefaultView.ToTable();
+                    dtKardexCompleto.DefaultView.RowFilter = "codigo_producto in (" + artivalor + ")";
+                    dtkardex = dtKardexCompleto.DefaultView.ToTable();
 
                     myLog = new System.Diagnostics.EventLog();
                     exists = System.Diagnostics.EventLog.SourceExists("kar");
@@ -290,7 +290,7 @@ namespace LogicaNegociosRecepcionProxy
                         myLog.WriteEntry("Dev:sacarBodegaProducto", System.Diagnostics.EventLogEntryType.Warning);
 
                     }
-                    else if (dev1 == null)
+                    else if (dtArticulosUnido == null)
                     {
                         dtarticulos = adRecepcion.SacarArticulosB(compania);
                         myLog.WriteEntry("Dev1:sacarArticulos", System.Diagnostics.EventLogEntryType.Warning);
@@ -302,9 +302,9 @@ namespace LogicaNegociosRecepcionProxy
                         myLog.WriteEntry("Dev1:sacarBodegaProducto", System.Diagnostics.EventLogEntryType.Warning);
                     }
                     // The result tables take their schema from the first batch's loaded tables.
-                    if (dev1 == null) {
-                        dev1 = dtarticulos.Clone();
-                        dev2 = dtbodegaproducto.Clone();
+                    if (dtArticulosUnido == null) {
+                        dtArticulosUnido = dtarticulos.Clone();
+                        dtBodegaProductoUnido = dtbodegaproducto.Clone();
                     }
                     #endregion
 
@@ -331,13 +331,13 @@ namespace LogicaNegociosRecepcionProxy
                  // Each batch's rows are copied and merged. dtkardex, dtarticulos and
                  // dtbodegaproducto are replaced in the next batch, except on an initial load,
                  // where the same loaded tables carry every batch and replace the earlier merge.
-                 dev.Merge(dtkardex.Copy());
+                 dtKardexUnido.Merge(dtkardex.Copy());
                  if (cargarini) {
-                     dev1.Clear();
-                     dev2.Clear();
+                     dtArticulosUnido.Clear();
+                     dtBodegaProductoUnido.Clear();
                  }
-                  dev1.Merge(dtarticulos.Copy());
-                  dev2.Merge(dtbodegaproducto.Copy()); 
+                  dtArticulosUnido.Merge(dtarticulos.Copy());
+                  dtBodegaProductoUnido.Merge(dtbodegaproducto.Copy()); 
                      myLog = new System.Diagnostics.EventLog();
                      exists = System.Diagnostics.EventLog.SourceExists("kar");
                      if (!exists)
@@ -346,9 +346,9 @@ namespace LogicaNegociosRecepcionProxy
                      myLog.WriteEntry("Kardex merge=" + dtkardex.Rows.Count, System.Diagnostics.EventLogEntryType.Warning);
 
                 }
-                dtkardex = dev.Copy();
-                dtarticulos = dev1.Copy();
-                dtbodegaproducto = dev2.Copy();
+                dtkardex = dtKardexUnido.Copy();
+                dtarticulos = dtArticulosUnido.Copy();
+                dtbodegaproducto = dtBodegaProductoUnido.Copy();
 
                 myLog = new System.Diagnostics.EventLog();
                 exists = System.Diagnostics.EventLog.SourceExists("kar");
@@ -510,19 +510,19 @@ namespace LogicaNegociosRecepcionProxy
                 // price falls back to PPP, divided by valor_pos in pharmacy mode.
                 if ((tipodecosto(pos["tipo_mov"].ToString()).Equals("K")))
                 {
-                    string k2 = "";
+                    string precioKardex = "";
                     try
                     {
-                        k2 = Math.Round(decimal.Parse(valorkardex("'" + codigo_producto.Replace("'", "''") + "'")), 4).ToString();
+                        precioKardex = Math.Round(decimal.Parse(valorkardex("'" + codigo_producto.Replace("'", "''") + "'")), 4).ToString();
                     }
                     catch
                     {
-                        k2 = "";
+                        precioKardex = "";
                     }
 
-                    log = k2;
-                    if (!k2.Equals(""))
-                        precio = k2;
+                    log = precioKardex;
+                    if (!precioKardex.Equals(""))
+                        precio = precioKardex;
                     else if (farmacia)
                         precio = (Math.Round(decimal.Parse(dt.Rows[0]["PPP"].ToString()) / Convert.ToInt64(valpos), 4)).ToString();
                     else
@@ -535,7 +535,7 @@ namespace LogicaNegociosRecepcionProxy
                 //----------------------------------------------------------------------
 
 
-                decimal p = 0;
+                decimal costoUnitario = 0;
                 log = "S3";
                 if ((tipodecosto(pos["tipo_mov"].ToString()).Equals("M")))// o sea es promedio
                 {//si es PPP se tiene que sacar del articulo/bodegaproducto
@@ -569,7 +569,7 @@ namespace LogicaNegociosRecepcionProxy
                 dtkardexart.PrimaryKey = new DataColumn[]{dtkardexart.Columns["codigo_producto"]};                
                 // Find needs the primary key set just above. codigo_producto must be unique within
                 // dtkardexart, otherwise setting the key throws.
-                DataRow fil2 = dtkardexart.Rows.Find(codigo_producto);
+                DataRow drKardexArt = dtkardexart.Rows.Find(codigo_producto);
                 //-------------------------------------------------------
                 if (farmacia)
                 {
@@ -591,7 +591,7 @@ namespace LogicaNegociosRecepcionProxy
                 {
                     log2 = "S";
                     pos["cantidad_total"] = total;
-                    p = precio_venta;
+                    costoUnitario = precio_venta;
                     pos["costo_total"] = (total * precio_venta);
                     pos["costo_unitario"] = precio_venta;
                     if (eos.Equals("I"))
@@ -604,16 +604,16 @@ namespace LogicaNegociosRecepcionProxy
                 else//si NO es primera vez que ingresa el articulo en la tabla
                 {//kardex articulo
                     log2 = "S1";
-                    decimal costo_art_Act = Convert.ToDecimal(fil2["costo_total"]);//costo anterior
+                    decimal costo_art_Act = Convert.ToDecimal(drKardexArt["costo_total"]);//costo anterior
                     // A zero price falls back to the last kardex unit cost.
                     if (precio_venta == 0)
-                        precio_venta = Convert.ToDecimal(fil2["costo_unitario"]);
+                        precio_venta = Convert.ToDecimal(drKardexArt["costo_unitario"]);
 
                     pos["cantidad_total"] = total;
                     long cantiAct = long.Parse(pos["cantidad_total"].ToString());
                     // Previous stock in units, rebuilt from packs and leftover units. For example,
                     // entero 3, fraccion 5 and valor_pos 10 give 35.
-                    long cantiKardex = Convert.ToInt64(fil2["entero"]) * Convert.ToInt64(valpos) + Convert.ToInt64(fil2["fraccion"]);
+                    long cantiKardex = Convert.ToInt64(drKardexArt["entero"]) * Convert.ToInt64(valpos) + Convert.ToInt64(drKardexArt["fraccion"]);
                     decimal costoiinv = decimal.Parse(pos["costo_inv"].ToString());
                     long canti = long.Parse(pos["cantidad"].ToString());
                     if (eos.Equals("I"))
@@ -627,7 +627,7 @@ namespace LogicaNegociosRecepcionProxy
                         if ((cantiKardex < 0) && (cantiAct > 0))
                         {
                             log = "S7";
-                            p = (canti * precio_venta + Math.Abs(costo_art_Act)) / (canti + Math.Abs(cantiKardex));
+                            costoUnitario = (canti * precio_venta + Math.Abs(costo_art_Act)) / (canti + Math.Abs(cantiKardex));
                         }
                         else
                         {
@@ -636,11 +636,11 @@ namespace LogicaNegociosRecepcionProxy
                                 log = "S8";
                                 // The new average is the resulting total cost over the resulting
                                 // quantity.
-                                p = Convert.ToDecimal(pos["costo_total"]) / total;
+                                costoUnitario = Convert.ToDecimal(pos["costo_total"]) / total;
                             }
                             else
                             {
-                                p = precio_venta;
+                                costoUnitario = precio_venta;
                             }
                         }
                     }
@@ -650,23 +650,23 @@ namespace LogicaNegociosRecepcionProxy
                         if (!(total == 0))
                         {
                             log = "S9" + canti;
-                            p = costoiinv / canti;
+                            costoUnitario = costoiinv / canti;
                         }
                         else {
-                            p = precio_venta;
+                            costoUnitario = precio_venta;
                         }
                     }
-                    fil2["costo_total"] = pos["costo_total"];
+                    drKardexArt["costo_total"] = pos["costo_total"];
                     // The absolute value is stored, so the unit cost is never negative on this
-                    // path. The afect branch below overwrites it with the signed p.
-                    pos["costo_unitario"] = Math.Abs(p);
+                    // path. The afect branch below overwrites it with the signed costoUnitario.
+                    pos["costo_unitario"] = Math.Abs(costoUnitario);
                 }
 
                 // Only types that affect cost update the product's average. In pharmacy mode the
                 // unit cost is multiplied back by valor_pos to get a per-pack PPP.
                 if (afect)
                 {
-                    pos["costo_unitario"] = p;
+                    pos["costo_unitario"] = costoUnitario;
                     //++++++++++++++++++++++++++++++++
                     dtarticulos.PrimaryKey = new DataColumn[] { dtarticulos.Columns["compania"], dtarticulos.Columns["codigo"]};
                
@@ -675,9 +675,9 @@ namespace LogicaNegociosRecepcionProxy
                     if (fila != null)
                     {
                         if (farmacia)
-                            fila["ppp"] = (Math.Abs(p) * Convert.ToInt64(valpos));
+                            fila["ppp"] = (Math.Abs(costoUnitario) * Convert.ToInt64(valpos));
                         else
-                            fila["ppp"] = Math.Abs(p);
+                            fila["ppp"] = Math.Abs(costoUnitario);
                         fila["fecha_mod_precios"] = DateTime.Now;
                     }
                 }
@@ -746,10 +746,10 @@ namespace LogicaNegociosRecepcionProxy
                     long cantiactual = 0;                   
                     dtkardexart.PrimaryKey = new DataColumn[] { dtkardexart.Columns["codigo_producto"]};
 
-                    DataRow fil2 = dtkardexart.Rows.Find(articulo);
-                    if (fil2 != null)
+                    DataRow drKardexArt = dtkardexart.Rows.Find(articulo);
+                    if (drKardexArt != null)
                     {
-                        cantiactual = Convert.ToInt64(fil2["cantidad_total"]);                        
+                        cantiactual = Convert.ToInt64(drKardexArt["cantidad_total"]);                        
                     }
                     // An initial load sets the stock to the quantity instead of adding to it.
                     if (cargarini) {
@@ -770,12 +770,12 @@ namespace LogicaNegociosRecepcionProxy
                                 break;
                         }
                     }
-                    if (fil2 != null)
+                    if (drKardexArt != null)
                     {
                         // The kardex quantity is written only on the warehouse pass. This keeps it
                         // from being applied twice, once per table.
                         if (dataColums.Length == 3)
-                            fil2["cantidad_total"] = total;
+                            drKardexArt["cantidad_total"] = total;
                     }
                 }
                 else//Si es la primera vez que tiene el articulo
