@@ -285,22 +285,22 @@ namespace NotasCreditos
                 dtarticulos.PrimaryKey = new DataColumn[] { dtarticulos.Columns["codigo"], dtarticulos.Columns["compania"] };
                 foreach (DataRow dr in dtExcel.Rows)
                 {
-                    DataRow dr1 = dtarticulos.Rows.Find(new object[] { dr["codigo"].ToString().Trim(), compania });
-                    if (dr1 != null)
+                    DataRow drArticulo = dtarticulos.Rows.Find(new object[] { dr["codigo"].ToString().Trim(), compania });
+                    if (drArticulo != null)
                     {
                         // This value is overwritten by the clamped one in ingresarjardex.
-                        dr1["existencias"] = dr["existencias"];
+                        drArticulo["existencias"] = dr["existencias"];
                         newdtExcel.Rows.Add(dr.ItemArray);
                     }
                     else
                     {
                        
-                        DataRow dr2 = dterrores.NewRow();
-                        dr2["Codigo"] = dr["codigo"];
-                        dr2["Descripcion"] = dr["descripcion"];
-                        dr2["Existencias"] = dr["existencias"];
-                        dr2["Bodega"] = dr["bodega"];
-                        dterrores.Rows.Add(dr2);
+                        DataRow drError = dterrores.NewRow();
+                        drError["Codigo"] = dr["codigo"];
+                        drError["Descripcion"] = dr["descripcion"];
+                        drError["Existencias"] = dr["existencias"];
+                        drError["Bodega"] = dr["bodega"];
+                        dterrores.Rows.Add(drError);
                     }
                 }
                 dtExcel = newdtExcel;
@@ -493,20 +493,20 @@ namespace NotasCreditos
 
             klogica = new Kardex("RECEPCION");
             decimal total = 0; long numSec = 0;
-            DataRow dr2 = null, dr3 = null;
-            foreach(DataRow dr1 in dtExcel.Rows)
+            DataRow drArticulo = null, drBodegaProducto = null;
+            foreach(DataRow drExcel in dtExcel.Rows)
             {
                 // Find takes its values in key order: compania, idbodega, codigo.
                 dtbodegaproduto.PrimaryKey = new DataColumn[] {dtbodegaproduto.Columns["compania"], dtbodegaproduto.Columns["idbodega"], dtbodegaproduto.Columns["codigo"]};
-                dr3 = dtbodegaproduto.Rows.Find(new object[] {compania, idbodega, dr1["codigo"].ToString().Trim()});
+                drBodegaProducto = dtbodegaproduto.Rows.Find(new object[] {compania, idbodega, drExcel["codigo"].ToString().Trim()});
                 dtarticulos.PrimaryKey = new DataColumn[] { dtarticulos.Columns["codigo"], dtarticulos.Columns["compania"] };
-                dr2 = dtarticulos.Rows.Find(new object[] { dr1["codigo"].ToString().Trim(), compania });
+                drArticulo = dtarticulos.Rows.Find(new object[] { drExcel["codigo"].ToString().Trim(), compania });
                 //Actualizar bodegaproducto
-                if (Convert.ToInt64(dr1["existencias"]) < 0) dr1["existencias"] = 0;
-                // dr3 is null when the warehouse has no row for the product. Its stock is then
+                if (Convert.ToInt64(drExcel["existencias"]) < 0) drExcel["existencias"] = 0;
+                // drBodegaProducto is null when the warehouse has no row for the product. Its stock is then
                 // left alone, but a movement line is still written.
-                if (dr3 != null) dr3["existencias"] = Convert.ToInt64(dr1["existencias"]);//001
-                if (dr2 != null) dr2["existencias"] = Convert.ToInt64(dr1["existencias"]);//maestro
+                if (drBodegaProducto != null) drBodegaProducto["existencias"] = Convert.ToInt64(drExcel["existencias"]);//001
+                if (drArticulo != null) drArticulo["existencias"] = Convert.ToInt64(drExcel["existencias"]);//maestro
 
                // Crear movimiento inventario
                dr = dtDetMovInv.NewRow();
@@ -515,17 +515,17 @@ namespace NotasCreditos
                 dr["oficina"] = oficina;
                 dr["tipo_mov"] = "I";
                 dr["num_mov"] = num_mov;
-                dr["codigo_producto"] = dr1["codigo"].ToString().Trim() ;
+                dr["codigo_producto"] = drExcel["codigo"].ToString().Trim() ;
                 // secuencial and numSec start at 0 and rise by one per row. This keeps the detail
                 // key unique even when a code repeats in the sheet.
                 dr["secuencial"] = secuencial;
                 dr["fecha_mov"] = fecha;
-                dr["cantidad"] = Convert.ToInt64(dr1["existencias"]);
+                dr["cantidad"] = Convert.ToInt64(drExcel["existencias"]);
                 // Unit cost is the catalogue PPP divided by valor_pos, rounded to 4 places. For
                 // example, PPP 12.50 with valor_pos 10 gives 1.2500. A valor_pos of zero throws
-                // DivideByZeroException. dr2 is never null here, because subir_archivo already
+                // DivideByZeroException. drArticulo is never null here, because subir_archivo already
                 // dropped every code missing from dtarticulos.
-                dr["precio"] = Math.Round(Convert.ToDecimal(dr2["PPP"]) / Convert.ToDecimal(dr2["valor_pos"]),4);
+                dr["precio"] = Math.Round(Convert.ToDecimal(drArticulo["PPP"]) / Convert.ToDecimal(drArticulo["valor_pos"]),4);
                 dr["tx_referencia"] = "REF. CARGA INI. " + oficina + " #" + num_mov;
                 dr["moneda"] = moneda;
                 dr["idbodega"] = idbodega;
@@ -543,23 +543,23 @@ namespace NotasCreditos
                 dr["numerosecuencialmovimiento"]= numSec;
                 dr["iva_unitario"] = 0;
                 dr["tbl_movinvent"]= 0;
-                dr["cantidad_total"] = Convert.ToInt64(dr1["existencias"]);
+                dr["cantidad_total"] = Convert.ToInt64(drExcel["existencias"]);
                 dr["estado"]= "ACTIVO";
                 dr["ice_unitario"] = 0;
                 dr["serie_factura"]= compania + "I" + sucursal + oficina + num_mov;
                 dr["tipo_causa"]= "I";
                 // Whole units are existencias divided by valor_pos using long division. For
                 // example, 25 with valor_pos 10 gives entero 2.
-                dr["entero"] = Convert.ToInt64(Convert.ToInt64(Convert.ToInt64(dr1["existencias"])/ Convert.ToInt64(dr2["valor_pos"])));
+                dr["entero"] = Convert.ToInt64(Convert.ToInt64(Convert.ToInt64(drExcel["existencias"])/ Convert.ToInt64(drArticulo["valor_pos"])));
                 // The remainder after whole units: 25 - 2*10 = 5. entero*valor_pos + fraccion
                 // always equals the cantidad.
-                dr["fraccion"] = Convert.ToInt64(Convert.ToInt64(Convert.ToInt64(dr1["existencias"]) - Convert.ToInt64(Convert.ToInt64(dr1["existencias"])/ Convert.ToInt64(dr2["valor_pos"])) * Convert.ToInt64(dr2["valor_pos"])));
+                dr["fraccion"] = Convert.ToInt64(Convert.ToInt64(Convert.ToInt64(drExcel["existencias"]) - Convert.ToInt64(Convert.ToInt64(drExcel["existencias"])/ Convert.ToInt64(drArticulo["valor_pos"])) * Convert.ToInt64(drArticulo["valor_pos"])));
                 // The already rounded unit cost is multiplied by the quantity. For example, 25 *
                 // 1.2500 = 31.25. The same product is added to total on the next line.
-                dr["costo_inv"] = Convert.ToDecimal(dr1["existencias"])* Math.Round(Convert.ToDecimal(dr2["PPP"]) / (decimal)Convert.ToInt64(dr2["valor_pos"]),4);
-                total += Convert.ToDecimal(dr1["existencias"])* Math.Round(Convert.ToDecimal(dr2["PPP"])/(decimal)Convert.ToInt64(dr2["valor_pos"]),4);
-                dr["costo_total"]= (decimal)Convert.ToInt64(dr1["existencias"])*Math.Round(Convert.ToDecimal(dr2["PPP"]) /(decimal)Convert.ToInt64(dr2["valor_pos"]),4);
-                dr["costo_unitario"] = Math.Round(Convert.ToDecimal(dr2["PPP"])/Convert.ToDecimal(dr2["valor_pos"]), 4);
+                dr["costo_inv"] = Convert.ToDecimal(drExcel["existencias"])* Math.Round(Convert.ToDecimal(drArticulo["PPP"]) / (decimal)Convert.ToInt64(drArticulo["valor_pos"]),4);
+                total += Convert.ToDecimal(drExcel["existencias"])* Math.Round(Convert.ToDecimal(drArticulo["PPP"])/(decimal)Convert.ToInt64(drArticulo["valor_pos"]),4);
+                dr["costo_total"]= (decimal)Convert.ToInt64(drExcel["existencias"])*Math.Round(Convert.ToDecimal(drArticulo["PPP"]) /(decimal)Convert.ToInt64(drArticulo["valor_pos"]),4);
+                dr["costo_unitario"] = Math.Round(Convert.ToDecimal(drArticulo["PPP"])/Convert.ToDecimal(drArticulo["valor_pos"]), 4);
                 dtDetMovInv.Rows.Add(dr);
                 secuencial += 1;
                 numSec += 1;
