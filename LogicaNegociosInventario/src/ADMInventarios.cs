@@ -136,11 +136,11 @@ namespace LogicaNegociosInventario
 
         {
 
-            double de_1 = D / 4;
+            double promedio = D / 4;
 
-            double de_2 = Math.Pow((per.P1 - de_1), 2) + Math.Pow((per.P2 - de_1), 2) + Math.Pow((per.P3 - de_1), 2) + Math.Pow((per.P4 - de_1), 2);
+            double sumaCuadrados = Math.Pow((per.P1 - promedio), 2) + Math.Pow((per.P2 - promedio), 2) + Math.Pow((per.P3 - promedio), 2) + Math.Pow((per.P4 - promedio), 2);
 
-            D_e = Math.Sqrt(de_2 / 3);
+            D_e = Math.Sqrt(sumaCuadrados / 3);
 
         }
 

@@ -417,18 +417,18 @@ namespace LogicaNegociosTrans
         //suma los articulos para el total del pedido.
         private int sumarcant(DataTable dtartaux)
         {
-            int x = 0;
+            int total = 0;
             try
             {
                 foreach (DataRow drcopy in dtartaux.Rows)
                 {
-                    x = x + Convert.ToInt16(drcopy["pedido"]);
+                    total = total + Convert.ToInt16(drcopy["pedido"]);
                 }
             }
             catch
             {
             }
-            return x;
+            return total;
         }
 
         public bool OrganizarPedidos(string bodegaEnvia, string bodegaRecibe, string oficinaEnvia, string sucursalEnvia, string Usuario, DateTime fecha, string Observacion)
