@@ -271,14 +271,14 @@ namespace RecepcionTraspasos
             
                 for(int j=0;j< cadena.Split(',').Length;j++)
                     {
-                    if (!cadena.Split(',')[j].ToString().Equals("")) { 
-                        dtMercaderia.DefaultView.RowFilter = "idMercaderiaVerificada='" + cadena.Split(',')[j].ToString() + "'";
+                    if (!cadena.Split(',')[j].Equals("")) { 
+                        dtMercaderia.DefaultView.RowFilter = "idMercaderiaVerificada='" + cadena.Split(',')[j] + "'";
 
 
                         if (dtMercaderia.DefaultView.ToTable().Rows.Count == 0)
                         {
                             DataRow drMercaderia = dtMercaderia.NewRow();
-                            drMercaderia["idMercaderiaVerificada"] = cadena.Split(',')[j].ToString();
+                            drMercaderia["idMercaderiaVerificada"] = cadena.Split(',')[j];
                             drMercaderia["fecha"] = DateTime.Now.ToString();
                             drMercaderia["usuario"] = usuario;
                             drMercaderia["estado"] = estado;
@@ -318,9 +318,9 @@ namespace RecepcionTraspasos
                     // two are checked.
                     for (int i = 0; i < contCaja-1; i++)
                     {
-                        if (pendiente.Split(',')[i].ToString() != string.Empty)
+                        if (pendiente.Split(',')[i] != string.Empty)
                         {
-                            if (cadena.Equals(pendiente.Split(',')[i].ToString()))
+                            if (cadena.Equals(pendiente.Split(',')[i]))
                             {
                                 procesado = procesado + cadena + ",";
                                 // The procesado variable builds up within this call only. The grid
@@ -364,9 +364,9 @@ namespace RecepcionTraspasos
             {
                 for (int i = 0; i < contCaja - 1; i++)
                 {
-                    if (cadVerificada.Split(',')[i].ToString() != string.Empty)
+                    if (cadVerificada.Split(',')[i] != string.Empty)
                     {
-                        if (cadena.Equals(cadVerificada.Split(',')[i].ToString()))
+                        if (cadena.Equals(cadVerificada.Split(',')[i]))
                         {
                             encontrado = true;
                             break;

@@ -237,9 +237,9 @@ namespace RecepcionTraspasos
                 // example, "a,b," splits into 3 pieces and only 2 are compared.
                 for (int i = 0; i < long1 - 1; i++)
                 {
-                    if (cadVerificada.Split(',')[i].ToString() != string.Empty)
+                    if (cadVerificada.Split(',')[i] != string.Empty)
                     {
-                        if (cadena.Equals(cadVerificada.Split(',')[i].ToString()))
+                        if (cadena.Equals(cadVerificada.Split(',')[i]))
                         {
                             flg = true;
                             break;
@@ -266,7 +266,7 @@ namespace RecepcionTraspasos
 
                     for (int i = 0; i < long1; i++)
                     {
-                        if (txtPacas.Text.Equals(cadVerifPacas.Split(',')[i].ToString()))
+                        if (txtPacas.Text.Equals(cadVerifPacas.Split(',')[i]))
                         {
                             cadPacasVerificada = cadPacasVerificada == string.Empty ? txtPacas.Text + "," : cadPacasVerificada + txtPacas.Text + ",";
                             flg = true;
@@ -311,7 +311,7 @@ namespace RecepcionTraspasos
 
                     for (int i = 0; i < long1; i++)
                     {
-                        if (txtFundas.Text.Equals(cadVerifFundas.Split(',')[i].ToString()))
+                        if (txtFundas.Text.Equals(cadVerifFundas.Split(',')[i]))
                         {
                             cadFundasVerificada = cadFundasVerificada == string.Empty ? txtFundas.Text + "," : cadFundasVerificada + txtFundas.Text + ",";
                             flg = true;
@@ -419,18 +419,18 @@ namespace RecepcionTraspasos
         {
             for (int i = 0; i < cadena.Split(',').Length; i++)
             {
-                if (!cadena.Split(',')[i].ToString().Equals(""))
+                if (!cadena.Split(',')[i].Equals(""))
                 {
                     DataRow fila;
 
                     // A row is added only when no row with that code exists yet, whatever its
                     // status. Rows restored at Load are therefore not duplicated; an existing row
                     // that is not yet VERIFICADO is updated when the code is now verified.
-                    dtMercaderia.DefaultView.RowFilter = "idMercaderiaVerificada='" + cadena.Split(',')[i].ToString() + "'";
+                    dtMercaderia.DefaultView.RowFilter = "idMercaderiaVerificada='" + cadena.Split(',')[i] + "'";
                     if (dtMercaderia.DefaultView.ToTable().Rows.Count == 0)
                     {
                         fila = dtMercaderia.NewRow();
-                        fila["idMercaderiaVerificada"] = cadena.Split(',')[i].ToString();
+                        fila["idMercaderiaVerificada"] = cadena.Split(',')[i];
                         fila["fecha"] = System.DateTime.Now.ToString();
                         fila["usuario"] = usuario;
                         fila["estado"] = estado;
@@ -506,9 +506,9 @@ namespace RecepcionTraspasos
                 int i = 0;
                 for (i = 0; i < long1 - 1; i++)
                 {
-                    if (cadLote.Split(',')[i].ToString() != string.Empty)
+                    if (cadLote.Split(',')[i] != string.Empty)
                     {
-                        if (cadena.Equals(cadLote.Split(',')[i].ToString()))
+                        if (cadena.Equals(cadLote.Split(',')[i]))
                         {
                             if (flgCaj) cadCajasVerificada = cadCajasVerificada == string.Empty ? cadena + "," : cadCajasVerificada + cadena + ",";
                             else

@@ -494,8 +494,8 @@ namespace RecepcionTraspasos
                     dr["unidad_tiempo"] = "";
                     // The document number and type come from the "TIPO - FOL" text of the selected
                     // item.
-                    dr["Nro_Documento"] = this.cboNoGuia.Text.ToString().Split('-')[1].TrimStart(' ');
-                    dr["tipo_documento"] = this.cboNoGuia.Text.ToString().Split('-')[0].Trim();
+                    dr["Nro_Documento"] = this.cboNoGuia.Text.Split('-')[1].TrimStart(' ');
+                    dr["tipo_documento"] = this.cboNoGuia.Text.Split('-')[0].Trim();
                     dr["caja"] = this.CODCAJAREGISTRADOR;
                     dr["causa"] = "Traspaso";
                     dtKardexAlquiler.Rows.Add(dr);
@@ -862,7 +862,7 @@ namespace RecepcionTraspasos
             {
                 // Items are built as "TIPO - FOL". The catch absorbs text without a dash.
                 this.TIPOMOV = this.cboNoGuia.Text.Split('-')[0].Trim();
-                this.strSerie = this.cboNoGuia.Text.ToString().Split('-')[1].TrimStart(' ');
+                this.strSerie = this.cboNoGuia.Text.Split('-')[1].TrimStart(' ');
                 // Saving with the button waits for F2 to load the newly selected note.
                 this.btnAceptar.Enabled = false;
                 this.LimpiarPantalla();
@@ -911,8 +911,8 @@ namespace RecepcionTraspasos
             // becomes a''''b in the outer text, the outer literal reads that as a''b, and the
             // inner query reads it as a'b.
             string consulta = @" select * from openquery(MATRIZ, 'select no_guia,fecha_emision from EasyGestionEmpresarial.dbo.tbl_maestroguiaremision mg inner join " +
-                $"EasyGestionEmpresarial.dbo.VIRT_TRASPASOCAB vt on mg.num_mov=vt.tr_fol and mg.motivo=vt.tr_tipomov  where vt.tr_tipomov =''{EscaparSql(EscaparSql(cboNoGuia.SelectedItem.ToString().Split('-')[0].ToString().Trim()))}'' " +
-                $"and vt.tr_fol={EscaparSql(EscaparSql(cboNoGuia.SelectedItem.ToString().Split('-')[1].ToString().Trim()))}')";
+                $"EasyGestionEmpresarial.dbo.VIRT_TRASPASOCAB vt on mg.num_mov=vt.tr_fol and mg.motivo=vt.tr_tipomov  where vt.tr_tipomov =''{EscaparSql(EscaparSql(cboNoGuia.SelectedItem.ToString().Split('-')[0].Trim()))}'' " +
+                $"and vt.tr_fol={EscaparSql(EscaparSql(cboNoGuia.SelectedItem.ToString().Split('-')[1].Trim()))}')";
             try
             {
                 this.dtCamposGuia = new LN_EASY().EjecutarSQL(consulta);
