@@ -193,7 +193,7 @@ namespace LogicaNegociosInventario
 
             }
 
-            M_e = (double)(pedidos[1] + pedidos[2]) / 2;
+            M_e = (pedidos[1] + pedidos[2]) / 2;
 
         }
         private bool verCero()

@@ -550,15 +550,15 @@ namespace NotasCreditos
                 dr["tipo_causa"]= "I";
                 // Whole units are existencias divided by valor_pos using long division. For
                 // example, 25 with valor_pos 10 gives entero 2.
-                dr["entero"] = Convert.ToInt64(Convert.ToInt64(Convert.ToInt64(drExcel["existencias"])/ Convert.ToInt64(drArticulo["valor_pos"])));
+                dr["entero"] = Convert.ToInt64(drExcel["existencias"])/ Convert.ToInt64(drArticulo["valor_pos"]);
                 // The remainder after whole units: 25 - 2*10 = 5. entero*valor_pos + fraccion
                 // always equals the cantidad.
-                dr["fraccion"] = Convert.ToInt64(Convert.ToInt64(Convert.ToInt64(drExcel["existencias"]) - Convert.ToInt64(Convert.ToInt64(drExcel["existencias"])/ Convert.ToInt64(drArticulo["valor_pos"])) * Convert.ToInt64(drArticulo["valor_pos"])));
+                dr["fraccion"] = Convert.ToInt64(drExcel["existencias"]) - Convert.ToInt64(drExcel["existencias"])/ Convert.ToInt64(drArticulo["valor_pos"]) * Convert.ToInt64(drArticulo["valor_pos"]);
                 // The already rounded unit cost is multiplied by the quantity. For example, 25 *
                 // 1.2500 = 31.25. The same product is added to total on the next line.
-                dr["costo_inv"] = Convert.ToDecimal(drExcel["existencias"])* Math.Round(Convert.ToDecimal(drArticulo["PPP"]) / (decimal)Convert.ToInt64(drArticulo["valor_pos"]),4);
-                total += Convert.ToDecimal(drExcel["existencias"])* Math.Round(Convert.ToDecimal(drArticulo["PPP"])/(decimal)Convert.ToInt64(drArticulo["valor_pos"]),4);
-                dr["costo_total"]= (decimal)Convert.ToInt64(drExcel["existencias"])*Math.Round(Convert.ToDecimal(drArticulo["PPP"]) /(decimal)Convert.ToInt64(drArticulo["valor_pos"]),4);
+                dr["costo_inv"] = Convert.ToDecimal(drExcel["existencias"])* Math.Round(Convert.ToDecimal(drArticulo["PPP"]) / Convert.ToInt64(drArticulo["valor_pos"]),4);
+                total += Convert.ToDecimal(drExcel["existencias"])* Math.Round(Convert.ToDecimal(drArticulo["PPP"])/Convert.ToInt64(drArticulo["valor_pos"]),4);
+                dr["costo_total"]= Convert.ToInt64(drExcel["existencias"])*Math.Round(Convert.ToDecimal(drArticulo["PPP"]) /Convert.ToInt64(drArticulo["valor_pos"]),4);
                 dr["costo_unitario"] = Math.Round(Convert.ToDecimal(drArticulo["PPP"])/Convert.ToDecimal(drArticulo["valor_pos"]), 4);
                 dtDetMovInv.Rows.Add(dr);
                 secuencial += 1;
