@@ -243,8 +243,8 @@ namespace InvInicialPDA
             System.Drawing.Graphics g = e.Graphics;
             // Width-1 and Height-1 keep the right and bottom border lines inside the panel. With
             // the full size they would fall one pixel outside and not show.
-            System.Drawing.Rectangle ements = new System.Drawing.Rectangle(0, 0, ((System.Windows.Forms.Panel)sender).Width - 1, ((System.Windows.Forms.Panel)sender).Height - 1);
-            g.DrawRectangle(new System.Drawing.Pen(Color.Black), ements);
+            System.Drawing.Rectangle borde = new System.Drawing.Rectangle(0, 0, ((System.Windows.Forms.Panel)sender).Width - 1, ((System.Windows.Forms.Panel)sender).Height - 1);
+            g.DrawRectangle(new System.Drawing.Pen(Color.Black), borde);
         }
 
     }

@@ -83,7 +83,7 @@ namespace InvInicialPDA
                 // zone.
                 DataTable cajas=coneccion.ejecutarSql("SELECT * FROM cajas_zonas WHERE solicitud=" + parametros.solicitud + " AND usuario='" + (parametros.usuariosis ?? "").Replace("'", "''") + "' AND estado='Abierta' and caja<>0", "cajas_zonas");
                 lista = new List<ctr_zonasel>();
-                int x = 0;
+                int y = 0;
 
                 foreach (string z in zona)
                 {
@@ -102,10 +102,10 @@ namespace InvInicialPDA
                         }
                     }
                     ctr_zonasel ctrcat = new ctr_zonasel(d);
-                    ctrcat.Location = new Point(0, x);
+                    ctrcat.Location = new Point(0, y);
                     // Each control's y position is the sum of the heights of the controls above
                     // it.
-                    x += ctrcat.Height;
+                    y += ctrcat.Height;
                     pZonas.Controls.Add(ctrcat);
                     lista.Add(ctrcat);
                 }
@@ -164,8 +164,8 @@ namespace InvInicialPDA
         private void panel1_Paint(object sender, PaintEventArgs e)
         {
             System.Drawing.Graphics g = e.Graphics;
-            System.Drawing.Rectangle ements = new System.Drawing.Rectangle(0, 0, ((System.Windows.Forms.Panel)sender).Width - 1, ((System.Windows.Forms.Panel)sender).Height - 1);
-            g.DrawRectangle(new System.Drawing.Pen(Color.Black), ements);
+            System.Drawing.Rectangle borde = new System.Drawing.Rectangle(0, 0, ((System.Windows.Forms.Panel)sender).Width - 1, ((System.Windows.Forms.Panel)sender).Height - 1);
+            g.DrawRectangle(new System.Drawing.Pen(Color.Black), borde);
         }
 
         protected override void Dispose(bool disposing)
