@@ -3121,8 +3121,7 @@ namespace LogicaDatosRecepcion
                 System.Data.DataView dv = new System.Data.DataView(dtmovimientos);
                 dv.RowFilter = "tipo_mov='" + tipo + "'";
                 System.Data.DataTable dt = dv.ToTable();
-                string ret = dt.Rows[0]["naturaleza"].ToString().Trim();
-                return ret;
+                return dt.Rows[0]["naturaleza"].ToString().Trim();
             }
             catch (Exception e)
             {
@@ -3142,8 +3141,7 @@ namespace LogicaDatosRecepcion
                 System.Data.DataView dv = new System.Data.DataView(dtmovimientos);
                 dv.RowFilter = "tipo_mov='" + tipo + "'";
                 System.Data.DataTable dt = dv.ToTable();
-                bool ret = dt.Rows[0]["afecta_costo"].ToString().Equals("N") ? false : true;
-                return ret;
+                return dt.Rows[0]["afecta_costo"].ToString().Equals("N") ? false : true;
             }
             catch (Exception e)
             {
@@ -3161,8 +3159,7 @@ namespace LogicaDatosRecepcion
             System.Data.DataView dv = new System.Data.DataView(dtmovimientos);
             dv.RowFilter = "tipo_mov='" + tipo + "'";
             System.Data.DataTable dt = dv.ToTable();
-            string ret = dt.Rows[0]["tipo_costo"].ToString().Trim();
-            return ret;
+            return dt.Rows[0]["tipo_costo"].ToString().Trim();
         }
         private string valorkardex(string articulo)
         {

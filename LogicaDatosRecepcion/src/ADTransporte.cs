@@ -1207,8 +1207,7 @@ namespace LogicaDatosRecepcion
                 "", "", tipo_mov, tipoCausa, tipoDocumento,
                 textoReferencia, numdocOfi, observaciones, "", dtArticulosValorPos);
 
-            DataSet ds = adr.TablasKardex(maestroMINV.Copy(), mMINV.Copy(), false, oficina, idbodega, compania, sucursal, true);
-            return ds;
+            return adr.TablasKardex(maestroMINV.Copy(), mMINV.Copy(), false, oficina, idbodega, compania, sucursal, true);
         }
 
         /// <summary>
@@ -1812,9 +1811,7 @@ namespace LogicaDatosRecepcion
 
             "WHERE a.codigo in(" + codigoArticulo + ")";
 
-            DataTable dt_return = new DataTable("tbl_ValorPos");
-            dt_return = adr.EjecutarSQL(sen, "tbl_ValorPos");
-            return dt_return;
+            return adr.EjecutarSQL(sen, "tbl_ValorPos");
             
         }
 

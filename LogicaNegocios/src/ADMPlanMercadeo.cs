@@ -21,11 +21,9 @@ namespace LogicaNegocios
         /// <returns></returns>
         public string ObtenerConexion()
         {
-            string strConexion;
             // Same parameter lookup as in ADMCtaCDP and ADMPrueba, so changing the key here alone
             // would make them read different settings.
-            strConexion = AccessPoint.GetParametro("PlanMercadeo", "CONEXIONBDDPM");
-            return strConexion;
+            return AccessPoint.GetParametro("PlanMercadeo", "CONEXIONBDDPM");
         }
 
         /// <summary>

@@ -9,10 +9,7 @@ namespace LogicaNegocios
         /// </summary>
         public string ObtenerConexion()
         {
-            string strConexion;
-            strConexion = AccessPoint.GetParametro("PlanMercadeo", "CONEXIONBDDPM");
-
-            return strConexion;
+            return AccessPoint.GetParametro("PlanMercadeo", "CONEXIONBDDPM");
         }
     }
 }

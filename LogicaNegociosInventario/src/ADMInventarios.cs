@@ -376,9 +376,7 @@ namespace LogicaNegociosInventario
 
         {
 
-            string stringConex = AccessPoint.GetParametro("ADMININVENTARIOS", "CONEXIONBDDINV");
-
-            return stringConex;
+            return AccessPoint.GetParametro("ADMININVENTARIOS", "CONEXIONBDDINV");
 
         }
 

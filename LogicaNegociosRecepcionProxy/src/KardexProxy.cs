@@ -384,8 +384,7 @@ namespace LogicaNegociosRecepcionProxy
                 dw.RowFilter = "tipo_mov='" + tipo + "'";
                 DataTable dt = dw.ToTable();
 
-                string naturaleza = dt.Rows[0]["naturaleza"].ToString().Trim();
-                return naturaleza;
+                return dt.Rows[0]["naturaleza"].ToString().Trim();
             }
             catch (Exception ex) {
                 System.Diagnostics.EventLog myLog = new System.Diagnostics.EventLog();
@@ -410,8 +409,7 @@ namespace LogicaNegociosRecepcionProxy
                 dw.RowFilter = "tipo_mov='" + tipo + "'";
                 DataTable dt = dw.ToTable();
 
-                bool afecta = dt.Rows[0]["afecta_costo"].ToString().Equals("N")? false:true;
-                return afecta;
+                return dt.Rows[0]["afecta_costo"].ToString().Equals("N")? false:true;
             }
             catch (Exception ex) {
                 System.Diagnostics.EventLog myLog = new System.Diagnostics.EventLog();
@@ -436,8 +434,7 @@ namespace LogicaNegociosRecepcionProxy
              dw.RowFilter = "tipo_mov='" + tipo + "'";
              DataTable dt = dw.ToTable();
 
-             string tipocosto = dt.Rows[0]["tipo_costo"].ToString().Trim();
-             return tipocosto;
+             return dt.Rows[0]["tipo_costo"].ToString().Trim();
         }
         
         /// <summary>
