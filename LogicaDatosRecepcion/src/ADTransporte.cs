@@ -602,9 +602,8 @@ namespace LogicaDatosRecepcion
                 DataSet ds;
                 int index;
                
-                DataTable vdtContador = new DataTable();
                 ds = new DataSet();
-                DataTable dtContador = vdtContador;
+                DataTable dtContador = new DataTable();
 
                 long contadorMaximoUsado = 0;                
                 string listaDevoluciones = "";
