@@ -1680,13 +1680,13 @@ namespace LogicaDatosRecepcion
             }
         }
 
-        public bool grabarconTR(DataTable dtPrueba)
+        public bool grabarconTR(DataTable dtTabla)
         {
             IDbTransaction Transaccion = CrearTransaccion();
 
             try
             {
-                Grabar(dtPrueba);
+                Grabar(dtTabla);
                 Transaccion.Commit();
                 return true;
             }
@@ -2312,18 +2312,18 @@ namespace LogicaDatosRecepcion
 
         public DataTable sacarPedidoPuntualDetalle(string numero_orden)
         {
-            DataTable dt0 = new DataTable("tbl_ordencompra_detalle");
+            DataTable dt = new DataTable("tbl_ordencompra_detalle");
             try
             {
                 string sql1 = "SELECT * FROM dbo.tbl_ordencompra_detalle WITH(NOLOCK) WHERE tipo='TM' and numero_orden_compra='" + numero_orden + "'";
                 ComandoSelect = CrearComando(sql1, CommandType.Text);
-                Recuperar(dt0);
-                return dt0;
+                Recuperar(dt);
+                return dt;
             }
             catch (Exception ex)
             {
                 new Exception(ex.Message);
-                return dt0;
+                return dt;
             }
         }
 
@@ -2751,10 +2751,10 @@ namespace LogicaDatosRecepcion
            decimal residuo = System.Convert.ToDecimal(dtkardex.Rows.Count) / System.Convert.ToDecimal(max);
 
            if (residuo > System.Convert.ToDecimal(contador)) contador++;
-            System.Data.DataTable unida = dtkardex.Copy();
-            System.Data.DataTable unido = dtkardex.Clone();
-           System.Data.DataTable unidadarticulo = null;
-           System.Data.DataTable unidadbodegaproducto = null;
+            System.Data.DataTable dtKardexCompleto = dtkardex.Copy();
+            System.Data.DataTable dtKardexUnido = dtkardex.Clone();
+           System.Data.DataTable dtArticulosUnido = null;
+           System.Data.DataTable dtBodegaProductoUnido = null;
 
             System.Diagnostics.EventLog eventLog = new System.Diagnostics.EventLog();
             bool existeOrigen = System.Diagnostics.EventLog.SourceExists("kar");
@@ -2769,16 +2769,16 @@ namespace LogicaDatosRecepcion
                eventLog.Source = "kar";
                eventLog.WriteEntry("Kardex k=" + p, System.Diagnostics.EventLogEntryType.Warning);
                articulo = "''";
-               for (int i = (p - 1) * max; (i < p * max && i < unida.Rows.Count); i++)
+               for (int i = (p - 1) * max; (i < p * max && i < dtKardexCompleto.Rows.Count); i++)
                {
 
-                   if (unido.Select("codigo_producto='" + unida.Rows[i]["codigo_producto"] + "'").Length > 0) continue;
-                   if (articulo.Equals("''")) articulo = "'" + unida.Rows[i]["codigo_producto"] + "'";
-                   else articulo = articulo + ",'" + unida.Rows[i]["codigo_producto"] + "'";
+                   if (dtKardexUnido.Select("codigo_producto='" + dtKardexCompleto.Rows[i]["codigo_producto"] + "'").Length > 0) continue;
+                   if (articulo.Equals("''")) articulo = "'" + dtKardexCompleto.Rows[i]["codigo_producto"] + "'";
+                   else articulo = articulo + ",'" + dtKardexCompleto.Rows[i]["codigo_producto"] + "'";
                }
                if (articulo.Equals("''")) continue;
-               unida.DefaultView.RowFilter = "codigo_producto in (" + articulo + ")";
-               dtkardex = unida.DefaultView.ToTable();
+               dtKardexCompleto.DefaultView.RowFilter = "codigo_producto in (" + articulo + ")";
+               dtkardex = dtKardexCompleto.DefaultView.ToTable();
                eventLog = new System.Diagnostics.EventLog();
                existeOrigen = System.Diagnostics.EventLog.SourceExists("kar");
                if (!existeOrigen) System.Diagnostics.EventLog.CreateEventSource("kar", "Application");
@@ -2799,7 +2799,7 @@ namespace LogicaDatosRecepcion
                    dtbodegaproducto = sacarBodegaProducto(compania, sucursal, oficina, idbodega, articulo);
 
                }
-               else if (unidadarticulo == null)
+               else if (dtArticulosUnido == null)
                {
                    dtarticulos = SacarArticulosB(compania);
                    dtkardexart = SacarKardexArt("''", oficina, idbodega, compania, sucursal);
@@ -2807,10 +2807,10 @@ namespace LogicaDatosRecepcion
                }
                #endregion
 
-               if (unidadarticulo == null)
+               if (dtArticulosUnido == null)
                {
-                   unidadarticulo = dtarticulos.Clone();
-                   unidadbodegaproducto = dtbodegaproducto.Clone();
+                   dtArticulosUnido = dtarticulos.Clone();
+                   dtBodegaProductoUnido = dtbodegaproducto.Clone();
                }
 
                for (int k = 0; k < dtkardex.Rows.Count; k++)
@@ -2828,10 +2828,10 @@ namespace LogicaDatosRecepcion
 
                    }
                }
-               unido.Merge(dtkardex.Copy());
-               if (cargarini) { unidadarticulo.Clear(); unidadbodegaproducto.Clear(); }
-               unidadarticulo.Merge(dtarticulos.Copy());
-               unidadbodegaproducto.Merge(dtbodegaproducto.Copy());
+               dtKardexUnido.Merge(dtkardex.Copy());
+               if (cargarini) { dtArticulosUnido.Clear(); dtBodegaProductoUnido.Clear(); }
+               dtArticulosUnido.Merge(dtarticulos.Copy());
+               dtBodegaProductoUnido.Merge(dtbodegaproducto.Copy());
                eventLog = new System.Diagnostics.EventLog();
                existeOrigen = System.Diagnostics.EventLog.SourceExists("kar");
                if (!existeOrigen) System.Diagnostics.EventLog.CreateEventSource("kar", "Application");
@@ -2839,9 +2839,9 @@ namespace LogicaDatosRecepcion
                eventLog.WriteEntry("Kardex merge=" + dtkardex.Rows.Count, System.Diagnostics.EventLogEntryType.Warning);
            }
 
-           dtkardex = unido.Copy();
-           dtarticulos = unidadarticulo.Copy();
-           dtbodegaproducto = unidadbodegaproducto.Copy();
+           dtkardex = dtKardexUnido.Copy();
+           dtarticulos = dtArticulosUnido.Copy();
+           dtbodegaproducto = dtBodegaProductoUnido.Copy();
            eventLog = new System.Diagnostics.EventLog();
            existeOrigen = System.Diagnostics.EventLog.SourceExists("kar");
            if (!existeOrigen) System.Diagnostics.EventLog.CreateEventSource("kar", "Application");
@@ -2852,28 +2852,28 @@ namespace LogicaDatosRecepcion
         private long moverexistenciafarm(String articulo, String cantidad, String eos, bool cargarini)
         {
             long cantidadretorno = 0;
-            DataTable unaregla = null;
+            DataTable tabla = null;
             DataColumn[] llaveprimaria = null;
             for (int i = 0; i < 2; i++)//0 tbl_articulo,1 tbl_bodegaproducto
             {
                 if (i == 0)
                 {
-                    unaregla = dtarticulos;
+                    tabla = dtarticulos;
                     llaveprimaria = new DataColumn[2];
                 }
                 else
                 {
-                    unaregla = dtbodegaproducto;
+                    tabla = dtbodegaproducto;
                     llaveprimaria = new DataColumn[3];
-                    llaveprimaria[2] = unaregla.Columns["idbodega"];
+                    llaveprimaria[2] = tabla.Columns["idbodega"];
                 }
-                llaveprimaria[0] = unaregla.Columns["compania"];
-                llaveprimaria[1] = unaregla.Columns["codigo"];
-                unaregla.PrimaryKey = llaveprimaria;
-                DataRow unafilaxcodigo = null;
-                if (llaveprimaria.Length == 2) unafilaxcodigo = unaregla.Rows.Find(new Object[] { compania, articulo });
-                else unafilaxcodigo = unaregla.Rows.Find(new Object[] { compania, articulo, idbodega });
-                if (unafilaxcodigo != null)
+                llaveprimaria[0] = tabla.Columns["compania"];
+                llaveprimaria[1] = tabla.Columns["codigo"];
+                tabla.PrimaryKey = llaveprimaria;
+                DataRow fila = null;
+                if (llaveprimaria.Length == 2) fila = tabla.Rows.Find(new Object[] { compania, articulo });
+                else fila = tabla.Rows.Find(new Object[] { compania, articulo, idbodega });
+                if (fila != null)
                 {
                     long cantidadcalcular = long.Parse(cantidad);
                     long cantidadpendiente = 0;
@@ -2890,7 +2890,7 @@ namespace LogicaDatosRecepcion
                     if (cargarini)
                     {
                         cantidadretorno = cantidadcalcular;
-                        unafilaxcodigo["existencias"] = cantidadcalcular;
+                        fila["existencias"] = cantidadcalcular;
                     }
                     else //se resta la existencia de art con el codigo de la solicitud, lo que se este realizanado
                     {
@@ -2898,12 +2898,12 @@ namespace LogicaDatosRecepcion
                         {
                             case "I":
                                 cantidadretorno = cantidadcalcular + cantidadpendiente;
-                                unafilaxcodigo["existencias"] = System.Convert.ToInt64(unafilaxcodigo["existencias"]) + cantidadcalcular;
+                                fila["existencias"] = System.Convert.ToInt64(fila["existencias"]) + cantidadcalcular;
 
                                 break;
                             case "E":
                                 cantidadretorno = cantidadpendiente - cantidadcalcular;
-                                unafilaxcodigo["existencias"] = System.Convert.ToInt64(unafilaxcodigo["existencias"]) - cantidadcalcular;
+                                fila["existencias"] = System.Convert.ToInt64(fila["existencias"]) - cantidadcalcular;
 
                                 break;
                             default:
@@ -2950,8 +2950,8 @@ namespace LogicaDatosRecepcion
             {
                 string codart = pos["codigo_producto"].ToString().Trim();
                 int cant = int.Parse(pos["cantidad"].ToString());
-                string pre = pos["precio"].ToString();
-                string postot = pos["costo_inv"].ToString();
+                string precio = pos["precio"].ToString();
+                string costo_inv = pos["costo_inv"].ToString();
 
               
               
@@ -2961,62 +2961,62 @@ namespace LogicaDatosRecepcion
                 // obtener el precio por menor correcto se tiene que dividir
                 System.Data.DataView dvvalorpos = new System.Data.DataView(dtarticulos);
                 dvvalorpos.RowFilter = "codigo='" + codart + "'";
-                System.Data.DataTable unatablamaestra = dvvalorpos.ToTable();
+                System.Data.DataTable dtArticulo = dvvalorpos.ToTable();
                 debug = "S1";
-                string valor_pos = unatablamaestra.Rows[0]["valor_pos"].ToString();
-                if (decimal.Parse(pre)<=(decimal.Parse("1")/100) || decimal.Parse(postot) <=(decimal.Parse("1")/100))
+                string valor_pos = dtArticulo.Rows[0]["valor_pos"].ToString();
+                if (decimal.Parse(precio)<=(decimal.Parse("1")/100) || decimal.Parse(costo_inv) <=(decimal.Parse("1")/100))
                 {
-                    if (farmacia) pre = Math.Round((decimal.Parse(unatablamaestra.Rows[0]["PPP"].ToString() ) / System.Convert.ToInt64(valor_pos)), 4).ToString();
-                    else pre = unatablamaestra.Rows[0]["PPP"].ToString();
-                    pos["precio"] = Math.Round(decimal.Parse(pre), 4);
+                    if (farmacia) precio = Math.Round((decimal.Parse(dtArticulo.Rows[0]["PPP"].ToString() ) / System.Convert.ToInt64(valor_pos)), 4).ToString();
+                    else precio = dtArticulo.Rows[0]["PPP"].ToString();
+                    pos["precio"] = Math.Round(decimal.Parse(precio), 4);
                     int cantidadkardex = int.Parse(pos["cantidad"].ToString());
-                    pos["costo_inv"] = ((decimal)cantidadkardex * decimal.Parse(pre));
-                    postot = pos["costo_inv"].ToString();
+                    pos["costo_inv"] = ((decimal)cantidadkardex * decimal.Parse(precio));
+                    costo_inv = pos["costo_inv"].ToString();
                 }
                 debug = "S2";
                 if (tipodecosto(pos["tipo_mov"].ToString()).Equals("K"))//aqui hace el costeo kardex
                 {
-                    string ppkardex = "";
+                    string precioKardex = "";
                     try
                     {
-                        ppkardex = Math.Round(decimal.Parse(valorkardex("'" + codart + "'")), 4).ToString(); 
+                        precioKardex = Math.Round(decimal.Parse(valorkardex("'" + codart + "'")), 4).ToString(); 
                     }
                     catch
                     {
-                        ppkardex = "";
+                        precioKardex = "";
                     }
-                    debug = ppkardex;
+                    debug = precioKardex;
                     
-                    if (!ppkardex.Equals("")) pre = ppkardex;
-                    else if (farmacia) pre = Math.Round((decimal.Parse(unatablamaestra.Rows[0]["PPP"].ToString()) / System.Convert.ToInt64(valor_pos)), 4).ToString();
-                    else pre = unatablamaestra.Rows[0]["PPP"].ToString();
-                    pos["precio"] = Math.Round(decimal.Parse(pre), 4);
+                    if (!precioKardex.Equals("")) precio = precioKardex;
+                    else if (farmacia) precio = Math.Round((decimal.Parse(dtArticulo.Rows[0]["PPP"].ToString()) / System.Convert.ToInt64(valor_pos)), 4).ToString();
+                    else precio = dtArticulo.Rows[0]["PPP"].ToString();
+                    pos["precio"] = Math.Round(decimal.Parse(precio), 4);
                     int cantidadkardex = int.Parse(pos["cantidad"].ToString());
-                    pos["costo_inv"] = ((decimal)cantidadkardex * decimal.Parse(pre));
-                    postot = pos["costo_inv"].ToString();
+                    pos["costo_inv"] = ((decimal)cantidadkardex * decimal.Parse(precio));
+                    costo_inv = pos["costo_inv"].ToString();
                 }
-                decimal totalmes = 0;
+                decimal costoUnitario = 0;
                 debug = "S3";
                 if (tipodecosto(pos["tipo_mov"].ToString()).Equals("M"))//aqui hace el costeo del mes
                 {
-                    if (farmacia) pre = Math.Round((decimal.Parse(unatablamaestra.Rows[0]["PPP"].ToString()) / System.Convert.ToInt64(valor_pos)), 4).ToString();
-                    else pre = unatablamaestra.Rows[0]["PPP"].ToString();
-                    pos["precio"] = Math.Round(decimal.Parse(pre), 4);
+                    if (farmacia) precio = Math.Round((decimal.Parse(dtArticulo.Rows[0]["PPP"].ToString()) / System.Convert.ToInt64(valor_pos)), 4).ToString();
+                    else precio = dtArticulo.Rows[0]["PPP"].ToString();
+                    pos["precio"] = Math.Round(decimal.Parse(precio), 4);
                     int cantidadkardex = int.Parse(pos["cantidad"].ToString());
-                    pos["costo_inv"] = ((decimal)cantidadkardex * decimal.Parse(pre));
-                    postot = pos["costo_inv"].ToString();
+                    pos["costo_inv"] = ((decimal)cantidadkardex * decimal.Parse(precio));
+                    costo_inv = pos["costo_inv"].ToString();
                 }
-                decimal ppp = decimal.Parse(pre);
-                decimal resto = 0;
+                decimal ppp = decimal.Parse(precio);
+                decimal precio_compra = 0;
                 debug = "S4";
 
 
-                if (farmacia) resto = Math.Round((decimal.Parse(unatablamaestra.Rows[0]["PPP"].ToString()) / System.Convert.ToInt64(valor_pos)), 4);
-                else resto = decimal.Parse(unatablamaestra.Rows[0]["PPP"].ToString());
+                if (farmacia) precio_compra = Math.Round((decimal.Parse(dtArticulo.Rows[0]["PPP"].ToString()) / System.Convert.ToInt64(valor_pos)), 4);
+                else precio_compra = decimal.Parse(dtArticulo.Rows[0]["PPP"].ToString());
 
                 debug = "S5";
                 dtkardexart.PrimaryKey = new DataColumn[] { dtkardexart.Columns["codigo_producto"] };
-                System.Data.DataRow filaxcodigo=dtkardexart.Rows.Find(codart);
+                System.Data.DataRow drKardexArt=dtkardexart.Rows.Find(codart);
                 if (farmacia)
                 {
                     pos["entero"] = total / System.Convert.ToInt64(valor_pos);
@@ -3026,12 +3026,12 @@ namespace LogicaDatosRecepcion
 
                 debug = "S6";
                 mvto = "";
-                 System.Data.DataRow[] filakb = dtkardexart.Select("codigo_producto='" + codart + "'");
-                 if (filakb.Length == 0)
+                 System.Data.DataRow[] filasKardexArt = dtkardexart.Select("codigo_producto='" + codart + "'");
+                 if (filasKardexArt.Length == 0)
                  {
                      mvto = "S";
                      pos["cantidad_total"] = total;
-                     totalmes = ppp;
+                     costoUnitario = ppp;
                      pos["costo_total"] = (total * ppp);
                      pos["costo_unitario"] = ppp;
 
@@ -3049,11 +3049,11 @@ namespace LogicaDatosRecepcion
                  {
                      mvto = "S1";
 
-                     decimal ultimocosto = System.Convert.ToDecimal(filaxcodigo["costo_total"]);
-                     if (ppp == 0) ppp = System.Convert.ToDecimal(filaxcodigo["costo_unitario"]);
+                     decimal ultimocosto = System.Convert.ToDecimal(drKardexArt["costo_total"]);
+                     if (ppp == 0) ppp = System.Convert.ToDecimal(drKardexArt["costo_unitario"]);
                      pos["cantidad_total"] = total;
                      long cantidadpos = long.Parse(pos["cantidad_total"].ToString());
-                     long totalxkardex = (System.Convert.ToInt64(filaxcodigo["entero"]) * System.Convert.ToInt64(valor_pos)) + System.Convert.ToInt64(filaxcodigo["fraccion"]);
+                     long totalxkardex = (System.Convert.ToInt64(drKardexArt["entero"]) * System.Convert.ToInt64(valor_pos)) + System.Convert.ToInt64(drKardexArt["fraccion"]);
                      decimal totalxprecio = decimal.Parse(pos["costo_inv"].ToString());
                      long totalxcantidad = long.Parse(pos["cantidad"].ToString());
                      
@@ -3066,12 +3066,12 @@ namespace LogicaDatosRecepcion
                          if (totalxkardex < 0 && cantidadpos > 0)
                          {
                              debug = "S7";
-                             totalmes = ((totalxcantidad * ppp) + Math.Abs(ultimocosto)) / (totalxcantidad + Math.Abs(totalxkardex));
+                             costoUnitario = ((totalxcantidad * ppp) + Math.Abs(ultimocosto)) / (totalxcantidad + Math.Abs(totalxkardex));
                          }
                          else
                          {
-                             if (total != 0) { debug = "S8"; totalmes = System.Convert.ToDecimal(pos["costo_total"]) / total; }
-                             else { totalmes = ppp; }
+                             if (total != 0) { debug = "S8"; costoUnitario = System.Convert.ToDecimal(pos["costo_total"]) / total; }
+                             else { costoUnitario = ppp; }
                          }
 
                      }
@@ -3079,24 +3079,24 @@ namespace LogicaDatosRecepcion
                      {
                          montotmen = montotmen + System.Convert.ToDecimal(pos["costo_inv"]);
                          pos["costo_total"] = ultimocosto - System.Convert.ToDecimal(pos["costo_inv"]);
-                         if (total != 0) { debug = "S9" + totalxcantidad; totalmes = totalxprecio / totalxcantidad; }
-                         else { totalmes = ppp; }
+                         if (total != 0) { debug = "S9" + totalxcantidad; costoUnitario = totalxprecio / totalxcantidad; }
+                         else { costoUnitario = ppp; }
                      }
 
-                     filaxcodigo["costo_total"] = pos["costo_total"];
-                     pos["costo_unitario"] = Math.Abs(totalmes);
+                     drKardexArt["costo_total"] = pos["costo_total"];
+                     pos["costo_unitario"] = Math.Abs(costoUnitario);
                  }
 
                 if (afect)
                 {
 
-                    pos["costo_unitario"] = totalmes;
+                    pos["costo_unitario"] = costoUnitario;
                     dtarticulos.PrimaryKey = new DataColumn[] { dtarticulos.Columns["compania"], dtarticulos.Columns["codigo"] };
                     System.Data.DataRow dr = dtarticulos.Rows.Find(new Object[] { compania, codart });
                     if (dr != null)
                     {
-                        if (farmacia) dr["ppp"] = Math.Abs(totalmes) * System.Convert.ToInt64(valor_pos);
-                        else dr["ppp"] = Math.Abs(totalmes);
+                        if (farmacia) dr["ppp"] = Math.Abs(costoUnitario) * System.Convert.ToInt64(valor_pos);
+                        else dr["ppp"] = Math.Abs(costoUnitario);
                         dr["fecha_mod_precios"] = DateTime.Now;
                     }
 
