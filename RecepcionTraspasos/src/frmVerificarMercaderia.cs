@@ -225,17 +225,17 @@ namespace RecepcionTraspasos
         /// </summary>
         private bool ExisteVerificadas(string cadena, string cadVerificada)
         {
-            int long1 = 0;
+            int longitud = 0;
              bool flg = false;
           
-            long1 = cadVerificada.Split(',').Length;
+            longitud = cadVerificada.Split(',').Length;
 
             if (cadVerificada != string.Empty)
             {
 
-                // Stopping at long1 - 1 skips the empty piece after the trailing comma. For
+                // Stopping at longitud - 1 skips the empty piece after the trailing comma. For
                 // example, "a,b," splits into 3 pieces and only 2 are compared.
-                for (int i = 0; i < long1 - 1; i++)
+                for (int i = 0; i < longitud - 1; i++)
                 {
                     if (cadVerificada.Split(',')[i] != string.Empty)
                     {
@@ -258,13 +258,13 @@ namespace RecepcionTraspasos
         {
             if (e.KeyChar == 13)
             {
-                int long1 = cadVerifPacas.Split(',').Length;
+                int longitud = cadVerifPacas.Split(',').Length;
                 bool flg = false;
 
                 if (cadVerifPacas != string.Empty)
                 {                   
 
-                    for (int i = 0; i < long1; i++)
+                    for (int i = 0; i < longitud; i++)
                     {
                         if (txtPacas.Text.Equals(cadVerifPacas.Split(',')[i]))
                         {
@@ -303,13 +303,13 @@ namespace RecepcionTraspasos
         {
             if (e.KeyChar == 13)
             {
-                int long1 = cadVerifFundas.Split(',').Length;
+                int longitud = cadVerifFundas.Split(',').Length;
                 bool flg = false;
 
                 if (cadVerifFundas != string.Empty)
                 {
 
-                    for (int i = 0; i < long1; i++)
+                    for (int i = 0; i < longitud; i++)
                     {
                         if (txtFundas.Text.Equals(cadVerifFundas.Split(',')[i]))
                         {
@@ -461,7 +461,7 @@ namespace RecepcionTraspasos
         /// </summary>
         private bool VerificarMercaderia(string cadena, string tipoVerificacion)
         {
-            int long1 = 0;
+            int longitud = 0;
             string cadLote = "";
             bool flg = false;
             bool flgCaj=false;
@@ -470,7 +470,7 @@ namespace RecepcionTraspasos
 
             if (tipoVerificacion.Equals("CAJA"))
             {
-                long1 = cadVerifCajas.Split(',').Length;
+                longitud = cadVerifCajas.Split(',').Length;
                 cadLote = cadVerifCajas;
 
                 flgCaj = true;
@@ -479,7 +479,7 @@ namespace RecepcionTraspasos
             {
                 if (tipoVerificacion.Equals("PACA"))
                 {
-                    long1 = cadVerifPacas.Split(',').Length;
+                    longitud = cadVerifPacas.Split(',').Length;
                     cadLote = cadVerifPacas;
 
                     flgPac = true;
@@ -488,7 +488,7 @@ namespace RecepcionTraspasos
                 {
                     if (tipoVerificacion.Equals("FUNDA"))
                     {
-                        long1 = cadVerifFundas.Split(',').Length;
+                        longitud = cadVerifFundas.Split(',').Length;
                         cadLote = cadVerifFundas;
 
                         flgFun = true;
@@ -504,7 +504,7 @@ namespace RecepcionTraspasos
             if (cadLote != string.Empty)
             {
                 int i = 0;
-                for (i = 0; i < long1 - 1; i++)
+                for (i = 0; i < longitud - 1; i++)
                 {
                     if (cadLote.Split(',')[i] != string.Empty)
                     {
