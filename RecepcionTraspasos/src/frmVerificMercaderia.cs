@@ -389,30 +389,27 @@ namespace RecepcionTraspasos
             string where = "ID_BODEGA = '" + IDBODEGA + "' and (envio_pos is null or envio_pos <> 'R')";
             RecepcionTraspasos.ws_bodega.ws_bodegaSoapClient ws = new RecepcionTraspasos.ws_bodega.ws_bodegaSoapClient();
 
-            object data = ws.TraspasoCabeceraVirtual("", where);
+            DataTable dtTraspasos = ws.TraspasoCabeceraVirtual("", where);
 
-            // The cast throws if the service returns anything other than a DataTable.
-            DataTable er = (DataTable)data;
-
-            if (er.Rows.Count > 0)
+            if (dtTraspasos.Rows.Count > 0)
             {
                 DataTable guias = new DataTable("Traspasos");
 
-                DataTable gT = new DataTable();
+                DataTable guiasGuardadas = new DataTable();
                 guias.Columns.Add("numTraspaso");
                 guias.Columns.Add("fecha");
                 guias.Columns.Add("pendiente");
                 guias.Columns.Add("procesado");
                 guias.Columns.Add("tipoMovimiento");
 
-                gT.Columns.Add("numTraspaso");
-                gT.Columns.Add("pendiente");
-                gT.Columns.Add("fecha");
-                gT.Columns.Add("procesado");
-                gT.Columns.Add("tipoMovimiento");
+                guiasGuardadas.Columns.Add("numTraspaso");
+                guiasGuardadas.Columns.Add("pendiente");
+                guiasGuardadas.Columns.Add("fecha");
+                guiasGuardadas.Columns.Add("procesado");
+                guiasGuardadas.Columns.Add("tipoMovimiento");
 
 
-                foreach (DataRow fila in er.Rows)
+                foreach (DataRow fila in dtTraspasos.Rows)
                 {
                     string cadena = "";
 
@@ -464,13 +461,13 @@ namespace RecepcionTraspasos
                                 fila["procesado"] = dtRow["procesado"];
 
                       
-                                DataRow dtRow2 = gT.NewRow();
-                                dtRow2["numTraspaso"] = fila["numTraspaso"];
-                                dtRow2["procesado"] = fila["procesado"];
-                                dtRow2["pendiente"] = fila["pendiente"];
-                                dtRow2["tipoMovimiento"] = fila["tipoMovimiento"];
-                                dtRow2["fecha"] = fila["fecha"];
-                                gT.Rows.Add(dtRow2);
+                                DataRow filaGuardada = guiasGuardadas.NewRow();
+                                filaGuardada["numTraspaso"] = fila["numTraspaso"];
+                                filaGuardada["procesado"] = fila["procesado"];
+                                filaGuardada["pendiente"] = fila["pendiente"];
+                                filaGuardada["tipoMovimiento"] = fila["tipoMovimiento"];
+                                filaGuardada["fecha"] = fila["fecha"];
+                                guiasGuardadas.Rows.Add(filaGuardada);
                             }
 
                            

@@ -182,9 +182,7 @@ namespace RecepcionTraspasos
             this.cboNoGuia.Items.Clear();
             string where = "ID_BODEGA = '" + EscaparSql(this.IDBODEGA) + "' and (envio_pos is null or envio_pos <> 'R')";
             RecepcionTraspasos.ws_bodega.ws_bodegaSoapClient ws = new RecepcionTraspasos.ws_bodega.ws_bodegaSoapClient();
-            object env = ws.TraspasoCabeceraVirtual("", where);
-
-            System.Data.DataTable TraspasoCab = (System.Data.DataTable)env;
+            System.Data.DataTable TraspasoCab = ws.TraspasoCabeceraVirtual("", where);
             // A non-empty guiaACargar restricts the list to that single folio.
             if (!this.guiaACargar.Equals(""))
             {
