@@ -134,7 +134,7 @@ namespace NotasCreditos
                 dtExcel = dtExcel.DefaultView.ToTable();
                 // This is the count before filtering by warehouse. The difference is shown as the
                 // items that will not be uploaded.
-                long tdt = dtExcel.Rows.Count;
+                long totalArticulos = dtExcel.Rows.Count;
                 // Only rows whose bodega equals the selected warehouse code are kept. A sheet
                 // without a bodega column throws.
                 dtExcel.DefaultView.RowFilter = "bodega='" + idbodega + "'";
@@ -151,7 +151,7 @@ namespace NotasCreditos
                     btnSubir.Enabled = true;
                     dgCargaInicial.DataSource = dtExcel;
                     lblTotalArticulo.Text = "Total Artículos a Subir: " + dtExcel.Rows.Count;
-                    lblTotalArticuloNO.Text = "Total Artículos que no se Subirán: " + (tdt - dtExcel.Rows.Count);
+                    lblTotalArticuloNO.Text = "Total Artículos que no se Subirán: " + (totalArticulos - dtExcel.Rows.Count);
                 }
                 else
                 {
@@ -247,7 +247,7 @@ namespace NotasCreditos
             }
         }
 
-        private void txtCantidad_KeyPress(object senser, KeyPressEventArgs e)
+        private void txtCantidad_KeyPress(object sender, KeyPressEventArgs e)
         {
             if (Char.IsNumber(e.KeyChar))
             {

@@ -419,13 +419,13 @@ namespace NotasCreditos
                         // Works on a copy so the bound grid table keeps its rows.
                         DataTable tbArtKit = dtaerticuloskit.Copy();
                         DataTable dtnokit = (DataTable)obj[2];
-                        string yes="S";
+                        string esKit="S";
 
                         if (!armar)
                         {
                             msj = "\nSe Desarmó el Kit Correctamente";
                             msj1 = "\nNo se Desarmar el Kit";
-                            yes = "N";
+                            esKit = "N";
 
                             // Disassembly marks every component row Deleted, skipping rows already
                             // in that state.
@@ -445,9 +445,9 @@ namespace NotasCreditos
                         foreach (DataRow row in dtnokit.Rows)
                         {
                             if (row["codigo"].ToString().Equals(articulo))
-                                row["es_kit"] = yes;
+                                row["es_kit"] = esKit;
                             else
-                                row["pertenece_kit"] = yes;
+                                row["pertenece_kit"] = esKit;
                         }
 
                         
