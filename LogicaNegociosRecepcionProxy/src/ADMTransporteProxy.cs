@@ -152,8 +152,8 @@ namespace LogicaNegociosRecepcionProxy
         {
             try
             {
-                string odbTabla = "";
-                string odbTablaMat = "";
+                string tipoMov = "";
+                string tipoDocumento = "";
                 int indice;
 
                 DataSet dsDetKardex = new DataSet();
@@ -205,23 +205,23 @@ namespace LogicaNegociosRecepcionProxy
                     {
                         //'.........................K A R D E X ......................
                         //'Salida
-                        odbTabla = "STRASPASOS";
-                        odbTablaMat = "STRASPASOSMAT";
+                        tipoMov = "STRASPASOS";
+                        tipoDocumento = "STRASPASOSMAT";
 
                         string strTituloMovimiento = "SALIDA DE MERCADERIA TRANSFERENCIA ENTRE BODEGAS ";
 
-                        dsDetKardex = adTransporte.obtenerTablasKardex(dsResult.Tables[0].Copy(), dsResult.Tables[1].Copy(), dtParametros, dtArticulosValorPos, odbTabla, odbTablaMat, "Origen", strTituloMovimiento);
+                        dsDetKardex = adTransporte.obtenerTablasKardex(dsResult.Tables[0].Copy(), dsResult.Tables[1].Copy(), dtParametros, dtArticulosValorPos, tipoMov, tipoDocumento, "Origen", strTituloMovimiento);
 
 
                         //'.........................K A R D E X "2" ......................
                         //'Entrada
-                        odbTabla = "TRASPASOS";
-                        odbTablaMat = "TRASPASOSMAT";
+                        tipoMov = "TRASPASOS";
+                        tipoDocumento = "TRASPASOSMAT";
 
                         strTituloMovimiento = "ENTRADA DE MERCADERIA TRANSFERENCIA ENTRE BODEGAS ";
 
                         dsDetKardexEntrada = adTransporte.obtenerTablasKardex(dsResult.Tables[0].Copy(), dsResult.Tables[1].Copy(),
-                            dtParametros, dtArticulosValorPos, odbTabla, odbTablaMat, "Destino", strTituloMovimiento);
+                            dtParametros, dtArticulosValorPos, tipoMov, tipoDocumento, "Destino", strTituloMovimiento);
 
 
                         //'ACTUALIZAR EXISTENCIAS EN LA BASE DE DATOS REMOTA
@@ -231,12 +231,12 @@ namespace LogicaNegociosRecepcionProxy
 
 
 
-                        DataSet dsCompUnidos2 = new DataSet();
-                        dsCompUnidos2.Tables.Add(dsDetKardexEntrada.Tables[0].Copy());
-                        dsCompUnidos2.Tables.Add(dsDetKardexEntrada.Tables[1].Copy());
-                        dsCompUnidos2.Tables.Add(dsDetKardexEntrada.Tables[3].Copy());
+                        DataSet dsEntradaYSalida = new DataSet();
+                        dsEntradaYSalida.Tables.Add(dsDetKardexEntrada.Tables[0].Copy());
+                        dsEntradaYSalida.Tables.Add(dsDetKardexEntrada.Tables[1].Copy());
+                        dsEntradaYSalida.Tables.Add(dsDetKardexEntrada.Tables[3].Copy());
 
-                        string strGrabarTablas = objADRecepcion.GrabarTablas(dsCompUnidos2);
+                        string strGrabarTablas = objADRecepcion.GrabarTablas(dsEntradaYSalida);
 
                         if (strGrabarTablas == "OK")
                             return respuesta;
