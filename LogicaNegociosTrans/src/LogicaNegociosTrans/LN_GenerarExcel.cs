@@ -503,34 +503,34 @@ namespace LogicaNegociosTrans
                         DataTable dtExcelAux = new DataTable("dtUbicacionesAux");
 
                         DataTable dtPedidoAcumulado = new DataTable("dtPedidoAcumulado");
-                        DataTable dtExcelAux2 = new DataTable("dtPedidoVariosFolios");
-                        string fololUbicAux = "";
-                        string fololUbicAux2 = "";
+                        DataTable dtPedidoVariosFolios = new DataTable("dtPedidoVariosFolios");
+                        string grupoAnterior = "";
+                        string grupoActual = "";
                         #region RecorreDataTablePL
                         for (int i = 0; i < dtPL.Rows.Count; i++)
                         {
-                            if (fololUbicAux.Equals(""))
-                                fololUbicAux = dtPL.Rows[i]["ubigruporesto"].ToString().Trim();
+                            if (grupoAnterior.Equals(""))
+                                grupoAnterior = dtPL.Rows[i]["ubigruporesto"].ToString().Trim();
 
-                            fololUbicAux2 = dtPL.Rows[i]["ubigruporesto"].ToString().Trim();
+                            grupoActual = dtPL.Rows[i]["ubigruporesto"].ToString().Trim();
 
                             //por cada estanteria y las ubicaciones del datatable ubicacion se hace un pedido.
                             dtPL.DefaultView.RowFilter = "ubiBodega='" + dtPL.Rows[i]["ubiBodega"] + "'";
                             DataTable dtestanterias = dtPL.DefaultView.ToTable();
 
-                            string codigos2 = "";
+                            string ubicaciones = "";
                             for (int j = 0; j < dtestanterias.Rows.Count; j++)
                             {
-                                codigos2 += "','" + dtestanterias.Rows[j]["ubiBodega"].ToString().Trim();
+                                ubicaciones += "','" + dtestanterias.Rows[j]["ubiBodega"].ToString().Trim();
                             }
                             //consulta Excel
                             #region primerConsultaExcel
-                            dtExcel.DefaultView.RowFilter = "ubicacion in ('" + codigos2 + "')";
+                            dtExcel.DefaultView.RowFilter = "ubicacion in ('" + ubicaciones + "')";
                             dtExcelAux = dtExcel.DefaultView.ToTable();
                             int totalCant = sumarcant(dtExcelAux);
                             if (dtExcelAux.Rows.Count <= cantidad_items && totalCant <= cantidad_articulos)
                             {
-                                dtExcel.DefaultView.RowFilter = "ubicacion in ('" + codigos2 + "')";
+                                dtExcel.DefaultView.RowFilter = "ubicacion in ('" + ubicaciones + "')";
                             }
                             else
                             {
@@ -540,30 +540,30 @@ namespace LogicaNegociosTrans
                                     
                                 }
                                 else
-                                    dtExcel.DefaultView.RowFilter = "ubicacion in ('" + codigos2 + "')";
+                                    dtExcel.DefaultView.RowFilter = "ubicacion in ('" + ubicaciones + "')";
                             }
                             #endregion
                             //consulta Excel
                             #region segundaConsultaExcel
                             dtExcelAux = dtExcel.DefaultView.ToTable();
 
-                            string codigos3 = "''";
+                            string codigosPedido = "''";
                             foreach (DataRow dr in dtExcelAux.Rows)
                             {
-                                codigos3 += ",'" + dr["codigo"] + "'";
+                                codigosPedido += ",'" + dr["codigo"] + "'";
                             }
-                            dtExcel.DefaultView.RowFilter = "codigo not in (" + codigos3 + ")";
+                            dtExcel.DefaultView.RowFilter = "codigo not in (" + codigosPedido + ")";
                             dtExcel = dtExcel.DefaultView.ToTable();
 
                             if (dtExcelAux.Rows.Count > 0 && dtExcelAux.Rows.Count < minFolio)
                             {
 
-                                if (dtPedidoAcumulado.Rows.Count > 0 && dtPedidoAcumulado.Rows.Count < maxFolio && fololUbicAux != fololUbicAux2)
+                                if (dtPedidoAcumulado.Rows.Count > 0 && dtPedidoAcumulado.Rows.Count < maxFolio && grupoAnterior != grupoActual)
                                 {
                                     cargarPedidos(ultimoNroOrdC, dtPedidoAcumulado, bodegaEnvia, sucursalEnvia, bodegaRecibe, fecha, Usuario,Observacion);
                                     ultimoNroOrdC += 1;
                                     dtPedidoAcumulado.Rows.Clear();
-                                    fololUbicAux = fololUbicAux2;
+                                    grupoAnterior = grupoActual;
                                 }
 
                                 dtPedidoAcumulado.Merge(dtExcelAux);
@@ -601,34 +601,34 @@ namespace LogicaNegociosTrans
                                 {
                                     if (dtExcelAux.Rows.Count > maxFolio)
                                     {
-                                        dtExcelAux2 = dtExcelAux.Clone();
+                                        dtPedidoVariosFolios = dtExcelAux.Clone();
                                         foreach (DataRow dr in dtExcelAux.Rows)
                                         {
-                                            dtExcelAux2.Rows.Add(dr.ItemArray);
-                                            if (dtExcelAux2.Rows.Count == maxFolio)
+                                            dtPedidoVariosFolios.Rows.Add(dr.ItemArray);
+                                            if (dtPedidoVariosFolios.Rows.Count == maxFolio)
                                             {
-                                                cargarPedidos(ultimoNroOrdC, dtExcelAux2, bodegaEnvia, sucursalEnvia, bodegaRecibe, fecha, Usuario, Observacion);
+                                                cargarPedidos(ultimoNroOrdC, dtPedidoVariosFolios, bodegaEnvia, sucursalEnvia, bodegaRecibe, fecha, Usuario, Observacion);
                                                 ultimoNroOrdC += 1;
-                                                dtExcelAux2.Rows.Clear();
+                                                dtPedidoVariosFolios.Rows.Clear();
                                             }
                                         }
-                                        if (dtExcelAux2.Rows.Count > 0 && dtExcelAux2.Rows.Count < maxFolio)
+                                        if (dtPedidoVariosFolios.Rows.Count > 0 && dtPedidoVariosFolios.Rows.Count < maxFolio)
                                         {
-                                            cargarPedidos(ultimoNroOrdC, dtExcelAux2, bodegaEnvia, sucursalEnvia, bodegaRecibe, fecha, Usuario, Observacion);
+                                            cargarPedidos(ultimoNroOrdC, dtPedidoVariosFolios, bodegaEnvia, sucursalEnvia, bodegaRecibe, fecha, Usuario, Observacion);
                                             ultimoNroOrdC += 1;
-                                            dtExcelAux2.Rows.Clear();
+                                            dtPedidoVariosFolios.Rows.Clear();
                                         }
 
                                     }
 
                                 }
                             }
-                            if (dtPedidoAcumulado.Rows.Count > 0 && dtPedidoAcumulado.Rows.Count < maxFolio && fololUbicAux != fololUbicAux2)
+                            if (dtPedidoAcumulado.Rows.Count > 0 && dtPedidoAcumulado.Rows.Count < maxFolio && grupoAnterior != grupoActual)
                             {
                                 cargarPedidos(ultimoNroOrdC, dtPedidoAcumulado, bodegaEnvia, sucursalEnvia, bodegaRecibe, fecha, Usuario,Observacion);
                                 ultimoNroOrdC += 1;
                                 dtPedidoAcumulado.Rows.Clear();
-                                fololUbicAux = fololUbicAux2;
+                                grupoAnterior = grupoActual;
                             }
                             #endregion
                         }
@@ -637,7 +637,7 @@ namespace LogicaNegociosTrans
                         {
                             cargarPedidos(ultimoNroOrdC, dtPedidoAcumulado, bodegaEnvia, sucursalEnvia, bodegaRecibe, fecha, Usuario,Observacion);
                             ultimoNroOrdC += 1;
-                            fololUbicAux = fololUbicAux2;
+                            grupoAnterior = grupoActual;
                         }
                         //grabar Estructura de Pedido.
                         DataSet dsped;
@@ -1331,8 +1331,8 @@ namespace LogicaNegociosTrans
 
                                 int totalPedido = 0;
                                 dtNoDuplicados.DefaultView.RowFilter = "codigo='" + codigoBuscar + "'";
-                                int entro2 = dtNoDuplicados.DefaultView.ToTable().Rows.Count;
-                                if (entro2 == 0)
+                                int enNoDuplicados = dtNoDuplicados.DefaultView.ToTable().Rows.Count;
+                                if (enNoDuplicados == 0)
                                 {
                                     for (int i = 0; i < drBuscados.Length; i++)
                                     {
