@@ -3163,15 +3163,15 @@ namespace LogicaDatosRecepcion
         }
         private string valorkardex(string articulo)
         {
-            System.Data.DataTable unakardexart;
+            System.Data.DataTable dtKardexArticulo;
             try
             {
 
-                unakardexart = SacarKardexArt(articulo, oficina, idbodega, compania, sucursal);
+                dtKardexArticulo = SacarKardexArt(articulo, oficina, idbodega, compania, sucursal);
 
-                if (unakardexart.Rows.Count != 0)
+                if (dtKardexArticulo.Rows.Count != 0)
                 {
-                    return unakardexart.Rows[unakardexart.Rows.Count - 1]["costo_unitario"].ToString();
+                    return dtKardexArticulo.Rows[dtKardexArticulo.Rows.Count - 1]["costo_unitario"].ToString();
                 }
                 else
                 {

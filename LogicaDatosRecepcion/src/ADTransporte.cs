@@ -1729,17 +1729,17 @@ namespace LogicaDatosRecepcion
             long cantidad=0;
             long auxcantidadFrac = 0;
             long auxvalorpos = 0;
-            string cateneAux = "";
+            string codigosArticulos = "";
             ADRecepcion adr = new ADRecepcion("RECEPCION", "CONEXIONBDDREC");
             for (i = 0; i < dtDevolucionDet.Rows.Count; i++)
             {
-                if (cateneAux == "")
-                    cateneAux = "'" + ValorSql(dtDevolucionDet.Rows[i]["PR_COD"].ToString()) + "'";
+                if (codigosArticulos == "")
+                    codigosArticulos = "'" + ValorSql(dtDevolucionDet.Rows[i]["PR_COD"].ToString()) + "'";
                 else
-                    cateneAux = cateneAux + ",'" + ValorSql(dtDevolucionDet.Rows[i]["PR_COD"].ToString()) + "'";
+                    codigosArticulos = codigosArticulos + ",'" + ValorSql(dtDevolucionDet.Rows[i]["PR_COD"].ToString()) + "'";
             }
             
-            DataTable dtValorPos = this.valor_Pos_Articulos(cateneAux);
+            DataTable dtValorPos = this.valor_Pos_Articulos(codigosArticulos);
             dtValorPos.PrimaryKey = new DataColumn[] { dtValorPos.Columns["codigo"] };
             DataRow drValorPos;
             for (i = 0; i < dtDevolucionDet.Rows.Count; i++)
