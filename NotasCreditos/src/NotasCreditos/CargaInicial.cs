@@ -98,7 +98,7 @@ namespace NotasCreditos
                     this.file = file.SafeFileName;
                     txtDireccion.Text = url;
                     txtNombre.Text = this.file;
-                    abrirar();
+                    abrirArchivo();
                 }
                 estado = true;
             }
@@ -113,7 +113,7 @@ namespace NotasCreditos
             }
         }
 
-        private void abrirar()
+        private void abrirArchivo()
         {
             try
             {
