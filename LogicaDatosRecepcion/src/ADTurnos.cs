@@ -15,8 +15,7 @@ namespace LogicaDatosRecepcion
         public ADTurnos(string aplicacion, string  basedatos, string ConexionZalveNor)
             : base(aplicacion, basedatos)
         {
-            string conexionEasy = ConexionZalveNor;
-            coneccion = new SqlConnection(conexionEasy);
+            coneccion = new SqlConnection(ConexionZalveNor);
         }
 
         private static string EscaparTexto(string valor)
