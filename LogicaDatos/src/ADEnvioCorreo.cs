@@ -7,14 +7,14 @@ namespace LogicaDatos
     public class ADEnvioCorreo
     {
         /// <summary>
-        /// Saludo is the subject and Mensaje the HTML body; CC may hold several addresses separated by ';'.
+        /// Asunto is the subject and Mensaje the HTML body; CC may hold several addresses separated by ';'.
         /// Returns "OK", or the error's message.
         /// </summary>
-        public string EnviarCorreo(string IP_Smtp, string correoDE, string correoPARA, string CC, string Saludo, string Mensaje)
+        public string EnviarCorreo(string IP_Smtp, string correoDE, string correoPARA, string CC, string Asunto, string Mensaje)
         {
             try
             {
-                MailMessage correo = new MailMessage(correoDE, correoPARA, Saludo, Mensaje);
+                MailMessage correo = new MailMessage(correoDE, correoPARA, Asunto, Mensaje);
                 correo.IsBodyHtml = true;
                 foreach (string copia in (CC ?? "").Split(';'))
                     if (copia.Trim().Length > 0)

@@ -14,9 +14,9 @@ namespace LogicaNegocios
         /// The SMTP host, addresses and text are passed through. The returned string comes from the
         /// data layer.
         /// </summary>
-        public string EnviarCorreo(string IP_Smtp, string correoDE, string correoPARA, string CC, string Saludo, string Mensaje)
+        public string EnviarCorreo(string IP_Smtp, string correoDE, string correoPARA, string CC, string Asunto, string Mensaje)
         {
-            return admCorreo.EnviarCorreo(IP_Smtp, correoDE, correoPARA, CC, Saludo, Mensaje);
+            return admCorreo.EnviarCorreo(IP_Smtp, correoDE, correoPARA, CC, Asunto, Mensaje);
         }
     }
 }

@@ -4,7 +4,7 @@ using System.Net.Mail;
 public class ADEnvioCorreo
 {
 
-    public string EnviarCorreo(string correoDE, string correoPARA, string CC, string Saludo, string Mensaje, string ruta_archivo)
+    public string EnviarCorreo(string correoDE, string correoPARA, string CC, string Asunto, string Mensaje, string ruta_archivo)
     {
         // Failures in building the message, such as a bad address or missing attachment file,
         // return their message instead of "OK".
@@ -12,9 +12,9 @@ public class ADEnvioCorreo
         {
             System.Net.Mail.MailMessage correo;
 
-            // Saludo is the subject and Mensaje the body; IsBodyHtml below makes the body render
+            // Asunto is the subject and Mensaje the body; IsBodyHtml below makes the body render
             // as HTML rather than plain text.
-            correo = new System.Net.Mail.MailMessage(correoDE, correoPARA, Saludo, Mensaje);
+            correo = new System.Net.Mail.MailMessage(correoDE, correoPARA, Asunto, Mensaje);
             correo.IsBodyHtml = true;
             System.Net.Mail.Attachment archivo_adjunto = new System.Net.Mail.Attachment(ruta_archivo, System.Net.Mime.MediaTypeNames.Application.Octet);
             correo.Attachments.Add(archivo_adjunto);
