@@ -884,7 +884,7 @@ namespace LogicaNegociosInventario
             {
                 String valor = s.ReadLine();
                 String[] val = valor.Split('\t');
-                if (oficina.ToString().Equals(val[0]))
+                if (oficina.Equals(val[0]))
                 {
                     if (validar(dtais, val[1]))
                     {
