@@ -214,9 +214,9 @@ namespace NotasCreditos
                     {
                         dtartselec.DefaultView.RowFilter = "codigo='" + row["codigo"] + "'";
 
-                        DataTable dtp = dtartselec.DefaultView.ToTable();
+                        DataTable dtArticulo = dtartselec.DefaultView.ToTable();
 
-                        row["stock"] = dtp.Rows[0]["existencias"];
+                        row["stock"] = dtArticulo.Rows[0]["existencias"];
                     }
                 }
             }
@@ -236,15 +236,15 @@ namespace NotasCreditos
             // short component, and rows before it are already updated.
             foreach (DataRow row in dtaerticuloskit.Rows)
             {
-                int artic = int.Parse(row["cantidad"].ToString());
+                int cantidadPorKit = int.Parse(row["cantidad"].ToString());
                 dtartselec.DefaultView.RowFilter = "codigo='" + row["codigo"] + "'";
 
                 DataTable dtp = dtartselec.DefaultView.ToTable();
-                int precio = int.Parse(dtartselec.DefaultView.ToTable().Rows[0]["existencias"].ToString());
+                int existencias = int.Parse(dtartselec.DefaultView.ToTable().Rows[0]["existencias"].ToString());
 
                 // With 3 per kit and 15 in stock, a kit quantity of 5 passes (15) and 6 fails
                 // (18). On failure the kit quantity is cleared.
-                if (!(artic * kit <= precio))
+                if (!(cantidadPorKit * kit <= existencias))
                 {
                     resp = "\nEl Artículo " + row["descripcion"].ToString().Trim() + " no tiene Stock Suficiente";
                     txtCantidadKit.Text = "";
@@ -255,8 +255,8 @@ namespace NotasCreditos
                 // quantity 4 and 15 in stock leaves 3. If either number is 0, the component
                 // quantity is reset to "0", so entering a kit quantity of 0 zeroes every
                 // component.
-                if (!(artic == 0 || kit == 0))
-                    row["stock"] = precio - (artic * kit);
+                if (!(cantidadPorKit == 0 || kit == 0))
+                    row["stock"] = existencias - (cantidadPorKit * kit);
                 else
                 {
                     row["cantidad"] = "0";
