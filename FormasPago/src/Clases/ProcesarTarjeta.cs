@@ -73,14 +73,14 @@ namespace FormasPago.Clases
         {
             string track_1 = cadena[0].ToString();           
             string track_2 = "";
-            bool ente = true;
+            bool enTrack1 = true;
             string nombre = "";
             char[] numeros = new char[] { '0', '1', '2', '3', '4', '5', '6', '7', '8', '9' };
             for (int i = 1; i < cadena.Length; i++)
             {
                 if (numeros.Contains(cadena[i]))
                 {
-                    if (ente)
+                    if (enTrack1)
                         track_1 += cadena[i];
                     else
                     {
@@ -89,7 +89,7 @@ namespace FormasPago.Clases
                 }
                 else
                 {
-                    ente = false;
+                    enTrack1 = false;
                     nombre += cadena[i];
                 }
             }
@@ -100,13 +100,13 @@ namespace FormasPago.Clases
         {
             string track_1 = "";
             string track_2 = "";
-            bool ente = true;
+            bool enTrack1 = true;
             char[] numeros = new char[] { '0', '1', '2', '3', '4', '5', '6', '7', '8', '9' };
             for (int i = 0; i < cadena.Length; i++)
             {
                 if (numeros.Contains(cadena[i]))
                 {
-                    if (ente)
+                    if (enTrack1)
                         track_1 += cadena[i];
                     else
                     {
@@ -115,7 +115,7 @@ namespace FormasPago.Clases
                 }
                 else
                 {
-                    ente = false;
+                    enTrack1 = false;
                 }
             }
 
@@ -153,9 +153,9 @@ namespace FormasPago.Clases
                 a = a + "la tabla respuesta es nula " + DateTime.Now.ToString();
             string nombrear = "\\REspu.txt";
             nombrear = direccion_servidor + nombrear;
-            StreamWriter Anteej = new StreamWriter(nombrear, true);
-            Anteej.WriteLine(a + DateTime.Now.ToString());
-            Anteej.Close();
+            StreamWriter escritor = new StreamWriter(nombrear, true);
+            escritor.WriteLine(a + DateTime.Now.ToString());
+            escritor.Close();
         }
         public DataTable Requerimiento_autorizacion(string[] trama1, string total, string tipo_diferido, string numero_meses, string iva, string codigo_verificacion)
         {
@@ -264,11 +264,11 @@ namespace FormasPago.Clases
                                 if (!GuardarTrama(tipo_envio, cadena_envio, numero_tarjeta, listado[2].Substring(0, 4), valor, fecha_completa, hora_completa, tipo_diferido, this.numero_meses, numero_autorizacion, numero_auditoria.ToString().PadLeft(6, '0'),
                                     codigo_respuesta, trk2.Length.ToString(), trk2, trk1, null, null, null, null, interes))
                                 {
-                                    String ptp = "noguardo" + DateTime.Now.ToString() + "";
-                                    ptp = ptp.Replace('/', '_');
-                                    ptp = ptp.Replace(':', '_');
-                                    ptp = "C:\\" + ptp + ".txt";
-                                    File.WriteAllText(ptp, "No guardo trama de envio " + numero_auditoria.ToString().PadLeft(6, '0'));
+                                    String archivoNoGuardo = "noguardo" + DateTime.Now.ToString() + "";
+                                    archivoNoGuardo = archivoNoGuardo.Replace('/', '_');
+                                    archivoNoGuardo = archivoNoGuardo.Replace(':', '_');
+                                    archivoNoGuardo = "C:\\" + archivoNoGuardo + ".txt";
+                                    File.WriteAllText(archivoNoGuardo, "No guardo trama de envio " + numero_auditoria.ToString().PadLeft(6, '0'));
                                 }
                                 string nombrerespuesta = archivorespuesta;
                                 Thread.Sleep(200);
@@ -346,11 +346,11 @@ namespace FormasPago.Clases
                                             texto.Substring(205 + longitud + trk2.Length, 80), texto.Substring(81 + longitud + trk2.Length, 12));
                                         if (!resultado)
                                         {
-                                            String ptp = "noguardo1" + DateTime.Now.ToString() + "";
-                                            ptp = ptp.Replace('/', '_');
-                                            ptp = ptp.Replace(':', '_');
-                                            ptp = "C:\\" + ptp + ".txt";
-                                            File.WriteAllText(ptp, "No guardo trama de respuesta " + numero_auditoria.ToString().PadLeft(6, '0'));
+                                            String archivoNoGuardo = "noguardo1" + DateTime.Now.ToString() + "";
+                                            archivoNoGuardo = archivoNoGuardo.Replace('/', '_');
+                                            archivoNoGuardo = archivoNoGuardo.Replace(':', '_');
+                                            archivoNoGuardo = "C:\\" + archivoNoGuardo + ".txt";
+                                            File.WriteAllText(archivoNoGuardo, "No guardo trama de respuesta " + numero_auditoria.ToString().PadLeft(6, '0'));
                                         }
                                         File.WriteAllText(archivorespuesta, "*".PadRight(501, ' '));
                                         j = 61;
@@ -477,7 +477,7 @@ namespace FormasPago.Clases
             {//verificar si la autorizacion si existe si no existe error de que no existe
                 escritura = false;
                 int tam = Convert.ToInt32(dtdat.Rows[0]["longitud"].ToString());
-                string TakcI = DevolverTramas(dtdat.Rows[0]["trackI"].ToString());
+                string trackI = DevolverTramas(dtdat.Rows[0]["trackI"].ToString());
                 if (tam != 14)
                 {
                     tam = 16;
@@ -676,10 +676,10 @@ namespace FormasPago.Clases
                 string DirXMLH = "MoverArchivos.bat";
                 
                 File.WriteAllText(DirXMLH, "move \"" + DirXMLOrD + "\" " + "\"\\" + QuitarComillas(DirXMLDestino) + "\"");
-                Process ribanbox = new Process();
-                ribanbox.StartInfo.FileName = "MoverArchivos.bat";
+                Process moverArchivos = new Process();
+                moverArchivos.StartInfo.FileName = "MoverArchivos.bat";
 
-                ribanbox.Start();
+                moverArchivos.Start();
                 return "OK";
             }
             catch (Exception exc)
