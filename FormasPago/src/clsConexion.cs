@@ -85,8 +85,8 @@ namespace FormasPago
                 if (objCon.State == ConnectionState.Closed)
                     iniciarConexion();
                 DataTable retorno = new DataTable();
-                SqlDataAdapter miT = new SqlDataAdapter(objComand);
-                miT.Fill(retorno);
+                SqlDataAdapter adaptador = new SqlDataAdapter(objComand);
+                adaptador.Fill(retorno);
                 if (retorno != null)
                 {
                     // The table name is always TBL_PRECIOS_SUCURSALES, whatever query was run.
