@@ -202,10 +202,10 @@ namespace FormasPago
                     chbRetencion.Checked = true;
 
                 // For EsCalravex, retention is enabled and the final-consumer flag is dropped when
-                // the ID check below leaves R false.
+                // the ID check below leaves cedulaNueves false.
                 if (EsCalravex)
                 {
-                    bool R = false;
+                    bool cedulaNueves = false;
 
                     if (txtcedula.Text.Trim().Length == 1 || txtcedula.Text.Trim().Equals("9999999999999") || txtcedula.Text.Trim().Contains("9999"))
                     {
@@ -213,12 +213,12 @@ namespace FormasPago
                         for (int i = 0; i < txtcedula.Text.Trim().Length; i++)
                         {
                             if (txtcedula.Text[i].ToString().Equals("9"))
-                                R = true;
+                                cedulaNueves = true;
                             else
-                                R = false;
+                                cedulaNueves = false;
                         }
                     }
-                    if (!R)
+                    if (!cedulaNueves)
                     {
                         chbRetencion.Enabled = true;
                         esconfinal = false;
