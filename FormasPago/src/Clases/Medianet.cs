@@ -168,7 +168,7 @@ namespace FormasPago.Clases
             cvv = codigoseguridad.PadLeft(4, ' ');
 
             //Campo 14
-            string[] total = Convert.ToDecimal(Math.Round(monto, 2)).ToString().Split(separadorDec);
+            string[] total = Math.Round(monto, 2).ToString().Split(separadorDec);
             montotx = total[0].PadLeft(10, '0');
             if (total.Length > 1)
                 montotx += total[1].PadRight(2, '0');
@@ -177,7 +177,7 @@ namespace FormasPago.Clases
 
 
             //Campo 15
-            decimal base12mod = Convert.ToDecimal(Math.Round(baseiva12, 2));
+            decimal base12mod = Math.Round(baseiva12, 2);
             string[] totalbaseiva = base12mod.ToString().Split(separadorDec);
             montobaseiva = totalbaseiva[0].PadLeft(10, '0');
             if (totalbaseiva.Length > 1)
@@ -186,7 +186,7 @@ namespace FormasPago.Clases
                 montobaseiva += "00";
 
             //Campo 16
-            decimal base0mod = Convert.ToDecimal(Math.Round(baseiva0, 2));
+            decimal base0mod = Math.Round(baseiva0, 2);
             string[] totalbasenoiva = base0mod.ToString().Split(separadorDec);
             montobasenoiva = totalbasenoiva[0].PadLeft(10, '0');
             if (totalbasenoiva.Length > 1)
@@ -195,7 +195,7 @@ namespace FormasPago.Clases
                 montobasenoiva += "00";
 
             //Campo 17
-            decimal ivatot = Convert.ToDecimal(Math.Round(iva, 2));
+            decimal ivatot = Math.Round(iva, 2);
             string[] totaliva = ivatot.ToString().Split(separadorDec);
             ivatx = totaliva[0].PadLeft(10, '0');
             if (totaliva.Length > 1)
@@ -953,7 +953,7 @@ namespace FormasPago.Clases
             cvv = codigoseguridad.PadLeft(4, ' ');
 
             //Campo 14
-            string[] total = Convert.ToDecimal(Math.Round(monto, 2)).ToString().Split(separadorDec);
+            string[] total = Math.Round(monto, 2).ToString().Split(separadorDec);
             montotx = total[0].PadLeft(10, '0');
             if (total.Length > 1)
                 montotx += total[1].PadRight(2, '0');
@@ -962,7 +962,7 @@ namespace FormasPago.Clases
 
 
             //Campo 15
-            decimal base12mod = Convert.ToDecimal(Math.Round(baseiva12, 2));
+            decimal base12mod = Math.Round(baseiva12, 2);
             string[] totalbaseiva = base12mod.ToString().Split(separadorDec);
             montobaseiva = totalbaseiva[0].PadLeft(10, '0');
             if (totalbaseiva.Length > 1)
@@ -971,7 +971,7 @@ namespace FormasPago.Clases
                 montobaseiva += "00";
 
             //Campo 16
-            decimal base0mod = Convert.ToDecimal(Math.Round(baseiva0, 2));
+            decimal base0mod = Math.Round(baseiva0, 2);
             string[] totalbasenoiva = base0mod.ToString().Split(separadorDec);
             montobasenoiva = totalbasenoiva[0].PadLeft(10, '0');
             if (totalbasenoiva.Length > 1)
@@ -980,7 +980,7 @@ namespace FormasPago.Clases
                 montobasenoiva += "00";
 
             //Campo 17
-            decimal ivatot = Convert.ToDecimal(Math.Round(iva, 2));
+            decimal ivatot = Math.Round(iva, 2);
             string[] totaliva = ivatot.ToString().Split(separadorDec);
             ivatx = totaliva[0].PadLeft(10, '0');
             if (totaliva.Length > 1)
