@@ -10,13 +10,13 @@ namespace modControles
             // Only a zero-length Text fails, so a box holding just spaces passes.
             if (tb.Text.Length==0)
             {
-                ep.SetError((Control)tb,"Se requiere un valor");
+                ep.SetError(tb,"Se requiere un valor");
                 return false;
             }
             else
             {
                 // An empty message clears the error marker left by an earlier failed check.
-                ep.SetError((Control)tb,"");
+                ep.SetError(tb,"");
                 return true;
             }
         }
@@ -24,12 +24,12 @@ namespace modControles
         {
             if (tb.Text.Length==0)
             {
-                ep.SetError((Control)tb,"Se requiere un valor");
+                ep.SetError(tb,"Se requiere un valor");
                 return false;
             }
             else
             {
-                ep.SetError((Control)tb,"");
+                ep.SetError(tb,"");
                 return true;
             }
         }
@@ -39,12 +39,12 @@ namespace modControles
             // text that matches no list item also fails, because SelectedItem stays null.
             if (cb.SelectedItem==null || cb.Text.Equals("[SELECCIONE UNA OPCIÓN]"))
             {
-                ep.SetError((Control)cb,"Seleccione una Opción");
+                ep.SetError(cb,"Seleccione una Opción");
                 return false;
             }
             else
             {
-                ep.SetError((Control)cb,"");
+                ep.SetError(cb,"");
                 return true;
             }
            
