@@ -570,7 +570,7 @@ namespace FormasPago.Clases
                                 dtrespuesta.Rows.Add(fila);
                                 TramaRespuesta(strrespuesta.Substring(2, 2), strrespuesta.Substring(44, 6), strrespuesta.Substring(58, 12), strrespuesta.Substring(70, 12), strrespuesta.Substring(222, 60), strrespuesta.Substring(162, 60), strrespuesta);
 
-                                string resultado2 = facturaPV.GrabarBarrasDescuento(dtTramas);
+                                facturaPV.GrabarBarrasDescuento(dtTramas);
                                 return true;
                             }
                             else
@@ -603,7 +603,7 @@ namespace FormasPago.Clases
                         {
                             msg_error = "[Error T3] No se obtuvo respuesta desde la operadora";
                             TramaRespuesta("id", "", "", "", "", "", "Respuesta vacia");
-                            string resultado2 = facturaPV.GrabarBarrasDescuento(dtTramas);
+                            facturaPV.GrabarBarrasDescuento(dtTramas);
                             return false;
                         }
                     }
@@ -725,7 +725,7 @@ namespace FormasPago.Clases
                                dtTramas.Rows.Clear();
                                TramaRespuesta(strrespuesta.Substring(2, 2), strrespuesta.Substring(44, 6), strrespuesta.Substring(58, 12), strrespuesta.Substring(70, 12), strrespuesta.Substring(222, 60), strrespuesta.Substring(162, 60), strrespuesta);
 
-                               string resultado2a = facturaPV.GrabarBarrasDescuento(dtTramas);
+                               facturaPV.GrabarBarrasDescuento(dtTramas);
 
                                 return true;
                             }
@@ -739,7 +739,7 @@ namespace FormasPago.Clases
                                 dtrespuesta.Rows.Add(fila);
 
                                 TramaRespuesta(strrespuesta.Substring(2, 2), "EEE", "", "", "", "", strrespuesta);
-                                string resultado2a = facturaPV.GrabarBarrasDescuento(dtTramas);
+                                facturaPV.GrabarBarrasDescuento(dtTramas);
                                 return false;
                             }
                         }
@@ -753,7 +753,7 @@ namespace FormasPago.Clases
                             dtrespuesta.Rows.Add(fila);
 
                             TramaRespuesta("id", "", "", "", "", "", "Respuesta vacia Voucher No Anulado");
-                            string resultado2a = facturaPV.GrabarBarrasDescuento(dtTramas);
+                            facturaPV.GrabarBarrasDescuento(dtTramas);
                             return false;
                         }
                     }
@@ -767,7 +767,7 @@ namespace FormasPago.Clases
                         dtrespuesta.Rows.Add(fila);
 
                         TramaRespuesta("id", "", "", "", "", "", "Respuesta nula Voucher No Anulado");
-                        string resultado2a = facturaPV.GrabarBarrasDescuento(dtTramas);
+                        facturaPV.GrabarBarrasDescuento(dtTramas);
                     }
                 }
                 else
@@ -858,7 +858,7 @@ namespace FormasPago.Clases
                             dtrespuesta.Rows.Add(fila);
                             TramaRespuesta(strrespuesta.Substring(2, 2), strrespuesta.Substring(44, 6), strrespuesta.Substring(58, 12), strrespuesta.Substring(70, 12), strrespuesta.Substring(222, 60), strrespuesta.Substring(162, 60), strrespuesta);
 
-                            string resultado2 = facturaPV.GrabarBarrasDescuento(dtTramas);
+                            facturaPV.GrabarBarrasDescuento(dtTramas);
                             return true;
 
                         }
@@ -893,7 +893,7 @@ namespace FormasPago.Clases
                     {
                         msg_error = "No se obtuvo respuesta desde Medianet";
                         TramaRespuesta("id", "", "", "", "", "", "Respuesta vacia");
-                        string resultado2 = facturaPV.GrabarBarrasDescuento(dtTramas);
+                        facturaPV.GrabarBarrasDescuento(dtTramas);
                         return false;
                     }
                 }
