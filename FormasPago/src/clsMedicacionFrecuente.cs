@@ -74,9 +74,8 @@ namespace FormasPago
         public DataTable CargarLaboratoriosConsentimiento()
         {
             string query = "SELECT * FROM pv_laboratorioconsentimiento";
-            DataTable dtregistros = facturaPV.EjecutarConsulta(query);      
+            return facturaPV.EjecutarConsulta(query);      
 
-            return dtregistros;        
            
         }
 
