@@ -424,8 +424,8 @@ namespace FormasPago.Clases
             string envio1 = envio;
             envio1 = tipo_transaccion + envio1.Substring(1);
             bool res = false;
-            string driectoriox = archivoentrada;
-            string drectoriosal = archivorespuesta;
+            string rutaEntrada = archivoentrada;
+            string rutaSalida = archivorespuesta;
             int tam = Convert.ToInt32(envio1.Substring(1, 2));
             string longitud = tam.ToString();
             if (tam != 14)
@@ -435,11 +435,11 @@ namespace FormasPago.Clases
             File.WriteAllText(archivorespuesta, "*".PadRight(501, ' '));
             for (int i = 0; i < 10; i++)
             {
-                string primero = File.ReadAllText(driectoriox);
+                string primero = File.ReadAllText(rutaEntrada);
                 if (primero[0].Equals('*'))
                 {
                     res = true;
-                    FileStream fs1 = new FileStream(driectoriox, FileMode.Open, FileAccess.Write);
+                    FileStream fs1 = new FileStream(rutaEntrada, FileMode.Open, FileAccess.Write);
                     StreamWriter sw1 = new StreamWriter(fs1);
                     sw1.WriteLine(envio1);
                     sw1.Close();
@@ -511,10 +511,10 @@ namespace FormasPago.Clases
                 }
                 string filerl = " ";
                 envio += filerl.PadRight(200, ' ');
-                string driectoriox = archivoentrada;
+                string rutaEntrada = archivoentrada;
                 for (int i = 0; i < 10; i++)
                 {
-                    FileStream fs = new FileStream(driectoriox, FileMode.Open, FileAccess.Read);
+                    FileStream fs = new FileStream(rutaEntrada, FileMode.Open, FileAccess.Read);
                     StreamReader sr = new StreamReader(fs);
                     string primero = sr.ReadLine();
                     if (primero[0].Equals('*'))
