@@ -446,7 +446,7 @@ namespace FormasPago.Clases
                     fs1.Close();
                     sw1.Dispose();
                     fs1.Dispose();
-                    bool resulatado = GuardarTrama("3", longitud, envio1.Substring(3, tam), envio1.Substring(3 + tam, 4), envio1.Substring(7 + tam, 12), envio1.Substring(19 + tam, 4),
+                    GuardarTrama("3", longitud, envio1.Substring(3, tam), envio1.Substring(3 + tam, 4), envio1.Substring(7 + tam, 12), envio1.Substring(19 + tam, 4),
                         envio1.Substring(23 + tam, 6), envio1.Substring(35 + tam, 2), envio1.Substring(37 + tam, 2), envio1.Substring(39 + tam, 6), envio1.Substring(45 + tam, 6), envio1.Substring(51 + tam, 2),
                         envio1.Substring(61 + tam, 2), trk2, trk1,null,null,null,null,"000000000000");
                     i = 11;
