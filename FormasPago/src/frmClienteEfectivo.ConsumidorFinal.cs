@@ -92,7 +92,7 @@ namespace FormasPago
         {
             // This parse runs outside the try, so a non-numeric total throws to the caller instead
             // of showing the message box.
-            total = Double.Parse(txtTotalFactura.Text.ToString());
+            total = Double.Parse(txtTotalFactura.Text);
             try
             {
                 // Totals above bcf_base_sri need nothing here. The supervisor login applies only
@@ -122,7 +122,7 @@ namespace FormasPago
                         {
                             // Without a cedula the consumer form is not opened and focus returns
                             // to the field.
-                            if (txtcedula.Text.ToString() != "")
+                            if (txtcedula.Text != "")
                             {
                                 fConsumidorFinal = new frm_ConsumidorFinal();
                                 fConsumidorFinal.ShowDialog();

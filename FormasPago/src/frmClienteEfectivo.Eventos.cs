@@ -383,7 +383,7 @@ namespace FormasPago
             {
                 // Only in the EsCalravex case is total re-read from the screen; otherwise the
                 // value already held in total is compared.
-                if (EsCalravex) total = double.Parse(txtTotalFactura.Text.ToString());
+                if (EsCalravex) total = double.Parse(txtTotalFactura.Text);
                 // Anonymous buyers (tipo_cliente "0") without a promotion face two limits from
                 // dtBaseConsFinal. Above bcf_base_sri the sale is refused. Above bcf_base_torrarex
                 // an observation is required. At or below it the sale is saved directly.

@@ -270,7 +270,7 @@ namespace FormasPago
                 // total is only refreshed from txtTotalFactura here when EsCalravex. In every
                 // other case the threshold checks below use whatever total already holds.
                 if (EsCalravex)
-                    total = double.Parse(txtTotalFactura.Text.ToString());
+                    total = double.Parse(txtTotalFactura.Text);
 
                 if (!validarVacios())
                 {

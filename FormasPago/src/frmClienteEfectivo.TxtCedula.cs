@@ -299,7 +299,7 @@ namespace FormasPago
                                     this.txtnombres.Clear();
                                     this.txtdireccion.Clear();
 
-                                    frm_clientes crear_cliente = new frm_clientes(this.txtcedula.Text.ToString(), "S", UbicacionLogicaNegocios, Conexion, strUsuario, strOficina);
+                                    frm_clientes crear_cliente = new frm_clientes(this.txtcedula.Text, "S", UbicacionLogicaNegocios, Conexion, strUsuario, strOficina);
                                     if (crear_cliente.muestra_formulario)
                                     {
                                         crear_cliente.ShowDialog(this);
@@ -327,7 +327,7 @@ namespace FormasPago
                                         this.txtnombres.Clear();
                                         this.txtdireccion.Clear();
 
-                                        frm_clientes crear_cliente = new frm_clientes(this.txtcedula.Text.ToString(), "S", UbicacionLogicaNegocios, Conexion, strUsuario, strOficina);
+                                        frm_clientes crear_cliente = new frm_clientes(this.txtcedula.Text, "S", UbicacionLogicaNegocios, Conexion, strUsuario, strOficina);
                                         if (crear_cliente.muestra_formulario)
                                         {
                                             crear_cliente.ShowDialog(this);
@@ -489,7 +489,7 @@ namespace FormasPago
                                         this.txtdireccion.Clear();
                                         // Customers created from this branch are passed "N" as the
                                         // second argument, while the cédula branch passes "S".
-                                        frm_clientes crear_cliente = new frm_clientes(this.txtcedula.Text.ToString(), "N", UbicacionLogicaNegocios, Conexion, strUsuario, strOficina);
+                                        frm_clientes crear_cliente = new frm_clientes(this.txtcedula.Text, "N", UbicacionLogicaNegocios, Conexion, strUsuario, strOficina);
                                         if (crear_cliente.muestra_formulario)
                                         {
                                             crear_cliente.ShowDialog(this);
@@ -607,7 +607,7 @@ namespace FormasPago
                                                                 MessageBoxIcon.Information);
                                             this.txtnombres.Clear();
                                             this.txtdireccion.Clear();
-                                            frm_clientes crear_cliente = new frm_clientes(this.txtcedula.Text.ToString(), "N", UbicacionLogicaNegocios, Conexion, strUsuario, strOficina);
+                                            frm_clientes crear_cliente = new frm_clientes(this.txtcedula.Text, "N", UbicacionLogicaNegocios, Conexion, strUsuario, strOficina);
                                             if (crear_cliente.muestra_formulario)
                                             {
                                                 crear_cliente.ShowDialog(this);

@@ -103,7 +103,7 @@ namespace FormasPago
                 dtRet = schemaRETENCION();
                 // An empty box counts as zero. Parsing uses the current culture, matching the
                 // ToString used in Load.
-                r = Convert.ToDecimal(txtValorRet.Text.ToString().Trim().Equals("") ? "0" : txtValorRet.Text.ToString());
+                r = Convert.ToDecimal(txtValorRet.Text.Trim().Equals("") ? "0" : txtValorRet.Text);
                 // A total of zero or less records nothing.
                 if (r > 0)
                 {
