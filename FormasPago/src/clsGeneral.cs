@@ -175,7 +175,7 @@ namespace FormasPago
 
         public DataTable ObtenerConvenios(string oficina)
         {
-            DataTable dtNiveles = new DataTable();
+            DataTable dtConvenios = new DataTable();
             // The fourth join matches office rows only for the given office, so a convenio without
             // that office still comes back with null office columns.
             String strQuery = "select c.*,fp.descripcion,fp.Estado as estadofp,fp.forma_pago as idformapago ,fp.abreviatura,vistaFacturacion,"+
@@ -193,28 +193,28 @@ namespace FormasPago
 		                    " (convert(varchar,FECHA_INICIO_CONVENIO,111) <= convert(varchar,GETDATE(),111) and " +
 		                    "  convert(varchar,FECHA_FIN_CONVENIO,111) >= convert(varchar,GETDATE(),111))) " +
                             " or (c.FORMA_PAGO is NULL)) and vistaFormaPagoConvenio = 'S'";
-            dtNiveles = facturaPV.EjecutarConsulta(strQuery);
-            return dtNiveles;
+            dtConvenios = facturaPV.EjecutarConsulta(strQuery);
+            return dtConvenios;
         }
 
         public DataTable ObtenerComboTipoCredito(string tarjeta, string banco)
         {
-            DataTable dtNiveles = new DataTable();
+            DataTable dtTiposCredito = new DataTable();
             String strQuery = "select distinct tc.tipo_credito,descripcion,tc.codigo_medianet from vtc_tipocredito tc (nolock) "+
                                 "left join vtc_frecuencia_pago fp (nolock) on tc.codigo_medianet=fp.codigo_medianet " +
                                 " where Estado='A' and banco_emisor='"+EscaparSql(banco)+"' and Financiadora='"+EscaparSql(tarjeta)+"'";
-            dtNiveles = facturaPV.EjecutarConsulta(strQuery);
-            return dtNiveles;
+            dtTiposCredito = facturaPV.EjecutarConsulta(strQuery);
+            return dtTiposCredito;
         }
 
         //01.000
         public DataTable ObtenerPlazoTipoCredito(string banco, string tarjeta, string tipoCredito)
         {
-            DataTable dtNiveles = new DataTable();
+            DataTable dtPlazos = new DataTable();
             // The trailing space inside the financiadora literal is part of the compared value.
             String strQuery = "select * from vtc_frecuencia_pago (nolock) where banco_emisor='" + EscaparSql(banco) + "' and financiadora='" + EscaparSql(tarjeta) + " ' and codigo_medianet='" + EscaparSql(tipoCredito) + "' and Estado='A'";
-            dtNiveles = facturaPV.EjecutarConsulta(strQuery);
-            return dtNiveles;
+            dtPlazos = facturaPV.EjecutarConsulta(strQuery);
+            return dtPlazos;
         }
 
         //01.004
