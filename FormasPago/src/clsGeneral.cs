@@ -28,9 +28,9 @@ namespace FormasPago
         /// <summary>
         /// This builds a clsConexion only; facturaPV stays unset.
         /// </summary>
-        public clsGeneral(String sever, String bdd, String usuario, String clave)//clsGeneral
+        public clsGeneral(String servidor, String bdd, String usuario, String clave)//clsGeneral
         {
-            this.strServidor = sever;
+            this.strServidor = servidor;
             this.strBdd = bdd;
             this.strUsuario = usuario;
             this.strClave = clave;
