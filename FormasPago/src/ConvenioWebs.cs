@@ -72,9 +72,9 @@ namespace FormasPago
         {
             try
             {
-                DataTable dt2 = facturaPV.EjecutarConsulta("select top 0* from PV_AUTORIZACION_SALUD with(nolock)");
-                dt2.TableName = "PV_AUTORIZACION_SALUD";
-                DataRow nuevafila = dt2.NewRow();
+                DataTable dtAutorizacionSalud = facturaPV.EjecutarConsulta("select top 0* from PV_AUTORIZACION_SALUD with(nolock)");
+                dtAutorizacionSalud.TableName = "PV_AUTORIZACION_SALUD";
+                DataRow nuevafila = dtAutorizacionSalud.NewRow();
                 // This is a placeholder key. The column is marked AutoIncrement only after the row
                 // has been added, which does not renumber the row.
                 nuevafila["id_salud"] = 1;
@@ -89,12 +89,12 @@ namespace FormasPago
                 nuevafila["caja"] = caja;
                 nuevafila["xml_enviado"] = xml_envio;
                 nuevafila["xml_recibido"] = xml_recibido;
-                dt2.Rows.Add(nuevafila);
-                dt2.Columns["id_salud"].AutoIncrement = true;
-                dt2.PrimaryKey = new DataColumn[] { dt2.Columns["id_salud"] };
+                dtAutorizacionSalud.Rows.Add(nuevafila);
+                dtAutorizacionSalud.Columns["id_salud"].AutoIncrement = true;
+                dtAutorizacionSalud.PrimaryKey = new DataColumn[] { dtAutorizacionSalud.Columns["id_salud"] };
                 // The log row is saved through the GrabarBarrasDescuento proxy call, using the
                 // table name set above.
-                facturaPV.GrabarBarrasDescuento(dt2.Copy());
+                facturaPV.GrabarBarrasDescuento(dtAutorizacionSalud.Copy());
             }
             catch
             {
@@ -109,9 +109,9 @@ namespace FormasPago
         {
             try
             {
-                DataTable dt2 = facturaPV.EjecutarConsulta("select top 0* from PV_AUTORIZACION_SALUD with(nolock)");
-                dt2.TableName = "PV_AUTORIZACION_SALUD";
-                DataRow nuevafila = dt2.NewRow();
+                DataTable dtAutorizacionSalud = facturaPV.EjecutarConsulta("select top 0* from PV_AUTORIZACION_SALUD with(nolock)");
+                dtAutorizacionSalud.TableName = "PV_AUTORIZACION_SALUD";
+                DataRow nuevafila = dtAutorizacionSalud.NewRow();
                 nuevafila["id_salud"] = 1;
                 nuevafila["usuario"] = usuario;
                 nuevafila["fecha"] = System.DateTime.Now;
@@ -125,10 +125,10 @@ namespace FormasPago
                 nuevafila["xml_enviado"] = xml_envio;
                 nuevafila["xml_recibido"] = xml_recibido;
                 nuevafila["pas_tipo_laboratorio"] = "GESTIONA";
-                dt2.Rows.Add(nuevafila);
-                dt2.Columns["id_salud"].AutoIncrement = true;
-                dt2.PrimaryKey = new DataColumn[] { dt2.Columns["id_salud"] };
-                facturaPV.GrabarBarrasDescuento(dt2.Copy());
+                dtAutorizacionSalud.Rows.Add(nuevafila);
+                dtAutorizacionSalud.Columns["id_salud"].AutoIncrement = true;
+                dtAutorizacionSalud.PrimaryKey = new DataColumn[] { dtAutorizacionSalud.Columns["id_salud"] };
+                facturaPV.GrabarBarrasDescuento(dtAutorizacionSalud.Copy());
             }
             catch
             {
