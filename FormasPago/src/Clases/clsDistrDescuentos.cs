@@ -141,7 +141,7 @@ namespace FormasPago.Clases
 
             decimal descuento;
             DataRow dr = null;
-            DataRow dr2 = null;
+            DataRow drDescuento = null;
             DataTable dtDescuentos = new DataTable();
             DataTable dtCupon = dtArtiCupon.Copy();
             int cant = 0;
@@ -175,14 +175,14 @@ namespace FormasPago.Clases
                     // be a valid numeric literal. This filter also stays on the shared DefaultView
                     // after the copy is taken.
                     dtResultadoCupoPromociones.DefaultView.RowFilter = "IdPromociones=" + idprom;
-                    DataTable dt2 = dtResultadoCupoPromociones.DefaultView.ToTable().Copy();
-                    if (dt2 != null && dt2.Rows.Count>0)
+                    DataTable dtCupoPromocion = dtResultadoCupoPromociones.DefaultView.ToTable().Copy();
+                    if (dtCupoPromocion != null && dtCupoPromocion.Rows.Count>0)
                     {
-                        porcentajeneto = decimal.Parse(dt2.Rows[0]["PorcentajeNeto"].ToString());
-                        valorneto = decimal.Parse(dt2.Rows[0]["valorNeto"].ToString());
+                        porcentajeneto = decimal.Parse(dtCupoPromocion.Rows[0]["PorcentajeNeto"].ToString());
+                        valorneto = decimal.Parse(dtCupoPromocion.Rows[0]["valorNeto"].ToString());
 
                         // A quota of exactly 100 percent is flagged by setting valorneto to -1.
-                        if (decimal.Parse(dt2.Rows[0]["PorcentajeNeto"].ToString()) == 100)
+                        if (decimal.Parse(dtCupoPromocion.Rows[0]["PorcentajeNeto"].ToString()) == 100)
                             valorneto = -1;
                     }
                 }
@@ -353,9 +353,9 @@ namespace FormasPago.Clases
                                             dtCupon = dtCupon.DefaultView.ToTable();
                                             if (dtCupon.Rows.Count > 0)
                                             {
-                                                dr2 = dtArticulosDescuentos.NewRow();
-                                                dr2["Nombre"] = dtDetallesArt.Rows[j].Cells["Nombre"].Value.ToString();
-                                                dr2["CodigoArticulo"] = dtDetallesArt.Rows[j].Cells["codarticulo"].Value.ToString();
+                                                drDescuento = dtArticulosDescuentos.NewRow();
+                                                drDescuento["Nombre"] = dtDetallesArt.Rows[j].Cells["Nombre"].Value.ToString();
+                                                drDescuento["CodigoArticulo"] = dtDetallesArt.Rows[j].Cells["codarticulo"].Value.ToString();
                                                 // A null vDescuento means no earlier discount was
                                                 // written to the line, so the later branch starts
                                                 // from vt instead of the running balance.
@@ -420,7 +420,7 @@ namespace FormasPago.Clases
                                                     // The amount shown to the user is rounded to cents,
                                                     // midpoint away from zero. The grid keeps the
                                                     // unrounded value.
-                                                    dr2["Cantidad"] = Math.Round(vDescuento, 2, MidpointRounding.AwayFromZero).ToString();
+                                                    drDescuento["Cantidad"] = Math.Round(vDescuento, 2, MidpointRounding.AwayFromZero).ToString();
 
                                                     dtDetallesArt.Rows[j].Cells["vDescuento"].Value =
                                                         decimal.Parse(dtDetallesArt.Rows[j].Cells["vDescuento"].Value.ToString()) - vDescuento;
@@ -498,7 +498,7 @@ namespace FormasPago.Clases
                                                     else
                                                         vDescuento = decimal.Parse(dtDetallesArt.Rows[j].Cells["vt"].Value.ToString()) * (porcentaje / 100);
 
-                                                    dr2["Cantidad"] = Math.Round(vDescuento, 2, MidpointRounding.AwayFromZero).ToString();
+                                                    drDescuento["Cantidad"] = Math.Round(vDescuento, 2, MidpointRounding.AwayFromZero).ToString();
 
                                                     dtDetallesArt.Rows[j].Cells["vDescuento"].Value =
                                                     decimal.Parse(dtDetallesArt.Rows[j].Cells["vt"].Value.ToString()) - vDescuento;
@@ -531,16 +531,16 @@ namespace FormasPago.Clases
                                                             dtDetallesArt.Rows[j].Cells["idProm"].Value = dtDetallesArt.Rows[j].Cells["idProm"].Value + "," + idprom;
                                                     }
                                                 }
-                                                dtArticulosDescuentos.Rows.Add(dr2);
+                                                dtArticulosDescuentos.Rows.Add(drDescuento);
                                             }
                                         }
                                         else
                                         {
                                             // Without coupon rows, a matching line always gets a
                                             // discount entry with no tienecupon check.
-                                            dr2 = dtArticulosDescuentos.NewRow();
-                                            dr2["Nombre"] = dtDetallesArt.Rows[j].Cells["Nombre"].Value.ToString();
-                                            dr2["CodigoArticulo"] = dtDetallesArt.Rows[j].Cells["codarticulo"].Value.ToString();
+                                            drDescuento = dtArticulosDescuentos.NewRow();
+                                            drDescuento["Nombre"] = dtDetallesArt.Rows[j].Cells["Nombre"].Value.ToString();
+                                            drDescuento["CodigoArticulo"] = dtDetallesArt.Rows[j].Cells["codarticulo"].Value.ToString();
                                             if (dtDetallesArt.Rows[j].Cells["vDescuento"].Value != null)
                                             {
                                                 cant = int.Parse(dtDetallesArt.Rows[j].Cells["cantidad"].Value.ToString());
@@ -582,7 +582,7 @@ namespace FormasPago.Clases
                                                 else
                                                     vDescuento = decimal.Parse(dtDetallesArt.Rows[j].Cells["vDescuento"].Value.ToString()) * (porcentaje / 100);
 
-                                                dr2["Cantidad"] = Math.Round(vDescuento, 2, MidpointRounding.AwayFromZero).ToString();
+                                                drDescuento["Cantidad"] = Math.Round(vDescuento, 2, MidpointRounding.AwayFromZero).ToString();
 
                                                 // descAcumulado is updated before vDescuento is
                                                 // reduced. The order does not change the result,
@@ -655,7 +655,7 @@ namespace FormasPago.Clases
                                                 else
                                                     vDescuento = decimal.Parse(dtDetallesArt.Rows[j].Cells["vt"].Value.ToString()) * (porcentaje / 100);
 
-                                                dr2["Cantidad"] = Math.Round(vDescuento, 2, MidpointRounding.AwayFromZero).ToString();
+                                                drDescuento["Cantidad"] = Math.Round(vDescuento, 2, MidpointRounding.AwayFromZero).ToString();
 
                                                 totalDescprom += vDescuento;
 
@@ -685,7 +685,7 @@ namespace FormasPago.Clases
                                                         dtDetallesArt.Rows[j].Cells["idProm"].Value = dtDetallesArt.Rows[j].Cells["idProm"].Value + "," + idprom;
                                                 }
                                             }
-                                            dtArticulosDescuentos.Rows.Add(dr2);
+                                            dtArticulosDescuentos.Rows.Add(drDescuento);
                                         }
                                     }
                                     else
@@ -780,7 +780,7 @@ namespace FormasPago.Clases
             decimal valorPvfAux;
             decimal descuento;
             DataRow dr = null;
-            DataRow dr2 = null;
+            DataRow drDescuento = null;
             DataRow drPromocional;
             DataTable dtDescuentos = new DataTable();
             DataTable dtCupon = dtArtiCupon.Copy();
@@ -915,9 +915,9 @@ namespace FormasPago.Clases
                                         dtCupon = dtCupon.DefaultView.ToTable();
                                         if (dtCupon.Rows.Count > 0)
                                         {
-                                            dr2 = dtArticulosDescuentos.NewRow();
-                                            dr2["Nombre"] = dtDetallesArt.Rows[j].Cells["Nombre"].Value.ToString();
-                                            dr2["CodigoArticulo"] = dtDetallesArt.Rows[j].Cells["codarticulo"].Value.ToString();
+                                            drDescuento = dtArticulosDescuentos.NewRow();
+                                            drDescuento["Nombre"] = dtDetallesArt.Rows[j].Cells["Nombre"].Value.ToString();
+                                            drDescuento["CodigoArticulo"] = dtDetallesArt.Rows[j].Cells["codarticulo"].Value.ToString();
                                             drPromocional["codigo_Producto"] = dtDetallesArt.Rows[j].Cells["codarticulo"].Value.ToString();
 
                                             cant = int.Parse(dtDetallesArt.Rows[j].Cells["cantidad"].Value.ToString());
@@ -946,7 +946,7 @@ namespace FormasPago.Clases
                                             {
                                                 vDescuento = decimal.Parse(dtDetallesArt.Rows[j].Cells["vDescuento"].Value.ToString()) * (porcentaje / 100);
 
-                                                dr2["Cantidad"] = Math.Round(vDescuento, 2, MidpointRounding.AwayFromZero).ToString();
+                                                drDescuento["Cantidad"] = Math.Round(vDescuento, 2, MidpointRounding.AwayFromZero).ToString();
 
                                                 dtDetallesArt.Rows[j].Cells["vDescuento"].Value =
                                                     decimal.Parse(dtDetallesArt.Rows[j].Cells["vDescuento"].Value.ToString()) - vDescuento;
@@ -977,7 +977,7 @@ namespace FormasPago.Clases
                                             {
                                                 vDescuento = decimal.Parse(dtDetallesArt.Rows[j].Cells["vt"].Value.ToString()) * (porcentaje / 100);
 
-                                                dr2["Cantidad"] = Math.Round(vDescuento, 2, MidpointRounding.AwayFromZero).ToString();
+                                                drDescuento["Cantidad"] = Math.Round(vDescuento, 2, MidpointRounding.AwayFromZero).ToString();
 
                                                 totalDescprom += vDescuento;
 
@@ -1004,14 +1004,14 @@ namespace FormasPago.Clases
                                                         dtDetallesArt.Rows[j].Cells["idProm"].Value = dtDetallesArt.Rows[j].Cells["idProm"].Value + "," + idprom;
                                                 }
                                             }
-                                            dtArticulosDescuentos.Rows.Add(dr2);
+                                            dtArticulosDescuentos.Rows.Add(drDescuento);
                                         }
                                     }
                                     else
                                     {
-                                        dr2 = dtArticulosDescuentos.NewRow();
-                                        dr2["Nombre"] = dtDetallesArt.Rows[j].Cells["Nombre"].Value.ToString();
-                                        dr2["CodigoArticulo"] = dtDetallesArt.Rows[j].Cells["codarticulo"].Value.ToString();
+                                        drDescuento = dtArticulosDescuentos.NewRow();
+                                        drDescuento["Nombre"] = dtDetallesArt.Rows[j].Cells["Nombre"].Value.ToString();
+                                        drDescuento["CodigoArticulo"] = dtDetallesArt.Rows[j].Cells["codarticulo"].Value.ToString();
                                         drPromocional["codigo_Producto"] = dtDetallesArt.Rows[j].Cells["codarticulo"].Value.ToString();
 
                                         cant = int.Parse(dtDetallesArt.Rows[j].Cells["cantidad"].Value.ToString());
@@ -1051,7 +1051,7 @@ namespace FormasPago.Clases
 
                                             vDescuento = decimal.Parse(dtDetallesArt.Rows[j].Cells["vDescuento"].Value.ToString()) * (porcentaje / 100);
 
-                                            dr2["Cantidad"] = Math.Round(vDescuento, 2, MidpointRounding.AwayFromZero).ToString();
+                                            drDescuento["Cantidad"] = Math.Round(vDescuento, 2, MidpointRounding.AwayFromZero).ToString();
                                             drPromocional["valor_Descuento"] = Math.Round(vDescuento, 2, MidpointRounding.AwayFromZero).ToString();
 
                                             // valorConDescuento is the balance after this
@@ -1109,7 +1109,7 @@ namespace FormasPago.Clases
                                             // vt.
                                             vDescuento = decimal.Parse(dtDetallesArt.Rows[j].Cells["vtotalPVP"].Value.ToString()) * (porcentaje / 100);
 
-                                            dr2["Cantidad"] = Math.Round(vDescuento, 2, MidpointRounding.AwayFromZero).ToString();
+                                            drDescuento["Cantidad"] = Math.Round(vDescuento, 2, MidpointRounding.AwayFromZero).ToString();
                                             drPromocional["valor_Descuento"] = Math.Round(vDescuento, 2, MidpointRounding.AwayFromZero).ToString();
                                             dtDetallesArt.Rows[j].Cells["vt"].Value = decimal.Parse(dtDetallesArt.Rows[j].Cells["vtotalPVP"].Value.ToString());
                                             dtDetallesArt.Rows[j].Cells["pvf"].Value = decimal.Parse(dtDetallesArt.Rows[j].Cells["vu"].Value.ToString());
@@ -1144,7 +1144,7 @@ namespace FormasPago.Clases
                                         // vDescuento at 0.
                                         if (vDescuento != 0)
                                         {
-                                            dtArticulosDescuentos.Rows.Add(dr2);
+                                            dtArticulosDescuentos.Rows.Add(drDescuento);
                                             // drPromocional gets valor_Descuento on both paths.
                                             dtPV_PromocionesDescuentoPromocional.Rows.Add(drPromocional);
                                         }
@@ -1358,7 +1358,7 @@ namespace FormasPago.Clases
                         {
                             // The unfiltered table is saved first and restored at the end, so each
                             // line starts from all coupons.
-                            DataTable dt2 = dtArtCupon.Copy();
+                            DataTable dtArtCuponCompleto = dtArtCupon.Copy();
                             dtArtCupon.DefaultView.RowFilter = "TIENECUPON='S'";
                             dtArtCupon = dtArtCupon.DefaultView.ToTable();
                             if (dtArtCupon.Rows.Count > 0)
@@ -1392,7 +1392,7 @@ namespace FormasPago.Clases
                             else
                                 dtDetallesArt.Rows[j].Cells["tieneProm"].Value = "N";
 
-                            dtArtCupon = dt2.Copy();
+                            dtArtCupon = dtArtCuponCompleto.Copy();
                         }
                         else
                         {
@@ -1424,7 +1424,7 @@ namespace FormasPago.Clases
                     {
                         if (dtArtCupon.Rows.Count > 0)
                         {
-                            DataTable dt2 = dtArtCupon.Copy();
+                            DataTable dtArtCuponCompleto = dtArtCupon.Copy();
                             dtArtCupon.DefaultView.RowFilter = "TIENECUPON='S'";
                             dtArtCupon = dtArtCupon.DefaultView.ToTable();
                             if (dtArtCupon.Rows.Count > 0)
@@ -1463,7 +1463,7 @@ namespace FormasPago.Clases
 
                             // Restoring the full coupon table keeps the next line's TIENECUPON and
                             // CodigoPremio filters from working on an already narrowed table.
-                            dtArtCupon = dt2.Copy();
+                            dtArtCupon = dtArtCuponCompleto.Copy();
 
                         }
                         else
