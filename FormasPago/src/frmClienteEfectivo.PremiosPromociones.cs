@@ -487,15 +487,15 @@ namespace FormasPago
                     int valor_pos = Convert.ToInt32(dgDetalle.Rows[i].Cells["valor_pos"].Value.ToString());
                     enteros = enteros * valor_pos;
                     cantidad = cantidad + enteros;
-                    DataRow dr2 = dtArticulos.NewRow();
-                    dr2["codigo_convenio"] = dr[0]["codigonovartis"];
+                    DataRow drArticulo = dtArticulos.NewRow();
+                    drArticulo["codigo_convenio"] = dr[0]["codigonovartis"];
                     // The whole quantity is already folded into fracciones, so enteros is set to 0
                     // to avoid counting the units twice.
-                    dr2["enteros"] = 0;
-                    dr2["valor_pos"] = valor_pos;
-                    dr2["fracciones"] = cantidad;
-                    dr2["codigo_producto"] = dr[0]["codigo"];
-                    dtArticulos.Rows.Add(dr2);
+                    drArticulo["enteros"] = 0;
+                    drArticulo["valor_pos"] = valor_pos;
+                    drArticulo["fracciones"] = cantidad;
+                    drArticulo["codigo_producto"] = dr[0]["codigo"];
+                    dtArticulos.Rows.Add(drArticulo);
                 }
             }
             return dtArticulos;
