@@ -366,17 +366,17 @@ namespace FormasPago.Clases
                 }
                 nombre_cliente = nombrecliente.Substring(1, nombrecliente.Length - 2);
 
-                Boolean ok2 = true;
+                Boolean fechaInvalida = true;
                 try
                 {
                     Convert.ToDateTime(fecha_caducidad.Insert(2, "/"));
-                    ok2 = false;
+                    fechaInvalida = false;
                 }
                 catch 
                 { }
                    
 
-                    if (numero_tarjeta == "" || ok2)
+                    if (numero_tarjeta == "" || fechaInvalida)
                 {
                     flag = true;
                     fecha_caducidad = "";
@@ -400,14 +400,14 @@ namespace FormasPago.Clases
                     }
                 }
 
-                ok2 = true;
+                fechaInvalida = true;
                 try
                 {
                     Convert.ToDateTime(fecha_caducidad.Insert(2, "/"));
-                    ok2 = false;
+                    fechaInvalida = false;
                 }
                 catch { }
-                if (numero_tarjeta == "" || ok2)
+                if (numero_tarjeta == "" || fechaInvalida)
                 {
                     return false;
                 }
