@@ -395,12 +395,11 @@ namespace FormasPago
             // "TIPOARTICULO='V'" filter set above applies only to DefaultView, so the distinct
             // copy below covers every row, not just the "V" rows.
             DataView view = new DataView(dtPremiosAux);
-            DataView view1 = view;
 
             bool distincto = true;
             // Distinct across these twelve columns removes rows that repeat in all of them. Two
             // rows of the same promotion that differ only in CANTIDAD or VTOTAL both survive.
-            dtPremiosAux = view1.ToTable(distincto, "Idpromociones", "CODIGOARTICULO", "TIPOARTICULO", "TIPOMOV", "CANTIDAD", "VTOTAL", "REQUIERECUPON",
+            dtPremiosAux = view.ToTable(distincto, "Idpromociones", "CODIGOARTICULO", "TIPOARTICULO", "TIPOMOV", "CANTIDAD", "VTOTAL", "REQUIERECUPON",
                 "TIENECUPON", "ESACUMULABLE", "UMEDIDA", "LEYENDA", "NOMBREPROMOCION");
 
             #region Paso 4: // Se Filtra las Promociones duplicadas
