@@ -46,7 +46,7 @@ namespace FormasPago
 
         // The promotion lookups are 016's clsPromociones; the distribution over the invoice grid is Clases.clsDistrDescuentos.
         clsPromociones consultaPromociones { get { return new clsPromociones(LogicaNegocios, Conexion); } }
-        Clases.clsDistrDescuentos dd
+        Clases.clsDistrDescuentos nuevaDistribucion
         {
             get
             {
@@ -97,7 +97,7 @@ namespace FormasPago
                     DataTable TablaArticulos;
                     // The distribution leaves the discounted articles and the promotional-document
                     // table in its own members, which are read back here.
-                    Clases.clsDistrDescuentos distribucion_Descuentos = dd;
+                    Clases.clsDistrDescuentos distribucion_Descuentos = nuevaDistribucion;
                     distribucion_Descuentos.distDescuentosPromociones(ref dgDetalle, Desc1, LePonenPromo, idpromocion, tipoArticuloParticipante, articulosParticipantes, valorExtra, dtcupon, ivaPorcentaje, es_PromocionalPVP);
                     TablaArticulos = distribucion_Descuentos.dtArticulosDescuentos;
                     dtPV_PromocionesDescuentoPromocional = distribucion_Descuentos.dtPV_PromocionesDescuentoPromocional;
@@ -121,7 +121,7 @@ namespace FormasPago
         decimal Distribuir(ref DataGridView dgDetalle, decimal Desc1, bool LePonenPromo, string idpromocion, string tipoArticuloParticipante,
             DataTable articulosParticipantes, decimal valorExtra, DataTable dtcupon, decimal ivaPorcentaje)
         {
-            Clases.clsDistrDescuentos distribucion = dd;
+            Clases.clsDistrDescuentos distribucion = nuevaDistribucion;
             distribucion.distDescuentosPromociones(ref dgDetalle, Desc1, LePonenPromo, idpromocion, tipoArticuloParticipante, articulosParticipantes, valorExtra, dtcupon, ivaPorcentaje);
             dtArticulosDescuentos = distribucion.dtArticulosDescuentos;
             return distribucion.tDescProm;
