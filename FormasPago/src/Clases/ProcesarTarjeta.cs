@@ -137,24 +137,24 @@ namespace FormasPago.Clases
 
         public void ImprimirRespuesta(DataTable imp)
         {
-            string a = "";
+            string texto = "";
             if (imp != null)
             {
                 for (int j = 0; j < imp.Rows.Count; j++)
                 {
-                    a = a + "fila " + j.ToString();
+                    texto = texto + "fila " + j.ToString();
                     for (int i = 0; i < imp.Columns.Count; i++)
                     {
-                        a = a + imp.Columns[i].ColumnName + " " + imp.Rows[j][i].ToString()+" ";
+                        texto = texto + imp.Columns[i].ColumnName + " " + imp.Rows[j][i].ToString()+" ";
                     }
                 }
             }
             else
-                a = a + "la tabla respuesta es nula " + DateTime.Now.ToString();
+                texto = texto + "la tabla respuesta es nula " + DateTime.Now.ToString();
             string nombrear = "\\REspu.txt";
             nombrear = direccion_servidor + nombrear;
             StreamWriter escritor = new StreamWriter(nombrear, true);
-            escritor.WriteLine(a + DateTime.Now.ToString());
+            escritor.WriteLine(texto + DateTime.Now.ToString());
             escritor.Close();
         }
         public DataTable Requerimiento_autorizacion(string[] trama1, string total, string tipo_diferido, string numero_meses, string iva, string codigo_verificacion)
