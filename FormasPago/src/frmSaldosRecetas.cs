@@ -797,7 +797,7 @@ namespace FormasPago
                             this.Close();
                         }
                     }
-                    readOlnlyFilas(dtArtDetalles);
+                    readOnlyFilas(dtArtDetalles);
                 }
             }
             catch (Exception Ex)
@@ -834,7 +834,7 @@ namespace FormasPago
         /// When stored balances were found, the invoiced cells of every row are locked, whatever
         /// Estado is.
         /// </summary>
-        private void readOlnlyFilas(DataTable dtArtDetalles)
+        private void readOnlyFilas(DataTable dtArtDetalles)
         {
             try
             {
