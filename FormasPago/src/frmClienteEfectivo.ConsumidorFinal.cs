@@ -113,7 +113,7 @@ namespace FormasPago
                         // use it.
                         type.InvokeMember("url_WS", BindingFlags.SetField, null, obj, new object[] { "http://" + ipServerFarmacia + "/WSEasyLogin/WSEasyLogin.asmx" });
                         type.InvokeMember("LOGIN", BindingFlags.SetProperty, null, obj, new object[] { strUsuario });
-                        object retVal = type.InvokeMember("ShowDialog", BindingFlags.InvokeMethod, null, obj, null);
+                        type.InvokeMember("ShowDialog", BindingFlags.InvokeMethod, null, obj, null);
                         // LOGIN is read back after the dialog closes. An empty value means no
                         // authorization, and unless EsCalravex is set the customer fields are
                         // cleared.
@@ -203,7 +203,7 @@ namespace FormasPago
             }
             else
             {
-                return status.ToString();
+                return status;
             }
         }
 
