@@ -93,7 +93,6 @@ namespace FormasPago
                     }
 
 
-                    DataTable ArticulosDF = new DataTable();
                     DataTable TablaArticulos;
                     // The distribution leaves the discounted articles and the promotional-document
                     // table in its own members, which are read back here.

@@ -482,8 +482,6 @@ namespace FormasPago
                                             // prize table throws, and the catch then forces the
                                             // dialog.
                                             DataTable dtPremios = dsPremios1.Tables["Promocion_" + dtEnlacePromociones.Rows[0]["idpromociones"].ToString()].Copy();
-                                            StringBuilder link = new StringBuilder();
-                                            StringBuilder palabra = new StringBuilder();
 
                                             if (dtPremios.Rows.Count > 0)
                                             {

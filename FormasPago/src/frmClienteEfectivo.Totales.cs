@@ -591,7 +591,6 @@ namespace FormasPago
 
         public void llenarTarjeta(string cadena)
         {
-            string ResultIP = "";
             decimal montoDisponibleTarjeta = 0;
             if (esTarjetaDescuento)
             {

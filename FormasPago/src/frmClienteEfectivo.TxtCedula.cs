@@ -98,7 +98,6 @@ namespace FormasPago
                         // not on the raw text.
                         if (estadoTarjeta == false) { ruc_validado = TarjEfect.setMdHash(this.txtcedula.Text); }
 
-                        string response = "";
 
                         if (ruc_validado.Contains("TDE"))
                         {

@@ -135,7 +135,6 @@ namespace FormasPago
                 // below read txtcedula.Text, which llenarTarjeta replaces with the ID taken from
                 // the card.
                 string bar = setMdHash(txtcedula.Text);
-                string rucciu = "";
 
                 if (bar.Contains("TDE"))
                 {
@@ -677,7 +676,7 @@ namespace FormasPago
                     // Added, so it goes back as a change to the existing card row keyed by
                     // dt_codigo.
                     dtConsulta.Rows[0].SetModified();
-                    string resultado = facturaPV.GrabarBarrasDescuento(dtConsulta);
+                    facturaPV.GrabarBarrasDescuento(dtConsulta);
 
 
                 }

@@ -425,7 +425,6 @@ namespace FormasPago.Clases
             envio1 = tipo_transaccion + envio1.Substring(1);
             bool res = false;
             string rutaEntrada = archivoentrada;
-            string rutaSalida = archivorespuesta;
             int tam = Convert.ToInt32(envio1.Substring(1, 2));
             string longitud = tam.ToString();
             if (tam != 14)

@@ -137,10 +137,8 @@ namespace FormasPago.Clases
             int i = 0;
             string codigoPromocionesCupon = "";
             string codigoPromocionesCuponClubes = "";
-            string strCodigosPromocionsDispClubes = "";
             string strSql;
 
-            DataTable dtAuxPromociones = new DataTable();
             DataTable dtPromocionesCupon = new DataTable();
             DataTable dtClientesEspecificos;
             DataSet dsPremiosCliente = new DataSet();
@@ -600,8 +598,6 @@ namespace FormasPago.Clases
             DataTable dtPromocionesRequisitos1;
             bool exis = false;
             DataRow drAux;
-            // Copy taken before any filtering.
-            DataTable dtPromocionesRequisitoPrimero = dtArticulosCupon.Copy();
 
             DialogResult dlgYesNo = DialogResult.Yes;
                 // The values passed in dtPromocionesRequisitosAux and dtRequisitoPrevio are

@@ -590,7 +590,6 @@ namespace FormasPago.Clases
                 decimal cantidad = new decimal(0);
                 decimal fraccion = new decimal(0);
                 decimal vpos = new decimal(0);
-                decimal FactPrecAct = new decimal(0);
                 decimal descuentoArticulo = new decimal(0);
                 string IvaS = "";
 
