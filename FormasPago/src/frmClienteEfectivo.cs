@@ -914,7 +914,7 @@ namespace FormasPago
 			, System.Int32 GetErroresFactura
 			, System.String strNombreUsuario
 			, System.String usuarioBdd
-			, System.String calveBdd
+			, System.String claveBdd
 			, System.String strMoneda
 			)
 		{
