@@ -347,12 +347,12 @@ namespace FormasPago
                                                 DataTable dtWOrking = null;
                                                 DataTable dtarticulosMFN = cargarDTArticulosMFNovartis();
                                                 dtarticulosMFN.TableName = "tbl_productos";
-                                                string arbol = "";
+                                                string observacionRetorno = "";
                                                 DataRow fila2 = null;
-                                                DataRow[] films = null;
+                                                DataRow[] filasConBeneficio = null;
                                                 // The error count is sent plus one, so it is never
                                                 // zero.
-                                                dsVentaNovartis = facturaPV.getDSVenta_Novartis(ref arbol, userID, puntoemision, autorizacionsri, numerofactura, serieFact.Substring(4), dsProductosNovartis, dtarticulosMFN, "", GetErroresFactura + 1);
+                                                dsVentaNovartis = facturaPV.getDSVenta_Novartis(ref observacionRetorno, userID, puntoemision, autorizacionsri, numerofactura, serieFact.Substring(4), dsProductosNovartis, dtarticulosMFN, "", GetErroresFactura + 1);
                                                 if (dsVentaNovartis != null)
                                                 {
                                                     DataTable dtdetalles = dsVentaNovartis.Tables["ventasconBen"];
@@ -390,7 +390,7 @@ namespace FormasPago
                                                         // invoice item by drug-maker code. filas[0] throws
                                                         // if no item matches.
                                                         filas = dtArticulosFacturacion.Select(@"codigonovartis = '" + item["idenproducto"] + @"'");
-                                                        films = dsVentaNovartis.Tables["ventasconBen"].Select(@"idenproducto = '" + filas[0]["codigonovartis"] + @"'");
+                                                        filasConBeneficio = dsVentaNovartis.Tables["ventasconBen"].Select(@"idenproducto = '" + filas[0]["codigonovartis"] + @"'");
                                                         cantQueRequiere = Convert.ToInt32(filas[0]["existenciak"]);
                                                         cantAPedir = Convert.ToInt32(item["fraccionbonifica"]);
                                                         cantBonificara = Convert.ToInt32(item["fraccioncompra"]);
@@ -440,17 +440,17 @@ namespace FormasPago
                                                                 }
                                                                 else
                                                                 {
-                                                                    films[0]["fraccionbonifica"] = 0;
+                                                                    filasConBeneficio[0]["fraccionbonifica"] = 0;
                                                                 }
                                                             }
                                                             else
                                                             {
-                                                                films[0]["fraccionbonifica"] = 0;
+                                                                filasConBeneficio[0]["fraccionbonifica"] = 0;
                                                             }
                                                         }
                                                         else
                                                         {
-                                                            films[0]["fraccionbonifica"] = 0;
+                                                            filasConBeneficio[0]["fraccionbonifica"] = 0;
                                                         }
                                                     }
                                                     // The redeemed items replace dtMFNovartis. When
@@ -669,26 +669,26 @@ namespace FormasPago
         public bool validarVacios()
         {
             bool retorno = false;
-            bool g = false;
-            g = clsControlValidator.ErrorVacio(ref this.txtPago, ref error);
-            if (!g)
+            bool valido = false;
+            valido = clsControlValidator.ErrorVacio(ref this.txtPago, ref error);
+            if (!valido)
             {
                 retorno = true;
             }
 
-            g = clsControlValidator.ErrorVacioTxtNormal(ref this.txtdireccion, ref error);
-            if (!g)
+            valido = clsControlValidator.ErrorVacioTxtNormal(ref this.txtdireccion, ref error);
+            if (!valido)
             {
                 retorno = true;
             }
-            g = clsControlValidator.ErrorVacioTxtNormal(ref this.txtnombres, ref error);
-            if (!g)
+            valido = clsControlValidator.ErrorVacioTxtNormal(ref this.txtnombres, ref error);
+            if (!valido)
             {
                 retorno = true;
 
             }
-            g = clsControlValidator.ErrorVacio(ref this.txtcedula, ref error);
-            if (!g)
+            valido = clsControlValidator.ErrorVacio(ref this.txtcedula, ref error);
+            if (!valido)
             {
                 retorno = true;
 
