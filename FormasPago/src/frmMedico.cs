@@ -225,34 +225,34 @@ namespace FormasPago
         public bool validarVacios()
         {
             bool resultado = false;
-            bool vacio;
+            bool valido;
             if (TipoMedico.Equals("PSICOTROPICO"))
             {
-                vacio = clsControlValidator.ErrorVacio(ref txtNumReceta, ref error);
-                if (!vacio)
+                valido = clsControlValidator.ErrorVacio(ref txtNumReceta, ref error);
+                if (!valido)
                 {
                     resultado = true;
                 }
-                vacio = clsControlValidator.ErrorVacio(ref txtTelefono, ref error);
-                if (!vacio)
+                valido = clsControlValidator.ErrorVacio(ref txtTelefono, ref error);
+                if (!valido)
                 {
                     resultado = true;
                 }
-                vacio = clsControlValidator.ErrorVacio(ref txtDireccion, ref error);
-                if (!vacio)
+                valido = clsControlValidator.ErrorVacio(ref txtDireccion, ref error);
+                if (!valido)
                 {
                     resultado = true;
                 }
-                vacio = clsControlValidator.ErrorVacio(ref txtInh, ref error);
+                valido = clsControlValidator.ErrorVacio(ref txtInh, ref error);
             }
 
-            vacio = clsControlValidator.ErrorVacio(ref txtNombres, ref error);
-            if (!vacio)
+            valido = clsControlValidator.ErrorVacio(ref txtNombres, ref error);
+            if (!valido)
             {
                 resultado = true;
             }
-            vacio = clsControlValidator.ErrorVacio(ref txtCod, ref error);
-            if (!vacio)
+            valido = clsControlValidator.ErrorVacio(ref txtCod, ref error);
+            if (!valido)
             {
                 resultado = true;
             }
