@@ -326,9 +326,8 @@ namespace RecepcionTraspasos
             // it was, which is empty after LimpiarPantalla.
             this.txtestado.Text = dr["TR_ESTCONF"].ToString().Equals("D") ? "CERTIFICADO" : this.txtestado.Text;
             this.txtestado.Text = dr["TR_ESTCONF"].ToString().Equals("N") ? "SIN CERTIFICAR" : this.txtestado.Text;
-            object total = Total;
             // Math.Round uses banker's rounding by default, so 30.125 displays as 30.12.
-            this.txttotal.Text = Math.Round(Convert.ToDecimal(total), 2).ToString();
+            this.txttotal.Text = Math.Round(Total, 2).ToString();
             // These counts come from the header text. An empty or non-numeric value throws
             // FormatException, which the timer handler reports.
             nroCajas = Convert.ToInt32(dr["TR_CAJA"].ToString());
@@ -685,8 +684,8 @@ namespace RecepcionTraspasos
             // empty, Substring throws, and the save is undone by the catch in btnAceptar_Click.
             codigos_articulos = codigos_articulos.Substring(0, codigos_articulos.Length - 1);
             condicion = "codigo in (" + codigos_articulos + ")";
-            object existentes = new LN_EASY().ObtenerArticulos(" distinct ", condicion);
-            System.Data.DataTable art_bloqueados = (System.Data.DataTable)existentes;
+            System.Data.DataTable existentes = new LN_EASY().ObtenerArticulos(" distinct ", condicion);
+            System.Data.DataTable art_bloqueados = existentes;
             // A single article under inventory restriction aborts the whole receipt. The exception
             // reaches btnAceptar_Click, which undoes the received mark.
             art_bloqueados.DefaultView.RowFilter = "RESTRINGIDO_INVENTARIO = 'S'";
@@ -694,7 +693,7 @@ namespace RecepcionTraspasos
             if (art_bloqueados.Rows.Count > 0)
                 throw new Exception("Existen artículos bloqueados por inventario, termine la planificacíon e intentelo luaego....");
 
-            System.Data.DataTable art = (System.Data.DataTable)existentes;
+            System.Data.DataTable art = existentes;
             art.PrimaryKey = new DataColumn[] { art.Columns["codigo"] };
             decimal Total = 0;
             int secuencial = 0;
