@@ -204,13 +204,13 @@ namespace RecepcionTraspasos
             // and does all control updates, because controls must not be touched from another
             // thread.
             System.Threading.ThreadStart delegado = new System.Threading.ThreadStart(CargarTraspaso);
-            System.Threading.Thread t1 = new System.Threading.Thread(delegado);
+            System.Threading.Thread hilo = new System.Threading.Thread(delegado);
             this.objTimer = new System.Windows.Forms.Timer();
             this.objTimer.Interval = 100;
             this.objControlP = new ControlEspera.clsControlComponente("Espere mientras se obtienen los datos...");
             this.objTimer.Enabled = true;
             this.objTimer.Tick += new EventHandler(objTimer_Tick);
-            t1.Start();
+            hilo.Start();
             this.objControlP.IniciarControl();
         }
 
@@ -302,11 +302,11 @@ namespace RecepcionTraspasos
                 // whole units (trd_canf) are counted.
                 if (dr["tipoproducto"].ToString() == "S")
                 {
-                    System.Data.DataRow ds = artdtservicios.NewRow();
-                    ds["codigo_producto"] = row["PR_COD"];
-                    ds["descripcion"] = dr["descripcion"];
-                    ds["cantidad_trans"] = row["trd_canf"];
-                    artdtservicios.Rows.Add(ds);
+                    System.Data.DataRow filaServicio = artdtservicios.NewRow();
+                    filaServicio["codigo_producto"] = row["PR_COD"];
+                    filaServicio["descripcion"] = dr["descripcion"];
+                    filaServicio["cantidad_trans"] = row["trd_canf"];
+                    artdtservicios.Rows.Add(filaServicio);
                 }
             }
 
@@ -355,9 +355,9 @@ namespace RecepcionTraspasos
 
         private void frm_RecepcionTraspaso_Load(object sender, EventArgs e)
         {
-            object v = new LN_GENERAL().FechaServer();
+            object fechaServidor = new LN_GENERAL().FechaServer();
             this.CODCAJAREGISTRADOR = "0";
-            this.FechaActual = Convert.ToDateTime(v);
+            this.FechaActual = Convert.ToDateTime(fechaServidor);
             this.txtusuario.Text = this.USUARIO;
             txtfecha.Text = this.FechaActual.ToString("yyyy/MM/dd");
             this.CargarTraspasos();
@@ -695,7 +695,7 @@ namespace RecepcionTraspasos
 
             System.Data.DataTable art = existentes;
             art.PrimaryKey = new DataColumn[] { art.Columns["codigo"] };
-            decimal Total = 0;
+            decimal cantidad = 0;
             int secuencial = 0;
             // The movement number is obtained before the detail is built and is shown to the user
             // after a successful save.
@@ -763,7 +763,7 @@ namespace RecepcionTraspasos
                 {
                     // This quantity is in fraction units, whole units times valor_POS plus loose
                     // fractions. For example, canf 3, valor_POS 12 and canff 5 give 3*12 + 5 = 41.
-                    Total = Convert.ToDecimal(row["trd_canf"]) * Convert.ToDecimal(dr["valor_POS"]) + Convert.ToDecimal(row["trd_canff"]);
+                    cantidad = Convert.ToDecimal(row["trd_canf"]) * Convert.ToDecimal(dr["valor_POS"]) + Convert.ToDecimal(row["trd_canff"]);
 
                     DataRow dRow = dtInventDet.NewRow();
                     dRow["compania"] = this.COMPANIA;
@@ -774,7 +774,7 @@ namespace RecepcionTraspasos
                     dRow["codigo_producto"] = row["pr_cod"];
                     dRow["secuencial"] = secuencial;
                     dRow["fecha_mov"] = this.FechaActual;
-                    dRow["cantidad"] = Total;
+                    dRow["cantidad"] = cantidad;
                     // This is the unit price per fraction, rounded to 4 places. For example, PPP
                     // 6.00 with valor_POS 12 gives 0.5000. A zero valor_POS throws
                     // DivideByZeroException.
@@ -803,7 +803,7 @@ namespace RecepcionTraspasos
                     dRow["tipo_causa"] = "TRASPASOS";
                     dRow["entero"] = 0;
                     dRow["fraccion"] = 0;
-                    dRow["costo_inv"] = Total * Convert.ToDecimal(dRow["precio"]); ;
+                    dRow["costo_inv"] = cantidad * Convert.ToDecimal(dRow["precio"]); ;
                     dRow["costo_total"] = 0;
                     dRow["costo_unitario"] = 0;
                     dtInventDet.Rows.Add(dRow);
