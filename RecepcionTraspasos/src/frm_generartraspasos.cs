@@ -387,9 +387,8 @@ namespace RecepcionTraspasos
         /// gives 35, which is rejected. Empty fields count as 0. On rejection the field that raised
         /// the check is cleared and refocused.
         /// </summary>
-        private bool validarStockIngresado(DataRow rowIng,object controltxt)
+        private bool validarStockIngresado(DataRow rowStock,object controltxt)
         {
-            DataRow rowStock = rowIng; 
             int stockStock = System.Convert.ToInt32(rowStock["enteros"]) * System.Convert.ToInt32(rowStock["valor_pos"]) + System.Convert.ToInt32(rowStock["fracciones"]);
             
             int ingEnt = System.Convert.ToInt32(txtentero.Text == "" ? "0" : txtentero.Text) * System.Convert.ToInt32(rowStock["valor_pos"]);
