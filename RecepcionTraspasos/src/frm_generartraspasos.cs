@@ -389,7 +389,7 @@ namespace RecepcionTraspasos
         /// </summary>
         private bool validarStockIngresado(DataRow rowStock,object controltxt)
         {
-            int stockStock = System.Convert.ToInt32(rowStock["enteros"]) * System.Convert.ToInt32(rowStock["valor_pos"]) + System.Convert.ToInt32(rowStock["fracciones"]);
+            int stockTotal = System.Convert.ToInt32(rowStock["enteros"]) * System.Convert.ToInt32(rowStock["valor_pos"]) + System.Convert.ToInt32(rowStock["fracciones"]);
             
             int ingEnt = System.Convert.ToInt32(txtentero.Text == "" ? "0" : txtentero.Text) * System.Convert.ToInt32(rowStock["valor_pos"]);
             int ingFra = System.Convert.ToInt32(txtfraccion.Text == "" ? "0" : txtfraccion.Text);
@@ -398,7 +398,7 @@ namespace RecepcionTraspasos
                 ingFra = ingFra + System.Convert.ToInt32(yaIngresado[0]["entero"]) * System.Convert.ToInt32(rowStock["valor_pos"]) + System.Convert.ToInt32(yaIngresado[0]["fraccion"]);
 
             int ingTotal = ingEnt + ingFra;
-            if (ingTotal > stockStock)
+            if (ingTotal > stockTotal)
             {
                 MessageBoxWPF.MessageBox_XML.WPF_MessageBox("La cantidad ingresada supera el stock disponible...." + "\n" + "[ ENT = " + rowStock["enteros"] + " ]" + " [ FRAC = " + rowStock["fracciones"] + " ]", "INFORMACION!!!", MessageBoxWPF.MessageBox_XML.LOGO.INFORMACION, MessageBoxWPF.MessageBox_XML.BOTONES.ACEPTAR);
                 (controltxt as TextBox).Clear();
@@ -503,11 +503,11 @@ namespace RecepcionTraspasos
                 }
 
                 DataRow rowDatosSecuencia = null;
-                DataRow[] dtDatosSecuencia = null;
+                DataRow[] filasSecuencia = null;
                 if (dtSecuencia.Rows.Count > 0)
                 {
-                    dtDatosSecuencia = dtSecuencia.Select("oficina = '001'");
-                    if (dtDatosSecuencia.Length > 0)
+                    filasSecuencia = dtSecuencia.Select("oficina = '001'");
+                    if (filasSecuencia.Length > 0)
                     {
                         rowDatosSecuencia = dtSecuencia.Select("oficina = '001'")[0];
                         DigitosSRI = rowDatosSecuencia["digitos_secuencia_SRI"].ToString();
@@ -637,7 +637,7 @@ namespace RecepcionTraspasos
 
                 totalSiIVA = Total12 + totalNoIVA + iva12;
 
-                DataTable dtInfoProveedorAux = new Bodega.LogicaNegocios.LN_EASY().ObtenerArticulos("", "codigo in (" + codigos + ")");
+                DataTable dtArticulos = new Bodega.LogicaNegocios.LN_EASY().ObtenerArticulos("", "codigo in (" + codigos + ")");
 
                 #region VIRTUALES
 
@@ -708,7 +708,7 @@ namespace RecepcionTraspasos
                 // before the save call.
                 clsConsultas.DigitosSRI = DigitosSRI;
 
-                string GrabarOK = clsConsultas.GrabarTraspasoFarmacia(dtVirtCabecera, dtVirtDetalle, dtCabecera, dtDetalle, DatosCentroGestionORG, DatosCentroGestionDES, fechaActual, dtInfoProveedorAux, totalSiIVA, CODCAJAREGISTRADOR, DirGuiasRemision);
+                string GrabarOK = clsConsultas.GrabarTraspasoFarmacia(dtVirtCabecera, dtVirtDetalle, dtCabecera, dtDetalle, DatosCentroGestionORG, DatosCentroGestionDES, fechaActual, dtArticulos, totalSiIVA, CODCAJAREGISTRADOR, DirGuiasRemision);
 
                 // Success is any reply containing "OK|". The text after the first '|' is the
                 // movement number, e.g. "OK|1234" gives "1234".
