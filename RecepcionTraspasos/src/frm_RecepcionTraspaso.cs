@@ -147,13 +147,13 @@ namespace RecepcionTraspasos
                 string where = "tr_fol = '" + EscaparSql(strSerie) + " ' and tr_tipomov = '" + EscaparSql(this.TIPOMOV) + "' and ID_BODEGA = '" + EscaparSql(this.IDBODEGA) + "' and (envio_pos is null or envio_pos <> 'R')";
                 RecepcionTraspasos.ws_bodega.ws_bodegaSoapClient ws = new RecepcionTraspasos.ws_bodega.ws_bodegaSoapClient();
                 // The service returns header, detail and article tables at indexes 0, 1 and 2.
-                object[] envio = ws.TraspasoVirtual("", where);
+                System.Data.DataTable[] envio = ws.TraspasoVirtual("", where);
 
                 if (envio != null)
                 {
-                    this.TraspasoCab = (System.Data.DataTable)envio[0];
-                    this.TraspasoDet = (System.Data.DataTable)envio[1];
-                    this.Articulos = (System.Data.DataTable)envio[2];
+                    this.TraspasoCab = envio[0];
+                    this.TraspasoDet = envio[1];
+                    this.Articulos = envio[2];
 
                     // PROCESO becomes "OK" only when the header has rows, which is what lets
                     // CargarDatosTraspaso read Rows[0].
