@@ -219,13 +219,13 @@ namespace LogicaDatosRecepcion
                     coneccion.Close();
                 }
                 catch { }
-                DataTable dtBuscarOC = new DataTable(tabla);
-                SqlDataAdapter ad111 = new SqlDataAdapter(sql, coneccion);
+                DataTable dtResultado = new DataTable(tabla);
+                SqlDataAdapter adaptador = new SqlDataAdapter(sql, coneccion);
                 coneccion.Open();
-                ad111.Fill(dtBuscarOC);
+                adaptador.Fill(dtResultado);
                 coneccion.Close();
 
-                return dtBuscarOC;
+                return dtResultado;
             }
             catch
             {
