@@ -15,12 +15,12 @@ namespace LogicaDatosRecepcion
 
         public DataTable EjecutarSQL(string sentence, string tabla)
         {
-            DataTable d = new DataTable(tabla);
+            DataTable dt = new DataTable(tabla);
             try
             {
                 ComandoSelect = CrearComando(sentence, CommandType.Text);
-                Recuperar(d);
-                return d;
+                Recuperar(dt);
+                return dt;
             }
             catch (Exception e)
             {

@@ -198,12 +198,12 @@ namespace LogicaDatosRecepcion
 
         public DataTable EjecutarSQL(string sentence, string tabla)
         {
-            DataTable d = new DataTable(tabla);
+            DataTable dt = new DataTable(tabla);
             try
             {
                 ComandoSelect = CrearComando(sentence, CommandType.Text);
-                Recuperar(d);
-                return d;
+                Recuperar(dt);
+                return dt;
             }
             catch (Exception e)
             {
@@ -1660,20 +1660,20 @@ namespace LogicaDatosRecepcion
                 if (insertarPicking == true)
                 {
                     decimal tot = dtDevolucionesDet.Rows.Count, cantidad = 0;
-                    string anulados = "";
+                    string codigos = "";
 
                     for (int i = 0; i < dtDevolucionesDet.Rows.Count; i++)
                     {
-                        if (anulados == "")
-                            anulados = "'" + ValorSql(dtDevolucionesDet.Rows[i]["pr_cod"].ToString()) + "'";
+                        if (codigos == "")
+                            codigos = "'" + ValorSql(dtDevolucionesDet.Rows[i]["pr_cod"].ToString()) + "'";
                         else
-                            anulados = anulados + ",'" + ValorSql(dtDevolucionesDet.Rows[i]["pr_cod"].ToString()) + "'";
+                            codigos = codigos + ",'" + ValorSql(dtDevolucionesDet.Rows[i]["pr_cod"].ToString()) + "'";
                     }
                     
                     SqlString = "SELECT (pr_cantumorig*d.cantidad)+d.cantidadfrac AS cantidad " +
                     " FROM dbo.ARTICULO AS a WITH(NOLOCK)" +
                     "INNER JOIN  dbo.DEVOLUCION_DET AS d WITH(NOLOCK) ON a.pr_cod=d.pr_cod " +
-                    " WHERE DVC_COD=" + dtDevolucionesCab.Rows[0]["DVC_COD"].ToString() + " AND d.pr_cod in(" + anulados + ")";
+                    " WHERE DVC_COD=" + dtDevolucionesCab.Rows[0]["DVC_COD"].ToString() + " AND d.pr_cod in(" + codigos + ")";
 
                     this.ComandoSelect = this.CrearComando(SqlString, CommandType.Text);
                     DataTable dtsuma = new DataTable();
