@@ -1032,8 +1032,6 @@ namespace LogicaDatosRecepcion
         public DataTable SacarMovimentoKardexHistorico(string compania, string sucursal, string oficina, string id_bodega, string movimiento, string fechai, string fechaf, string articulo)
         {
             DataTable dt = new DataTable("tbl_movinvent");
-            DataTable dt1 = new DataTable("tbl_movinvent");
-            string fechaipasar = fechai;
             System.Diagnostics.EventLog eventLog = new System.Diagnostics.EventLog();
             bool existeOrigen = System.Diagnostics.EventLog.SourceExists("RECEPCION");
             if (!existeOrigen) System.Diagnostics.EventLog.CreateEventSource("RECEPCION", "Application");
