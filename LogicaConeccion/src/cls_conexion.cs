@@ -286,7 +286,6 @@ namespace LogicaConeccion
                 myCommand.Transaction = myTrans;
                 myCommand.Connection = objCon;
                 
-                string c = "";
                 if (nuevo)
                 {
                     foreach (DataRow dr in dttabla.Rows)
@@ -391,7 +390,6 @@ namespace LogicaConeccion
                 foreach (DataTable dttabla in dstablas.Tables)
                 {
                     bool nuevo = nuevos[inx++];
-                    string c = "";
                     if (nuevo)
                     {
                         foreach (DataRow dr in dttabla.Rows)
@@ -509,7 +507,6 @@ namespace LogicaConeccion
                 myCommand.Transaction = myTrans;
                 myCommand.Connection = objCon;
 
-                string c = "";
                 
                     foreach (DataRow dr in dttabla.Rows)
                     {
@@ -613,7 +610,6 @@ namespace LogicaConeccion
                 SqlCommand myCommand = new SqlCommand();
                 myCommand.Transaction = myTrans;
                 myCommand.Connection = objCon;
-                string c = "";
                 myCommand.CommandText = "UPDATE dbo.PV_INVENTARIO_TOTAL SET estado='" + Comillas(estado) + "',conteo=conteo+1 WHERE cod_inventario='" + Comillas(cod) + "'";
                 myCommand.ExecuteNonQuery();
 
