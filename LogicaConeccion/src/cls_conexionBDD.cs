@@ -1433,10 +1433,10 @@ namespace LogicaConeccion
                 }
                 return -1;
             }
-            catch (Exception p)
+            catch (Exception ex)
             {
                 if (objCon.State == ConnectionState.Open) objCon.Close();
-                throw new Exception(p.Message);
+                throw new Exception(ex.Message);
             }
 
         }
@@ -1473,10 +1473,10 @@ namespace LogicaConeccion
                 }
                 return -1;
             }
-            catch (Exception p)
+            catch (Exception ex)
             {
                 if (objCon.State == ConnectionState.Open) objCon.Close();
-                throw new Exception(p.Message);
+                throw new Exception(ex.Message);
             }
 
         }
