@@ -213,15 +213,15 @@ namespace LogicaNegociosRecepcionProxy
                 artivalor = "''";
                 // Batch size. It also limits how many quoted codes go into each IN (...) filter
                 // and each query.
-                int cua=200;
+                int tamanoLote=200;
                 if (dtkardex==null)
                      myLog.WriteEntry("Dev="+"NULL", System.Diagnostics.EventLogEntryType.Warning);
                 myLog.WriteEntry("Dev=" + dtkardex.Rows.Count.ToString(), System.Diagnostics.EventLogEntryType.Warning);
                 // Number of batches, rounded up. For example, 450 lines give 450/200 = 2 remaining
                 // 2.25, so divi becomes 3 (200, 200 and 50 lines). With 0 lines the loop does not
                 // run, the copies of the merged tables below throw, and TablasKardex returns null.
-                int divi = dtkardex.Rows.Count / cua;
-                decimal resi = Convert.ToDecimal(dtkardex.Rows.Count) / Convert.ToDecimal(cua);
+                int divi = dtkardex.Rows.Count / tamanoLote;
+                decimal resi = Convert.ToDecimal(dtkardex.Rows.Count) / Convert.ToDecimal(tamanoLote);
                 if (resi > Convert.ToDecimal(divi))
                     divi++;
                 // Working copy that is used for filtering. The ref parameter is reassigned to each
@@ -244,7 +244,7 @@ namespace LogicaNegociosRecepcionProxy
                     // Builds a quoted, comma-separated list of the codes at positions (l-1)*200 up
                     // to l*200. A single quote inside a code is doubled so that the list stays
                     // valid in the filter and the query.
-                    for (int p = (l - 1) * cua; (p < l * cua && p < dtKardexCompleto.Rows.Count) ; p++) {
+                    for (int p = (l - 1) * tamanoLote; (p < l * tamanoLote && p < dtKardexCompleto.Rows.Count) ; p++) {
 
                         if (dtKardexUnido.Select("codigo_producto='" + dtKardexCompleto.Rows[p]["codigo_producto"].ToString().Replace("'", "''") + "'").Length > 0) continue;
                         if (artivalor.Equals("''"))
