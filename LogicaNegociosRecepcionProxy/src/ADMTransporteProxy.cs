@@ -121,13 +121,13 @@ namespace LogicaNegociosRecepcionProxy
                 string idbodega = dtDevolucionesCab.Rows[0]["DVC_bodega_origen"].ToString();
 
                 string fResult = adrec.reservarArticulos(dtDevolucionesDet,idbodega);
-                if (fResult.ToString() == "OK")
+                if (fResult == "OK")
                 {
                     return adTransporte.guardarTransferenciaSinKardex_Easy(dtDevolucionesCab, dtDevolucionesDet);
                 }
                 else
                 {
-                    return fResult.ToString();
+                    return fResult;
                 }
 
             }
