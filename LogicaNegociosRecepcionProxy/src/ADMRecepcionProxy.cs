@@ -367,9 +367,9 @@ namespace LogicaNegociosRecepcionProxy
         }
         public bool grabardev(DataTable dtTableCab, DataTable dtTableDet, DataTable dtUbicacion, DataSet obj)
         {
-            IDbTransaction cn = new ADMTransporteProxy().grabarubiart(dtUbicacion);
+            IDbTransaction transaccion = new ADMTransporteProxy().grabarubiart(dtUbicacion);
             dtTableDet.Columns.Remove("descripcion");
-            return adRecepcion.grabar(dtTableCab, dtTableDet, cn, obj);
+            return adRecepcion.grabar(dtTableCab, dtTableDet, transaccion, obj);
         }
         
         public DataTable SacarOficinasDev(string oficina) 
@@ -444,8 +444,8 @@ namespace LogicaNegociosRecepcionProxy
         }
         public Boolean grabarconTRCDP(DataSet bddeasy, DataSet bddCDP, DataTable dtUbicacion, string[] xml, string ipserver)
         {
-            IDbTransaction cn = new ADMTransporteProxy().grabarubiart(dtUbicacion);
-            return adRecepcion.grabarconTRCDPATR(bddeasy, bddCDP, cn, xml, ipserver);
+            IDbTransaction transaccion = new ADMTransporteProxy().grabarubiart(dtUbicacion);
+            return adRecepcion.grabarconTRCDPATR(bddeasy, bddCDP, transaccion, xml, ipserver);
         }
         public String grabarconTRCDPstr(DataSet bddeasy, DataSet bddCDP, string[] xml, string ipserver)
         {
@@ -457,8 +457,8 @@ namespace LogicaNegociosRecepcionProxy
         }
         public String grabarconTRCDPstr(DataSet bddeasy, DataSet bddCDP, DataTable dtUbicacion, string[] xml, string ipserver)
         {
-            IDbTransaction cn = new ADMTransporteProxy().grabarubiart(dtUbicacion);
-            return adRecepcion.grabarconTRCDPATRstr(bddeasy, bddCDP, cn, xml, ipserver);
+            IDbTransaction transaccion = new ADMTransporteProxy().grabarubiart(dtUbicacion);
+            return adRecepcion.grabarconTRCDPATRstr(bddeasy, bddCDP, transaccion, xml, ipserver);
         }
         // devuelve la tabla de bodegaproducto en funcion del codigo de articulo
         public DataTable ObtenerArticulosBodegaProductos(string idBodega, string Oficina, string Sucursal, string codigos)
