@@ -1156,8 +1156,7 @@ namespace LogicaNegociosTrans
                         }
                     }
                 }
-                DataTable dtXSLf = dtEliminar;
-                dtXSLf.PrimaryKey = new DataColumn[] { dtEliminar.Columns["codigo"] };
+                dtEliminar.PrimaryKey = new DataColumn[] { dtEliminar.Columns["codigo"] };
                 foreach (DataRow dr in dtEliminar.Rows)
                 {
                     DataRow drXLS = dtXSL.Rows.Find(dr["codigo"].ToString().Trim());
@@ -1218,8 +1217,7 @@ namespace LogicaNegociosTrans
                         }
                     }
                 }
-                DataTable dtXSLf = dtEliminar;
-                dtXSLf.PrimaryKey = new DataColumn[] { dtEliminar.Columns["codigo"] };
+                dtEliminar.PrimaryKey = new DataColumn[] { dtEliminar.Columns["codigo"] };
                 foreach (DataRow dr in dtEliminar.Rows)
                 {
                     DataRow drXLS = dtXSL.Rows.Find(dr["codigo"].ToString().Trim());
