@@ -257,64 +257,64 @@ namespace LogicaNegociosTrans
                     DataRow drArt = dtstock.Rows.Find(dr["codigo"].ToString().Trim());
                     if (drArt != null)
                     {                        
-                        DataRow drArt2 = dtArticulos.Rows.Find(dr["codigo"].ToString().Trim());
-                        if (drArt2 != null)
+                        DataRow drArticulo = dtArticulos.Rows.Find(dr["codigo"].ToString().Trim());
+                        if (drArticulo != null)
                         {
-                            dr["pedido"] = Convert.ToInt64(dr["pedido"]) * Convert.ToInt64(drArt2["valor_pos"]);
-                            dr["esPsicotropico"] = drArt2["es_psicotropico"];
+                            dr["pedido"] = Convert.ToInt64(dr["pedido"]) * Convert.ToInt64(drArticulo["valor_pos"]);
+                            dr["esPsicotropico"] = drArticulo["es_psicotropico"];
 
                             long reservado = 0;
-                            reservado = Convert.ToInt64(drArt2["reservados"]);
+                            reservado = Convert.ToInt64(drArticulo["reservados"]);
 
                             reservado += Convert.ToInt64(dr["pedido"]);
 
                             DataRow drArtPed = dtArticulosPedido.NewRow();
 
-                            long stockParcial = Convert.ToInt64(drArt2["existencias"]) - Convert.ToInt64(drArt2["reservados"]);
-                            if (reservado <= Convert.ToInt64(drArt2["existencias"]))
+                            long stockParcial = Convert.ToInt64(drArticulo["existencias"]) - Convert.ToInt64(drArticulo["reservados"]);
+                            if (reservado <= Convert.ToInt64(drArticulo["existencias"]))
                             {
-                                drArt2["reservados"] = reservado;
-                                drArtPed = drArt2;
+                                drArticulo["reservados"] = reservado;
+                                drArtPed = drArticulo;
                                 dtArticulosPedido.Rows.Add(drArtPed.ItemArray);
                                 dtArticulosPedido.Rows[dtArticulosPedido.Rows.Count - 1].AcceptChanges();
                                 dtArticulosPedido.Rows[dtArticulosPedido.Rows.Count - 1].SetModified();
-                                dr["pedido"] = Convert.ToInt64(dr["pedido"]) / Convert.ToInt64(drArt2["valor_pos"]);
+                                dr["pedido"] = Convert.ToInt64(dr["pedido"]) / Convert.ToInt64(drArticulo["valor_pos"]);
                             }
                             else
                             {
                                 if (stockParcial != 0)
                                 {
-                                    if (stockParcial <= Convert.ToInt64(drArt2["existencias"]))
+                                    if (stockParcial <= Convert.ToInt64(drArticulo["existencias"]))
                                     {
-                                        long pedFinal = stockParcial / Convert.ToInt64(drArt2["valor_pos"]);
+                                        long pedFinal = stockParcial / Convert.ToInt64(drArticulo["valor_pos"]);
                                         if (pedFinal > 0)
                                         {
-                                            reservado = stockParcial + Convert.ToInt64(drArt2["reservados"]);
-                                            drArt2["reservados"] = reservado;
-                                            drArtPed = drArt2;
+                                            reservado = stockParcial + Convert.ToInt64(drArticulo["reservados"]);
+                                            drArticulo["reservados"] = reservado;
+                                            drArtPed = drArticulo;
                                             dtArticulosPedido.Rows.Add(drArtPed.ItemArray);
                                             dtArticulosPedido.Rows[dtArticulosPedido.Rows.Count - 1].AcceptChanges();
                                             dtArticulosPedido.Rows[dtArticulosPedido.Rows.Count - 1].SetModified();
                                             
-                                            ponerErrores(idTraspaso, drArt2["codigo"].ToString().Trim(), drArt2["descripcion"].ToString().Trim(), "Falta Stock Parcial", Convert.ToInt64(dr["pedido"]) / Convert.ToInt64(drArt2["valor_pos"]), stockParcial / Convert.ToInt64(drArt2["valor_POS"]), bodegaEnvia, "", sucursalEnvia, "", "NO", Usuario, fecha);
-                                            dr["pedido"] = stockParcial / Convert.ToInt64(drArt2["valor_pos"]);
+                                            ponerErrores(idTraspaso, drArticulo["codigo"].ToString().Trim(), drArticulo["descripcion"].ToString().Trim(), "Falta Stock Parcial", Convert.ToInt64(dr["pedido"]) / Convert.ToInt64(drArticulo["valor_pos"]), stockParcial / Convert.ToInt64(drArticulo["valor_POS"]), bodegaEnvia, "", sucursalEnvia, "", "NO", Usuario, fecha);
+                                            dr["pedido"] = stockParcial / Convert.ToInt64(drArticulo["valor_pos"]);
                                         }
                                         else
                                         {
-                                            ponerErrores(idTraspaso, drArt2["codigo"].ToString().Trim(), drArt2["descripcion"].ToString().Trim(), "Falta Stock Total", Convert.ToInt64(dr["pedido"])/Convert.ToInt64(drArt2["valor_pos"]), 0, bodegaEnvia, "", sucursalEnvia, "", "SI", Usuario, fecha);
-                                            dr["pedido"] = Convert.ToInt64(dr["pedido"]) / Convert.ToInt64(drArt2["valor_POS"]);
+                                            ponerErrores(idTraspaso, drArticulo["codigo"].ToString().Trim(), drArticulo["descripcion"].ToString().Trim(), "Falta Stock Total", Convert.ToInt64(dr["pedido"])/Convert.ToInt64(drArticulo["valor_pos"]), 0, bodegaEnvia, "", sucursalEnvia, "", "SI", Usuario, fecha);
+                                            dr["pedido"] = Convert.ToInt64(dr["pedido"]) / Convert.ToInt64(drArticulo["valor_POS"]);
                                         }
                                     }
                                     else
                                     {
-                                        dr["pedido"] = Convert.ToInt64(dr["pedido"]) / Convert.ToInt64(drArt2["valor_pos"]);
-                                        ponerErrores(idTraspaso, drArt2["codigo"].ToString().Trim(), drArt2["descripcion"].ToString().Trim(), "Falta Stock Total", Convert.ToInt64(dr["pedido"]), 0, bodegaEnvia, "", sucursalEnvia, "", "SI", Usuario, fecha);
+                                        dr["pedido"] = Convert.ToInt64(dr["pedido"]) / Convert.ToInt64(drArticulo["valor_pos"]);
+                                        ponerErrores(idTraspaso, drArticulo["codigo"].ToString().Trim(), drArticulo["descripcion"].ToString().Trim(), "Falta Stock Total", Convert.ToInt64(dr["pedido"]), 0, bodegaEnvia, "", sucursalEnvia, "", "SI", Usuario, fecha);
                                     }
                                 }
                                 else
                                 {
-                                    dr["pedido"] = Convert.ToInt64(dr["pedido"]) / Convert.ToInt64(drArt2["valor_pos"]);
-                                    ponerErrores(idTraspaso, drArt2["codigo"].ToString().Trim(), drArt2["descripcion"].ToString().Trim(), "Falta Stock Total", Convert.ToInt64(dr["pedido"]), 0, bodegaEnvia, "", sucursalEnvia, "", "SI", Usuario, fecha);
+                                    dr["pedido"] = Convert.ToInt64(dr["pedido"]) / Convert.ToInt64(drArticulo["valor_pos"]);
+                                    ponerErrores(idTraspaso, drArticulo["codigo"].ToString().Trim(), drArticulo["descripcion"].ToString().Trim(), "Falta Stock Total", Convert.ToInt64(dr["pedido"]), 0, bodegaEnvia, "", sucursalEnvia, "", "SI", Usuario, fecha);
                                 }
                             }
                         }
@@ -367,29 +367,29 @@ namespace LogicaNegociosTrans
                     DataRow drArt = dtstock.Rows.Find(dr["codigo"].ToString().Trim());
                     if (drArt != null)
                     {
-                        DataRow drArt2 = dtArticulos.Rows.Find(dr["codigo"].ToString().Trim());
-                        if (drArt2 != null)
+                        DataRow drArticulo = dtArticulos.Rows.Find(dr["codigo"].ToString().Trim());
+                        if (drArticulo != null)
                         {
-                            dr["pedido"] = Convert.ToInt64(dr["pedido"]) * Convert.ToInt64(drArt2["valor_pos"]);
+                            dr["pedido"] = Convert.ToInt64(dr["pedido"]) * Convert.ToInt64(drArticulo["valor_pos"]);
                             long reservado = 0;
-                            reservado = Convert.ToInt64(drArt2["reservados"]);
+                            reservado = Convert.ToInt64(drArticulo["reservados"]);
 
                             reservado += Convert.ToInt64(dr["pedido"]);
 
                             DataRow drArtPed = dtArticulosPedido.NewRow();
 
-                            long stockParcial = Convert.ToInt64(drArt2["existencias"]) - Convert.ToInt64(drArt2["reservados"]);
+                            long stockParcial = Convert.ToInt64(drArticulo["existencias"]) - Convert.ToInt64(drArticulo["reservados"]);
                             
-                            if (reservado <= Convert.ToInt64(drArt2["existencias"]))
+                            if (reservado <= Convert.ToInt64(drArticulo["existencias"]))
                             {
-                                drArt2["reservados"] = reservado;
-                                drArtPed = drArt2;
+                                drArticulo["reservados"] = reservado;
+                                drArtPed = drArticulo;
                                 dtArticulosPedido.Rows.Add(drArtPed.ItemArray);
                                 dtArticulosPedido.Rows[dtArticulosPedido.Rows.Count - 1].AcceptChanges();
                                 dtArticulosPedido.Rows[dtArticulosPedido.Rows.Count - 1].SetModified();
-                                dr["pedido"] = Convert.ToInt64(dr["pedido"]) / Convert.ToInt64(drArt2["valor_POS"]);
+                                dr["pedido"] = Convert.ToInt64(dr["pedido"]) / Convert.ToInt64(drArticulo["valor_POS"]);
 
-                                drModificar["Cambio_Generico"] = "Articulo cambiado por Genérico : " + dtArticulosPedido.Rows[dtArticulosPedido.Rows.Count - 1]["codigo"].ToString().Trim() + " : " + dtArticulosPedido.Rows[dtArticulosPedido.Rows.Count - 1]["descripcion"].ToString().Trim() + ":" + drArt2["es_psicotropico"];
+                                drModificar["Cambio_Generico"] = "Articulo cambiado por Genérico : " + dtArticulosPedido.Rows[dtArticulosPedido.Rows.Count - 1]["codigo"].ToString().Trim() + " : " + dtArticulosPedido.Rows[dtArticulosPedido.Rows.Count - 1]["descripcion"].ToString().Trim() + ":" + drArticulo["es_psicotropico"];
                                 break;
                             }
                         }
@@ -1269,19 +1269,19 @@ namespace LogicaNegociosTrans
 
         public string abrirArchivo(DataTable dtxls, string url, string bodegaEnvia, string sucursalEnvia, string oficinaEnvia, string bodegaRecibe, string Usuario, string idTraspaso, DateTime fecha, string correoUser, string Observacion)
         {
-            EventLog event_Log_catch1 = null;
+            EventLog event_Log = null;
             try
             {
                 #region CodigoActivo
-                event_Log_catch1 = new EventLog();
+                event_Log = new EventLog();
 
                 if (!EventLog.SourceExists("TRASPASOS"))
                 {
 
                     EventLog.CreateEventSource("TRASPASOS", "Application");
                 }
-                event_Log_catch1.Source = "TRASPASOS";
-                event_Log_catch1.WriteEntry("Entra a abrir Archivo", EventLogEntryType.Warning);
+                event_Log.Source = "TRASPASOS";
+                event_Log.WriteEntry("Entra a abrir Archivo", EventLogEntryType.Warning);
                 string estadoOficina = revizarestoficina(oficinaEnvia);
                 if (estadoOficina.Equals("OK"))
                 {
@@ -1345,23 +1345,23 @@ namespace LogicaNegociosTrans
                             dtExcel = dtNoDuplicados.Copy();
                             dtExcel.PrimaryKey = new DataColumn[] { dtExcel.Columns["codigo"] };
                             dtExcel.PrimaryKey = new DataColumn[] { dtExcel.Columns["codigo"] };
-                            event_Log_catch1.WriteEntry("Entra a abrir validarProductosStado", EventLogEntryType.Warning);
+                            event_Log.WriteEntry("Entra a abrir validarProductosStado", EventLogEntryType.Warning);
                             res = validarProductosStado(dtExcel, bodegaEnvia, idTraspaso, sucursalEnvia, Usuario, fecha);
                             if (res.Equals("OK"))
                             {
-                                event_Log_catch1.WriteEntry("Entra a abrir validarProductosSiembra", EventLogEntryType.Warning);
+                                event_Log.WriteEntry("Entra a abrir validarProductosSiembra", EventLogEntryType.Warning);
                                 res = validarProductosSiembra(dtExcel, bodegaEnvia, idTraspaso, sucursalEnvia, Usuario, fecha);
                                 if (res.Equals("OK"))
                                 {
-                                    event_Log_catch1.WriteEntry("Entra a abrir verificarStock", EventLogEntryType.Warning);
+                                    event_Log.WriteEntry("Entra a abrir verificarStock", EventLogEntryType.Warning);
                                     res = verificarStock(dtExcel, bodegaEnvia, oficinaEnvia, sucursalEnvia, idTraspaso, Usuario, fecha);
                                     if (res.Equals("OK"))
                                     {
-                                        event_Log_catch1.WriteEntry("Entra a abrir ObtenerGenericos", EventLogEntryType.Warning);
+                                        event_Log.WriteEntry("Entra a abrir ObtenerGenericos", EventLogEntryType.Warning);
                                         dtEliminar.DefaultView.RowFilter = "tipo='Falta Stock Total'";
                                         DataTable dtFiltro = dtEliminar.DefaultView.ToTable();
                                         dtGenericos = ObtenerGenericos();
-                                        event_Log_catch1.WriteEntry("Entra a despues ObtenerGenericos", EventLogEntryType.Warning);
+                                        event_Log.WriteEntry("Entra a despues ObtenerGenericos", EventLogEntryType.Warning);
                                         foreach (DataRow dr in dtFiltro.Rows)
                                         {
                                             dtGenericos.DefaultView.RowFilter = "codigo_articulo='" + dr["codigo"].ToString().Trim() + "' and codArt<> '" + dr["codigo"].ToString().Trim() + "'";
@@ -1378,7 +1378,7 @@ namespace LogicaNegociosTrans
                                             DataRow drModificar = dtEliminar.Rows.Find(dr["codigo"].ToString().Trim());
                                             if (dtGenAux.Rows.Count > 0)
                                                 verificarStockGenericos(dtGenAux, drModificar, bodegaEnvia, oficinaEnvia, sucursalEnvia);
-                                            event_Log_catch1.WriteEntry("Entra a abrir verificarStockGenericos", EventLogEntryType.Warning);
+                                            event_Log.WriteEntry("Entra a abrir verificarStockGenericos", EventLogEntryType.Warning);
                                         }
                                         dtEliminar.PrimaryKey = new DataColumn[] { dtEliminar.Columns["codigo"] };
 
@@ -1416,7 +1416,7 @@ namespace LogicaNegociosTrans
 
                                             if (dtOficinaPelraro != null && dtOficinaPelraro.Rows.Count > 0)
                                             {
-                                                event_Log_catch1.WriteEntry("Es oficina Pelraro ", EventLogEntryType.Warning);
+                                                event_Log.WriteEntry("Es oficina Pelraro ", EventLogEntryType.Warning);
                                                 string codigos = "''";
                                                 //Listas de códigos que envia la bodega 
                                                 string listasPreciosCodigoPedidos = "''";
@@ -1437,12 +1437,12 @@ namespace LogicaNegociosTrans
                                                 #region ConsultarProductosQueNoEstanEnLaListaDePedidosParaEliminarlos
                                                 foreach (DataRow dr in dtExcel.Rows)
                                                 {
-                                                    DataTable dtp = dtListaPreciosDeCodigos.Copy();
-                                                    dtp.DefaultView.RowFilter = ("lpd_codigo_articulo='" + escaparComillas(dr["codigo"].ToString()) + "'");
-                                                    dtp = dtp.DefaultView.ToTable();
+                                                    DataTable dtPrecio = dtListaPreciosDeCodigos.Copy();
+                                                    dtPrecio.DefaultView.RowFilter = ("lpd_codigo_articulo='" + escaparComillas(dr["codigo"].ToString()) + "'");
+                                                    dtPrecio = dtPrecio.DefaultView.ToTable();
                                                     //Consulta articulos y los suma por el precio de la lista de precio
-                                                    if (dtp.Rows.Count > 0)
-                                                        valorPedido += (double.Parse(dr["Pedido"].ToString()) * double.Parse(dtp.Rows[0]["lpd_precio"].ToString()));
+                                                    if (dtPrecio.Rows.Count > 0)
+                                                        valorPedido += (double.Parse(dr["Pedido"].ToString()) * double.Parse(dtPrecio.Rows[0]["lpd_precio"].ToString()));
                                                 }
                                                 #endregion
 
@@ -1453,7 +1453,7 @@ namespace LogicaNegociosTrans
                                                 {
                                                     if ((valorPedido + double.Parse(dtClientesCupoPorOficina.Rows[0]["cpo_monto_utilizado"].ToString())) <= double.Parse(dtClientesCupoPorOficina.Rows[0]["cpo_monto_autorizado"].ToString()))
                                                     {
-                                                        event_Log_catch1.WriteEntry("Oficina pelraro, pedido actual, menor al cupo ", EventLogEntryType.Warning);
+                                                        event_Log.WriteEntry("Oficina pelraro, pedido actual, menor al cupo ", EventLogEntryType.Warning);
                                                         if (OrganizarPedidos(bodegaEnvia, bodegaRecibe, oficinaEnvia, sucursalEnvia, Usuario, fecha,Observacion))
                                                         {
                                                             return "OK|" + msg;
@@ -1467,10 +1467,10 @@ namespace LogicaNegociosTrans
                                                     }
                                                     else
                                                     {
-                                                        event_Log_catch1.WriteEntry("Execede del monto", EventLogEntryType.Warning);
+                                                        event_Log.WriteEntry("Execede del monto", EventLogEntryType.Warning);
                                                         double cupoDisponible = double.Parse(dtClientesCupoPorOficina.Rows[0]["cpo_monto_autorizado"].ToString()) - double.Parse(dtClientesCupoPorOficina.Rows[0]["cpo_monto_utilizado"].ToString());
 
-                                                        event_Log_catch1.WriteEntry("No se pudo grabar en las tablas [tbl_ClientesCupoPorOficina] y [tbl_ClientesCupoPorOficinaDetalle]", EventLogEntryType.Warning);
+                                                        event_Log.WriteEntry("No se pudo grabar en las tablas [tbl_ClientesCupoPorOficina] y [tbl_ClientesCupoPorOficinaDetalle]", EventLogEntryType.Warning);
 
                                                         msg += "" +
                                                                 "Error, carga pedido. Ha excedido el cupo. \n" +
@@ -1491,7 +1491,7 @@ namespace LogicaNegociosTrans
                                             }
                                             else
                                             {
-                                                event_Log_catch1.WriteEntry("No es oficina Pelraro ", EventLogEntryType.Warning);
+                                                event_Log.WriteEntry("No es oficina Pelraro ", EventLogEntryType.Warning);
                                                 if (OrganizarPedidos(bodegaEnvia, bodegaRecibe, oficinaEnvia, sucursalEnvia, Usuario, fecha,Observacion))
                                                 {
                                                     return "OK|" + msg;
@@ -1553,16 +1553,16 @@ namespace LogicaNegociosTrans
             }
             catch (Exception catchEx)
             {
-                event_Log_catch1 = null;
-                event_Log_catch1 = new EventLog();
+                event_Log = null;
+                event_Log = new EventLog();
 
                 if (!EventLog.SourceExists("TRASPASOS"))
                 {
 
                     EventLog.CreateEventSource("TRASPASOS", "Application");
                 }
-                event_Log_catch1.Source = "TRASPASOS";
-                event_Log_catch1.WriteEntry(("Error al Grabar el Traspaso " + ("AbrirArchivo() " + ("Catch2: " + (catchEx.Message + ("---" + catchEx.Source))))), EventLogEntryType.Warning);
+                event_Log.Source = "TRASPASOS";
+                event_Log.WriteEntry(("Error al Grabar el Traspaso " + ("AbrirArchivo() " + ("Catch2: " + (catchEx.Message + ("---" + catchEx.Source))))), EventLogEntryType.Warning);
 
                 return msg = "Error " + catchEx.Message + " abrirArchivo";
             }
