@@ -52,13 +52,13 @@ namespace InvInicialPDA
                 // for this count are shown.
                 if (parametros.conteo > 1)
                 {
-                    DataTable d=coneccion.ejecutarSql("SELECT DISTINCT cod_zona FROM dbo.solicitud_articulo_usuario WITH(NOLOCK)  WHERE solicitud=" + parametros.solicitud + " AND conteo=" + parametros.conteo + " AND usuario='" + (parametros.usuariosis ?? "").Replace("'", "''") + "'", "solicitud_articulo_usuario");
+                    DataTable dtZonasUsuario=coneccion.ejecutarSql("SELECT DISTINCT cod_zona FROM dbo.solicitud_articulo_usuario WITH(NOLOCK)  WHERE solicitud=" + parametros.solicitud + " AND conteo=" + parametros.conteo + " AND usuario='" + (parametros.usuariosis ?? "").Replace("'", "''") + "'", "solicitud_articulo_usuario");
                     // Starting with -1 keeps the IN list non-empty, so the SQL stays valid when
                     // the user has no zones. Example: zones 3 and 7 give "in (-1,3,7)".
                     string cod_zona = "-1";
-                    if (d != null)
+                    if (dtZonasUsuario != null)
                     {
-                        foreach (DataRow r in d.Rows)
+                        foreach (DataRow r in dtZonasUsuario.Rows)
                         {
                             cod_zona = cod_zona + "," + r["cod_zona"].ToString();
                         }
@@ -72,11 +72,11 @@ namespace InvInicialPDA
                 DataTable info = coneccion.ejecutarSql("SELECT DISTINCT categoria,subcategoria,z.*,'O' sel FROM dbo.solicitud_categoria sc WITH(NOLOCK)  INNER JOIN dbo.zonas z WITH(NOLOCK) ON sc.cod_zona = z.cod_zona and sc.solicitud = z.solicitud WHERE sc.solicitud=" + parametros.solicitud + filter + " and division not like '%NO COMERCIAL%' ORDER BY z.cod_zona,categoria", "solicitud_categoria");
                 // Distinct zone codes in first-seen order, which is the query order.
                 List<string> zona = new List<string>();
-                foreach (DataRow d in info.Rows)
+                foreach (DataRow fila in info.Rows)
                 {
-                    if (!zona.Contains(d["cod_zona"].ToString()))
+                    if (!zona.Contains(fila["cod_zona"].ToString()))
                     {
-                        zona.Add(d["cod_zona"].ToString());
+                        zona.Add(fila["cod_zona"].ToString());
                     }
                 }
                 // Boxes this user has open in the request. Box 0 is excluded, so it never marks a
@@ -90,18 +90,18 @@ namespace InvInicialPDA
                     // ToTable copies the filtered rows, so each zone control gets its own table,
                     // unaffected by the next filter.
                     info.DefaultView.RowFilter = "cod_zona=" + z;
-                    DataTable d = info.DefaultView.ToTable();
+                    DataTable dtZona = info.DefaultView.ToTable();
                     // A zone with at least one open box has every row's sel changed from 'O' to
                     // 'X'.
                     DataRow[] caja = cajas.Select("cod_zona=" + z);
                     if (caja != null && caja.Length>0)
                     {
-                        foreach (DataRow row in d.Rows)
+                        foreach (DataRow row in dtZona.Rows)
                         {
                             row["sel"] = "X";
                         }
                     }
-                    ctr_zonasel ctrcat = new ctr_zonasel(d);
+                    ctr_zonasel ctrcat = new ctr_zonasel(dtZona);
                     ctrcat.Location = new Point(0, y);
                     // Each control's y position is the sum of the heights of the controls above
                     // it.
