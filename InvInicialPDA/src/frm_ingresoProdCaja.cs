@@ -180,15 +180,15 @@ namespace InvInicialPDA
 
         private void btnCerrarCaja_Click(object sender, EventArgs e)
         {
-            DataTable d = con.ejecutarSql("SELECT * FROM cajas_zonas WHERE solicitud=@p0 AND caja=@p1 AND cod_zona=@p2", "cajas_zonas", parametros.solicitud, caja, zona);
-            if (d == null || d.Rows.Count == 0)
+            DataTable dtCaja = con.ejecutarSql("SELECT * FROM cajas_zonas WHERE solicitud=@p0 AND caja=@p1 AND cod_zona=@p2", "cajas_zonas", parametros.solicitud, caja, zona);
+            if (dtCaja == null || dtCaja.Rows.Count == 0)
             {
                 MessageBox.Show("Error al sacar informacion de cajas zonas");
                 return;
             }
-            d.Rows[0]["estado"] = "Cerrada";
-            d.PrimaryKey = new DataColumn[] { d.Columns["caja"], d.Columns["solicitud"], d.Columns["cod_zona"] };
-            string r = con.guardarbloqueo(d, false);
+            dtCaja.Rows[0]["estado"] = "Cerrada";
+            dtCaja.PrimaryKey = new DataColumn[] { dtCaja.Columns["caja"], dtCaja.Columns["solicitud"], dtCaja.Columns["cod_zona"] };
+            string r = con.guardarbloqueo(dtCaja, false);
             if (r.Equals("OK"))
             {
                 cerrada = true;
