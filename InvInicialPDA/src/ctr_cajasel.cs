@@ -144,16 +144,16 @@ namespace InvInicialPDA
                 if (parametros.conteo > 1)
                 {
                     cls_conexion c = new cls_conexion(parametros.IpServer, parametros.Bdd, parametros.User, parametros.Pass);
-                    DataTable d=c.ejecutarSql("SELECT COUNT(*)cantidad FROM dbo.solicitud_articulo_usuario with(nolock) WHERE conteo=" + parametros.conteo + " AND usuario='" + (parametros.usuariosis ?? "").Replace("'", "''") + "' AND caja=" + info["caja"] + " AND contado='N' and cod_zona=" + info["cod_zona"] + " AND solicitud=" + parametros.solicitud, "cajas_zonas");
-                    if (d != null && d.Rows.Count > 0)
+                    DataTable dtPendientes=c.ejecutarSql("SELECT COUNT(*)cantidad FROM dbo.solicitud_articulo_usuario with(nolock) WHERE conteo=" + parametros.conteo + " AND usuario='" + (parametros.usuariosis ?? "").Replace("'", "''") + "' AND caja=" + info["caja"] + " AND contado='N' and cod_zona=" + info["cod_zona"] + " AND solicitud=" + parametros.solicitud, "cajas_zonas");
+                    if (dtPendientes != null && dtPendientes.Rows.Count > 0)
                     {
                         // Green overrides yellow, so an open box with pending articles shows
                         // green. A count of "0" leaves the earlier colour. Example: box 5 with 3
                         // pending shows "Caja 5 Art: 3" on green.
-                        if (d.Rows[0][0].ToString() != "0")
+                        if (dtPendientes.Rows[0][0].ToString() != "0")
                             btnSel.BackColor = Color.Green;
 
-                        lblCaja.Text = "Caja " + info["caja"] + " Art: " + d.Rows[0][0].ToString();
+                        lblCaja.Text = "Caja " + info["caja"] + " Art: " + dtPendientes.Rows[0][0].ToString();
                     }
                 }
             }
