@@ -126,8 +126,8 @@ namespace NotasCreditos
                 idbodega= cbBodega.SelectedValue.ToString().Split('|')[3];
                 // Quotes are doubled for the SQL literal. Rows[0] throws when the office has no
                 // cost centre, and the catch below handles it.
-                DataTable dtr = logica.EjecutarSQL("SELECT * FROM EasyContabilidad.dbo.CTCOSTO WITH(NOLOCK) WHERE compania='" + compania.Replace("'", "''") + "' AND sucursal='" + sucursal.Replace("'", "''") + "' AND oficina='" + oficina.Replace("'", "''") + "'", "CTCOSTO");
-                ctcosto = dtr.Rows[0]["ctcosto"].ToString();
+                DataTable dtCentroCosto = logica.EjecutarSQL("SELECT * FROM EasyContabilidad.dbo.CTCOSTO WITH(NOLOCK) WHERE compania='" + compania.Replace("'", "''") + "' AND sucursal='" + sucursal.Replace("'", "''") + "' AND oficina='" + oficina.Replace("'", "''") + "'", "CTCOSTO");
+                ctcosto = dtCentroCosto.Rows[0]["ctcosto"].ToString();
                 dtExcel = Excel.Import.Query(url, "TBL_EXCEL");
                 // ToTable keeps the view's order, so the rows stay sorted by descripcion.
                 dtExcel.DefaultView.Sort = "descripcion ASC";
@@ -309,8 +309,8 @@ namespace NotasCreditos
                 {
                     if (MessageBox_XML.WPF_MessageBox("Existe Errores\nDesea ver los Detalles", "Alerta", MessageBox_XML.LOGO.INFORMACION, MessageBox_XML.BOTONES.ACEPTARCANCELAR).Equals("ACEPTAR"))
                     {
-                        DetalleError de = new DetalleError(dterrores);
-                        de.ShowDialog();
+                        DetalleError detalleError = new DetalleError(dterrores);
+                        detalleError.ShowDialog();
                     }
                     // Cancelling here returns false, so nothing is saved. With no errors, true is
                     // returned without asking.
