@@ -239,7 +239,6 @@ namespace NotasCreditos
                 int cantidadPorKit = int.Parse(row["cantidad"].ToString());
                 dtartselec.DefaultView.RowFilter = "codigo='" + row["codigo"] + "'";
 
-                DataTable dtp = dtartselec.DefaultView.ToTable();
                 int existencias = int.Parse(dtartselec.DefaultView.ToTable().Rows[0]["existencias"].ToString());
 
                 // With 3 per kit and 15 in stock, a kit quantity of 5 passes (15) and 6 fails
