@@ -394,7 +394,7 @@ namespace NotasCreditos
                     if (validarceros())
                     {
                         string msj = "\nSe Grabó el Kit Correctamente";
-                        string msj1 = "\nNo se Pudo Grabar";
+                        string msjError = "\nNo se Pudo Grabar";
                         ingresarjardex(armar);
                         object[] obj = klogica.TablasKardex(dtCabMovInv, dtDetMovInv, false, oficina, idbodega, compania, sucursal, true);
 
@@ -423,7 +423,7 @@ namespace NotasCreditos
                         if (!armar)
                         {
                             msj = "\nSe Desarmó el Kit Correctamente";
-                            msj1 = "\nNo se Desarmar el Kit";
+                            msjError = "\nNo se Desarmar el Kit";
                             esKit = "N";
 
                             // Disassembly marks every component row Deleted, skipping rows already
@@ -461,7 +461,7 @@ namespace NotasCreditos
                         }
                         else
                         {
-                            MessageBoxWPF.MessageBox_XML.WPF_MessageBox(msj1, "Alerta", MessageBoxWPF.MessageBox_XML.LOGO.INFORMACION, MessageBoxWPF.MessageBox_XML.BOTONES.ACEPTAR);
+                            MessageBoxWPF.MessageBox_XML.WPF_MessageBox(msjError, "Alerta", MessageBoxWPF.MessageBox_XML.LOGO.INFORMACION, MessageBoxWPF.MessageBox_XML.BOTONES.ACEPTAR);
                             dtDetMovInv = klogica.crearDetalleK();
                         }
                     }
