@@ -169,13 +169,13 @@ namespace NotasCreditos
 
         private void btnBuscarArt_Click(object sender, EventArgs e)
         {   
-            BuscarArticulos artc = new BuscarArticulos(false);
-            artc.ShowDialog();
+            BuscarArticulos buscar = new BuscarArticulos(false);
+            buscar.ShowDialog();
             // An empty code from the search clears the article, so the next query is unfiltered.
-            if (!artc.cod.Equals(""))
+            if (!buscar.cod.Equals(""))
             {
-                articulo = artc.cod;
-                lblArticulo.Text = artc.descr;
+                articulo = buscar.cod;
+                lblArticulo.Text = buscar.descr;
                 lblArticulo.Tag = articulo;
             }
             else
@@ -420,8 +420,8 @@ namespace NotasCreditos
                         string movKardex = dgKardex.Rows[dgKardex.CurrentCell.RowIndex].Cells["MovKardex"].Value.ToString();
                         string causa = dgKardex.Rows[dgKardex.CurrentCell.RowIndex].Cells["tipocausa"].Value.ToString();
 
-                        MovimientoVer movk = new MovimientoVer(codComp, codSucu, codOfic, tipodoc, idKardex, causa, movKardex);
-                        movk.ShowDialog();
+                        MovimientoVer movimientoVer = new MovimientoVer(codComp, codSucu, codOfic, tipodoc, idKardex, causa, movKardex);
+                        movimientoVer.ShowDialog();
                     }                    
                 }
                 catch (Exception ex)
