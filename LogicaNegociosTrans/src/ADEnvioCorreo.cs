@@ -41,14 +41,14 @@ public class ADEnvioCorreo
                 return "OK";
             }
 
-            catch (System.Net.Mail.SmtpFailedRecipientsException exception_0)
+            catch (System.Net.Mail.SmtpFailedRecipientsException ex)
             {
-                return exception_0.Message;
+                return ex.Message;
             }
 
-            catch (System.Exception exception_0)
+            catch (System.Exception ex)
             {
-                return exception_0.Message;
+                return ex.Message;
             }
 
 
