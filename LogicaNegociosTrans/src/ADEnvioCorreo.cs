@@ -21,11 +21,11 @@ public class ADEnvioCorreo
 
             if (!CC.Equals(""))
             {
-                string[] datosCarga = CC.Split(';');
-                for (int i = 0; i < datosCarga.Length; i++)
+                string[] copias = CC.Split(';');
+                for (int i = 0; i < copias.Length; i++)
                 {
-                    if (!datosCarga[i].Equals(""))
-                        correo.CC.Add(datosCarga[i]);
+                    if (!copias[i].Equals(""))
+                        correo.CC.Add(copias[i]);
                 }
             }
 
