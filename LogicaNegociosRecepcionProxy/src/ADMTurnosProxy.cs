@@ -13,10 +13,10 @@ namespace LogicaNegociosRecepcionProxy
 
         public ADMTurnosProxy( )
         {
-            ADMRecepcionProxy proc = new ADMRecepcionProxy();
+            ADMRecepcionProxy proxyRecepcion = new ADMRecepcionProxy();
 
 
-            DataTable servicios = proc.EjecutarSQL("select * from VTA_GEN_DatosEmpresaServicios with(nolock) where servicio='EasyGestionEmpresarial'", "Datos_Servicios");
+            DataTable servicios = proxyRecepcion.EjecutarSQL("select * from VTA_GEN_DatosEmpresaServicios with(nolock) where servicio='EasyGestionEmpresarial'", "Datos_Servicios");
             string conexion = "Data Source=" + servicios.Rows[0]["ip"].ToString() + ";Initial Catalog=" + servicios.Rows[0]["servicio"].ToString() + ";User ID=" + servicios.Rows[0]["usuario"].ToString() + ";Password=" + servicios.Rows[0]["clave"].ToString() + ";";
             adTurnos = new ADTurnos("RECEPCION", "CONEXIONBDDTUR", conexion);
         }
