@@ -158,15 +158,15 @@ namespace LogicaNegociosRecepcionProxy
 
                 DataSet dsDetKardex = new DataSet();
                 DataSet dsDetKardexEntrada = new DataSet();
-                string nombresArticulos = "";
+                string codigosArticulos = "";
                 ADRecepcion objADRecepcion = new ADRecepcion("RECEPCION", "CONEXIONBDDREC");
 
                 for (indice = 0; indice <= dtTablaDet.Rows.Count - 1; indice++)
                 {
-                    if (nombresArticulos == "")
-                        nombresArticulos = "'" + EscaparSql(dtTablaDet.Rows[indice]["PR_COD"].ToString()) + "'";
+                    if (codigosArticulos == "")
+                        codigosArticulos = "'" + EscaparSql(dtTablaDet.Rows[indice]["PR_COD"].ToString()) + "'";
                     else
-                        nombresArticulos = nombresArticulos + ",'" + EscaparSql(dtTablaDet.Rows[indice]["PR_COD"].ToString()) + "'";
+                        codigosArticulos = codigosArticulos + ",'" + EscaparSql(dtTablaDet.Rows[indice]["PR_COD"].ToString()) + "'";
 
                 }
                 //Obtener la existencia de la bodega Origen y el valor POS
@@ -178,11 +178,11 @@ namespace LogicaNegociosRecepcionProxy
 
                                     "   WHERE " +
                                     "oficina='" + EscaparSql(dtParametros.Rows[0]["oficinaOrigen"].ToString()) + "' AND sucursal='" + EscaparSql(dtParametros.Rows[0]["sucursalOrigen"].ToString()) + "' " +
-                                    "AND idbodega='" + EscaparSql(dtParametros.Rows[0]["idBodegaOrigen"].ToString()) + "' AND codigo IN(" + nombresArticulos + ")";
+                                    "AND idbodega='" + EscaparSql(dtParametros.Rows[0]["idBodegaOrigen"].ToString()) + "' AND codigo IN(" + codigosArticulos + ")";
 
 
                 DataTable dtArticulosExistencias = objADRecepcion.EjecutarSQL(sentenciaExistenciasArticulos, "tbl_bodegaproducto");
-                sentenciaExistenciasArticulos = "SELECT codigo, valor_POS FROM dbo.tbl_articulos AS a WITH(NOLOCK)WHERE a.codigo in(" + nombresArticulos + ")";
+                sentenciaExistenciasArticulos = "SELECT codigo, valor_POS FROM dbo.tbl_articulos AS a WITH(NOLOCK)WHERE a.codigo in(" + codigosArticulos + ")";
                 DataTable dtArticulosPos = objADRecepcion.EjecutarSQL(sentenciaExistenciasArticulos, "tbl_articulos");
 
                 /////GRABAR TABLAS KARDEX EA
