@@ -2313,8 +2313,8 @@ namespace LogicaDatosRecepcion
             DataTable dt = new DataTable("tbl_ordencompra_detalle");
             try
             {
-                string sql1 = "SELECT * FROM dbo.tbl_ordencompra_detalle WITH(NOLOCK) WHERE tipo='TM' and numero_orden_compra='" + numero_orden + "'";
-                ComandoSelect = CrearComando(sql1, CommandType.Text);
+                string sql = "SELECT * FROM dbo.tbl_ordencompra_detalle WITH(NOLOCK) WHERE tipo='TM' and numero_orden_compra='" + numero_orden + "'";
+                ComandoSelect = CrearComando(sql, CommandType.Text);
                 Recuperar(dt);
                 return dt;
             }
@@ -2732,12 +2732,12 @@ namespace LogicaDatosRecepcion
             dc[2] = dtbodegaproducto.Columns["codigo"];
             dtbodegaproducto.PrimaryKey = dc;
 
-            DataSet obj = new DataSet();
-            obj.Tables.Add(dtCabMovInvent);
-            obj.Tables.Add(dtDetMovInvent);
-            obj.Tables.Add(dtarticulos);
-            obj.Tables.Add(dtbodegaproducto);
-            return obj;
+            DataSet dataset = new DataSet();
+            dataset.Tables.Add(dtCabMovInvent);
+            dataset.Tables.Add(dtDetMovInvent);
+            dataset.Tables.Add(dtarticulos);
+            dataset.Tables.Add(dtbodegaproducto);
+            return dataset;
         }
         private void moverkardex(ref System.Data.DataTable dtkardex, bool cargarini, DataTable dtCabMovInvent)
         {
