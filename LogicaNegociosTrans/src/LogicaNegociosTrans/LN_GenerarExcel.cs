@@ -484,7 +484,7 @@ namespace LogicaNegociosTrans
                         }
                         #endregion
                         //ordeno por ubicacion ascendente
-                        string res = dtExcel.DefaultView.Sort = "ubicacion asc,esPsicotropico desc";
+                        dtExcel.DefaultView.Sort = "ubicacion asc,esPsicotropico desc";
                         dtExcel.DefaultView.RowFilter = "";
                         dtExcel = dtExcel.DefaultView.ToTable();
 
