@@ -687,13 +687,13 @@ namespace LogicaNegociosTrans
                                     {
                                         ld_excel = new LD_GenerarExcel("PUNTOVENTA", "CONPVEASY");
                                         //sacar nueva orden de pedido y asignarla para la cabecera y el detalle.
-                                        int ultimoNroOrdC2 = sacarUltimoIdPedidoPuntualAUT();
-                                        dtordcLoop.Rows[0]["numero_orden_compra"] = ultimoNroOrdC2;
+                                        int nuevoNroOrdC = sacarUltimoIdPedidoPuntualAUT();
+                                        dtordcLoop.Rows[0]["numero_orden_compra"] = nuevoNroOrdC;
                                         dtordcLoop.Rows[0]["fecha_creacion_registro"] = System.DateTime.Now;
                                         dtordcLoop.Rows[0]["fecha_ingreso"] = System.DateTime.Now;
                                         foreach (DataRow drdet in dtordcdetLoop.Rows)
                                         {
-                                            drdet["numero_orden_compra"] = ultimoNroOrdC2;
+                                            drdet["numero_orden_compra"] = nuevoNroOrdC;
                                             drdet.AcceptChanges();
                                             drdet.SetAdded();
                                         }
