@@ -98,14 +98,14 @@ namespace FormasPago
             try
             {
                 bien = false;
-                decimal r = new decimal(0);
+                decimal totalRetencion = new decimal(0);
 
                 dtRet = schemaRETENCION();
                 // An empty box counts as zero. Parsing uses the current culture, matching the
                 // ToString used in Load.
-                r = Convert.ToDecimal(txtValorRet.Text.Trim().Equals("") ? "0" : txtValorRet.Text);
+                totalRetencion = Convert.ToDecimal(txtValorRet.Text.Trim().Equals("") ? "0" : txtValorRet.Text);
                 // A total of zero or less records nothing.
-                if (r > 0)
+                if (totalRetencion > 0)
                 {
                     // strTipoComprobante is null until one of the two checkboxes is checked, and
                     // then the else branch asks for a type.
@@ -151,15 +151,15 @@ namespace FormasPago
                                                     bien = true;
                                                     // Every withholding row built in Load gets the same
                                                     // receipt header.
-                                                    foreach (DataRow i in dtDatosRetencion.Rows)
+                                                    foreach (DataRow fila in dtDatosRetencion.Rows)
                                                     {
-                                                        i["dr_tipo_comprobante"] = strTipoComprobante;
+                                                        fila["dr_tipo_comprobante"] = strTipoComprobante;
                                                         // The number is stored as six characters, a hyphen,
                                                         // then nine. Example: "001002-000000123".
-                                                        i["dr_numero_retencion"] = txtNoRet.Text.Substring(0, 6) + "-" + txtNoRet.Text.Substring(6, 9);
-                                                        i["dr_anio_fiscal"] = dtAnioRet.Value.Year.ToString();
-                                                        i["dr_numero_autorizacion"] = txtautorizacionret.Text;
-                                                        i["dr_validez_retencion"] = dtValidezRet.Value;
+                                                        fila["dr_numero_retencion"] = txtNoRet.Text.Substring(0, 6) + "-" + txtNoRet.Text.Substring(6, 9);
+                                                        fila["dr_anio_fiscal"] = dtAnioRet.Value.Year.ToString();
+                                                        fila["dr_numero_autorizacion"] = txtautorizacionret.Text;
+                                                        fila["dr_validez_retencion"] = dtValidezRet.Value;
                                                     }
                                                     // For a physical receipt numRetencion ends as the
                                                     // last nine characters; for an electronic one, as
@@ -207,13 +207,13 @@ namespace FormasPago
                             if (!txtRucRet.Text.Equals("") && !txtNomRet.Text.Equals(""))
                             {
                                 bien = true;
-                                foreach (DataRow i in dtDatosRetencion.Rows)
+                                foreach (DataRow fila in dtDatosRetencion.Rows)
                                 {
-                                    i["dr_tipo_comprobante"] = strTipoComprobante;
-                                    i["dr_numero_retencion"] = txtNoRet.Text;
-                                    i["dr_anio_fiscal"] = dtAnioRet.Value.Year.ToString();
-                                    i["dr_numero_autorizacion"] = txtautorizacionret.Text;
-                                    i["dr_validez_retencion"] = dtValidezRet.Value;
+                                    fila["dr_tipo_comprobante"] = strTipoComprobante;
+                                    fila["dr_numero_retencion"] = txtNoRet.Text;
+                                    fila["dr_anio_fiscal"] = dtAnioRet.Value.Year.ToString();
+                                    fila["dr_numero_autorizacion"] = txtautorizacionret.Text;
+                                    fila["dr_validez_retencion"] = dtValidezRet.Value;
 
                                 }
                                 numRetencion = txtNoRet.Text;
