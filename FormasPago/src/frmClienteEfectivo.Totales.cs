@@ -438,15 +438,15 @@ namespace FormasPago
                             if (ventasPeriodoFijo.Equals("SI"))//SI ES VENTA PERIODO FIJO
                             {
                                 // The bonus fraction is split into whole packs and leftover units.
-                                // Example: fraccionbonifica 25, valor_pos 10 gives par 2 and
+                                // Example: fraccionbonifica 25, valor_pos 10 gives enteros 2 and
                                 // residuo 5.
-                                int par = (Convert.ToInt32(row["fraccionbonifica"]) / Convert.ToInt32(rwMF[0]["valor_pos"]));
-                                int multi = (par * Convert.ToInt32(rwMF[0]["valor_pos"]));
-                                int residuo = (Convert.ToInt32(row["fraccionbonifica"]) - multi);
+                                int enteros = (Convert.ToInt32(row["fraccionbonifica"]) / Convert.ToInt32(rwMF[0]["valor_pos"]));
+                                int fraccionesEnteros = (enteros * Convert.ToInt32(rwMF[0]["valor_pos"]));
+                                int residuo = (Convert.ToInt32(row["fraccionbonifica"]) - fraccionesEnteros);
 
-                                // If par + residuo is zero, no bonus is assigned and the returned
+                                // If enteros + residuo is zero, no bonus is assigned and the returned
                                 // bonus fraction is set to zero.
-                                if (par + residuo > 0)//SI LAS FRACCIONES SUMADAS DAN MAYOR A CERO
+                                if (enteros + residuo > 0)//SI LAS FRACCIONES SUMADAS DAN MAYOR A CERO
                                 {
                                     rwArticulos = dtarticuloscanje.NewRow();
                                     rwArticulos["codigo"] = rwMF[0]["codigo"];
@@ -469,7 +469,7 @@ namespace FormasPago
                                     DataRow rwTemp1 = dtMFNovartis.NewRow();
                                     rwTemp1["codigo"] = rwMF[0]["codigo"];
                                     rwTemp1["descripcion"] = rwMF[0]["descripcion"];
-                                    rwTemp1["entero"] = par;
+                                    rwTemp1["entero"] = enteros;
                                     rwTemp1["fraccion"] = residuo;
                                     rwTemp1["codigonovartis"] = row["idenproducto"];
                                     dtMFNovartis.Rows.Add(rwTemp1);
