@@ -26,7 +26,7 @@ namespace FormasPago
             bool encontro;
             string idpromocion = "";
             List<string> lista = new List<string>();
-            bool estao = false;
+            bool enLista = false;
             if (dtPromocionesCumplidas != null)
             {
                 // Builds two values from the fulfilled promotions. idpromocion joins every id with
@@ -41,16 +41,16 @@ namespace FormasPago
 
                     // A linear search over lista stands in for a set. Duplicate ids are skipped,
                     // so each promotion gets only one summary row below.
-                    estao = false;
+                    enLista = false;
                     for (i = 0; i < lista.Count; i++)
                     {
                         if (dtPromocionesCumplidas.Rows[j]["idPromociones"].ToString() == lista[i])
                         {
-                            estao = true;
+                            enLista = true;
                             break;
                         }
                     }
-                    if (!estao)
+                    if (!enLista)
                     {
                         lista.Add(dtPromocionesCumplidas.Rows[j]["idPromociones"].ToString());
                     }
