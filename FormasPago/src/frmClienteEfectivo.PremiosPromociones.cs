@@ -519,7 +519,7 @@ namespace FormasPago
             DataTable dtDatosProductosNovartisFull = null;
             System.Text.StringBuilder sb = new System.Text.StringBuilder();
             DataRow drProductos = null;
-            DataRow[] drt = null;
+            DataRow[] drExistencias = null;
             DataTable dtVentasPfizer = null;
 
             // The selection dialog and stock lookup run only when dtArticulosFacturacion is null.
@@ -610,37 +610,37 @@ namespace FormasPago
                     // The SKU is tried first as a number and then as quoted text, so the match
                     // works whether the codigo column is numeric or text. A product with no stock
                     // row is skipped.
-                    drt = dtDatosProductosNovartisFull.Select("codigo = " + dr["SKU"]);
-                    if (drt.Length == 0)
+                    drExistencias = dtDatosProductosNovartisFull.Select("codigo = " + dr["SKU"]);
+                    if (drExistencias.Length == 0)
                     {
-                        drt = dtDatosProductosNovartisFull.Select("codigo = '" + dr["SKU"] + "'");
-                        if (drt.Length == 0)
+                        drExistencias = dtDatosProductosNovartisFull.Select("codigo = '" + dr["SKU"] + "'");
+                        if (drExistencias.Length == 0)
                             continue;
                     }
-                    if (drt.Length > 0)
+                    if (drExistencias.Length > 0)
                     {
-                        Stock = Convert.ToInt32(drt[0]["existenciak"]);
+                        Stock = Convert.ToInt32(drExistencias[0]["existenciak"]);
                         // Benefits arrive in whole units and are turned into fractions with
                         // valor_pos. Two benefits at valor_pos 10 is 20, compared with stock
                         // counted the same way.
-                        Beneficio = Convert.ToInt32(dr["Beneficios"]) * Convert.ToInt32(drt[0]["valor_pos"]);
+                        Beneficio = Convert.ToInt32(dr["Beneficios"]) * Convert.ToInt32(drExistencias[0]["valor_pos"]);
                         Compra = Convert.ToInt32(dr["Compras"]);
 
 
                         drProductos = dsVentasPfizerTemp.NewRow();
-                        drProductos["codigo"] = drt[0]["codigo"];
+                        drProductos["codigo"] = drExistencias[0]["codigo"];
                         drProductos["cantidad_bonifica"] = "0";
                         drProductos["cantidad_compra"] = Compra;
                         drProductos["autorizacion"] = dsProductosPfizer.Tables[0].Rows[0]["CotizacionId"];
                         // Substring(4) throws if serieFact is shorter than four characters.
                         drProductos["serie_factura"] = serieFact.Substring(4);
-                        drProductos["descripcion"] = drt[0]["descripcion"];
+                        drProductos["descripcion"] = drExistencias[0]["descripcion"];
                         drProductos["codigopfizer"] = dr["SKU"];
                         drProductos["tipo_documento"] = "F";
 
 
                         Cant_Movbenef = Convert.ToInt32(dr["Beneficios"]);
-                        v = Cant_Movbenef * Convert.ToInt32(drt[0]["valor_pos"]);
+                        v = Cant_Movbenef * Convert.ToInt32(drExistencias[0]["valor_pos"]);
                         // auxResiduo is always 0, so the checks below depend only on the benefit
                         // count.
                         int auxResiduo = 0;
@@ -655,7 +655,7 @@ namespace FormasPago
 
                                 //PREMIOS GANADOS
                                 drPremiosG = dtarticuloscanje.NewRow();
-                                drPremiosG["codigo"] = drt[0]["codigo"];
+                                drPremiosG["codigo"] = drExistencias[0]["codigo"];
                                 drPremiosG["cantidad"] = Beneficio;
                                 drPremiosG["estado"] = "PROCESADA";
                                 // A saldo of -1 and a CPMF payment form mark the row as a maker's
@@ -669,24 +669,24 @@ namespace FormasPago
                                 drPremiosG["id_premio"] = "0";
                                 drPremiosG["auxiliar"] = userID;
                                 drPremiosG["forma_pago"] = "CPMF";
-                                drPremiosG["codigo_original"] = drt[0]["codigo"];
+                                drPremiosG["codigo_original"] = drExistencias[0]["codigo"];
                                 dtarticuloscanje.Rows.Add(drPremiosG);
 
                                 drDeveBenef = dtTemp.NewRow();
-                                drDeveBenef["codigo"] = drt[0]["codigo"];
-                                drDeveBenef["descripcion"] = drt[0]["descripcion"];
+                                drDeveBenef["codigo"] = drExistencias[0]["codigo"];
+                                drDeveBenef["descripcion"] = drExistencias[0]["descripcion"];
                                 drDeveBenef["entero"] = Cant_Movbenef;
                                 drDeveBenef["fraccion"] = auxResiduo;
                                 drDeveBenef["codigonovartis"] = dr["SKU"].ToString();
                                 dtTemp.Rows.Add(drDeveBenef);
-                                drProductos["cantidad_bonifica"] = Convert.ToInt32(dr["Beneficios"]) * Convert.ToInt32(drt[0]["valor_pos"]);
+                                drProductos["cantidad_bonifica"] = Convert.ToInt32(dr["Beneficios"]) * Convert.ToInt32(drExistencias[0]["valor_pos"]);
                             }
 
                             else//Devolución por Bonificaciones
                             {
                                 drDeveBenef = dtDatosProductos.NewRow();
-                                drDeveBenef["codigo"] = drt[0]["codigo"];
-                                drDeveBenef["descripcion"] = drt[0]["descripcion"];
+                                drDeveBenef["codigo"] = drExistencias[0]["codigo"];
+                                drDeveBenef["descripcion"] = drExistencias[0]["descripcion"];
                                 drDeveBenef["entero"] = Convert.ToInt32(dr["Beneficios"]);
                                 drDeveBenef["fraccion"] = 0;
                                 // Convert.ToInt64 needs a numeric SKU here, while the granted
@@ -705,8 +705,8 @@ namespace FormasPago
                             {
 
                                 drDeveBenef = dtDatosProductos.NewRow();
-                                drDeveBenef["codigo"] = drt[0]["codigo"];
-                                drDeveBenef["descripcion"] = drt[0]["descripcion"];
+                                drDeveBenef["codigo"] = drExistencias[0]["codigo"];
+                                drDeveBenef["descripcion"] = drExistencias[0]["descripcion"];
                                 drDeveBenef["entero"] = Convert.ToInt32(dr["Beneficios"]);
                                 drDeveBenef["fraccion"] = 0;
                                 drDeveBenef["codigonovartis"] = Convert.ToInt64(dr["SKU"]);
