@@ -588,7 +588,6 @@ namespace FormasPago
                 int Stock;
                 int Beneficio;
                 int Compra;
-                int v;
                 int Cant_Movbenef;
 
                 DataRow drPremiosG = null;
@@ -640,7 +639,6 @@ namespace FormasPago
 
 
                         Cant_Movbenef = Convert.ToInt32(dr["Beneficios"]);
-                        v = Cant_Movbenef * Convert.ToInt32(drExistencias[0]["valor_pos"]);
                         // auxResiduo is always 0, so the checks below depend only on the benefit
                         // count.
                         int auxResiduo = 0;
