@@ -508,8 +508,8 @@ namespace FormasPago.Clases
                     else
                         envio += dtdat.Rows[0][i];
                 }
-                string filerl = " ";
-                envio += filerl.PadRight(200, ' ');
+                string relleno = " ";
+                envio += relleno.PadRight(200, ' ');
                 string rutaEntrada = archivoentrada;
                 for (int i = 0; i < 10; i++)
                 {
