@@ -77,13 +77,13 @@ namespace FormasPago
                 case "U":
                     dsTablasPromociones.Tables[0].DefaultView.Sort = "idpromociones";
                     // The promotion id is quoted in the filter, and at least one matching row must
-                    // exist, because filaok[0] is read with no check.
-                    DataRow[] filaok = dsTablasPromociones.Tables[0].Select("idPromociones='" + idpromocion + "'");
+                    // exist, because filasPromocion[0] is read with no check.
+                    DataRow[] filasPromocion = dsTablasPromociones.Tables[0].Select("idPromociones='" + idpromocion + "'");
 
                     // Only the exact value "S" marks a promotional-PVP promotion. Any other value,
                     // including empty, clears the flag, so the flag always reflects the latest
                     // call.
-                    if (filaok[0]["pro_es_promocional"].ToString() == "S")
+                    if (filasPromocion[0]["pro_es_promocional"].ToString() == "S")
                     {
                         es_PromocionalPVP = true;
                     }
