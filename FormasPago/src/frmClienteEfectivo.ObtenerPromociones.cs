@@ -574,46 +574,46 @@ namespace FormasPago
                                     // These ids belong to promotions whose barcodes did not
                                     // verify. Each one has to be removed from every working copy
                                     // so later steps never grant it.
-                                    List<string> dtComprobarPromocion1 = verificarPromocionesCodigoBarras(datosTablaPromocioneCompletas);
+                                    List<string> idsPromocionesNoVerificadas = verificarPromocionesCodigoBarras(datosTablaPromocioneCompletas);
 
                                     lstPromCBUnica = metodosPromociones.promocionesCumplidasCbUnica(datosTablaPromocioneCompletas);
                                     //comprobar si los codigos de barra son los correctos
-                                    if (dtComprobarPromocion1.Count > 0 && general.confirmarMensaje(datosTablaPromocioneCompletas))
+                                    if (idsPromocionesNoVerificadas.Count > 0 && general.confirmarMensaje(datosTablaPromocioneCompletas))
                                     {
                                         //si no son los correctos mostrar un mensaje
                                         MessageBox.Show("Los códigos de barra ingresados no son los correctos.", "Promociones",
                                                     MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                                     }
-                                    for (int i = 0; i < dtComprobarPromocion1.Count; i++)
+                                    for (int i = 0; i < idsPromocionesNoVerificadas.Count; i++)
                                     {
                                         // The table keys here are upper case "PROMOCION_", while
                                         // the sets were rebuilt with "Promocion_". DataSet
                                         // table-name lookup falls back to a case-insensitive match
                                         // when no exact-case table exists.
-                                        if (dsCondiciones.Tables.Contains("PROMOCION_" + dtComprobarPromocion1[i]))
-                                            dsCondiciones.Tables.Remove("PROMOCION_" + dtComprobarPromocion1[i]);
+                                        if (dsCondiciones.Tables.Contains("PROMOCION_" + idsPromocionesNoVerificadas[i]))
+                                            dsCondiciones.Tables.Remove("PROMOCION_" + idsPromocionesNoVerificadas[i]);
 
-                                        if (dsPremios.Tables.Contains("PROMOCION_" + dtComprobarPromocion1[i]))
-                                            dsPremios.Tables.Remove("PROMOCION_" + dtComprobarPromocion1[i]);
+                                        if (dsPremios.Tables.Contains("PROMOCION_" + idsPromocionesNoVerificadas[i]))
+                                            dsPremios.Tables.Remove("PROMOCION_" + idsPromocionesNoVerificadas[i]);
 
-                                        dtTablaResultadoPromocion.DefaultView.RowFilter = "IDPROMOCIONES not in(" + dtComprobarPromocion1[i] + ")";
+                                        dtTablaResultadoPromocion.DefaultView.RowFilter = "IDPROMOCIONES not in(" + idsPromocionesNoVerificadas[i] + ")";
                                         dtTablaResultadoPromocion = dtTablaResultadoPromocion.DefaultView.ToTable().Copy();
 
 
-                                        dtPromocionesCumplidas.DefaultView.RowFilter = "IDPROMOCIONES NOT IN(" + dtComprobarPromocion1[i] + ")";
+                                        dtPromocionesCumplidas.DefaultView.RowFilter = "IDPROMOCIONES NOT IN(" + idsPromocionesNoVerificadas[i] + ")";
                                         dtPromocionesCumplidas = dtPromocionesCumplidas.DefaultView.ToTable().Copy();
 
 
-                                        if (dsPremios1.Tables.Contains("PROMOCION_" + dtComprobarPromocion1[i]))
-                                            dsPremios1.Tables.Remove("PROMOCION_" + dtComprobarPromocion1[i]);
+                                        if (dsPremios1.Tables.Contains("PROMOCION_" + idsPromocionesNoVerificadas[i]))
+                                            dsPremios1.Tables.Remove("PROMOCION_" + idsPromocionesNoVerificadas[i]);
 
-                                        dtPromocionesCumplidasAux.DefaultView.RowFilter = "IDPROMOCIONES NOT IN(" + dtComprobarPromocion1[i] + ")";
+                                        dtPromocionesCumplidasAux.DefaultView.RowFilter = "IDPROMOCIONES NOT IN(" + idsPromocionesNoVerificadas[i] + ")";
                                         dtPromocionesCumplidasAux = dtPromocionesCumplidasAux.DefaultView.ToTable().Copy();
 
-                                        dtPromocionesCumplidasStatic.DefaultView.RowFilter = "IDPROMOCIONES NOT IN(" + dtComprobarPromocion1[i] + ")";
+                                        dtPromocionesCumplidasStatic.DefaultView.RowFilter = "IDPROMOCIONES NOT IN(" + idsPromocionesNoVerificadas[i] + ")";
                                         dtPromocionesCumplidasStatic = dtPromocionesCumplidasStatic.DefaultView.ToTable().Copy();
 
-                                        dtPremCodigoBarra.DefaultView.RowFilter = "IDPROMOCIONES NOT IN(" + dtComprobarPromocion1[i] + ")";
+                                        dtPremCodigoBarra.DefaultView.RowFilter = "IDPROMOCIONES NOT IN(" + idsPromocionesNoVerificadas[i] + ")";
                                         dtPremCodigoBarra = dtPremCodigoBarra.DefaultView.ToTable().Copy();                                   
                                     }
 
