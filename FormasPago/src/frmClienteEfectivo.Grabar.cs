@@ -381,7 +381,7 @@ namespace FormasPago
                                                     dtWOrking.Columns.Add("entero");
                                                     dtWOrking.Columns.Add("fraccion");
                                                     dtWOrking.Columns.Add("codigonovartis");
-                                                    int cantBonificara = 0, cantAPedir = 0, cantQueRequiere = 0, entero, pasaAFrac;
+                                                    int fraccionCompra = 0, cantAPedir = 0, existencia = 0, entero, pasaAFrac;
                                                     DataRow fila = null;
                                                     DataRow[] filas = null;
                                                     foreach (DataRow item in dtdetalles.Rows)
@@ -391,13 +391,13 @@ namespace FormasPago
                                                         // if no item matches.
                                                         filas = dtArticulosFacturacion.Select(@"codigonovartis = '" + item["idenproducto"] + @"'");
                                                         filasConBeneficio = dsVentaNovartis.Tables["ventasconBen"].Select(@"idenproducto = '" + filas[0]["codigonovartis"] + @"'");
-                                                        cantQueRequiere = Convert.ToInt32(filas[0]["existenciak"]);
+                                                        existencia = Convert.ToInt32(filas[0]["existenciak"]);
                                                         cantAPedir = Convert.ToInt32(item["fraccionbonifica"]);
-                                                        cantBonificara = Convert.ToInt32(item["fraccioncompra"]);
+                                                        fraccionCompra = Convert.ToInt32(item["fraccioncompra"]);
                                                         // A benefit is granted only when stock covers both
                                                         // the bought and the bonus fractions. Otherwise its
                                                         // bonus fraction is set to 0 in the result set.
-                                                        if (cantQueRequiere >= (cantAPedir + cantBonificara))
+                                                        if (existencia >= (cantAPedir + fraccionCompra))
                                                         {
                                                             if (esFacturaCanjeMF.Equals("SI"))
                                                             {
