@@ -348,7 +348,7 @@ namespace FormasPago
                                                 DataTable dtarticulosMFN = cargarDTArticulosMFNovartis();
                                                 dtarticulosMFN.TableName = "tbl_productos";
                                                 string observacionRetorno = "";
-                                                DataRow fila2 = null;
+                                                DataRow filaCanje = null;
                                                 DataRow[] filasConBeneficio = null;
                                                 // The error count is sent plus one, so it is never
                                                 // zero.
@@ -412,23 +412,23 @@ namespace FormasPago
                                                                 // fraction is set to 0 and no row is added.
                                                                 if ((entero + pasaAFrac) > 0)
                                                                 {
-                                                                    fila2 = dtarticuloscanje.NewRow();
-                                                                    fila2["codigo"] = filas[0]["codigo"];
+                                                                    filaCanje = dtarticuloscanje.NewRow();
+                                                                    filaCanje["codigo"] = filas[0]["codigo"];
                                                                     // The quantity redeemed is the raw bonus fraction.
                                                                     // Saldo -1 marks the row with the CPMF payment code.
-                                                                    fila2["cantidad"] = item["fraccionbonifica"];
-                                                                    fila2["estado"] = "PROCESADA";
-                                                                    fila2["saldo"] = "-1";
-                                                                    fila2["actualizar"] = "SI";
-                                                                    fila2["devolucion"] = "";
-                                                                    fila2["fecha_canje"] = DateTime.Now;
-                                                                    fila2["numero_factura_canje"] = serieFact;
-                                                                    fila2["id_articulos_promocion"] = "0";
-                                                                    fila2["id_premio"] = "0";
-                                                                    fila2["auxiliar"] = userID;
-                                                                    fila2["forma_pago"] = "CPMF";
-                                                                    fila2["codigo_original"] = filas[0]["codigo"];
-                                                                    dtarticuloscanje.Rows.Add(fila2);
+                                                                    filaCanje["cantidad"] = item["fraccionbonifica"];
+                                                                    filaCanje["estado"] = "PROCESADA";
+                                                                    filaCanje["saldo"] = "-1";
+                                                                    filaCanje["actualizar"] = "SI";
+                                                                    filaCanje["devolucion"] = "";
+                                                                    filaCanje["fecha_canje"] = DateTime.Now;
+                                                                    filaCanje["numero_factura_canje"] = serieFact;
+                                                                    filaCanje["id_articulos_promocion"] = "0";
+                                                                    filaCanje["id_premio"] = "0";
+                                                                    filaCanje["auxiliar"] = userID;
+                                                                    filaCanje["forma_pago"] = "CPMF";
+                                                                    filaCanje["codigo_original"] = filas[0]["codigo"];
+                                                                    dtarticuloscanje.Rows.Add(filaCanje);
 
                                                                     fila = dtWOrking.NewRow();
                                                                     fila["codigo"] = filas[0]["codigo"];
