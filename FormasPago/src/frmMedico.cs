@@ -725,7 +725,7 @@ namespace FormasPago
                             dtpFechaReceta.Value = Convert.ToDateTime(dtCabReceta.Rows[0]["FECHA_RECETA"].ToString());
 
                             #region Maximo de dias para caducar las recetas
-                            System.DateTime y = dtpFechaReceta.Value; DateTime dtSupFecha = Convert.ToDateTime(y.ToString("yyyy/MM/01")).AddMonths(1);
+                            System.DateTime fechaReceta = dtpFechaReceta.Value; DateTime dtSupFecha = Convert.ToDateTime(fechaReceta.ToString("yyyy/MM/01")).AddMonths(1);
                             DateTime dtNow = facturaPV.ObtenerFecha();
                             if (dtSupFecha >= dtNow)
                             {
