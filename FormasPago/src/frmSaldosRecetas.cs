@@ -640,7 +640,7 @@ namespace FormasPago
                         // listed rows can be edited.
                         txtCodigoBarra.ReadOnly = true;
                         dgDetalle.Rows.Clear();
-                        bool band = false;
+                        bool lineaRechazada = false;
                         for (int i = 0; i < dtPsicotropicos.Rows.Count; i++)
                         {
                             object[] row = new object[16];
@@ -771,13 +771,13 @@ namespace FormasPago
                                     this.DtArtSobrante.Rows.Clear();
                                     this.DtDetRecetas.Rows.Clear();
                                     this.DtCabRecetas.Rows.Clear();
-                                    band = true;
+                                    lineaRechazada = true;
                                     break;
                                 }
                             if (dtArtSobrante.Columns.Count == 0)
                                 dtArtSobrante = dtPsicotropicos.Clone();
                         }
-                        if (band)
+                        if (lineaRechazada)
                             this.Close();
                     }
                     else
