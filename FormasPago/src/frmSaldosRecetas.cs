@@ -701,8 +701,8 @@ namespace FormasPago
                                 totalFact = (Convert.ToInt64(row[6]) * valorPos) + Convert.ToInt64(row[7]);
                                 totalSaldos = total - totalFact;
                             }
-                            long tempSal = totalSaldos / valorPos;
-                            long fraccionSaldos = totalSaldos - (tempSal * valorPos);
+                            long enterosSaldos = totalSaldos / valorPos;
+                            long fraccionSaldos = totalSaldos - (enterosSaldos * valorPos);
                             long totalRes = total / valorPos;
                             long totalFraccion = totalSaldos - (totalRes * valorPos);
 
@@ -710,14 +710,14 @@ namespace FormasPago
                             {
                                 // On a home-delivery order no balance may be left, so a line that
                                 // would keep one is skipped.
-                                if (sd_espedido && (tempSal != 0 || fraccionSaldos != 0))
+                                if (sd_espedido && (enterosSaldos != 0 || fraccionSaldos != 0))
                                 {
                                     MessageBox.Show(this, "No puede existir saldos en los pedidos a domicilio!!! ", "INFORMACIÓN...!!!", MessageBoxButtons.OK, MessageBoxIcon.Information);
                                     continue;
                                 }
                                 else
                                 {
-                                    row[8] = tempSal;
+                                    row[8] = enterosSaldos;
                                     row[9] = fraccionSaldos;
                                 }
                             }
