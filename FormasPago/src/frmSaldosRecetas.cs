@@ -1238,8 +1238,8 @@ namespace FormasPago
             {
                 if (dgDetalle.Rows.Count > 0)
                 {
-                    int num = dgDetalle.Columns["cantidad"].Index;
-                    dgDetalle.CurrentCell = dgDetalle.CurrentRow.Cells[num];
+                    int columnaCantidad = dgDetalle.Columns["cantidad"].Index;
+                    dgDetalle.CurrentCell = dgDetalle.CurrentRow.Cells[columnaCantidad];
                     dgDetalle.Focus();
                 }
             }
@@ -1253,12 +1253,12 @@ namespace FormasPago
         /// </summary>
         private void dgDetalle_CurrentCellChanged(object sender, EventArgs e)
         {
-            int marcador = dgDetalle.Columns["cantidad"].Index;
+            int columnaCantidad = dgDetalle.Columns["cantidad"].Index;
             int unidadFact = dgDetalle.Columns["UNIDADFACT"].Index;
             if (dgDetalle.CurrentCell != null)
-                if ((dgDetalle.CurrentCell.ColumnIndex > (marcador - 1)) && dgDetalle.CurrentCell.ColumnIndex < (unidadFact + 1))
+                if ((dgDetalle.CurrentCell.ColumnIndex > (columnaCantidad - 1)) && dgDetalle.CurrentCell.ColumnIndex < (unidadFact + 1))
                 {
-                    if (dgDetalle.CurrentCell.ColumnIndex == marcador)
+                    if (dgDetalle.CurrentCell.ColumnIndex == columnaCantidad)
                     {
                         dgDetalle.Rows[dgDetalle.CurrentCell.RowIndex].Cells[dgDetalle.CurrentCell.ColumnIndex + 1].Style.SelectionBackColor = Color.White;
                         regreso = false;
@@ -1340,7 +1340,7 @@ namespace FormasPago
             if (dgDetalle.CurrentCell != null)
             {
                 pos = dgDetalle.CurrentCell.ColumnIndex;
-                int marcaNumero = dgDetalle.Columns["cantidad"].Index;
+                int columnaCantidad = dgDetalle.Columns["cantidad"].Index;
                 int unidadFact = dgDetalle.Columns["UNIDADFACT"].Index;
                 if (pos > unidadFact)
                 {
@@ -1348,9 +1348,9 @@ namespace FormasPago
                     dgDetalle.CurrentCell = dgDetalle.CurrentRow.Cells[pos];
                     dgDetalle.CurrentCell.Value = dgDetalle.CurrentCell.Value;
                 }
-                if (pos < marcaNumero)
+                if (pos < columnaCantidad)
                 {
-                    pos = marcaNumero;
+                    pos = columnaCantidad;
                     dgDetalle.CurrentCell = dgDetalle.CurrentRow.Cells[pos];
                     dgDetalle.CurrentCell.Value = dgDetalle.CurrentCell.Value;
                 }
