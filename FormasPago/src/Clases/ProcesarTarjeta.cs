@@ -692,15 +692,15 @@ namespace FormasPago.Clases
         {
             System.Data.DataTable dtdat = facturaPV.EjecutarConsulta("select top 0 * from dbo.DF_TRAMAS with(nolock)");
             dtdat.TableName = "DF_TRAMAS";
-            DataRow filah = dtdat.NewRow();
-            filah["transaccion"] = transaccion;
+            DataRow filaTrama = dtdat.NewRow();
+            filaTrama["transaccion"] = transaccion;
             for(int i=1;i<22;i++)
             {
-                filah[i] = fila[i];
+                filaTrama[i] = fila[i];
             }
-            filah["fecha_transaccion"] = fecha_transaccion;
-            filah["hora_transaccion"] = hora_transaccion;
-            dtdat.Rows.Add(filah);
+            filaTrama["fecha_transaccion"] = fecha_transaccion;
+            filaTrama["hora_transaccion"] = hora_transaccion;
+            dtdat.Rows.Add(filaTrama);
             dtdat.PrimaryKey = new DataColumn[] { dtdat.Columns["Transaccion"],dtdat.Columns["fecha_transaccion"],dtdat.Columns["hora_transaccion"],
                 dtdat.Columns["codigo_local"],dtdat.Columns["codigo_caja"],dtdat.Columns["numero_autorizacion"],dtdat.Columns["numero_auditoria"],
                 dtdat.Columns["codigo_respuesta"]};
@@ -712,23 +712,23 @@ namespace FormasPago.Clases
         {
             System.Data.DataTable dtdat = facturaPV.EjecutarConsulta("select top 0 * from dbo.DF_TRAMAS with(nolock)");
             dtdat.TableName = "DF_TRAMAS";
-            DataRow filah = dtdat.NewRow();
-            filah["transaccion"] = transaccion;
+            DataRow filaTrama = dtdat.NewRow();
+            filaTrama["transaccion"] = transaccion;
             for (int i = 1; i < 22; i++)
             {
-                filah[i] = fila[i];
+                filaTrama[i] = fila[i];
             }
-            filah["fecha_transaccion"] = fecha_transaccion;
-            filah["hora_transaccion"] = hora_transaccion;
-            filah["codigo_respuesta"] =codirespu; 
-            filah["numero_autorizacion"] = num_auto;
-            filah["numero_auditoria"] = num_audi;
-            filah["interes"] = inter;
-            filah["banco"] = banco;
-            filah["emisor"] = emisor;
-            filah["total"] = totalrespuesta;
-            filah["mensaje_promocional"] = mensaj;
-            dtdat.Rows.Add(filah);
+            filaTrama["fecha_transaccion"] = fecha_transaccion;
+            filaTrama["hora_transaccion"] = hora_transaccion;
+            filaTrama["codigo_respuesta"] =codirespu; 
+            filaTrama["numero_autorizacion"] = num_auto;
+            filaTrama["numero_auditoria"] = num_audi;
+            filaTrama["interes"] = inter;
+            filaTrama["banco"] = banco;
+            filaTrama["emisor"] = emisor;
+            filaTrama["total"] = totalrespuesta;
+            filaTrama["mensaje_promocional"] = mensaj;
+            dtdat.Rows.Add(filaTrama);
             dtdat.PrimaryKey = new DataColumn[] { dtdat.Columns["Transaccion"],dtdat.Columns["fecha_transaccion"],dtdat.Columns["hora_transaccion"],
                 dtdat.Columns["codigo_local"],dtdat.Columns["codigo_caja"],dtdat.Columns["numero_autorizacion"],dtdat.Columns["numero_auditoria"],
                 dtdat.Columns["codigo_respuesta"]};
