@@ -542,13 +542,13 @@ namespace FormasPago.Clases
                                 fila["numero_autorizacion"] = strrespuesta.Substring(44, 6);
 
                                 string tmpmonto = strrespuesta.Substring(58, 12);                                    
-                                decimal comision = monto_total;                                    
+                                decimal totalConComision = monto_total;                                    
                                 decimal montocomision = 0;
                                 if (tmpmonto != "            ")
                                 {
                                     tmpmonto = tmpmonto.Insert(10, separadorDec.ToString());
                                     montocomision = Convert.ToDecimal(tmpmonto);
-                                    comision += montocomision;
+                                    totalConComision += montocomision;
                                 }
 
                                 string tmpiva = strrespuesta.Substring(70, 12);
@@ -557,14 +557,14 @@ namespace FormasPago.Clases
                                 {
                                     tmpiva = tmpiva.Insert(10, separadorDec.ToString());
                                     montoiva = Convert.ToDecimal(tmpiva);
-                                    comision += montoiva;
+                                    totalConComision += montoiva;
                                 }
 
                                 fila["valor"] = monto_total;
                                 fila["iva"] = iva_transacc;                                    
                                 fila["nombre_cliente"] = nombre_cliente;
                                 fila["interes"] = montocomision;
-                                fila["total"] = comision;
+                                fila["total"] = totalConComision;
                                 fila["mensaje"] = strrespuesta.Substring(82, 80).Trim();
                                 fila["red"] = strrespuesta.Substring(222, 60).Trim();
                                 dtrespuesta.Rows.Add(fila);
@@ -830,13 +830,13 @@ namespace FormasPago.Clases
                             fila["numero_autorizacion"] = strrespuesta.Substring(44, 6);
 
                             string tmpmonto = strrespuesta.Substring(58, 12);
-                            decimal comision = monto_total;
+                            decimal totalConComision = monto_total;
                             decimal montocomision = 0;
                             if (tmpmonto != "            ")
                             {
                                 tmpmonto = tmpmonto.Insert(10, separadorDec.ToString());
                                 montocomision = Convert.ToDecimal(tmpmonto);
-                                comision += montocomision;
+                                totalConComision += montocomision;
                             }
 
                             string tmpiva = strrespuesta.Substring(70, 12);
@@ -845,14 +845,14 @@ namespace FormasPago.Clases
                             {
                                 tmpiva = tmpiva.Insert(10, separadorDec.ToString());
                                 montoiva = Convert.ToDecimal(tmpiva);
-                                comision += montoiva;
+                                totalConComision += montoiva;
                             }
 
                             fila["valor"] = monto_total;
                             fila["iva"] = iva_transacc;
                             fila["nombre_cliente"] = nombre_cliente;
                             fila["interes"] = montocomision;
-                            fila["total"] = comision;
+                            fila["total"] = totalConComision;
                             fila["mensaje"] = strrespuesta.Substring(82, 80).Trim();
                             fila["red"] = strrespuesta.Substring(222, 60).Trim();
                             dtrespuesta.Rows.Add(fila);
