@@ -69,12 +69,12 @@ namespace FormasPago
                 this.panel2.Enabled = false;
                 this.txtcedula.Enabled = false;
 
-                decimal valorcero = decimal.Parse(this.txtTotalFactura.Text);
+                decimal totalFactura = decimal.Parse(this.txtTotalFactura.Text);
 
                 // A manual promotion redemption whose total is exactly 0.01 is settled in full
                 // automatically. The payment is set to the total, and retention and the payment
                 // panel are locked.
-                if (valorcero == Convert.ToDecimal(0.01))
+                if (totalFactura == Convert.ToDecimal(0.01))
                 {
                     txtPago.Text = txtTotalFactura.Text;
                     chbRetencion.Enabled = false;
