@@ -719,31 +719,31 @@ namespace FormasPago
             object[] fila = new object[]{"RETENCION",retencion.txtValorRet.Text,0,dtFormasPago.Rows.Count+1};
             dtFormasPago.Rows.Add(fila);
             general.SchemaDatosFP(dtDatosFP);
-            DataRow filas = dtDatosFP.NewRow();
-            filas["ABREVIATURA"] = "RET";
-            filas["NOMBREFP"] = "RETENCION";
-            filas["VALOR"] = retencion.txtValorRet.Text;
-            filas["NOVOUCHER"] = "";
-            filas["VALIDEZ"] = retencion.dtValidezRet.Value.ToString("yyyy/MM/dd");
-            filas["NOTARJETA"] = "";
-            filas["AUTORIZACION"] = retencion.txtautorizacionret.Text;
-            filas["TELEFONO"] = "";
-            filas["LOTE"] = "";
-            filas["NORETENCION"] = retencion.numRetencion;
-            filas["TIPORETENCION"] = retencion.cboTipoRet.Text;
-            filas["NOCHEQUE"] = "";
-            filas["CODIGOBANCO"] = "";
-            filas["CUENTA"] = "";
-            filas["AUTMATRIZ"] = "";
-            filas["DEDUCIBLE"] = "";
-            filas["COPAGO"] = "";
-            filas["RECARGO"] = "";
-            filas["DSCADICIONAL"] = "";
-            filas["NOMBRECORTO"] = "RET";
-            filas["IDFILA"] = fila[3];
+            DataRow filaDatosFP = dtDatosFP.NewRow();
+            filaDatosFP["ABREVIATURA"] = "RET";
+            filaDatosFP["NOMBREFP"] = "RETENCION";
+            filaDatosFP["VALOR"] = retencion.txtValorRet.Text;
+            filaDatosFP["NOVOUCHER"] = "";
+            filaDatosFP["VALIDEZ"] = retencion.dtValidezRet.Value.ToString("yyyy/MM/dd");
+            filaDatosFP["NOTARJETA"] = "";
+            filaDatosFP["AUTORIZACION"] = retencion.txtautorizacionret.Text;
+            filaDatosFP["TELEFONO"] = "";
+            filaDatosFP["LOTE"] = "";
+            filaDatosFP["NORETENCION"] = retencion.numRetencion;
+            filaDatosFP["TIPORETENCION"] = retencion.cboTipoRet.Text;
+            filaDatosFP["NOCHEQUE"] = "";
+            filaDatosFP["CODIGOBANCO"] = "";
+            filaDatosFP["CUENTA"] = "";
+            filaDatosFP["AUTMATRIZ"] = "";
+            filaDatosFP["DEDUCIBLE"] = "";
+            filaDatosFP["COPAGO"] = "";
+            filaDatosFP["RECARGO"] = "";
+            filaDatosFP["DSCADICIONAL"] = "";
+            filaDatosFP["NOMBRECORTO"] = "RET";
+            filaDatosFP["IDFILA"] = fila[3];
             // PLAZOVENCIMIENTO holds the withholding year as four digits for this payment type.
-            filas["PLAZOVENCIMIENTO"] = retencion.dtAnioRet.Value.ToString("yyyy");
-            dtDatosFP.Rows.Add(filas);
+            filaDatosFP["PLAZOVENCIMIENTO"] = retencion.dtAnioRet.Value.ToString("yyyy");
+            dtDatosFP.Rows.Add(filaDatosFP);
         }
 
         /// <summary>
