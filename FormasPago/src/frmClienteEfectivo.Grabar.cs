@@ -550,10 +550,10 @@ namespace FormasPago
                                     for (i = 0; i < dtPV_PROMOCIONES_MOVPREMIOS.Rows.Count; i++)
                                     {
                                         lsCodigo.Add(dtPV_PROMOCIONES_MOVPREMIOS.Rows[i]["CODIGOARTICULO"].ToString());
-                                        DataRow filaw = dtAcumulado.NewRow();
-                                        filaw["codigo"] = dtPV_PROMOCIONES_MOVPREMIOS.Rows[i]["CODIGOARTICULO"].ToString();
-                                        filaw["cantidad"] = dtPV_PROMOCIONES_MOVPREMIOS.Rows[i]["CANTIDAD"].ToString();
-                                        dtAcumulado.Rows.Add(filaw);
+                                        DataRow filaAcumulado = dtAcumulado.NewRow();
+                                        filaAcumulado["codigo"] = dtPV_PROMOCIONES_MOVPREMIOS.Rows[i]["CODIGOARTICULO"].ToString();
+                                        filaAcumulado["cantidad"] = dtPV_PROMOCIONES_MOVPREMIOS.Rows[i]["CANTIDAD"].ToString();
+                                        dtAcumulado.Rows.Add(filaAcumulado);
                                     }
                                     // Quantities are summed per item code for the redemption
                                     // dialog. lsCodigo keeps repeats and is only used to look up
