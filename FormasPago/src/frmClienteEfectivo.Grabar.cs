@@ -566,16 +566,16 @@ namespace FormasPago
                                         DialogResult resp = MessageBox.Show("¿Desea realizar canje de promociones?", "Promociones", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                                         if (resp == DialogResult.Yes)
                                         {
-                                            frmCanjeManual c = new frmCanjeManual(ipServerFarmacia, strUsuario, strOficina, strSucursal);
-                                            c.dtClientes = this.dtClientes.Copy();
-                                            c.desdeFormasPago = true;
-                                            c.dtAcumulados = dtAcumulado;
-                                            c.ShowDialog();
+                                            frmCanjeManual canjeManual = new frmCanjeManual(ipServerFarmacia, strUsuario, strOficina, strSucursal);
+                                            canjeManual.dtClientes = this.dtClientes.Copy();
+                                            canjeManual.desdeFormasPago = true;
+                                            canjeManual.dtAcumulados = dtAcumulado;
+                                            canjeManual.ShowDialog();
                                             // Rows in this table mean the user picked prizes in
                                             // the dialog.
-                                            if (c.dtPremiosSeleccionados.Rows.Count > 0)
+                                            if (canjeManual.dtPremiosSeleccionados.Rows.Count > 0)
                                             {
-                                                dtPremiosSeleccionados_1 = c.dtPremiosSeleccionados.Copy();
+                                                dtPremiosSeleccionados_1 = canjeManual.dtPremiosSeleccionados.Copy();
                                                 if (dtPremiosSeleccionados_1.Rows.Count > 0)
                                                 {
                                                     decimal valorExtra = 0;
@@ -596,9 +596,9 @@ namespace FormasPago
                                                         respuesta = DialogResult.Yes;
                                                     if (respuesta == DialogResult.Yes)
                                                     {
-                                                        dtPV_PROMOCIONES_MOVPREMIOS_1 = c.dtPV_PROMOCIONES_MOVPREMIOS.Copy();
-                                                        dtPV_PROMOCIONES_MOVPREMIOS_ACTUAL_1 = c.dtPV_PROMOCIONES_MOVPREMIOS_ACTUAL.Copy();
-                                                        dtPV_PROMOCIONES_MOVPREMIOS_DISP_1 = c.dtPV_PROMOCIONES_MOVPREMIOS_DISP.Copy();
+                                                        dtPV_PROMOCIONES_MOVPREMIOS_1 = canjeManual.dtPV_PROMOCIONES_MOVPREMIOS.Copy();
+                                                        dtPV_PROMOCIONES_MOVPREMIOS_ACTUAL_1 = canjeManual.dtPV_PROMOCIONES_MOVPREMIOS_ACTUAL.Copy();
+                                                        dtPV_PROMOCIONES_MOVPREMIOS_DISP_1 = canjeManual.dtPV_PROMOCIONES_MOVPREMIOS_DISP.Copy();
                                                         // VALOREXTRA is dropped before the merge so it does
                                                         // not become a column of dtPremios.
                                                         if (dtPremiosSeleccionados_1.Columns.Contains("VALOREXTRA"))
