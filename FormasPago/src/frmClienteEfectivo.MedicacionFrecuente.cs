@@ -510,7 +510,7 @@ namespace FormasPago
         /// </summary>
         private List<String> verificarPromocionesCodigoBarras(DataTable dtPromocionesCodigoB)
         {
-            List<String> dtPromocionesPorValidar = new List<string>();
+            List<String> idsPromocionesNoVerificadas = new List<string>();
             DataTable dtValorPromoBarra;
             // This reads dsTablasPromociones and copies dtPromocionesCodigoB before the null check
             // below, so a null argument fails here.
@@ -543,7 +543,7 @@ namespace FormasPago
                             }
                             else
                             {
-                                dtPromocionesPorValidar.Add(dtPromocionesCodigoB.Rows[i]["IDPROMOCIONES"].ToString());
+                                idsPromocionesNoVerificadas.Add(dtPromocionesCodigoB.Rows[i]["IDPROMOCIONES"].ToString());
                             }
                         }
                         else
@@ -558,11 +558,11 @@ namespace FormasPago
                                 dtValorPromoBarra.DefaultView.RowFilter = "pcb_codigo_barra='" + dtPromocionesCodigoB.Rows[i]["codigobarras"].ToString() + "'";
                                 dtValorPromoBarra = dtValorPromoBarra.DefaultView.ToTable().Copy();
                                 if (dtValorPromoBarra.Rows.Count == 0)
-                                    dtPromocionesPorValidar.Add(dtPromocionesCodigoB.Rows[i]["IDPROMOCIONES"].ToString());
+                                    idsPromocionesNoVerificadas.Add(dtPromocionesCodigoB.Rows[i]["IDPROMOCIONES"].ToString());
                             }
                             else
                             {
-                                dtPromocionesPorValidar.Add(dtPromocionesCodigoB.Rows[i]["IDPROMOCIONES"].ToString());
+                                idsPromocionesNoVerificadas.Add(dtPromocionesCodigoB.Rows[i]["IDPROMOCIONES"].ToString());
                             }
                         }
                     }
@@ -575,11 +575,11 @@ namespace FormasPago
                     {
                         codbarraAux = dtPromAux.Rows[i]["codigobarras"].ToString();
                         if (codbarraAux == "NOEXISTE")
-                            dtPromocionesPorValidar.Add(dtPromAux.Rows[i]["IDPROMOCIONES"].ToString());
+                            idsPromocionesNoVerificadas.Add(dtPromAux.Rows[i]["IDPROMOCIONES"].ToString());
                     }
                 }
             }
-            return dtPromocionesPorValidar;
+            return idsPromocionesNoVerificadas;
         }
         /// <summary>
         /// The convenios argument is not used; discount barcodes are always loaded by office and
