@@ -633,7 +633,6 @@ namespace FormasPago
 
                     List<String> desprod = new List<String>();
                     decimal cantidad = new decimal(0);
-                    Boolean fila = false;
                     DataRow datarow;
                     string idPromocion = "";
                     decimal cantidadCanje = 0;
