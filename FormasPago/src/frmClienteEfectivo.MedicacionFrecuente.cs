@@ -631,7 +631,7 @@ namespace FormasPago
                     txtTotalFactura.Text = (decimal.Parse(txtTotalFactura.Text) + valorExtra).ToString();
                     #region PROMOCIONES_MOVPREMIOS
 
-                    List<String> desprod = new List<String>();
+                    List<String> codProductos = new List<String>();
                     decimal cantidad = new decimal(0);
                     DataRow datarow;
                     string idPromocion = "";
@@ -659,19 +659,19 @@ namespace FormasPago
                     dtPremios.DefaultView.RowFilter = "EsAcumulable='S'";
                     DataTable dtTemporalPremios = dtPremios.DefaultView.ToTable();
                     DataTable dtremitrows = dtTemporalPremios.Copy();
-                    pm.CodigoProductos(dtTemporalPremios, desprod);
+                    pm.CodigoProductos(dtTemporalPremios, codProductos);
 
                     if (dtTemporalPremios.Rows.Count > 0)
                     {
-                        for (int i = 0; i < desprod.Count; i++)
+                        for (int i = 0; i < codProductos.Count; i++)
                         {
-                            dtremitrows.DefaultView.RowFilter = "CODIGOARTICULO='" + desprod[i] + "'";
+                            dtremitrows.DefaultView.RowFilter = "CODIGOARTICULO='" + codProductos[i] + "'";
                             dtTemporalPremios = dtremitrows.DefaultView.ToTable();
                             cantidad = pm.sumarCantidad(dtTemporalPremios);
                             idPromocion = pm.obtenerIdPromociones(dtTemporalPremios);
                             if (dtTemporalPremios.Rows.Count > 0)
                             {
-                                DataTable dttopaux = consultaPromociones.ObtenerPROMOCIONES_MOVPREMIOSTOP1(desprod[i].ToString(), dtTemporalPremios.Rows[0]["TIPOARTICULO"].ToString(), dtClientes.Rows[0]["numero_idcliente"].ToString(), this.strOficina, this.strSucursal);
+                                DataTable dttopaux = consultaPromociones.ObtenerPROMOCIONES_MOVPREMIOSTOP1(codProductos[i].ToString(), dtTemporalPremios.Rows[0]["TIPOARTICULO"].ToString(), dtClientes.Rows[0]["numero_idcliente"].ToString(), this.strOficina, this.strSucursal);
                                 // Without a previous movement, the running total starts at this
                                 // sale's quantity.
                                 if (dttopaux.Rows.Count == 0)
@@ -683,7 +683,7 @@ namespace FormasPago
                                     datarow["OFICINA"] = this.strOficina;
                                     datarow["IDCLIENTE"] = dtClientes.Rows[0]["numero_idcliente"].ToString();
                                     datarow["IDPROMOCIONES"] = idPromocion;
-                                    datarow["CODIGOARTICULO"] = desprod[i];
+                                    datarow["CODIGOARTICULO"] = codProductos[i];
                                     datarow["TIPOARTICULO"] = dtTemporalPremios.Rows[0]["TIPOARTICULO"].ToString();
                                     datarow["NUMEROMOV"] = 0;
                                     datarow["TIPOMOV"] = dtTemporalPremios.Rows[0]["TIPOMOV"].ToString();
@@ -705,7 +705,7 @@ namespace FormasPago
                                     datarow["OFICINA"] = this.strOficina;
                                     datarow["IDCLIENTE"] = dtClientes.Rows[0]["numero_idcliente"].ToString();
                                     datarow["IDPROMOCIONES"] = idPromocion;
-                                    datarow["CODIGOARTICULO"] = desprod[i];
+                                    datarow["CODIGOARTICULO"] = codProductos[i];
                                     datarow["TIPOARTICULO"] = dtTemporalPremios.Rows[0]["TIPOARTICULO"].ToString();
                                     datarow["NUMEROMOV"] = 0;
                                     datarow["TIPOMOV"] = dtTemporalPremios.Rows[0]["TIPOMOV"].ToString();
