@@ -52,7 +52,7 @@ namespace FormasPago
             string articuloTipo;
             decimal valorPremio;
             decimal porcentajeAux;
-            double dsupervisores;
+            double valorTotalArticulos;
             // Holds the distinct promotion ids in the order first seen.
             List<string> idsPrem = new List<string>();
             DataTable dtPromoTodosClientes = new DataTable();
@@ -638,9 +638,9 @@ on p.ppo_lista_precios=r.ppo_lista_precios
                             // the promotion's articles and the row's cantidad. A result of 100 or
                             // more is reset to 0, so a line is never discounted to nothing or
                             // below.
-                            dsupervisores = double.Parse(obtenerValorTotalArticulosDF(dtPremiosAux.Rows[i]
+                            valorTotalArticulos = double.Parse(obtenerValorTotalArticulosDF(dtPremiosAux.Rows[i]
                                 ["IDPROMOCIONES"].ToString()).ToString());
-                            porcentajePre = calcularPorcentajeDescuento(dsupervisores,
+                            porcentajePre = calcularPorcentajeDescuento(valorTotalArticulos,
                                 double.Parse(dtPremiosAux.Rows[i]["cantidad"].ToString()));
                             if (decimal.Parse(porcentajePre) >= 100)
                                 porcentajePre = "0";
