@@ -264,21 +264,21 @@ namespace FormasPago
         /// </summary>
         public void calcularTotalPCadena()
         {//Metodo para cambiar la columna valor total por la multiplicacion de frac por cantidad por precio final equivale a entero.....aqui va valor_pos
-            int temp = 0;
+            int valorPos = 0;
             decimal cant = 0;
             decimal fraccion = 0;
             for (int i = 0; i < dgDetalle.Rows.Count; i++)
             {
-                temp = 0;
+                valorPos = 0;
                 cant = Convert.ToDecimal(dgDetalle.Rows[i].Cells["cantidad"].Value.ToString());
                 fraccion = Convert.ToDecimal(dgDetalle.Rows[i].Cells["fraccion"].Value.ToString());
                 // valor_pos must hold an integer string; a decimal or empty value makes
                 // Convert.ToInt32 throw, and this method has no catch of its own.
-                temp = Convert.ToInt32(dgDetalle.Rows[i].Cells["valor_pos"].Value.ToString());
+                valorPos = Convert.ToInt32(dgDetalle.Rows[i].Cells["valor_pos"].Value.ToString());
                 // Sold units are counted as fractions: whole packs times valor_pos plus the loose
                 // fraction. Example: cantidad 2, valor_pos 10, fraccion 3 gives 23 units, so the
                 // line total is pvf × 23.
-                cant = cant * Convert.ToDecimal(temp);
+                cant = cant * Convert.ToDecimal(valorPos);
                 fraccion = fraccion + cant;
                 decimal ptotal = Math.Round(Convert.ToDecimal(dgDetalle.Rows[i].Cells["pvf"].Value.ToString()) * fraccion, 4, MidpointRounding.AwayFromZero);
                 decimal valorPVPTotal = Convert.ToDecimal(dgDetalle.Rows[i].Cells["vu"].Value.ToString()) * fraccion;
