@@ -542,14 +542,14 @@ namespace FormasPago
 
                 dt.Columns.Add("selected", typeof(bool));
 
-                MedicacionFrecuente.Ecard.frm_cangenovartis nCG = new MedicacionFrecuente.Ecard.frm_cangenovartis();
-                nCG.dtCanje = dt;
-                nCG.ShowDialog();
+                MedicacionFrecuente.Ecard.frm_cangenovartis canjeNovartis = new MedicacionFrecuente.Ecard.frm_cangenovartis();
+                canjeNovartis.dtCanje = dt;
+                canjeNovartis.ShowDialog();
                 // An empty selection clears the stock rows, so every product is skipped below and
                 // no exchange is recorded.
-                if (!nCG.codigosN.Equals(""))
+                if (!canjeNovartis.codigosN.Equals(""))
                 {
-                    dtDatosProductosNovartisFull.DefaultView.RowFilter = "codigo in (" + nCG.codigosN + ")";
+                    dtDatosProductosNovartisFull.DefaultView.RowFilter = "codigo in (" + canjeNovartis.codigosN + ")";
                     dtDatosProductosNovartisFull = dtDatosProductosNovartisFull.DefaultView.ToTable();
                 }
                 else
