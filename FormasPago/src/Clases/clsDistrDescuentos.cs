@@ -721,11 +721,11 @@ namespace FormasPago.Clases
                         // their full vt and zero header discount.
                         if (esProm)
                         {
-                            decimal i = 0;
+                            decimal descuentoCabecera = 0;
                             if (dtDetallesArt.Rows[j].Cells["tieneProm"].Value.ToString().Equals("N"))
                             {
                                 dtDetallesArt.Rows[j].Cells["vDescuento"].Value = decimal.Parse(dtDetallesArt.Rows[j].Cells["vt"].Value.ToString());
-                                dtDetallesArt.Rows[j].Cells["vdescCab"].Value = i.ToString();
+                                dtDetallesArt.Rows[j].Cells["vdescCab"].Value = descuentoCabecera.ToString();
                                 // On this path vDescuento still holds the previous line's value,
                                 // so totalDescprom may grow by it. cargarValoresReales rebuilds
                                 // every total afterwards from the cells.
@@ -1174,11 +1174,11 @@ namespace FormasPago.Clases
                     {
                         if (esProm)
                         {
-                            decimal i = 0;
+                            decimal descuentoCabecera = 0;
                             if (dtDetallesArt.Rows[j].Cells["tieneProm"].Value.ToString().Equals("N"))
                             {
                                 dtDetallesArt.Rows[j].Cells["vDescuento"].Value = decimal.Parse(dtDetallesArt.Rows[j].Cells["vt"].Value.ToString());
-                                dtDetallesArt.Rows[j].Cells["vdescCab"].Value = i.ToString();
+                                dtDetallesArt.Rows[j].Cells["vdescCab"].Value = descuentoCabecera.ToString();
                                 totalDescprom += vDescuento;
                             }
                             else
@@ -1912,11 +1912,11 @@ namespace FormasPago.Clases
                     // Ineligible lines get a zero header discount unless a promotion covers them.
                     if (esProm)
                     {
-                        decimal i = 0;
+                        decimal descuentoCabecera = 0;
                         if (dtDetallesArt.Rows[j].Cells["tieneProm"].Value.ToString().Equals("N"))
                         {
                             dtDetallesArt.Rows[j].Cells["vDescuento"].Value = decimal.Parse(dtDetallesArt.Rows[j].Cells["vt"].Value.ToString());
-                            dtDetallesArt.Rows[j].Cells["vdescCab"].Value = i.ToString();
+                            dtDetallesArt.Rows[j].Cells["vdescCab"].Value = descuentoCabecera.ToString();
                         }
                         else
                         {
