@@ -248,10 +248,10 @@ namespace FormasPago.Clases
                 // porcentajeUnico overwrites porcentaje on each row. The caller's value is kept
                 // here and restored at the top of every iteration, so each line starts from the
                 // same base percentage.
-                decimal tdescProm = porcentaje;
+                decimal porcentajeBase = porcentaje;
                 for (int j = 0; j < dtDetallesArt.Rows.Count; j++)
                 {
-                    porcentaje = tdescProm;
+                    porcentaje = porcentajeBase;
                     // The coupon filters below replace dtCupon with narrower tables. Resetting it
                     // from the parameter on every row stops one row's filter from hiding coupons
                     // for the next row.
