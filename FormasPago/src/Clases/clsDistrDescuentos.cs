@@ -381,8 +381,8 @@ namespace FormasPago.Clases
                                                     if (total != totalDesc && porcentajeneto != -1 && porcentajeneto < 100)
                                                     {
                                                         // se multiplica por la cantidad el pvf y precio madre
-                                                        total = ((decimal)frac) * total;
-                                                        totalDesc = ((decimal)frac) * totalDesc;
+                                                        total = frac * total;
+                                                        totalDesc = frac * totalDesc;
 
                                                         // vdesc_resto is computed but not read anywhere in
                                                         // the shown code.
@@ -471,8 +471,8 @@ namespace FormasPago.Clases
                                                     if (total != totalDesc && porcentajeneto != -1 && porcentajeneto < 100)
                                                     {
                                                         // se multiplica por la cantidad el pvf y precio madre
-                                                        total = ((decimal)frac) * total;
-                                                        totalDesc = ((decimal)frac) * totalDesc;
+                                                        total = frac * total;
+                                                        totalDesc = frac * totalDesc;
 
                                                         vdesc_resto = porcentaje * total / totalDesc;
                                                         //resto el precio madre que se restaría el descuento
@@ -553,8 +553,8 @@ namespace FormasPago.Clases
                                                 if (total != totalDesc && porcentajeneto != -1 && porcentajeneto < 100)
                                                 {
                                                     // se multiplica por la cantidad el pvf y precio madre
-                                                    total = ((decimal)frac) * total;
-                                                    totalDesc = ((decimal)frac) * totalDesc;
+                                                    total = frac * total;
+                                                    totalDesc = frac * totalDesc;
 
                                                     vdesc_resto = porcentaje * total / totalDesc;
                                                     //resto el precio madre que se restaría el descuento
@@ -630,8 +630,8 @@ namespace FormasPago.Clases
                                                 if (total != totalDesc && porcentajeneto != -1 && porcentajeneto < 100)
                                                 {
                                                     // se multiplica por la cantidad el pvf y precio madre
-                                                    total = ((decimal)frac) * total;
-                                                    totalDesc = ((decimal)frac) * totalDesc;
+                                                    total = frac * total;
+                                                    totalDesc = frac * totalDesc;
 
                                                     vdesc_resto = porcentaje * total / totalDesc;
                                                     //resto el precio madre que se restaría el descuento
@@ -1064,11 +1064,11 @@ namespace FormasPago.Clases
                                             if (valorPvfAux < valorConDescuento)
                                             {
                                                 dtDetallesArt.Rows[j].Cells["vt"].Value =
-                                                    decimal.Parse(dtDetallesArt.Rows[j].Cells["pvfAux"].Value.ToString()) * (decimal)frac;
+                                                    decimal.Parse(dtDetallesArt.Rows[j].Cells["pvfAux"].Value.ToString()) * frac;
                                                 dtDetallesArt.Rows[j].Cells["pvf"].Value =
                                                     decimal.Parse(dtDetallesArt.Rows[j].Cells["pvfAux"].Value.ToString());
                                                 dtDetallesArt.Rows[j].Cells["vDescuento"].Value =
-                                                    decimal.Parse(dtDetallesArt.Rows[j].Cells["pvfAux"].Value.ToString()) * (decimal)frac - descuento;
+                                                    decimal.Parse(dtDetallesArt.Rows[j].Cells["pvfAux"].Value.ToString()) * frac - descuento;
                                                 vDescuento = 0;
                                                 // An empty PrecioMadre makes AgregarTienePromocion
                                                 // look the price up again on the next run.
@@ -2079,7 +2079,7 @@ namespace FormasPago.Clases
                 frac = frac + cant;
 
                 precio = decimal.Parse(dtDetallesArt.Rows[j].Cells["pvfAux"].Value.ToString());
-                precio = precio * (decimal)frac;
+                precio = precio * frac;
                 // Math.Round without a mode rounds midpoints to even, unlike the away-from-zero
                 // rounding used elsewhere.
                 precio = Math.Round(precio, 4);
