@@ -194,8 +194,8 @@ namespace FormasPago
 
             // This is a single ping with a 1000 ms timeout. Anything but Success returns the
             // IPStatus name, e.g. "TimedOut".
-            PingReply datos = enviarping.Send(ipPing, 1000);
-            status = datos.Status.ToString();
+            PingReply respuestaPing = enviarping.Send(ipPing, 1000);
+            status = respuestaPing.Status.ToString();
 
             if (status.Equals("Success"))
             {
