@@ -421,11 +421,11 @@ namespace FormasPago.Clases
         public bool Reversa_autorizacion(DataTable respuesta, string tipo_transaccion, string envio, string trk1, string trk2)
         {
             Thread.Sleep(8000);
-            string envio1 = envio;
-            envio1 = tipo_transaccion + envio1.Substring(1);
+            string envioReversa = envio;
+            envioReversa = tipo_transaccion + envioReversa.Substring(1);
             bool res = false;
             string rutaEntrada = archivoentrada;
-            int tam = Convert.ToInt32(envio1.Substring(1, 2));
+            int tam = Convert.ToInt32(envioReversa.Substring(1, 2));
             string longitud = tam.ToString();
             if (tam != 14)
             {
@@ -438,16 +438,16 @@ namespace FormasPago.Clases
                 if (primero[0].Equals('*'))
                 {
                     res = true;
-                    FileStream fs1 = new FileStream(rutaEntrada, FileMode.Open, FileAccess.Write);
-                    StreamWriter sw1 = new StreamWriter(fs1);
-                    sw1.WriteLine(envio1);
-                    sw1.Close();
-                    fs1.Close();
-                    sw1.Dispose();
-                    fs1.Dispose();
-                    GuardarTrama("3", longitud, envio1.Substring(3, tam), envio1.Substring(3 + tam, 4), envio1.Substring(7 + tam, 12), envio1.Substring(19 + tam, 4),
-                        envio1.Substring(23 + tam, 6), envio1.Substring(35 + tam, 2), envio1.Substring(37 + tam, 2), envio1.Substring(39 + tam, 6), envio1.Substring(45 + tam, 6), envio1.Substring(51 + tam, 2),
-                        envio1.Substring(61 + tam, 2), trk2, trk1,null,null,null,null,"000000000000");
+                    FileStream fs = new FileStream(rutaEntrada, FileMode.Open, FileAccess.Write);
+                    StreamWriter sw = new StreamWriter(fs);
+                    sw.WriteLine(envioReversa);
+                    sw.Close();
+                    fs.Close();
+                    sw.Dispose();
+                    fs.Dispose();
+                    GuardarTrama("3", longitud, envioReversa.Substring(3, tam), envioReversa.Substring(3 + tam, 4), envioReversa.Substring(7 + tam, 12), envioReversa.Substring(19 + tam, 4),
+                        envioReversa.Substring(23 + tam, 6), envioReversa.Substring(35 + tam, 2), envioReversa.Substring(37 + tam, 2), envioReversa.Substring(39 + tam, 6), envioReversa.Substring(45 + tam, 6), envioReversa.Substring(51 + tam, 2),
+                        envioReversa.Substring(61 + tam, 2), trk2, trk1,null,null,null,null,"000000000000");
                     i = 11;
                     break;
                 }
