@@ -334,7 +334,7 @@ namespace FormasPago.Clases
 
         /*Funcion para obtener variables de numero de tarjeta, fecha de caducidad y nombre del cliente,
          a partir de la trama del track */
-        public bool Variables(string cadena, string track22)
+        public bool Variables(string cadena, string track2)
         {
             try
             {
@@ -381,15 +381,15 @@ namespace FormasPago.Clases
                     flag = true;
                     fecha_caducidad = "";
                     numero_tarjeta = "";
-                    for (int i = 0; i < track22.Length; ++i)//desde 0 por que el track2 ya viene sin centinela
+                    for (int i = 0; i < track2.Length; ++i)//desde 0 por que el track2 ya viene sin centinela
                     {
-                        if (valores.Contains(track22[i]))
+                        if (valores.Contains(track2[i]))
                         {
                             if (flag == true)
-                                numero_tarjeta += track22[i];
+                                numero_tarjeta += track2[i];
                             else
                                 if (fecha_caducidad.Length < 4)
-                                fecha_caducidad += track22[i];
+                                fecha_caducidad += track2[i];
                             else
                                 break;
                         }
