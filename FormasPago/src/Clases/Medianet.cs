@@ -653,8 +653,8 @@ namespace FormasPago.Clases
                     if (trackI.Trim().Equals(""))
                     {
                         numero_tarjeta = dt.Rows[0]["numero_tarjeta"].ToString();
-                        string trackx = dt.Rows[0]["track2"].ToString();
-                        fecha_caducidad = trackx.Substring(trackx.IndexOf('=') + 1, 4);
+                        string track2 = dt.Rows[0]["track2"].ToString();
+                        fecha_caducidad = track2.Substring(track2.IndexOf('=') + 1, 4);
                     }
                     else
                         Variables(trackI, dt.Rows[0]["track2"].ToString());
