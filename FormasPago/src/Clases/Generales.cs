@@ -36,12 +36,12 @@ namespace FormasPago.Clases
                 /// </summary>
                 public DataTable cargarDTArticulosMFPfizer(DataGridView dgDetalle, DataTable dtProductosAsignados)
                 {
-                    DataTable dtRecetaElectronica = new DataTable();
-                    dtRecetaElectronica.Columns.Add("codigo_convenio");
-                    dtRecetaElectronica.Columns.Add("enteros", System.Type.GetType("System.Int32"));
-                    dtRecetaElectronica.Columns.Add("valor_pos", System.Type.GetType("System.Int32"));
-                    dtRecetaElectronica.Columns.Add("fracciones", System.Type.GetType("System.Int32"));
-                    dtRecetaElectronica.Columns.Add("codigo_producto");
+                    DataTable dtArticulosMFPfizer = new DataTable();
+                    dtArticulosMFPfizer.Columns.Add("codigo_convenio");
+                    dtArticulosMFPfizer.Columns.Add("enteros", System.Type.GetType("System.Int32"));
+                    dtArticulosMFPfizer.Columns.Add("valor_pos", System.Type.GetType("System.Int32"));
+                    dtArticulosMFPfizer.Columns.Add("fracciones", System.Type.GetType("System.Int32"));
+                    dtArticulosMFPfizer.Columns.Add("codigo_producto");
                     DataRow[] tempArticulo = null;
                     for (int i = 0; i < dgDetalle.Rows.Count; i++)
                     {
@@ -56,7 +56,7 @@ namespace FormasPago.Clases
                             int valor_pos = Convert.ToInt32(dgDetalle.Rows[i].Cells["valor_pos"].Value.ToString());
                             enteros = enteros * valor_pos;
                             fracciones = fracciones + enteros;
-                            DataRow dr = dtRecetaElectronica.NewRow();
+                            DataRow dr = dtArticulosMFPfizer.NewRow();
                             // Convert.ToInt64 throws if the article code is not numeric.
                             dr["codigo_convenio"] = Convert.ToInt64(tempArticulo[0]["codigo"]);
                             // The whole packs are already folded into fracciones, so enteros is
@@ -65,10 +65,10 @@ namespace FormasPago.Clases
                             dr["valor_pos"] = valor_pos;
                             dr["fracciones"] = fracciones;
                             dr["codigo_producto"] = tempArticulo[0]["codigo"];
-                            dtRecetaElectronica.Rows.Add(dr);
+                            dtArticulosMFPfizer.Rows.Add(dr);
                         }
                     }
-                    return dtRecetaElectronica;
+                    return dtArticulosMFPfizer;
                 }
 
         /// <summary>
