@@ -13,8 +13,8 @@ namespace LogicaNegociosPV.Proxy
                 return new LN_PuntoVenta().ObtenerFacturasFPago(fechaInic, fechaFin, sucursal, oficina, estacionID, usuario);
             else
             {
-                ws_pventa.ws_pventaSoapClient KK = new ws_pventa.ws_pventaSoapClient();
-                return KK.LN_PuntoVenta_ObtenerFacturasFPago(fechaInic, fechaFin, sucursal, oficina, estacionID, usuario);
+                ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
+                return ws.LN_PuntoVenta_ObtenerFacturasFPago(fechaInic, fechaFin, sucursal, oficina, estacionID, usuario);
             }
         }
         public DataTable ObtenerEstrDepositos()
@@ -23,8 +23,8 @@ namespace LogicaNegociosPV.Proxy
                 return new LN_PuntoVenta().ObtenerEstrDepositos();
             else
             {
-                ws_pventa.ws_pventaSoapClient KK = new ws_pventa.ws_pventaSoapClient();
-                return KK.LN_PuntoVenta_ObtenerEstrDepositos();
+                ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
+                return ws.LN_PuntoVenta_ObtenerEstrDepositos();
             }
         }
         public bool guardarDepositos(DataTable dtDepositos, DataTable dtTodosCab, DataTable dtTodosDet, DataTable dtvalorFact)
@@ -39,8 +39,8 @@ namespace LogicaNegociosPV.Proxy
                 return new LN_PuntoVenta().guardarDepositos(dsDepositos);
             else
             {
-                ws_pventa.ws_pventaSoapClient KK = new ws_pventa.ws_pventaSoapClient();
-                return KK.LN_PuntoVenta_guardarDepositos(dsDepositos);
+                ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
+                return ws.LN_PuntoVenta_guardarDepositos(dsDepositos);
             }
 
         }
@@ -50,8 +50,8 @@ namespace LogicaNegociosPV.Proxy
                 return new LN_PuntoVenta().ObtenerCabecera(IDAPERTURACAJA);
             else
             {
-                ws_pventa.ws_pventaSoapClient KK = new ws_pventa.ws_pventaSoapClient();
-                return KK.LN_PuntoVenta_ObtenerCabecera(IDAPERTURACAJA);
+                ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
+                return ws.LN_PuntoVenta_ObtenerCabecera(IDAPERTURACAJA);
             }
         }
         public DataTable ObtenerEstrDifCajas(string sucursal, string oficina, string fecha, string usuario, int codcaja)
@@ -60,8 +60,8 @@ namespace LogicaNegociosPV.Proxy
                 return new LN_PuntoVenta().ObtenerEstrDifCajas(sucursal, oficina, fecha, usuario, codcaja);
             else
             {
-                ws_pventa.ws_pventaSoapClient KK = new ws_pventa.ws_pventaSoapClient();
-                return KK.LN_PuntoVenta_ObtenerEstrDifCajas(sucursal, oficina, fecha, usuario, codcaja);
+                ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
+                return ws.LN_PuntoVenta_ObtenerEstrDifCajas(sucursal, oficina, fecha, usuario, codcaja);
             }
         }
         public DataTable ObtenerMargenPorFarmacia(string sucursal, string oficina)
@@ -70,8 +70,8 @@ namespace LogicaNegociosPV.Proxy
                 return new LN_PuntoVenta().ObtenerMargenPorFarmacia(sucursal, oficina);
             else
             {
-                ws_pventa.ws_pventaSoapClient KK = new ws_pventa.ws_pventaSoapClient();
-                return KK.LN_PuntoVenta_ObtenerMargenPorFarmacia(sucursal, oficina);
+                ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
+                return ws.LN_PuntoVenta_ObtenerMargenPorFarmacia(sucursal, oficina);
             }
         }
         public DataTable ObtenerReimprFacts(string sucursal, string oficina)
@@ -80,8 +80,8 @@ namespace LogicaNegociosPV.Proxy
                 return new LN_PuntoVenta().ObtenerReimprFacts(sucursal, oficina);
             else
             {
-                ws_pventa.ws_pventaSoapClient KK = new ws_pventa.ws_pventaSoapClient();
-                return KK.LN_PuntoVenta_ObtenerReimprFacts(sucursal, oficina);
+                ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
+                return ws.LN_PuntoVenta_ObtenerReimprFacts(sucursal, oficina);
             }
         }
         public string esCajaAbierta(string oficina, string fecha, int idCajaReg, string usuario)
@@ -90,8 +90,8 @@ namespace LogicaNegociosPV.Proxy
                 return new LN_PuntoVenta().esCajaAbierta(oficina, fecha, idCajaReg, usuario);
             else
             {
-                ws_pventa.ws_pventaSoapClient KK = new ws_pventa.ws_pventaSoapClient();
-                return KK.LN_PuntoVenta_esCajaAbierta(oficina, fecha, idCajaReg, usuario);
+                ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
+                return ws.LN_PuntoVenta_esCajaAbierta(oficina, fecha, idCajaReg, usuario);
             }
         }
         public decimal valEfectivo(string oficina, string fecha, int idCajaReg, string usuario)
@@ -100,8 +100,8 @@ namespace LogicaNegociosPV.Proxy
                 return new LN_PuntoVenta().valEfectivo(oficina, fecha, idCajaReg, usuario);
             else
             {
-                ws_pventa.ws_pventaSoapClient KK = new ws_pventa.ws_pventaSoapClient();
-                return KK.LN_PuntoVenta_valEfectivo(oficina, fecha, idCajaReg, usuario);
+                ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
+                return ws.LN_PuntoVenta_valEfectivo(oficina, fecha, idCajaReg, usuario);
             }
         }
         public DataTable obtenerTodosDetalles(string oficina, string fecha, int idCajaReg, string usuario, string sucursal)
@@ -110,8 +110,8 @@ namespace LogicaNegociosPV.Proxy
                 return new LN_PuntoVenta().obtenerTodosDetalles(oficina, fecha, idCajaReg, usuario, sucursal);
             else
             {
-                ws_pventa.ws_pventaSoapClient KK = new ws_pventa.ws_pventaSoapClient();
-                return KK.LN_PuntoVenta_obtenerTodosDetalles(oficina, fecha, idCajaReg, usuario, sucursal);
+                ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
+                return ws.LN_PuntoVenta_obtenerTodosDetalles(oficina, fecha, idCajaReg, usuario, sucursal);
             }
         }
         public DataTable obtenerValorFactura(string oficina, int idCajaReg, string usuario, string sucursal)
@@ -120,8 +120,8 @@ namespace LogicaNegociosPV.Proxy
                 return new LN_PuntoVenta().obtenerValorFactura(oficina, idCajaReg, usuario, sucursal);
             else
             {
-                ws_pventa.ws_pventaSoapClient KK = new ws_pventa.ws_pventaSoapClient();
-                return KK.LN_PuntoVenta_obtenerValorFactura(oficina, idCajaReg, usuario, sucursal);
+                ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
+                return ws.LN_PuntoVenta_obtenerValorFactura(oficina, idCajaReg, usuario, sucursal);
             }
         }
         public DataTable obtenerUsuariosOficina(string oficina, string sucursal)
@@ -130,8 +130,8 @@ namespace LogicaNegociosPV.Proxy
                 return new LN_PuntoVenta().obtenerUsuariosOficina(oficina, sucursal);
             else
             {
-                ws_pventa.ws_pventaSoapClient KK = new ws_pventa.ws_pventaSoapClient();
-                return KK.LN_PuntoVenta_obtenerUsuariosOficina(oficina, sucursal);
+                ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
+                return ws.LN_PuntoVenta_obtenerUsuariosOficina(oficina, sucursal);
             }
         }
         public DataTable obtenerAvancesOficina(string oficina, string sucursal, string fechaOficina)
@@ -140,8 +140,8 @@ namespace LogicaNegociosPV.Proxy
                 return new LN_PuntoVenta().obtenerAvancesOficina(oficina, sucursal, fechaOficina);
             else
             {
-                ws_pventa.ws_pventaSoapClient KK = new ws_pventa.ws_pventaSoapClient();
-                return KK.LN_PuntoVenta_obtenerAvancesOficina(oficina, sucursal, fechaOficina);
+                ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
+                return ws.LN_PuntoVenta_obtenerAvancesOficina(oficina, sucursal, fechaOficina);
             }
         }
         public DataTable obtenerAvancesCaducados(string fechaFin)
@@ -150,8 +150,8 @@ namespace LogicaNegociosPV.Proxy
                 return new LN_PuntoVenta().obtenerAvancesCaducados(fechaFin);
             else
             {
-                ws_pventa.ws_pventaSoapClient KK = new ws_pventa.ws_pventaSoapClient();
-                return KK.LN_PuntoVenta_obtenerAvancesCaducados(fechaFin);
+                ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
+                return ws.LN_PuntoVenta_obtenerAvancesCaducados(fechaFin);
             }
         }
         public DataTable obtenerNumeroFactura()
@@ -160,8 +160,8 @@ namespace LogicaNegociosPV.Proxy
                 return new LN_PuntoVenta().obtenerNumeroFactura();
             else
             {
-                ws_pventa.ws_pventaSoapClient KK = new ws_pventa.ws_pventaSoapClient();
-                return KK.LN_PuntoVenta_obtenerNumeroFactura();
+                ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
+                return ws.LN_PuntoVenta_obtenerNumeroFactura();
             }
         }
         public DataTable ObtenerFacturas(string Where)
@@ -170,8 +170,8 @@ namespace LogicaNegociosPV.Proxy
                 return new LN_PuntoVenta().ObtenerFacturas(Where);
             else
             {
-                ws_pventa.ws_pventaSoapClient KK = new ws_pventa.ws_pventaSoapClient();
-                return KK.LN_PuntoVenta_ObtenerFacturas(Where);
+                ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
+                return ws.LN_PuntoVenta_ObtenerFacturas(Where);
             }
         }
         public DataTable SacaCajasActivasUsuario(string usuario, string fecha_factura)
@@ -180,8 +180,8 @@ namespace LogicaNegociosPV.Proxy
                 return new LN_PuntoVenta().SacaCajasActivasUsuario(usuario, fecha_factura);
             else
             {
-                ws_pventa.ws_pventaSoapClient KK = new ws_pventa.ws_pventaSoapClient();
-                return KK.LN_PuntoVenta_SacaCajasActivasUsuario(usuario, fecha_factura);
+                ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
+                return ws.LN_PuntoVenta_SacaCajasActivasUsuario(usuario, fecha_factura);
             }
         }
         public DataTable ObtenerDetalleFacturas(string Where)
@@ -190,8 +190,8 @@ namespace LogicaNegociosPV.Proxy
                 return new LN_PuntoVenta().ObtenerDetalleFacturas(Where);
             else
             {
-                ws_pventa.ws_pventaSoapClient KK = new ws_pventa.ws_pventaSoapClient();
-                return KK.LN_PuntoVenta_ObtenerDetalleFacturas(Where);
+                ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
+                return ws.LN_PuntoVenta_ObtenerDetalleFacturas(Where);
             }
         }
         public DataTable LN_PuntoVenta_ObtenerArticulos(string codigos)
@@ -200,8 +200,8 @@ namespace LogicaNegociosPV.Proxy
                 return new LN_PuntoVenta().ObtenerArticulos(codigos);
             else
             {
-                ws_pventa.ws_pventaSoapClient KK = new ws_pventa.ws_pventaSoapClient();
-                return KK.LN_PuntoVenta_ObtenerArticulos(codigos);
+                ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
+                return ws.LN_PuntoVenta_ObtenerArticulos(codigos);
             }
         }
         public DataTable ObtenerCODMedicos()
@@ -210,8 +210,8 @@ namespace LogicaNegociosPV.Proxy
                 return new LN_PuntoVenta().ObtenerCODMedicos();
             else
             {
-                ws_pventa.ws_pventaSoapClient KK = new ws_pventa.ws_pventaSoapClient();
-                return KK.LN_PuntoVenta_ObtenerCODMedicos();
+                ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
+                return ws.LN_PuntoVenta_ObtenerCODMedicos();
             }
         }
         public DataTable ObtenerEstrMedicos()
@@ -220,8 +220,8 @@ namespace LogicaNegociosPV.Proxy
                 return new LN_PuntoVenta().ObtenerEstrMedicos();
             else
             {
-                ws_pventa.ws_pventaSoapClient KK = new ws_pventa.ws_pventaSoapClient();
-                return KK.LN_PuntoVenta_ObtenerEstrMedicos();
+                ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
+                return ws.LN_PuntoVenta_ObtenerEstrMedicos();
             }
         }
 
@@ -231,18 +231,18 @@ namespace LogicaNegociosPV.Proxy
                 return new LN_PuntoVenta().ObtenerSecuencialFarm(Compania, Sucursal, Oficina, estacionId, Fecha, TipoDoc);
             else
             {
-                ws_pventa.ws_pventaSoapClient KK = new ws_pventa.ws_pventaSoapClient();
-                return KK.LN_PuntoVenta_ObtenerSecuencialFarm(Compania, Sucursal, Oficina, estacionId, Fecha, TipoDoc);
+                ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
+                return ws.LN_PuntoVenta_ObtenerSecuencialFarm(Compania, Sucursal, Oficina, estacionId, Fecha, TipoDoc);
             }
         }
 
         public DataTable ObtenerFacturasPsicotropicos(string FechaDesde, string fechaHasta, string estacionId, string tipoMedico, string usuario)
         {
-            ws_pventa.ws_pventaSoapClient KK = new ws_pventa.ws_pventaSoapClient();
+            ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
             if ((UbicacionSistema.Equals("FARMACIA") == false))
                 if (IPFarmacia != "")
-                    KK.Endpoint.Address = new System.ServiceModel.EndpointAddress("http://" + IPFarmacia + "/ws_puntoventa/ws_pventa.asmx");
-            return KK.LN_PuntoVenta_ObtenerFacturasPsicotropicos(FechaDesde, fechaHasta, estacionId, tipoMedico, usuario);
+                    ws.Endpoint.Address = new System.ServiceModel.EndpointAddress("http://" + IPFarmacia + "/ws_puntoventa/ws_pventa.asmx");
+            return ws.LN_PuntoVenta_ObtenerFacturasPsicotropicos(FechaDesde, fechaHasta, estacionId, tipoMedico, usuario);
         }
         public DataTable ObtenerMaxCabeceraDcto(string sucursal, string oficina)
         {
@@ -251,8 +251,8 @@ namespace LogicaNegociosPV.Proxy
                 return new LN_PuntoVenta().ObtenerMaxCabeceraDcto(sucursal, oficina);
             else
             {
-                ws_pventa.ws_pventaSoapClient KK = new ws_pventa.ws_pventaSoapClient();
-                return KK.LN_PuntoVenta_ObtenerMaxCabeceraDcto(sucursal, oficina);
+                ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
+                return ws.LN_PuntoVenta_ObtenerMaxCabeceraDcto(sucursal, oficina);
             }
         }
         public string guardarDescuentosCaja(DataTable dtDescCab, DataTable dtDescDet, DataTable dtDifCaja)
@@ -265,17 +265,17 @@ namespace LogicaNegociosPV.Proxy
                 return new LN_PuntoVenta().guardarDescuentosCaja(ds);
             else
             {
-                ws_pventa.ws_pventaSoapClient KK = new ws_pventa.ws_pventaSoapClient();
-                return KK.LN_PuntoVenta_guardarDescuentosCaja(ds);
+                ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
+                return ws.LN_PuntoVenta_guardarDescuentosCaja(ds);
             }
         }
         public DataTable ObtenerFacturasPromociones(string FechaDesde, string fechaHasta, string estacionId, string usuario)
         {
-            ws_pventa.ws_pventaSoapClient KK = new ws_pventa.ws_pventaSoapClient();
+            ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
             if ((UbicacionSistema.Equals("FARMACIA") == false))
                 if (IPFarmacia != "")
-                    KK.Endpoint.Address = new System.ServiceModel.EndpointAddress("http://" + IPFarmacia + "/ws_puntoventa/ws_pventa.asmx");
-            return KK.LN_PuntoVenta_ObtenerFacturasPromociones(FechaDesde, fechaHasta, estacionId, usuario);
+                    ws.Endpoint.Address = new System.ServiceModel.EndpointAddress("http://" + IPFarmacia + "/ws_puntoventa/ws_pventa.asmx");
+            return ws.LN_PuntoVenta_ObtenerFacturasPromociones(FechaDesde, fechaHasta, estacionId, usuario);
         }
 
         public DataTable ObtenerFPagoSinConvenios(string where)
@@ -284,8 +284,8 @@ namespace LogicaNegociosPV.Proxy
                 return new LN_PuntoVenta().ObtenerFPagoSinConvenios(where);
             else
             {
-                ws_pventa.ws_pventaSoapClient KK = new ws_pventa.ws_pventaSoapClient();
-                return KK.LN_PuntoVenta_ObtenerFPagoSinConvenios(where);
+                ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
+                return ws.LN_PuntoVenta_ObtenerFPagoSinConvenios(where);
             }
         }
         public DataTable ObtenerCabReceta(string where)
@@ -294,8 +294,8 @@ namespace LogicaNegociosPV.Proxy
                 return new LN_PuntoVenta().ObtenerCabReceta(where);
             else
             {
-                ws_pventa.ws_pventaSoapClient KK = new ws_pventa.ws_pventaSoapClient();
-                return KK.LN_PuntoVenta_ObtenerCabReceta(where);
+                ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
+                return ws.LN_PuntoVenta_ObtenerCabReceta(where);
             }
         }
         public DataTable ObtenerDetReceta(string where)
@@ -304,8 +304,8 @@ namespace LogicaNegociosPV.Proxy
                 return new LN_PuntoVenta().ObtenerDetReceta(where);
             else
             {
-                ws_pventa.ws_pventaSoapClient KK = new ws_pventa.ws_pventaSoapClient();
-                return KK.LN_PuntoVenta_ObtenerDetReceta(where);
+                ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
+                return ws.LN_PuntoVenta_ObtenerDetReceta(where);
             }
         }
         public DataTable ObtenerArticulosReceta(string cedula, string fechaInic, string fechaFin, string Articulo)
@@ -314,8 +314,8 @@ namespace LogicaNegociosPV.Proxy
                 return new LN_PuntoVenta().ObtenerArticulosReceta(cedula, fechaInic, fechaFin, Articulo);
             else
             {
-                ws_pventa.ws_pventaSoapClient KK = new ws_pventa.ws_pventaSoapClient();
-                return KK.LN_PuntoVenta_ObtenerArticulosReceta(cedula, fechaInic, fechaFin, Articulo);
+                ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
+                return ws.LN_PuntoVenta_ObtenerArticulosReceta(cedula, fechaInic, fechaFin, Articulo);
             }
 
         }
@@ -327,8 +327,8 @@ namespace LogicaNegociosPV.Proxy
                     return new LN_PuntoVenta().archivossistemas(rootCompleted);
                 else
                 {
-                    ws_pventa.ws_pventaSoapClient KK = new ws_pventa.ws_pventaSoapClient();
-                    return KK.archivossistemas(rootCompleted);
+                    ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
+                    return ws.archivossistemas(rootCompleted);
                 }
             }
             catch
@@ -345,8 +345,8 @@ namespace LogicaNegociosPV.Proxy
                 return new LN_PuntoVenta().ObtenerDatosRetencion(where, top);
             else
             {
-                ws_pventa.ws_pventaSoapClient KK = new ws_pventa.ws_pventaSoapClient();
-                return KK.LN_Punto_ObtenerDatosRetencion(where, top);
+                ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
+                return ws.LN_Punto_ObtenerDatosRetencion(where, top);
             }
 
         }
@@ -356,26 +356,26 @@ namespace LogicaNegociosPV.Proxy
                 return new LN_PuntoVenta().Obtener_PARComprobantesRetencion(where, top);
             else
             {
-                ws_pventa.ws_pventaSoapClient KK = new ws_pventa.ws_pventaSoapClient();
-                return KK.LN_Punto_ObtenerPARComprobantesRetencion(where, top);
+                ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
+                return ws.LN_Punto_ObtenerPARComprobantesRetencion(where, top);
             }
         }
 
         public DataTable ObtenerVentasDiariasSinSD(string fechaInic, string fechaFin, string sucursal, string oficina, string usuario)
         {
-            ws_pventa.ws_pventaSoapClient KK = new ws_pventa.ws_pventaSoapClient();
+            ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
             if ((UbicacionSistema.Equals("FARMACIA") == false))
                 if (IPFarmacia != "")
-                    KK.Endpoint.Address = new System.ServiceModel.EndpointAddress("http://" + IPFarmacia + "/ws_puntoventa/ws_pventa.asmx");
-            return KK.LN_PuntoVenta_ObtenerVentasDiariasSinSD(fechaInic, fechaFin, sucursal, oficina, usuario);
+                    ws.Endpoint.Address = new System.ServiceModel.EndpointAddress("http://" + IPFarmacia + "/ws_puntoventa/ws_pventa.asmx");
+            return ws.LN_PuntoVenta_ObtenerVentasDiariasSinSD(fechaInic, fechaFin, sucursal, oficina, usuario);
         }
         public DataTable ObtenerVentasDiariasSD(string fechaInic, string fechaFin, string sucursal, string oficina, string usuario)
         {
-            ws_pventa.ws_pventaSoapClient KK = new ws_pventa.ws_pventaSoapClient();
+            ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
             if ((UbicacionSistema.Equals("FARMACIA") == false))
                 if (IPFarmacia != "")
-                    KK.Endpoint.Address = new System.ServiceModel.EndpointAddress("http://" + IPFarmacia + "/ws_puntoventa/ws_pventa.asmx");
-            return KK.LN_PuntoVenta_ObtenerVentasDiariasSD(fechaInic, fechaFin, sucursal, oficina, usuario);
+                    ws.Endpoint.Address = new System.ServiceModel.EndpointAddress("http://" + IPFarmacia + "/ws_puntoventa/ws_pventa.asmx");
+            return ws.LN_PuntoVenta_ObtenerVentasDiariasSD(fechaInic, fechaFin, sucursal, oficina, usuario);
         }
 
         public DataTable ObtenerEstrMedicacionFrecuente(string serieFactura)
@@ -384,8 +384,8 @@ namespace LogicaNegociosPV.Proxy
                 return new LN_ReimprimirFacturas().ObtenerEstrMedicacionFrecuente(serieFactura);
             else
             {
-                ws_pventa.ws_pventaSoapClient KK = new ws_pventa.ws_pventaSoapClient();
-                return KK.LN_ReimprimirFacturas_ObtenerEstrMedicacionFrecuente(serieFactura);
+                ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
+                return ws.LN_ReimprimirFacturas_ObtenerEstrMedicacionFrecuente(serieFactura);
             }
         }
         public DataTable ObtenerEstrCabeceraFact(string serieFactura)
@@ -394,8 +394,8 @@ namespace LogicaNegociosPV.Proxy
                 return new LN_ReimprimirFacturas().ObtenerEstrCabeceraFact(serieFactura);
             else
             {
-                ws_pventa.ws_pventaSoapClient KK = new ws_pventa.ws_pventaSoapClient();
-                return KK.LN_ReimprimirFacturas_ObtenerEstrCabeceraFact(serieFactura);
+                ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
+                return ws.LN_ReimprimirFacturas_ObtenerEstrCabeceraFact(serieFactura);
             }
         }
         public DataTable ObtenerEstrDetallesFact(string serieFactura)
@@ -404,8 +404,8 @@ namespace LogicaNegociosPV.Proxy
                 return new LN_ReimprimirFacturas().ObtenerEstrDetallesFact(serieFactura);
             else
             {
-                ws_pventa.ws_pventaSoapClient KK = new ws_pventa.ws_pventaSoapClient();
-                return KK.LN_ReimprimirFacturas_ObtenerEstrDetallesFact(serieFactura);
+                ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
+                return ws.LN_ReimprimirFacturas_ObtenerEstrDetallesFact(serieFactura);
             }
         }
         public DataTable ObtenerEstrFormaPago(string serieFactura)
@@ -414,8 +414,8 @@ namespace LogicaNegociosPV.Proxy
                 return new LN_ReimprimirFacturas().ObtenerEstrFormaPago(serieFactura);
             else
             {
-                ws_pventa.ws_pventaSoapClient KK = new ws_pventa.ws_pventaSoapClient();
-                return KK.LN_ReimprimirFacturas_ObtenerEstrFormaPago(serieFactura);
+                ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
+                return ws.LN_ReimprimirFacturas_ObtenerEstrFormaPago(serieFactura);
             }
         }
         public DataTable ObtenerEstrDescuentos(string serieFactura)
@@ -424,8 +424,8 @@ namespace LogicaNegociosPV.Proxy
                 return new LN_ReimprimirFacturas().ObtenerEstrDescuentos(serieFactura);
             else
             {
-                ws_pventa.ws_pventaSoapClient KK = new ws_pventa.ws_pventaSoapClient();
-                return KK.LN_ReimprimirFacturas_ObtenerEstrDescuentos(serieFactura);
+                ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
+                return ws.LN_ReimprimirFacturas_ObtenerEstrDescuentos(serieFactura);
             }
         }
         public DataTable ObtenerEstrPorFechas(string fechaDesde, string fechaHasta)
@@ -434,8 +434,8 @@ namespace LogicaNegociosPV.Proxy
                 return new LN_ReimprimirFacturas().ObtenerEstrPorFechas(fechaDesde, fechaHasta);
             else
             {
-                ws_pventa.ws_pventaSoapClient KK = new ws_pventa.ws_pventaSoapClient();
-                return KK.LN_ReimprimirFacturas_ObtenerEstrPorFechas(fechaDesde, fechaHasta);
+                ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
+                return ws.LN_ReimprimirFacturas_ObtenerEstrPorFechas(fechaDesde, fechaHasta);
             }
         }
 
@@ -445,8 +445,8 @@ namespace LogicaNegociosPV.Proxy
                 return new LN_Seguridad().ObtenerDatosOficina(where);
             else
             {
-                ws_pventa.ws_pventaSoapClient KK = new ws_pventa.ws_pventaSoapClient();
-                return KK.LN_Seguridad_ObtenerDatosOficina(where);
+                ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
+                return ws.LN_Seguridad_ObtenerDatosOficina(where);
             }
 
         }
@@ -456,8 +456,8 @@ namespace LogicaNegociosPV.Proxy
                 return new LN_Seguridad().ObtenerDatosCompania(where);
             else
             {
-                ws_pventa.ws_pventaSoapClient KK = new ws_pventa.ws_pventaSoapClient();
-                return KK.LN_Seguridad_ObtenerDatosCompania(where);
+                ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
+                return ws.LN_Seguridad_ObtenerDatosCompania(where);
             }
         }
         public object[] LN_Seguridad_DatosBDD_LOGIN_PASSWORD(string App, string Clave)
@@ -467,8 +467,8 @@ namespace LogicaNegociosPV.Proxy
                 return new LN_Seguridad().DatosBDD_LOGIN_PASSWORD(App, Clave);
             else
             {
-                ws_pventa.ws_pventaSoapClient KK = new ws_pventa.ws_pventaSoapClient();
-                return KK.LN_Seguridad_DatosBDD_LOGIN_PASSWORD(App, Clave);
+                ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
+                return ws.LN_Seguridad_DatosBDD_LOGIN_PASSWORD(App, Clave);
             }
         }
         public DataTable LN_Seguridad_ObtenerSucursales(string TOP, string Where)
@@ -477,8 +477,8 @@ namespace LogicaNegociosPV.Proxy
                 return new LN_Seguridad().ObtenerSucursales(TOP, Where);
             else
             {
-                ws_pventa.ws_pventaSoapClient KK = new ws_pventa.ws_pventaSoapClient();
-                return KK.LN_Seguridad_ObtenerSucursales(TOP, Where);
+                ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
+                return ws.LN_Seguridad_ObtenerSucursales(TOP, Where);
             }
         }
         public DataTable LN_Seguridad_ObtenerOficinas(string TOP, string Where)
@@ -487,8 +487,8 @@ namespace LogicaNegociosPV.Proxy
                 return new LN_Seguridad().ObtenerOficinas(TOP, Where);
             else
             {
-                ws_pventa.ws_pventaSoapClient KK = new ws_pventa.ws_pventaSoapClient();
-                return KK.LN_Seguridad_ObtenerOficinas(TOP, Where);
+                ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
+                return ws.LN_Seguridad_ObtenerOficinas(TOP, Where);
             }
         }
         public DataSet ObtenerAccesos(string Aplicacion, string usuario)
@@ -497,8 +497,8 @@ namespace LogicaNegociosPV.Proxy
                 return new LN_Seguridad().ObtenerAccesos(Aplicacion, usuario);
             else
             {
-                ws_pventa.ws_pventaSoapClient KK = new ws_pventa.ws_pventaSoapClient();
-                return KK.LN_Seguridad_ObtenerAccesos(Aplicacion, usuario);
+                ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
+                return ws.LN_Seguridad_ObtenerAccesos(Aplicacion, usuario);
             }
         }
         public DataTable LN_Seguridad_EjecutarSQL(string sql)
@@ -507,8 +507,8 @@ namespace LogicaNegociosPV.Proxy
                 return new LN_Seguridad().EjecutarSQL(sql);
             else
             {
-                ws_pventa.ws_pventaSoapClient KK = new ws_pventa.ws_pventaSoapClient();
-                return KK.LN_Seguridad_EjecutarSQL(sql);
+                ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
+                return ws.LN_Seguridad_EjecutarSQL(sql);
             }
         }
 
@@ -518,11 +518,11 @@ namespace LogicaNegociosPV.Proxy
             {
                 if (SD_esPedido)
                 {
-                    ws_pventa.ws_pventaSoapClient KK = new ws_pventa.ws_pventaSoapClient();
-                    KK.Endpoint.Address = new System.ServiceModel.EndpointAddress("http://" + sd_ipServidorF + "/ws_puntoventa/ws_pventa.asmx");
+                    ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
+                    ws.Endpoint.Address = new System.ServiceModel.EndpointAddress("http://" + sd_ipServidorF + "/ws_puntoventa/ws_pventa.asmx");
                     string SD_SQL = "update [ServicioDomicilio].[dbo].[SD_Pedidos_Cab] set esp_codigo=" + codigoEstado.ToString() + " where pca_codigo='" + EscaparSql(codigoPedido) + "';";
 
-                    return KK.EjecutarConsultaNombreTabla((SD_SQL), "resp");
+                    return ws.EjecutarConsultaNombreTabla((SD_SQL), "resp");
                 }
                 return null;
             }
@@ -540,8 +540,8 @@ namespace LogicaNegociosPV.Proxy
                 return new LN_DataFast().BuscarTransaccionesAprobadasTarjeta(lote, mid, tid, num_tarjeta);
             else
             {
-                ws_pventa.ws_pventaSoapClient KK = new ws_pventa.ws_pventaSoapClient();
-                return KK.BuscarTransaccionesAprobadasTarjeta(lote, mid, tid, num_tarjeta);
+                ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
+                return ws.BuscarTransaccionesAprobadasTarjeta(lote, mid, tid, num_tarjeta);
             }
         }
 
@@ -549,9 +549,9 @@ namespace LogicaNegociosPV.Proxy
         {
             if (SD_esPedido)//Usa PUNTO DE SERV DOMICILIO, lo que me interesa es la comunicacion con el DaataFast
             {
-                ws_pventa.ws_pventaSoapClient KK = new ws_pventa.ws_pventaSoapClient();
-                KK.Endpoint.Address = new System.ServiceModel.EndpointAddress("http://" + sd_ipServidorF + "/ws_puntoventa/ws_pventa.asmx");
-                return KK.BuscarTransaccionesAtada(lote, mid, tid, secuencial, autorizacion, num_tarjeta);
+                ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
+                ws.Endpoint.Address = new System.ServiceModel.EndpointAddress("http://" + sd_ipServidorF + "/ws_puntoventa/ws_pventa.asmx");
+                return ws.BuscarTransaccionesAtada(lote, mid, tid, secuencial, autorizacion, num_tarjeta);
             }
             else
             {
@@ -559,8 +559,8 @@ namespace LogicaNegociosPV.Proxy
                     return new LN_DataFast().BuscarTransaccionesAtada(lote, mid, tid, secuencial, autorizacion, num_tarjeta);
                 else
                 {
-                    ws_pventa.ws_pventaSoapClient KK = new ws_pventa.ws_pventaSoapClient();
-                    return KK.BuscarTransaccionesAtada(lote, mid, tid, secuencial, autorizacion, num_tarjeta);
+                    ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
+                    return ws.BuscarTransaccionesAtada(lote, mid, tid, secuencial, autorizacion, num_tarjeta);
                 }
             }
         }
@@ -570,35 +570,35 @@ namespace LogicaNegociosPV.Proxy
                 return new LN_DataFast().BuscarTramasPendiente(lote, mid, tid);
             else
             {
-                ws_pventa.ws_pventaSoapClient KK = new ws_pventa.ws_pventaSoapClient();
-                return KK.BuscarTramasPendiente(lote, mid, tid);
+                ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
+                return ws.BuscarTramasPendiente(lote, mid, tid);
             }
         }
 
         public DataTable TC_BuscarTramasDesgloseCan(string facturacion)
         {
 
-            ws_pventa.ws_pventaSoapClient KK = new ws_pventa.ws_pventaSoapClient();
+            ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
             string SQL = "select * from [EasyGestionEmpresarial].[dbo].[tbl_desglosecanc] with(nolock) where Serie_Factura = '" + EscaparSql(facturacion) + "' and forma_pago=3";
-            return KK.EjecutarConsultaNombreTabla(SQL, "tbl_desglosecanc");
+            return ws.EjecutarConsultaNombreTabla(SQL, "tbl_desglosecanc");
 
         }
         public DataTable TC_BuscarTramasPorRegularizar(string lote, string mid, string tid)
         {
 
-            ws_pventa.ws_pventaSoapClient KK = new ws_pventa.ws_pventaSoapClient();
+            ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
             string SQL = "SELECT * FROM md_tramas with(nolock) WHERE (tram_estado_anulado = 'PENDIENTE' or codigo_respuesta='') AND " +
                                  " lote = '" + EscaparSql(lote) + "' and terminal='" + EscaparSql(tid) + "' and mid='" + EscaparSql(mid) + "'";
-            return KK.EjecutarConsultaNombreTabla(SQL, "md_tramas");
+            return ws.EjecutarConsultaNombreTabla(SQL, "md_tramas");
 
         }
 
         public DataTable TC_BuscarTramaSwitch(string lote, string mid, string tid, string secuencial, string monto)
         {
-            ws_pventa.ws_pventaSoapClient KK = new ws_pventa.ws_pventaSoapClient();
+            ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
             string SQL = "exec [MATRIZ].[EasyGestionEmpresarial].[pv].[pa_RegularizarTransaccionTarjetaCredito] '" + EscaparSql(lote) +
             "','" + EscaparSql(mid) + "', '" + EscaparSql(tid) + "', '" + EscaparSql(monto) + "', '" + EscaparSql(secuencial) + "'";
-            return KK.EjecutarConsultaNombreTabla(SQL, "md_tramas");
+            return ws.EjecutarConsultaNombreTabla(SQL, "md_tramas");
         }
 
         public string TC_ModificarEstadoTramaFactura(string lote, string mid, string tid, string serieFactura, string nuevoEstado)
@@ -607,8 +607,8 @@ namespace LogicaNegociosPV.Proxy
                 return new LN_DataFast().ModificarEstadoTramaFactura(lote, mid, tid, serieFactura, nuevoEstado);
             else
             {
-                ws_pventa.ws_pventaSoapClient KK = new ws_pventa.ws_pventaSoapClient();
-                return KK.ModificarEstadoTramaFactura(lote, mid, tid, serieFactura, nuevoEstado);
+                ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
+                return ws.ModificarEstadoTramaFactura(lote, mid, tid, serieFactura, nuevoEstado);
             }
         }
         public string TC_ModificarEstadoTrama(string autorizacion, string secuencial, string mid, string tid, string nuevoEstado)
@@ -617,8 +617,8 @@ namespace LogicaNegociosPV.Proxy
                 return new LN_DataFast().ModificarEstadoTrama(autorizacion, secuencial, mid, tid, nuevoEstado);
             else
             {
-                ws_pventa.ws_pventaSoapClient KK = new ws_pventa.ws_pventaSoapClient();
-                return KK.ModificarEstadoTrama(autorizacion, secuencial, mid, tid, nuevoEstado);
+                ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
+                return ws.ModificarEstadoTrama(autorizacion, secuencial, mid, tid, nuevoEstado);
             }
         }
 
@@ -626,9 +626,9 @@ namespace LogicaNegociosPV.Proxy
         {
             if (SD_esPedido)
             {
-                ws_pventa.ws_pventaSoapClient KK = new ws_pventa.ws_pventaSoapClient();
-                KK.Endpoint.Address = new System.ServiceModel.EndpointAddress("http://" + sd_ipServidorF + "/ws_puntoventa/ws_pventa.asmx");
-                return KK.Grabar_md_Tramas(md_TRAMAS);
+                ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
+                ws.Endpoint.Address = new System.ServiceModel.EndpointAddress("http://" + sd_ipServidorF + "/ws_puntoventa/ws_pventa.asmx");
+                return ws.Grabar_md_Tramas(md_TRAMAS);
             }
             else
             {
@@ -637,8 +637,8 @@ namespace LogicaNegociosPV.Proxy
                     return new LN_DataFast().Grabar_md_Tramas(md_TRAMAS);
                 else
                 {
-                    ws_pventa.ws_pventaSoapClient KK = new ws_pventa.ws_pventaSoapClient();
-                    return KK.Grabar_md_Tramas(md_TRAMAS);
+                    ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
+                    return ws.Grabar_md_Tramas(md_TRAMAS);
                 }
             }
         }
@@ -648,28 +648,28 @@ namespace LogicaNegociosPV.Proxy
                 return new LN_DataFast().ObtenerTramaPagoTarjeta(fecha, numero_tarjeta, numero_autorizacion);
             else
             {
-                ws_pventa.ws_pventaSoapClient KK = new ws_pventa.ws_pventaSoapClient();
-                return KK.ObtenerTramaPagoTarjeta(fecha, numero_tarjeta, numero_autorizacion);
+                ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
+                return ws.ObtenerTramaPagoTarjeta(fecha, numero_tarjeta, numero_autorizacion);
             }
         }
 
         public DataTable TC_ObtenerTramaTarjetaManual(string lote, string tarjeta, string autorizacion, string voucher, string monto)
         {
-            ws_pventa.ws_pventaSoapClient KK = new ws_pventa.ws_pventaSoapClient();
+            ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
             string SQL = "SELECT * FROM dbo.md_TRAMAS with(nolock) inner join VTC_TipoCredito with(nolock) on md_TRAMAS.tipo_credito=Codigo_MediaNet WHERE\r\n" +
                              "lote='" + EscaparSql(lote) + "' AND numero_tarjeta='" + EscaparSql(tarjeta) + "' AND autorizacion='" + EscaparSql(autorizacion) + "' AND codigo_respuesta='00' " +
                              "AND secuencial='" + EscaparSql(voucher) + "' AND monto='" + EscaparSql(monto) + "'";
 
-            return KK.EjecutarConsultaNombreTabla(SQL, "md_tramas");
+            return ws.EjecutarConsultaNombreTabla(SQL, "md_tramas");
         }
 
         public DataTable TC_ObtenerParametrosCompania(string oficina)
         {
             if (SD_esPedido)
             {
-                ws_pventa.ws_pventaSoapClient KK = new ws_pventa.ws_pventaSoapClient();
-                KK.Endpoint.Address = new System.ServiceModel.EndpointAddress("http://" + sd_ipServidorF + "/ws_puntoventa/ws_pventa.asmx");
-                return KK.ObtenerParametrosCompania(oficina);
+                ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
+                ws.Endpoint.Address = new System.ServiceModel.EndpointAddress("http://" + sd_ipServidorF + "/ws_puntoventa/ws_pventa.asmx");
+                return ws.ObtenerParametrosCompania(oficina);
             }
             else
             {
@@ -677,8 +677,8 @@ namespace LogicaNegociosPV.Proxy
                     return new LN_DataFast().ObtenerParametrosCompania(oficina);
                 else
                 {
-                    ws_pventa.ws_pventaSoapClient KK = new ws_pventa.ws_pventaSoapClient();
-                    return KK.ObtenerParametrosCompania(oficina);
+                    ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
+                    return ws.ObtenerParametrosCompania(oficina);
                 }
             }
         }
@@ -686,8 +686,8 @@ namespace LogicaNegociosPV.Proxy
 
         public DataTable TC_ObtenerParametrosCaja1800(string oficina, string caja)
         {
-            ws_pventa.ws_pventaSoapClient KK = new ws_pventa.ws_pventaSoapClient();
-            return KK.EjecutarConsultaNombreTabla("SELECT TOP (1) * FROM DF_PARAMETROSCAJA with(nolock) where oficina='" + EscaparSql(oficina) + "' order by caja ","tbl_tablas");
+            ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
+            return ws.EjecutarConsultaNombreTabla("SELECT TOP (1) * FROM DF_PARAMETROSCAJA with(nolock) where oficina='" + EscaparSql(oficina) + "' order by caja ","tbl_tablas");
         }
 
         private static string EscaparSql(string valor)

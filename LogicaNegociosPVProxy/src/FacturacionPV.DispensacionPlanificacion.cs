@@ -521,21 +521,21 @@ namespace LogicaNegociosPV.Proxy
 
         public string generarPagoBono(string cel, DataSet ds)
         {
-            ws_pventaSoapClient v = new ws_pventaSoapClient();
-            return v.guardarCuentaBonos(ds);
+            ws_pventaSoapClient ws = new ws_pventaSoapClient();
+            return ws.guardarCuentaBonos(ds);
         }
 
         public string ObtenerProcesoPago(string id_transaccion, int timeup)
         {
-            ws_pventaSoapClient v = new ws_pventaSoapClient();
-            return v.ObtenerProcesoPago(id_transaccion, timeup);
+            ws_pventaSoapClient ws = new ws_pventaSoapClient();
+            return ws.ObtenerProcesoPago(id_transaccion, timeup);
         }
 
         public string EnviarSmsGenerico(string telefono, string mensaje, string numero_idcliente, string tipo_idcliente, string oficina,
             string serie_factura, string nombreCorporativo, string estado, string nombreSucursal)
         {
-            ws_pventaSoapClient v = new ws_pventaSoapClient();
-            return v.EnviarSmsGenerico(telefono, mensaje, numero_idcliente, tipo_idcliente, oficina, serie_factura, nombreCorporativo, estado, nombreSucursal);
+            ws_pventaSoapClient ws = new ws_pventaSoapClient();
+            return ws.EnviarSmsGenerico(telefono, mensaje, numero_idcliente, tipo_idcliente, oficina, serie_factura, nombreCorporativo, estado, nombreSucursal);
         }
 
         public DataTable obtenerNivelesComercial(string nivelprofundida, string nivelpadre)
