@@ -263,17 +263,17 @@ namespace LogicaNegociosPV.Proxy
                         {
                             DataRow dr = dtProceso.NewRow();
                             // pim_descripcion is a comma-separated list of key:value pairs. Only
-                            // the key is used as a column name. An item without ':' makes y[1]
+                            // the key is used as a column name. An item without ':' makes partes[1]
                             // throw, and the catch then returns an empty DataSet.
                             string[] descripcion = datosGenerales.Rows[a]["pim_descripcion"].ToString().Split(',');
-                            foreach (string x in descripcion)
+                            foreach (string par in descripcion)
                             {
-                                string[] y = x.Split(':');
+                                string[] partes = par.Split(':');
                                 // The regex removes every character outside letters, digits,
                                 // whitespace and the listed symbols. This strips quotes and braces
                                 // from keys such as "\"nombre\"".
-                                string dato1 = Regex.Replace(y[0], @"[^\w\s.!#@$%^&*()\-\/]+", "");
-                                string dato2 = Regex.Replace(y[1], @"[^\w\s.!#@$%^&*()\-\/]+", "");
+                                string clave = Regex.Replace(partes[0], @"[^\w\s.!#@$%^&*()\-\/]+", "");
+                                string valor = Regex.Replace(partes[1], @"[^\w\s.!#@$%^&*()\-\/]+", "");
 
                                 for (int i = 0; i < dtEnviarDatos.Rows.Count; i++)
                                 {
@@ -281,13 +281,13 @@ namespace LogicaNegociosPV.Proxy
                                     // indexer throws. When several input rows hold a value, each
                                     // one overwrites the previous, so the last non-empty value
                                     // stays.
-                                    if (!dtEnviarDatos.Rows[i][dato1].ToString().Equals(""))
+                                    if (!dtEnviarDatos.Rows[i][clave].ToString().Equals(""))
                                     {
                                         // As in the detail and message tables, a key that is
                                         // already a column, from another input row or another
                                         // configuration row, reuses that column.
-                                        if (!dtProceso.Columns.Contains(dato1)) dtProceso.Columns.Add(dato1);
-                                        dr[dato1] = dtEnviarDatos.Rows[i][dato1].ToString();
+                                        if (!dtProceso.Columns.Contains(clave)) dtProceso.Columns.Add(clave);
+                                        dr[clave] = dtEnviarDatos.Rows[i][clave].ToString();
                                     }
                                 }
                             }
@@ -305,23 +305,23 @@ namespace LogicaNegociosPV.Proxy
                         {
                             DataRow dr = dtProcesoDetalles.NewRow();
                             string[] descripcion = datosDetalles.Rows[a]["pim_descripcion"].ToString().Split(',');
-                            foreach (string x in descripcion)
+                            foreach (string par in descripcion)
                             {
-                                string[] y = x.Split(':');
-                                string dato1 = Regex.Replace(y[0], @"[^\w\s.!#@$%^&*()\-\/]+", "");
-                                string dato2 = Regex.Replace(y[1], @"[^\w\s.!#@$%^&*()\-\/]+", "");
+                                string[] partes = par.Split(':');
+                                string clave = Regex.Replace(partes[0], @"[^\w\s.!#@$%^&*()\-\/]+", "");
+                                string valor = Regex.Replace(partes[1], @"[^\w\s.!#@$%^&*()\-\/]+", "");
 
                                 for (int i = 0; i < dtEnvioDetalle.Rows.Count; i++)
                                 {
-                                    if (!dtEnvioDetalle.Rows[i][dato1].ToString().Equals(""))
+                                    if (!dtEnvioDetalle.Rows[i][clave].ToString().Equals(""))
                                     {
                                         // A repeated key would throw DuplicateNameException here.
                                         // The empty catch keeps the existing column, and the value
                                         // is still assigned below.
                                         try {
-                                            dtProcesoDetalles.Columns.Add(dato1);
+                                            dtProcesoDetalles.Columns.Add(clave);
                                         }catch{}
-                                        dr[dato1] = dtEnvioDetalle.Rows[i][dato1].ToString();
+                                        dr[clave] = dtEnvioDetalle.Rows[i][clave].ToString();
                                     }
                                 }
                             }
@@ -339,20 +339,20 @@ namespace LogicaNegociosPV.Proxy
                         {
                             DataRow dr = dtProcesoMensajes.NewRow();
                             string[] descripcion = datosMensajes.Rows[a]["pim_descripcion"].ToString().Split(',');
-                            foreach (string x in descripcion)
+                            foreach (string par in descripcion)
                             {
-                                string[] y = x.Split(':');
-                                string dato1 = Regex.Replace(y[0], @"[^\w\s.!#@$%^&*()\-\/]+", "");
-                                string dato2 = Regex.Replace(y[1], @"[^\w\s.!#@$%^&*()\-\/]+", "");
+                                string[] partes = par.Split(':');
+                                string clave = Regex.Replace(partes[0], @"[^\w\s.!#@$%^&*()\-\/]+", "");
+                                string valor = Regex.Replace(partes[1], @"[^\w\s.!#@$%^&*()\-\/]+", "");
 
                                 for (int i = 0; i < dtEnviarFinanciero.Rows.Count; i++)
                                 {
-                                    if (!dtEnviarFinanciero.Rows[i][dato1].ToString().Equals(""))
+                                    if (!dtEnviarFinanciero.Rows[i][clave].ToString().Equals(""))
                                     {
                                         try {
-                                            dtProcesoMensajes.Columns.Add(dato1);
+                                            dtProcesoMensajes.Columns.Add(clave);
                                         }catch{}
-                                        dr[dato1] = dtEnviarFinanciero.Rows[i][dato1].ToString();
+                                        dr[clave] = dtEnviarFinanciero.Rows[i][clave].ToString();
                                     }
                                 }
                             }
@@ -401,47 +401,47 @@ namespace LogicaNegociosPV.Proxy
                     // under nombre and dato2 under total. An empty dato is skipped, but its
                     // position is still used up. A null dato throws on Equals.
                     int posicion = 1;
-                    foreach (string x in descripcion)
+                    foreach (string par in descripcion)
                     {
-                        string[] y = x.Split(':');
-                        string valor = Regex.Replace(y[0], @"[^\w\s.!#@$%^&*()\-\/]+", "");
-                        string valor2 = Regex.Replace(y[1], @"[^\w\s.!#@$%^&*()\-\/]+", "");
+                        string[] partes = par.Split(':');
+                        string clave = Regex.Replace(partes[0], @"[^\w\s.!#@$%^&*()\-\/]+", "");
+                        string valor = Regex.Replace(partes[1], @"[^\w\s.!#@$%^&*()\-\/]+", "");
 
                         // Only the configured value is taken for color and tamLetra. The dato
                         // arguments do not apply to them and do not count toward the position.
-                        if (valor.Equals("color"))
+                        if (clave.Equals("color"))
                         {
-                            dr["color"] = valor2;
+                            dr["color"] = valor;
                         }
-                        else if (valor.Equals("tamLetra"))
+                        else if (clave.Equals("tamLetra"))
                         {
-                            dr["tamLetra"] = valor2;
+                            dr["tamLetra"] = valor;
                         }
                         else{
                             if (!dato1.Equals("") && posicion == 1)
                             {
                                 // A column that already exists, from a second configuration row
                                 // using the same keys or from the input table, is reused.
-                                if (!dtEnviarDatos.Columns.Contains(valor)) dtEnviarDatos.Columns.Add(valor);
-                                dr[valor] = dato1;
+                                if (!dtEnviarDatos.Columns.Contains(clave)) dtEnviarDatos.Columns.Add(clave);
+                                dr[clave] = dato1;
                             }
 
                             if (!dato2.Equals("") && posicion == 2)
                             {
-                                if (!dtEnviarDatos.Columns.Contains(valor)) dtEnviarDatos.Columns.Add(valor);
-                                dr[valor] = dato2;
+                                if (!dtEnviarDatos.Columns.Contains(clave)) dtEnviarDatos.Columns.Add(clave);
+                                dr[clave] = dato2;
                             }
 
                             if (!dato3.Equals("") && posicion == 3)
                             {
-                                if (!dtEnviarDatos.Columns.Contains(valor)) dtEnviarDatos.Columns.Add(valor);
-                                dr[valor] = dato3;
+                                if (!dtEnviarDatos.Columns.Contains(clave)) dtEnviarDatos.Columns.Add(clave);
+                                dr[clave] = dato3;
                             }
 
                             if (!dato4.Equals("") && posicion == 4)
                             {
-                                if (!dtEnviarDatos.Columns.Contains(valor)) dtEnviarDatos.Columns.Add(valor);
-                                dr[valor] = dato4;
+                                if (!dtEnviarDatos.Columns.Contains(clave)) dtEnviarDatos.Columns.Add(clave);
+                                dr[clave] = dato4;
                             }
                             posicion++;
                         }                       
@@ -466,44 +466,44 @@ namespace LogicaNegociosPV.Proxy
 
                     string[] descripcion = info.Rows[i]["pim_descripcion"].ToString().Split(',');
                     int posicion = 1;
-                    foreach (string x in descripcion)
+                    foreach (string par in descripcion)
                     {
-                        string[] y = x.Split(':');
-                        string valor = Regex.Replace(y[0], @"[^\w\s.!#@$%^&*()\-\/]+", "");
-                        string valor2 = Regex.Replace(y[1], @"[^\w\s.!#@$%^&*()\-\/]+", "");
+                        string[] partes = par.Split(':');
+                        string clave = Regex.Replace(partes[0], @"[^\w\s.!#@$%^&*()\-\/]+", "");
+                        string valor = Regex.Replace(partes[1], @"[^\w\s.!#@$%^&*()\-\/]+", "");
 
-                        if (valor.Equals("color"))
+                        if (clave.Equals("color"))
                         {
-                            dr["color"] = valor2;
+                            dr["color"] = valor;
                         }
-                        else if (valor.Equals("tamLetra"))
+                        else if (clave.Equals("tamLetra"))
                         {
-                            dr["tamLetra"] = valor2;
+                            dr["tamLetra"] = valor;
                         }
                         else
                         {
                             if (!dato1.Equals("") && posicion == 1)
                             {
-                                if (!dtEnviarDatos.Columns.Contains(valor)) dtEnviarDatos.Columns.Add(valor);
-                                dr[valor] = dato1;
+                                if (!dtEnviarDatos.Columns.Contains(clave)) dtEnviarDatos.Columns.Add(clave);
+                                dr[clave] = dato1;
                             }
 
                             if (!dato2.Equals("") && posicion == 2)
                             {
-                                if (!dtEnviarDatos.Columns.Contains(valor)) dtEnviarDatos.Columns.Add(valor);
-                                dr[valor] = dato2;
+                                if (!dtEnviarDatos.Columns.Contains(clave)) dtEnviarDatos.Columns.Add(clave);
+                                dr[clave] = dato2;
                             }
 
                             if (!dato3.Equals("") && posicion == 3)
                             {
-                                if (!dtEnviarDatos.Columns.Contains(valor)) dtEnviarDatos.Columns.Add(valor);
-                                dr[valor] = dato3;
+                                if (!dtEnviarDatos.Columns.Contains(clave)) dtEnviarDatos.Columns.Add(clave);
+                                dr[clave] = dato3;
                             }
 
                             if (!dato4.Equals("") && posicion == 4)
                             {
-                                if (!dtEnviarDatos.Columns.Contains(valor)) dtEnviarDatos.Columns.Add(valor);
-                                dr[valor] = dato4;
+                                if (!dtEnviarDatos.Columns.Contains(clave)) dtEnviarDatos.Columns.Add(clave);
+                                dr[clave] = dato4;
                             }
                             posicion++;
                         }
