@@ -461,8 +461,8 @@ namespace EstructuraDispensacion.Impresion
                 {
                     imprimieronBarras = true;
                     Byte[] arrImagenCB = ImagenCB(codigoDispensacion);
-                    System.IO.MemoryStream ms1 = new System.IO.MemoryStream(arrImagenCB);
-                    Image imgBarras = Image.FromStream(ms1);
+                    System.IO.MemoryStream msBarras = new System.IO.MemoryStream(arrImagenCB);
+                    Image imgBarras = Image.FromStream(msBarras);
                     prfac.ImagenBarras = imgBarras;
 
                 }
@@ -615,17 +615,17 @@ namespace EstructuraDispensacion.Impresion
                     DataTable dtMax = facturaPV.EjecutarConsulta(strqry);
                     Int32 numMax = Convert.ToInt32(dtMax.Rows[0]["id"]);
 
-                    DataRow dr2 = dtReimpresion.NewRow();
-                    dr2["reim_id_reimpresion"] = numMax + 1;
+                    DataRow drReimpresion = dtReimpresion.NewRow();
+                    drReimpresion["reim_id_reimpresion"] = numMax + 1;
 
-                    dr2["reim_numero_documento"] = numReceta;
-                    dr2["reim_modulo"] = "DISPENSACION";
-                    dr2["reim_cadena_impresion"] = cadena;
-                    dr2["reim_fecha"] = fecSistema;
-                    dr2["reim_tipo_impresora"] = "TERMICA CONTROLADOR";
+                    drReimpresion["reim_numero_documento"] = numReceta;
+                    drReimpresion["reim_modulo"] = "DISPENSACION";
+                    drReimpresion["reim_cadena_impresion"] = cadena;
+                    drReimpresion["reim_fecha"] = fecSistema;
+                    drReimpresion["reim_tipo_impresora"] = "TERMICA CONTROLADOR";
 
 
-                    dtReimpresion.Rows.Add(dr2);
+                    dtReimpresion.Rows.Add(drReimpresion);
                     // The rows are marked unchanged and then added again, so GrabarDataSet sees
                     // exactly one inserted row.
                     dtReimpresion.PrimaryKey = new DataColumn[] { dtReimpresion.Columns["reim_id_reimpresion"] };
