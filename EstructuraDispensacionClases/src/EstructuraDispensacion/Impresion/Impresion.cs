@@ -559,7 +559,6 @@ namespace EstructuraDispensacion.Impresion
             try
             {
                 PictureBox Imagen = new PictureBox();
-                Graphics graix = null;
                 Imagen.Image = new TBarCode().GetBarCode(strCB, eTiposCodigo.Code128B, 40, false, "1", "CODE128");
                 Byte[] arrImagen = null;
                 using (MemoryStream mStream = new MemoryStream())
