@@ -573,15 +573,15 @@ namespace LogicaNegociosPV.Proxy
 
         public DataTable ObtenerCategorias(string dato, string cruce)
         {
-            string v = " 'in(" + dato.Replace("'", "''") + ")','" + EscaparComillas(cruce.ToUpper()) + "'";
-            string consulta = "exec par.pa_BuscarCategorias " + v;
+            string parametros = " 'in(" + dato.Replace("'", "''") + ")','" + EscaparComillas(cruce.ToUpper()) + "'";
+            string consulta = "exec par.pa_BuscarCategorias " + parametros;
             return EjecutarConsulta(consulta);
         }
 
         public DataTable ObtenerValoracionArticulos(string dato)
         {
-            string v = " 'in(" + dato.Replace("'", "''") + ")'";
-            string consulta = "exec par.pa_BuscarValoracionArticulos " + v;
+            string parametros = " 'in(" + dato.Replace("'", "''") + ")'";
+            string consulta = "exec par.pa_BuscarValoracionArticulos " + parametros;
             return EjecutarConsulta(consulta);
         }
 
