@@ -614,38 +614,38 @@ namespace LogicaNegociosPV.Proxy
                 }
                 else
                 {
-                    System.Diagnostics.EventLog objLog1 = new System.Diagnostics.EventLog();
+                    System.Diagnostics.EventLog objLog = new System.Diagnostics.EventLog();
                     if (!System.Diagnostics.EventLog.SourceExists("DISPENSACION"))
                         System.Diagnostics.EventLog.CreateEventSource("DISPENSACION", "Application");
 
-                    objLog1.Source = "DISPENSACION";
-                    objLog1.WriteEntry("Respuesta: "+resultado, System.Diagnostics.EventLogEntryType.Information);
+                    objLog.Source = "DISPENSACION";
+                    objLog.WriteEntry("Respuesta: "+resultado, System.Diagnostics.EventLogEntryType.Information);
                     if (estado.Equals("I"))
                     {
-                        objLog1.WriteEntry("Json Enviado: " + logEnviado, System.Diagnostics.EventLogEntryType.Information);
+                        objLog.WriteEntry("Json Enviado: " + logEnviado, System.Diagnostics.EventLogEntryType.Information);
                     }
                     else if (estado.Equals("U"))
                     {
-                        objLog1.WriteEntry("Secuencial: " + secuencialLog + " - JSon Recibido: " + logRespuesta, System.Diagnostics.EventLogEntryType.Information);
+                        objLog.WriteEntry("Secuencial: " + secuencialLog + " - JSon Recibido: " + logRespuesta, System.Diagnostics.EventLogEntryType.Information);
                     }
                     return "Error";
                 }
             }
             catch (Exception ex)
             {
-                System.Diagnostics.EventLog objLog1 = new System.Diagnostics.EventLog();
+                System.Diagnostics.EventLog objLog = new System.Diagnostics.EventLog();
                 if (!System.Diagnostics.EventLog.SourceExists("DISPENSACION"))
                     System.Diagnostics.EventLog.CreateEventSource("DISPENSACION", "Application");
 
-                objLog1.Source = "DISPENSACION";
-                objLog1.WriteEntry("Respuesta: " + ex.Message, System.Diagnostics.EventLogEntryType.Information);
+                objLog.Source = "DISPENSACION";
+                objLog.WriteEntry("Respuesta: " + ex.Message, System.Diagnostics.EventLogEntryType.Information);
                 if (estado.Equals("I"))
                 {
-                    objLog1.WriteEntry("Json Enviado: " + logEnviado, System.Diagnostics.EventLogEntryType.Information);
+                    objLog.WriteEntry("Json Enviado: " + logEnviado, System.Diagnostics.EventLogEntryType.Information);
                 }
                 else if (estado.Equals("U"))
                 {
-                    objLog1.WriteEntry("Secuencial: " + secuencialLog + " - JSon Recibido: " + logRespuesta, System.Diagnostics.EventLogEntryType.Information);
+                    objLog.WriteEntry("Secuencial: " + secuencialLog + " - JSon Recibido: " + logRespuesta, System.Diagnostics.EventLogEntryType.Information);
                 }
                 return "Error";
             }

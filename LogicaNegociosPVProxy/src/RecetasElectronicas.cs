@@ -776,22 +776,22 @@ namespace LogicaNegociosPV.Proxy
         {
             // Each call writes several Warning entries to the Windows event log under the source
             // "PUNTOVENTA", including full response bodies.
-            EventLog log2 = new EventLog();
-            log2.Source = "PUNTOVENTA";
+            EventLog log = new EventLog();
+            log.Source = "PUNTOVENTA";
             if (dt_cabeceras_nuevas != null)
             {
                 if (dt_cabeceras_nuevas.Rows.Count > 0)
                 {
-                    log2.WriteEntry("OK" + nombreMetodo, EventLogEntryType.Warning);
+                    log.WriteEntry("OK" + nombreMetodo, EventLogEntryType.Warning);
                 }
                 else
                 {
-                    log2.WriteEntry("ERROR" + nombreMetodo, EventLogEntryType.Warning);
+                    log.WriteEntry("ERROR" + nombreMetodo, EventLogEntryType.Warning);
                 }
             }
             else
             {
-                log2.WriteEntry("ERROR" + nombreMetodo, EventLogEntryType.Warning);
+                log.WriteEntry("ERROR" + nombreMetodo, EventLogEntryType.Warning);
             }
             List<DataTable> listadoRetorno = new List<DataTable>();
             listadoRetorno.Clear();
@@ -818,8 +818,8 @@ namespace LogicaNegociosPV.Proxy
                     dt_metodo.DefaultView.RowFilter = "mpe_nombre_metodo='" + (nombreMetodo ?? "").Replace("'", "''") + "'";
                     if (dt_metodo.DefaultView.ToTable().Rows.Count > 0)
                     {
-                        log2.WriteEntry("Entra a método: " + nombreMetodo, EventLogEntryType.Warning);
-                        log2.WriteEntry("url método: " + urlServicio, EventLogEntryType.Warning);
+                        log.WriteEntry("Entra a método: " + nombreMetodo, EventLogEntryType.Warning);
+                        log.WriteEntry("url método: " + urlServicio, EventLogEntryType.Warning);
                         string urlMetodo = dt_metodo.Rows[0]["mpe_url_metodo"].ToString();
                         int idMetodo = Convert.ToInt32(dt_metodo.Rows[0]["mpe_id_metodo"].ToString());
                         string tipoMetodo = dt_metodo.Rows[0]["mpe_tipo_metodo"].ToString();
@@ -830,7 +830,7 @@ namespace LogicaNegociosPV.Proxy
                         // every HTTPS call in the process, not only this request. Certificates are
                         // accepted only when there are no policy errors.
                         ServicePointManager.ServerCertificateValidationCallback = (sender, cert, chain, ssl) => { return ssl == SslPolicyErrors.None; };
-                        log2.WriteEntry("Obtiene datos método: " + nombreMetodo, EventLogEntryType.Warning);
+                        log.WriteEntry("Obtiene datos método: " + nombreMetodo, EventLogEntryType.Warning);
                         // Only rows whose third column is "url" are applied to the method path.
                         // Each one replaces every occurrence of the placeholder in column 0 with
                         // the value in column 1.
@@ -839,7 +839,7 @@ namespace LogicaNegociosPV.Proxy
                             if (dt_reemplazos.Rows[i][2].ToString().Equals("url"))
                                 urlMetodo = urlMetodo.Replace(dt_reemplazos.Rows[i][0].ToString(), dt_reemplazos.Rows[i][1].ToString());
                         }
-                        log2.WriteEntry("Realiza reemplazos método: " + urlMetodo, EventLogEntryType.Warning);
+                        log.WriteEntry("Realiza reemplazos método: " + urlMetodo, EventLogEntryType.Warning);
                         RestSharp.Serialization.Json.JsonDeserializer deserial = new RestSharp.Serialization.Json.JsonDeserializer();
                         // The configured parameters and headers are loaded for the whole reference
                         // and then narrowed to this method. This keeps the database queries
@@ -864,7 +864,7 @@ namespace LogicaNegociosPV.Proxy
                             request = new RestSharp.RestRequest(urlMetodo, Method.GET);
                         }
                         
-                        log2.WriteEntry("Llena cabeceras método", EventLogEntryType.Warning);
+                        log.WriteEntry("Llena cabeceras método", EventLogEntryType.Warning);
                         if (dt_cabecera_1 != null && dt_cabecera_1.Rows.Count > 0)
                         {
                             for (int i = 0; i < dt_cabecera_1.Rows.Count; i++)
@@ -875,23 +875,23 @@ namespace LogicaNegociosPV.Proxy
                                 request.AddHeader(dt_cabecera_1.Rows[i]["cpe_nombre_cabecera"].ToString(), dt_cabecera_1.Rows[i]["cpe_valor_cabecera"].ToString());
                             }
                         }
-                        log2.WriteEntry("Llena cabeceras método 2 - ", EventLogEntryType.Warning);
+                        log.WriteEntry("Llena cabeceras método 2 - ", EventLogEntryType.Warning);
                         if (dt_cabeceras_nuevas == null)
-                            log2.WriteEntry("esta nula ", EventLogEntryType.Warning);
+                            log.WriteEntry("esta nula ", EventLogEntryType.Warning);
                         if (dt_cabeceras_nuevas != null)
                         {
                             if (dt_cabeceras_nuevas.Rows.Count > 0)
                             {
-                                log2.WriteEntry("Llena cabeceras método 2 cab", EventLogEntryType.Warning);
+                                log.WriteEntry("Llena cabeceras método 2 cab", EventLogEntryType.Warning);
                                 for (int i = 0; i < dt_cabeceras_nuevas.Rows.Count; i++)
                                 {
-                                    log2.WriteEntry("entra for", EventLogEntryType.Warning);
-                                    log2.WriteEntry(dt_cabeceras_nuevas.Rows[i]["cpe_nombre_cabecera"].ToString(), EventLogEntryType.Warning);
+                                    log.WriteEntry("entra for", EventLogEntryType.Warning);
+                                    log.WriteEntry(dt_cabeceras_nuevas.Rows[i]["cpe_nombre_cabecera"].ToString(), EventLogEntryType.Warning);
                                     request.AddHeader(dt_cabeceras_nuevas.Rows[i]["cpe_nombre_cabecera"].ToString(), dt_cabeceras_nuevas.Rows[i]["cpe_valor_cabecera"].ToString());
                                 }
                             }
                         }
-                        log2.WriteEntry("Llena parametros método", EventLogEntryType.Warning);
+                        log.WriteEntry("Llena parametros método", EventLogEntryType.Warning);
                         if (dt_parametros_1 != null && dt_parametros_1.Rows.Count > 0)
                         {
                             for (int i = 0; i < dt_parametros_1.Rows.Count; i++)
@@ -911,10 +911,10 @@ namespace LogicaNegociosPV.Proxy
                                 }
                                 else
                                     request.AddParameter(dt_parametros_1.Rows[i]["ppe_nombre_parametro"].ToString(), dt_parametros_1.Rows[i]["ppe_valor_parametro"].ToString());
-                                log2.WriteEntry("Parametro- " + dt_parametros_1.Rows[i]["ppe_nombre_parametro"].ToString(), EventLogEntryType.Warning);
+                                log.WriteEntry("Parametro- " + dt_parametros_1.Rows[i]["ppe_nombre_parametro"].ToString(), EventLogEntryType.Warning);
                             }
                         }
-                        log2.WriteEntry("Pasa parametros método", EventLogEntryType.Warning);
+                        log.WriteEntry("Pasa parametros método", EventLogEntryType.Warning);
                         if (dt_parametros_nuevos != null)
                         {
                             if (dt_parametros_nuevos.Rows.Count > 0)
@@ -929,14 +929,14 @@ namespace LogicaNegociosPV.Proxy
                                 }
                             }
                         }
-                        log2.WriteEntry("Después de actualizar parámetros método", EventLogEntryType.Warning);
-                        log2.WriteEntry("urlFinal " + request.Resource, EventLogEntryType.Warning);
+                        log.WriteEntry("Después de actualizar parámetros método", EventLogEntryType.Warning);
+                        log.WriteEntry("urlFinal " + request.Resource, EventLogEntryType.Warning);
                         IRestResponse response = client.Execute(request);
                         Console.WriteLine(response.Content);
-                        log2.WriteEntry("Consultó datos método", EventLogEntryType.Warning);
+                        log.WriteEntry("Consultó datos método", EventLogEntryType.Warning);
                         try
                         {
-                            log2.WriteEntry("Respuesta servicio - " + response.Content, EventLogEntryType.Warning);
+                            log.WriteEntry("Respuesta servicio - " + response.Content, EventLogEntryType.Warning);
                         }
                         catch { }
                         // The response body is treated as a JSON object: its first and last
@@ -945,7 +945,7 @@ namespace LogicaNegociosPV.Proxy
                         // response.
                         if (response.Content.Length - 2 > 0)
                         {
-                            log2.WriteEntry("Entra a convertir contrato", EventLogEntryType.Warning);
+                            log.WriteEntry("Entra a convertir contrato", EventLogEntryType.Warning);
                             response.Content = response.Content.Substring(1, response.Content.Length - 2);
                             string json_response_consulta = "{" + response.Content.ToString() + "}";
                             // Every double quote becomes a single quote. Callers depend on this
@@ -955,7 +955,7 @@ namespace LogicaNegociosPV.Proxy
                             json_response_consulta = json_response_consulta.Replace("'", "\\'").Replace("\"", "'");
                             try
                             {
-                                log2.WriteEntry("json_response_consulta - " + json_response_consulta, EventLogEntryType.Warning);
+                                log.WriteEntry("json_response_consulta - " + json_response_consulta, EventLogEntryType.Warning);
                             }
                             catch { }
                            
@@ -965,7 +965,7 @@ namespace LogicaNegociosPV.Proxy
                                 }
                                 catch (Exception ex_consult)
                                 {
-                                    log2.WriteEntry("json_final - "+ex_consult.Message.ToString(), EventLogEntryType.Warning);
+                                    log.WriteEntry("json_final - "+ex_consult.Message.ToString(), EventLogEntryType.Warning);
                                     dr_respuesta["mensaje"] = "ERROR|No se pudo leer json final.";
                                 }
                             
