@@ -192,14 +192,14 @@ namespace LogicaNegociosPV.Proxy
             else
             {
                 Farma_Convenio.ResultadoConvenio resultado = new Farma_Convenio.ResultadoConvenio();
-                ws_pventa.ResultadoConvenio resultado2 = new ws_pventa.ws_pventaSoapClient()
+                ws_pventa.ResultadoConvenio resultadoServicio = new ws_pventa.ws_pventaSoapClient()
                     .validarArticulosConvenioFarma(idConvenio, dtCodigosGrid);
 
-                resultado.dtArticulosError = resultado2.dtArticulosError.Copy();
-                resultado.strRespuesta = resultado2.strRespuesta;
-                resultado.tipo = resultado2.tipo;
-                resultado.dtArticulosPertenece = resultado2.dtArticulosPertenece;
-                resultado.dtproductotipoPlan = resultado2.dtproductotipoPlan;
+                resultado.dtArticulosError = resultadoServicio.dtArticulosError.Copy();
+                resultado.strRespuesta = resultadoServicio.strRespuesta;
+                resultado.tipo = resultadoServicio.tipo;
+                resultado.dtArticulosPertenece = resultadoServicio.dtArticulosPertenece;
+                resultado.dtproductotipoPlan = resultadoServicio.dtproductotipoPlan;
 
                 return resultado;
             }
@@ -212,12 +212,12 @@ namespace LogicaNegociosPV.Proxy
             else
             {
                 Farma_Convenio.ResultadoConvenio resultado = new Farma_Convenio.ResultadoConvenio();
-                ws_pventa.ResultadoConvenio resultado2 = new ws_pventa.ws_pventaSoapClient()
+                ws_pventa.ResultadoConvenio resultadoServicio = new ws_pventa.ws_pventaSoapClient()
                     .validarArticulosMFConvenio(idConvenio, dtCodigosGrid);
 
-                resultado.dtArticulosError = resultado2.dtArticulosError.Copy();
-                resultado.strRespuesta = resultado2.strRespuesta;
-                resultado.tipo = resultado2.tipo;
+                resultado.dtArticulosError = resultadoServicio.dtArticulosError.Copy();
+                resultado.strRespuesta = resultadoServicio.strRespuesta;
+                resultado.tipo = resultadoServicio.tipo;
 
                 return resultado;
             }
