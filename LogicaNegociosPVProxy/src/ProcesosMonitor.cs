@@ -31,7 +31,7 @@ namespace LogicaNegociosPV.Proxy
         Socket cliente;
         IPEndPoint direccion;
         private byte[] textoRecibir = new byte[255];
-        int env;
+        int bytesEnviados;
         
         public ProcesosMonitor(string strUbicacionLogicaNegocios, Object conexion)
         {
@@ -219,7 +219,7 @@ namespace LogicaNegociosPV.Proxy
                 // them apart by what accion.txt holds: the JSON path to show data, or "limpiar" to
                 // clear.
                 byte[] bytes = Encoding.ASCII.GetBytes("leer");
-                env = cliente.Send(bytes);
+                bytesEnviados = cliente.Send(bytes);
                 // After Shutdown and Close this socket cannot send again. A second send without
                 // reconnecting throws ObjectDisposedException, which is swallowed below.
                 cliente.Shutdown(SocketShutdown.Both);
