@@ -157,20 +157,20 @@ namespace LogicaNegociosPV.Proxy
                 DataTable respuestaError = new DataTable();
                 respuestaError.Columns.Add(new DataColumn("tipo"));
                 respuestaError.Columns.Add(new DataColumn("mensaje"));
-                DataRow erroresR = respuestaError.NewRow();
+                DataRow drError = respuestaError.NewRow();
                 try
                 {
                     RespuestaError respuestaErrores = JsonConvert.DeserializeObject<RespuestaError>(jsonRespuesta);
-                    erroresR["tipo"] = "ERROR";
-                    erroresR["mensaje"] = respuestaErrores.error.error + " - " + respuestaErrores.error.message;
+                    drError["tipo"] = "ERROR";
+                    drError["mensaje"] = respuestaErrores.error.error + " - " + respuestaErrores.error.message;
                 }
                 catch (Exception)
                 {
                     RespuestaError2 respuestaErrores = JsonConvert.DeserializeObject<RespuestaError2>(jsonRespuesta);
-                    erroresR["tipo"] = "ERROR";
-                    erroresR["mensaje"] = respuestaErrores.detalle;
+                    drError["tipo"] = "ERROR";
+                    drError["mensaje"] = respuestaErrores.detalle;
                 }
-                respuestaError.Rows.Add(erroresR);
+                respuestaError.Rows.Add(drError);
                 dsReceta.Tables.Add(respuestaError);
             }
 
@@ -263,10 +263,10 @@ namespace LogicaNegociosPV.Proxy
                 DataTable autorizacion = new DataTable();
                 autorizacion.Columns.Add(new DataColumn("tipo"));
                 autorizacion.Columns.Add(new DataColumn("mensaje"));
-                DataRow detalleA = autorizacion.NewRow();
-                detalleA["tipo"] = "AUTORIZACION";
-                detalleA["mensaje"] = respuestaExito.codigo_autorizacion;
-                autorizacion.Rows.Add(detalleA);
+                DataRow drAutorizacion = autorizacion.NewRow();
+                drAutorizacion["tipo"] = "AUTORIZACION";
+                drAutorizacion["mensaje"] = respuestaExito.codigo_autorizacion;
+                autorizacion.Rows.Add(drAutorizacion);
 
                 return autorizacion;
             }
@@ -275,20 +275,20 @@ namespace LogicaNegociosPV.Proxy
                 DataTable respuestaError = new DataTable();
                 respuestaError.Columns.Add(new DataColumn("tipo"));
                 respuestaError.Columns.Add(new DataColumn("mensaje"));
-                DataRow erroresR = respuestaError.NewRow();
+                DataRow drError = respuestaError.NewRow();
                 try
                 {
                     RespuestaError respuestaErrores = JsonConvert.DeserializeObject<RespuestaError>(jsonRespuesta);
-                    erroresR["tipo"] = "ERROR";
-                    erroresR["mensaje"] = respuestaErrores.error.error + " - " + respuestaErrores.error.message;
+                    drError["tipo"] = "ERROR";
+                    drError["mensaje"] = respuestaErrores.error.error + " - " + respuestaErrores.error.message;
                 }
                 catch (Exception)
                 {
                     RespuestaError2 respuestaErrores = JsonConvert.DeserializeObject<RespuestaError2>(jsonRespuesta);
-                    erroresR["tipo"] = "ERROR";
-                    erroresR["mensaje"] = respuestaErrores.detalle;
+                    drError["tipo"] = "ERROR";
+                    drError["mensaje"] = respuestaErrores.detalle;
                 }
-                respuestaError.Rows.Add(erroresR);
+                respuestaError.Rows.Add(drError);
                 return respuestaError;
 
             }
@@ -385,10 +385,10 @@ namespace LogicaNegociosPV.Proxy
                 DataTable dispensado = new DataTable();
                 dispensado.Columns.Add(new DataColumn("tipo"));
                 dispensado.Columns.Add(new DataColumn("mensaje"));
-                DataRow detalleA = dispensado.NewRow();
-                detalleA["tipo"] = "OK";
-                detalleA["mensaje"] = respuestaExito.mensaje_autorizacion;
-                dispensado.Rows.Add(detalleA);
+                DataRow drDispensado = dispensado.NewRow();
+                drDispensado["tipo"] = "OK";
+                drDispensado["mensaje"] = respuestaExito.mensaje_autorizacion;
+                dispensado.Rows.Add(drDispensado);
 
                 return dispensado;
             }
@@ -397,20 +397,20 @@ namespace LogicaNegociosPV.Proxy
                 DataTable respuestaError = new DataTable();
                 respuestaError.Columns.Add(new DataColumn("tipo"));
                 respuestaError.Columns.Add(new DataColumn("mensaje"));
-                DataRow erroresR = respuestaError.NewRow();
+                DataRow drError = respuestaError.NewRow();
                 try
                 {
                     RespuestaError respuestaErrores = JsonConvert.DeserializeObject<RespuestaError>(jsonRespuesta);
-                    erroresR["tipo"] = "ERROR";
-                    erroresR["mensaje"] = respuestaErrores.error.error + " - " + respuestaErrores.error.message;
+                    drError["tipo"] = "ERROR";
+                    drError["mensaje"] = respuestaErrores.error.error + " - " + respuestaErrores.error.message;
                 }
                 catch (Exception)
                 {
                     RespuestaError2 respuestaErrores = JsonConvert.DeserializeObject<RespuestaError2>(jsonRespuesta);
-                    erroresR["tipo"] = "ERROR";
-                    erroresR["mensaje"] = respuestaErrores.detalle;
+                    drError["tipo"] = "ERROR";
+                    drError["mensaje"] = respuestaErrores.detalle;
                 }
-                respuestaError.Rows.Add(erroresR);
+                respuestaError.Rows.Add(drError);
                 return respuestaError;
 
             }
