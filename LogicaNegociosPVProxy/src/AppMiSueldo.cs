@@ -528,8 +528,7 @@ namespace LogicaNegociosPV.Proxy
 
             }
             string digestoSha256 = ToHexString(sha256);
-            byte[] result = Encrypt(digestoSha256, AppMiSueldo.KeyType.ZMK, dt_cab);
-            return result;
+            return Encrypt(digestoSha256, AppMiSueldo.KeyType.ZMK, dt_cab);
         }
         public static byte[] FromHexString(string tc)
         {
@@ -610,8 +609,7 @@ namespace LogicaNegociosPV.Proxy
             ICryptoTransform crypt = tdes.CreateDecryptor();
             byte[] decryptedBytes = crypt.TransformFinalBlock(encryptedBytes, 0, encryptedBytes.Length);
             tdes.Clear();
-            String strutf8 = Encoding.UTF8.GetString(decryptedBytes);
-            return strutf8;
+            return Encoding.UTF8.GetString(decryptedBytes);
         }
 
         public static string Decrypt3(string TextToDecrypt)
@@ -629,8 +627,7 @@ namespace LogicaNegociosPV.Proxy
             ICryptoTransform crypt = tdes.CreateDecryptor();
             byte[] decryptedBytes = crypt.TransformFinalBlock(encryptedBytes, 0, encryptedBytes.Length);
             tdes.Clear();
-            string strutf8 = Convert.ToBase64String(decryptedBytes);
-            return strutf8;
+            return Convert.ToBase64String(decryptedBytes);
         }
 
         public string GenerarLoginToken(string username, string password)
