@@ -530,12 +530,12 @@ namespace LogicaNegociosPV.Proxy
             string digestoSha256 = ToHexString(sha256);
             return Encrypt(digestoSha256, AppMiSueldo.KeyType.ZMK, dt_cab);
         }
-        public static byte[] FromHexString(string tc)
+        public static byte[] FromHexString(string hex)
         {
-            byte[] bytes = new byte[tc.Length / 2];
-            for (int i = 0; i < tc.Length; i += 2)
+            byte[] bytes = new byte[hex.Length / 2];
+            for (int i = 0; i < hex.Length; i += 2)
             {
-                bytes[i / 2] = Convert.ToByte(tc.Substring(i, 2), 16);
+                bytes[i / 2] = Convert.ToByte(hex.Substring(i, 2), 16);
             }
             return bytes;
         }
