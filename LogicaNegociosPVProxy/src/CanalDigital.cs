@@ -28,7 +28,7 @@ namespace LogicaNegociosPV.Proxy
         /// Returns the endpoint's "mensaje" when it parses, the cleaned raw text when it does not,
         /// and null when the response body is two characters or shorter.
         /// </summary>
-        public string anulacionPedido(string codPedido, int idAnula, string motivoAnula, string fecha, string URL1, string oficina, string numPedido, string ip_server, string codigo_interno, string observacionAnula)
+        public string anulacionPedido(string codPedido, int idAnula, string motivoAnula, string fecha, string URL, string oficina, string numPedido, string ip_server, string codigo_interno, string observacionAnula)
         {
             String r = "OK";
             // The date is parsed with the current culture and sent in the short date format, so
@@ -38,7 +38,7 @@ namespace LogicaNegociosPV.Proxy
             // Every free-text value goes through TextoJson so quotes and backslashes are escaped
             // and null becomes an empty JSON string; idAnula is written as a bare number.
             String cuerpo = "{\n  \"codigoPedido\": " + TextoJson(codPedido) + ",\n  \"fechaAnulacion\": " + TextoJson(fechaAnulacion) + ",\n  \"motivoAnulacion\": " + TextoJson(motivoAnula) + ",\n  \"observacionesAnulacion\": " + TextoJson(observacionAnula) + ",\n  \"idMotivoAnulacion\": " + idAnula.ToString() + ",\n \"pedidoAnulado\":true \n}";
-            var client = new RestClient(URL1);
+            var client = new RestClient(URL);
 
             RestRequest request = new RestRequest(Method.POST);
             request.AddHeader("Content-Type", "application/json");
@@ -64,7 +64,7 @@ namespace LogicaNegociosPV.Proxy
 
             }
 
-            string err, resul;
+            string mensaje, resul;
             // A body of two characters or fewer, for example a bare pair of quotes, counts as no
             // message and leads to null.
             if (responses.Content.Length - 2 > 0)
@@ -81,22 +81,22 @@ namespace LogicaNegociosPV.Proxy
                 try
                 {
                     RespuestaAnularPedido jsonResul = Newtonsoft.Json.JsonConvert.DeserializeObject<RespuestaAnularPedido>(resul);
-                    err = jsonResul.mensaje;
+                    mensaje = jsonResul.mensaje;
                 }
                 catch (Exception exerr)
                 {
                     // If the text is not the expected object, the raw cleaned text is handed back
                     // as the message.
-                    err = resul;
+                    mensaje = resul;
                 }
 
             }
             else
             {
-                err = null;
+                mensaje = null;
             }
 
-            return err;
+            return mensaje;
 
         }
         /// <summary>
