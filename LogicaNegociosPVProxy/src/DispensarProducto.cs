@@ -37,8 +37,8 @@ namespace LogicaNegociosPV.Proxy
             dt_puntos = facturaPV.buscarEndPointServicioExterno(convenio);
             this.urlServicio = urlServicio;
             this.oficina = oficina;
-            DataTable dato = facturaPV.ObtenerOficinas("", " Oficina='" + (oficina ?? "").Replace("'", "''") + "'");
-            sucursal = dato.Rows[0]["Sucursal"].ToString();
+            DataTable dtOficina = facturaPV.ObtenerOficinas("", " Oficina='" + (oficina ?? "").Replace("'", "''") + "'");
+            sucursal = dtOficina.Rows[0]["Sucursal"].ToString();
         }
 
         public DataSet obtenerTablasReceta(String receta)
