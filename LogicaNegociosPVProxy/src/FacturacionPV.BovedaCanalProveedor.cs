@@ -445,7 +445,7 @@ namespace LogicaNegociosPV.Proxy
             dt_cabecera.TableName = "VIRT_TRASPASOCAB";
             DataTable dt_traspasos = new DataTable("GEN_MovTraspasosDevoluciones_Cab");
             DataTable dt_traspdet = new DataTable("GEN_MovTraspasosDevoluciones_Det");
-            DataTable[] md = new DataTable[5];
+            DataTable[] tablas = new DataTable[5];
 
             nuevoLog.WriteEntry("Paso la busqueda de ObtenerTraspasosCabeceraVirtual", EventLogEntryType.Warning);
 
@@ -482,13 +482,13 @@ namespace LogicaNegociosPV.Proxy
                 nuevoLog.WriteEntry("No existe datos en ObtenerTraspasosCabeceraVirtual", EventLogEntryType.Warning);
             }
 
-            md[0] = dt_cabecera.Rows.Count > 0 ? dt_cabecera : new DataTable();
-            md[1] = dt_detalle.Rows.Count > 0 ? dt_detalle : new DataTable();
-            md[2] = dt_articulos.Rows.Count > 0 ? dt_articulos : new DataTable();
-            md[3] = dt_traspasos.Rows.Count > 0 ? dt_traspasos : new DataTable("GEN_MovTraspasosDevoluciones_Cab");
-            md[4] = dt_traspdet.Rows.Count > 0 ? dt_traspdet : new DataTable("GEN_MovTraspasosDevoluciones_Det");
+            tablas[0] = dt_cabecera.Rows.Count > 0 ? dt_cabecera : new DataTable();
+            tablas[1] = dt_detalle.Rows.Count > 0 ? dt_detalle : new DataTable();
+            tablas[2] = dt_articulos.Rows.Count > 0 ? dt_articulos : new DataTable();
+            tablas[3] = dt_traspasos.Rows.Count > 0 ? dt_traspasos : new DataTable("GEN_MovTraspasosDevoluciones_Cab");
+            tablas[4] = dt_traspdet.Rows.Count > 0 ? dt_traspdet : new DataTable("GEN_MovTraspasosDevoluciones_Det");
             nuevoLog.WriteEntry("Antes re retornar los datos de las tablas", EventLogEntryType.Warning);
-            return md;
+            return tablas;
         }
 
         //ARTICULOS GENERALES

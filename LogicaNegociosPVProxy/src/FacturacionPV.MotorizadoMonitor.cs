@@ -32,12 +32,12 @@ namespace LogicaNegociosPV.Proxy
                 // reply is pipe-separated, and its second field holds the product text to show.
                 if (resExcluidos.Length > 3 && !resExcluidos.Equals("Error"))
                 {
-                    string[] pro = resExcluidos.Split('|');
+                    string[] campos = resExcluidos.Split('|');
 
                     // Without a second field, the message falls back to the code that was passed
                     // in.
-                    if (pro.Length > 1)
-                        mensaje = "Estimado usuario, el producto " + pro[1].ToString() + " se encuentra excluido para realizar la transferencia. ";
+                    if (campos.Length > 1)
+                        mensaje = "Estimado usuario, el producto " + campos[1].ToString() + " se encuentra excluido para realizar la transferencia. ";
                     else
                         mensaje = "Estimado usuario, el producto " + codProd + " se encuentra excluido para realizar la transferencia. ";
                 }
@@ -50,10 +50,10 @@ namespace LogicaNegociosPV.Proxy
                     // state that blocks the transfer.
                     if (resEstados.Length > 3 && !resEstados.Equals("Error"))
                     {
-                        string[] pr = resEstados.Split('|');
+                        string[] campos = resEstados.Split('|');
 
-                        if (pr.Length > 2)
-                            mensaje = "Estimado usuario, el producto " + pr[1].ToString() + " tiene un estado (" + pr[2].ToString() + ") parametrizado como no transferible, motivo por el cual no es posible realizar la transferencia. ";
+                        if (campos.Length > 2)
+                            mensaje = "Estimado usuario, el producto " + campos[1].ToString() + " tiene un estado (" + campos[2].ToString() + ") parametrizado como no transferible, motivo por el cual no es posible realizar la transferencia. ";
                         else
                             mensaje = "Estimado usuario, el producto " + codProd + " se encuentra dentro de los estados parametrizados como no transferibles, motivo por el cual no es posible realizar la transferencia. ";
                     }
