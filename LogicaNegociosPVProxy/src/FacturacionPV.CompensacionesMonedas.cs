@@ -580,21 +580,21 @@ namespace LogicaNegociosPV.Proxy
 
         public void actualizarEstadoMoneda(string codigo)
         {
-            var wsConveroMoneda = new ws_pventa.ws_pventaSoapClient();
+            var wsConversion = new ws_pventa.ws_pventaSoapClient();
 
             String sql = @" update par.tbl_par_EquivalenciaMoneda set emo_estado = 'I' where emo_codigo = '" + EscaparSql(codigo) + "'";
 
 
-            wsConveroMoneda.EjecutarConsultaNombreTabla(sql, "tbl_par_EquivalenciaMoneda");
+            wsConversion.EjecutarConsultaNombreTabla(sql, "tbl_par_EquivalenciaMoneda");
 
         }
 
         public void actualizarFechaModifica(String codigo)
         {
-            var wsConveroMoneda = new ws_pventa.ws_pventaSoapClient();
+            var wsConversion = new ws_pventa.ws_pventaSoapClient();
 
             String update = "update par.tbl_par_EquivalenciaMoneda set emo_fechaModifica = GETDATE() where emo_codigo = '" + EscaparSql(codigo) + "'";
-            wsConveroMoneda.EjecutarConsultaNombreTabla(update, "tbl_par_EquivalenciaMoneda");
+            wsConversion.EjecutarConsultaNombreTabla(update, "tbl_par_EquivalenciaMoneda");
         }
 
         public string CTV_EnviarSmsConsumo(string numero_idcliente, string tipo_idcliente, string oficina, string serie_factura,
