@@ -158,9 +158,9 @@ namespace LogicaNegociosPV.Proxy
         public clsDatosSeguro Setec_obtenerDatosSeguro(string usuariows, string clavews, string cedulaCliente, string emailCliente, string codigoProducto, string provincia,string ciudad ,string nombreLocal, string nombreCajero, string fechaHoraTransacción, string formaPago)
         {
 
-            clsDatosCliente dc = new clsDatosCliente(cedulaCliente, emailCliente, codigoProducto, provincia, ciudad, nombreLocal, nombreCajero, fechaHoraTransacción, formaPago);
+            clsDatosCliente datosCliente = new clsDatosCliente(cedulaCliente, emailCliente, codigoProducto, provincia, ciudad, nombreLocal, nombreCajero, fechaHoraTransacción, formaPago);
 
-            var json = JsonConvert.SerializeObject(dc);
+            var json = JsonConvert.SerializeObject(datosCliente);
             json_envio_datos = json.ToString();
             return Setec_deserializar_datoscliente(usuariows, clavews, json.ToString());
         }
