@@ -174,27 +174,27 @@ namespace LogicaNegociosPV.Proxy
                                         }
                                         if (cantidad > 0)
                                         {
-                                            DataRow[] dtrstock2 = dtStockProductos.Select("codigo_externo = '" + (dtrw["codigo_externo"]) + "'");
-                                            if (dtrstock2 != null && dtrstock2.Length > 0)
+                                            DataRow[] dtrStockProductos = dtStockProductos.Select("codigo_externo = '" + (dtrw["codigo_externo"]) + "'");
+                                            if (dtrStockProductos != null && dtrStockProductos.Length > 0)
                                             {
-                                                dtrstock2[0]["observacion"] = "Falta " + cantidad.ToString() + " en stock para completar el pedido del producto ";
+                                                dtrStockProductos[0]["observacion"] = "Falta " + cantidad.ToString() + " en stock para completar el pedido del producto ";
                                                 productosValidosStock++;
                                             }
                                             else
                                             {
-                                                DataRow[] dtrstock3 = dtProductos.Select("codigo_externo = '" + (dtrw["codigo_externo"]) + "'");
-                                                if (dtrstock3 != null && dtrstock3.Length > 0)
+                                                DataRow[] dtrProductos = dtProductos.Select("codigo_externo = '" + (dtrw["codigo_externo"]) + "'");
+                                                if (dtrProductos != null && dtrProductos.Length > 0)
                                                 {
                                                     DataRow dtnewrow = dtStockProductos.NewRow();
                                                     dtnewrow["codigo_externo"] = dtrw["codigo_externo"];
-                                                    dtnewrow["nombre_externo"] = dtrstock3[0]["nombre_externo"];
+                                                    dtnewrow["nombre_externo"] = dtrProductos[0]["nombre_externo"];
                                                     dtnewrow["cantidad"] = cantidad;
-                                                    dtnewrow["precio"] = dtrstock3[0]["pvf"];
-                                                    dtnewrow["pvp"] = dtrstock3[0]["pvp"];
-                                                    dtnewrow["pvp1"] = dtrstock3[0]["pvp1"];
-                                                    dtnewrow["codigo_barra"] = dtrstock3[0]["codigo_barra"];
-                                                    dtnewrow["codigo"] = dtrstock3[0]["codigo"];
-                                                    dtnewrow["descripcion"] = dtrstock3[0]["descripcion"];
+                                                    dtnewrow["precio"] = dtrProductos[0]["pvf"];
+                                                    dtnewrow["pvp"] = dtrProductos[0]["pvp"];
+                                                    dtnewrow["pvp1"] = dtrProductos[0]["pvp1"];
+                                                    dtnewrow["codigo_barra"] = dtrProductos[0]["codigo_barra"];
+                                                    dtnewrow["codigo"] = dtrProductos[0]["codigo"];
+                                                    dtnewrow["descripcion"] = dtrProductos[0]["descripcion"];
                                                     dtnewrow["entero"] = 0;
                                                     dtnewrow["unidad"] = 0;
                                                     dtnewrow["prioridad"] = dtrstock[0]["prioridad"];
@@ -211,31 +211,31 @@ namespace LogicaNegociosPV.Proxy
 
                                         if (cantidad > 0)
                                         {
-                                            DataRow[] dtrstock2 = dtStockProductos.Select("codigo_externo = '" + (dtrw["codigo_externo"]) + "'");
-                                            if (dtrstock2 != null && dtrstock2.Length > 0)
+                                            DataRow[] dtrStockProductos = dtStockProductos.Select("codigo_externo = '" + (dtrw["codigo_externo"]) + "'");
+                                            if (dtrStockProductos != null && dtrStockProductos.Length > 0)
                                             {
-                                                dtrstock2[0]["observacion"] = "Falta " + cantidad.ToString() + " en stock para completar el pedido del producto ";
+                                                dtrStockProductos[0]["observacion"] = "Falta " + cantidad.ToString() + " en stock para completar el pedido del producto ";
                                                 productosValidosStock++;
                                             }
                                             else
                                             {
                                                 //EN CASO QUE NO SE ENCUENTRE ENTONCES USANDO LA CONDICION ANTERIOR DE BUSQUEDA DE PRODUCTOS SE BUSCARÍA EN LA CONSULTA ORIGINAL PARA VALIDAR SI CONTIENE PRODUCTOS, ESO ES SEGURAMENTE CON PRODUCTOS CON 0 STOcK
-                                                DataRow[] dtrstock3 = dtProductos.Select("codigo_externo = '" + (dtrw["codigo_externo"]) + "'");
-                                                if (dtrstock3 != null && dtrstock3.Length > 0)
+                                                DataRow[] dtrProductos = dtProductos.Select("codigo_externo = '" + (dtrw["codigo_externo"]) + "'");
+                                                if (dtrProductos != null && dtrProductos.Length > 0)
                                                 {
                                                     DataRow dtnewrow = dtStockProductos.NewRow();
                                                     dtnewrow["codigo_externo"] = dtrw["codigo_externo"];
-                                                    dtnewrow["nombre_externo"] = dtrstock3[0]["nombre_externo"];
+                                                    dtnewrow["nombre_externo"] = dtrProductos[0]["nombre_externo"];
                                                     dtnewrow["cantidad"] = cantidad;
-                                                    dtnewrow["precio"] = dtrstock3[0]["pvf"];
-                                                    dtnewrow["pvp"] = dtrstock3[0]["pvp"];
-                                                    dtnewrow["pvp1"] = dtrstock3[0]["pvp1"];
-                                                    dtnewrow["codigo_barra"] = dtrstock3[0]["codigo_barra"];
-                                                    dtnewrow["codigo"] = dtrstock3[0]["codigo"];
-                                                    dtnewrow["descripcion"] = dtrstock3[0]["descripcion"];
+                                                    dtnewrow["precio"] = dtrProductos[0]["pvf"];
+                                                    dtnewrow["pvp"] = dtrProductos[0]["pvp"];
+                                                    dtnewrow["pvp1"] = dtrProductos[0]["pvp1"];
+                                                    dtnewrow["codigo_barra"] = dtrProductos[0]["codigo_barra"];
+                                                    dtnewrow["codigo"] = dtrProductos[0]["codigo"];
+                                                    dtnewrow["descripcion"] = dtrProductos[0]["descripcion"];
                                                     dtnewrow["entero"] = 0;
                                                     dtnewrow["unidad"] = 0;
-                                                    dtnewrow["prioridad"] = dtrstock3[0]["prioridad"];
+                                                    dtnewrow["prioridad"] = dtrProductos[0]["prioridad"];
                                                     dtnewrow["observacion"] = "No existe stock para el producto ";
                                                     dtStockProductos.Rows.Add(dtnewrow);
                                                     productosValidosStock++;
@@ -287,8 +287,8 @@ namespace LogicaNegociosPV.Proxy
                             {
                                 int cantidad = int.Parse(dtrw["cantidad"].ToString());
                                 bool existe = false;
-                                DataRow[] dtrstock2 = dtStockProductos.Select("codigo_externo = '" + (dtrw["codigo_externo"]) + "'");
-                                if (dtrstock2 != null && dtrstock2.Length > 0)
+                                DataRow[] dtrStockProductos = dtStockProductos.Select("codigo_externo = '" + (dtrw["codigo_externo"]) + "'");
+                                if (dtrStockProductos != null && dtrStockProductos.Length > 0)
                                 {
                                     existe = true;
                                 }
@@ -336,8 +336,8 @@ namespace LogicaNegociosPV.Proxy
                             {
                                 int cantidad = int.Parse(dtrw["cantidad"].ToString());
                                 bool existe = false;
-                                DataRow[] dtrstock2 = dtStockProductos.Select("codigo_externo = '" + (dtrw["codigo_externo"]) + "'");
-                                if (dtrstock2 != null && dtrstock2.Length > 0)
+                                DataRow[] dtrStockProductos = dtStockProductos.Select("codigo_externo = '" + (dtrw["codigo_externo"]) + "'");
+                                if (dtrStockProductos != null && dtrStockProductos.Length > 0)
                                 {
                                     existe = true;
                                 }
