@@ -845,9 +845,9 @@ namespace LogicaNegociosPV.Proxy
                         // and then narrowed to this method. This keeps the database queries
                         // independent of the method id.
                         dt_parametros.DefaultView.RowFilter = "ppe_id_metodo=" + idMetodo;
-                        DataTable dt_parametros_1 = dt_parametros.DefaultView.ToTable();
+                        DataTable dt_parametrosLocal = dt_parametros.DefaultView.ToTable();
                         dt_cabecera.DefaultView.RowFilter = "cpe_id_metodo=" + idMetodo;
-                        DataTable dt_cabecera_1 = dt_cabecera.DefaultView.ToTable();
+                        DataTable dt_cabeceraLocal = dt_cabecera.DefaultView.ToTable();
 
                         RestSharp.RestClient client = new RestSharp.RestClient(urlServicio);
                         deserial = new RestSharp.Serialization.Json.JsonDeserializer();
@@ -865,14 +865,14 @@ namespace LogicaNegociosPV.Proxy
                         }
                         
                         log.WriteEntry("Llena cabeceras método", EventLogEntryType.Warning);
-                        if (dt_cabecera_1 != null && dt_cabecera_1.Rows.Count > 0)
+                        if (dt_cabeceraLocal != null && dt_cabeceraLocal.Rows.Count > 0)
                         {
-                            for (int i = 0; i < dt_cabecera_1.Rows.Count; i++)
+                            for (int i = 0; i < dt_cabeceraLocal.Rows.Count; i++)
                             {
                                 // The configured headers are added first and the caller's headers
                                 // are added after them. A header name can therefore appear in both
                                 // sets.
-                                request.AddHeader(dt_cabecera_1.Rows[i]["cpe_nombre_cabecera"].ToString(), dt_cabecera_1.Rows[i]["cpe_valor_cabecera"].ToString());
+                                request.AddHeader(dt_cabeceraLocal.Rows[i]["cpe_nombre_cabecera"].ToString(), dt_cabeceraLocal.Rows[i]["cpe_valor_cabecera"].ToString());
                             }
                         }
                         log.WriteEntry("Llena cabeceras método 2 - ", EventLogEntryType.Warning);
@@ -892,11 +892,11 @@ namespace LogicaNegociosPV.Proxy
                             }
                         }
                         log.WriteEntry("Llena parametros método", EventLogEntryType.Warning);
-                        if (dt_parametros_1 != null && dt_parametros_1.Rows.Count > 0)
+                        if (dt_parametrosLocal != null && dt_parametrosLocal.Rows.Count > 0)
                         {
-                            for (int i = 0; i < dt_parametros_1.Rows.Count; i++)
+                            for (int i = 0; i < dt_parametrosLocal.Rows.Count; i++)
                             {
-                                string tipoParametro = dt_parametros_1.Rows[i]["ppe_tipo_parametro"].ToString();
+                                string tipoParametro = dt_parametrosLocal.Rows[i]["ppe_tipo_parametro"].ToString();
                                 if (tipoParametro.Equals("body"))
                                 {
                                     // Only configured body parameters receive "body"
@@ -905,13 +905,13 @@ namespace LogicaNegociosPV.Proxy
                                     for (int k = 0; k < dt_reemplazos.Rows.Count; k++)
                                     {
                                         if (dt_reemplazos.Rows[k][2].ToString().Equals("body"))
-                                            dt_parametros_1.Rows[i]["ppe_valor_parametro"] = dt_parametros_1.Rows[i]["ppe_valor_parametro"].ToString().Replace(dt_reemplazos.Rows[k][0].ToString(), dt_reemplazos.Rows[k][1].ToString());
+                                            dt_parametrosLocal.Rows[i]["ppe_valor_parametro"] = dt_parametrosLocal.Rows[i]["ppe_valor_parametro"].ToString().Replace(dt_reemplazos.Rows[k][0].ToString(), dt_reemplazos.Rows[k][1].ToString());
                                     }
-                                    request.AddParameter(dt_parametros_1.Rows[i]["ppe_nombre_parametro"].ToString(), dt_parametros_1.Rows[i]["ppe_valor_parametro"].ToString(), ParameterType.RequestBody);
+                                    request.AddParameter(dt_parametrosLocal.Rows[i]["ppe_nombre_parametro"].ToString(), dt_parametrosLocal.Rows[i]["ppe_valor_parametro"].ToString(), ParameterType.RequestBody);
                                 }
                                 else
-                                    request.AddParameter(dt_parametros_1.Rows[i]["ppe_nombre_parametro"].ToString(), dt_parametros_1.Rows[i]["ppe_valor_parametro"].ToString());
-                                log.WriteEntry("Parametro- " + dt_parametros_1.Rows[i]["ppe_nombre_parametro"].ToString(), EventLogEntryType.Warning);
+                                    request.AddParameter(dt_parametrosLocal.Rows[i]["ppe_nombre_parametro"].ToString(), dt_parametrosLocal.Rows[i]["ppe_valor_parametro"].ToString());
+                                log.WriteEntry("Parametro- " + dt_parametrosLocal.Rows[i]["ppe_nombre_parametro"].ToString(), EventLogEntryType.Warning);
                             }
                         }
                         log.WriteEntry("Pasa parametros método", EventLogEntryType.Warning);
