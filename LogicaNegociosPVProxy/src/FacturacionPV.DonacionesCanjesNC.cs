@@ -94,14 +94,14 @@ namespace LogicaNegociosPV.Proxy
             //Cabezera
             string consulta = "select max(cre_id) as codigo from EasyGestionEmpresarial.dbo.PV_PAR_ClaveRecetaElectronica with (nolock)";
 
-            DataTable resultado_1 = ws.EjecutarConsultaNombreTabla(consulta, "tbl_par_dineroElectronico_cab");
-            if (resultado_1 == null || resultado_1.Rows.Count == 0 || resultado_1.Rows[0]["codigo"] == DBNull.Value)
+            DataTable resultado = ws.EjecutarConsultaNombreTabla(consulta, "tbl_par_dineroElectronico_cab");
+            if (resultado == null || resultado.Rows.Count == 0 || resultado.Rows[0]["codigo"] == DBNull.Value)
             {
                 numero = 1;
             }
             else
             {
-                numero = int.Parse(resultado_1.Rows[0]["codigo"].ToString());
+                numero = int.Parse(resultado.Rows[0]["codigo"].ToString());
                 numero = numero + 1;
             }
 
