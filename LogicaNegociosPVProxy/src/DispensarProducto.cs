@@ -583,10 +583,10 @@ namespace LogicaNegociosPV.Proxy
                     dr["envio_pos"] = "A";
                     dtRegistroLogs.Rows.Add(dr);
                     dtRegistroLogs.AcceptChanges();
-                    foreach (DataRow row1 in dtRegistroLogs.Rows)
+                    foreach (DataRow row in dtRegistroLogs.Rows)
                     {
-                        row1.AcceptChanges();
-                        row1.SetAdded();
+                        row.AcceptChanges();
+                        row.SetAdded();
                     }
                 }
                 else if (estado.Equals("U"))
@@ -598,10 +598,10 @@ namespace LogicaNegociosPV.Proxy
                     dtRegistroLogs.Rows[0]["rlg_fecha_modifica"] = fechaSistema;
                     dtRegistroLogs.Rows[0]["envio_pos"] = "A";
                     dtRegistroLogs.AcceptChanges();
-                    foreach (DataRow row1 in dtRegistroLogs.Rows)
+                    foreach (DataRow row in dtRegistroLogs.Rows)
                     {
-                        row1.AcceptChanges();
-                        row1.SetModified();
+                        row.AcceptChanges();
+                        row.SetModified();
                     }
                 }
 
