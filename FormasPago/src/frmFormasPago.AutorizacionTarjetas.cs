@@ -424,24 +424,24 @@ namespace FormasPago
                 valoraux1 = (Convert.ToDecimal(txtEfectivo.Text) - valoraux1);
                 txtEfectivo.Text = Math.Round(valoraux1, 2).ToString();
 
-                DataRow TAR1 = dtTar.NewRow();
-                TAR1["valor"] = txtvalortarjeta.Text;
-                TAR1["novoucher"] = txtNoVoucher.Text;
-                TAR1["idtarjeta"] = tarjetaescogio;
-                TAR1["tarjeta"] = nombretarjeta;
+                DataRow filaTarjeta = dtTar.NewRow();
+                filaTarjeta["valor"] = txtvalortarjeta.Text;
+                filaTarjeta["novoucher"] = txtNoVoucher.Text;
+                filaTarjeta["idtarjeta"] = tarjetaescogio;
+                filaTarjeta["tarjeta"] = nombretarjeta;
                 // The selected card must have a row in dtConvenios. Otherwise Rows[0] throws and
                 // the method returns false.
                 dtConvenios.DefaultView.RowFilter = "idtarjeta = '" + Convert.ToString(tarjetaescogio) + "'";
                 DataTable dtConvenio1 = dtConvenios.DefaultView.ToTable();
-                TAR1["idformapago"] = dtConvenio1.Rows[0]["idformapago"].ToString();
-                TAR1["formapago"] = dtConvenio1.Rows[0]["descripcion"].ToString();
-                TAR1["abreviatura"] = dtConvenio1.Rows[0]["abreviatura"].ToString();
-                TAR1["validez"] = dtValidezTar.Value.ToString("yyyy/MM/dd");
-                TAR1["notarjeta"] = txtTarjetaManual.Text;
-                TAR1["autorizacion"] = txtAutorizacionTar.Text;
-                TAR1["nolote"] = txtLoteTar.Text;
-                TAR1["telefono"] = txtTelefonoTar.Text;
-                dtTar.Rows.Add(TAR1);
+                filaTarjeta["idformapago"] = dtConvenio1.Rows[0]["idformapago"].ToString();
+                filaTarjeta["formapago"] = dtConvenio1.Rows[0]["descripcion"].ToString();
+                filaTarjeta["abreviatura"] = dtConvenio1.Rows[0]["abreviatura"].ToString();
+                filaTarjeta["validez"] = dtValidezTar.Value.ToString("yyyy/MM/dd");
+                filaTarjeta["notarjeta"] = txtTarjetaManual.Text;
+                filaTarjeta["autorizacion"] = txtAutorizacionTar.Text;
+                filaTarjeta["nolote"] = txtLoteTar.Text;
+                filaTarjeta["telefono"] = txtTelefonoTar.Text;
+                dtTar.Rows.Add(filaTarjeta);
 
                 DataRow drFormaPago = dtDatosFP.NewRow();  //****** formas de pago
 

@@ -134,20 +134,20 @@ namespace FormasPago
             if (cboTarjeta .SelectedValue != null)
                 if (cboTarjeta.SelectedValue.ToString() != "System.Data.DataRowView")
                 {
-                    bool resul=false;
+                    bool tarjetaValida=false;
 
                     // When aplicret is set, only card code "21" is accepted; any other card clears
                     // the credit types instead of loading them.
                     if (aplicret == true && cboTarjeta.SelectedValue.ToString().Equals("21") == false)
                     {
-                        resul = false;
+                        tarjetaValida = false;
                     }
                     else
                     {
-                        resul = true;
+                        tarjetaValida = true;
                     }
 
-                    if (resul)
+                    if (tarjetaValida)
                     {
                         CargarTipoCredito();
                     }

@@ -160,8 +160,8 @@ namespace FormasPago
                                                                 // dtDatosPromociones with the promotions tied to the
                                                                 // selected card's name only.
                                                                 dtDatosPromociones.Rows.Clear();
-                                                                DataRowView x = ((DataRowView)cboTarjeta.SelectedItem);
-                                                                cargarDatosPromocionesTarjetaVoucherManual(x["nombre"].ToString());
+                                                                DataRowView tarjetaSeleccionada = ((DataRowView)cboTarjeta.SelectedItem);
+                                                                cargarDatosPromocionesTarjetaVoucherManual(tarjetaSeleccionada["nombre"].ToString());
                                                                 DataTable dtIpServidor = null;
                                                                 dtIpServidor = consultasGenerales.ObtenerIpServidor();
                                                                 // Needs at least one row from ObtenerIpServidor. An
