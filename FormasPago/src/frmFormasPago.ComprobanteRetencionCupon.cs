@@ -120,42 +120,42 @@ namespace FormasPago
             // boolean literals. The rules kept are the ones for this customer's exporter and
             // special-taxpayer combination.
             dtGE_PAR_ComprobantesRetencion.DefaultView.RowFilter = "pcr_exportador=" + ClienteExportador.ToString() + " and pcr_contribuyente_especial=" + ClienteContrinuyenteEspecial.ToString();
-            DataTable dtT = dtGE_PAR_ComprobantesRetencion.DefaultView.ToTable();
+            DataTable dtReglasRetencion = dtGE_PAR_ComprobantesRetencion.DefaultView.ToTable();
 
-            if (dtT.Rows.Count > 0)
+            if (dtReglasRetencion.Rows.Count > 0)
             {
                 DataRow dr;
                 // Each matching rule gives one candidate row. pcr_tipo "Bien" selects the goods
                 // totals, and any other value selects the services totals. pcr_impuesto "Fuente"
                 // works on the net sale, and any other value works on the IVA amount.
-                foreach (DataRow x in dtT.Rows)
+                foreach (DataRow regla in dtReglasRetencion.Rows)
                 {
                     dr = dtDatosRetencion.NewRow();
-                    dr["pcr_codigo"] = x["pcr_codigo"];
+                    dr["pcr_codigo"] = regla["pcr_codigo"];
                     dr["numero_idcliente"] = dtClientes.Rows[0]["numero_idcliente"].ToString();
-                    dr["dr_comprobante_contable"] = x["pcr_cuenta_contable"];
-                    dr["dr_porcentaje_retencion"] = x["pcr_porcentaje"];
-                    dr["dr_tipo"] = x["pcr_tipo"];
+                    dr["dr_comprobante_contable"] = regla["pcr_cuenta_contable"];
+                    dr["dr_porcentaje_retencion"] = regla["pcr_porcentaje"];
+                    dr["dr_tipo"] = regla["pcr_tipo"];
                     dr["dr_estado"] = "PENDIENTE";
-                    dr["pcr_impuesto"] = x["pcr_impuesto"];
+                    dr["pcr_impuesto"] = regla["pcr_impuesto"];
                     decimal valorRetencion = 0;
 
-                    if (x["pcr_tipo"].ToString().Equals("Bien"))
+                    if (regla["pcr_tipo"].ToString().Equals("Bien"))
                     {
-                        if (x["pcr_impuesto"].ToString().Equals("Fuente"))
+                        if (regla["pcr_impuesto"].ToString().Equals("Fuente"))
                         {
                             // The label text is appended to, not replaced, so each call adds the
                             // percentage again after the existing text.
-                            lblfuenteBien.Text += x["pcr_porcentaje"].ToString() + "%";
+                            lblfuenteBien.Text += regla["pcr_porcentaje"].ToString() + "%";
                             dr["dr_base_imponible"] = (TotalBienSinIVA + TotalBienConIVA);
 
-                            dr["dr_porcentaje_retencion"] = x["pcr_porcentaje"].ToString();
+                            dr["dr_porcentaje_retencion"] = regla["pcr_porcentaje"].ToString();
                             // The percentage goes through Convert.ToDecimal, so a fractional
                             // value like "1.75" is accepted. For example,
                             // goods of 150 without IVA and 50 with IVA at 2% give 200 * 2 / 100 =
                             // 4.
                             valorRetencion = ((TotalBienSinIVA + TotalBienConIVA)
-                                * Convert.ToDecimal(x["pcr_porcentaje"].ToString())) / 100;
+                                * Convert.ToDecimal(regla["pcr_porcentaje"].ToString())) / 100;
                             dr["dr_valor_retencion"] = valorRetencion;
                             // Each box shows 4 decimals, while the grand total below is rounded to
                             // 2.
@@ -164,13 +164,13 @@ namespace FormasPago
                         }
                         else
                         {
-                            lblivaBien.Text += x["pcr_porcentaje"].ToString() + "%";
+                            lblivaBien.Text += regla["pcr_porcentaje"].ToString() + "%";
                             // The IVA retention base is the IVA itself, not the sale. For example,
                             // IVA of 24 at 30% gives 7.2.
                             dr["dr_base_imponible"] = TotalBien_Iva;
-                            dr["dr_porcentaje_retencion"] = x["pcr_porcentaje"].ToString();
+                            dr["dr_porcentaje_retencion"] = regla["pcr_porcentaje"].ToString();
                             valorRetencion = (TotalBien_Iva
-                                * Convert.ToDecimal(x["pcr_porcentaje"].ToString())) / 100;
+                                * Convert.ToDecimal(regla["pcr_porcentaje"].ToString())) / 100;
                             dr["dr_valor_retencion"] = valorRetencion;
                             txtIvaBien.Text = Math.Round(valorRetencion, 4).ToString();
                             valorTotalRetencion += valorRetencion;
@@ -178,24 +178,24 @@ namespace FormasPago
                     }
                     else
                     {
-                        if (x["pcr_impuesto"].ToString().Equals("Fuente"))
+                        if (regla["pcr_impuesto"].ToString().Equals("Fuente"))
                         {
-                            lblfuenteServicio.Text += x["pcr_porcentaje"].ToString() + "%";
+                            lblfuenteServicio.Text += regla["pcr_porcentaje"].ToString() + "%";
                             dr["dr_base_imponible"] = TotalServicioSinIVA + TotalServicioConIVA;
-                            dr["dr_porcentaje_retencion"] = x["pcr_porcentaje"].ToString();
+                            dr["dr_porcentaje_retencion"] = regla["pcr_porcentaje"].ToString();
                             valorRetencion = ((TotalServicioSinIVA + TotalServicioConIVA)
-                                * Convert.ToDecimal(x["pcr_porcentaje"].ToString())) / 100;
+                                * Convert.ToDecimal(regla["pcr_porcentaje"].ToString())) / 100;
                             dr["dr_valor_retencion"] = valorRetencion;
                             txtServicioFuente.Text = Math.Round(valorRetencion, 4).ToString();
                             valorTotalRetencion += valorRetencion;
                         }
                         else
                         {
-                            lblivaServicio.Text += x["pcr_porcentaje"].ToString() + "%";
+                            lblivaServicio.Text += regla["pcr_porcentaje"].ToString() + "%";
                             dr["dr_base_imponible"] = TotalServicio_Iva;
-                            dr["dr_porcentaje_retencion"] = x["pcr_porcentaje"].ToString();
+                            dr["dr_porcentaje_retencion"] = regla["pcr_porcentaje"].ToString();
                             valorRetencion = (TotalServicio_Iva
-                                * Convert.ToDecimal(x["pcr_porcentaje"].ToString())) / 100;
+                                * Convert.ToDecimal(regla["pcr_porcentaje"].ToString())) / 100;
                             dr["dr_valor_retencion"] = valorRetencion;
                             txtIvaServicio.Text = Math.Round(valorRetencion, 4).ToString();
                             valorTotalRetencion += valorRetencion;
