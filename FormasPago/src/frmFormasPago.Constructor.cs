@@ -343,21 +343,21 @@ namespace FormasPago
                                     // promotions when no allowance data is available.
                                     dtCeFacturas.DefaultView.RowFilter = "pro_tipo_valor in('D','V')";
                                     dtCeFacturas = dtCeFacturas.DefaultView.ToTable().Copy();
-                                    string prCE = "";
+                                    string idsPromocionesExcluidas = "";
 
                                     for (int p = 0; p < dtCeFacturas.Rows.Count; p++)
                                     {
-                                        if (prCE == "")
+                                        if (idsPromocionesExcluidas == "")
                                         {
-                                            prCE = dtCeFacturas.Rows[p]["IdPromociones"].ToString();
+                                            idsPromocionesExcluidas = dtCeFacturas.Rows[p]["IdPromociones"].ToString();
                                         }
                                         else
                                         {
-                                            prCE = prCE + "," + dtCeFacturas.Rows[p]["IdPromociones"].ToString();
+                                            idsPromocionesExcluidas = idsPromocionesExcluidas + "," + dtCeFacturas.Rows[p]["IdPromociones"].ToString();
                                         }
                                     }
 
-                                    if (prCE != "")
+                                    if (idsPromocionesExcluidas != "")
                                     {
                                         if (validarenlace() == "OK")
                                         {
@@ -372,19 +372,19 @@ namespace FormasPago
                                             if (dtCupoPromociones != null && dtCupoPromociones.Rows.Count > 0)
                                             {
                                                 dtCeFacturas = dsTablasPromociones.Tables["PV_PROMOCIONES"].Copy();
-                                                prCE = "";
+                                                idsPromocionesExcluidas = "";
                                                 for (int p = 0; p < dtCupoPromociones.Rows.Count; p++)
                                                 {
                                                     // Rows marked "N" in EstadoComparacion are gathered
-                                                    // into prCE. prCE is rebuilt from scratch here, so
+                                                    // into idsPromocionesExcluidas. idsPromocionesExcluidas is rebuilt from scratch here, so
                                                     // it now holds only these IDs and no longer the
                                                     // 'D'/'V' list built above.
                                                     if (dtCupoPromociones.Rows[p]["EstadoComparacion"].ToString() == "N")
                                                     {
-                                                        if (prCE == "")
-                                                            prCE = dtCupoPromociones.Rows[p]["idpromociones"].ToString();
+                                                        if (idsPromocionesExcluidas == "")
+                                                            idsPromocionesExcluidas = dtCupoPromociones.Rows[p]["idpromociones"].ToString();
                                                         else
-                                                            prCE = prCE + "," + dtCupoPromociones.Rows[p]["idpromociones"].ToString();
+                                                            idsPromocionesExcluidas = idsPromocionesExcluidas + "," + dtCupoPromociones.Rows[p]["idpromociones"].ToString();
                                                     }
                                                 }
                                                 // From here on only rows marked "S" are kept. Each
@@ -504,17 +504,17 @@ namespace FormasPago
                                                 // Promotions whose allowance is used up (the "N"
                                                 // rows) are removed from the fulfilled list, from
                                                 // the result table, and from the per-promotion
-                                                // condition and prize sets. prCE is used as a raw
+                                                // condition and prize sets. idsPromocionesExcluidas is used as a raw
                                                 // list inside "not in(...)", so every ID must be
                                                 // numeric.
-                                                if (prCE != "")
+                                                if (idsPromocionesExcluidas != "")
                                                 {
                                                     if (dtPromocionesCumplidas != null && dtPromocionesCumplidas.Rows.Count > 0)
                                                     {
-                                                        dtPromocionesCumplidas.DefaultView.RowFilter = "idpromociones not in(" + prCE + ")";
+                                                        dtPromocionesCumplidas.DefaultView.RowFilter = "idpromociones not in(" + idsPromocionesExcluidas + ")";
                                                         dtPromocionesCumplidas = dtPromocionesCumplidas.DefaultView.ToTable().Copy();
 
-                                                        dtTablaResultadoPromocion.DefaultView.RowFilter = "idpromociones not in(" + prCE + ")";
+                                                        dtTablaResultadoPromocion.DefaultView.RowFilter = "idpromociones not in(" + idsPromocionesExcluidas + ")";
                                                         dtTablaResultadoPromocion = dtTablaResultadoPromocion.DefaultView.ToTable().Copy();
 
                                                         if (dtPromocionesCumplidas.Rows.Count > 0)
@@ -556,14 +556,14 @@ namespace FormasPago
 
                                             }
                                             else
-                                                if (prCE != "")
+                                                if (idsPromocionesExcluidas != "")
                                                 {
                                                     if (dtPromocionesCumplidas != null && dtPromocionesCumplidas.Rows.Count > 0)
                                                     {
-                                                        dtPromocionesCumplidas.DefaultView.RowFilter = "idpromociones not in(" + prCE + ")";
+                                                        dtPromocionesCumplidas.DefaultView.RowFilter = "idpromociones not in(" + idsPromocionesExcluidas + ")";
                                                         dtPromocionesCumplidas = dtPromocionesCumplidas.DefaultView.ToTable().Copy();
 
-                                                        dtTablaResultadoPromocion.DefaultView.RowFilter = "idpromociones not in(" + prCE + ")";
+                                                        dtTablaResultadoPromocion.DefaultView.RowFilter = "idpromociones not in(" + idsPromocionesExcluidas + ")";
                                                         dtTablaResultadoPromocion = dtTablaResultadoPromocion.DefaultView.ToTable().Copy();
 
                                                         if (dtPromocionesCumplidas.Rows.Count > 0)
@@ -604,14 +604,14 @@ namespace FormasPago
                                             // The link check failed, so there is no allowance
                                             // data. All 'D'/'V' promotions are excluded from this
                                             // sale.
-                                            if (prCE != "")
+                                            if (idsPromocionesExcluidas != "")
                                             {
                                                 if (dtPromocionesCumplidas != null && dtPromocionesCumplidas.Rows.Count > 0)
                                                 {
-                                                    dtPromocionesCumplidas.DefaultView.RowFilter = "idpromociones not in(" + prCE + ")";
+                                                    dtPromocionesCumplidas.DefaultView.RowFilter = "idpromociones not in(" + idsPromocionesExcluidas + ")";
                                                     dtPromocionesCumplidas = dtPromocionesCumplidas.DefaultView.ToTable().Copy();
 
-                                                    dtTablaResultadoPromocion.DefaultView.RowFilter = "idpromociones not in(" + prCE + ")";
+                                                    dtTablaResultadoPromocion.DefaultView.RowFilter = "idpromociones not in(" + idsPromocionesExcluidas + ")";
                                                     dtTablaResultadoPromocion = dtTablaResultadoPromocion.DefaultView.ToTable().Copy();
 
                                                     if (dtPromocionesCumplidas.Rows.Count > 0)
@@ -679,11 +679,11 @@ namespace FormasPago
 
                                     // This pass looks only at promotions that don't ask the
                                     // cashier. It reads the prizes of the first such row
-                                    // (dtB.Rows[0]) for every row in the loop. A missing prize
+                                    // (dtPromocionesSinPregunta.Rows[0]) for every row in the loop. A missing prize
                                     // table throws, and the catch then forces the dialog to show.
                                     dtPromocionesCumplidas.DefaultView.RowFilter = "pro_pregunta_promocion='N'";
-                                    DataTable dtB = dtPromocionesCumplidas.DefaultView.ToTable().Copy();
-                                    foreach (DataRow dr_promo_sp in dtB.Rows)
+                                    DataTable dtPromocionesSinPregunta = dtPromocionesCumplidas.DefaultView.ToTable().Copy();
+                                    foreach (DataRow dr_promo_sp in dtPromocionesSinPregunta.Rows)
                                     {
                                         if (dr_promo_sp["pro_pregunta_promocion"].ToString() == "N" && dr_promo_sp["Pro_valida_codigo_barra"].ToString() != "S" && dr_promo_sp["Pro_valida_codigo_barra"].ToString() != "E" &&
                                             dr_promo_sp["idrequisitoprevio"].ToString() == "0" && dr_promo_sp["RequiereCupLaboratorio"].ToString() == "N" && dr_promo_sp["ValorExtrapromocion"].ToString() == "0")
@@ -691,11 +691,11 @@ namespace FormasPago
 
                                                 try
                                                 {
-                                                    DataTable dtP = dsPremios1.Tables["Promocion_" + dtB.Rows[0]["idpromociones"].ToString()].Copy();
+                                                    DataTable dtPremiosPromocion = dsPremios1.Tables["Promocion_" + dtPromocionesSinPregunta.Rows[0]["idpromociones"].ToString()].Copy();
 
-                                                    if (dtP.Rows.Count > 0)
+                                                    if (dtPremiosPromocion.Rows.Count > 0)
                                                     {
-                                                        foreach (DataRow dr in dtP.Rows)
+                                                        foreach (DataRow dr in dtPremiosPromocion.Rows)
                                                         {
                                                             if (dr["codigoArticulo"].ToString() != "001")
                                                             {
