@@ -153,18 +153,18 @@ namespace FormasPago
                     decimal valorConv;
                     if (decimal.TryParse(txtValorConv.Text, out valorConv) && ValidaValorFP(valorConv))
                     {
-                        decimal n = Convert.ToDecimal(txtValorConv.Text);
-                        decimal t = Convert.ToDecimal(txtEfectivo.Text);
+                        decimal valorConvenio = Convert.ToDecimal(txtValorConv.Text);
+                        decimal efectivo = Convert.ToDecimal(txtEfectivo.Text);
 
                         if (esProforma)
                         {
                             if (!aplicaretencionProforma)
-                                if (n > t)
+                                if (valorConvenio > efectivo)
                                     txtValorConv.Clear();
                         }
                         else
                         {
-                            if (n > t)
+                            if (valorConvenio > efectivo)
                                 txtValorConv.Clear();
                         }
                         btnPagarCon.Enabled = true;
@@ -177,7 +177,7 @@ namespace FormasPago
         private void PagarCon()
         {
             object[] row = new Object[5];
-            decimal t = 0;
+            decimal valorPago = 0;
             bool valida = true;
             // dtCon is rebuilt empty on every call, so it holds only the payment being added now.
             dtCon = schemaCONVENIO();
@@ -314,7 +314,7 @@ namespace FormasPago
                         MessageBox.Show("El valor a cancelar debe ser mayor que cero, verifique e intente nuevamente...", "Información", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         return;
                     }
-                    t = Convert.ToDecimal(txtValorCorporativo.Text);
+                    valorPago = Convert.ToDecimal(txtValorCorporativo.Text);
 
                 }
                 else
@@ -324,12 +324,12 @@ namespace FormasPago
                         MessageBox.Show("El valor a cancelar debe ser mayor que cero, verifique e intente nuevamente...", "Información", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         return;
                     }
-                    t = Convert.ToDecimal(txtValorConv.Text);
+                    valorPago = Convert.ToDecimal(txtValorConv.Text);
                 }
 
                 // A payment of at least 1 is required, unless the invoice total is itself at most
                 // 1. In that case any value is accepted, so small invoices can still be settled.
-                if ((t >= 1) || (Convert.ToDecimal(txtTotalFactura.Text) <= 1))
+                if ((valorPago >= 1) || (Convert.ToDecimal(txtTotalFactura.Text) <= 1))
                 {
                     bool val = false;
                     if (esCorporativo)
@@ -484,7 +484,7 @@ namespace FormasPago
                                 }
                                 else
                                 {
-                                    if (t < Convert.ToDecimal(txtEfectivo.Text) || t > Convert.ToDecimal(txtEfectivo.Text))
+                                    if (valorPago < Convert.ToDecimal(txtEfectivo.Text) || valorPago > Convert.ToDecimal(txtEfectivo.Text))
                                     {
                                         valida = false;
                                         MessageBox.Show("El valor a cancelar debe ser igual al valor restante [" + txtEfectivo.Text + "]...", "Información!!!", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -622,8 +622,8 @@ namespace FormasPago
                                 // example, 50.00 remaining minus a 20.00 payment leaves 30.00, and
                                 // that becomes the cap that txtValorConv_TextChanged checks the
                                 // next entry against.
-                                t = Convert.ToDecimal(txtEfectivo.Text) - t;
-                                txtEfectivo.Text = Math.Round(t, 2).ToString();
+                                valorPago = Convert.ToDecimal(txtEfectivo.Text) - valorPago;
+                                txtEfectivo.Text = Math.Round(valorPago, 2).ToString();
 
                                 //ESTA TABLA PASA A UC_CAJA
                                 DataRow rowCon = dtCon.NewRow();
