@@ -81,16 +81,14 @@ namespace FormasPago
 
                     if (pcredito.Enabled)
                     {
-                        DataTable dtC = dtConvenios;
-
                         // The filter compares the id as a number here, but PagarCon compares it as
                         // a quoted string.
-                        dtC.DefaultView.RowFilter = "id_Convenio = " + idconvenio;
-                        if (dtC.DefaultView.ToTable().Rows.Count > 0)
+                        dtConvenios.DefaultView.RowFilter = "id_Convenio = " + idconvenio;
+                        if (dtConvenios.DefaultView.ToTable().Rows.Count > 0)
                         {
-                            aplicaCupon = dtC.DefaultView.ToTable().Rows[0]["todas_MF"].ToString();
-                            requiereDocumentos = dtC.DefaultView.ToTable().Rows[0]["documentosrequeridos"].ToString();
-                            autorizacionDescuento = dtC.DefaultView.ToTable().Rows[0]["autorizaciondescuento"].ToString();
+                            aplicaCupon = dtConvenios.DefaultView.ToTable().Rows[0]["todas_MF"].ToString();
+                            requiereDocumentos = dtConvenios.DefaultView.ToTable().Rows[0]["documentosrequeridos"].ToString();
+                            autorizacionDescuento = dtConvenios.DefaultView.ToTable().Rows[0]["autorizaciondescuento"].ToString();
                         }
 
                         if (iniciarProforma == false)
