@@ -324,11 +324,11 @@ namespace FormasPago
                         xmlDoc.LoadXml(resp);
                         // The single cheque row is serialized to XML without schema so the log
                         // keeps exactly what was submitted.
-                        DataTable dt1 = dtCheque.Clone();
-                        dt1.Rows.Add(row.ItemArray);
+                        DataTable dtFilaCheque = dtCheque.Clone();
+                        dtFilaCheque.Rows.Add(row.ItemArray);
                         StringBuilder sb = new StringBuilder();
                         StringWriter sw = new StringWriter(sb);
-                        dt1.WriteXml(sw, XmlWriteMode.IgnoreSchema);
+                        dtFilaCheque.WriteXml(sw, XmlWriteMode.IgnoreSchema);
                         string strDatosCheque = sb.ToString();
                         ClaseCheques.grabarlogCheque(strUsuario, serieFact, row["numerodoc"].ToString(),
                                                         (row["tipodoc"].ToString().Equals("CEDULA") ? "C" : "R"),
@@ -472,16 +472,16 @@ namespace FormasPago
             {
                 // The not-equal filter also drops rows whose autorizacion is null.
                 dtCheque.DefaultView.RowFilter = "autorizacion<>'Automática'";
-                DataTable dtcheques1 = dtCheque.DefaultView.ToTable();
+                DataTable dtChequesManuales = dtCheque.DefaultView.ToTable();
 
                 if (!sd_esPedido)
                 {
-                    if (dtcheques1 != null && dtcheques1.Rows.Count != 0)
+                    if (dtChequesManuales != null && dtChequesManuales.Rows.Count != 0)
                     {
                         ConvenioWebs ClaseCheques = new ConvenioWebs(strUbicacionLogicaNegocios,objConexion);
                         string resp = "";
                         string reqxml = "";
-                        foreach (DataRow row in dtcheques1.Rows)
+                        foreach (DataRow row in dtChequesManuales.Rows)
                         {
                             // Values are concatenated without XML escaping, so characters such as
                             // '<' or '&' in account or authorization text end up in the logged
@@ -495,11 +495,11 @@ namespace FormasPago
                                      "</Cedula><Respuesta>AUTORIZADO</Respuesta><Autorizacion>" +
                                      row["autorizacion"] +
                                      "</Autorizacion></Transaccion>";
-                            DataTable dt1 = dtCheque.Clone();
-                            dt1.Rows.Add(row.ItemArray);
+                            DataTable dtFilaCheque = dtCheque.Clone();
+                            dtFilaCheque.Rows.Add(row.ItemArray);
                             StringBuilder sb = new StringBuilder();
                             StringWriter sw = new StringWriter(sb);
-                            dt1.WriteXml(sw, XmlWriteMode.IgnoreSchema);
+                            dtFilaCheque.WriteXml(sw, XmlWriteMode.IgnoreSchema);
                             resp = sb.ToString();
                             ClaseCheques.grabarlogCheque(strUsuario, serieFact,
                                                             row["numerodoc"].ToString(),
@@ -534,16 +534,16 @@ namespace FormasPago
             if (dtCheque1 != null && dtCheque1.Rows.Count != 0)
             {
                 dtCheque1.DefaultView.RowFilter = "autorizacion<>'Automática'";
-                DataTable dtcheques1 = dtCheque1.DefaultView.ToTable();
+                DataTable dtChequesManuales = dtCheque1.DefaultView.ToTable();
 
                 if (!sd_esPedido)
                 {
-                    if (dtcheques1 != null && dtcheques1.Rows.Count != 0)
+                    if (dtChequesManuales != null && dtChequesManuales.Rows.Count != 0)
                     {
                         ConvenioWebs ClaseCheques = new ConvenioWebs(strUbicacionLogicaNegocios,objConexion);
                         string resp = "";
                         string reqxml = "";
-                        foreach (DataRow row in dtcheques1.Rows)
+                        foreach (DataRow row in dtChequesManuales.Rows)
                         {
                             reqxml = "<Transaccion xmlns=\"\"><NumeroCuenta>" +
                                      row["cuenta"] +
@@ -554,11 +554,11 @@ namespace FormasPago
                                      "</Cedula><Respuesta>AUTORIZADO</Respuesta><Autorizacion>" +
                                      row["autorizacion"] +
                                      "</Autorizacion></Transaccion>";
-                            DataTable dt1 = dtCheque1.Clone();
-                            dt1.Rows.Add(row.ItemArray);
+                            DataTable dtFilaCheque = dtCheque1.Clone();
+                            dtFilaCheque.Rows.Add(row.ItemArray);
                             StringBuilder sb = new StringBuilder();
                             StringWriter sw = new StringWriter(sb);
-                            dt1.WriteXml(sw, XmlWriteMode.IgnoreSchema);
+                            dtFilaCheque.WriteXml(sw, XmlWriteMode.IgnoreSchema);
                             resp = sb.ToString();
                             ClaseCheques.grabarlogCheque(strUsuario, serieFact,
                                                             row["numerodoc"].ToString(),
@@ -628,23 +628,23 @@ namespace FormasPago
                 clsDistrDesc.regresarTotales(ref dgDetalle, IVA1);
                 total = clsDistrDesc.ValorTotal;
 
-                DataTable dt1;
+                DataTable dtArticulosNuevosPrecios;
                 if (iniciarProforma)
                 {
-                    dt1 = proforma.GenerarDTNuevosPrecios(dgDetalle, "TAR", 0);
-                    proforma.ColocarNewPrecios(dt1);
+                    dtArticulosNuevosPrecios = proforma.GenerarDTNuevosPrecios(dgDetalle, "TAR", 0);
+                    proforma.ColocarNewPrecios(dtArticulosNuevosPrecios);
                     if (!txtEfectivoAuxiliar.Equals(proforma.totalText))
                         txtEfectivoAuxiliar = proforma.TotalText;
                 }
                 else if (EsProforma) 
                 {
-                    dt1 = GenerarDTNuevosPreciosArticulosNuevos(dgDetalle, "TAR", 0);
-                    ColocarNewPreciosProformas(dt1);
+                    dtArticulosNuevosPrecios = GenerarDTNuevosPreciosArticulosNuevos(dgDetalle, "TAR", 0);
+                    ColocarNewPreciosProformas(dtArticulosNuevosPrecios);
                 }
                 else 
                 {
-                    dt1 = GenerarDTNuevosPrecios(dgDetalle, "TAR", 0);
-                    ColocarNewPrecios(dt1);
+                    dtArticulosNuevosPrecios = GenerarDTNuevosPrecios(dgDetalle, "TAR", 0);
+                    ColocarNewPrecios(dtArticulosNuevosPrecios);
                 }
                 if (aplicaPromocion && !desdeTarjeta)
                 {
