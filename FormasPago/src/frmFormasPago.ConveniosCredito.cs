@@ -378,7 +378,7 @@ namespace FormasPago
 
         private string LlenarConvenios()
         {
-            DataTable dtb = null;
+            DataTable dtConveniosFiltrados = null;
             string id_convenios = "";
 
             if (dtConvenios.Rows.Count > 0)
@@ -387,20 +387,20 @@ namespace FormasPago
                 // the default view already has is used.
                 if (!autorizarprof)
                     dtConvenios.DefaultView.RowFilter = "(id_convenio is not null or todas_oficina = 'S') and tipo='FORMA PAGO'  and estadoOficina='ACTIVO' and tipoConvenio <> 'CORPORATIVO'";
-                dtb = dtConvenios.DefaultView.ToTable().Copy();
+                dtConveniosFiltrados = dtConvenios.DefaultView.ToTable().Copy();
                 if (esRecetaElectronica)
                 {
                     // For electronic prescriptions only agreements of the prescribing institution
                     // are offered.
-                    dtb.DefaultView.RowFilter = "id_institucion='"+rucRecetaElectronica+"'";
-                    dtb = dtb.DefaultView.ToTable();
+                    dtConveniosFiltrados.DefaultView.RowFilter = "id_institucion='"+rucRecetaElectronica+"'";
+                    dtConveniosFiltrados = dtConveniosFiltrados.DefaultView.ToTable();
                 }
-                dtb.DefaultView.Sort = "NOMBRE_CONVENIO ASC";
-                cboConvenios.DataSource = dtb.DefaultView.ToTable().Copy();
+                dtConveniosFiltrados.DefaultView.Sort = "NOMBRE_CONVENIO ASC";
+                cboConvenios.DataSource = dtConveniosFiltrados.DefaultView.ToTable().Copy();
                 cboConvenios.DisplayMember = "NOMBRE_CONVENIO";
                 cboConvenios.ValueMember = "ID_CONVENIO";
                 cboConvenios.SelectedIndex = -1;
-                foreach (DataRow dr in dtb.Rows)
+                foreach (DataRow dr in dtConveniosFiltrados.Rows)
                 {
                     // Builds ids joined by "','", for example 10','12','15, so the caller can wrap
                     // the result in quotes for an SQL IN list; empty when no agreement matches.
@@ -411,7 +411,7 @@ namespace FormasPago
                 }
                 // The tab is removed rather than hidden when there is nothing to choose; later
                 // code cannot select it again.
-                if (dtb.Rows.Count == 0)
+                if (dtConveniosFiltrados.Rows.Count == 0)
                     tabFormasPago.TabPages.Remove(tabConvenio);
                 
                 // The shared view filter is cleared so the next reader of dtConvenios sees every
@@ -426,7 +426,7 @@ namespace FormasPago
 
         private string LlenarCorporativo()
         {
-            DataTable dtb = null;
+            DataTable dtConveniosFiltrados = null;
             string id_convenios = "";
 
             if (dtConvenios.Rows.Count > 0)
@@ -434,19 +434,19 @@ namespace FormasPago
                 // The filter set here is not cleared afterwards, so dtConvenios.DefaultView stays
                 // limited to corporate rows until another method resets it.
                 dtConvenios.DefaultView.RowFilter = "(id_convenio is not null or todas_oficina = 'S') and tipo='FORMA PAGO'  and estadoOficina='ACTIVO' and tipoConvenio='CORPORATIVO'";
-                dtb = dtConvenios.DefaultView.ToTable().Copy();
-                dtb.DefaultView.Sort = "NOMBRE_CONVENIO ASC";
-                cboCorporativo.DataSource = dtb.DefaultView.ToTable().Copy();
+                dtConveniosFiltrados = dtConvenios.DefaultView.ToTable().Copy();
+                dtConveniosFiltrados.DefaultView.Sort = "NOMBRE_CONVENIO ASC";
+                cboCorporativo.DataSource = dtConveniosFiltrados.DefaultView.ToTable().Copy();
                 cboCorporativo.DisplayMember = "NOMBRE_CONVENIO";
                 cboCorporativo.ValueMember = "ID_CONVENIO";
                 cboCorporativo.SelectedIndex = -1;
-                foreach (DataRow dr in dtb.Rows)
+                foreach (DataRow dr in dtConveniosFiltrados.Rows)
                 {
                     if (id_convenios.Equals(""))
                         id_convenios = dr["id_convenio"].ToString();
                     else id_convenios = id_convenios + "','" + dr["id_convenio"];
                 }
-                if (dtb.Rows.Count == 0)
+                if (dtConveniosFiltrados.Rows.Count == 0)
                     tabFormasPago.TabPages.Remove(tabCorporativo);
             }
             else
@@ -550,18 +550,18 @@ namespace FormasPago
 
         private void ValidarRestoFormasPago()
         {
-            DataTable dtb = null;
+            DataTable dtConveniosFiltrados = null;
             if (dtConvenios.Rows.Count > 0)
             {
                 // These filters replace the one on the shared view and are not cleared at the end.
                 dtConvenios.DefaultView.RowFilter = "abreviatura = 'CHQ'";
-                dtb = dtConvenios.DefaultView.ToTable();
-                if (dtb.Rows.Count == 0)
+                dtConveniosFiltrados = dtConvenios.DefaultView.ToTable();
+                if (dtConveniosFiltrados.Rows.Count == 0)
                     tabFormasPago.TabPages.Remove(tabCheques);
 
                 dtConvenios.DefaultView.RowFilter = "abreviatura = 'RET'";
-                dtb = dtConvenios.DefaultView.ToTable();
-                if (dtb.Rows.Count == 0)
+                dtConveniosFiltrados = dtConvenios.DefaultView.ToTable();
+                if (dtConveniosFiltrados.Rows.Count == 0)
                     tabFormasPago.TabPages.Remove(tabRetenciones);
             }
         }
