@@ -201,11 +201,11 @@ namespace FormasPago
                         reply = pr.Status.ToString();
                         if (reply.Equals("Success"))
                         {
-                            string cod1 = "", cod2 = "";
+                            string codigoCabecera = "", codigoDetalle = "";
                             // The voucher code must have the form "x-y"; without a '-', the [1]
                             // index throws and control goes to the catch block.
-                            cod1 = codbono.Split('-')[0];
-                            cod2 = codbono.Split('-')[1];
+                            codigoCabecera = codbono.Split('-')[0];
+                            codigoDetalle = codbono.Split('-')[1];
                             DateTime hoy = facturaPV.ObtenerFecha();
 
                             DataTable dtBono;
@@ -215,13 +215,13 @@ namespace FormasPago
                             {
                                 ServiceSoapClient wsTemp = new ServiceSoapClient();
                                 wsTemp.Endpoint.Address = new System.ServiceModel.EndpointAddress("http://" + sd_ipServidorF + "/WS_Credito/Service.asmx");
-                                dtBono = wsTemp.sacarbono(cod1, cod2);
+                                dtBono = wsTemp.sacarbono(codigoCabecera, codigoDetalle);
                             }
                             else
                             {
                                 ServiceSoapClient wsTemp = new ServiceSoapClient();
                                 
-                                dtBono = wsTemp.sacarbono(cod1, cod2);
+                                dtBono = wsTemp.sacarbono(codigoCabecera, codigoDetalle);
                             }
                             if (dtBono != null && dtBono.Rows.Count != 0)
                             {
