@@ -557,7 +557,7 @@ namespace FormasPago
             // Values are positional: index i fills column i of dtConv below, so this array and the
             // column list must stay in the same order and length (20). Index 19 is left null here
             // and always set to the plan's month count before the row is added.
-            object[] parametrosconv={strIdConvenio,strFactura,strRucConvenio,strListaPrecio,strNoCopias,strCubreIva,strLeyenda,strNombreConv,descuento,barrasdesc,descuentob,strTxtDescuento,strPorConv,"ACTIVO",strdeducible==string.Empty?"0.00":strdeducible,strcopago==string.Empty?"0.00":strcopago,strautorizacion2,promocionesconvenio,strFacturaA,null};
+            object[] parametrosconv={strIdConvenio,strFactura,strRucConvenio,strListaPrecio,strNoCopias,strCubreIva,strLeyenda,strNombreConv,descuento,barrasdesc,descuentob,strTxtDescuento,strPorConv,"ACTIVO",strdeducible==string.Empty?"0.00":strdeducible,strcopago==string.Empty?"0.00":strcopago,strautorizacion,promocionesconvenio,strFacturaA,null};
             // The corporate deferred flag is checked first, so when both flags are set the plan
             // chosen in cmbPlazoC wins over cmbPlazo.
             if (esDifereidoCorporativo)

@@ -650,7 +650,7 @@ namespace FormasPago
                                 rowDatosFP["VALIDEZ"] = "";
                                 rowDatosFP["NOTARJETA"] = "";
                                 rowDatosFP["AUTORIZACION"] = esCorporativo ? txtAutCredito.Text : txtAutConvenio.Text;
-                                strautorizacion2 = esCorporativo ? txtAutCredito.Text : txtAutConvenio.Text;
+                                strautorizacion = esCorporativo ? txtAutCredito.Text : txtAutConvenio.Text;
                                 rowDatosFP["TELEFONO"] = "";
                                 rowDatosFP["LOTE"] = "";
                                 rowDatosFP["NORETENCION"] = "";

@@ -223,7 +223,7 @@ namespace FormasPago
         /// case-sensitive, so "no" or "No" would not match.
         /// </summary>
         public string es_factura_alquiler = "NO";
-        string strautorizacion2 = "";
+        string strautorizacion = "";
         public System.Data.DataTable dtFormasPago = new System.Data.DataTable("FORMAS_PAGO");
         DataTable dtformapconv = null;
         public decimal recargo = 0;
