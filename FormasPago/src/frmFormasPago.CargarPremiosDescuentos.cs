@@ -1146,8 +1146,6 @@ namespace FormasPago
                         // cover.
                         txtEfectivo.Text = (Convert.ToDecimal(txtTotalFactura.Text) - auxTotalProforma).ToString();
 
-                        decimal totalGlobal1 = decimal.Parse(txtTotalFactura.Text);
-                        totalGlobal1 -= valorExtra;
                         // When rounding pushes the minimum card amount above the invoice total,
                         // the taxed base drops by one cent and the VAT is recomputed. This happens
                         // only once, so a gap larger than that can remain.

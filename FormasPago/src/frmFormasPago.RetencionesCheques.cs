@@ -175,7 +175,6 @@ namespace FormasPago
                                 // rejects it.
                                 if (txtNoRet.Text.Length == 15)
                                     norretencion = Convert.ToInt32(txtNoRet.Text.Substring(6, 9));
-                                int prueba = Convert.ToInt32(norretencion);
                             }
                             catch (Exception ex)
                             {
