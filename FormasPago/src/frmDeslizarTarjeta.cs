@@ -83,8 +83,8 @@ namespace FormasPago
                     tarjeta = dt.Rows[0]["Financiadora"].ToString();
                     // Distinct credit types for the single issuer. Their order is the index order
                     // that F5 relies on.
-                    DataTable tmp2 = tmp.DefaultView.ToTable(true, "tipocredito", "Codigo_MediaNet", "Financiadora", "tipo_creditovtc","tarjeta");
-                    cbotipocredito.DataSource = tmp2;
+                    DataTable dtTiposCredito = tmp.DefaultView.ToTable(true, "tipocredito", "Codigo_MediaNet", "Financiadora", "tipo_creditovtc","tarjeta");
+                    cbotipocredito.DataSource = dtTiposCredito;
                     cbotipocredito.DisplayMember = "tipocredito";
                     cbotipocredito.ValueMember = "Codigo_MediaNet";
                     cbotipocredito.SelectedIndex = 0;
