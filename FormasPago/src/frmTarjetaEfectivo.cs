@@ -151,18 +151,18 @@ namespace FormasPago
                     query = query + "on  t.dec_codigo_descuento=c.dec_codigo_descuento where t.numero_idcliente='" + EscaparSql(dtResultados.Rows[0]["dt_idcliente"].ToString()) + "'";
 
                     dtDescuento = facturaPV.EjecutarConsulta(query);
-                    string alerta = "";
+                    string estadoIP = "";
                     Ping pingS = new Ping();
                     DataTable dtTablaTablas = consultasGenerales.ObtenerTablaTablas();
                     if (dtTablaTablas != null && dtTablaTablas.Rows.Count != 0)
                     {
-                        string descripcion = dtTablaTablas.Rows[0]["tabladescripcion"].ToString();
-                        if (!descripcion.Equals(""))
+                        string ipMatriz = dtTablaTablas.Rows[0]["tabladescripcion"].ToString();
+                        if (!ipMatriz.Equals(""))
                         {
-                            PingReply respuesta = pingS.Send(descripcion, 2500);
-                            alerta = respuesta.Status.ToString();
+                            PingReply respuesta = pingS.Send(ipMatriz, 2500);
+                            estadoIP = respuesta.Status.ToString();
 
-                            if (alerta.Equals("Success"))
+                            if (estadoIP.Equals("Success"))
                             {
                                 String sqlM = "select c.id_cliente, dt_idcliente,dt_estado from EasyGestionEmpresarial.dbo.tbl_clientes c (nolock) left outer join EasyGestionEmpresarial.dbo.PV_DatosTarjetas t (nolock)";
                                 sqlM = sqlM + "on c.numero_idcliente=t.dt_idcliente";
@@ -281,17 +281,17 @@ namespace FormasPago
         {
             try
             {
-                string alerta = "";
+                string estadoIP = "";
                 Ping pingS = new Ping();
                 DataTable dtTablaTablas = consultasGenerales.ObtenerTablaTablas();
                 if (dtTablaTablas != null && dtTablaTablas.Rows.Count != 0)
                 {
-                    string descripcion = dtTablaTablas.Rows[0]["tabladescripcion"].ToString();
-                    if (!descripcion.Equals(""))
+                    string ipMatriz = dtTablaTablas.Rows[0]["tabladescripcion"].ToString();
+                    if (!ipMatriz.Equals(""))
                     {
-                        PingReply respuesta = pingS.Send(descripcion, 2500);
-                        alerta = respuesta.Status.ToString();
-                        if (alerta.Equals("Success"))
+                        PingReply respuesta = pingS.Send(ipMatriz, 2500);
+                        estadoIP = respuesta.Status.ToString();
+                        if (estadoIP.Equals("Success"))
                         {
                             if (cedula != "")
                             {
