@@ -241,8 +241,8 @@ namespace FormasPago
                         {
                             if (dtResult.Rows[0]["def_estado_descuento"].ToString().Equals("ENTRE FECHAS"))
                             {
-                                DateTime publishDate = Convert.ToDateTime(dtResult.Rows[0]["def_fecha_hasta_descuento"].ToString());
-                                if (publishDate >= DateTime.Today)
+                                DateTime fechaHastaDescuento = Convert.ToDateTime(dtResult.Rows[0]["def_fecha_hasta_descuento"].ToString());
+                                if (fechaHastaDescuento >= DateTime.Today)
                                 {
                                     if (dtCupos.Rows.Count > 0)
                                     {
