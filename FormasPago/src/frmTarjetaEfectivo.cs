@@ -355,20 +355,20 @@ namespace FormasPago
         public string separador(string cadena)
         {
 
-            string matriz = "";
+            string nuevoCadena = "";
             for (int j = 0; j < cadena.Length; j++)
             {
 
                 if (!cadena.Substring(j, 1).Equals("T"))
                 {
-                    matriz = matriz + cadena.Substring(j, 1);
+                    nuevoCadena = nuevoCadena + cadena.Substring(j, 1);
                 }
                 else
                 {
                     break;
                 }
             }
-            return matriz;
+            return nuevoCadena;
         }
         #endregion
 
