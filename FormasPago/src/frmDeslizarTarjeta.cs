@@ -248,7 +248,6 @@ namespace FormasPago
 
         private void CargarPlazos()
         {
-            DataTable dt = (DataTable)cbotipocredito.DataSource;
             // A copy is filtered so the RowFilter never changes the view of dtCredito.
             if (dtCredito == null) return;
             DataTable tmp = dtCredito.Copy();
