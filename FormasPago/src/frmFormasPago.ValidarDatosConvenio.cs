@@ -142,7 +142,7 @@ namespace FormasPago
                 //Si tiene cuenta(TipoPago) y Convenio puede pagar con cuenta     
                 if (dt.Select("abreviatura='CTA'").Length == 1)
                 {
-                    string nmedico = "";
+                    string nombreCliente = "";
 
                     // For "INSTITUCION" billing the credit and the displayed name come from the
                     // institution's own client record. Otherwise they come from the selected
@@ -150,7 +150,7 @@ namespace FormasPago
                     if (strFactura.Equals("INSTITUCION"))
                     {
                         DataTable dtCliente = facturaPV.ObtenerCliente("", strRucConvenio, "");
-                        nmedico = dtCliente.Rows[0]["nombre_razon"].ToString();
+                        nombreCliente = dtCliente.Rows[0]["nombre_razon"].ToString();
                         strRUCtipo = dtCliente.Rows[0]["tipo_idcliente"].ToString();
                         // Credit is not reloaded while a proforma is being started. The existing
                         // pcredito state is used as is.
@@ -159,7 +159,7 @@ namespace FormasPago
                     }
                     else
                     {
-                        nmedico = dtClientes.Rows[0]["nombre_razon"].ToString();
+                        nombreCliente = dtClientes.Rows[0]["nombre_razon"].ToString();
                         if (!iniciarProforma)
                             cargarcredito(dtClientes.Rows[0]["tipo_idcliente"].ToString(), dtClientes.Rows[0]["numero_idcliente"].ToString());
                     }
@@ -216,7 +216,7 @@ namespace FormasPago
                         {
                             if (aplicret == false && chbRetencion.Checked == true)
                                 calcularretencion(false);
-                            MessageBox.Show("No existe Cupo Asignado para " + nmedico, "Alerta", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                            MessageBox.Show("No existe Cupo Asignado para " + nombreCliente, "Alerta", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             btnPagarCon.Enabled = false;
                             txtAutMatriz.Enabled = false;
                             pcredito.Visible = true;
