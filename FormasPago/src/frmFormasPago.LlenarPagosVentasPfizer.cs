@@ -539,18 +539,18 @@ namespace FormasPago
 
         private decimal sumarfpagos()
         {
-            decimal temp = 0;
+            decimal sumaPagos = 0;
 
             for (int i = 0; i < dgFormasPago.Rows.Count; i++)
             {
                 
                   // A null valor_pagado counts as 0, since Convert.ToDecimal(null) returns 0.
-                  temp +=Convert.ToDecimal( dgFormasPago.Rows[i].Cells["valor_pagado"].Value);
+                  sumaPagos +=Convert.ToDecimal( dgFormasPago.Rows[i].Cells["valor_pagado"].Value);
                 
             
             }
 
-            return temp;
+            return sumaPagos;
         }
         public DataTable ParmatrosConvenio()
         {
