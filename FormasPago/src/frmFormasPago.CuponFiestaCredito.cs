@@ -605,10 +605,10 @@ namespace FormasPago
 
             #region Calcula y muestra valor de retención
             /// <summary>
-            /// This recomputes the withholding voucher. When afefec is true, it takes the voucher
+            /// This recomputes the withholding voucher. When afectaEfectivo is true, it takes the voucher
             /// value off the cash amount once.
             /// </summary>
-            private void calcularretencion(bool afefec)
+            private void calcularretencion(bool afectaEfectivo)
                 {
                     // The value and type are reset first, so an unchecked box or existing payment
                     // lines leave the withholding at 0.
@@ -628,7 +628,7 @@ namespace FormasPago
                         {
                             // The result is rounded to 2 decimals. txtEfectivo must hold a decimal
                             // or this throws.
-                            if (afefec) txtEfectivo.Text = Math.Round(Convert.ToDecimal(txtEfectivo.Text) -
+                            if (afectaEfectivo) txtEfectivo.Text = Math.Round(Convert.ToDecimal(txtEfectivo.Text) -
                                 valorret, 2).ToString();
                             aplicret = true;
                         }
