@@ -26,7 +26,6 @@ namespace FormasPago
         /// </summary>
         private DataTable obtenerTipoTarjeta(string trackk)
         {
-            char[] bines = new char[] { '0', '1', '2', '3', '4', '5', '6', '7', '8', '9' };
             string digitosTrack = "";
             DataTable dtgeneral = new DataTable();
 
@@ -198,7 +197,6 @@ namespace FormasPago
         /// </summary>
         public string EnrutamientoSwitch(string trackk)
         {
-            char[] bines = new char[] { '0', '1', '2', '3', '4', '5', '6', '7', '8', '9' };
             string digitosTrack = "";
             for (int r = 0; r < trackk.Length; r++)
             {
