@@ -388,11 +388,11 @@ namespace FormasPago
             try
             {
                 Object[] valoresFormaPago1 = new Object[4];
-                decimal valoraux1 = 0;
+                decimal valorPago = 0;
                 dtTar = schemaTARJETA();
                 // An empty amount counts as 0 for the cash reduction. valorTarjeta below still
                 // parses the raw text and throws on empty.
-                valoraux1 = Convert.ToDecimal(txtvalortarjeta.Text.Trim().Equals("") ? "0" : txtvalortarjeta.Text);
+                valorPago = Convert.ToDecimal(txtvalortarjeta.Text.Trim().Equals("") ? "0" : txtvalortarjeta.Text);
                 listaprecio = true;
                 calcularchequetar();
                 valorTarjeta = Convert.ToDecimal(txtvalortarjeta.Text);
@@ -419,8 +419,8 @@ namespace FormasPago
 
                 this.dtFormasPago.Rows.Add(valoresFormaPago1);
                 // Example: cash due 50.00 and card 30.00 leaves 20.00 in txtEfectivo.
-                valoraux1 = (Convert.ToDecimal(txtEfectivo.Text) - valoraux1);
-                txtEfectivo.Text = Math.Round(valoraux1, 2).ToString();
+                valorPago = (Convert.ToDecimal(txtEfectivo.Text) - valorPago);
+                txtEfectivo.Text = Math.Round(valorPago, 2).ToString();
 
                 DataRow filaTarjeta = dtTar.NewRow();
                 filaTarjeta["valor"] = txtvalortarjeta.Text;
@@ -430,10 +430,10 @@ namespace FormasPago
                 // The selected card must have a row in dtConvenios. Otherwise Rows[0] throws and
                 // the method returns false.
                 dtConvenios.DefaultView.RowFilter = "idtarjeta = '" + Convert.ToString(tarjetaescogio) + "'";
-                DataTable dtConvenio1 = dtConvenios.DefaultView.ToTable();
-                filaTarjeta["idformapago"] = dtConvenio1.Rows[0]["idformapago"].ToString();
-                filaTarjeta["formapago"] = dtConvenio1.Rows[0]["descripcion"].ToString();
-                filaTarjeta["abreviatura"] = dtConvenio1.Rows[0]["abreviatura"].ToString();
+                DataTable dtConvenioTarjeta = dtConvenios.DefaultView.ToTable();
+                filaTarjeta["idformapago"] = dtConvenioTarjeta.Rows[0]["idformapago"].ToString();
+                filaTarjeta["formapago"] = dtConvenioTarjeta.Rows[0]["descripcion"].ToString();
+                filaTarjeta["abreviatura"] = dtConvenioTarjeta.Rows[0]["abreviatura"].ToString();
                 filaTarjeta["validez"] = dtValidezTar.Value.ToString("yyyy/MM/dd");
                 filaTarjeta["notarjeta"] = txtTarjetaManual.Text;
                 filaTarjeta["autorizacion"] = txtAutorizacionTar.Text;
