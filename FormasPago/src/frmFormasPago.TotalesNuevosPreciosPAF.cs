@@ -290,19 +290,19 @@ public partial class frmFormasPago : Form
       // surcharge; otherwise the branch list surcharge is read again.
       if (listaPrecio.Equals("TAR"))
       {
-        decimal porcentaje2;
+        decimal porcentajeAumento;
         if (!this.FormaPagoRecuperadaProformaFact.Equals("EFE") && !this.FormaPagoRecuperadaProformaFact.Equals("COV"))
         {
-          porcentaje2 = Convert.ToDecimal(this.dtproformadet.Rows[0]["porcentajeAumento"].ToString());
-          preciosProforma = this.asignarporcentajes(preciosProforma, porcentaje2);
+          porcentajeAumento = Convert.ToDecimal(this.dtproformadet.Rows[0]["porcentajeAumento"].ToString());
+          preciosProforma = this.asignarporcentajes(preciosProforma, porcentajeAumento);
         }
         else
         {
           DataTable porcentajeTarjeta = this.facturaPV.EjecutarConsulta("SELECT porcentaje FROM dbo.PV_Lista_FormasPago WHERE forma_pago='3' AND lista_precio='" + Escapar(this.sucursalPrecios) + "'");
-          porcentaje2 = 0M;
+          porcentajeAumento = 0M;
           if (porcentajeTarjeta != null && porcentajeTarjeta.Rows.Count != 0)
-            porcentaje2 = Convert.ToDecimal(porcentajeTarjeta.Rows[0][0]);
-          preciosProforma = this.asignarporcentajes(preciosProforma, porcentaje2);
+            porcentajeAumento = Convert.ToDecimal(porcentajeTarjeta.Rows[0][0]);
+          preciosProforma = this.asignarporcentajes(preciosProforma, porcentajeAumento);
         }
       }
       preciosProforma = this.asignarporcentajes(preciosProforma, incremento);
