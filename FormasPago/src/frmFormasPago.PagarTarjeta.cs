@@ -253,12 +253,12 @@ namespace FormasPago
                                                                             {
                                                                                 dtPromocionesCumplidas.DefaultView.RowFilter = "pro_valida_codigo_barra='S' or pro_valida_codigo_barra='E'";
                                                                                 dtTablaFiltro = dtPromocionesCumplidas.DefaultView.ToTable().Copy();
-                                                                                frmIngresarCodigoBarra codigo = new frmIngresarCodigoBarra(dtTablaFiltro, dtPromocionesCumplidas);
-                                                                                codigo.ShowDialog();
-                                                                                tmpAplicaProm = codigo.resultado;
+                                                                                frmIngresarCodigoBarra IngCode = new frmIngresarCodigoBarra(dtTablaFiltro, dtPromocionesCumplidas);
+                                                                                IngCode.ShowDialog();
+                                                                                tmpAplicaProm = IngCode.resultado;
                                                                                 if (tmpAplicaProm == DialogResult.Yes)
                                                                                     aplicaPromocion = true;
-                                                                                dtTablaFiltro = codigo.dtPromocionesCumplidas.Copy();
+                                                                                dtTablaFiltro = IngCode.dtPromocionesCumplidas.Copy();
                                                                             }
                                                                             else
                                                                             {

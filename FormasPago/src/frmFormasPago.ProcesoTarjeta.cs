@@ -551,13 +551,13 @@ namespace FormasPago
                                                         dtSoloPromocionesAProcesar = dtPromocionesCumplidas.DefaultView.ToTable().Copy();
 
                                                         //Obtener el código de barras respectivo
-                                                        frmIngresarCodigoBarra ficb = new frmIngresarCodigoBarra(dtSoloPromocionesAProcesar, dtPromocionesCumplidas);
-                                                        ficb.ShowDialog();
-                                                        result = ficb.resultado;
+                                                        frmIngresarCodigoBarra IngCode = new frmIngresarCodigoBarra(dtSoloPromocionesAProcesar, dtPromocionesCumplidas);
+                                                        IngCode.ShowDialog();
+                                                        result = IngCode.resultado;
 
                                                         if (result == DialogResult.Yes) { aplicaPromocion = true; }
 
-                                                        dtSoloPromocionesAProcesar = ficb.dtPromocionesCumplidas.Copy();
+                                                        dtSoloPromocionesAProcesar = IngCode.dtPromocionesCumplidas.Copy();
 
                                                     }
                                                     else result = DialogResult.No;
