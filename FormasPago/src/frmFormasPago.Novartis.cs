@@ -237,7 +237,7 @@ namespace FormasPago
         {
             try
             {
-                String stat = "";
+                String estadoIP = "";
                 System.Net.NetworkInformation.Ping myPing = new System.Net.NetworkInformation.Ping();
                 DataTable tbConsultaIP = consultasGenerales.ObtenerTablaTablas();
                 if (tbConsultaIP != null && tbConsultaIP.Rows.Count != 0)
@@ -249,8 +249,8 @@ namespace FormasPago
                         // the credit web service is called. Any non-Success status zeroes the
                         // fields, and this path shows no service error.
                         System.Net.NetworkInformation.PingReply reply = myPing.Send(direccionIP, 2500);
-                        stat = reply.Status.ToString();
-                        if (stat.Equals("Success"))
+                        estadoIP = reply.Status.ToString();
+                        if (estadoIP.Equals("Success"))
                         {
                             decimal cupoEfectivo = new decimal(0);
                             decimal cupoUsado = new decimal(0);
