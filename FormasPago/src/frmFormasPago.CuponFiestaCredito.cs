@@ -434,10 +434,10 @@ namespace FormasPago
                         Ping ping = new Ping();                        
                         // The first row's tabladescripcion holds the host that is pinged before
                         // any service call.
-                        DataTable dts = consultasGenerales.ObtenerTablaTablas();
-                        if (dts != null && dts.Rows.Count != 0)
+                        DataTable dtTablaTablas = consultasGenerales.ObtenerTablaTablas();
+                        if (dtTablaTablas != null && dtTablaTablas.Rows.Count != 0)
                         {
-                            string ipMatriz = dts.Rows[0]["tabladescripcion"].ToString();
+                            string ipMatriz = dtTablaTablas.Rows[0]["tabladescripcion"].ToString();
 
                             if (!ipMatriz.Equals(""))
                             {
