@@ -95,19 +95,17 @@ namespace FormasPago
                         #region Validacion de pozo-generar cupon
                         if (pcredito.Enabled)
                         {
-                            // dttable is the same object as dtConvenios, not a copy. The row
-                            // filter therefore stays set on dtConvenios.DefaultView after this
-                            // handler returns.
-                            DataTable dttable = dtConvenios;
-                            dttable.DefaultView.RowFilter = "id_Convenio = " + idConvenio;
-                            if (dttable.DefaultView.ToTable().Rows.Count > 0)
+                            // The row filter stays set on dtConvenios.DefaultView after this handler
+                            // returns.
+                            dtConvenios.DefaultView.RowFilter = "id_Convenio = " + idConvenio;
+                            if (dtConvenios.DefaultView.ToTable().Rows.Count > 0)
                             {
                                 // The coupon, required-documents and discount-authorization
                                 // settings are only replaced when the filtered agreement row
                                 // exists. Otherwise they keep their previous values.
-                                aplicaCupon = dttable.DefaultView.ToTable().Rows[0]["todas_MF"].ToString();
-                                requiereDocumentos = dttable.DefaultView.ToTable().Rows[0]["documentosrequeridos"].ToString();
-                                autorizacionDescuento = dttable.DefaultView.ToTable().Rows[0]["autorizaciondescuento"].ToString();
+                                aplicaCupon = dtConvenios.DefaultView.ToTable().Rows[0]["todas_MF"].ToString();
+                                requiereDocumentos = dtConvenios.DefaultView.ToTable().Rows[0]["documentosrequeridos"].ToString();
+                                autorizacionDescuento = dtConvenios.DefaultView.ToTable().Rows[0]["autorizaciondescuento"].ToString();
                             }
 
                             //Validación nueva sobre si se requieren documentos adicionales al pagar con tarjeta
