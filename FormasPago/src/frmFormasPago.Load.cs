@@ -291,8 +291,6 @@ namespace FormasPago
             dtValidezTar.MinDate = Convert.ToDateTime(facturaPV.ObtenerFecha());
 
 
-            DataTable dtconv = new DataTable();
-
             CargarConvenios();
             string idConvenios = LlenarConvenios();
             idConvenios = "'" + idConvenios + "'";
