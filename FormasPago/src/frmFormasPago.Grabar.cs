@@ -14,7 +14,7 @@ namespace FormasPago
         {
             // txtEfectivo must hold a number. Convert.ToDecimal throws before any logging or
             // validation runs.
-            decimal lnTotalPagos = Convert.ToDecimal(txtEfectivo.Text);
+            decimal lnDiferencia = Convert.ToDecimal(txtEfectivo.Text);
 
             System.Diagnostics.EventLog logApp = new System.Diagnostics.EventLog();
             // Create an instance of EventLog
@@ -172,11 +172,11 @@ namespace FormasPago
                         // total. After confirmation, that remainder is booked as cash. The
                         // question is skipped and treated as Yes when esTarjetaCreditoAutomatico
                         // is set.
-                        if (lnTotalPagos > 0)
+                        if (lnDiferencia > 0)
                         {
                             System.Windows.Forms.DialogResult Mensaje = System.Windows.Forms.DialogResult.Yes;
                             if (!esTarjetaCreditoAutomatico)
-                                Mensaje = System.Windows.Forms.MessageBox.Show("La diferencia [" + lnTotalPagos + "] será tomado " +
+                                Mensaje = System.Windows.Forms.MessageBox.Show("La diferencia [" + lnDiferencia + "] será tomado " +
                                                                             "como forma de pago EFECTIVO..."
                                                     , "Información!!!", MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Information);
 
@@ -187,7 +187,7 @@ namespace FormasPago
                                     // The card-with-cash discount is applied to the cash remainder
                                     // before the row is added. If aplicarDescuento returns false,
                                     // the method returns without adding a row or closing the form.
-                                    if (!aplicarDescuento(lnTotalPagos)) return;
+                                    if (!aplicarDescuento(lnDiferencia)) return;
                                     esTarjetaDescuento = false;
                                 }
                                 panel3.Enabled = false;
