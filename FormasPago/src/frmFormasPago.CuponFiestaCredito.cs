@@ -452,9 +452,9 @@ namespace FormasPago
                                     // Otherwise the client's configured endpoint is used.
                                     if (sd_esPedido)
                                     {
-                                        ServiceSoapClient x = new ServiceSoapClient();
-                                        x.Endpoint.Address = new System.ServiceModel.EndpointAddress("http://" + sd_ipServidorF + "/WS_Credito/Service.asmx");
-                                        objcredito = x.creditocliente(tipo, cedula);
+                                        ServiceSoapClient wsTemp = new ServiceSoapClient();
+                                        wsTemp.Endpoint.Address = new System.ServiceModel.EndpointAddress("http://" + sd_ipServidorF + "/WS_Credito/Service.asmx");
+                                        objcredito = wsTemp.creditocliente(tipo, cedula);
                                     }
                                     else
                                     {
