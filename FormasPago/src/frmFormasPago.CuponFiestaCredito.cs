@@ -430,7 +430,7 @@ namespace FormasPago
                 {
                     try
                     {
-                        string estado = "";  
+                        string estadoIP = "";  
                         Ping ping = new Ping();                        
                         // The first row's tabladescripcion holds the host that is pinged before
                         // any service call.
@@ -445,8 +445,8 @@ namespace FormasPago
                                 // unreachable head office fails fast instead of waiting for the
                                 // service call to time out.
                                 PingReply pr = ping.Send(ipMatriz, 2500);
-                                estado = pr.Status.ToString();
-                                if (estado.Equals("Success"))
+                                estadoIP = pr.Status.ToString();
+                                if (estadoIP.Equals("Success"))
                                 {
                                     // For orders the service address is built from sd_ipServidorF.
                                     // Otherwise the client's configured endpoint is used.
