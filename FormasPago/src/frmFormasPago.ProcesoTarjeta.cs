@@ -942,8 +942,8 @@ namespace FormasPago
                                                             if (totalDescuento > 0 && esClienteEspecifico)
                                                             {
                                                                 totalDescuento = Math.Round(totalDescuento, 2, MidpointRounding.AwayFromZero);
-                                                                frmVerPromocionesDescuento vp = new frmVerPromocionesDescuento(dtDescuentosTabla);
-                                                                vp.ShowDialog();
+                                                                frmVerPromocionesDescuento verDescuentos = new frmVerPromocionesDescuento(dtDescuentosTabla);
+                                                                verDescuentos.ShowDialog();
                                                             }
                                                         }
                                                     }
