@@ -156,11 +156,8 @@ namespace FormasPago
                         }
 
 
-                        // Only the view filter is set here. The table itself keeps all rows, and
-                        // the filtered copy goes into DTPC.
+                        // Only the view filter is set here. The table itself keeps all rows.
                         dtPromocionesCumplidas.DefaultView.RowFilter = "idPromociones in(" + idPromociones + ")";
-
-                        DataTable DTPC = dtPromocionesCumplidas.DefaultView.ToTable().Copy();
 
 
                         // dtPromocionesCumplidasAux is filtered on its own rows, not by the
