@@ -24,7 +24,6 @@ namespace LogicaDatos_PV
             }
             catch (Exception ex)
             {
-                Exception exc1 = new Exception(ex.Message);
                 return dt;
             }
         }

@@ -45,7 +45,6 @@ namespace LogicaDatos_PV
 
 
                 DataSet TablasDatosKardex = null;
-                DataSet TablasDatosKardex2 = null;
                 string idBodegaPrincipal = "";
 
 
@@ -117,8 +116,6 @@ namespace LogicaDatos_PV
                     MyLog.WriteEntry("Antes de llamar funcion TablasKardex", EventLogEntryType.Warning);
 
 
-                    if (TablasDatosKardex != null)
-                        TablasDatosKardex2 = TablasDatosKardex;
                     // The kardex tables built here are only checked for content and are never
                     // passed to Grabar. This is the "sin kardex" part of this method.
                     TablasDatosKardex = krdex.TablasKardex(dtcabKardex_Movimientos_Insert.Copy(), dtdetKardex_Movimientos_Insert.Copy(), false, oficina, bodegaInv, compania, sucursal, true);

@@ -320,7 +320,6 @@ namespace LogicaDatos_PV
                 DataTable dtPuntoVenta18 = Tablas.Tables[17].Copy();
                 #endregion
                 DataTable dtPuntoVenta19 = Tablas.Tables[18].Copy();
-                DataTable dtPomManndatos = Tablas.Tables[19].Copy();
                 DataTable dtPuntoVenta21 = Tablas.Tables[20].Copy();
                 DataTable dtPuntoVenta22 = Tablas.Tables[21].Copy();
 

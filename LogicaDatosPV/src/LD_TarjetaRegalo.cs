@@ -295,7 +295,6 @@ namespace LogicaDatos_PV
             if (!System.Diagnostics.EventLog.SourceExists("PUNTOVENTA")) System.Diagnostics.EventLog.CreateEventSource("PUNTOVENTA", "Application");
             theLog.Source = "PUNTOVENTA";
             string comandoSaldos = "";
-            string productos = "";
 
             try
             {
@@ -392,8 +391,6 @@ namespace LogicaDatos_PV
 
                     string secuencias_lote = "";
                     string cadena = "";
-                    string asienenl = "";
-                    string asienec = "";
                     // With three cards this is "REF. Cant:3 - |", because cadena is empty.
                     observacion = "REF. Cant:" + dtSaldoTR.Rows.Count.ToString() + " - " + cadena + "|";
 
