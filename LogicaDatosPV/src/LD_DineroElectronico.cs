@@ -29,7 +29,7 @@ namespace LogicaDatos_PV
                
                 strSql = " update [EasyGestionEmpresarial].[dbo].[tbl_Ambiente_Secuenciales] set secuencia = " + secuencia_ds + " + 1  where nombre_secuencia='num_trans_DineroE'; ";
                 ComandoUpdate = CrearComando(strSql, CommandType.Text);
-                int Resp = EjecutarNoQuery(ComandoUpdate);
+                EjecutarNoQuery(ComandoUpdate);
                 
                 
                 trans.Commit();

@@ -288,7 +288,7 @@ namespace LogicaDatos_PV
                     base.ComandoUpdate = base.CrearComando(sql, CommandType.Text);
                     AgregarParametro(base.ComandoUpdate, "@sucursal", sucursal);
                     AgregarParametro(base.ComandoUpdate, "@oficina", oficina);
-                    int refe = base.EjecutarNoQuery(base.ComandoUpdate);
+                    base.EjecutarNoQuery(base.ComandoUpdate);
 
                     DataTable dtAmbiente = new DataTable();
                     // The join condition names only office '001'. Each tbl_ambiente row is
@@ -455,7 +455,7 @@ namespace LogicaDatos_PV
                     base.ComandoUpdate = base.CrearComando(sql, CommandType.Text);
                     AgregarParametro(base.ComandoUpdate, "@sucursal", sucursal);
                     AgregarParametro(base.ComandoUpdate, "@oficina", oficina);
-                    int refe = base.EjecutarNoQuery(base.ComandoUpdate);
+                    base.EjecutarNoQuery(base.ComandoUpdate);
                     // The destination warehouse code is looked up as an office code. Its Rows[0]
                     // is read without a check, so an unknown destination stops the guide after its
                     // number has already been written to the sequence.

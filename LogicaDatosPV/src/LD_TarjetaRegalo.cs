@@ -705,7 +705,7 @@ namespace LogicaDatos_PV
                                     // The counter grows by one per activation, not per card.
                                     comandoBase = "update [dbo].[tbl_Ambiente_Secuenciales] set secuencia=secuencia+1 where nombre_secuencia='num_tregalo'; ";
                                     ComandoUpdate = CrearComando(comandoBase, CommandType.Text);
-                                    int resul2 = EjecutarNoQuery(ComandoUpdate);
+                                    EjecutarNoQuery(ComandoUpdate);
 
                                     theLog.WriteEntry("Antes de commit().", EventLogEntryType.Warning);
                                     // The main transaction commits first, then the billing one.
