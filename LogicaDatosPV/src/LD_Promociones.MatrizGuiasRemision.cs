@@ -280,7 +280,7 @@ namespace LogicaDatos_PV
                 // is consumed.
                 if (dtSecuencia != null && dtSecuencia.Rows.Count > 0)
                 {
-                    DataRow dr1 = dtCabGR.NewRow();
+                    DataRow drCabGR = dtCabGR.NewRow();
                     // Writes the number just read back into the sequence, so this guide owns it.
                     // This runs before the header is filled in. If any later step throws, the
                     // error reaches the caller, whose rollback also undoes this update.
@@ -305,54 +305,54 @@ namespace LogicaDatos_PV
                     // the series longer.
                     string serie = "002M" + dtEstablecimiento.Rows[0]["establecimiento_sri"].ToString() + codCajaRegistrador.ToString().PadLeft(3, '0') + numerodoc.ToString().PadLeft(9, '0');
 
-                    dr1["Compania"] = compania;
-                    dr1["Sucursal"] = sucursal;
-                    dr1["Oficina"] = oficina;
-                    dr1["NumeroGuiaRemision"] = numerodoc;
-                    dr1["Fecha_Emision"] = fech.ToString("yyyy/MM/dd HH:mm:ss");
-                    dr1["tipo_mov"] = "M";
-                    dr1["num_mov"] = numMovimiento;
-                    dr1["codigo_vendedor"] = usuario;
-                    dr1["IdBodega"] = idbodega;
-                    dr1["FechaInicioTraslado"] = fech.ToString("yyyy/MM/dd HH:mm:ss");
+                    drCabGR["Compania"] = compania;
+                    drCabGR["Sucursal"] = sucursal;
+                    drCabGR["Oficina"] = oficina;
+                    drCabGR["NumeroGuiaRemision"] = numerodoc;
+                    drCabGR["Fecha_Emision"] = fech.ToString("yyyy/MM/dd HH:mm:ss");
+                    drCabGR["tipo_mov"] = "M";
+                    drCabGR["num_mov"] = numMovimiento;
+                    drCabGR["codigo_vendedor"] = usuario;
+                    drCabGR["IdBodega"] = idbodega;
+                    drCabGR["FechaInicioTraslado"] = fech.ToString("yyyy/MM/dd HH:mm:ss");
                     // The transfer window is fixed at two days after the emission date.
-                    dr1["FechaFinTraslado"] = fech.AddDays(2).ToString("yyyy/MM/dd HH:mm:ss");
-                    dr1["Motivo"] = "D";
-                    dr1["NombreDestinatario"] = dtAmbiente.Rows[0]["nombre_compania"].ToString();
-                    dr1["NombreDestinatario2"] = dtEstablecimiento.Rows[0]["direccion1"].ToString();
-                    dr1["TipoIdDestinatario"] = "R";
-                    dr1["NumeroIdDestinatario"] = rucempresa;
-                    dr1["PuntoLLegada"] = dtAmbiente.Rows[0]["direccion1"].ToString();
-                    dr1["PuntoLLegada2"] = "";
-                    dr1["NombreTransporte"] = ""; // nombre y apellido
-                    dr1["IdTransporte"] = ""; // cedula o RUC con T
-                    dr1["Comentario"] = causa;
-                    dr1["Comentario2"] = sucursal + oficina + numerodoc;
-                    dr1["NumBultos"] = 0;
-                    dr1["UnidadMedidaBultos"] = "";
-                    dr1["IdBodegaDestino"] = idbodegadestino;
-                    dr1["estado_ingreso"] = "";
+                    drCabGR["FechaFinTraslado"] = fech.AddDays(2).ToString("yyyy/MM/dd HH:mm:ss");
+                    drCabGR["Motivo"] = "D";
+                    drCabGR["NombreDestinatario"] = dtAmbiente.Rows[0]["nombre_compania"].ToString();
+                    drCabGR["NombreDestinatario2"] = dtEstablecimiento.Rows[0]["direccion1"].ToString();
+                    drCabGR["TipoIdDestinatario"] = "R";
+                    drCabGR["NumeroIdDestinatario"] = rucempresa;
+                    drCabGR["PuntoLLegada"] = dtAmbiente.Rows[0]["direccion1"].ToString();
+                    drCabGR["PuntoLLegada2"] = "";
+                    drCabGR["NombreTransporte"] = ""; // nombre y apellido
+                    drCabGR["IdTransporte"] = ""; // cedula o RUC con T
+                    drCabGR["Comentario"] = causa;
+                    drCabGR["Comentario2"] = sucursal + oficina + numerodoc;
+                    drCabGR["NumBultos"] = 0;
+                    drCabGR["UnidadMedidaBultos"] = "";
+                    drCabGR["IdBodegaDestino"] = idbodegadestino;
+                    drCabGR["estado_ingreso"] = "";
                     // Built as establecimiento + three-digit register + "|9999999990|" + the
                     // sequence end date as yyyymmdd. For example, "001" and register 5 give
                     // "001005|9999999990|" followed by eight date digits.
-                    dr1["observacion"] = dtEstablecimiento.Rows[0]["establecimiento_sri"].ToString() + codCajaRegistrador.ToString().PadLeft(3, '0') + "|9999999990|" + dtSecuencia.Rows[0]["fechafin"].ToString();
-                    dr1["serie_factura"] = serie;
-                    dr1["TotalGuia"] = TOTALFACT;
-                    dr1["Tipo_idcliente"] = tipo_idcliente;
-                    dr1["Numero_idcliente"] = numero_idcliente;
-                    dr1["Cajas"] = cajas;
-                    dr1["Fundas"] = fundas;
-                    dr1["Pacas"] = pacas;
-                    dr1["SucursalDestino"] = "004";
-                    dr1["OficinaDestino"] = "001";
-                    dr1["placa"] = "";
-                    dr1["userid"] = usuario;
-                    dr1["Direccion_Matriz"] = dtAmbiente.Rows[0]["direccionempresa1"].ToString();
-                    dr1["Telefono_Matriz"] = "5550100";
-                    dr1["impreso"] = 0;
-                    dr1["contribuyente_especial"] = "0677";
-                    dr1["razon_social"] = dtAmbiente.Rows[0]["nombre_compania"].ToString();
-                    dr1["mtg_tipo_id_transportista"] = "";
+                    drCabGR["observacion"] = dtEstablecimiento.Rows[0]["establecimiento_sri"].ToString() + codCajaRegistrador.ToString().PadLeft(3, '0') + "|9999999990|" + dtSecuencia.Rows[0]["fechafin"].ToString();
+                    drCabGR["serie_factura"] = serie;
+                    drCabGR["TotalGuia"] = TOTALFACT;
+                    drCabGR["Tipo_idcliente"] = tipo_idcliente;
+                    drCabGR["Numero_idcliente"] = numero_idcliente;
+                    drCabGR["Cajas"] = cajas;
+                    drCabGR["Fundas"] = fundas;
+                    drCabGR["Pacas"] = pacas;
+                    drCabGR["SucursalDestino"] = "004";
+                    drCabGR["OficinaDestino"] = "001";
+                    drCabGR["placa"] = "";
+                    drCabGR["userid"] = usuario;
+                    drCabGR["Direccion_Matriz"] = dtAmbiente.Rows[0]["direccionempresa1"].ToString();
+                    drCabGR["Telefono_Matriz"] = "5550100";
+                    drCabGR["impreso"] = 0;
+                    drCabGR["contribuyente_especial"] = "0677";
+                    drCabGR["razon_social"] = dtAmbiente.Rows[0]["nombre_compania"].ToString();
+                    drCabGR["mtg_tipo_id_transportista"] = "";
                     // The first configured transporter, if there is one, overwrites the blank
                     // transport fields set above. If reading it throws, the fields not yet copied
                     // keep their blanks.
@@ -360,17 +360,17 @@ namespace LogicaDatos_PV
                     {
                         if (dttransportista != null && dttransportista.Rows.Count > 0)
                         {
-                            dr1["NombreTransporte"] = dttransportista.Rows[0]["tgr_nombre_transportista"];
-                            dr1["IdTransporte"] = dttransportista.Rows[0]["tgr_numero_idtransportista"];
-                            dr1["placa"] = dttransportista.Rows[0]["tgr_placa"];
-                            dr1["mtg_tipo_id_transportista"] = dttransportista.Rows[0]["tgr_tipo_idtransportista"];
+                            drCabGR["NombreTransporte"] = dttransportista.Rows[0]["tgr_nombre_transportista"];
+                            drCabGR["IdTransporte"] = dttransportista.Rows[0]["tgr_numero_idtransportista"];
+                            drCabGR["placa"] = dttransportista.Rows[0]["tgr_placa"];
+                            drCabGR["mtg_tipo_id_transportista"] = dttransportista.Rows[0]["tgr_tipo_idtransportista"];
                         }
                     }
                     catch (Exception)
                     {
                     }
 
-                    dtCabGR.Rows.Add(dr1);
+                    dtCabGR.Rows.Add(drCabGR);
 
                     // One price query runs per detail line. PVF stays 0 when the article code is
                     // not found. PVP is queried, but the line always gets 0.
@@ -385,25 +385,25 @@ namespace LogicaDatos_PV
                         base.Recuperar(dtPrecios);
                         if (dtPrecios != null && dtPrecios.Rows.Count > 0)
                             pvf = decimal.Parse(dtPrecios.Rows[0]["PVF"].ToString());
-                        DataRow dr2 = dtDetGR.NewRow();
-                        dr2["Compania"] = compania;
-                        dr2["Sucursal"] = sucursal;
-                        dr2["Oficina"] = oficina;
-                        dr2["NumeroGuiaRemision"] = numerodoc;
-                        dr2["codigo_producto"] = dr["CODIGO_PRODUCTO"];
-                        dr2["cantidad"] = dr["ENTEROS"];
+                        DataRow drDetGR = dtDetGR.NewRow();
+                        drDetGR["Compania"] = compania;
+                        drDetGR["Sucursal"] = sucursal;
+                        drDetGR["Oficina"] = oficina;
+                        drDetGR["NumeroGuiaRemision"] = numerodoc;
+                        drDetGR["codigo_producto"] = dr["CODIGO_PRODUCTO"];
+                        drDetGR["cantidad"] = dr["ENTEROS"];
                         // Every line of one guide shares the same Num_Serial, "D" + sucursal +
                         // oficina + numerodoc.
-                        dr2["Num_Serial"] = "D" + sucursal + oficina + numerodoc;
-                        dr2["serie_factura"] = serie;
-                        dr2["PVP"] = 0.0;
-                        dr2["PVF"] = pvf;
-                        dr2["PPP"] = 0.0;
-                        dr2["Bonificacion"] = 0.00;
-                        dr2["descripcion"] = dr["DESCRIPCION_PRODUCTO"];
-                        dr2["fraccion"] = dr["UNIDADES"];
+                        drDetGR["Num_Serial"] = "D" + sucursal + oficina + numerodoc;
+                        drDetGR["serie_factura"] = serie;
+                        drDetGR["PVP"] = 0.0;
+                        drDetGR["PVF"] = pvf;
+                        drDetGR["PPP"] = 0.0;
+                        drDetGR["Bonificacion"] = 0.00;
+                        drDetGR["descripcion"] = dr["DESCRIPCION_PRODUCTO"];
+                        drDetGR["fraccion"] = dr["UNIDADES"];
 
-                        dtDetGR.Rows.Add(dr2);
+                        dtDetGR.Rows.Add(drDetGR);
                     }
                 }
             }
@@ -450,7 +450,7 @@ namespace LogicaDatos_PV
                 // number is consumed.
                 if (dtSecuencia != null && dtSecuencia.Rows.Count > 0)
                 {
-                    DataRow dr1 = dtCabGR.NewRow();
+                    DataRow drCabGR = dtCabGR.NewRow();
                     sql = "update s set Numero_Doc = " + long.Parse(dtSecuencia.Rows[0]["secuencia"].ToString()).ToString() + " from secuencia s where s.sucursal = @sucursal and s.oficina = @oficina and convert(int, s.NumeroSerieOficina) = " + codCajaRegistrador.ToString() + " and tipo_doc = 'M' and estado_autorizacion = 'Activa' and estado_secuencia = 'Activa' ";
                     base.ComandoUpdate = base.CrearComando(sql, CommandType.Text);
                     AgregarParametro(base.ComandoUpdate, "@sucursal", sucursal);
@@ -472,67 +472,67 @@ namespace LogicaDatos_PV
                     string numerodoc = dtSecuencia.Rows[0]["secuencia"].ToString();
                     string serie = "002M" + dtEstablecimiento.Rows[0]["establecimiento_sri"].ToString() + codCajaRegistrador.ToString().PadLeft(3, '0') + numerodoc.ToString().PadLeft(9, '0');
 
-                    dr1["Compania"] = compania;
-                    dr1["Sucursal"] = sucursal;
-                    dr1["Oficina"] = oficina;
-                    dr1["NumeroGuiaRemision"] = numerodoc;
-                    dr1["Fecha_Emision"] = fech.ToString("yyyy/MM/dd HH:mm:ss");
-                    dr1["tipo_mov"] = "M";
-                    dr1["num_mov"] = numMovimiento;
-                    dr1["codigo_vendedor"] = usuario;
-                    dr1["IdBodega"] = idbodega;
-                    dr1["FechaInicioTraslado"] = fech.ToString("yyyy/MM/dd HH:mm:ss");
-                    dr1["FechaFinTraslado"] = fech.AddDays(2).ToString("yyyy/MM/dd HH:mm:ss");
-                    dr1["Motivo"] = "TA";
-                    dr1["NombreDestinatario"] = dtAmbiente.Rows[0]["nombre_compania"].ToString();
-                    dr1["NombreDestinatario2"] = dtEstablecimiento.Rows[0]["direccion1"].ToString();
-                    dr1["TipoIdDestinatario"] = "R";
-                    dr1["NumeroIdDestinatario"] = rucempresa;
+                    drCabGR["Compania"] = compania;
+                    drCabGR["Sucursal"] = sucursal;
+                    drCabGR["Oficina"] = oficina;
+                    drCabGR["NumeroGuiaRemision"] = numerodoc;
+                    drCabGR["Fecha_Emision"] = fech.ToString("yyyy/MM/dd HH:mm:ss");
+                    drCabGR["tipo_mov"] = "M";
+                    drCabGR["num_mov"] = numMovimiento;
+                    drCabGR["codigo_vendedor"] = usuario;
+                    drCabGR["IdBodega"] = idbodega;
+                    drCabGR["FechaInicioTraslado"] = fech.ToString("yyyy/MM/dd HH:mm:ss");
+                    drCabGR["FechaFinTraslado"] = fech.AddDays(2).ToString("yyyy/MM/dd HH:mm:ss");
+                    drCabGR["Motivo"] = "TA";
+                    drCabGR["NombreDestinatario"] = dtAmbiente.Rows[0]["nombre_compania"].ToString();
+                    drCabGR["NombreDestinatario2"] = dtEstablecimiento.Rows[0]["direccion1"].ToString();
+                    drCabGR["TipoIdDestinatario"] = "R";
+                    drCabGR["NumeroIdDestinatario"] = rucempresa;
                     // dtcab must have at least one row, and that row must have TR_DIRBODH.
-                    dr1["PuntoLLegada"] = dtcab.Rows[0]["TR_DIRBODH"].ToString();
-                    dr1["PuntoLLegada2"] = "";
-                    dr1["NombreTransporte"] = ""; // nombre y apellido
-                    dr1["IdTransporte"] = ""; // cedula o RUC con T
-                    dr1["Comentario"] = causa;
-                    dr1["Comentario2"] = sucursal + oficina + numerodoc;
-                    dr1["NumBultos"] = 0;
-                    dr1["UnidadMedidaBultos"] = "";
-                    dr1["IdBodegaDestino"] = idbodegadestino;
-                    dr1["estado_ingreso"] = "";
-                    dr1["observacion"] = dtEstablecimiento.Rows[0]["establecimiento_sri"].ToString() + codCajaRegistrador.ToString().PadLeft(3, '0') + "|9999999990|" + dtSecuencia.Rows[0]["fechafin"].ToString();
-                    dr1["serie_factura"] = serie;
-                    dr1["TotalGuia"] = TOTALFACT;
-                    dr1["Tipo_idcliente"] = tipo_idcliente;
-                    dr1["Numero_idcliente"] = numero_idcliente;
-                    dr1["Cajas"] = cajas;
-                    dr1["Fundas"] = fundas;
-                    dr1["Pacas"] = pacas;
+                    drCabGR["PuntoLLegada"] = dtcab.Rows[0]["TR_DIRBODH"].ToString();
+                    drCabGR["PuntoLLegada2"] = "";
+                    drCabGR["NombreTransporte"] = ""; // nombre y apellido
+                    drCabGR["IdTransporte"] = ""; // cedula o RUC con T
+                    drCabGR["Comentario"] = causa;
+                    drCabGR["Comentario2"] = sucursal + oficina + numerodoc;
+                    drCabGR["NumBultos"] = 0;
+                    drCabGR["UnidadMedidaBultos"] = "";
+                    drCabGR["IdBodegaDestino"] = idbodegadestino;
+                    drCabGR["estado_ingreso"] = "";
+                    drCabGR["observacion"] = dtEstablecimiento.Rows[0]["establecimiento_sri"].ToString() + codCajaRegistrador.ToString().PadLeft(3, '0') + "|9999999990|" + dtSecuencia.Rows[0]["fechafin"].ToString();
+                    drCabGR["serie_factura"] = serie;
+                    drCabGR["TotalGuia"] = TOTALFACT;
+                    drCabGR["Tipo_idcliente"] = tipo_idcliente;
+                    drCabGR["Numero_idcliente"] = numero_idcliente;
+                    drCabGR["Cajas"] = cajas;
+                    drCabGR["Fundas"] = fundas;
+                    drCabGR["Pacas"] = pacas;
                     // The destination branch comes from the office lookup above, while the
                     // destination office is the warehouse code itself.
-                    dr1["SucursalDestino"] = dtOficina.Rows[0]["sucursal"];
-                    dr1["OficinaDestino"] = idbodegadestino;
-                    dr1["placa"] = "";
-                    dr1["userid"] = usuario;
-                    dr1["Direccion_Matriz"] = dtAmbiente.Rows[0]["direccionempresa1"].ToString();
-                    dr1["Telefono_Matriz"] = "5550100";
-                    dr1["impreso"] = 0;
-                    dr1["contribuyente_especial"] = "0677";
-                    dr1["razon_social"] = dtAmbiente.Rows[0]["nombre_compania"].ToString();
-                    dr1["mtg_tipo_id_transportista"] = "";
+                    drCabGR["SucursalDestino"] = dtOficina.Rows[0]["sucursal"];
+                    drCabGR["OficinaDestino"] = idbodegadestino;
+                    drCabGR["placa"] = "";
+                    drCabGR["userid"] = usuario;
+                    drCabGR["Direccion_Matriz"] = dtAmbiente.Rows[0]["direccionempresa1"].ToString();
+                    drCabGR["Telefono_Matriz"] = "5550100";
+                    drCabGR["impreso"] = 0;
+                    drCabGR["contribuyente_especial"] = "0677";
+                    drCabGR["razon_social"] = dtAmbiente.Rows[0]["nombre_compania"].ToString();
+                    drCabGR["mtg_tipo_id_transportista"] = "";
                     try
                     {
                         if (dttransportista != null && dttransportista.Rows.Count > 0)
                         {
-                            dr1["NombreTransporte"] = dttransportista.Rows[0]["tgr_nombre_transportista"];
-                            dr1["IdTransporte"] = dttransportista.Rows[0]["tgr_numero_idtransportista"];
-                            dr1["placa"] = dttransportista.Rows[0]["tgr_placa"];
-                            dr1["mtg_tipo_id_transportista"] = dttransportista.Rows[0]["tgr_tipo_idtransportista"];
+                            drCabGR["NombreTransporte"] = dttransportista.Rows[0]["tgr_nombre_transportista"];
+                            drCabGR["IdTransporte"] = dttransportista.Rows[0]["tgr_numero_idtransportista"];
+                            drCabGR["placa"] = dttransportista.Rows[0]["tgr_placa"];
+                            drCabGR["mtg_tipo_id_transportista"] = dttransportista.Rows[0]["tgr_tipo_idtransportista"];
                         }
                     }
                     catch (Exception)
                     {
                     }
-                    dtCabGR.Rows.Add(dr1);
+                    dtCabGR.Rows.Add(drCabGR);
 
                     foreach (DataRow dr in dtdet.Rows)
                     {
@@ -545,24 +545,24 @@ namespace LogicaDatos_PV
                         base.Recuperar(dtPrecios);
                         if (dtPrecios != null && dtPrecios.Rows.Count > 0)
                             pvf = decimal.Parse(dtPrecios.Rows[0]["PVF"].ToString());
-                        DataRow dr2 = dtDetGR.NewRow();
-                        dr2["Compania"] = compania;
-                        dr2["Sucursal"] = sucursal;
-                        dr2["Oficina"] = oficina;
-                        dr2["NumeroGuiaRemision"] = numerodoc;
-                        dr2["codigo_producto"] = dr["CODIGO_PRODUCTO"];
-                        dr2["cantidad"] = dr["ENTEROS"];
+                        DataRow drDetGR = dtDetGR.NewRow();
+                        drDetGR["Compania"] = compania;
+                        drDetGR["Sucursal"] = sucursal;
+                        drDetGR["Oficina"] = oficina;
+                        drDetGR["NumeroGuiaRemision"] = numerodoc;
+                        drDetGR["codigo_producto"] = dr["CODIGO_PRODUCTO"];
+                        drDetGR["cantidad"] = dr["ENTEROS"];
                         // The "TA" serial prefix sets transfer lines apart from the "D" lines
                         // written by ingresarGuiaRemision.
-                        dr2["Num_Serial"] = "TA" + sucursal + oficina + numerodoc;
-                        dr2["serie_factura"] = serie;
-                        dr2["PVP"] = 0.0;
-                        dr2["PVF"] = pvf;
-                        dr2["PPP"] = 0.0;
-                        dr2["Bonificacion"] = 0.00;
-                        dr2["descripcion"] = dr["DESCRIPCION_PRODUCTO"];
-                        dr2["fraccion"] = dr["UNIDADES"];
-                        dtDetGR.Rows.Add(dr2);
+                        drDetGR["Num_Serial"] = "TA" + sucursal + oficina + numerodoc;
+                        drDetGR["serie_factura"] = serie;
+                        drDetGR["PVP"] = 0.0;
+                        drDetGR["PVF"] = pvf;
+                        drDetGR["PPP"] = 0.0;
+                        drDetGR["Bonificacion"] = 0.00;
+                        drDetGR["descripcion"] = dr["DESCRIPCION_PRODUCTO"];
+                        drDetGR["fraccion"] = dr["UNIDADES"];
+                        dtDetGR.Rows.Add(drDetGR);
                     }
                 }
             }
