@@ -81,16 +81,16 @@ namespace LogicaDatos_PV
                         fecha = DateTime.Parse(dtMovMaestroInv.Rows[i]["fecha"].ToString());
 
                     string cEstado = "A";
-                    string TM = dtMovMaestroInv.Rows[i]["Tipo_Mov"].ToString();
-                    string TC = dtMovMaestroInv.Rows[i]["Tipo_Causa"].ToString();
+                    string Tipo_Mov = dtMovMaestroInv.Rows[i]["Tipo_Mov"].ToString();
+                    string Tipo_Causa = dtMovMaestroInv.Rows[i]["Tipo_Causa"].ToString();
                     string texto = dtMovMaestroInv.Rows[i]["Texto_Referencia"].ToString();
 
                     // Key built from company, movement type, branch, office and the return id
                     // padded to seven digits. For example, "01" + "DEVOL" + "02" + "003" + id "45"
                     // gives "01DEVOL020030000045".
-                    string numRelMovimiento = compania + TM + sucursal + oficina + dtMovMaestroInv.Rows[i]["iddevolucion"].ToString().Trim().PadLeft(7, '0');
+                    string numRelMovimiento = compania + Tipo_Mov + sucursal + oficina + dtMovMaestroInv.Rows[i]["iddevolucion"].ToString().Trim().PadLeft(7, '0');
                     string numDocumento = dtMovMaestroInv.Rows[i]["numDocOficina"].ToString();
-                    long numMovAutomaticoDesdeOficina = krdex.SacarNumMaestroMovInvent(compania, sucursal, oficina, bodegaInv, TM);
+                    long numMovAutomaticoDesdeOficina = krdex.SacarNumMaestroMovInvent(compania, sucursal, oficina, bodegaInv, Tipo_Mov);
 
                     string autorizacion = "";
 
@@ -111,8 +111,8 @@ namespace LogicaDatos_PV
                     // the whole save is rolled back.
                     ingresarjardex(numRelMovimiento, temDetalle, ref dtcabKardex_Movimientos_Insert, ref dtdetKardex_Movimientos_Insert, compania, sucursal, oficina, bodegaInv,
                         numMovAutomaticoDesdeOficina.ToString(),
-                        decimal.Zero, fecha, CajaRegistrador, moneda, CentroCosto, userID, Numero_IDCliente, Tipo_IDCliente, NombreRazon, TM,
-                        cEstado, TC, texto, numDocumento, autorizacion, dtBucarInvCtoXSucursal.Rows[0]["idbodega"].ToString());
+                        decimal.Zero, fecha, CajaRegistrador, moneda, CentroCosto, userID, Numero_IDCliente, Tipo_IDCliente, NombreRazon, Tipo_Mov,
+                        cEstado, Tipo_Causa, texto, numDocumento, autorizacion, dtBucarInvCtoXSucursal.Rows[0]["idbodega"].ToString());
                     MyLog.WriteEntry("Antes de llamar funcion TablasKardex", EventLogEntryType.Warning);
 
 
@@ -312,15 +312,15 @@ namespace LogicaDatos_PV
                 // Unlike the per-return method, the date is always the server's current time here.
                 DateTime fecha = DateTime.Now;
                 string cEstado = "A";
-                string TM = dtBuscarInv.Rows[0]["Tipo_Mov"].ToString().Trim();
-                string TC = dtBuscarInv.Rows[0]["Tipo_Causa"].ToString().Trim();
+                string Tipo_Mov = dtBuscarInv.Rows[0]["Tipo_Mov"].ToString().Trim();
+                string Tipo_Causa = dtBuscarInv.Rows[0]["Tipo_Causa"].ToString().Trim();
                 string texto = dtBuscarInv.Rows[0]["Texto_Referencia"].ToString().Trim();
 
                 // Same key layout as the per-return method, but the id comes from IDDEVOLUCIONES
                 // in table 0.
-                string numRelMovimiento = compania + TM + sucursal + oficina + dtAlquilerCab.Rows[0]["IDDEVOLUCIONES"].ToString().Trim().PadLeft(7, '0');
+                string numRelMovimiento = compania + Tipo_Mov + sucursal + oficina + dtAlquilerCab.Rows[0]["IDDEVOLUCIONES"].ToString().Trim().PadLeft(7, '0');
                 string numDocumento = dtBuscarInv.Rows[0]["numDocOficina"].ToString();
-                long numMovAutomaticoDesdeOficina = krdex.SacarNumMaestroMovInvent(compania, sucursal, oficina, bodegaInv, TM);
+                long numMovAutomaticoDesdeOficina = krdex.SacarNumMaestroMovInvent(compania, sucursal, oficina, bodegaInv, Tipo_Mov);
                 string observaciones = dtBuscarInv.Rows[0]["observaciones"].ToString();
 
                 System.Data.DataTable dtCopy = dtMovInv.Copy();
@@ -332,7 +332,7 @@ namespace LogicaDatos_PV
                 
                 MyLog.WriteEntry("Antes de llamar funcion  ingresarjardex", EventLogEntryType.Warning);
 
-                ingresarjardex(numRelMovimiento, dtCopy, ref dtcabKardex_Movimientos_Insert, ref dtdetKardex_Movimientos_Insert, compania, sucursal, oficina, bodegaInv, numMovAutomaticoDesdeOficina.ToString(), decimal.Zero, fecha, CajaRegistrador, moneda, CentroCosto, userID, Numero_IDCliente, Tipo_IDCliente, NombreRazon, TM, cEstado, TC, texto, numDocumento, observaciones, "");
+                ingresarjardex(numRelMovimiento, dtCopy, ref dtcabKardex_Movimientos_Insert, ref dtdetKardex_Movimientos_Insert, compania, sucursal, oficina, bodegaInv, numMovAutomaticoDesdeOficina.ToString(), decimal.Zero, fecha, CajaRegistrador, moneda, CentroCosto, userID, Numero_IDCliente, Tipo_IDCliente, NombreRazon, Tipo_Mov, cEstado, Tipo_Causa, texto, numDocumento, observaciones, "");
                 MyLog.WriteEntry("Antes de llamar funcion TablasKardex", EventLogEntryType.Warning);
                 DataSet TablasDatosKardex = krdex.TablasKardex(dtcabKardex_Movimientos_Insert.Copy(), dtdetKardex_Movimientos_Insert.Copy(), false, oficina, bodegaInv, compania, sucursal, true);
 
@@ -407,7 +407,7 @@ namespace LogicaDatos_PV
                         string procesaNega = "N";
                         try
                         {
-                            if (TM.Equals("COMPDIR"))
+                            if (Tipo_Mov.Equals("COMPDIR"))
                                 procesaNega = "S";
                         }
                         catch { }
@@ -454,7 +454,7 @@ namespace LogicaDatos_PV
                 // Only TRASPASOS movements create restocking plans, and only from the rows of
                 // kardex table 2. The four plan tables are saved only when both the inventory plan
                 // and the article plan have rows.
-                if (TM.Equals("TRASPASOS"))
+                if (Tipo_Mov.Equals("TRASPASOS"))
                 {
                     if (dtExistenciasFaltantes != null && dtExistenciasFaltantes.Rows.Count != 0)
                     {
