@@ -337,10 +337,10 @@ namespace LogicaDatos_PV
                     string userId = dtTrasladoCab.Rows[0]["userId"].ToString();
                     string numero_idcliente = dtTrasladoCab.Rows[0]["numero_idcliente"].ToString();
                     string tipo_idcliente = dtTrasladoCab.Rows[0]["tipo_idcliente"].ToString();
-                    // nombrerazon is split on '|' and its third part becomes cliente1. Fewer than
+                    // nombrerazon is split on '|' and its third part becomes nombre_razon. Fewer than
                     // three parts throws.
                     string[] arrCli = dtTrasladoCab.Rows[0]["nombrerazon"].ToString().Split(new char[] { '|' });
-                    string cliente1 = arrCli[2];
+                    string nombre_razon = arrCli[2];
 
                     DateTime fecha_factura = Convert.ToDateTime(dtTrasladoCab.Rows[0]["fecha_factura"].ToString());
                     string numero_dev = "";
@@ -554,7 +554,7 @@ namespace LogicaDatos_PV
                     numero_dev = "002TR" + sucursal + oficina + siguiente.ToString().PadLeft(7, '0');
                     theLog.WriteEntry("Antes de llamar funcion  ingresarjardex - serie movinvent:" + numero_dev, EventLogEntryType.Warning);
                     ldPromociones.ingresarjardex(numero_dev, dtTrasladoDet, ref dtCabeceraKardex, ref dtDetalleKardex, compania, sucursal, oficina, idbodega, numero_factura,
-                        total_factura, fecha_factura, estacionId, moneda, centrodecosto, userId, numero_idcliente, tipo_idcliente, cliente1,
+                        total_factura, fecha_factura, estacionId, moneda, centrodecosto, userId, numero_idcliente, tipo_idcliente, nombre_razon,
                         estado, tipo_doc, estado_despacho, observacion, nota_credito, secuencias_lote, "");
 
                     theLog.WriteEntry("Antes de llamar funcion TablasKardex", EventLogEntryType.Warning);
