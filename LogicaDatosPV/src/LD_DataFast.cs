@@ -465,16 +465,16 @@ namespace LogicaDatos_PV
                     return "ANULADA";
                 }
 
-                DataTable dt1 = new DataTable();
-                string Consulta1 = @"SELECT numero_tarjeta,autorizacion_tarjeta,valor ,d.comentario, fecha_factura,banco, tarjeta, m.Serie_Factura FROM 
+                DataTable dtDesgloseCanc = new DataTable();
+                string ConsultaDesgloseCanc = @"SELECT numero_tarjeta,autorizacion_tarjeta,valor ,d.comentario, fecha_factura,banco, tarjeta, m.Serie_Factura FROM 
                         dbo.tbl_maestrofact m inner join dbo.tbl_desglosecanc d on m.Serie_Factura = d.Serie_Factura WHERE 
                         fecha_factura>=DATEADD(dd, 0, DATEDIFF(dd, 0, GETDATE())) and  fecha_factura<= GETDATE() and forma_pago=3 and numero_tarjeta='" + EscaparTexto(num_tarjeta) + @"' and autorizacion_tarjeta='" + EscaparTexto(autorizacion) + @"' order by fecha_factura DESC";
 
-                ComandoSelect = CrearComando(Consulta1, CommandType.Text);
-                Recuperar(dt1);
-                dt1.TableName = "tbl_desglosecanc";
+                ComandoSelect = CrearComando(ConsultaDesgloseCanc, CommandType.Text);
+                Recuperar(dtDesgloseCanc);
+                dtDesgloseCanc.TableName = "tbl_desglosecanc";
 
-                if (dt1 != null && dt1.Rows.Count > 0)
+                if (dtDesgloseCanc != null && dtDesgloseCanc.Rows.Count > 0)
                 {
                     return "FACTURA";
                 }
