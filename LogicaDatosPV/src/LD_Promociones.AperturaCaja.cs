@@ -18,7 +18,7 @@ namespace LogicaDatos_PV
             // Every entry below goes to the source PUNTOVENTA in the Application log.
             EventLog log = new EventLog();
             IDbTransaction trn = base.CrearTransaccion();
-            IDbTransaction trn2 = null;
+            IDbTransaction trnMastroFact = null;
             IDbTransaction trnMedicacion = null;
             if (!EventLog.SourceExists("PUNTOVENTA"))
                 EventLog.CreateEventSource("PUNTOVENTA", "Application");
@@ -499,8 +499,8 @@ namespace LogicaDatos_PV
                     if(dtmedicacionfre.TableName.ToString().Equals("cambiar_nombre_tabla"))
                         dtmedicacionfre.TableName = "EasyGestionEmpresarial.dbo.tbl_maestrofact_auxiliar";
                     // The same second-transaction rule applies as for the matrix movements. A null
-                    // trn2 rolls back trn and ends the sale with false.
-                    trn2 = new CALRIRO.LogicaNegocios.ADM_MF().Guarda_Facturas_MastroFactAuxiliar(dtmedicacionfre);
+                    // trnMastroFact rolls back trn and ends the sale with false.
+                    trnMastroFact = new CALRIRO.LogicaNegocios.ADM_MF().Guarda_Facturas_MastroFactAuxiliar(dtmedicacionfre);
                     dtmedicacionfre.DefaultView.RowFilter = "Oficina='" + dtMaestroProd.Rows[0]["Oficina"].ToString() +"'";
                     DataTable dt = (dtmedicacionfre.DefaultView).ToTable();
                     dt.TableName = "EasyGestionEmpresarial.dbo.tbl_maestrofact_auxiliar";
@@ -525,7 +525,7 @@ namespace LogicaDatos_PV
                             row.SetModified();
                         }
                     }
-                    if (trn2 == null)
+                    if (trnMastroFact == null)
                     {
                         if (trn != null) trn.Rollback();
                         return false;
@@ -549,19 +549,19 @@ namespace LogicaDatos_PV
                     // Unlike the local table, NUMEROMOV is not auto-incremented here, so the
                     // values set in the renumbering loop are sent as they are.
                     dtMovPremioCanasta.Columns["NUMEROMOV"].AutoIncrement = false;
-                    // This save goes through ADM_MF and returns its own transaction, kept in trn2.
-                    // Null means failure, which is handled just below. trn2 is committed or rolled
+                    // This save goes through ADM_MF and returns its own transaction, kept in trnMastroFact.
+                    // Null means failure, which is handled just below. trnMastroFact is committed or rolled
                     // back together with trn later.
-                    trnMedicacion = trn2;
-                    trn2 = new CALRIRO.LogicaNegocios.ADM_MF().Guarda_Facturas_MastroFactAuxiliar(dtMovPremioCanasta);
+                    trnMedicacion = trnMastroFact;
+                    trnMastroFact = new CALRIRO.LogicaNegocios.ADM_MF().Guarda_Facturas_MastroFactAuxiliar(dtMovPremioCanasta);
                     try
                     {
-                        // This is inside try because trn2 may be null here; the null check
+                        // This is inside try because trnMastroFact may be null here; the null check
                         // follows.
-                        log.WriteEntry(trn2.Connection.Database, EventLogEntryType.Warning);
+                        log.WriteEntry(trnMastroFact.Connection.Database, EventLogEntryType.Warning);
                     }
                     catch { }
-                    if (trn2 == null)
+                    if (trnMastroFact == null)
                     {
                         if (trn != null) trn.Rollback();
                         return false;
@@ -949,7 +949,7 @@ namespace LogicaDatos_PV
                                 {
                                     log.WriteEntry("No existen datos en tablas de reimpresión.", EventLogEntryType.Warning);//codigo por si ocurren errores en las otras impresoras
                                     if (trn != null) trn.Rollback();
-                                    if (trn2 != null) trn2.Rollback();
+                                    if (trnMastroFact != null) trnMastroFact.Rollback();
                                     if (trnMedicacion != null) trnMedicacion.Rollback();
                                     return false;
                                 }
@@ -974,11 +974,11 @@ namespace LogicaDatos_PV
                                             Grabar(dtActualizarSec);
                                         }
                                     }
-                                    // trn is committed before trn2. Nothing after this point rolls
+                                    // trn is committed before trnMastroFact. Nothing after this point rolls
                                     // the sale back: promotion failures below are only logged or
                                     // swallowed.
                                     trn.Commit();
-                                    if (trn2 != null) trn2.Commit();
+                                    if (trnMastroFact != null) trnMastroFact.Commit();
                                     if (trnMedicacion != null) trnMedicacion.Commit();
 
                                     #region EdicionRetail01102013
@@ -1044,7 +1044,7 @@ namespace LogicaDatos_PV
                                 else
                                 {
                                     if (trn != null) trn.Rollback();
-                                    if (trn2 != null) trn2.Rollback();
+                                    if (trnMastroFact != null) trnMastroFact.Rollback();
                                     if (trnMedicacion != null) trnMedicacion.Rollback();
                                     return false;
                                 }
@@ -1073,7 +1073,7 @@ namespace LogicaDatos_PV
                 else
                 {
                     trn.Commit();
-                    if (trn2 != null) trn2.Commit();
+                    if (trnMastroFact != null) trnMastroFact.Commit();
                     if (trnMedicacion != null) trnMedicacion.Commit();
                 }
                 return true;
@@ -1083,7 +1083,7 @@ namespace LogicaDatos_PV
                 // All open transactions are rolled back before the error is wrapped, and the original
                 // exception is kept as the inner one.
                 if (trn != null) trn.Rollback();
-                if (trn2 != null) trn2.Rollback();
+                if (trnMastroFact != null) trnMastroFact.Rollback();
                 if (trnMedicacion != null) trnMedicacion.Rollback();
                 log.WriteEntry("Error: " + ex.Message, EventLogEntryType.Warning);
                 throw new EasyExcepcion("G: Error al Guardar la Factura", ex);
@@ -1097,11 +1097,11 @@ namespace LogicaDatos_PV
                         trn.Connection.Close();
                     trn = null;
                 }
-                if (trn2 != null)
+                if (trnMastroFact != null)
                 {
-                    if (trn2.Connection != null)
-                        trn2.Connection.Close();
-                    trn2 = null;
+                    if (trnMastroFact.Connection != null)
+                        trnMastroFact.Connection.Close();
+                    trnMastroFact = null;
                 }
                 if (trnMedicacion != null)
                 {

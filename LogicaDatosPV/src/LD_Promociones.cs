@@ -562,7 +562,7 @@ namespace LogicaDatos_PV
         {
             EventLog regLogFAC = new EventLog();
             IDbTransaction trans = base.CrearTransaccion();
-            IDbTransaction trans2 = null;
+            IDbTransaction transMastroFact = null;
 
             // Runs before the try block. The source must be registered before WriteEntry is used,
             // and creating it needs administrative rights.
@@ -704,9 +704,9 @@ namespace LogicaDatos_PV
                     // The auxiliary invoice store works under its own transaction. A null return
                     // means it failed, and the main transaction is rolled back before anything is
                     // committed.
-                    trans2 = new ADM_MF().Guarda_Facturas_MastroFactAuxiliar(masterfact);
+                    transMastroFact = new ADM_MF().Guarda_Facturas_MastroFactAuxiliar(masterfact);
 
-                    if (trans2 == null)
+                    if (transMastroFact == null)
                     {
                         if (trans != null)
                             trans.Rollback();
@@ -739,15 +739,15 @@ namespace LogicaDatos_PV
                     if (generaXML(dtCabFacFel, dtDetFacFel, dtImportes, stripServer, notacred, ip_cliente))
                     {
                         trans.Commit();
-                        if (trans2 != null)
-                            trans2.Commit();
+                        if (transMastroFact != null)
+                            transMastroFact.Commit();
                     }
                     else
                     {
                         if (trans != null)
                             trans.Rollback();
-                        if (trans2 != null)
-                            trans2.Rollback();
+                        if (transMastroFact != null)
+                            transMastroFact.Rollback();
                         return false;
                     }
                 }
@@ -765,8 +765,8 @@ namespace LogicaDatos_PV
                 // rethrown as EasyExcepcion with the original as inner exception.
                 if (trans != null)
                     trans.Rollback();
-                if (trans2 != null)
-                    trans2.Rollback();
+                if (transMastroFact != null)
+                    transMastroFact.Rollback();
 
                 regLogFAC.WriteEntry("Error: " + ex.Message, EventLogEntryType.Warning);
                 throw new EasyExcepcion("Error al Guardar el Tipo de Promoción", ex);
@@ -781,11 +781,11 @@ namespace LogicaDatos_PV
                         trans.Connection.Close();
                     trans = null;
                 }
-                if (trans2 != null)
+                if (transMastroFact != null)
                 {
-                    if (trans2.Connection != null)
-                        trans2.Connection.Close();
-                    trans2 = null;
+                    if (transMastroFact.Connection != null)
+                        transMastroFact.Connection.Close();
+                    transMastroFact = null;
                 }
             }
 
