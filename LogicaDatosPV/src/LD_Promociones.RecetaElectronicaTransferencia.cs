@@ -620,18 +620,18 @@ namespace LogicaDatos_PV
                     numero_idcliente, tipo_idcliente, observaciones, tipo_mov, tipo_doc, tipo_causa, texto_referencia, numDocOficina, texto, subMod);
 
                 Evento.WriteEntry("Antes de llamar funcion TablasKardex", EventLogEntryType.Warning);
-                DataSet dsKardex1 = krdex.TablasKardex(dtEncabezadoK.Copy(), dtDetalleK.Copy(), false, oficina, idbodega, compania, sucursal, true);
+                DataSet dsKardex = krdex.TablasKardex(dtEncabezadoK.Copy(), dtDetalleK.Copy(), false, oficina, idbodega, compania, sucursal, true);
 
-                Evento.WriteEntry("Objeto Kardex" + dsKardex1.Tables.Count.ToString(), EventLogEntryType.Warning);
+                Evento.WriteEntry("Objeto Kardex" + dsKardex.Tables.Count.ToString(), EventLogEntryType.Warning);
                 DataTable dtExitencias = new DataTable("dtExistencias");
                 if (dtGEN_MovTraspasosDevoluciones_Cab.Rows.Count > 0)
                 {
-                    DataTable dtDatosProducto = dsKardex1.Tables[1].Copy();
+                    DataTable dtDatosProducto = dsKardex.Tables[1].Copy();
                     // Rows.Find requires a primary key. Setting one throws if the kardex result
                     // repeats a product code.
                     dtDatosProducto.PrimaryKey = new DataColumn[] { dtDatosProducto.Columns["codigo_producto"] };
-                    DataTable dtEncabezadoKardex = dsKardex1.Tables[0].Copy();
-                    DataTable DatosArticulos = dsKardex1.Tables[2].Copy();
+                    DataTable dtEncabezadoKardex = dsKardex.Tables[0].Copy();
+                    DataTable DatosArticulos = dsKardex.Tables[2].Copy();
                     DatosArticulos.PrimaryKey = new DataColumn[] { DatosArticulos.Columns["codigo"] };
 
                     // The return header takes the kardex document number and total cost, so the
@@ -658,22 +658,22 @@ namespace LogicaDatos_PV
 
 
 
-                if (dsKardex1 != null)
-                    if (dsKardex1.Tables.Count > 0)
+                if (dsKardex != null)
+                    if (dsKardex.Tables.Count > 0)
                     {
-                        DataTable dtExitencias1 = new DataTable("dtExistencias");
-                        for (int i = 0; i < dsKardex1.Tables.Count; i++)
+                        DataTable dtExistenciasConStockNegativo = new DataTable("dtExistencias");
+                        for (int i = 0; i < dsKardex.Tables.Count; i++)
                         {
                             // Table 2 feeds transfer planning; table 3 is checked for negative
                             // stock.
-                            if (i == 2) dtExitencias = dsKardex1.Tables[i].Copy();
-                            if (i == 3) dtExitencias1 = dsKardex1.Tables[i].Copy();
+                            if (i == 2) dtExitencias = dsKardex.Tables[i].Copy();
+                            if (i == 3) dtExistenciasConStockNegativo = dsKardex.Tables[i].Copy();
                         }
                         Evento.WriteEntry("Antes de filtrar las existencias menor a cero", EventLogEntryType.Warning);
-                        dtExitencias1.DefaultView.RowFilter = "existencias < 0";
-                        DataTable dt_temp1 = dtExitencias1.DefaultView.ToTable();
+                        dtExistenciasConStockNegativo.DefaultView.RowFilter = "existencias < 0";
+                        DataTable dtNegativos = dtExistenciasConStockNegativo.DefaultView.ToTable();
 
-                        Evento.WriteEntry("Después de asignar DataSet y Antes de Grabar Kardex" + dsKardex1.Tables.Count.ToString(), EventLogEntryType.Warning);
+                        Evento.WriteEntry("Después de asignar DataSet y Antes de Grabar Kardex" + dsKardex.Tables.Count.ToString(), EventLogEntryType.Warning);
                         string procesaNega = "N";
 
                         try
@@ -689,17 +689,17 @@ namespace LogicaDatos_PV
                         // movement. The only exception is a COMPDIR movement, which is saved even
                         // with negatives. In the blocked case the negative rows go back to the
                         // caller and nothing is committed.
-                        if (dt_temp1.Rows.Count == 0 || procesaNega == "S")
+                        if (dtNegativos.Rows.Count == 0 || procesaNega == "S")
                         {
 
-                            for (int i = 0; i < dsKardex1.Tables.Count; i++)
+                            for (int i = 0; i < dsKardex.Tables.Count; i++)
                             {
-                                if (dsKardex1.Tables[i] != null)
+                                if (dsKardex.Tables[i] != null)
                                 {
                                     Evento.WriteEntry(i.ToString(), EventLogEntryType.Warning);
-                                    // Each kardex table is saved as a copy, leaving dsKardex1
+                                    // Each kardex table is saved as a copy, leaving dsKardex
                                     // unchanged.
-                                    Grabar(dsKardex1.Tables[i].Copy());
+                                    Grabar(dsKardex.Tables[i].Copy());
                                 }
                             }
 
@@ -710,7 +710,7 @@ namespace LogicaDatos_PV
                             Evento.WriteEntry("Tiene Negativos", EventLogEntryType.Warning);
                             if (dbTransaccion != null)
                                 dbTransaccion.Rollback();
-                            return dt_temp1;
+                            return dtNegativos;
                         }
                     }
                     else
