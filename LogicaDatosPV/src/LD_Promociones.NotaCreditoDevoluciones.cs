@@ -437,7 +437,7 @@ namespace LogicaDatos_PV
                     string numEgrOficina = "";
                     decimal total_factura;
                     string numero_factura;
-                    DataSet dsRetorna2;
+                    DataSet dsTablasKardex;
 
                     if (dtPuntoVenta08.Rows[0]["tipo_documento"].ToString() == "D")
                     {
@@ -521,15 +521,15 @@ namespace LogicaDatos_PV
                                         ccosto, vendedorId, num_id, tipid, nombre_cliente, tipo_mov, tipo_documento, tipo_causa, texto_referencia, numEgrOficina, numero_factura, "");
 
                     MyEventLog.WriteEntry("Antes de llamar funcion TablasKardex", System.Diagnostics.EventLogEntryType.Warning);
-                    dsRetorna2 = krdex.TablasKardex(cabeceraK.Copy(), cuerpoK.Copy(), false, oficinaej, bodegaej, companiaej,
+                    dsTablasKardex = krdex.TablasKardex(cabeceraK.Copy(), cuerpoK.Copy(), false, oficinaej, bodegaej, companiaej,
                                         sucursalej, true);
                     // Braces are omitted here. The inner if/else on the table count is the whole
                     // body of this if, so the else lower down belongs to this null check. A null
                     // result logs "no tienes Kardex"; a result with exactly one table is treated
                     // as a failure of TablasKardex. Either way both transactions are rolled back.
-                    if (dsRetorna2 != null)
+                    if (dsTablasKardex != null)
 
-                        if (dsRetorna2.Tables.Count != 1)
+                        if (dsTablasKardex.Tables.Count != 1)
                         {
 
                             #region ACTUALIZA STOCK EN LA OTRA BODEGAS
@@ -540,11 +540,11 @@ namespace LogicaDatos_PV
                             {
                                 DataRow[] drMovInventKardex;
 
-                                foreach (DataRow drInventTbleBod in dsRetorna2.Tables["tbl_bodegaproducto"].Rows)
+                                foreach (DataRow drInventTbleBod in dsTablasKardex.Tables["tbl_bodegaproducto"].Rows)
                                 {
                                     if (drInventTbleBod["idbodega"].ToString().Trim().Equals("001"))
                                     {
-                                        drMovInventKardex = dsRetorna2.Tables["tbl_movinvent"].Select("codigo_producto = '" + drInventTbleBod["codigo"]?.ToString() + "'");
+                                        drMovInventKardex = dsTablasKardex.Tables["tbl_movinvent"].Select("codigo_producto = '" + drInventTbleBod["codigo"]?.ToString() + "'");
                                         if (drMovInventKardex.Length != 0)
                                         {
                                             drInventTbleBod["existencias"] = Convert.ToInt32(drInventTbleBod["existencias"]) + Convert.ToInt32(drInventTbleBod["cantidad"]);
@@ -555,15 +555,15 @@ namespace LogicaDatos_PV
                             #endregion
                             // Tables are written in index order. For any bodega other than "001",
                             // the table at index 2 is never written.
-                            for (Int32 i = 0; i < dsRetorna2.Tables.Count; i++)
+                            for (Int32 i = 0; i < dsTablasKardex.Tables.Count; i++)
                             {
-                                if (dsRetorna2.Tables[i] != null)
+                                if (dsTablasKardex.Tables[i] != null)
                                     if (bodegaej == "001")
-                                        this.Grabar(dsRetorna2.Tables[i].Copy());
+                                        this.Grabar(dsTablasKardex.Tables[i].Copy());
                                     else
                                     {
                                         if (i != 2)
-                                            this.Grabar(dsRetorna2.Tables[i].Copy());
+                                            this.Grabar(dsTablasKardex.Tables[i].Copy());
                                     }
                             }
 
