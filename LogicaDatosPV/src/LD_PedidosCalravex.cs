@@ -67,14 +67,14 @@ namespace LogicaDatos_PV
              if (!order.Equals(""))
                  order = " Order by " + order;
 
-             DataTable pedidocab = new DataTable("PV_PedidoCalravex_Det");
+             DataTable pedidodet = new DataTable("PV_PedidoCalravex_Det");
 
              
-             pedidocab = EjecturaSQL("select * from PV_PedidoCalravex_Det where 1=1 " + filtro + " " + order,
+             pedidodet = EjecturaSQL("select * from PV_PedidoCalravex_Det where 1=1 " + filtro + " " + order,
                                                                                    "PV_PedidoCalravex_Det");
 
 
-             return pedidocab;
+             return pedidodet;
          }
 
          public DataTable ambiente(string filtro, string order)
@@ -114,12 +114,12 @@ namespace LogicaDatos_PV
              if (!order.Equals(""))
                  order = " Order by " + order;
 
-             DataTable direcciones = new DataTable("com_Restricciones");
+             DataTable restricciones = new DataTable("com_Restricciones");
 
-             direcciones = EjecturaSQL("select * from v_com_bajar_Restricciones where 1=1 " + filtro + " " + order,
+             restricciones = EjecturaSQL("select * from v_com_bajar_Restricciones where 1=1 " + filtro + " " + order,
                                                                                    "com_Restricciones");
 
-             return direcciones;
+             return restricciones;
          }
 
          public DataTable Restriccion_Clientes(string filtro, string order)
@@ -129,12 +129,12 @@ namespace LogicaDatos_PV
              if (!order.Equals(""))
                  order = " Order by " + order;
 
-             DataTable direcciones = new DataTable("com_Restriccion_Clientes");
+             DataTable restriccion_Clientes = new DataTable("com_Restriccion_Clientes");
 
-             direcciones = EjecturaSQL("select * from v_com_bajar_Restriccion_Clientes where 1=1 " + filtro + " " + order,
+             restriccion_Clientes = EjecturaSQL("select * from v_com_bajar_Restriccion_Clientes where 1=1 " + filtro + " " + order,
                                                                                    "com_Restriccion_Clientes");
 
-             return direcciones;
+             return restriccion_Clientes;
          }
 
          public DataTable detalleRestriccion(string filtro, string order)
@@ -144,12 +144,12 @@ namespace LogicaDatos_PV
              if (!order.Equals(""))
                  order = " Order by " + order;
 
-             DataTable direcciones = new DataTable("com_detalleRestriccion");
+             DataTable detalleRestriccion = new DataTable("com_detalleRestriccion");
 
-             direcciones = EjecturaSQL("select * from v_com_bajar_detalleRestriccion where 1=1 " + filtro + " " + order,
+             detalleRestriccion = EjecturaSQL("select * from v_com_bajar_detalleRestriccion where 1=1 " + filtro + " " + order,
                                                                                    "com_detalleRestriccion");
 
-             return direcciones;
+             return detalleRestriccion;
          }
 
          public DataTable detalle_Descuento(string filtro, string order)
