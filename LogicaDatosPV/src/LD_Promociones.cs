@@ -156,12 +156,12 @@ namespace LogicaDatos_PV
 
                 if (dtdet.Columns.Contains("Observacion_det") && dtdet.Rows[i]["Observacion_det"].ToString().Contains("+") && dtdet.Columns.Contains("cantidad"))
                 {
-                    int t = dtdet.Rows[i]["Observacion_det"].ToString().IndexOf("+");
+                    int pos = dtdet.Rows[i]["Observacion_det"].ToString().IndexOf("+");
                     // When Observacion_det contains "+", the number after the first "+" is added
                     // to the sold quantity. For example, cantidad 3 with "X+2" moves 5 units. Text
                     // after the "+" that is not a whole number makes long.Parse throw out of this
                     // method.
-                    dr["cantidad"] = long.Parse(dtdet.Rows[i]["cantidad"].ToString()) + long.Parse(dtdet.Rows[i]["Observacion_det"].ToString().Substring(t + 1));
+                    dr["cantidad"] = long.Parse(dtdet.Rows[i]["cantidad"].ToString()) + long.Parse(dtdet.Rows[i]["Observacion_det"].ToString().Substring(pos + 1));
                 }
                 else if (dtdet.Columns.Contains("cantidad"))
                         dr["cantidad"] =  long.Parse(dtdet.Rows[i]["cantidad"].ToString());
