@@ -821,8 +821,8 @@ namespace LogicaDatos_PV
                                                 // name and email joined by "|" instead of field 9.
                                                 // It needs a row in tbl_clientes, because Rows[0]
                                                 // throws when there is none.
-                                                LD_GENERAL dl = new LD_GENERAL("PUNTOVENTA", "CONPVEASY");
-                                                String email_cliente = dl.EjecutarSQL("select email from tbl_clientes with(nolock) where numero_idcliente='" + idcliente.Replace("'", "''") + "' and tipo_idcliente='" + tipo_documento_id.Replace("'", "''") + "'", "").Rows[0][0].ToString();
+                                                LD_GENERAL ldGeneral = new LD_GENERAL("PUNTOVENTA", "CONPVEASY");
+                                                String email_cliente = ldGeneral.EjecutarSQL("select email from tbl_clientes with(nolock) where numero_idcliente='" + idcliente.Replace("'", "''") + "' and tipo_idcliente='" + tipo_documento_id.Replace("'", "''") + "'", "").Rows[0][0].ToString();
                                                 if (email_cliente != null && email_cliente != "")
                                                 {
                                                     respuestaClaro = proxy.RealizarRecargas(sucursal, oficina, estacion.ToString(), Convert.ToDouble(recarga.Split('|')[4]), recarga.Split('|')[8], numDocOficina, recarga.Split('|')[1], recarga.Split('|')[2], nomapecliente + "|" + email_cliente);
@@ -860,10 +860,10 @@ namespace LogicaDatos_PV
                                                 log.WriteEntry(sucursal + " " + oficina + " " + estacion.ToString() + ex.Message + " EXCEPTION EN EL VERIFICAR", EventLogEntryType.Error);
                                                 proxyNuevo.Abort();
                                                 respuestaClaro = null;
-                                                LD_GENERAL dl = new LD_GENERAL("PUNTOVENTA", "CONPVEASY");
+                                                LD_GENERAL ldGeneral = new LD_GENERAL("PUNTOVENTA", "CONPVEASY");
                                                 DataSet dsRec = new DataSet();
                                                 dsRec.Tables.Add(CrearTabla(numDocOficina, recarga.Split('|')[8], Convert.ToDouble(recarga.Split('|')[4]), "", exe.Message + "DESPUES V", rec["CODIGO_PRODUCTO"].ToString(), "B"));
-                                                dl.GrabarOficinas(dsRec.Copy());
+                                                ldGeneral.GrabarOficinas(dsRec.Copy());
                                                 result = respuestaClaro;
                                             }
 
@@ -884,10 +884,10 @@ namespace LogicaDatos_PV
                                         // catch, which rolls back.
                                         if (respuestaClaro.Substring(0, 2) != "ok")
                                         {
-                                            LD_GENERAL dl = new LD_GENERAL("PUNTOVENTA", "CONPVEASY");
+                                            LD_GENERAL ldGeneral = new LD_GENERAL("PUNTOVENTA", "CONPVEASY");
                                             DataSet dsRec = new DataSet();
                                             dsRec.Tables.Add(CrearTabla(numDocOficina, recarga.Split('|')[8], Convert.ToDouble(recarga.Split('|')[4]), "", respuestaClaro, rec["CODIGO_PRODUCTO"].ToString(), "B"));
-                                            dl.GrabarOficinas(dsRec.Copy());
+                                            ldGeneral.GrabarOficinas(dsRec.Copy());
                                             result = respuestaClaro;
                                             respuesta = "Error al realizar recarga " + respuestaClaro;
                                             log.WriteEntry(sucursal + " " + oficina + " " + estacion.ToString() + " NO se pudo realizar la recarga Claro Respuesta: " + respuesta, EventLogEntryType.Error);
@@ -897,13 +897,13 @@ namespace LogicaDatos_PV
                                         else
                                         {
                                             //edicion reverso
-                                            LD_GENERAL dl = new LD_GENERAL("PUNTOVENTA", "CONPVEASY");
+                                            LD_GENERAL ldGeneral = new LD_GENERAL("PUNTOVENTA", "CONPVEASY");
                                             DataSet dsRec = new DataSet();
                                             // The reply carries the remote sequence after its
                                             // first three characters. For example, "ok|1234567890"
                                             // gives "1234567890".
                                             dsRec.Tables.Add(CrearTabla(numDocOficina, recarga.Split('|')[8], Convert.ToDouble(recarga.Split('|')[4]), respuestaClaro.Substring(3), respuestaClaro, rec["CODIGO_PRODUCTO"].ToString(), "B"));
-                                            dl.GrabarOficinas(dsRec.Copy());
+                                            ldGeneral.GrabarOficinas(dsRec.Copy());
                                             string currentSecuencial = respuestaClaro.Substring(3);
                                             // Only the last six digits are appended. With
                                             // "1234567890" the recarga field gets "567890" added
