@@ -63,7 +63,6 @@ namespace LogicaDatos_PV
             {
                 // On error the table is returned as filled so far, possibly empty, and no
                 // exception reaches the caller.
-                Exception Eexcepcion = new Exception (ex.Message);
                 return dt;
             }
         }
