@@ -304,45 +304,45 @@ namespace LogicaNegociosRecepcion
         //***************************************************************************************************************
         public bool grabar(DataTable dtTableCab, DataTable dtTableDet, object[] obj)
         {
-            DataSet d = new DataSet();
+            DataSet ds = new DataSet();
             if (obj != null)
             {
                 foreach (object o in obj)
                 {
-                    d.Tables.Add(((DataTable)o).Copy());
+                    ds.Tables.Add(((DataTable)o).Copy());
                 }
             }
-            else d = null;
+            else ds = null;
             ws_pventa.ws_pventaSoapClient obj2 = new ws_pventa.ws_pventaSoapClient();
-            return obj2.ADMRP_RC_grabar3(dtTableCab, dtTableDet, d);
+            return obj2.ADMRP_RC_grabar3(dtTableCab, dtTableDet, ds);
         }
         //***************************************************************************************************************
         public bool grabardev(DataTable dtTableCab, DataTable dtTableDet, DataTable dtUbicacion, object[] obj)
         {
-            DataSet d = new DataSet();
+            DataSet ds = new DataSet();
             foreach (object o in obj)
             {
-                d.Tables.Add(((DataTable)o).Copy());
+                ds.Tables.Add(((DataTable)o).Copy());
             }
             if (local)
             {
                 ADMRecepcionProxy ob = new ADMRecepcionProxy();
-                return ob.grabardev(dtTableCab, dtTableDet, dtUbicacion, d);
+                return ob.grabardev(dtTableCab, dtTableDet, dtUbicacion, ds);
             }
             ws_pventa.ws_pventaSoapClient obj2 = new ws_pventa.ws_pventaSoapClient();
-            return obj2.ADMRP_RC_grabardev(dtTableCab, dtTableDet, dtUbicacion, d);
+            return obj2.ADMRP_RC_grabardev(dtTableCab, dtTableDet, dtUbicacion, ds);
         }
 
         //***************************************************************************************************************
         public bool grabark(DataTable dtTable, object[] obj)
         {
-            DataSet d = new DataSet();
+            DataSet ds = new DataSet();
             foreach (object o in obj)
             {
-                d.Tables.Add(((DataTable)o).Copy());
+                ds.Tables.Add(((DataTable)o).Copy());
             }
             ws_pventa.ws_pventaSoapClient obj2 = new ws_pventa.ws_pventaSoapClient();
-            return obj2.ADMRP_RC_grabark(dtTable, d);
+            return obj2.ADMRP_RC_grabark(dtTable, ds);
         }
 
 
