@@ -32,7 +32,7 @@ public partial class LD_Promociones : ADGenerico
         try
         {
             DataTable dt = Tablas.Tables[0].Copy();
-            DataTable dt1 = Tablas.Tables[1].Copy();
+            DataTable dtDetalle = Tablas.Tables[1].Copy();
             DataTable dtKardexCAb = Tablas.Tables[2].Copy();
             DataTable dtExtra = Tablas.Tables[3].Copy(); //Solo para la facturacion de matriz
             DataTable dtMovAlquiler = new DataTable();
@@ -143,12 +143,12 @@ public partial class LD_Promociones : ADGenerico
             if (Tipo_Mov == "STRASPASOS")
                 empresa = dtKardexCAb.Rows[0]["rucempresa"].ToString();
 
-            // The rename happens on a copy, so dt1 keeps valor_convertido when it is saved in its
+            // The rename happens on a copy, so dtDetalle keeps valor_convertido when it is saved in its
             // own schema further down.
-            DataTable t = dt1.Copy();
-            t.Columns["valor_convertido"].ColumnName = "cantidad";
+            DataTable dtDetalleCantidad = dtDetalle.Copy();
+            dtDetalleCantidad.Columns["valor_convertido"].ColumnName = "cantidad";
             eventApp.WriteEntry("Antes de llamar funcion  ingresarjardex", EventLogEntryType.Warning);
-            ingresarjardex(strNumFactura, t, ref dtKardexM, ref dtKardexD, companiaFac, sucursal, oficina,
+            ingresarjardex(strNumFactura, dtDetalleCantidad, ref dtKardexM, ref dtKardexD, companiaFac, sucursal, oficina,
             idBodega, Convert.ToString(numMov), decimal.Zero, fecha, codCajaReg, moneda, centroCosto,
             usuario, num_id_cliente, tipo_id_cliente, nombre, Tipo_Mov, 
             Valorado, Tipo_Causa, Texto_Referencia, 
@@ -167,7 +167,7 @@ public partial class LD_Promociones : ADGenerico
                     // the document, so 45 gives "000000045" and "0000045". CAJAS, PACAS and BULTOS
                     // go through Int16.Parse, so each must be a whole number from -32768 to 32767.
                     // Monto goes through Decimal.Parse with the current culture.
-                    ingresarGuiaRemision(dt.Rows[0]["IDDEVOLUCIONES"].ToString().Trim().PadLeft(9, '0'), t, ref dtGuiaRemision, ref dtGuiaRemisionDet, companiaFac, sucursal,
+                    ingresarGuiaRemision(dt.Rows[0]["IDDEVOLUCIONES"].ToString().Trim().PadLeft(9, '0'), dtDetalleCantidad, ref dtGuiaRemision, ref dtGuiaRemisionDet, companiaFac, sucursal,
                     oficina, idBodega, Convert.ToString(numMov), dt.Rows[0]["IDDEVOLUCIONES"].ToString().Trim().PadLeft(7, '0'), Decimal.Parse(dsTablasKardexModelo.Tables[0].Rows[0]["Monto"].ToString()), fecha, codCajaReg,
                     usuario, num_id_cliente, tipo_id_cliente, nombre, Valorado, "001",
                     Int16.Parse(dt.Rows[0]["CAJAS"].ToString()), Int16.Parse(dt.Rows[0]["PACAS"].ToString()), Int16.Parse(dt.Rows[0]["BULTOS"].ToString()), dt.Rows[0]["CAUSA"].ToString(), dtKardexD.Copy(), empresa);
@@ -338,7 +338,7 @@ public partial class LD_Promociones : ADGenerico
                     // returns, the requests, their detail, the reserved articles and the transfer header are
                     // saved in that order, all inside tran.
                     if (dt.Rows.Count > 0) base.Grabar(dt);
-                    if (dt1.Rows.Count > 0) base.Grabar(dt1);
+                    if (dtDetalle.Rows.Count > 0) base.Grabar(dtDetalle);
                     if (dtMovAlquiler.Rows.Count > 0)
                     {
                         eventApp.WriteEntry("entro a grabar Movimientos Alquiler", EventLogEntryType.Warning);
@@ -433,7 +433,7 @@ public partial class LD_Promociones : ADGenerico
         }
     }
     /// <summary>
-    /// Transfer version of GuardarDevoluciones. Tables 0 to 7 are required by position. dt and dt1
+    /// Transfer version of GuardarDevoluciones. Tables 0 to 7 are required by position. dt and dtDetalle
     /// feed only the kardex and the guide, and this method does not save them. Its return values
     /// follow the same rules as GuardarDevoluciones.
     /// </summary>
@@ -449,7 +449,7 @@ public partial class LD_Promociones : ADGenerico
         try
         {
             DataTable dt = Tablas.Tables[0].Copy();
-            DataTable dt1 = Tablas.Tables[1].Copy();
+            DataTable dtDetalle = Tablas.Tables[1].Copy();
             DataTable dtKardexCAb = Tablas.Tables[2].Copy();
             DataTable dtTransferenciasCab = Tablas.Tables[3].Copy();
             DataTable dtTransferenciasDet = Tablas.Tables[4].Copy();
@@ -509,10 +509,10 @@ public partial class LD_Promociones : ADGenerico
             if (Tipo_Mov == "STRASPASOS")
                 empresa = dtKardexCAb.Rows[0]["rucempresa"].ToString();
 
-            DataTable t = dt1.Copy();
-            t.Columns["valor_convertido"].ColumnName = "cantidad";
+            DataTable dtDetalleCantidad = dtDetalle.Copy();
+            dtDetalleCantidad.Columns["valor_convertido"].ColumnName = "cantidad";
                 eventApp.WriteEntry("Antes de llamar funcion  ingresarjardex", EventLogEntryType.Warning);
-                ingresarjardex(strNumFactura, t, ref dtKardexM, ref dtKardexD, companiaFac, sucursal, oficina,
+                ingresarjardex(strNumFactura, dtDetalleCantidad, ref dtKardexM, ref dtKardexD, companiaFac, sucursal, oficina,
             idBodega, Convert.ToString(numMov), decimal.Zero, fecha, codCajaReg, moneda, centroCosto,
             usuario, num_id_cliente, tipo_id_cliente, nombre, Tipo_Mov,
             Valorado, Tipo_Causa, Texto_Referencia,
@@ -527,7 +527,7 @@ public partial class LD_Promociones : ADGenerico
                 {
                     // The destination bodega comes from the first row of the visual transfer
                     // header, so that table needs a row whenever the movement is STRASPASOS.
-                    ingresarGuiaRemisionTransferencia(dt.Rows[0]["IDDEVOLUCIONES"].ToString().Trim().PadLeft(9, '0'), t, dtTransferenciasCab_Visual, ref dtGuiaRemision, ref dtGuiaRemisionDet, companiaFac, sucursal,
+                    ingresarGuiaRemisionTransferencia(dt.Rows[0]["IDDEVOLUCIONES"].ToString().Trim().PadLeft(9, '0'), dtDetalleCantidad, dtTransferenciasCab_Visual, ref dtGuiaRemision, ref dtGuiaRemisionDet, companiaFac, sucursal,
                     oficina, idBodega, Convert.ToString(numMov), dt.Rows[0]["IDDEVOLUCIONES"].ToString().Trim().PadLeft(7, '0'), Decimal.Parse(dsTablasKardexModelo.Tables[0].Rows[0]["Monto"].ToString()), fecha, codCajaReg,
                     usuario, num_id_cliente, tipo_id_cliente, nombre, Valorado, dtTransferenciasCab_Visual.Rows[0]["ID_BODEGA"].ToString(),
                     Int16.Parse(dt.Rows[0]["CAJAS"].ToString()), Int16.Parse(dt.Rows[0]["PACAS"].ToString()), Int16.Parse(dt.Rows[0]["BULTOS"].ToString()), 
