@@ -1647,9 +1647,9 @@ namespace LogicaDatos_PV
                             base.Grabar(dtGrupCli_Det);
                             break;
                         case "excluir":
-                            foreach (DataRow row1 in dtGrupCli_Det.Rows)
+                            foreach (DataRow rowDet in dtGrupCli_Det.Rows)
                             {
-                                sql = "DELETE FROM [EasyGestionEmpresarial].[par].[tbl_par_GrupoClientes_det] WHERE [gcl_codigo]=" + row1["gcl_codigo"].ToString() + " AND [gcl_id_cliente]='" + Escapar(row1["gcl_id_cliente"].ToString()) + "' ";
+                                sql = "DELETE FROM [EasyGestionEmpresarial].[par].[tbl_par_GrupoClientes_det] WHERE [gcl_codigo]=" + rowDet["gcl_codigo"].ToString() + " AND [gcl_id_cliente]='" + Escapar(rowDet["gcl_id_cliente"].ToString()) + "' ";
                                 this.ComandoUpdate = base.CrearComando(sql, CommandType.Text);
                                 base.EjecutarNoQuery(this.ComandoUpdate);
                             }
