@@ -736,24 +736,24 @@ public partial class LD_Promociones : ADGenerico
                 // created here.
                 if (System.IO.File.Exists(@"C:\prueba.txt"))
                     System.IO.File.WriteAllText(@"C:\prueba.txt", nuevoXml);
-                LD_CLIENTE ldClie = new LD_CLIENTE("PUNTOVENTA", "CONPVEASY");
+                LD_CLIENTE ldCliente = new LD_CLIENTE("PUNTOVENTA", "CONPVEASY");
                 // ips_genera_guia_remision defaults to 0 through isnull, so Convert.ToBoolean gets
                 // false when the column is null. A null server name is searched as empty.
-                DataTable dtClie = ldClie.EjecutarConsulta("SELECT ipServidor,ipcomponente,isnull(ips_genera_guia_remision,0) as ips_genera_guia_remision  FROM dbo.PV_IPSERVIDOR WITH(NOLOCK) WHERE ipServidor='" + (stripServer ?? "").Replace("'", "''") + "'");
+                DataTable dtIpServidor = ldCliente.EjecutarConsulta("SELECT ipServidor,ipcomponente,isnull(ips_genera_guia_remision,0) as ips_genera_guia_remision  FROM dbo.PV_IPSERVIDOR WITH(NOLOCK) WHERE ipServidor='" + (stripServer ?? "").Replace("'", "''") + "'");
 
                 // With no matching server row, or with an empty ipcomponente, no submission
                 // happens and the method returns false.
-                if (dtClie != null && dtClie.Rows.Count != 0 && !dtClie.Rows[0]["ipcomponente"].ToString().Trim().Equals(""))
+                if (dtIpServidor != null && dtIpServidor.Rows.Count != 0 && !dtIpServidor.Rows[0]["ipcomponente"].ToString().Trim().Equals(""))
                 {
                     // nuevoComponente is a field. It stays true on the service path and is set
                     // back to false on the procedure path.
                     nuevoComponente = true;
-                    bool genera_guia_remision = Convert.ToBoolean(dtClie.Rows[0]["ips_genera_guia_remision"]);
+                    bool genera_guia_remision = Convert.ToBoolean(dtIpServidor.Rows[0]["ips_genera_guia_remision"]);
                     //Nuevo servicio de Facturacion
                     string[] Result = null;
-                    string resultado3;
-                    string resultado2 = "";
-                    string strNuevoComp = dtClie.Rows[0]["ipcomponente"].ToString().Trim();
+                    string respuestaServicio;
+                    string resultado = "";
+                    string strNuevoComp = dtIpServidor.Rows[0]["ipcomponente"].ToString().Trim();
                     // The literal "PROCEDURE" selects the stored procedure. Any other value is
                     // passed through to Facturacion as is.
                     if (strNuevoComp.Trim().Equals("PROCEDURE"))
@@ -770,15 +770,15 @@ public partial class LD_Promociones : ADGenerico
                             base.Recuperar(dtFactura);
 
                             if (dtFactura != null && dtFactura.Rows.Count > 0)
-                                resultado2 = dtFactura.Rows[0]["Result"].ToString().Trim();
+                                resultado = dtFactura.Rows[0]["Result"].ToString().Trim();
                             else
-                                resultado2 = "ERROR AL GENERAR LA FACTURA, NO SE OBTUVO RESULTADO DEL PROCEDIMIENTO";
+                                resultado = "ERROR AL GENERAR LA FACTURA, NO SE OBTUVO RESULTADO DEL PROCEDIMIENTO";
 
-                            eventApp.WriteEntry(resultado2, EventLogEntryType.Warning);
+                            eventApp.WriteEntry(resultado, EventLogEntryType.Warning);
                         }
                         catch (Exception epr)
                         {
-                            resultado2 = "ERROR: " + epr.Message;
+                            resultado = "ERROR: " + epr.Message;
                             eventApp.WriteEntry("Error Grabar Procedure: " + epr.Message, EventLogEntryType.Warning);
                             // A procedure error returns false at once and skips the
                             // tbl_maestrofact check below.
@@ -792,17 +792,17 @@ public partial class LD_Promociones : ADGenerico
                         eventApp.WriteEntry("genera_guia_remision: " + genera_guia_remision, EventLogEntryType.Warning);
                         eventApp.WriteEntry("servidorcomp: " + strNuevoComp, EventLogEntryType.Warning);
                         eventApp.WriteEntry("farfactura: " + farFactura, EventLogEntryType.Warning);
-                        resultado3 = farFactura.Facturacion(nuevoXml, false, genera_guia_remision,strNuevoComp);
-                        eventApp.WriteEntry("Respuesta Servicio: " + resultado3, EventLogEntryType.Warning);
+                        respuestaServicio = farFactura.Facturacion(nuevoXml, false, genera_guia_remision,strNuevoComp);
+                        eventApp.WriteEntry("Respuesta Servicio: " + respuestaServicio, EventLogEntryType.Warning);
                         // The service reply is pipe-separated, and only its first field is
                         // compared with "OK". A null reply throws and ends as false in the outer
                         // catch.
-                        Result = resultado3.Split('|');
-                        resultado2 = Result[0];
+                        Result = respuestaServicio.Split('|');
+                        resultado = Result[0];
                     }
-                    if (resultado2.Equals("OK"))
+                    if (resultado.Equals("OK"))
                     {
-                        eventApp.WriteEntry("Respuesta Nuevo Comp.:" + resultado2.ToString(), EventLogEntryType.Warning);
+                        eventApp.WriteEntry("Respuesta Nuevo Comp.:" + resultado.ToString(), EventLogEntryType.Warning);
                         return true;
                     }
                     else
@@ -811,10 +811,10 @@ public partial class LD_Promociones : ADGenerico
                         // serie_factura already exists. This means an invoice that was stored
                         // despite an error reply is reported as saved. dtCabeceraXML must have a
                         // row.
-                        DataTable auxVerificarFactElectronica = ldClie.EjecutarConsulta("SELECT serie_factura  FROM dbo.tbl_maestrofact with(nolock) WHERE serie_factura='" + dtCabeceraXML.Rows[0]["serie_factura"].ToString().Replace("'", "''") + "'");
+                        DataTable auxVerificarFactElectronica = ldCliente.EjecutarConsulta("SELECT serie_factura  FROM dbo.tbl_maestrofact with(nolock) WHERE serie_factura='" + dtCabeceraXML.Rows[0]["serie_factura"].ToString().Replace("'", "''") + "'");
                         if (auxVerificarFactElectronica != null && auxVerificarFactElectronica.Rows.Count > 0)
                         {
-                            eventApp.WriteEntry("Respuesta Nuevo Comp.: Verificación tbl_maestrofact" + resultado2, EventLogEntryType.Warning);
+                            eventApp.WriteEntry("Respuesta Nuevo Comp.: Verificación tbl_maestrofact" + resultado, EventLogEntryType.Warning);
                             return true;
                         }
                         else
