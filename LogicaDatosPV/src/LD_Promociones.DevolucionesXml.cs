@@ -802,7 +802,7 @@ public partial class LD_Promociones : ADGenerico
                     }
                     if (resultado.Equals("OK"))
                     {
-                        eventApp.WriteEntry("Respuesta Nuevo Comp.:" + resultado.ToString(), EventLogEntryType.Warning);
+                        eventApp.WriteEntry("Respuesta Nuevo Comp.:" + resultado, EventLogEntryType.Warning);
                         return true;
                     }
                     else
