@@ -443,7 +443,7 @@ namespace LogicaDatos_PV
                     {
                         MyEventLog.WriteEntry("entra a sql secuencia mejora", System.Diagnostics.EventLogEntryType.Warning);
 
-                        DataTable dtSecuenciaSql3 = new DataTable("secuencia");
+                        DataTable dtSecuenciaSql = new DataTable("secuencia");
                         string query = " select * from secuencia with(nolock) where " +
                             "compania=@compania and Sucursal=@sucursal and Oficina=@oficina" +
                             "  AND estado_autorizacion = 'ACTIVA' AND estado_secuencia = 'ACTIVA' and NumeroSerieOficina = @numeroSerieOficina " +
@@ -455,28 +455,28 @@ namespace LogicaDatos_PV
                         // The register number is matched as three digits, so 7 is sent as "007".
                         AgregarParametroComando(this.ComandoSelect, "@numeroSerieOficina", iNumCodigoCajaReg.ToString().Trim().PadLeft(3, '0'));
                         AgregarParametroComando(this.ComandoSelect, "@idBodega", bodegaej);
-                        this.Recuperar(dtSecuenciaSql3);
+                        this.Recuperar(dtSecuenciaSql);
 
-                        MyEventLog.WriteEntry("recupera secuencia- sa:" + (dtSecuenciaSql3.Rows.Count > 0 ? dtSecuenciaSql3.Rows[0]["numero_doc"].ToString() : "") + " -se num cabeceraxml:" + coddocumento + " - " + query, System.Diagnostics.EventLogEntryType.Warning);
+                        MyEventLog.WriteEntry("recupera secuencia- sa:" + (dtSecuenciaSql.Rows.Count > 0 ? dtSecuenciaSql.Rows[0]["numero_doc"].ToString() : "") + " -se num cabeceraxml:" + coddocumento + " - " + query, System.Diagnostics.EventLogEntryType.Warning);
 
-                        if (dtSecuenciaSql3.Rows.Count > 0)
+                        if (dtSecuenciaSql.Rows.Count > 0)
                         {
-                            dtSecuenciaSql3.TableName = "dbo.secuencia";
-                            dtSecuenciaSql3.PrimaryKey = new DataColumn[] { 
-                                dtSecuenciaSql3.Columns["Compania"], dtSecuenciaSql3.Columns["Sucursal"], dtSecuenciaSql3.Columns["Oficina"], 
-                                dtSecuenciaSql3.Columns["NumeroSerieSucursal"], dtSecuenciaSql3.Columns["NumeroSerieOficina"], 
-                                dtSecuenciaSql3.Columns["tipo_doc"], dtSecuenciaSql3.Columns["IdBodega"],dtSecuenciaSql3.Columns["Numero_Autorizacion_Doc"]};
+                            dtSecuenciaSql.TableName = "dbo.secuencia";
+                            dtSecuenciaSql.PrimaryKey = new DataColumn[] { 
+                                dtSecuenciaSql.Columns["Compania"], dtSecuenciaSql.Columns["Sucursal"], dtSecuenciaSql.Columns["Oficina"], 
+                                dtSecuenciaSql.Columns["NumeroSerieSucursal"], dtSecuenciaSql.Columns["NumeroSerieOficina"], 
+                                dtSecuenciaSql.Columns["tipo_doc"], dtSecuenciaSql.Columns["IdBodega"],dtSecuenciaSql.Columns["Numero_Autorizacion_Doc"]};
                             // The stored number is incremented and written back inside this
                             // transaction. Only the first matching active R sequence is used.
-                            dtSecuenciaSql3.Rows[0]["numero_doc"] = Convert.ToInt64(dtSecuenciaSql3.Rows[0]["numero_doc"]) + 1;
+                            dtSecuenciaSql.Rows[0]["numero_doc"] = Convert.ToInt64(dtSecuenciaSql.Rows[0]["numero_doc"]) + 1;
 
-                            numDocOficina = dtSecuenciaSql3.Rows[0]["NumeroSerieSucursal"].ToString();
+                            numDocOficina = dtSecuenciaSql.Rows[0]["NumeroSerieSucursal"].ToString();
 
-                            if (dtSecuenciaSql3.Rows[0].RowState != DataRowState.Modified)
+                            if (dtSecuenciaSql.Rows[0].RowState != DataRowState.Modified)
                             {
-                                dtSecuenciaSql3.Rows[0].SetModified();
+                                dtSecuenciaSql.Rows[0].SetModified();
                             }
-                            this.Grabar(dtSecuenciaSql3);
+                            this.Grabar(dtSecuenciaSql);
                         }
                         else
                         {
