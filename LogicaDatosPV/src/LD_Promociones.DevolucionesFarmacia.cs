@@ -342,10 +342,10 @@ namespace LogicaDatos_PV
 
                 if (dt_gen_mov_traspas_devoluciones_cab.Rows.Count > 0)
                 {
-                    DataTable TablasDatosKardex_drExistencias = TablasDatosKardex.Tables[1].Copy();
+                    DataTable TablasDatosKardex_dtDatosProducto = TablasDatosKardex.Tables[1].Copy();
                     // Setting these primary keys requires unique product codes in kardex tables 1
                     // and 2. A duplicate code throws and rolls back.
-                    TablasDatosKardex_drExistencias.PrimaryKey = new DataColumn[] { TablasDatosKardex_drExistencias.Columns["codigo_producto"] };
+                    TablasDatosKardex_dtDatosProducto.PrimaryKey = new DataColumn[] { TablasDatosKardex_dtDatosProducto.Columns["codigo_producto"] };
 
                     DataTable TablasDatosKardex_dtCabeceraKardex = TablasDatosKardex.Tables[0].Copy();
 
@@ -361,17 +361,17 @@ namespace LogicaDatos_PV
 
                     for (int r = 0; r < dt_gen_mov_traspas_devoluciones_det.Rows.Count; r++)
                     {
-                        System.Data.DataRow dr = TablasDatosKardex_drExistencias.Rows.Find( dt_gen_mov_traspas_devoluciones_det.Rows[r]["mtd_codigo_articulo"].ToString());
-                        System.Data.DataRow dr2 = TablasDatosKardex_Existencias.Rows.Find( dt_gen_mov_traspas_devoluciones_det.Rows[r]["mtd_codigo_articulo"].ToString());
+                        System.Data.DataRow dr_prod = TablasDatosKardex_dtDatosProducto.Rows.Find( dt_gen_mov_traspas_devoluciones_det.Rows[r]["mtd_codigo_articulo"].ToString());
+                        System.Data.DataRow dr_art = TablasDatosKardex_Existencias.Rows.Find( dt_gen_mov_traspas_devoluciones_det.Rows[r]["mtd_codigo_articulo"].ToString());
                         // Detail rows are filled only when the article is found in both kardex
                         // tables. Rows found in just one, or in neither, are saved as they
                         // arrived.
-                        if (dr != null && dr2 != null)
+                        if (dr_prod != null && dr_art != null)
                         {
-                            dt_gen_mov_traspas_devoluciones_det.Rows[r]["mtd_nombre_articulo"] = dr2["descripcion"];
-                            dt_gen_mov_traspas_devoluciones_det.Rows[r]["mtd_valor_pos"] = dr2["Valor_pos"];
-                            dt_gen_mov_traspas_devoluciones_det.Rows[r]["mtd_costo_unitario"] = dr["precio"];
-                            dt_gen_mov_traspas_devoluciones_det.Rows[r]["mtd_costo_total"] = dr["costo_inv"];
+                            dt_gen_mov_traspas_devoluciones_det.Rows[r]["mtd_nombre_articulo"] = dr_art["descripcion"];
+                            dt_gen_mov_traspas_devoluciones_det.Rows[r]["mtd_valor_pos"] = dr_art["Valor_pos"];
+                            dt_gen_mov_traspas_devoluciones_det.Rows[r]["mtd_costo_unitario"] = dr_prod["precio"];
+                            dt_gen_mov_traspas_devoluciones_det.Rows[r]["mtd_costo_total"] = dr_prod["costo_inv"];
                         }
 
                     }
