@@ -588,9 +588,9 @@ namespace LogicaDatos_PV
                 DataTable dtDetFacFel = Tablas.Tables[8].Copy();
                 DataTable dtImportes = Tablas.Tables[9].Copy();
                 DataTable masterfact = Tablas.Tables[10].Copy();
-                DataTable drFICHAMEDICATBL = Tablas.Tables[11].Copy();
-                DataTable drFICHAMEDICADETTBL = Tablas.Tables[12].Copy();
-                DataTable drPedidoCleenteTBL = Tablas.Tables[13].Copy();
+                DataTable dtFICHAMEDICATBL = Tablas.Tables[11].Copy();
+                DataTable dtFICHAMEDICADETTBL = Tablas.Tables[12].Copy();
+                DataTable dtPedidoClienteTBL = Tablas.Tables[13].Copy();
                 DataTable dtPedidoClienteIntTBL = Tablas.Tables[14].Copy();
                 DataTable tbl_tmp_pensionista_cabTBL = Tablas.Tables[15].Copy();
                 DataTable tbl_tmp_pensionista_detTBL = Tablas.Tables[16].Copy();
@@ -606,14 +606,14 @@ namespace LogicaDatos_PV
 
                 // Medical record details, client orders and pension headers are saved only when a
                 // medical record header exists, even if those tables hold rows.
-                if (drFICHAMEDICATBL.Rows.Count > 0)
+                if (dtFICHAMEDICATBL.Rows.Count > 0)
                 {
-                    if (drFICHAMEDICATBL.Rows.Count > 0)
-                        base.Grabar(drFICHAMEDICATBL);
-                    if (drFICHAMEDICADETTBL.Rows.Count > 0)
-                        base.Grabar(drFICHAMEDICADETTBL);
-                    if (drPedidoCleenteTBL.Rows.Count > 0)
-                        base.Grabar(drPedidoCleenteTBL);
+                    if (dtFICHAMEDICATBL.Rows.Count > 0)
+                        base.Grabar(dtFICHAMEDICATBL);
+                    if (dtFICHAMEDICADETTBL.Rows.Count > 0)
+                        base.Grabar(dtFICHAMEDICADETTBL);
+                    if (dtPedidoClienteTBL.Rows.Count > 0)
+                        base.Grabar(dtPedidoClienteTBL);
                     if (dtPedidoClienteIntTBL.Rows.Count > 0)
                         base.Grabar(dtPedidoClienteIntTBL);
                     if (tbl_tmp_pensionista_cabTBL.Rows.Count > 0)
