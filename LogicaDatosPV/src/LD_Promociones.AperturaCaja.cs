@@ -592,8 +592,8 @@ namespace LogicaDatos_PV
                     string tipo_documento_id = dtMaestroProd.Rows[0]["tipo_idcliente"].ToString();
                     // nombrerazon must have at least three "|"-separated parts; the third is the
                     // customer name. Fewer parts throw and roll back through the outer catch.
-                    string[] dtNomApe = dtMaestroProd.Rows[0]["nombrerazon"].ToString().Split('|');
-                    string nomapecliente = dtNomApe[2];
+                    string[] arrNomApe = dtMaestroProd.Rows[0]["nombrerazon"].ToString().Split('|');
+                    string nomapecliente = arrNomApe[2];
                     DateTime fecha_factura = Convert.ToDateTime(dtMaestroProd.Rows[0]["fecha_factura"].ToString());
                     string numDocOficina = "";
                     string tipodoc = dtMaestroProd.Rows[0]["tipo_documento"].ToString().Trim();
