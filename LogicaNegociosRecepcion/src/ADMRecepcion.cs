@@ -249,11 +249,11 @@ namespace LogicaNegociosRecepcion
                 }
                 if (local)
                 {
-                    ADMRecepcionProxy ob = new ADMRecepcionProxy();
-                    return ob.grabar(ds);
+                    ADMRecepcionProxy proxy = new ADMRecepcionProxy();
+                    return proxy.grabar(ds);
                 }
-                ws_pventa.ws_pventaSoapClient obj1 = new ws_pventa.ws_pventaSoapClient();
-                return obj1.ADMRP_RC_grabards(ds);
+                ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
+                return ws.ADMRP_RC_grabards(ds);
             }
             catch { return false; }
         }
@@ -313,8 +313,8 @@ namespace LogicaNegociosRecepcion
                 }
             }
             else ds = null;
-            ws_pventa.ws_pventaSoapClient obj2 = new ws_pventa.ws_pventaSoapClient();
-            return obj2.ADMRP_RC_grabar3(dtTableCab, dtTableDet, ds);
+            ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
+            return ws.ADMRP_RC_grabar3(dtTableCab, dtTableDet, ds);
         }
         //***************************************************************************************************************
         public bool grabardev(DataTable dtTableCab, DataTable dtTableDet, DataTable dtUbicacion, object[] obj)
@@ -326,11 +326,11 @@ namespace LogicaNegociosRecepcion
             }
             if (local)
             {
-                ADMRecepcionProxy ob = new ADMRecepcionProxy();
-                return ob.grabardev(dtTableCab, dtTableDet, dtUbicacion, ds);
+                ADMRecepcionProxy proxy = new ADMRecepcionProxy();
+                return proxy.grabardev(dtTableCab, dtTableDet, dtUbicacion, ds);
             }
-            ws_pventa.ws_pventaSoapClient obj2 = new ws_pventa.ws_pventaSoapClient();
-            return obj2.ADMRP_RC_grabardev(dtTableCab, dtTableDet, dtUbicacion, ds);
+            ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
+            return ws.ADMRP_RC_grabardev(dtTableCab, dtTableDet, dtUbicacion, ds);
         }
 
         //***************************************************************************************************************
@@ -341,8 +341,8 @@ namespace LogicaNegociosRecepcion
             {
                 ds.Tables.Add(((DataTable)o).Copy());
             }
-            ws_pventa.ws_pventaSoapClient obj2 = new ws_pventa.ws_pventaSoapClient();
-            return obj2.ADMRP_RC_grabark(dtTable, ds);
+            ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
+            return ws.ADMRP_RC_grabark(dtTable, ds);
         }
 
 
