@@ -572,18 +572,18 @@ namespace LogicaDatos_PV
                     {
                         if (rsKardex.Length != 1)
                         {
-                            DataSet dsKardex1 = null;
+                            DataSet dsTablasKardex = null;
                             DataTable dtExitencias = new DataTable("dtExistencias");
 
                             if (rsKardex.Length != 0)
                             {
-                                dsKardex1 = new DataSet("dsKardex");
+                                dsTablasKardex = new DataSet("dsKardex");
                                 for (int i = 0; i < rsKardex.Length; i++)
                                 {
                                     // The third kardex table is kept apart as the stock snapshot.
                                     if (i == 2)
                                         dtExitencias = ((DataTable)rsKardex[i]).Copy();
-                                    dsKardex1.Tables.Add(((DataTable)rsKardex[i]).Copy());
+                                    dsTablasKardex.Tables.Add(((DataTable)rsKardex[i]).Copy());
                                 }
                             }
 
@@ -596,12 +596,12 @@ namespace LogicaDatos_PV
                             // NumeroBultos is not "1".
                             if (dtTrasladoCab.Rows[0]["NumeroBultos"].ToString() != "1")
                             {
-                                if (dsKardex1 != null)
+                                if (dsTablasKardex != null)
                                 {
-                                    for (int i = 0; i < dsKardex1.Tables.Count; i++)
+                                    for (int i = 0; i < dsTablasKardex.Tables.Count; i++)
                                     {
-                                        if (dsKardex1.Tables[i] != null)
-                                            Grabar(dsKardex1.Tables[i]);   //grabar en kardex.                        
+                                        if (dsTablasKardex.Tables[i] != null)
+                                            Grabar(dsTablasKardex.Tables[i]);   //grabar en kardex.                        
                                     }
 
                                     String comandoBase = "";
