@@ -588,7 +588,6 @@ namespace LogicaDatos_PV
                             }
 
                             theLog.WriteEntry("Antes de filtrar las existencias menor a cero", EventLogEntryType.Warning);
-                            DataTable distinctValues = dtExitencias.DefaultView.ToTable();
 
                             theLog.WriteEntry("Después de asignar DataSet y Antes de Grabar Kardex", EventLogEntryType.Warning);
 
