@@ -243,11 +243,11 @@ namespace LogicaDatos_PV
                         serieRetencion);
 
                     Evento.WriteEntry("Antes de llamar funcion TablasKardex", EventLogEntryType.Warning);
-                    DataSet dsKardex1 = krdex.TablasKardex(dtEncabezadoK.Copy(), dtDetalleK.Copy(), false, oficina, idbodega, compania, sucursal, true);
+                    DataSet dsDatasetKardex = krdex.TablasKardex(dtEncabezadoK.Copy(), dtDetalleK.Copy(), false, oficina, idbodega, compania, sucursal, true);
                     object[] tablasKardex = null;
-                    if (dsKardex1 != null && dsKardex1.Tables.Count > 0)
+                    if (dsDatasetKardex != null && dsDatasetKardex.Tables.Count > 0)
                     {
-                        tablasKardex = new object[] { dsKardex1.Tables[0], dsKardex1.Tables[1], dsKardex1.Tables[2], dsKardex1.Tables[3] };
+                        tablasKardex = new object[] { dsDatasetKardex.Tables[0], dsDatasetKardex.Tables[1], dsDatasetKardex.Tables[2], dsDatasetKardex.Tables[3] };
                     }
                     
                     Evento.WriteEntry("Objeto Kardex" + tablasKardex.Length.ToString(), EventLogEntryType.Warning);
