@@ -43,11 +43,9 @@ namespace LogicaDatos_PV
                 DataTable dtDiners = Tablas.Tables[13].Copy();
                 DataTable dtTajaRoja = Tablas.Tables[14].Copy();
                 DataTable dtTransSeguros = Tablas.Tables[15].Copy();
-                DataTable dtIngresoInformacion = Tablas.Tables[16].Copy();
                 DataTable dtFactAlquiler = Tablas.Tables[16].Copy();
                 DataTable dtCuota = Tablas.Tables[17].Copy();
                 DataTable dtEnvioDocumento = Tablas.Tables[17].Copy();
-                DataTable dtEncabezadoData = Tablas.Tables[18].Copy();
                 DataTable dtImpuestoRecarga = Tablas.Tables[19].Copy();
                 DataTable dtPedido = Tablas.Tables[20].Copy();
                 DataTable dtPedidoDetalle = Tablas.Tables[21].Copy();

@@ -731,7 +731,6 @@ public partial class LD_Promociones : ADGenerico
                 dtFormasPagoXML.DefaultView.RowFilter = "ValorDocumento <>'0' or TipoPago='OTR'";
                 dtFormasPagoXML = dtFormasPagoXML.DefaultView.ToTable();
                 string nuevoXml = objLNFac.SchemaUNAMaestroFactura(dtCabeceraXML, dtDetalles, dtFormasPagoXML);
-                string per_serie = notacred;
                 // The XML is written to this file only when the file already exists. It is never
                 // created here.
                 if (System.IO.File.Exists(@"C:\prueba.txt"))

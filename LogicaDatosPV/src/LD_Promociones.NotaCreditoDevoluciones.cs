@@ -316,10 +316,7 @@ namespace LogicaDatos_PV
                 DataTable dtPuntoVenta14 = Tablas.Tables[13].Copy();
                 DataTable dtPuntoVenta15 = Tablas.Tables[14].Copy();
                 DataTable dtPuntoVenta16 = Tablas.Tables[15].Copy();
-                DataTable dtPuntoVenta17 = Tablas.Tables[16].Copy();
-                DataTable dtPuntoVenta18 = Tablas.Tables[17].Copy();
                 #endregion
-                DataTable dtPuntoVenta19 = Tablas.Tables[18].Copy();
                 DataTable dtPuntoVenta21 = Tablas.Tables[20].Copy();
                 DataTable dtPuntoVenta22 = Tablas.Tables[21].Copy();
 

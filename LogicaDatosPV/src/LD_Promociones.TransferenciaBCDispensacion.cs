@@ -44,8 +44,6 @@ namespace LogicaDatos_PV
                 DataTable dtCabeceraKardex = krdex.crearCabeceraK();
                 DataTable dtDetalleKardex = krdex.crearDetalleK();
 
-                DataTable dtDatosDesplierForm = new DataTable();
-                DataTable dtDatosApp = new DataTable();
 
                 // All header values come from the first row of Tables[2]; other rows are ignored.
                 // A missing or null codCajaRegistrador makes the conversion throw.
@@ -286,7 +284,6 @@ namespace LogicaDatos_PV
             eventLog.Source = "PUNTOVENTA";
             try
             {
-                DataSet dataSet = new DataSet();
                 DataTable diezProductosGratis = new DataTable();
                 DataTable productosgratisporperiodoDesc = new DataTable();
                 // Tables 0 to 5 are required. A shorter DataSet throws inside the try and

@@ -300,7 +300,6 @@ namespace LogicaDatos_PV
             {
                 DataTable dtTrasladoCab = Tablas.Tables[7].Copy();// PV_TRASLADOSBODEGA_CAB
                 DataTable dtTrasladoDet = Tablas.Tables[8].Copy();// PV_TRASLADOSBODEGA_DET
-                DataTable dtReciboCajas = Tablas.Tables[9].Copy();// PV_RECIBOCAJAS_ENC
                 DataTable dtVistaPrevia = Tablas.Tables[11].Copy();
 
                 DataTable dtSaldoTR = Tablas.Tables[35].Copy();//PV_TARJREGSALDO_CAB

@@ -79,7 +79,6 @@ namespace LogicaDatos_PV
 
         public string guardarvariastablas(DataSet dstablas, bool[] nuevos)
         {
-            EventLog objlog = new EventLog();
             objCon.Open();
             SqlTransaction objTransaction = objCon.BeginTransaction("sqlgrabarBlo");
            
@@ -96,7 +95,6 @@ namespace LogicaDatos_PV
                 {
                     bool nuevo = nuevos[i];
                     i++;
-                    string sql = "";
 
                     if (nuevo)
                     {
