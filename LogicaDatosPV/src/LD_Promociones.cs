@@ -344,9 +344,9 @@ namespace LogicaDatos_PV
             try
             {
                 DataRow drPlan = null;
-                string codigo= ObtenerCodigo(oficina);
+                string resultado= ObtenerCodigo(oficina);
 
-                if (codigo.Equals("OK"))
+                if (resultado.Equals("OK"))
                 {
 
 
@@ -417,7 +417,7 @@ namespace LogicaDatos_PV
                     return "OK";
                 }
                 else
-                    return codigo;
+                    return resultado;
                 
                 
             }
