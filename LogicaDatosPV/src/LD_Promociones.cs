@@ -285,7 +285,7 @@ namespace LogicaDatos_PV
             Int64 resultado = -1;
             if (dtPlanFacturacion.Rows.Count == 0)
             {
-                resultado = Convert.ToInt64(ldPlanInventario.ObtenerIdPlan(oficina));
+                resultado = ldPlanInventario.ObtenerIdPlan(oficina);
                 estadoModificar = false;
             }
             else
