@@ -27,7 +27,7 @@ namespace LogicaDatos_PV
 
             try
             {
-                DataTable dtMovInv1 = Tablas.Tables[0].Copy();
+                DataTable dtMovInv = Tablas.Tables[0].Copy();
                 DataTable dtBucarInv = Tablas.Tables[1].Copy();
                 DataTable dtMovMaestroInv = Tablas.Tables[2].Copy();
 
@@ -35,7 +35,7 @@ namespace LogicaDatos_PV
                 DataTable dtMovInvCtoXSucursal = Tablas.Tables[4].Copy();
                 // Tables 3 and 4 take the names of tables 0 and 1 before they are saved. Read the
                 // table names as set here, not as they arrived.
-                dtBucarInvCtoXSucursal.TableName = dtMovInv1.TableName;
+                dtBucarInvCtoXSucursal.TableName = dtMovInv.TableName;
                 dtMovInvCtoXSucursal.TableName = dtBucarInv.TableName;
 
 
@@ -104,7 +104,7 @@ namespace LogicaDatos_PV
                     if (Dv.ToTable().Rows.Count > 0)
                         temDetalle = dtMovInvCtoXSucursal;
                     else
-                        temDetalle = dtMovInv1;
+                        temDetalle = dtMovInv;
 
                     // The last argument reads row 0 of dtBucarInvCtoXSucursal, so that table must
                     // have at least one row for every return. If it is empty, the index throws and
@@ -162,8 +162,8 @@ namespace LogicaDatos_PV
                 /***********************************************/
                 /**************Grabar sin Kardex****************/
                 /***********************************************/
-                if (dtMovInv1.Rows.Count > 0)
-                    Grabar(dtMovInv1);
+                if (dtMovInv.Rows.Count > 0)
+                    Grabar(dtMovInv);
                 if (dtBucarInv.Rows.Count > 0)
                     Grabar(dtBucarInv);
                 if (dtBucarInvCtoXSucursal.Rows.Count > 0)
@@ -177,7 +177,7 @@ namespace LogicaDatos_PV
 
                     // The print copy is written only when the first row of table 0 has bodega
                     // "001". That table must therefore have a row whenever table 4 has rows.
-                    if (dtMovInv1.Rows[0]["idbodega"].ToString().Trim() == "001")
+                    if (dtMovInv.Rows[0]["idbodega"].ToString().Trim() == "001")
                     {
                         MyLog.WriteEntry("antes de enviar a grabar impresion ", EventLogEntryType.Warning);
                         dtImpresionDev.TableName = "DEVCLI_IMPRESION";
@@ -242,7 +242,7 @@ namespace LogicaDatos_PV
                 DataTable dtMovInv = Tablas.Tables[1].Copy();
                 DataTable dtBuscarInv = Tablas.Tables[2].Copy();
                 DataTable dtImprimir = Tablas.Tables[3].Copy();
-                DataTable dtMovInv1 = new DataTable();
+                DataTable dtMovAlquiler = new DataTable();
                 DataTable dt_gen_mov_traspas_devoluciones_cab = new DataTable();
                 DataTable dt_gen_mov_traspas_devoluciones_det = new DataTable();
 
@@ -284,7 +284,7 @@ namespace LogicaDatos_PV
                 else
                 {
                     if (Tablas.Tables.Count > 4)
-                        dtMovInv1 = Tablas.Tables[4].Copy();
+                        dtMovAlquiler = Tablas.Tables[4].Copy();
                     
                 }
 
@@ -491,10 +491,10 @@ namespace LogicaDatos_PV
                     if (dtMovInv.Rows.Count > 0)
                         Grabar(dtMovInv);
 
-                    if (dtMovInv1.Rows.Count > 0)
+                    if (dtMovAlquiler.Rows.Count > 0)
                     {
                         MyLog.WriteEntry("entro a grabar Movimientos Alquiler", EventLogEntryType.Warning);
-                        Grabar(dtMovInv1);
+                        Grabar(dtMovAlquiler);
                     }
                     else
                         MyLog.WriteEntry("No entro a grabar Movimientos Alquiler", EventLogEntryType.Warning);
