@@ -391,12 +391,12 @@ namespace LogicaDatos_PV
                         DataTable dtExistenciasConStockNegativo = new DataTable("dtExistencias");;
                         // Kardex table 2 is kept for the restocking plan, and table 3 is the one
                         // checked for negative stock.
-                        for (int vc = 0; vc < TablasDatosKardex.Tables.Count; vc++)
+                        for (int i = 0; i < TablasDatosKardex.Tables.Count; i++)
                         {
-                            if (vc == 2)
-                                dtExistenciasFaltantes = TablasDatosKardex.Tables[vc].Copy();
-                            if (vc == 3)
-                                dtExistenciasConStockNegativo = TablasDatosKardex.Tables[vc].Copy();
+                            if (i == 2)
+                                dtExistenciasFaltantes = TablasDatosKardex.Tables[i].Copy();
+                            if (i == 3)
+                                dtExistenciasConStockNegativo = TablasDatosKardex.Tables[i].Copy();
                         }
                         MyLog.WriteEntry("Antes de filtrar las existencias menor a cero", EventLogEntryType.Warning);
                         dtExistenciasConStockNegativo.DefaultView.RowFilter = "existencias < 0";
