@@ -705,20 +705,20 @@ namespace LogicaDatos_PV
 
                     MyEventLog.WriteEntry("Antes de llamar funcion  ingresarjardex", System.Diagnostics.EventLogEntryType.Warning);
 
-                    DataTable tblCabecera;
+                    DataTable tblDetalle;
                     // The filter only decides which table to pass. When any row of table 5 carries
                     // this iddevolucion, the whole unfiltered table 5 goes to ingresarjardex;
                     // otherwise table 2 does. The id is put into the filter unquoted.
                     DataView dv = new DataView(dtPuntoVenta05);
                     dv.RowFilter = "iddevoluciones=" + dtPuntoVenta03.Rows[intCounter]["iddevolucion"].ToString().Trim();
                     if (dv.ToTable().Rows.Count > 0)
-                        tblCabecera = dtPuntoVenta05;
+                        tblDetalle = dtPuntoVenta05;
                     else
-                        tblCabecera = dtPuntoVenta02;
+                        tblDetalle = dtPuntoVenta02;
 
                     // Table 4 must have at least one row, because its first idbodega is passed for
                     // every return row.
-                    ingresarjardex(numDoc, tblCabecera,ref cabeceraK, ref cuerpoK, companiaej, sucursalej, oficinaej, bodegaej, numEgrOficina.ToString(), total_factura, datefecha, iNumCodigoCajaReg, cod_moneda,
+                    ingresarjardex(numDoc, tblDetalle,ref cabeceraK, ref cuerpoK, companiaej, sucursalej, oficinaej, bodegaej, numEgrOficina.ToString(), total_factura, datefecha, iNumCodigoCajaReg, cod_moneda,
                                         ccosto, vendedorId, num_id, tipid, nombre_cliente, tipo_mov, tipo_documento,
                                         tipo_causa, texto_referencia, numDocOficina, numero_factura, dtPuntoVenta04.Rows[0]["idbodega"].ToString());
 
@@ -730,8 +730,8 @@ namespace LogicaDatos_PV
                     {
                         if (dsKardexBodega == null) dsKardexBodega = dsKardex;
                         else
-                            for (int t = 0; t < 4; t++)
-                                dsKardexBodega.Tables[t].Merge(dsKardex.Tables[t].Copy());
+                            for (int i = 0; i < 4; i++)
+                                dsKardexBodega.Tables[i].Merge(dsKardex.Tables[i].Copy());
                     }
                     dsKardex = krdex.TablasKardex(cabeceraK.Copy(), cuerpoK.Copy(), false, oficinaej, bodegaej, companiaej,
                                         sucursalej, true);
