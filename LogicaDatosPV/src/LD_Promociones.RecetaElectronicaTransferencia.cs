@@ -150,7 +150,7 @@ namespace LogicaDatos_PV
                         moneda = dtSistemaFacturacion.Rows[0]["moneda"].ToString(), centrodecosto = dtSistemaFacturacion.Rows[0]["centrodecosto"].ToString(),
                         userId = dtSistemaFacturacion.Rows[0]["userId"].ToString(), numero_idcliente = dtSistemaFacturacion.Rows[0]["numero_idcliente"].ToString(),
                         tipo_idcliente = dtSistemaFacturacion.Rows[0]["tipo_idcliente"].ToString(),
-                        observaciones = dtSistemaFacturacion.Rows[0]["nombrerazon"].ToString(), tipo_doc = string.Empty, texto_referencia = string.Empty,
+                        nombre_razon = dtSistemaFacturacion.Rows[0]["nombrerazon"].ToString(), tipo_doc = string.Empty, texto_referencia = string.Empty,
                         tipo_mov = string.Empty, tipo_causa = string.Empty,
                         numDocOficina = string.Empty, texto = string.Empty,
                         serieRetencion = string.Empty;
@@ -158,8 +158,8 @@ namespace LogicaDatos_PV
                     // is kept. Example: "A|B|C" gives "C". With fewer parts this throws
                     // IndexOutOfRangeException, which the catch turns into a rollback and an
                     // EasyExcepcion.
-                    var nombrerazon = observaciones.Split('|');
-                    observaciones = nombrerazon[2];
+                    var nombrerazon = nombre_razon.Split('|');
+                    nombre_razon = nombrerazon[2];
 
                     DateTime fechaok = Convert.ToDateTime(dtSistemaFacturacion.Rows[0]["fecha_factura"].ToString());
                     int numSecuencial = Convert.ToInt32(dtSistemaFacturacion.Rows[0]["estacionId"]);
@@ -239,7 +239,7 @@ namespace LogicaDatos_PV
                     Evento.WriteEntry("Antes de llamar funcion  ingresarjardex", EventLogEntryType.Warning);
                     ingresarjardexRecElect(numeroDoc, bdds_imagenes_recetas.Copy(), ref dtEncabezadoK, ref dtDetalleK,
                         compania, sucursal, oficina, idbodega, numero_factura, monto, fechaok, numSecuencial, moneda, centrodecosto, userId,
-                        numero_idcliente, tipo_idcliente, observaciones, tipo_mov, tipo_doc, tipo_causa, texto_referencia, numDocOficina, subMod, texto, 
+                        numero_idcliente, tipo_idcliente, nombre_razon, tipo_mov, tipo_doc, tipo_causa, texto_referencia, numDocOficina, subMod, texto, 
                         serieRetencion);
 
                     Evento.WriteEntry("Antes de llamar funcion TablasKardex", EventLogEntryType.Warning);
@@ -581,7 +581,7 @@ namespace LogicaDatos_PV
                 string userId = dt_CONSOLIDACION_PROCESO.Rows[0]["userId"].ToString().Trim();
                 string numero_idcliente = dt_CONSOLIDACION_PROCESO.Rows[0]["numero_idcliente"].ToString().Trim();
                 string tipo_idcliente = dt_CONSOLIDACION_PROCESO.Rows[0]["tipo_idcliente"].ToString().Trim();
-                string observaciones = dt_CONSOLIDACION_PROCESO.Rows[0]["nombrerazon"].ToString().Trim();
+                string nombre_razon = dt_CONSOLIDACION_PROCESO.Rows[0]["nombrerazon"].ToString().Trim();
                 DateTime fechaok = fecha;
 
                 string tipo_doc = "A"; //Doumento origen
@@ -617,7 +617,7 @@ namespace LogicaDatos_PV
                 Evento.WriteEntry("Antes de llamar funcion  ingresarjardex", EventLogEntryType.Warning);
                 ingresarjardex(numeroDoc, dtDetalle, ref dtEncabezadoK, ref dtDetalleK,
                     compania, sucursal, oficina, idbodega, numero_factura.ToString(), decimal.Zero, fechaok, numSecuencial, moneda, centrodecosto, userId,
-                    numero_idcliente, tipo_idcliente, observaciones, tipo_mov, tipo_doc, tipo_causa, texto_referencia, numDocOficina, texto, subMod);
+                    numero_idcliente, tipo_idcliente, nombre_razon, tipo_mov, tipo_doc, tipo_causa, texto_referencia, numDocOficina, texto, subMod);
 
                 Evento.WriteEntry("Antes de llamar funcion TablasKardex", EventLogEntryType.Warning);
                 DataSet dsKardex = krdex.TablasKardex(dtEncabezadoK.Copy(), dtDetalleK.Copy(), false, oficina, idbodega, compania, sucursal, true);
