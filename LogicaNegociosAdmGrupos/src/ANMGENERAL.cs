@@ -10,14 +10,14 @@ namespace LogicaNegociosAdmGrupos
     /// </summary>
     public class ANMGENERAL
     {
-        LogicaDatosTransf.ADMGENERAL transfarm;
+        LogicaDatosTransf.ADMGENERAL admGeneral;
         string strConexion = "";
 
         #region Constructor de la clase
         public ANMGENERAL(string connecionString)
         {
             strConexion = connecionString;
-            transfarm = new LogicaDatosTransf.ADMGENERAL(strConexion);
+            admGeneral = new LogicaDatosTransf.ADMGENERAL(strConexion);
         }
         #endregion
 
@@ -26,21 +26,21 @@ namespace LogicaNegociosAdmGrupos
         /// </summary>
         public DataTable ejecutarSql(string sql)
         {
-            return transfarm.ejecutarSql(sql);
+            return admGeneral.ejecutarSql(sql);
         }
 
         public DataTable obtenerOficina()
         {
-            return transfarm.obtenerOficinas();
+            return admGeneral.obtenerOficinas();
         }
 
         public DataTable obtenerStock(string codigo, string sucursal, string oficina)
         {
-            return transfarm.obtenerStock(codigo, sucursal, oficina);
+            return admGeneral.obtenerStock(codigo, sucursal, oficina);
         }
         public DataTable obtenerUsuarios(string ip, string sucursal, string oficina)
         {
-            return transfarm.obtenerUsuarios(ip, sucursal, oficina);
+            return admGeneral.obtenerUsuarios(ip, sucursal, oficina);
         }
 
     }
