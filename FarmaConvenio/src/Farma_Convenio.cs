@@ -39,9 +39,7 @@ namespace Farma_Convenio
         /// <returns></returns>
         public DataTable ObtenerConveniosAll(string strOficina)
         {
-            DataTable dtConvenio = new DataTable("dtConvenios");
-            dtConvenio = (new LogicaNegocios_PV.LN_Convenios(strApp, strConexion).ObtenerConvenios(strOficina));
-            return dtConvenio;
+            return new LogicaNegocios_PV.LN_Convenios(strApp, strConexion).ObtenerConvenios(strOficina);
         }
         /// <summary>
         /// Metodo que Permite Obtener Toda la Informacion de la Tabla prod_convenio. Dependiendo de la Oficina
