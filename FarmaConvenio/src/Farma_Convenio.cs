@@ -60,7 +60,7 @@ namespace Farma_Convenio
         private void cargarArticulosConv(Int64 idconvenio)
         {
             dtArtconvenio = (new LogicaNegocios_PV.LN_Convenios(strApp, strConexionFarmacia).ObtenerConvenioART(" estado='ACTIVO' and id_convenio = " + idconvenio.ToString()));
-            DataTable dtprom = (new LogicaNegocios_PV.LN_Convenios(strApp, strConexionFarmacia).ObtenerConvenioPromocion(" id_convenio = " + idconvenio.ToString()));
+            new LogicaNegocios_PV.LN_Convenios(strApp, strConexionFarmacia).ObtenerConvenioPromocion(" id_convenio = " + idconvenio.ToString());
             dtSegconvenio = (new LogicaNegocios_PV.LN_Convenios(strApp, strConexionFarmacia).ObtenerConvenioSegmentos(idconvenio));
             dtNiveles = (new LogicaNegocios_PV.LN_Convenios(strApp, strConexionFarmacia).ObtenerTblNiveles());
             dtNivelesArticulos = (new LogicaNegocios_PV.LN_Convenios(strApp, strConexionFarmacia).ObtenerTblNivelesTopO());
