@@ -37,10 +37,10 @@ namespace DataTableOperaciones
             // dtProceso.
             DTAUX = dtProceso.Copy();
             Filtro = filtro;
-            int startChar, endChar, calc, signo;
+            int startChar, endChar, longitud, posOperador;
             string col2;
             string col1;            
-            string strSignos = "";
+            string strFuncion = "";
             string strOperadores = "";
             string col;
             // The expression is upper-cased, so column names are looked up and passed to Compute
@@ -52,19 +52,19 @@ namespace DataTableOperaciones
                 // Each check may overwrite the one before it, so when several names appear the
                 // later check wins: MIN over MAX over COUNT over SUM. "SUM(MAXVAL)" is treated as
                 // MAX.
-                strSignos = norm_operacion.IndexOf("SUM") != -1 ? "SUM" : strSignos;
-                strSignos = norm_operacion.IndexOf("COUNT") != -1 ? "COUNT" : strSignos;
-                strSignos = norm_operacion.IndexOf("MAX") != -1 ? "MAX" : strSignos;
-                strSignos = norm_operacion.IndexOf("MIN") != -1? "MIN" : strSignos;            
+                strFuncion = norm_operacion.IndexOf("SUM") != -1 ? "SUM" : strFuncion;
+                strFuncion = norm_operacion.IndexOf("COUNT") != -1 ? "COUNT" : strFuncion;
+                strFuncion = norm_operacion.IndexOf("MAX") != -1 ? "MAX" : strFuncion;
+                strFuncion = norm_operacion.IndexOf("MIN") != -1? "MIN" : strFuncion;            
                     
                  // The first "(" and the first ")" delimit the argument. If either is missing,
                  // IndexOf returns -1 and the Substring call below throws
                  // ArgumentOutOfRangeException.
                  startChar = norm_operacion.IndexOf("(");
                  endChar = norm_operacion.IndexOf(")");
-                 calc = endChar - startChar;
-                 // For "SUM(A*B)": startChar 3, endChar 7, calc 4, so Substring(4, 3) gives "A*B".
-                 col = norm_operacion.Substring(startChar + 1, calc - 1);
+                 longitud = endChar - startChar;
+                 // For "SUM(A*B)": startChar 3, endChar 7, longitud 4, so Substring(4, 3) gives "A*B".
+                 col = norm_operacion.Substring(startChar + 1, longitud - 1);
 
                  // Later checks win here too, giving the precedence "-" over "+" over "/" over
                  // "*". Only one operator is ever recognised, so "A+B*C" is split on "+".
@@ -75,18 +75,18 @@ namespace DataTableOperaciones
                  
                  // Two-column arithmetic is only parsed for SUM. For MAX, MIN or COUNT, any
                  // operator text stays inside the single argument handed to Compute.
-                 if (!strOperadores.Equals("") && strSignos.Equals("SUM"))
+                 if (!strOperadores.Equals("") && strFuncion.Equals("SUM"))
                 {
                     // The operator is searched in the whole expression, not just the argument. For
-                    // "SUM(A*B)", signo is 5.
-                    signo = norm_operacion.IndexOf(strOperadores);
-                    calc = signo - startChar;
-                    // Continuing "SUM(A*B)": calc 2 gives col1 = Substring(4, 1) = "A", and calc 2
+                    // "SUM(A*B)", posOperador is 5.
+                    posOperador = norm_operacion.IndexOf(strOperadores);
+                    longitud = posOperador - startChar;
+                    // Continuing "SUM(A*B)": longitud 2 gives col1 = Substring(4, 1) = "A", and longitud 2
                     // gives col2 = Substring(6, 1) = "B".
-                    col1 = norm_operacion.Substring(startChar + 1, calc - 1);
+                    col1 = norm_operacion.Substring(startChar + 1, longitud - 1);
 
-                    calc = endChar - signo;
-                    col2 = norm_operacion.Substring(signo + 1, calc - 1);
+                    longitud = endChar - posOperador;
+                    col2 = norm_operacion.Substring(posOperador + 1, longitud - 1);
 
                     // Both operands must be existing columns before any row is read. Otherwise an
                     // exception names the first column that is missing.
@@ -94,7 +94,7 @@ namespace DataTableOperaciones
                     {
                         if (DTAUX.Columns.IndexOf(col2) != -1)
                         {
-                             return  CalcularOperacion(strSignos,strOperadores, col1, col2);
+                             return  CalcularOperacion(strFuncion,strOperadores, col1, col2);
                         }
                         else
                         {
@@ -105,12 +105,12 @@ namespace DataTableOperaciones
                 }
                 else
                 {
-                    if (!strSignos.Equals(""))
+                    if (!strFuncion.Equals(""))
                     {
                         // Without a recognised operator, the whole text between the parentheses is
                         // used as the column or expression.
                         col1 = col;
-                        return CalcularOperacion(strSignos, strOperadores, col1, null);
+                        return CalcularOperacion(strFuncion, strOperadores, col1, null);
                     }
                     else
                     {
@@ -240,59 +240,59 @@ namespace DataTableOperaciones
             DTAUX = dtProceso.Copy();
             Filtro = filtro;
             strGroupBy = GroupBy;
-            int startChar, endChar, calc, signo;
+            int startChar, endChar, longitud, posOperador;
             string col2;
             string col1;
-            string strSignos = "";
+            string strFuncion = "";
             string strOperadores = "";
             string col;
             string norm_operacion = operacion.ToUpper();
                         
             if (norm_operacion.IndexOf("SUM") != -1 || norm_operacion.IndexOf("COUNT") != -1 || norm_operacion.IndexOf("MAX") != -1 || norm_operacion.IndexOf("MIN") != -1)
             {
-                strSignos = norm_operacion.IndexOf("SUM") != -1 ? "SUM" : strSignos;
-                strSignos = norm_operacion.IndexOf("COUNT") != -1 ? "COUNT" : strSignos;
-                strSignos = norm_operacion.IndexOf("MAX") != -1 ? "MAX" : strSignos;
-                strSignos = norm_operacion.IndexOf("MIN") != -1 ? "MIN" : strSignos;                
+                strFuncion = norm_operacion.IndexOf("SUM") != -1 ? "SUM" : strFuncion;
+                strFuncion = norm_operacion.IndexOf("COUNT") != -1 ? "COUNT" : strFuncion;
+                strFuncion = norm_operacion.IndexOf("MAX") != -1 ? "MAX" : strFuncion;
+                strFuncion = norm_operacion.IndexOf("MIN") != -1 ? "MIN" : strFuncion;                
 
                 startChar = norm_operacion.IndexOf("(");                
                 endChar = norm_operacion.IndexOf(")");
-                calc = endChar - startChar;
-                col = norm_operacion.Substring(startChar + 1, calc - 1);
+                longitud = endChar - startChar;
+                col = norm_operacion.Substring(startChar + 1, longitud - 1);
 
                 strOperadores = col.IndexOf("*") != -1 ? "*" : strOperadores;
                 strOperadores = col.IndexOf("/") != -1 ? "/" : strOperadores;
                 strOperadores = col.IndexOf("+") != -1 ? "+" : strOperadores;
                 strOperadores = col.IndexOf("-") != -1 ? "-" : strOperadores;
 
-                if (!strOperadores.Equals("") && strSignos.Equals("SUM"))
+                if (!strOperadores.Equals("") && strFuncion.Equals("SUM"))
                 {
-                    signo = norm_operacion.IndexOf(strOperadores);
-                    calc = signo - startChar;
-                    col1 = norm_operacion.Substring(startChar + 1, calc - 1);
+                    posOperador = norm_operacion.IndexOf(strOperadores);
+                    longitud = posOperador - startChar;
+                    col1 = norm_operacion.Substring(startChar + 1, longitud - 1);
 
-                    calc = endChar - signo;
-                    col2 = norm_operacion.Substring(signo + 1, calc - 1);
+                    longitud = endChar - posOperador;
+                    col2 = norm_operacion.Substring(posOperador + 1, longitud - 1);
 
                     if (DTAUX.Columns.IndexOf(col1) != -1)
                     {
                         if (DTAUX.Columns.IndexOf(col2) != -1)
                         {
-                            return OperacionGroupBy(strSignos, strOperadores, col1, col2);
+                            return OperacionGroupBy(strFuncion, strOperadores, col1, col2);
                         }
                         else
                         {
-                            return OperacionGroupBy(strSignos, strOperadores, col1, null);
+                            return OperacionGroupBy(strFuncion, strOperadores, col1, null);
                         }
                     }
                     else throw new Exception("Not valid column " + col1 + "...");
                 }
                 else
                 {
-                    if (!strSignos.Equals(""))
+                    if (!strFuncion.Equals(""))
                     {
                         col1 = col;
-                        return OperacionGroupBy(strSignos, strOperadores, col1, null);
+                        return OperacionGroupBy(strFuncion, strOperadores, col1, null);
                     }
                     else
                     {
