@@ -137,10 +137,10 @@ namespace Credito
                 string numero_tarjeta = "0";
                 string envio = transaccion;
                 int longitud = camposTrack1[0].Length;
-                string numero = "";
+                string longitudTarjeta = "";
                 longitud--;
-                numero = longitud.ToString();
-                envio += numero;
+                longitudTarjeta = longitud.ToString();
+                envio += longitudTarjeta;
                 if (longitud != 14)
                 {
                     numero_tarjeta = numero_tarjeta.PadLeft(16, '0');
@@ -150,13 +150,13 @@ namespace Credito
                     numero_tarjeta = numero_tarjeta.PadLeft(14, '0');
                 envio += numero_tarjeta;
                 envio += "0000";
-                String[] valor = total.Split(punto);
-                String valor1 = valor[0].PadLeft(10, '0');
-                if (valor.Length > 1)
-                    valor1 += valor[1].PadRight(2, '0');
+                String[] partesValor = total.Split(punto);
+                String valor = partesValor[0].PadLeft(10, '0');
+                if (partesValor.Length > 1)
+                    valor += partesValor[1].PadRight(2, '0');
                 else
-                    valor1 += "00";
-                envio += valor1;
+                    valor += "00";
+                envio += valor;
                 DateTime date = new ADM_DataFast().ObtenerFecha();
                 string mes = date.Month.ToString().PadLeft(2, '0');
                 string dia = date.Day.ToString().PadLeft(2, '0');
@@ -178,10 +178,10 @@ namespace Credito
                 envio += id_terminal;
                 envio += track2.Length.ToString();
                 envio += track2;
-                String[] iv = iva.Split(punto);
-                this.iva = iv[0].PadLeft(10, '0');
-                if (iv.Length > 1)
-                    this.iva += iv[1].PadRight(2, '0');
+                String[] partesIva = iva.Split(punto);
+                this.iva = partesIva[0].PadLeft(10, '0');
+                if (partesIva.Length > 1)
+                    this.iva += partesIva[1].PadRight(2, '0');
                 else
                     this.iva += "00";
                 envio += this.iva;
@@ -204,7 +204,7 @@ namespace Credito
                         sr.Dispose();
                         fs.Dispose();
                         File.WriteAllText(archivoentrada, envio);
-                        GuardarTrama(transaccion, numero, numero_tarjeta, camposTrack1[2].Substring(0, 4), valor1, dmtransaccion, htransaccion, tipo_diferido, this.numero_meses, numero_autorizacion, numero_auditoria.ToString().PadLeft(6, '0'),codigo_respuesta, track2.Length.ToString(), track2, track1, null, null, null,  null, interes);
+                        GuardarTrama(transaccion, longitudTarjeta, numero_tarjeta, camposTrack1[2].Substring(0, 4), valor, dmtransaccion, htransaccion, tipo_diferido, this.numero_meses, numero_autorizacion, numero_auditoria.ToString().PadLeft(6, '0'),codigo_respuesta, track2.Length.ToString(), track2, track1, null, null, null,  null, interes);
                         Thread.Sleep(200);
                         for (int j = 0; j < 11; j++)     //iterando para ver si hay archivos temporales SOLO para uno la desventaja es que no mira si la carpeta existe 
                         {
@@ -269,7 +269,7 @@ namespace Credito
                                         fila["error"] = codigo_respuesta;
                                     respuesta.Rows.Add(fila);
                                 }
-                                GuardarTrama("1", numero, salida.Substring(3, longitud), camposTrack1[2].Substring(0, 4), valor1, salida.Substring(19 + longitud, 4), salida.Substring(23+longitud,6), tipo_diferido, this.numero_meses, numero_autorizacion, salida.Substring(45 + longitud, 6), codigo_respuesta, track2.Length.ToString(), track2, track1,salida.Substring(93+longitud+track2.Length,50),salida.Substring(143+longitud+track2.Length,50),salida.Substring(193+longitud+track2.Length,12),salida.Substring(205+longitud+track2.Length,80),salida.Substring(81+longitud+track2.Length,12));
+                                GuardarTrama("1", longitudTarjeta, salida.Substring(3, longitud), camposTrack1[2].Substring(0, 4), valor, salida.Substring(19 + longitud, 4), salida.Substring(23+longitud,6), tipo_diferido, this.numero_meses, numero_autorizacion, salida.Substring(45 + longitud, 6), codigo_respuesta, track2.Length.ToString(), track2, track1,salida.Substring(93+longitud+track2.Length,50),salida.Substring(143+longitud+track2.Length,50),salida.Substring(193+longitud+track2.Length,12),salida.Substring(205+longitud+track2.Length,80),salida.Substring(81+longitud+track2.Length,12));
                                 File.WriteAllText(archivorespuesta, "*".PadRight(501, ' '));
                                 j = 11;
                                 break;
@@ -330,7 +330,7 @@ namespace Credito
             envia = tipo_transaccion + envia.Substring(1);
             bool enviado = false;
             int longitud = Convert.ToInt32(envia.Substring(1, 2));
-            string numero = longitud.ToString();
+            string longitudTarjeta = longitud.ToString();
             if (longitud != 14)
             {
                 longitud = 16;
@@ -343,13 +343,13 @@ namespace Credito
                 {
                     enviado = true;
                     FileStream fs = new FileStream(archivoentrada, FileMode.Open, FileAccess.Write);
-                    StreamWriter sr = new StreamWriter(fs);
-                    sr.WriteLine(envia);
-                    sr.Close();
+                    StreamWriter sw = new StreamWriter(fs);
+                    sw.WriteLine(envia);
+                    sw.Close();
                     fs.Close();
-                    sr.Dispose();
+                    sw.Dispose();
                     fs.Dispose();
-                    GuardarTrama("3", numero, envia.Substring(3, longitud), envia.Substring(3 + longitud, 4), envia.Substring(7 + longitud, 12), envia.Substring(19 + longitud, 4), envia.Substring(23 + longitud, 6), envia.Substring(35 + longitud, 2), envia.Substring(37 + longitud, 2), envia.Substring(39 + longitud, 6), envia.Substring(45 + longitud, 6), envia.Substring(51 + longitud, 2), envia.Substring(61 + longitud, 2), trk2, trk1, null, null, null, null, "000000000000");
+                    GuardarTrama("3", longitudTarjeta, envia.Substring(3, longitud), envia.Substring(3 + longitud, 4), envia.Substring(7 + longitud, 12), envia.Substring(19 + longitud, 4), envia.Substring(23 + longitud, 6), envia.Substring(35 + longitud, 2), envia.Substring(37 + longitud, 2), envia.Substring(39 + longitud, 6), envia.Substring(45 + longitud, 6), envia.Substring(51 + longitud, 2), envia.Substring(61 + longitud, 2), trk2, trk1, null, null, null, null, "000000000000");
                     break;
                 }
                 Thread.Sleep(300);
@@ -670,15 +670,15 @@ namespace Credito
         {
             ADM_DataFast adm = new ADM_DataFast();
             DataTable tabla = adm.Trama("", "");
-            DataRow filax = tabla.NewRow();
-            filax["transaccion"] = transaccion;
+            DataRow filaNueva = tabla.NewRow();
+            filaNueva["transaccion"] = transaccion;
             for (int i = 1; i < 22; i++)
             {
-                filax[i] = fila[i];
+                filaNueva[i] = fila[i];
             }
-            filax["fecha_transaccion"] = fecha_transaccion;
-            filax["hora_transaccion"] = hora_transaccion;
-            tabla.Rows.Add(filax);
+            filaNueva["fecha_transaccion"] = fecha_transaccion;
+            filaNueva["hora_transaccion"] = hora_transaccion;
+            tabla.Rows.Add(filaNueva);
             return adm.Grabar(tabla);
         }
 
@@ -687,23 +687,23 @@ namespace Credito
         {
             ADM_DataFast adm = new ADM_DataFast();
             DataTable tabla = adm.Trama("", "");
-            DataRow filax = tabla.NewRow();
-            filax["transaccion"] = transaccion;
+            DataRow filaNueva = tabla.NewRow();
+            filaNueva["transaccion"] = transaccion;
             for (int i = 1; i < 22; i++)
             {
-                filax[i] = fila[i];
+                filaNueva[i] = fila[i];
             }
-            filax["fecha_transaccion"] = fecha_transaccion;
-            filax["hora_transaccion"] = hora_transaccion;
-            filax["codigo_respuesta"] = codirespu;
-            filax["numero_autorizacion"] = num_auto;
-            filax["numero_auditoria"] = num_audi;
-            filax["interes"] = inter;
-            filax["banco"] = banco;
-            filax["emisor"] = emisor;
-            filax["total"] = totalrespuesta;
-            filax["mensaje_promocional"] = mensaj;
-            tabla.Rows.Add(filax);
+            filaNueva["fecha_transaccion"] = fecha_transaccion;
+            filaNueva["hora_transaccion"] = hora_transaccion;
+            filaNueva["codigo_respuesta"] = codirespu;
+            filaNueva["numero_autorizacion"] = num_auto;
+            filaNueva["numero_auditoria"] = num_audi;
+            filaNueva["interes"] = inter;
+            filaNueva["banco"] = banco;
+            filaNueva["emisor"] = emisor;
+            filaNueva["total"] = totalrespuesta;
+            filaNueva["mensaje_promocional"] = mensaj;
+            tabla.Rows.Add(filaNueva);
             return adm.Grabar(tabla);
         }
         public bool GuardarTrama(string transaccion, string longitud, string numero_tarjeta, string fecha_caducidad, string valor, string fecha_transaccion, string hora_transaccion, string tipo_cred, string numero_mes, string auto, string num_audi, string respu, string lon_track2, string track2, string track1, string banco, string emisor, string totalrespuesta, string mensaj, string inter)
