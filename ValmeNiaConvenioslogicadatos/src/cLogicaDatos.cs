@@ -197,10 +197,10 @@ namespace ValmeNia.Convenios.logicadatos
 			try
 			{
 				
-				DataTable tabla1=new DataTable(tabla);
+				DataTable dtResultado=new DataTable(tabla);
 				base.ComandoSelect=base.CrearComando(sql,CommandType.Text);
-				base.Recuperar(tabla1);
-				return tabla1;
+				base.Recuperar(dtResultado);
+				return dtResultado;
 				
 			}
 			catch(Exception e)
