@@ -72,10 +72,10 @@ namespace Valmenia.Covenios.logicanegocios
 				// Slot 10 is preset so a group with no holder row yields an empty name rather than
 				// null; slot 12 stays null in that case.
 				result[10] = "";
-				foreach (DataRow row_1 in dt.Rows)
+				foreach (DataRow rowGrupo in dt.Rows)
 				{
-					result[10] = row_1["nombre_razon"].ToString();
-                    result[12] = row_1["id_cliente"].ToString();
+					result[10] = rowGrupo["nombre_razon"].ToString();
+                    result[12] = rowGrupo["id_cliente"].ToString();
 					break;
 				}
 			}
