@@ -149,8 +149,8 @@ namespace LogicaDatos_NC
                 string sql = "";
                 string descripcion = "";
                 sql = "SELECT descripcion FROM dbo.tbl_articulos WHERE codigo='" + Escapar(codigo) + "'";
-                DataTable dt1 = facturaPV.EjecutarConsulta(sql);
-                if (dt1.Rows.Count > 0) descripcion = dt1.Rows[0]["descripcion"].ToString();
+                DataTable dtArticulo = facturaPV.EjecutarConsulta(sql);
+                if (dtArticulo.Rows.Count > 0) descripcion = dtArticulo.Rows[0]["descripcion"].ToString();
                 return descripcion;
             }
             catch (System.Exception e)
