@@ -326,8 +326,7 @@ namespace Credito
         public bool Reversa_autorizacion(string tipo_transaccion, string envio, string trk1, string trk2)
         {
             Thread.Sleep(8000);
-            string envia = envio;
-            envia = tipo_transaccion + envia.Substring(1);
+            string envia = tipo_transaccion + envio.Substring(1);
             bool enviado = false;
             int longitud = Convert.ToInt32(envia.Substring(1, 2));
             string longitudTarjeta = longitud.ToString();
@@ -553,12 +552,11 @@ namespace Credito
             try
             {
                 String DirXMLDestino = ObtenerRutaXMLLISA("\\192.168.238.155\\");
-                String ArchivoXML = DirXMLOrigen;
                 char[] noPermitidos = { '"', '%', '\r', '\n' };
-                if ((ArchivoXML ?? "").IndexOfAny(noPermitidos) >= 0 || (DirXMLDestino ?? "").IndexOfAny(noPermitidos) >= 0)
+                if ((DirXMLOrigen ?? "").IndexOfAny(noPermitidos) >= 0 || (DirXMLDestino ?? "").IndexOfAny(noPermitidos) >= 0)
                     return "Ruta no válida";
 
-                System.IO.File.WriteAllText("MoverArchivos.bat", "move \"" + ArchivoXML + "\" \"\\" + DirXMLDestino + "\"");
+                System.IO.File.WriteAllText("MoverArchivos.bat", "move \"" + DirXMLOrigen + "\" \"\\" + DirXMLDestino + "\"");
                 Process p = new Process();
                 p.StartInfo.FileName = @"MoverArchivos.bat";
                 p.Start();
