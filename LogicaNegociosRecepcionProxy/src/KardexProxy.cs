@@ -196,7 +196,7 @@ namespace LogicaNegociosRecepcionProxy
             #endregion
             
             
-            string artivalor;
+            string codigosArticulos;
 
             try
             {                                                
@@ -210,7 +210,7 @@ namespace LogicaNegociosRecepcionProxy
 
                 #region Filtrar los Articulos
                 // Filtramos los articulos
-                artivalor = "''";
+                codigosArticulos = "''";
                 // Batch size. It also limits how many quoted codes go into each IN (...) filter
                 // and each query.
                 int tamanoLote=200;
@@ -240,23 +240,23 @@ namespace LogicaNegociosRecepcionProxy
                     myLog.Source = "kar";
 
                     myLog.WriteEntry("Kardex k=" + l, System.Diagnostics.EventLogEntryType.Warning);
-                    artivalor = "''";
+                    codigosArticulos = "''";
                     // Builds a quoted, comma-separated list of the codes at positions (l-1)*200 up
                     // to l*200. A single quote inside a code is doubled so that the list stays
                     // valid in the filter and the query.
                     for (int p = (l - 1) * tamanoLote; (p < l * tamanoLote && p < dtKardexCompleto.Rows.Count) ; p++) {
 
                         if (dtKardexUnido.Select("codigo_producto='" + dtKardexCompleto.Rows[p]["codigo_producto"].ToString().Replace("'", "''") + "'").Length > 0) continue;
-                        if (artivalor.Equals("''"))
-                            artivalor = "'"+dtKardexCompleto.Rows[p]["codigo_producto"].ToString().Replace("'", "''") + "'";
+                        if (codigosArticulos.Equals("''"))
+                            codigosArticulos = "'"+dtKardexCompleto.Rows[p]["codigo_producto"].ToString().Replace("'", "''") + "'";
                         else
-                            artivalor += ",'" + dtKardexCompleto.Rows[p]["codigo_producto"].ToString().Replace("'", "''")+"'";
+                            codigosArticulos += ",'" + dtKardexCompleto.Rows[p]["codigo_producto"].ToString().Replace("'", "''")+"'";
 
                     }
                     // The filter matches by code, not by position: a batch takes all the lines of its
                     // products, and a product that an earlier batch took is left out.
-                    if (artivalor.Equals("''")) continue;
-                    dtKardexCompleto.DefaultView.RowFilter = "codigo_producto in (" + artivalor + ")";
+                    if (codigosArticulos.Equals("''")) continue;
+                    dtKardexCompleto.DefaultView.RowFilter = "codigo_producto in (" + codigosArticulos + ")";
                     dtkardex = dtKardexCompleto.DefaultView.ToTable();
 
                     myLog = new System.Diagnostics.EventLog();
@@ -264,8 +264,8 @@ namespace LogicaNegociosRecepcionProxy
                     if (!exists)
                         System.Diagnostics.EventLog.CreateEventSource("kar", "Application");
                     myLog.Source = "kar";
-                    myLog.WriteEntry("Kardex " +artivalor+"="+dtkardex.Rows.Count, System.Diagnostics.EventLogEntryType.Warning);
-                    artivalor = "''";
+                    myLog.WriteEntry("Kardex " +codigosArticulos+"="+dtkardex.Rows.Count, System.Diagnostics.EventLogEntryType.Warning);
+                    codigosArticulos = "''";
                     myLog.WriteEntry("Dev="+cargarini.ToString(), System.Diagnostics.EventLogEntryType.Warning);
                     // For a normal movement only this batch's products are loaded. For an initial
                     // load (cargarini) all products of the company are loaded once, in the first
@@ -276,17 +276,17 @@ namespace LogicaNegociosRecepcionProxy
                         foreach (DataRow fil in dtkardex.Rows)
                         {
 
-                            if (artivalor.Equals("''"))
-                                artivalor = "'" + fil["codigo_producto"].ToString().Replace("'", "''") + "'";
+                            if (codigosArticulos.Equals("''"))
+                                codigosArticulos = "'" + fil["codigo_producto"].ToString().Replace("'", "''") + "'";
                             else
-                                artivalor += ",'" + fil["codigo_producto"].ToString().Replace("'", "''") + "'";
+                                codigosArticulos += ",'" + fil["codigo_producto"].ToString().Replace("'", "''") + "'";
 
                         }
-                        dtarticulos = adRecepcion.sacarArticulos(compania, artivalor);
+                        dtarticulos = adRecepcion.sacarArticulos(compania, codigosArticulos);
                         myLog.WriteEntry("Dev:sacarArticulos", System.Diagnostics.EventLogEntryType.Warning);
-                        dtkardexart = adRecepcion.SacarKardexArt(artivalor, oficina, idbodega, compania, sucursal);
+                        dtkardexart = adRecepcion.SacarKardexArt(codigosArticulos, oficina, idbodega, compania, sucursal);
                         myLog.WriteEntry("Dev:SacarKardexArt", System.Diagnostics.EventLogEntryType.Warning);
-                        dtbodegaproducto = adRecepcion.sacarBodegaProducto(compania, sucursal, oficina, idbodega, artivalor);
+                        dtbodegaproducto = adRecepcion.sacarBodegaProducto(compania, sucursal, oficina, idbodega, codigosArticulos);
                         myLog.WriteEntry("Dev:sacarBodegaProducto", System.Diagnostics.EventLogEntryType.Warning);
 
                     }
@@ -296,9 +296,9 @@ namespace LogicaNegociosRecepcionProxy
                         myLog.WriteEntry("Dev1:sacarArticulos", System.Diagnostics.EventLogEntryType.Warning);
                         dtkardexart = adRecepcion.SacarKardexArt("''", oficina, idbodega, compania, sucursal);
                         myLog.WriteEntry("Dev1:SacarKardexArt", System.Diagnostics.EventLogEntryType.Warning);
-                        // At this point artivalor still holds "''" from the reset above, because
+                        // At this point codigosArticulos still holds "''" from the reset above, because
                         // this branch does not rebuild the list.
-                        dtbodegaproducto = adRecepcion.sacarBodegaProducto(compania, sucursal, oficina, idbodega, artivalor);
+                        dtbodegaproducto = adRecepcion.sacarBodegaProducto(compania, sucursal, oficina, idbodega, codigosArticulos);
                         myLog.WriteEntry("Dev1:sacarBodegaProducto", System.Diagnostics.EventLogEntryType.Warning);
                     }
                     // The result tables take their schema from the first batch's loaded tables.
