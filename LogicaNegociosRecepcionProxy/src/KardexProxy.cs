@@ -218,12 +218,12 @@ namespace LogicaNegociosRecepcionProxy
                      myLog.WriteEntry("Dev="+"NULL", System.Diagnostics.EventLogEntryType.Warning);
                 myLog.WriteEntry("Dev=" + dtkardex.Rows.Count.ToString(), System.Diagnostics.EventLogEntryType.Warning);
                 // Number of batches, rounded up. For example, 450 lines give 450/200 = 2 remaining
-                // 2.25, so divi becomes 3 (200, 200 and 50 lines). With 0 lines the loop does not
+                // 2.25, so numeroLotes becomes 3 (200, 200 and 50 lines). With 0 lines the loop does not
                 // run, the copies of the merged tables below throw, and TablasKardex returns null.
-                int divi = dtkardex.Rows.Count / tamanoLote;
-                decimal resi = Convert.ToDecimal(dtkardex.Rows.Count) / Convert.ToDecimal(tamanoLote);
-                if (resi > Convert.ToDecimal(divi))
-                    divi++;
+                int numeroLotes = dtkardex.Rows.Count / tamanoLote;
+                decimal cocienteExacto = Convert.ToDecimal(dtkardex.Rows.Count) / Convert.ToDecimal(tamanoLote);
+                if (cocienteExacto > Convert.ToDecimal(numeroLotes))
+                    numeroLotes++;
                 // Working copy that is used for filtering. The ref parameter is reassigned to each
                 // batch's filtered table, and at the end to the merged result.
                 DataTable dtKardexCompleto = dtkardex.Copy();
@@ -231,8 +231,8 @@ namespace LogicaNegociosRecepcionProxy
                 DataTable dtArticulosUnido = null;
                 DataTable dtBodegaProductoUnido = null;
                 myLog.WriteEntry("Dev=" + dtCabMovInvent.Rows[0]["num_mov"].ToString(), System.Diagnostics.EventLogEntryType.Warning);
-                myLog.WriteEntry("Kardex div=" + divi, System.Diagnostics.EventLogEntryType.Warning);
-                for (int l = 1; l <= divi; l++) {
+                myLog.WriteEntry("Kardex div=" + numeroLotes, System.Diagnostics.EventLogEntryType.Warning);
+                for (int l = 1; l <= numeroLotes; l++) {
                     myLog = new System.Diagnostics.EventLog();
                     exists = System.Diagnostics.EventLog.SourceExists("kar");
                     if (!exists)
