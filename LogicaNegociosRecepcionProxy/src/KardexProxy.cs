@@ -103,7 +103,7 @@ namespace LogicaNegociosRecepcionProxy
                 if (!exists)
                     System.Diagnostics.EventLog.CreateEventSource("PUNTOVENTA", "Application");
                 myLog.Source = "PUNTOVENTA";
-                myLog.WriteEntry("Kardex" + e.Message + "-" + e.Source + "-" + e.StackTrace.ToString() + " Kardex Funcion TablasKardex", System.Diagnostics.EventLogEntryType.Warning);                
+                myLog.WriteEntry("Kardex" + e.Message + "-" + e.Source + "-" + e.StackTrace + " Kardex Funcion TablasKardex", System.Diagnostics.EventLogEntryType.Warning);                
                 return null; 
             }
             // A single header gets the incoming total if there was one, otherwise the outgoing
