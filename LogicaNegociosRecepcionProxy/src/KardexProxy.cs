@@ -316,14 +316,14 @@ namespace LogicaNegociosRecepcionProxy
                         //Mueve Existencias                       
                         if (!pos["tipo_mov"].ToString().Equals("Y"))
                         {
-                            string tipo = vertipo(pos["tipo_mov"].ToString());
+                            string naturaleza = vertipo(pos["tipo_mov"].ToString());
                             long total = 0;
                             // Stock has to be moved first. valorizarcosto uses the resulting
                             // quantity for cantidad_total, entero and fraccion.
-                            total = moverexistenciafarm(pos["codigo_producto"].ToString(), pos["cantidad"].ToString(), tipo, cargarini);
+                            total = moverexistenciafarm(pos["codigo_producto"].ToString(), pos["cantidad"].ToString(), naturaleza, cargarini);
                             myLog.WriteEntry("Dev:moverexistenciafarm", System.Diagnostics.EventLogEntryType.Warning);
                             //Mueve Costo
-                                valorizarcosto(dtkardex, total, pos, afectacosto(pos["tipo_mov"].ToString()), tipo,dtCabMovInvent);
+                                valorizarcosto(dtkardex, total, pos, afectacosto(pos["tipo_mov"].ToString()), naturaleza,dtCabMovInvent);
                             myLog.WriteEntry("Dev:valorizarcosto", System.Diagnostics.EventLogEntryType.Warning);
                         }
                    }
