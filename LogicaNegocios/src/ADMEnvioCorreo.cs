@@ -8,7 +8,7 @@ namespace LogicaNegocios
         /// Unlike the other data-access objects, this one is built with no application or
         /// connection parameters.
         /// </summary>
-        ADEnvioCorreo admCorreo = new ADEnvioCorreo();
+        ADEnvioCorreo adEnvioCorreo = new ADEnvioCorreo();
 
         /// <summary>
         /// The SMTP host, addresses and text are passed through. The returned string comes from the
@@ -16,7 +16,7 @@ namespace LogicaNegocios
         /// </summary>
         public string EnviarCorreo(string IP_Smtp, string correoDE, string correoPARA, string CC, string Asunto, string Mensaje)
         {
-            return admCorreo.EnviarCorreo(IP_Smtp, correoDE, correoPARA, CC, Asunto, Mensaje);
+            return adEnvioCorreo.EnviarCorreo(IP_Smtp, correoDE, correoPARA, CC, Asunto, Mensaje);
         }
     }
 }
