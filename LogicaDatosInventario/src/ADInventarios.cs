@@ -92,12 +92,12 @@ namespace LogicaDatosInventario
         public int sacarUltimoIdpresentacion() { return UltimoId("tbl_presentacion", "idpresentacion"); }
 
         /// <summary>Saves a catalog's rows; tipo is its kind (marca, familia, ...) or the table's name.</summary>
-        public bool guardar(DataTable dtmarca, String tipo)
+        public bool guardar(DataTable dtCatalogo, String tipo)
         {
             string tabla;
             if (!tablas.TryGetValue(tipo, out tabla)) tabla = tipo;
-            dtmarca.TableName = tabla;
-            return Guardar(dtmarca);
+            dtCatalogo.TableName = tabla;
+            return Guardar(dtCatalogo);
         }
 
         public int sacarUltimoIdClase()

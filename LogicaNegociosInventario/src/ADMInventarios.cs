@@ -1255,11 +1255,11 @@ namespace LogicaNegociosInventario
 
         }
 
-        public bool Grabar(DataTable dtmarca, String tipo)
+        public bool Grabar(DataTable dtCatalogo, String tipo)
 
         {
 
-            return adInventarios.guardar(dtmarca, tipo);
+            return adInventarios.guardar(dtCatalogo, tipo);
 
         }
 
