@@ -879,22 +879,22 @@ namespace LogicaNegociosInventario
         {
             dtais = dtini;
             int errores = 0;
-            StreamReader s = new StreamReader(url);
-            while (!s.EndOfStream)
+            StreamReader lector = new StreamReader(url);
+            while (!lector.EndOfStream)
             {
-                String valor = s.ReadLine();
-                String[] val = valor.Split('\t');
-                if (oficina.Equals(val[0]))
+                String linea = lector.ReadLine();
+                String[] campos = linea.Split('\t');
+                if (oficina.Equals(campos[0]))
                 {
-                    if (validar(dtais, val[1]))
+                    if (validar(dtais, campos[1]))
                     {
                         DataRow dr = dtais.NewRow();
                         dr["id_siembra"] = "0";
                         dr["Compania"] = "002";
-                        dr["idbodega"] = val[0];
-                        dr["codigo"] = val[1];
-                        dr["descripcion"] = val[2].ToUpper();
-                        dr["Cantidad"] = val[3];
+                        dr["idbodega"] = campos[0];
+                        dr["codigo"] = campos[1];
+                        dr["descripcion"] = campos[2].ToUpper();
+                        dr["Cantidad"] = campos[3];
                         dtais.Rows.Add(dr);
                     }
                     else
@@ -902,11 +902,11 @@ namespace LogicaNegociosInventario
                 }
                 else
                 {
-                    s.Close();
+                    lector.Close();
                     return "El Archivo no pertenece a esta Farmacia";
                 }
             }
-            s.Close();
+            lector.Close();
             return errores.ToString();
 
 
