@@ -157,15 +157,15 @@ namespace LogicaNegociosInventario
 
         {
 
-            double[] pedidos = new double[4];
+            double[] ventas = new double[4];
 
-            pedidos[0] = per.P1;
+            ventas[0] = per.P1;
 
-            pedidos[1] = per.P2;
+            ventas[1] = per.P2;
 
-            pedidos[2] = per.P3;
+            ventas[2] = per.P3;
 
-            pedidos[3] = per.P4;
+            ventas[3] = per.P4;
 
             for (int i = 0; i < 4; i++)
 
@@ -175,15 +175,15 @@ namespace LogicaNegociosInventario
 
                 {
 
-                    if (pedidos[i] > pedidos[j])
+                    if (ventas[i] > ventas[j])
 
                     {
 
-                        double temp = pedidos[j];
+                        double temp = ventas[j];
 
-                        pedidos[j] = pedidos[i];
+                        ventas[j] = ventas[i];
 
-                        pedidos[i] = temp;
+                        ventas[i] = temp;
 
 
 
@@ -193,21 +193,21 @@ namespace LogicaNegociosInventario
 
             }
 
-            M_e = (pedidos[1] + pedidos[2]) / 2;
+            M_e = (ventas[1] + ventas[2]) / 2;
 
         }
         private bool verCero()
         {
 
-            double[] pedidos = new double[4];
+            double[] ventas = new double[4];
 
-            pedidos[0] = per.P1;
+            ventas[0] = per.P1;
 
-            pedidos[1] = per.P2;
+            ventas[1] = per.P2;
 
-            pedidos[2] = per.P3;
+            ventas[2] = per.P3;
 
-            pedidos[3] = per.P4;
+            ventas[3] = per.P4;
 
             int con_cero = 0;
 
@@ -215,7 +215,7 @@ namespace LogicaNegociosInventario
 
             {
 
-                if (pedidos[i] == 0)
+                if (ventas[i] == 0)
 
                     con_cero++;
 
