@@ -246,11 +246,11 @@ namespace LogicaNegociosInventario
             double T = Math.Sqrt(D) + D_e * N_s + T_c;
             double M = T * D_i * R_p;
             double brute_max = M / consk;
-            double beb_mayor = 1;
+            double factorMediana = 1;
             if (!verCero())
-                beb_mayor = M_e / (D / 4);
+                factorMediana = M_e / (D / 4);
 
-            Max = (int)Math.Round(brute_max * beb_mayor, MidpointRounding.AwayFromZero);
+            Max = (int)Math.Round(brute_max * factorMediana, MidpointRounding.AwayFromZero);
 
             return Max;
 
