@@ -211,11 +211,6 @@ namespace LogicaDatosTransf
             public DataTable obtenerUsuarios(string ip, string sucursal, string oficina)
             {
                 bool Abierto = true;
-                // These bounds cover the whole current local day, from 00:00:00 to 23:59:59.
-                string finicial = DateTime.Now.ToString("yyyy/MM/dd");
-                string ffinal = DateTime.Now.ToString("yyyy/MM/dd");
-                finicial = finicial + " 00:00:00";
-                ffinal = ffinal + " 23:59:59";
 
                 // Lists users whose transfer registration is LOGON and whose profile has the PV
                 // recibir_transferencias permission enabled. The TRANSF_REGISTRO_USUARIO table is
