@@ -107,9 +107,9 @@ namespace LogicaDatosTransf
                         Abierto = iniciarConexion();
                     if (Abierto)
                     {
-                        XmlReader r = objComand.ExecuteXmlReader();
+                        XmlReader lector = objComand.ExecuteXmlReader();
                         DataSet ds = new DataSet();
-                        ds.ReadXml(r);
+                        ds.ReadXml(lector);
                         // When the query returns no rows, ReadXml builds no table, so an empty
                         // DataTable is returned instead.
                         if (ds.Tables.Count > 0)
