@@ -666,18 +666,18 @@ namespace LogicaDatosInventario
             return ADParametros.Consultar(this, "zonas", "SELECT DISTINCT zona FROM Oficina WITH(NOLOCK) WHERE estado='A' ORDER BY zona");
         }
 
-        /// <summary>The active pharmacies of the zone (op), canton (op2) and province (each empty: all).</summary>
-        public DataTable ListarFarmaciasOpcion(string op, string op2, string prov)
+        /// <summary>The active pharmacies of the zone, canton and province (each empty: all).</summary>
+        public DataTable ListarFarmaciasOpcion(string zona, string canton, string prov)
         {
-            return ListarFarmaciasOpcion1(op, op2, prov, "");
+            return ListarFarmaciasOpcion1(zona, canton, prov, "");
         }
 
         /// <summary>As ListarFarmaciasOpcion, those whose name contains the text.</summary>
-        public DataTable ListarFarmaciasOpcion1(string op, string op2, string prov, string descrip)
+        public DataTable ListarFarmaciasOpcion1(string zona, string canton, string prov, string descrip)
         {
             return ADParametros.Consultar(this, "oficina", "SELECT Compania, Sucursal, Oficina, Nombre, zona, canton, provincia FROM Oficina WITH(NOLOCK) WHERE estado='A' " +
                 "AND (@p0='' OR zona=@p0) AND (@p1='' OR canton=@p1) AND (@p2='' OR provincia=@p2) AND Nombre LIKE @p3 ORDER BY Oficina",
-                op ?? "", op2 ?? "", prov ?? "", "%" + descrip + "%");
+                zona ?? "", canton ?? "", prov ?? "", "%" + descrip + "%");
         }
 
         /// <summary>The active pharmacies whose name and code contain the texts, less those of the list codigono.</summary>

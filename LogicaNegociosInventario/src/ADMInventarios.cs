@@ -660,19 +660,19 @@ namespace LogicaNegociosInventario
 
         }
 
-        public DataTable ListarFarmaciasOpcion(string op, string op2, string prov)
+        public DataTable ListarFarmaciasOpcion(string zona, string canton, string prov)
 
         {
 
-            return adInventarios.ListarFarmaciasOpcion(op, op2, prov);
+            return adInventarios.ListarFarmaciasOpcion(zona, canton, prov);
 
         }
 
-        public DataTable ListarFarmaciasOpcion1(string op, string op2, string prov, string descrip)
+        public DataTable ListarFarmaciasOpcion1(string zona, string canton, string prov, string descrip)
 
         {
 
-            return adInventarios.ListarFarmaciasOpcion1(op, op2, prov, descrip);
+            return adInventarios.ListarFarmaciasOpcion1(zona, canton, prov, descrip);
 
         }
 
