@@ -64,16 +64,16 @@ namespace LogicaDatosSchema
             try
             {
                 dsOfi = new DataSet("DatOficina");
-                DataTable tablaOficinas = new DataTable("Oficina");
-                tablaOficinas.Columns.Add("Compania");
-                tablaOficinas.Columns.Add("Sucursal");
-                tablaOficinas.Columns.Add("Oficina");
-                tablaOficinas.Columns.Add("Nombre");
-                tablaOficinas.Columns.Add("tipo_idFranquiciado");
-                tablaOficinas.Columns.Add("numero_idFranquiciado");
-                tablaOficinas.Columns.Add("establecimiento_SRI");
+                DataTable tabla = new DataTable("Oficina");
+                tabla.Columns.Add("Compania");
+                tabla.Columns.Add("Sucursal");
+                tabla.Columns.Add("Oficina");
+                tabla.Columns.Add("Nombre");
+                tabla.Columns.Add("tipo_idFranquiciado");
+                tabla.Columns.Add("numero_idFranquiciado");
+                tabla.Columns.Add("establecimiento_SRI");
 
-                dsOfi.Tables.Add(tablaOficinas);
+                dsOfi.Tables.Add(tabla);
 
                 // Read uncommitted lets this read rows from transactions that have not finished.
                 // The result may include data that is later rolled back, in exchange for not
@@ -85,31 +85,31 @@ namespace LogicaDatosSchema
                 // The variable is reused for each new table. The reference already added to dsOfi
                 // keeps the previous table, so reassigning it does not remove anything from the
                 // set.
-                tablaOficinas = new DataTable("tbl_tarjetas");
-                tablaOficinas.Columns.Add("tarjeta");
-                tablaOficinas.Columns.Add("nombre");
-                tablaOficinas.Columns.Add("codigo_alterno");
-                tablaOficinas.Columns.Add("tipo_idEmisor");
-                tablaOficinas.Columns.Add("numero_idEmisor");
-                tablaOficinas.Columns.Add("plazo_vencimiento");
-                dsOfi.Tables.Add(tablaOficinas);
+                tabla = new DataTable("tbl_tarjetas");
+                tabla.Columns.Add("tarjeta");
+                tabla.Columns.Add("nombre");
+                tabla.Columns.Add("codigo_alterno");
+                tabla.Columns.Add("tipo_idEmisor");
+                tabla.Columns.Add("numero_idEmisor");
+                tabla.Columns.Add("plazo_vencimiento");
+                dsOfi.Tables.Add(tabla);
 
                 sql = "set transaction isolation level read uncommitted select tarjeta,nombre,codigo_alterno,tipo_idEmisor,numero_idEmisor,plazo_vencimiento from tbl_tarjetas order by codigo_alterno";
                 ComandoSelect = CrearComando(sql, CommandType.Text);
                 Recuperar(dsOfi.Tables["tbl_tarjetas"]);
 
-                tablaOficinas = new DataTable("Secuencia");
-                tablaOficinas.Columns.Add("Compania");
-                tablaOficinas.Columns.Add("Sucursal");
-                tablaOficinas.Columns.Add("Oficina");
-                tablaOficinas.Columns.Add("Rango_inicial");
-                tablaOficinas.Columns.Add("Rango_final");
-                tablaOficinas.Columns.Add("Numero_Autorizacion_Doc");
+                tabla = new DataTable("Secuencia");
+                tabla.Columns.Add("Compania");
+                tabla.Columns.Add("Sucursal");
+                tabla.Columns.Add("Oficina");
+                tabla.Columns.Add("Rango_inicial");
+                tabla.Columns.Add("Rango_final");
+                tabla.Columns.Add("Numero_Autorizacion_Doc");
                 // The header text has a leading space, so it does not match the
                 // Caducidad_Autorizacion_Doc column returned by the query below. Recuperar then
                 // fills this table by its own column-matching rules, not by that name.
-                tablaOficinas.Columns.Add(" Caducidad_Autorizacion_Doc");
-                dsOfi.Tables.Add(tablaOficinas);
+                tabla.Columns.Add(" Caducidad_Autorizacion_Doc");
+                dsOfi.Tables.Add(tabla);
 
                 // No ORDER BY is used here, so the row order of Secuencia is whatever the server
                 // returns.
