@@ -358,7 +358,7 @@ namespace LogicaDatos_PV
              {
                 string sucursal_difa = EasySoft.Util.AccessPoint.GetParametro("PUNTOVENTA", "SERVIDORPEDIDOS");
                 string bdd_difa = "EasyGestionEmpresarial";
-                string usuario_difa = "sa";
+                string usuario_difa = EasySoft.Util.AccessPoint.GetParametro("PUNTOVENTA", "USUARIOPEDIDOS");
                 string pasword_difa = EasySoft.Util.AccessPoint.GetParametro("PUNTOVENTA", "CLAVEPEDIDOS");
 
                 cls_conexion difar = new cls_conexion(sucursal_difa, bdd_difa, usuario_difa, pasword_difa);

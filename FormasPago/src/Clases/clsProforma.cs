@@ -140,7 +140,7 @@ namespace FormasPago.Clases
             this.sucursalPrecios = sucursalPrecios; this.IVA1 = IVA1; this.sucursal = sucursal;
             this.porcentajeProformaInicial = porcentajeProformaInicial;
             this.proformaRecuperada = proformaRecuperada;
-            conexionFarmacia = new clsConexion(ipOficina, "EasyGestionEmpresarial", "sa", "<password>");
+            conexionFarmacia = new clsConexion(ipOficina, "EasyGestionEmpresarial", System.Configuration.ConfigurationManager.AppSettings["UsuarioBdd"], System.Configuration.ConfigurationManager.AppSettings["ClaveBdd"]);
             this.dgDetalle = dgDetalle;
             facturaPV = new LogicaNegociosPV.Proxy.FacturacionPV(UbicacionLogicaNegocios, Conexion);
         }
