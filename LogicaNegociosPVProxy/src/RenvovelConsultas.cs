@@ -34,7 +34,7 @@ namespace LogicaNegociosPV.Proxy
 
             var client = new RestClient(Url);
             // Basic credentials are sent in addition to the login body.
-            client.Authenticator = new HttpBasicAuthenticator("<RENVOVEL_USER>", "<RENVOVEL_PASSWORD>");
+            client.Authenticator = new HttpBasicAuthenticator(EasySoft.Util.AccessPoint.GetParametro("RENVOVEL", "USUARIO"), EasySoft.Util.AccessPoint.GetParametro("RENVOVEL", "CLAVE"));
             RestSharp.Serialization.Json.JsonDeserializer deserializer = new RestSharp.Serialization.Json.JsonDeserializer();
             // The serialized text in json is not used; AddBody serializes datosLogin again.
             RestSharp.Serialization.Json.JsonSerializer serializer = new RestSharp.Serialization.Json.JsonSerializer();
