@@ -524,14 +524,15 @@ namespace FormasPago
                                             // The year checks apply only while the year box is
                                             // enabled, meaning index 0. Each failure shows a
                                             // message and ends the method through the else-if
-                                            // chain without a return.
+                                            // chain without a return. A year that is not a
+                                            // number gets the 1910 message.
                                             if (txtaniocheque.Enabled && txtaniocheque.Text.Equals(""))
                                             {
                                                 txtaniocheque.SelectAll();
                                                 MessageBox.Show("Ingrese la fecha de Nacimiento");
                                                 txtaniocheque.Focus();
                                             }
-                                            else if (txtaniocheque.Enabled && Convert.ToInt64(txtaniocheque.Text) < 1910)
+                                            else if (txtaniocheque.Enabled && (!long.TryParse(txtaniocheque.Text, out long anio) || anio < 1910))
                                             {
                                                 txtaniocheque.SelectAll();
                                                 MessageBox.Show("La fecha de Nacimiento debe ser mayor a 1910");

@@ -174,6 +174,30 @@ namespace PuntoVenta.Tests
             }
         }
 
+        [Fact]
+        public void Cheque_AnioDeNacimientoQueNoEsNumero_NoSePaga()
+        {
+            using (Pantalla p = new Pantalla(Cliente, "FP01", "2", "FP02", "1"))
+            {
+                p.Tecla(Keys.F4);
+                p.Control<ComboBox>("cboBancoChq").SelectedValue = "FP9";
+                p.Escribir("txtValorChq", "10");
+                p.Escribir("txtNoChq", "000124");
+                p.Escribir("txtcuentaChq", "2200456789");
+                p.Escribir("txtTelefonoChq", "022555555");
+                p.Escribir("txtAutorizacionChq", "A-78");
+                p.Control<ComboBox>("cboTipoDoc").SelectedIndex = 0;
+                p.Escribir("txtRucChq", "1790077777");
+                // The year pasted with a letter O for a zero: it is refused as a year, and the cheque is not paid.
+                p.Escribir("txtaniocheque", "19O0");
+                p.Control<ComboBox>("cboGenerocheque").SelectedIndex = 0;
+                p.Tecla(Keys.F9);
+                Assert.Contains("La fecha de Nacimiento debe ser mayor a 1910", p.Mensajes);
+                Assert.Equal("18.44", p.Texto("txtEfectivo"));
+                Assert.Empty(p.Form.dtDatosFP.Select("ABREVIATURA = 'CHQ'"));
+            }
+        }
+
         /// <summary>A special taxpayer of its own, and the withholding rules for special taxpayers that don't export (no
         /// other test's: the rules in force all apply): 1 % of the goods, 30 % of their VAT.</summary>
         static string ContribuyenteEspecial()
