@@ -303,6 +303,7 @@ namespace FormasPago
                         else
                         {
                             formaPagoRecuperada = formaPagoProforma;
+                            proforma.FormaPagoProforma = formaPagoProforma;
                             proforma.Dtproformadet = dtproformaDetalle;
                             DataTable dtnew;
 

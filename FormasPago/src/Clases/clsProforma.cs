@@ -38,7 +38,9 @@ namespace FormasPago.Clases
         public string totalText;
         public string DescPromText;
         public string PvPText;
-        bool formaPagoRecuperada = false;
+        // The recovered quotation's form of payment, which the caller gives as FormaPagoProforma;
+        // the repricing compares it with the codes EFE, COV and TAR.
+        string formaPagoRecuperada { get { return formaPagoProforma; } }
         string sucursalPrecios = null;
 
         public string SucursalPrecios
