@@ -62,7 +62,7 @@ namespace LogicaNegociosPV.Proxy
 
             ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
 
-            string consulta = " select convert(bit,0) as sel, diag_codigo,diag_nombre_diagnostico,diag_grupo,diag_estado from EasyGestionEmpresarial.par.tbl_Diagnostico with (nolock) where diag_codigo in (" + codigo + ")";
+            string consulta = " select convert(bit,0) as sel, diag_codigo,diag_nombre_diagnostico,diag_grupo,diag_estado from EasyGestionEmpresarial.par.tbl_Diagnostico with (nolock) where diag_codigo in (" + EscaparListaSql(codigo) + ")";
 
             return ws.EjecutarConsultaNombreTabla(consulta, "par.tbl_Diagnostico");
         }
