@@ -114,7 +114,7 @@ namespace LogicaNegociosPV.Proxy
 
             ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
 
-            string consulta = "select * from EasyGestionEmpresarial.dbo.PV_PAR_ClaveRecetaElectronica with (nolock) where cre_id_convenio in (" + codigo + ")";
+            string consulta = "select * from EasyGestionEmpresarial.dbo.PV_PAR_ClaveRecetaElectronica with (nolock) where cre_id_convenio in (" + EscaparListaSql(codigo) + ")";
 
             return ws.EjecutarConsultaNombreTabla(consulta, "dbo.PV_PAR_ClaveRecetaElectronica");
 
