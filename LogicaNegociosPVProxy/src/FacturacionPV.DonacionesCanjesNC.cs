@@ -128,7 +128,7 @@ namespace LogicaNegociosPV.Proxy
 
             ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
 
-            string consulta = "select * from EasyGestionEmpresarial.par.tbl_ConvenioDiagnostico with (nolock) where id_convenio in (" + codigo + ")";
+            string consulta = "select * from EasyGestionEmpresarial.par.tbl_ConvenioDiagnostico with (nolock) where id_convenio in (" + EscaparListaSql(codigo) + ")";
 
             return ws.EjecutarConsultaNombreTabla(consulta, "par.tbl_ConvenioDiagnostico");
 
