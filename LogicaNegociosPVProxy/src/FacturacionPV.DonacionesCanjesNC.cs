@@ -218,7 +218,7 @@ namespace LogicaNegociosPV.Proxy
 
             ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
 
-            string consulta = @"select * FROM [EasygestionEmpresarial].[par].[tbl_par_DonacionInstitucion] (nolock) where [di_codigo]=" + codigo;
+            string consulta = @"select * FROM [EasygestionEmpresarial].[par].[tbl_par_DonacionInstitucion] (nolock) where [di_codigo]='" + EscaparSql(codigo) + "'";
 
             return ws.EjecutarConsultaNombreTabla(consulta, "par.tbl_par_DonacionInstitucion");
         }
