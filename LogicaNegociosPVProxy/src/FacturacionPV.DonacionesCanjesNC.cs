@@ -240,7 +240,7 @@ namespace LogicaNegociosPV.Proxy
             }
             else if (codigo != "")
             {
-                consulta = consulta + "where [di_codigo]=" + codigo;
+                consulta = consulta + "where [di_codigo]='" + EscaparSql(codigo) + "'";
             }
             else
             {
