@@ -289,7 +289,7 @@ namespace LogicaNegociosPV.Proxy
         {
             ws_pventa.ws_pventaSoapClient ws = new ws_pventa.ws_pventaSoapClient();
 
-            string consulta = "SELECT  [Oficina] AS 'OFICINA',[Sucursal] AS 'SUCURSAl',[Nombre] AS 'NOMBRE',[Oficina] as 'IDBODEGA' , '' AS 'ESTADO'  FROM [EasyGestionEmpresarial].[dbo].[Oficina] WITH(NOLOCK) WHERE [Oficina] IN (" + oficinas + ") AND [Sucursal] IN(" + sucursales + ")";
+            string consulta = "SELECT  [Oficina] AS 'OFICINA',[Sucursal] AS 'SUCURSAl',[Nombre] AS 'NOMBRE',[Oficina] as 'IDBODEGA' , '' AS 'ESTADO'  FROM [EasyGestionEmpresarial].[dbo].[Oficina] WITH(NOLOCK) WHERE [Oficina] IN (" + EscaparListaSql(oficinas) + ") AND [Sucursal] IN(" + EscaparListaSql(sucursales) + ")";
 
             return ws.EjecutarConsultaNombreTabla(consulta, "tbl_Oficina");
         }
