@@ -82,7 +82,7 @@ namespace LogicaNegociosPV.Proxy
                     else//Devuelve I oficinas y caje
                     {
                         consulta = "SELECT * FROM [EasyGestionEmpresarial].[pv].[vta_DepositosFaltantes] with(nolock) " +
-                                   " where Oficina in(" + oficinas + ")    and [Fecha Venta] between '" + fecha_ini + "' and '" + fecha_fin + "'";
+                                   " where Oficina in(" + EscaparListaSql(oficinas) + ")    and [Fecha Venta] between '" + fecha_ini + "' and '" + fecha_fin + "'";
                     }
                 }
                 else
@@ -95,7 +95,7 @@ namespace LogicaNegociosPV.Proxy
                     else
                     {
                         consulta = "SELECT * FROM [EasyGestionEmpresarial].[pv].[vta_DepositosFaltantes] with(nolock) " +
-                                   " where Oficina in(" + oficinas + ")  and tipo = '" + tipo + "'  and [Fecha Venta] between '" + fecha_ini + "' and '" + fecha_fin + "'";
+                                   " where Oficina in(" + EscaparListaSql(oficinas) + ")  and tipo = '" + tipo + "'  and [Fecha Venta] between '" + fecha_ini + "' and '" + fecha_fin + "'";
                     }
                 }
                 if (cajero != "TODOS")
