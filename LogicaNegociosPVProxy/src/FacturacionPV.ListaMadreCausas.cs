@@ -19,25 +19,25 @@ namespace LogicaNegociosPV.Proxy
         public DataTable obtenerCanalOficinas(string top, string codigo_canal)
         {
             string consulta = "select " + top + " * from [EasygestionEmpresarial].[par].[tbl_CanalOficinas] with(nolock) ";
-            if (!string.IsNullOrEmpty(codigo_canal)) consulta += "where cof_codigo_param = '" + codigo_canal + "'";
+            if (!string.IsNullOrEmpty(codigo_canal)) consulta += "where cof_codigo_param = '" + EscaparComillas(codigo_canal) + "'";
             return EjecutarConsulta(consulta);
         }
         public DataTable obtenerCanalServidor(string top, string codigo_canal)
         {
             string consulta = "select " + top + " * from [EasygestionEmpresarial].[par].[tbl_CanalServidor] with(nolock) ";
-            if (!string.IsNullOrEmpty(codigo_canal)) consulta += "where cse_codigo_param = '" + codigo_canal + "'";
+            if (!string.IsNullOrEmpty(codigo_canal)) consulta += "where cse_codigo_param = '" + EscaparComillas(codigo_canal) + "'";
             return EjecutarConsulta(consulta);
         }
         public DataTable obtenerDetalleListaMadre(string top, string codigo)
         {
             string consulta = "select * from easygestionempresarial.dbo.pv_lista_madre_detalle with(nolock)";
-            if (!string.IsNullOrEmpty(codigo)) consulta += "where cod_madre = '" + codigo +"'";
+            if (!string.IsNullOrEmpty(codigo)) consulta += "where cod_madre = '" + EscaparComillas(codigo) +"'";
             return EjecutarConsulta(consulta);
         }
         public DataTable verificarProductoListaMadre(string productos, string codigo)
         {
             string consulta = "select * from easygestionempresarial.dbo.pv_lista_madre_detalle with(nolock)" +
-                                "where codigo in (" + productos + ") and cod_madre = '" + codigo + "'";
+                                "where codigo in (" + EscaparListaSql(productos) + ") and cod_madre = '" + EscaparComillas(codigo) + "'";
             return EjecutarConsulta(consulta);
         }
         public DataTable buscarProductosListaMadre(string top, string where)
@@ -55,7 +55,7 @@ namespace LogicaNegociosPV.Proxy
                 string consulta = "  " +
                                     "select distinct [cja_usuario] " +
                                     "FROM [MovimientosBovedaCaja].[dbo].[BC_Cajas] with(nolock)  " +
-                                    "where[cja_fecha_hora_apertura] between '" + fecha_ini + "' and '" + fecha_fin + "'";
+                                    "where[cja_fecha_hora_apertura] between '" + EscaparComillas(fecha_ini) + "' and '" + EscaparComillas(fecha_fin) + "'";
                 return EjecutarConsulta(consulta);
             }
             catch (Exception ex)
@@ -121,7 +121,7 @@ namespace LogicaNegociosPV.Proxy
                               "from[EasyGestionEmpresarial].[dbo].[Oficina] as oficina with(nolock) " +
                               "left join[EasySeguridad].[dbo].[Usuarios] as usuario with(nolock) " +
                               "on SUBSTRING(oficina.numero_idFranquiciado_real, 0, 11)=usuario.Cedula collate SQL_Latin1_General_CP1_CI_AS" +
-                              " where  usuario.Estado = 'Habilitado' and oficina.Oficina= '" + oficina + "'";
+                              " where  usuario.Estado = 'Habilitado' and oficina.Oficina= '" + EscaparComillas(oficina) + "'";
             return EjecutarConsulta(consulta);
         }
 
@@ -142,7 +142,7 @@ namespace LogicaNegociosPV.Proxy
             "AND m.Serie_Factura = mv.Serie_Factura " +
             "AND m.tipo_causa = mv.tipo_causa " +
             " " +
-            "where numero_doc_inv='" + num_docum_inv + "' and codigo_producto='" + codigo_producto + "' and m.tipo_causa = 'PLANINV'";
+            "where numero_doc_inv='" + EscaparComillas(num_docum_inv) + "' and codigo_producto='" + EscaparComillas(codigo_producto) + "' and m.tipo_causa = 'PLANINV'";
             return EjecutarConsulta(consulta);
         }
 
@@ -186,7 +186,7 @@ namespace LogicaNegociosPV.Proxy
         public DataTable obtenerCausasDev(string abreviatura)
         {
             string consulta = "select * from EasyGestionEmpresarial.dbo.tbl_tipocausa with (nolock)  " +
-                                "where estado='ACTIVO' and abreviatura='" + abreviatura + "'";
+                                "where estado='ACTIVO' and abreviatura='" + EscaparComillas(abreviatura) + "'";
 
             return EjecutarConsulta(consulta);
 
@@ -195,7 +195,7 @@ namespace LogicaNegociosPV.Proxy
         public DataTable obtenerDatosFarmacia(string oficina)
         {
             string consulta = "SELECT [Compania], [Sucursal], [Oficina], [Nombre], [Telefono1], [Telefono2] FROM [EasyGestionEmpresarial].[dbo].[Oficina] with (nolock)  " +
-                               "where oficina='" + oficina + "'";
+                               "where oficina='" + EscaparComillas(oficina) + "'";
 
             return EjecutarConsulta(consulta);
 
@@ -208,7 +208,7 @@ namespace LogicaNegociosPV.Proxy
 "                                    inner join  EasyGestionEmpresarial.mmk.tbl_RecibirOrdenCompra_Det d with(nolock) \r\n" +
 "                                    on d.rocm_numero_orden = cr.rocm_numero_orden and d.rocm_tipo = cr.rocm_tipo and d.rocm_oficina = cr.rocm_oficina\r\n" +
 "                                    inner join [EasygestionEmpresarial].[dbo].[tbl_proveedores] p with(nolock) on p.numero_idproveedor = cr.rocm_numero_id_proveedor\r\n" +
-"                                    where cr.rocm_tipo = 'OCMK' and cr.rocm_estado in ('PENDIENTE DEVOLUCION','RECIBIDA') and  cr.rocm_numero_orden = '" + ordenCompra + "'";
+"                                    where cr.rocm_tipo = 'OCMK' and cr.rocm_estado in ('PENDIENTE DEVOLUCION','RECIBIDA') and  cr.rocm_numero_orden = '" + EscaparComillas(ordenCompra) + "'";
 
             return EjecutarConsulta(consulta);
         }
@@ -260,13 +260,13 @@ namespace LogicaNegociosPV.Proxy
                     "                      cab.[dpmm_compania] = det.[dpmm_compania] and cab.[dpmm_numero_devolucion]=det.[dpmm_numero_devolucion]\r\n" +
                     "                    and cab.[dpmm_numero_orden]=det.[dpmm_numero_orden] and cab.[dpmm_sucursal]=det.[dpmm_sucursal]\r\n" +
                     "                    and cab.[dpmm_oficina]=det.[dpmm_oficina] and cab.[dpmm_tipo]=det.[dpmm_tipo]\r\n" +
-                    "                    where cab.[dpmm_numero_orden]=" + orden + " and [dpmd_codigo_producto]='" + producto + "'";
+                    "                    where cab.[dpmm_numero_orden]='" + EscaparComillas(orden) + "' and [dpmd_codigo_producto]='" + EscaparComillas(producto) + "'";
             return new ws_pventaSoapClient().LN_GENERAL_EjecutarSQL(consulta, "[EasyGestionEmpresarial].[mmk].[tbl_DevolucionProveedor_Cab]");
         }
 
         public DataTable Obt_Recepcion_cab(string ordenCompra)
         {
-            string consulta = @"select * from EasyGestionEmpresarial.mmk.tbl_RecibirOrdenCompra_Cab cr with(nolock) where cr.rocm_tipo = 'OCMK' and  cr.rocm_numero_orden = '" + ordenCompra + "'";
+            string consulta = @"select * from EasyGestionEmpresarial.mmk.tbl_RecibirOrdenCompra_Cab cr with(nolock) where cr.rocm_tipo = 'OCMK' and  cr.rocm_numero_orden = '" + EscaparComillas(ordenCompra) + "'";
             return new ws_pventaSoapClient().LN_GENERAL_EjecutarSQL(consulta, "EasyGestionEmpresarial.mmk.tbl_RecibirOrdenCompra_Cab");
         }
 
@@ -277,7 +277,7 @@ namespace LogicaNegociosPV.Proxy
                 string consulta = "select * from EasyGestionEmpresarial.[dbo].[AI_CategoriaIMS] c with(nolock)\r\n" +
                                 "                            inner join EasyGestionEmpresarial.[dbo].[SI_Articulo_Complemento] a with(nolock)\r\n" +
                                 "                            on c.ci_codNivelSegmento = a.arc_codNivel_ims\r\n" +
-                                "                            where arc_codigo in (" + codigos + ")";
+                                "                            where arc_codigo in (" + EscaparListaSql(codigos) + ")";
                 return EjecutarConsulta(consulta);
             }
             catch (Exception ex)
@@ -301,7 +301,7 @@ namespace LogicaNegociosPV.Proxy
         {
             try
             {
-                string consulta = "select * from EasyGestionEmpresarial.dbo.tbl_tablas with(nolock) where id_tabla = '" + id_tabla + "'";
+                string consulta = "select * from EasyGestionEmpresarial.dbo.tbl_tablas with(nolock) where id_tabla = '" + EscaparComillas(id_tabla) + "'";
                 return EjecutarConsulta(consulta);
             }
             catch (Exception ex)
@@ -401,7 +401,7 @@ namespace LogicaNegociosPV.Proxy
         {
             try
             {
-                string consulta = "select top (1)* from  EasyGestionEmpresarial.promo.tbl_ProcesarFacturaPromocion with(nolock) where pfp_estado = 'PENDIENTE' and pfp_caja = '" + caja + "' and CONVERT(date,pfp_fecha_transaccion) = CONVERT (date, getdate()) order by pfp_fecha_transaccion desc";
+                string consulta = "select top (1)* from  EasyGestionEmpresarial.promo.tbl_ProcesarFacturaPromocion with(nolock) where pfp_estado = 'PENDIENTE' and pfp_caja = '" + EscaparComillas(caja) + "' and CONVERT(date,pfp_fecha_transaccion) = CONVERT (date, getdate()) order by pfp_fecha_transaccion desc";
                 return EjecutarConsulta(consulta);
             }
             catch (Exception ex)
@@ -412,7 +412,7 @@ namespace LogicaNegociosPV.Proxy
 
         public DataTable ObtenerCausas(string mov)
         {
-            string consulta = "select tm.tipo_causa,descripcion,estado  from tbl_tipocausa tm with(nolock) inner join tbl_tipomovcausa cc with(nolock) on tm.tipo_causa = cc.tipo_causa where descontable = 'S' and cc.tipo_mov = '" + mov + "'";
+            string consulta = "select tm.tipo_causa,descripcion,estado  from tbl_tipocausa tm with(nolock) inner join tbl_tipomovcausa cc with(nolock) on tm.tipo_causa = cc.tipo_causa where descontable = 'S' and cc.tipo_mov = '" + EscaparComillas(mov) + "'";
             return EjecutarConsulta(consulta);
         }
         public DataTable ObtenerMovimientos()
@@ -429,7 +429,7 @@ namespace LogicaNegociosPV.Proxy
 
         public DataTable obtenerCausasParametrizadas(string codmov)
         {
-            string consulta = @"select distinct tipo_causa,tc.descripcion from tbl_tipocausa tc with(nolock) inner join par.tbl_movimientoCausaCruce with(nolock) on tipo_causa = mcc_tipo_causa  inner join tbl_tipomov tm with(nolock) on tipo_mov = mcc_tipo_mov and mcc_tipo_mov = '" + codmov + "'";
+            string consulta = @"select distinct tipo_causa,tc.descripcion from tbl_tipocausa tc with(nolock) inner join par.tbl_movimientoCausaCruce with(nolock) on tipo_causa = mcc_tipo_causa  inner join tbl_tipomov tm with(nolock) on tipo_mov = mcc_tipo_mov and mcc_tipo_mov = '" + EscaparComillas(codmov) + "'";
             return EjecutarConsulta(consulta);
         }
 
@@ -521,7 +521,7 @@ namespace LogicaNegociosPV.Proxy
 
             if (desde.Length > 0) where += " and convert(nvarchar(8),sdc_fecha,112)>= convert(nvarchar(8),'" + desde + "',112) and convert(nvarchar(8),sdc_fecha,112)<= convert(nvarchar(8),'" + hasta + "',112)";
             if (causa.Length > 1 && movimiento.Length > 1) where += " and sdc_movimiento like('" + movimiento.Trim() + "%') and sdc_causa like('" + causa.Trim() + "%')";
-            if (oficinas.Length > 2) where += " and sdc_oficina in (" + oficinas + ")";
+            if (oficinas.Length > 2) where += " and sdc_oficina in (" + EscaparListaSql(oficinas) + ")";
             if (comprobante.Length > 1)
             {
                 where = "";
@@ -550,12 +550,12 @@ namespace LogicaNegociosPV.Proxy
         public DataTable ObtenerParametrizacionCausas(string top, string estado, string codigo)
         {
             string consulta = "select " + top + " * from EasygestionEmpresarial.par.tbl_movimientoCausaCruce WITH(nolock) ";
-            if (!string.IsNullOrEmpty(estado)) consulta += "where mcc_estado=" + estado;
+            if (!string.IsNullOrEmpty(estado)) consulta += "where mcc_estado=" + LiteralTexto(estado);
             if (!string.IsNullOrEmpty(codigo))
             {
                 if (!string.IsNullOrEmpty(estado)) consulta += " and ";
                 else consulta += " where ";
-                consulta = consulta + " mcc_codigo = " + codigo;
+                consulta = consulta + " mcc_codigo = '" + EscaparComillas(codigo) + "'";
             }
 
             return EjecutarConsulta(consulta);
