@@ -139,11 +139,13 @@ namespace LogicaNegociosPV.Proxy
 
             dt= EjecutarConsulta("select * from " +
                                                           "[EasyGestionEmpresarial].[par].[tbl_MetodoPrestacionExterna] with (nolock) where mpe_id_referencia=" + referenciaSalida);
+            dt.TableName = "Tabla2";
             dsProcedimiento.Tables.Add(dt);
 
 
             dt = EjecutarConsulta("select * from " +
                                                           "[EasyGestionEmpresarial].[par].[tbl_MetodoPrestacionExterna] with (nolock) where mpe_id_referencia=" + referenciaSalida);
+            dt.TableName = "Tabla3";
             dsProcedimiento.Tables.Add(dt);
 
             return dsProcedimiento;
