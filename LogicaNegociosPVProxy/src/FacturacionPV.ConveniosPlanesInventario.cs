@@ -130,6 +130,7 @@ namespace LogicaNegociosPV.Proxy
 
         public System.Data.DataSet obtenerInformacionPrestacionExterna(string referencia) {
             int referenciaSalida = 0;
+            int.TryParse(referencia, out referenciaSalida);
             DataSet dsProcedimiento = new DataSet();
             dsProcedimiento.Tables.Clear();
 
