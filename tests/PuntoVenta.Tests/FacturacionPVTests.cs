@@ -243,6 +243,17 @@ namespace PuntoVenta.Tests
         }
 
         [Fact]
+        public void MetodosDeLaPrestacionExternaDeSuReferencia()
+        {
+            BaseDatos.Ejecutar(Db, "DELETE FROM par.tbl_MetodoPrestacionExterna WHERE mpe_id_referencia = 61");
+            BaseDatos.Ejecutar(Db, "INSERT INTO par.tbl_MetodoPrestacionExterna (mpe_id_referencia, mpe_id_metodo, mpe_nombre_metodo) VALUES (61, 1, 'CONSULTA T61'), (61, 2, 'PAGO T61')");
+
+            DataSet informacion = Fachada().obtenerInformacionPrestacionExterna("61");
+
+            Assert.Equal(new[] { "CONSULTA T61", "PAGO T61" }, informacion.Tables[0].Rows.Cast<DataRow>().Select(f => f["mpe_nombre_metodo"].ToString()).OrderBy(n => n).ToArray());
+        }
+
+        [Fact]
         public void PantallaDelCliente_LeeLoQueSeLeEscribeJuntoAlPrograma()
         {
             // What the display is to show goes beside the program (PROCESOS_MONITOR), accion.txt names it, and the display is told.
