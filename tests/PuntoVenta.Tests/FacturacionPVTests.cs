@@ -254,6 +254,20 @@ namespace PuntoVenta.Tests
         }
 
         [Fact]
+        public void OficinasYCausasPorCodigosConApostrofoOEnLista()
+        {
+            BaseDatos.Ejecutar(Db, "DELETE FROM Oficina WHERE Oficina IN ('T''61', 'T62')");
+            BaseDatos.Ejecutar(Db, "INSERT INTO Oficina (Compania, Sucursal, Oficina, Nombre) VALUES ('002', 'S61', 'T''61', 'FARMACIA T61'), ('002', 'S61', 'T62', 'FARMACIA T62')");
+            BaseDatos.FilaEn(Db, "tbl_tipocausa", "TIPO_CAUSA", "T61", "DESCRIPCION, estado, abreviatura", "CAUSA T61", "ACTIVO", "D'T61");
+            FacturacionPV fachada = Fachada();
+
+            Assert.Equal("FARMACIA T62", fachada.RetornarOficinasParaGrid("'T62'", "'S61'").Rows[0]["NOMBRE"]);
+            Assert.Equal("FARMACIA T61", fachada.RetornarOficinasParaGrid("T'61", "S61").Rows[0]["NOMBRE"]);
+            Assert.Equal("CAUSA T61", fachada.obtenerCausasDev("D'T61").Rows[0]["DESCRIPCION"]);
+            Assert.Equal(2, fachada.BuscarRecetaElectronica("901,902").Rows.Count);
+        }
+
+        [Fact]
         public void PantallaDelCliente_LeeLoQueSeLeEscribeJuntoAlPrograma()
         {
             // What the display is to show goes beside the program (PROCESOS_MONITOR), accion.txt names it, and the display is told.
