@@ -323,5 +323,31 @@ namespace PuntoVenta.Tests
             Assert.Contains("1      5 ", impreso);
             Assert.Equal(2, impreso.Split(new[] { "RECETA:   REC-T61" }, StringSplitOptions.None).Length - 1);
         }
+
+        [Fact]
+        public void ComprobanteDeOtroConvenioConCodigoDeBarrasEnCadaCopia()
+        {
+            BaseDatos.Ejecutar(Db, "DELETE FROM tbl_tablas WHERE id_tabla = 'DISPENSA'");
+            BaseDatos.Ejecutar(Db, "INSERT INTO tbl_tablas (id_tabla, cx_argumento, tx_descripcion) VALUES ('DISPENSA', 'num_copias', '2')");
+            DataTable cabecera = new DataTable();
+            foreach (string c in new[] { "dmc_id_convenio", "dmc_nombre_convenio", "dmc_codigo_receta", "dmc_id_dispensacion", "dmc_nombre_paciente", "dmc_apellido_paciente",
+                "dmc_cedula_paciente", "dmc_fecha_dispensacion", "dmc_codigo_dispensacion", "dmc_total" })
+                cabecera.Columns.Add(c);
+            cabecera.Rows.Add("2", "", "", "62", "ANA", "PEREZ", "0911111111", "2024/03/05", "DSP62", "1.00");
+            DataTable detalle = new DataTable();
+            foreach (string c in new[] { "dmd_nombre_interno", "dmd_cantidad_vendida", "dmd_precio_total", "dmd_precio" })
+                detalle.Columns.Add(c);
+            detalle.Rows.Add("PARACETAMOL 500MG", "2", "1.00", "0.50");
+            string impresora = Path.Combine(Path.GetTempPath(), "EasyPrintDriver", "TM-H5000II Directo al Puerto.txt");
+            if (File.Exists(impresora))
+                File.Delete(impresora);
+
+            string resultado = new EstructuraDispensacion.Impresion.Impresion(ConfigurationManager.AppSettings["UbicacionLogicaNegocio"], null)
+                .imprimirComprobanteReceta(cabecera, detalle, "S", "CONVENIO T62");
+
+            Assert.Equal("OK", resultado);
+            string impreso = File.ReadAllText(impresora);
+            Assert.Equal(2, impreso.Split(new[] { "@I@IMAGENBARRAS|" }, StringSplitOptions.None).Length - 1);
+        }
     }
 }

@@ -471,11 +471,9 @@ namespace EstructuraDispensacion.Impresion
                 {
                     if (imprimieronBarras)
                     {
-                        // strFactura keeps growing on each pass, so copy 2 and later carry the
-                        // barcode block more than once. The stored string from copy 0 has exactly
-                        // one block.
-                        strFactura += "@I@IMAGENBARRAS|" + "@C@TITULO|" + codigoDispensacion + "@C@TITULO|";
-                        fac = strFactura;
+                        // fac starts from strFactura on each pass, so every copy carries the
+                        // barcode block once.
+                        fac = strFactura + "@I@IMAGENBARRAS|" + "@C@TITULO|" + codigoDispensacion + "@C@TITULO|";
 
 
                     }
