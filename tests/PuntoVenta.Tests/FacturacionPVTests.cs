@@ -325,7 +325,7 @@ namespace PuntoVenta.Tests
         }
 
         [Fact]
-        public void ComprobanteDeOtroConvenioConCodigoDeBarrasEnCadaCopia()
+        public void ComprobanteDeOtroConvenioConSuPrecioYCodigoDeBarrasEnCadaCopia()
         {
             BaseDatos.Ejecutar(Db, "DELETE FROM tbl_tablas WHERE id_tabla = 'DISPENSA'");
             BaseDatos.Ejecutar(Db, "INSERT INTO tbl_tablas (id_tabla, cx_argumento, tx_descripcion) VALUES ('DISPENSA', 'num_copias', '2')");
@@ -347,6 +347,7 @@ namespace PuntoVenta.Tests
 
             Assert.Equal("OK", resultado);
             string impreso = File.ReadAllText(impresora);
+            Assert.Contains("1      2      0.500000      1.000000   ", impreso);
             Assert.Equal(2, impreso.Split(new[] { "@I@IMAGENBARRAS|" }, StringSplitOptions.None).Length - 1);
         }
     }

@@ -351,12 +351,11 @@ namespace EstructuraDispensacion.Impresion
 
                             cantIndividual += Convert.ToInt32(dtDetReceta.Rows[i]["dmd_cantidad_vendida"].ToString());
                             totalProducto += Convert.ToDecimal(dtDetReceta.Rows[i]["dmd_precio_total"].ToString());
+                            precioProducto = Convert.ToDecimal(dtDetReceta.Rows[i]["dmd_precio"].ToString());
 
                             nombreProducto += dtDetReceta.Rows[i]["dmd_nombre_interno"].ToString().Trim() + izquierdaDetalle;
 
 
-                            // precioProducto is never read from the row, so the price column
-                            // always shows 0.000000.
                             precioProducto = Math.Round(Convert.ToDecimal(String.Format("{0:N6}", precioProducto)), 6);
                             totalProducto = Math.Round(Convert.ToDecimal(String.Format("{0:N6}", totalProducto)), 6);
                             cabeceraImpresion += (i + 1).ToString() + "      " + cantIndividual.ToString() + "      " + precioProducto.ToString() + "      " + totalProducto.ToString() + "   " + izquierdaDetalle;
