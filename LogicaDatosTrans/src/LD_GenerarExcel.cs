@@ -44,16 +44,16 @@ namespace LogicaDatosTrans
             this.Transaccion = this.CrearTransaccion();
 
             try {
-                // With no header rows nothing is saved, yet the method still returns true. The
-                // transaction is then neither committed nor rolled back.
+                // With no header rows nothing is saved, yet the method still returns true and
+                // commits the empty transaction.
                 if (dtCabecera.Rows.Count > 0)
                 { 
                     // The header is saved before the detail lines, inside the same transaction, so
                     // a failure in either one rolls back both.
                     this.Grabar(dtCabecera);
                     this.Grabar(dtDetalles);                  
-                    Transaccion.Commit();
                 }
+                Transaccion.Commit();
                 return true;
             }
             catch (Exception )

@@ -41,6 +41,10 @@ namespace PuntoVenta.Tests
             Assert.Empty(Datos().sacarPedidoPuntualnumero("926002").Rows);
             Assert.Single(Datos().EjecutarSQL("SELECT * FROM tbl_ordencompra_detalle WHERE numero_orden_compra='926002'", "det").Rows);
             Assert.InRange(Convert.ToDateTime(datos.ObtenerFecha()), DateTime.Now.AddMinutes(-5), DateTime.Now.AddMinutes(5));
+
+            LD_GenerarExcel sinCabecera = Datos();
+            Assert.True(sinCabecera.grabarPedidosValravioValdaLor(cab.Clone(), det.Clone()));
+            Assert.Null(sinCabecera.Transaccion.Connection);
         }
 
         static DataRow Fila(DataTable t, string numero, string oficina)
