@@ -719,7 +719,7 @@ namespace FormasPago
                 {
                     facturaPV = new FacturacionPV(UbicacionLogicaNegocios, Conexion);
                     dtCabReceta = facturaPV.ObtenerCabReceta("SERIE_RECETA='" + EscaparSql(txtNumReceta.Text) + "' and numero_idcliente='"+EscaparSql(txtcedula.Text.Trim())+"'");
-                    if (dtCabReceta.Rows.Count < 0)
+                    if (dtCabReceta.Rows.Count > 0)
                     {
                             dtpFechaReceta.MinDate = Convert.ToDateTime(dtCabReceta.Rows[0]["FECHA_RECETA"].ToString());
                             dtpFechaReceta.Value = Convert.ToDateTime(dtCabReceta.Rows[0]["FECHA_RECETA"].ToString());

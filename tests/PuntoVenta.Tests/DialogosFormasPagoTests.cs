@@ -405,6 +405,23 @@ namespace PuntoVenta.Tests
         }
 
         [Fact]
+        public void Medico_RecetaGuardadaTecleadaConEnter_TraeSuMedico()
+        {
+            Medicos();
+            RecetaGuardada("R-DL6");
+            using (Dialogo d = new Dialogo("Medico", "psicotropico", Persona, "DL01", "1"))
+            {
+                d.Escribir("txtNumReceta", "R-DL6");
+                d.Enter("txtNumReceta");
+
+                Assert.Equal("M901", d.Texto("txtCod"));
+                Assert.Equal("DR. DIALOGO PRUEBA", d.Texto("txtNombres"));
+                Assert.Equal("INH-R-DL6", d.Texto("txtInh"));
+                Assert.Equal("AV. DIALOGO 1", d.Texto("txtDireccion"));
+            }
+        }
+
+        [Fact]
         public void Medico_PsicotropicoSinReceta_PideLosCampos()
         {
             Medicos();
