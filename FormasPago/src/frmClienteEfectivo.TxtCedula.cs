@@ -230,7 +230,6 @@ namespace FormasPago
                     // including walk-ins, goes to the RUC branch below.
                     if (this.txtcedula.Text.Length == 10 && v_CF == false) // cedula
                     {
-                        esSecPublico = false;
                         if (!clsValidaciones.validarCI(this.txtcedula.Text.Trim()))
                         {
                             // An invalid cédula clears the form and sets is_ruc_valido to "S".
@@ -435,6 +434,14 @@ namespace FormasPago
                     {
                         //valida ruc
                         string estado_ruc = clsValidaciones.validarDocumento(this.txtcedula.Text.Trim());
+                        // A public body's RUC entered before removed the VAT; any other RUC adds it
+                        // back, as a cédula does.
+                        if (esSecPublico && !clsValidaciones.publica && tieneIvaInsPublica.Equals("N"))
+                        {
+                            agregarIva();
+                            this.clsDistrDesc.regresarTotales(ref dgDetalle, IVA1);
+                            AsignarCamposDistDescuentos(false, true, this.clsDistrDesc);
+                        }
                         // The public-sector flag comes from validarDocumento and is used for the
                         // VAT rule and for frequent medication below.
                         esSecPublico = clsValidaciones.publica;

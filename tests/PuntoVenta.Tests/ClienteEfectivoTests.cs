@@ -311,6 +311,33 @@ namespace PuntoVenta.Tests
             BaseDatos.Ejecutar(Bdd, "DELETE FROM PV_PAR_ValorFormasPagoOficina WHERE vfp_id = 901");
         }
 
+        [Fact]
+        public void RucDeInstitucionPublica_SinIva_YOtroComprador_LoDevuelve()
+        {
+            // A public body's RUC, whose invoices here carry no VAT, and a company's.
+            const string publico = "1768000030001", empresa = "1790000001001";
+            foreach (string ruc in new[] { publico, empresa })
+            {
+                Fila("tbl_direcciones", "numero_idcliente", ruc, "tipo_idcliente, id_direccion, direccion, num_fono1, num_fono2", "R", 1, "AV. PATRIA 1", "022666666", "");
+                Fila("tbl_clientes", "numero_idcliente", ruc, "compania, tipo_idcliente, nombre_razon, tipo_cliente, estatus, esempleado, email, cve_id_estado_validacion, cli_id_lugar_referencia, id_cliente",
+                    "002", "R", ruc == publico ? "MINISTERIO CE" : "EMPRESA CE S.A.", "1", 1, "N", "ruc@correo.ec", 2, 1, ruc == publico ? 71516 : 71517);
+            }
+            using (Pantalla p = new Pantalla(Cliente, "CE02", "1"))
+            {
+                p.Form.tieneIvaInsPublica = "N";
+                // The cashier enters the public body, then corrects the buyer: a person by cédula, and later a company.
+                foreach (string comprador in new[] { Cliente, empresa })
+                {
+                    p.Escribir("txtcedula", publico);
+                    p.Enter("txtcedula");
+                    Assert.Equal("12.00", p.Texto("txttotal"));
+                    p.Escribir("txtcedula", comprador);
+                    p.Enter("txtcedula");
+                    Assert.Equal("13.44", p.Texto("txttotal"));
+                }
+            }
+        }
+
         static T Control<T>(Form dialogo, string nombre)
         {
             return (T)dialogo.GetType().GetField(nombre, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(dialogo);
