@@ -522,14 +522,14 @@ namespace FormasPago
             DataRow[] drExistencias = null;
             DataTable dtVentasPfizer = null;
 
+            dtVentasPfizer = dsProductosPfizer.Tables[1].Copy();//productos
+            dtVentasPfizer.DefaultView.RowFilter = "Beneficios > 0";
+            dtVentasPfizer = dtVentasPfizer.DefaultView.ToTable();
+
             // The selection dialog and stock lookup run only when dtArticulosFacturacion is null.
-            // In any other case dtVentasPfizer stays null and the loop below would throw.
+            // Otherwise the invoice's articles, which carry the same stock columns, supply it.
             if (dtArticulosFacturacion == null)//ES PANTALLA PQV
             {
-                dtVentasPfizer = dsProductosPfizer.Tables[1].Copy();//productos
-                dtVentasPfizer.DefaultView.RowFilter = "Beneficios > 0";
-                dtVentasPfizer = dtVentasPfizer.DefaultView.ToTable();
-
                 foreach (DataRow dtr in dtVentasPfizer.Rows)
                     sb.Append(dtr["SKU"] + ",");
                 // A trailing -1 ends the SKU list, so the text is never empty and never ends with
@@ -555,6 +555,8 @@ namespace FormasPago
                 else
                     dtDatosProductosNovartisFull.Clear();
             }
+            else
+                dtDatosProductosNovartisFull = dtArticulosFacturacion;
 
 
             if (dtarticuloscanje == null || dtarticuloscanje.Columns.Count == 0)
@@ -609,7 +611,14 @@ namespace FormasPago
                     // The SKU is tried first as a number and then as quoted text, so the match
                     // works whether the codigo column is numeric or text. A product with no stock
                     // row is skipped.
-                    drExistencias = dtDatosProductosNovartisFull.Select("codigo = " + dr["SKU"]);
+                    try
+                    {
+                        drExistencias = dtDatosProductosNovartisFull.Select("codigo = " + dr["SKU"]);
+                    }
+                    catch (InvalidExpressionException)
+                    {
+                        drExistencias = new DataRow[0];
+                    }
                     if (drExistencias.Length == 0)
                     {
                         drExistencias = dtDatosProductosNovartisFull.Select("codigo = '" + dr["SKU"] + "'");

@@ -338,6 +338,33 @@ namespace PuntoVenta.Tests
             }
         }
 
+        [Fact]
+        public void CanjeDelFabricante_ConLosArticulosDeLaFactura()
+        {
+            // An article the maker knows by its numeric code, 10 in stock, sold with another; the maker grants 1 box for 1 bought.
+            Articulo("9036015", "ANTIGRIPAL CE X 1", 1, "N", 3.00m);
+            using (Pantalla p = new Pantalla(Cliente, "CE01", "1", "9036015", "1"))
+            {
+                p.Form.dtArticulosFacturacion.Select("codigo = '9036015'")[0]["existenciak"] = 10;
+                DataSet respuesta = new DataSet();
+                DataTable cotizacion = respuesta.Tables.Add();
+                cotizacion.Columns.Add("CotizacionId");
+                cotizacion.Rows.Add("COT-CE1");
+                DataTable productos = respuesta.Tables.Add();
+                productos.Columns.Add("SKU");
+                productos.Columns.Add("Beneficios", typeof(int));
+                productos.Columns.Add("Compras", typeof(int));
+                productos.Rows.Add("9036015", 1, 1);
+                p.Form.dsProductosPfizer = respuesta;
+                typeof(frmClienteEfectivo).GetMethod("CanjePfizer", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(p.Form, null);
+
+                DataRow canje = p.Form.dtarticuloscanje.Rows[0];
+                Assert.Equal("9036015", canje["codigo"]);
+                Assert.Equal("1", canje["cantidad"].ToString());
+                Assert.Equal("CPMF", canje["forma_pago"]);
+            }
+        }
+
         static T Control<T>(Form dialogo, string nombre)
         {
             return (T)dialogo.GetType().GetField(nombre, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(dialogo);
