@@ -508,6 +508,9 @@ namespace CALRIRO.LogicaDatos
             }
             catch
             {
+                IDbConnection conexion = tra.Connection;
+                tra.Rollback();
+                conexion.Close();
                 return null;
             }
         }

@@ -40,6 +40,21 @@ namespace PuntoVenta.Tests
             Assert.Equal("NOPROCESADA", adm.EjecutarConsulta("SELECT ESTADO FROM tbl_maestrofact_auxiliar WHERE OFICINA = 'O92'", "aux").Rows[0]["ESTADO"]);
         }
 
+        [Fact]
+        public void FacturasMastroFactAuxiliar_LaQueNoSeGuardaNoQuedaPendiente()
+        {
+            Factura("F932", "M93", "1710034065", "MZ ANA", 1, "O93", "2026-01-10");
+            DataTable dt = new DataTable("EasyGestionEmpresarial.dbo.tbl_maestrofact_auxiliar");
+            foreach (string c in new[] { "COMPANIA", "SUCURSAL", "OFICINA", "NUMERO_FACTURA", "CODIGO_ARTICULO", "ESTADO" })
+                dt.Columns.Add(c);
+            dt.Rows.Add("02", "03", "O93", "F931", "M93", "NOPROCESADA");
+            dt.Rows.Add("02", "03", "O93", "F932", "M93", "NOPROCESADA");
+            ADM_MF adm = new ADM_MF();
+
+            Assert.Null(adm.Guarda_Facturas_MastroFactAuxiliar(dt));
+            Assert.Empty(adm.EjecutarConsulta("SELECT 1 FROM tbl_maestrofact_auxiliar WHERE NUMERO_FACTURA = 'F931'", "aux").Rows);
+        }
+
         /// <summary>A line of a customer's invoice that counts towards the promotions (a coupon while not redeemed).</summary>
         static void Factura(string factura, string articulo, string cliente, string nombre, int cantidad, string bodega, string fecha, string estado = "NOPROCESADA")
         {
