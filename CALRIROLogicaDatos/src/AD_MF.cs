@@ -527,8 +527,8 @@ namespace CALRIRO.LogicaDatos
         try
         {
             DataTable dt = new DataTable("EasyGestionEmpresarial.dbo.tbl_maestrofact_auxiliar");
-            string sql = "EXECUTE PA_PV_FacturasCanjeCliente '" + EscaparTexto(numero_idcliente) + "','" + EscaparTexto(codigo_producto.Trim()) + "','" + fecha_inicio + "','" + fecha_fin + "'";
-            ComandoSelect = CrearComando(sql, CommandType.Text);
+            string sql = "EXECUTE PA_PV_FacturasCanjeCliente '" + EscaparTexto(numero_idcliente) + "','" + EscaparTexto(codigo_producto.Trim()) + "',@p0,@p1";
+            ComandoSelect = ADParametros.Agregar(CrearComando(sql, CommandType.Text), fecha_inicio, fecha_fin);
             Recuperar(dt);
             return dt;
             

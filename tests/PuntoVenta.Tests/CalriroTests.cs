@@ -55,6 +55,25 @@ namespace PuntoVenta.Tests
             Assert.Empty(adm.EjecutarConsulta("SELECT 1 FROM tbl_maestrofact_auxiliar WHERE NUMERO_FACTURA = 'F931'", "aux").Rows);
         }
 
+        [Fact]
+        public void FacturasDelClienteCanjeadas_EntreLasFechasEnLaCulturaDeLaFarmacia()
+        {
+            Factura("MZF131", "MZ13", "MZC13", "MZ IVAN", 1, "001", "2024-01-05", "PROCESADA");
+            Factura("MZF132", "MZ13", "MZC13", "MZ IVAN", 1, "001", "2024-03-05", "PROCESADA");
+            BaseDatos.Ejecutar(Db, "UPDATE tbl_maestrofact_auxiliar SET FECHA_CANGE = FECHA_FACTURA WHERE NUMERO_IDCLIENTE = 'MZC13'");
+            System.Globalization.CultureInfo cultura = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = PuntoVenta.Program.Cultura();
+            try
+            {
+                DataTable dt = new CALRIRO.LogicaDatos.AD_MF("PUNTOVENTA", "CONEXIONWEBMF").Factura_Cliente_Canjes("MZC13", "MZ13", new DateTime(2024, 1, 2), new DateTime(2024, 1, 10));
+                Assert.Equal("MZF131", Columna(dt, "NUMERO_FACTURA"));
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = cultura;
+            }
+        }
+
         /// <summary>A line of a customer's invoice that counts towards the promotions (a coupon while not redeemed).</summary>
         static void Factura(string factura, string articulo, string cliente, string nombre, int cantidad, string bodega, string fecha, string estado = "NOPROCESADA")
         {
