@@ -45,16 +45,16 @@ namespace ValmeNia.Convenios.logicadatos
 		
 
 		/// <summary>
-		/// Each catalog table is added to the shared DataSet on every call. A second call on the
-		/// same instance adds a table whose name already exists, and DataTableCollection.Add
-		/// throws. Call these once per instance.
+		/// Each catalog table is added to the shared DataSet on the first call. A later call on the
+		/// same instance clears it and fills it again.
 		/// </summary>
 		public DataSet obten_Bodega()
 		{
 			
 			try
 			{
-				ds.Tables.Add("tbl_bodegas");
+				if(!ds.Tables.Contains("tbl_bodegas")) ds.Tables.Add("tbl_bodegas");
+				ds.Tables["tbl_bodegas"].Clear();
 				string Sql="set transaction isolation level read uncommitted select (oficina +': '+Nombre)bodega from oficina where oficina <>'000' and oficina <> 'TOT'and estado='A' order by oficina";
 				base.ComandoSelect=base.CrearComando(Sql,CommandType.Text);
 				base.Recuperar(ds.Tables["tbl_bodegas"]);
@@ -71,7 +71,8 @@ namespace ValmeNia.Convenios.logicadatos
 			
 			try
 			{
-				ds.Tables.Add("tbl_TipoDoc");
+				if(!ds.Tables.Contains("tbl_TipoDoc")) ds.Tables.Add("tbl_TipoDoc");
+				ds.Tables["tbl_TipoDoc"].Clear();
 				string Sql="set transaction isolation level read uncommitted select (tipo_doc+': '+descripcion)tipodoc from tbl_tipodoc";
 				base.ComandoSelect=base.CrearComando(Sql,CommandType.Text);
 				base.Recuperar(ds.Tables["tbl_TipoDoc"]);
@@ -88,7 +89,8 @@ namespace ValmeNia.Convenios.logicadatos
 			
 			try
 			{
-				ds.Tables.Add("tbl_Oficina");
+				if(!ds.Tables.Contains("tbl_Oficina")) ds.Tables.Add("tbl_Oficina");
+				ds.Tables["tbl_Oficina"].Clear();
 				string Sql="set transaction isolation level read uncommitted select (oficina +': '+Nombre)oficina from oficina where oficina <>'000' and oficina <> 'TOT'and estado='A'";
 				base.ComandoSelect=base.CrearComando(Sql,CommandType.Text);
 				base.Recuperar(ds.Tables["tbl_Oficina"]);

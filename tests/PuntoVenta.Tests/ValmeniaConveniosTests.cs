@@ -131,6 +131,21 @@ namespace PuntoVenta.Tests
         }
 
         [Fact]
+        public void Catalogos_BodegasTiposDeDocumentoYSedesCargadosOtraVez()
+        {
+            BaseDatos.FilaEn(Easy, "Oficina", "Oficina", "T07", "Compania, Sucursal, Nombre, estado", "002", "T07", "FARMACIA T07", "A");
+            BaseDatos.FilaEn(Easy, "tbl_tipodoc", "tipo_doc", "T07", "descripcion", "RECETA T07");
+            cLogicaNegocios ln = new cLogicaNegocios();
+            // the same instance loads each list twice: each time afresh, each row once
+            for (int vez = 0; vez < 2; vez++)
+            {
+                Assert.Single(ln.retornardataset.Tables["tbl_bodegas"].Select("bodega = 'T07: FARMACIA T07'"));
+                Assert.Single(ln.retorna_Tipodoc.Tables["tbl_TipoDoc"].Select("tipodoc = 'T07: RECETA T07'"));
+                Assert.Single(ln.retorna_sede.Tables["tbl_Oficina"].Select("oficina = 'T07: FARMACIA T07'"));
+            }
+        }
+
+        [Fact]
         public void Esquemas_CrearModificarYBorrar()
         {
             Clientes();
