@@ -484,16 +484,12 @@ namespace LogicaNegociosPV.Proxy
             {
                 if (MetodoVerificarConeccionMatriz())
                 {
-                    string sql = "select * FROM [EasygestionEmpresarial].[dbo].[tbl_Ambiente_Secuenciales] where nombre_secuencia='num_sec_ppf'";
+                    // The sequence moves on and is read in one transaction, so two terminals never get the same number.
+                    string sql = "begin tran update [EasygestionEmpresarial].[dbo].[tbl_Ambiente_Secuenciales] set secuencia=secuencia+1 where nombre_secuencia='num_sec_ppf' "
+                        + "select * FROM [EasygestionEmpresarial].[dbo].[tbl_Ambiente_Secuenciales] where nombre_secuencia='num_sec_ppf' commit";
                     DataTable dtSecuencial = EjecutarConsultaMatriz(sql);
                     if (dtSecuencial != null && dtSecuencial.Rows.Count > 0)
                     {
-                        int sec = int.Parse(dtSecuencial.Rows[0]["secuencia"].ToString()) + 1;
-                        dtSecuencial.Rows[0]["secuencia"] = sec;
-
-                        sql = "update [EasygestionEmpresarial].[dbo].[tbl_Ambiente_Secuenciales] set secuencia=" + sec.ToString() + " where nombre_secuencia='num_sec_ppf'";
-                        EjecutarConsultaMatriz(sql);
-
                         return dtSecuencial;
                     }
                     else

@@ -1,8 +1,11 @@
 using System;
 using System.Configuration;
 using System.Data;
+using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
 using LogicaNegociosPV.Proxy;
 using Xunit;
 
@@ -79,6 +82,27 @@ namespace PuntoVenta.Tests
 
             Assert.Equal(2, pedidos.Rows.Count);
             Assert.Equal(6102L, Convert.ToInt64(pedidos.Rows[0]["numero_pedido"]));
+        }
+
+        [Fact]
+        public void SecuencialDePedidoDistintoParaDosTerminalesALaVez()
+        {
+            BaseDatos.FilaEn(Db, "tbl_Ambiente_Secuenciales", "nombre_secuencia", "num_sec_ppf", "secuencia", 40);
+            long[] numeros;
+            using (SqlConnection otra = new SqlConnection(BaseDatos.Cadena(Db)))
+            {
+                // a third terminal holds the row while two terminals ask for their number
+                otra.Open();
+                SqlTransaction bloqueo = otra.BeginTransaction();
+                new SqlCommand("UPDATE tbl_Ambiente_Secuenciales SET secuencia = secuencia WHERE nombre_secuencia = 'num_sec_ppf'", otra, bloqueo).ExecuteNonQuery();
+                Task<DataTable>[] pedidos = { Task.Run(() => Fachada().ObtenerSecuencialPPM()), Task.Run(() => Fachada().ObtenerSecuencialPPM()) };
+                Thread.Sleep(4000);
+                bloqueo.Commit();
+                numeros = pedidos.Select(p => Convert.ToInt64(p.Result.Rows[0]["secuencia"])).OrderBy(n => n).ToArray();
+            }
+
+            Assert.Equal(new long[] { 41, 42 }, numeros);
+            Assert.Equal(42L, BaseDatos.Consultar(Db, "SELECT secuencia FROM tbl_Ambiente_Secuenciales WHERE nombre_secuencia = 'num_sec_ppf'").Rows[0][0]);
         }
 
         [Fact]
