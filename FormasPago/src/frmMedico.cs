@@ -244,6 +244,10 @@ namespace FormasPago
                     resultado = true;
                 }
                 valido = clsControlValidator.ErrorVacio(ref txtInh, ref error);
+                if (!valido)
+                {
+                    resultado = true;
+                }
             }
 
             valido = clsControlValidator.ErrorVacio(ref txtNombres, ref error);

@@ -433,6 +433,16 @@ namespace PuntoVenta.Tests
 
                 Assert.False(((frmMedico)d.Form).Aceptar);
                 Assert.Contains(d.Mensajes, m => m.StartsWith("Ingrese los campos Requeridos"));
+
+                // All but the doctor's INH: still asked for.
+                d.Escribir("txtNumReceta", "R-DL8");
+                d.Escribir("txtTelefono", "022222222");
+                d.Escribir("txtDireccion", "AV. DIALOGO 1");
+                d.Mensajes.Clear();
+                d.Tecla(Keys.F5);
+
+                Assert.False(((frmMedico)d.Form).Aceptar);
+                Assert.Equal(new[] { "Ingrese los campos Requeridos!!! " }, d.Mensajes);
             }
         }
 
