@@ -131,7 +131,8 @@ namespace FormasPago
             DateTime dtFechaInicio = facturaPV.ObtenerFecha();           
             // The recipe date is limited to the last three days counted from the facturaPV date.
             // If that date is the 10th, the picker allows the 8th at 00:00 through the 10th at
-            // 23:59:59. The bounds are rebuilt from formatted strings to set the time of day.
+            // 23:59:59. The bounds are rebuilt from formatted strings to set the time of day. A
+            // prefilled order's older recipe date lowers the lower bound to that date below.
             dtpFechaReceta.MinDate = Convert.ToDateTime(dtFechaInicio.AddDays(-2).ToString("yyyy/MM/dd 00:00:00"));
             dtpFechaReceta.MaxDate = Convert.ToDateTime(dtFechaInicio.ToString("yyyy/MM/dd 23:59:59"));
             //verifica datos del cliente
@@ -181,7 +182,10 @@ namespace FormasPago
                     txtDireccion.Text = dtpedmed.Rows[0]["direccion_medico"].ToString();
                     txtTelefono.Text = dtpedmed.Rows[0]["telefono_medico"].ToString();
                     txtInh.Text = dtpedmed.Rows[0]["numero_inh"].ToString();
-                    dtpFechaReceta.Value = Convert.ToDateTime(dtpedmed.Rows[0]["fecha_receta"].ToString());
+                    DateTime fechaReceta = Convert.ToDateTime(dtpedmed.Rows[0]["fecha_receta"].ToString());
+                    if (fechaReceta < dtpFechaReceta.MinDate)
+                        dtpFechaReceta.MinDate = fechaReceta;
+                    dtpFechaReceta.Value = fechaReceta;
                     txtNumReceta.Text = dtpedmed.Rows[0]["serie_receta"].ToString();
                 }
                 cmdAceptar.Focus();

@@ -447,6 +447,24 @@ namespace PuntoVenta.Tests
         }
 
         [Fact]
+        public void Medico_PedidoConRecetaDeHaceCincoDias_AbreConSuFecha()
+        {
+            // An order's psychotropic prescription, dated before the three days that the date picker offers.
+            DataTable pedido = new DataTable();
+            foreach (string columna in new[] { "codigo_medico", "nombre_medico", "especialidad", "TIPO_MEDICO", "direccion_medico", "telefono_medico", "numero_inh", "serie_receta" })
+                pedido.Columns.Add(columna);
+            pedido.Columns.Add("fecha_receta", typeof(DateTime));
+            DateTime fecha = DateTime.Today.AddDays(-5);
+            pedido.Rows.Add("M901", "DR. DIALOGO PRUEBA", "MEDICINA GENERAL", "PSICOTROPICO", "AV. DIALOGO 1", "022222222", "INH-1", "R-DL9", fecha);
+            using (frmMedico medico = new frmMedico(new DataTable(), new DataGridView(), null, pedido, null, "LOCAL", null, "FARMACIA", "usuario_demo",
+                "001", "003", "", "", "002", "001", "", "1", "usuario_demo", "sa", "", "003", "USD", "127.0.0.1"))
+            {
+                DateTimePicker fechaReceta = (DateTimePicker)typeof(frmMedico).GetField("dtpFechaReceta", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(medico);
+                Assert.Equal(fecha, fechaReceta.Value);
+            }
+        }
+
+        [Fact]
         public void TarjetaEfectivo_CupoDelCliente()
         {
             // The customer may pay 300.00 in cash on credit and has used 120.00.
