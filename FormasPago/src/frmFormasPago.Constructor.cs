@@ -896,8 +896,9 @@ namespace FormasPago
                                                 // Each prize is split into tax bases according to
                                                 // its IVA flag. A coupon-bound prize counts only
                                                 // when it has its coupon. Flag "0" adds the whole
-                                                // VTotal to base0. Flag "1" divides by 1.12: VTotal
-                                                // 11.20 gives a base of 10.0000 and IVA of 1.2000.
+                                                // VTotal to base0. Flag "1" divides by 1 + IVA1 / 100:
+                                                // with IVA1 12, VTotal 11.20 gives a base of 10.0000
+                                                // and IVA of 1.2000.
                                                 // Only the first matching IVA row is used, then the
                                                 // loop breaks.
                                                 decimal ValorPremios = 0;
@@ -921,7 +922,7 @@ namespace FormasPago
                                                                                 break;
                                                                             case "1":
                                                                                 ValorPremios = Math.Round(decimal.Parse(dtPremios.Rows[d]["VTotal"].ToString()), 4);
-                                                                                ValorPremios = Math.Round(ValorPremios / (decimal)1.12, 4);
+                                                                                ValorPremios = Math.Round(ValorPremios / (1 + IVA1 / 100), 4);
 
                                                                                 base12 = base12 + ValorPremios;
 
@@ -953,7 +954,7 @@ namespace FormasPago
                                                                         case "1":
 
                                                                             ValorPremios = Math.Round(decimal.Parse(dtPremios.Rows[d]["VTotal"].ToString()), 4);
-                                                                            ValorPremios = Math.Round(ValorPremios / (decimal)1.12, 4);
+                                                                            ValorPremios = Math.Round(ValorPremios / (1 + IVA1 / 100), 4);
 
                                                                             base12 = base12 + ValorPremios;
 
