@@ -799,11 +799,11 @@ namespace FormasPago
 
                                                                                                 case "1": //va en la base 12 y en el valor extra...
                                                                                                     // Prize totals are rounded to 4 decimals and split
-                                                                                                    // into untaxed and tax parts. Example: 11.20 / 1.12
-                                                                                                    // = 10.0000 goes to base12, and 11.20 - 10.0000 =
-                                                                                                    // 1.2000 goes to valorExtraIva.
+                                                                                                    // into untaxed and tax parts. Example with IVA1 12:
+                                                                                                    // 11.20 / 1.12 = 10.0000 goes to base12, and 11.20 -
+                                                                                                    // 10.0000 = 1.2000 goes to valorExtraIva.
                                                                                                     base12Aux = Math.Round(decimal.Parse(dtPremios.Rows[i]["VTotal"].ToString()), 4);
-                                                                                                    base12Aux = Math.Round((base12Aux / 1.12m), 4);
+                                                                                                    base12Aux = Math.Round((base12Aux / (1 + IVA1 / 100)), 4);
                                                                                                     base12 += base12Aux;
                                                                                                     base12Aux = Math.Round(decimal.Parse(dtPremios.Rows[i]["VTotal"].ToString()) - base12Aux, 4);
                                                                                                     valorExtraIva += base12Aux;
@@ -831,7 +831,7 @@ namespace FormasPago
 
                                                                                             case "1": //va en la base 12 y en el valor extra...
                                                                                                 base12Aux = Math.Round(decimal.Parse(dtPremios.Rows[i]["VTotal"].ToString()), 4);
-                                                                                                base12Aux = Math.Round((base12Aux / 1.12m), 4);
+                                                                                                base12Aux = Math.Round((base12Aux / (1 + IVA1 / 100)), 4);
                                                                                                 base12 += base12Aux;
                                                                                                 base12Aux = Math.Round(decimal.Parse(dtPremios.Rows[i]["VTotal"].ToString()) - base12Aux, 4);
                                                                                                 valorExtraIva += base12Aux;
