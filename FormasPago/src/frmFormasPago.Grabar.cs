@@ -20,13 +20,20 @@ namespace FormasPago
             // Create an instance of EventLog
             logApp = new System.Diagnostics.EventLog();
 
-            // Registering the event source can require administrative rights on first use. This
-            // call sits outside the try, so a failure here stops the whole save.
-            if (!(System.Diagnostics.EventLog.SourceExists("FORMASPAGO")))
-                System.Diagnostics.EventLog.CreateEventSource("FORMASPAGO", "Application");
+            // Registering the event source can require administrative rights on first use. Without
+            // them the save goes on without these log entries.
+            try
+            {
+                if (!(System.Diagnostics.EventLog.SourceExists("FORMASPAGO")))
+                    System.Diagnostics.EventLog.CreateEventSource("FORMASPAGO", "Application");
 
-            logApp.Source = "FORMASPAGO";
-            logApp.WriteEntry("FORMASPAGO ACABA CLIENTE PROMOCIONES ", System.Diagnostics.EventLogEntryType.Warning);
+                logApp.Source = "FORMASPAGO";
+            }
+            catch (System.Security.SecurityException)
+            {
+                logApp = null;
+            }
+            logApp?.WriteEntry("FORMASPAGO ACABA CLIENTE PROMOCIONES ", System.Diagnostics.EventLogEntryType.Warning);
             // Failures while summarizing fulfilled promotions are only written to the event log.
             // The payment processing below still runs.
             try
@@ -75,7 +82,7 @@ namespace FormasPago
                     DtValorPorPromocion = DtValorPorPromocion.DefaultView.ToTable();
                 }
 
-                logApp.WriteEntry("FORMASPAGO primer for", System.Diagnostics.EventLogEntryType.Warning);
+                logApp?.WriteEntry("FORMASPAGO primer for", System.Diagnostics.EventLogEntryType.Warning);
 
                 dtValorPorPromocionAux = new DataTable();
                 DataTable dtPromoActual = new DataTable();
@@ -123,10 +130,10 @@ namespace FormasPago
             }
             catch (Exception ex)
             {
-                logApp.WriteEntry("FORMASPAGO  " + ex.Message + " " + ex.StackTrace, System.Diagnostics.EventLogEntryType.Warning);
+                logApp?.WriteEntry("FORMASPAGO  " + ex.Message + " " + ex.StackTrace, System.Diagnostics.EventLogEntryType.Warning);
             }
 
-            logApp.WriteEntry("FORMASPAGO ACABA CLIENTE PROMOCIONES ", System.Diagnostics.EventLogEntryType.Warning);
+            logApp?.WriteEntry("FORMASPAGO ACABA CLIENTE PROMOCIONES ", System.Diagnostics.EventLogEntryType.Warning);
             //Inicio Proforma
             if (iniciarProforma)
             {
@@ -154,7 +161,7 @@ namespace FormasPago
             }
             else
             {
-                logApp.WriteEntry("FORMASPAGO ACABA INICIA PROFORMA ", System.Diagnostics.EventLogEntryType.Warning);
+                logApp?.WriteEntry("FORMASPAGO ACABA INICIA PROFORMA ", System.Diagnostics.EventLogEntryType.Warning);
                 //Retenciones
                 if (chbRetencion.Checked && pRetenciones.Enabled)
                 {
@@ -166,7 +173,7 @@ namespace FormasPago
                 {
                     if (dgFormasPago.CurrentRow != null)
                     {
-                        logApp.WriteEntry("FORMASPAGO INICIA DGFORMASPAGO ", System.Diagnostics.EventLogEntryType.Warning);
+                        logApp?.WriteEntry("FORMASPAGO INICIA DGFORMASPAGO ", System.Diagnostics.EventLogEntryType.Warning);
                         
                         // A positive txtEfectivo means the entered payments fall short of the
                         // total. After confirmation, that remainder is booked as cash. The
