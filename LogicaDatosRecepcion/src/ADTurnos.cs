@@ -231,7 +231,7 @@ namespace LogicaDatosRecepcion
             {
 
                 coneccion.Close();
-                return null;
+                throw;
 
             }
         }

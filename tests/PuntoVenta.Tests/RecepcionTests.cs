@@ -323,6 +323,15 @@ namespace PuntoVenta.Tests
         }
 
         [Fact]
+        public void OrdenesDelErp_SiElServidorNoRespondeLaBusquedaFallaConSuError()
+        {
+            System.Data.SqlClient.SqlConnectionStringBuilder erp = new System.Data.SqlClient.SqlConnectionStringBuilder(BaseDatos.Cadena(Db)) { DataSource = "127.0.0.1,1", ConnectTimeout = 3 };
+            LogicaDatosRecepcion.ADTurnos ad = new LogicaDatosRecepcion.ADTurnos("RECEPCION", "CONEXIONBDDTUR", erp.ConnectionString);
+
+            Assert.ThrowsAny<Exception>(() => ad.BuscarOC("1790000093001", ""));
+        }
+
+        [Fact]
         public void CodigosDeBarra_DelArticuloSoloLosDeCaja()
         {
             BaseDatos.Ejecutar(Db, "INSERT INTO tbl_articulos_codigosbarra (codigo, codigo_barra, es_principal, estado, es_caja) VALUES ('R94', '7861', 'S', 'A', 'N'), ('R94', '7862', 'N', 'A', 'S')");
