@@ -34,8 +34,7 @@ namespace LogicaDatosRecepcion
             }
             catch (Exception ex)
             {
-                new Exception(ex.Message);
-                return null;
+                throw new Exception(ex.Message);
             }
         }
         public DataTable EjecutarSQL(string sentence,string tabla)
@@ -49,8 +48,7 @@ namespace LogicaDatosRecepcion
             }
             catch (Exception ex)
             {
-                new Exception(ex.Message);
-                return null;
+                throw new Exception(ex.Message);
             }
         }
         public DataTable Hangar(string hangar,string todos,string estado)
@@ -75,8 +73,7 @@ namespace LogicaDatosRecepcion
             }
             catch (Exception ex)
             {
-                new Exception(ex.Message);
-                return null;
+                throw new Exception(ex.Message);
             }
         }
         public DataTable Documetos(string t,string oc)
@@ -102,8 +99,7 @@ namespace LogicaDatosRecepcion
             }
             catch (Exception ex)
             {
-                new Exception(ex.Message);
-                return null;
+                throw new Exception(ex.Message);
             }
         }
         public DataTable BuscarOC(string proveedor, string oc)
@@ -132,8 +128,7 @@ namespace LogicaDatosRecepcion
             }
             catch (Exception ex)
             {
-                new Exception(ex.Message);
-                return null;
+                throw new Exception(ex.Message);
             }
         }
 
@@ -169,8 +164,7 @@ namespace LogicaDatosRecepcion
             }
             catch (Exception ex)
             {
-                new Exception(ex.Message);
-                return null;
+                throw new Exception(ex.Message);
             }
         }
 
@@ -190,8 +184,7 @@ namespace LogicaDatosRecepcion
             }
             catch(Exception ex)
             {
-                new Exception(ex.Message);
-                return null;
+                throw new Exception(ex.Message);
             }
         }
 
@@ -210,8 +203,7 @@ namespace LogicaDatosRecepcion
             }
             catch (Exception ex)
             {
-                new Exception(ex.Message);
-                return null;
+                throw new Exception(ex.Message);
             }
         }
         public DataTable SacarFacturaDet(string factura)
@@ -250,8 +242,7 @@ namespace LogicaDatosRecepcion
             }
             catch (Exception ex)
             {
-                new Exception(ex.Message);
-                return null;
+                throw new Exception(ex.Message);
             }
         }
         public DataTable SacarDetallecanc(string factura)
@@ -268,8 +259,7 @@ namespace LogicaDatosRecepcion
             }
             catch (Exception ex)
             {
-                new Exception(ex.Message);
-                return null;
+                throw new Exception(ex.Message);
             }
         }
         public DataTable SacarCliente(string cedula)
@@ -286,8 +276,7 @@ namespace LogicaDatosRecepcion
             }
             catch (Exception ex)
             {
-                new Exception(ex.Message);
-                return null;
+                throw new Exception(ex.Message);
             }
         }
 
@@ -305,8 +294,7 @@ namespace LogicaDatosRecepcion
             }
             catch (Exception ex)
             {
-                new Exception(ex.Message);
-                return null;
+                throw new Exception(ex.Message);
             }
         }
 
@@ -327,8 +315,7 @@ namespace LogicaDatosRecepcion
           }
           catch(Exception ex)
           {
-              new Exception(ex.Message);
-              return null;
+              throw new Exception(ex.Message);
           }
         }
 
@@ -349,8 +336,7 @@ namespace LogicaDatosRecepcion
             }
             catch (Exception ex)
             {
-                new Exception(ex.Message);
-                return null;
+                throw new Exception(ex.Message);
             }
         }
 
@@ -418,8 +404,7 @@ namespace LogicaDatosRecepcion
             }
             catch (Exception ex)
             {
-                new Exception(ex.Message);
-                return null;
+                throw new Exception(ex.Message);
             }
         }
 
@@ -446,8 +431,7 @@ namespace LogicaDatosRecepcion
             }
             catch(Exception ex)
             {
-                new Exception(ex.Message);
-                return null;
+                throw new Exception(ex.Message);
             }
         }
         public DataTable Clases(string clase)
@@ -471,8 +455,7 @@ namespace LogicaDatosRecepcion
             }
             catch (Exception ex)
             {
-                new Exception(ex.Message);
-                return null;
+                throw new Exception(ex.Message);
             }
         }
         public DataTable Lineas(string clase)
@@ -493,8 +476,7 @@ namespace LogicaDatosRecepcion
             }
             catch (Exception ex)
             {
-                new Exception(ex.Message);
-                return null;
+                throw new Exception(ex.Message);
             }
         }
 
@@ -518,8 +500,7 @@ namespace LogicaDatosRecepcion
             }
             catch (Exception ex)
             {
-                new Exception(ex.Message);
-                return null;
+                throw new Exception(ex.Message);
             }
         }
 
@@ -540,8 +521,7 @@ namespace LogicaDatosRecepcion
             }
             catch (Exception ex)
             {
-                new Exception(ex.Message);
-                return null;
+                throw new Exception(ex.Message);
             }
         }
 
@@ -560,8 +540,7 @@ namespace LogicaDatosRecepcion
             }
             catch (Exception ex)
             {
-                new Exception(ex.Message);
-                return null;
+                throw new Exception(ex.Message);
             }
         }
 
@@ -579,8 +558,7 @@ namespace LogicaDatosRecepcion
             }
             catch (Exception ex)
             {
-                new Exception(ex.Message);
-                return null;
+                throw new Exception(ex.Message);
             }
         }
 
@@ -599,8 +577,7 @@ namespace LogicaDatosRecepcion
             }
             catch (Exception ex)
             {
-                new Exception(ex.Message);
-                return -1;
+                throw new Exception(ex.Message);
             }
         }
 
@@ -620,8 +597,7 @@ namespace LogicaDatosRecepcion
              }
              catch (Exception ex)
              {
-                 new Exception(ex.Message);
-                 return dt;
+                 throw new Exception(ex.Message);
              }
         }
 
@@ -640,8 +616,7 @@ namespace LogicaDatosRecepcion
             }
             catch (Exception ex)
             {
-                new Exception(ex.Message);
-                return dt;
+                throw new Exception(ex.Message);
             }
         }
         public DataTable SacarAmbiente()
@@ -659,8 +634,7 @@ namespace LogicaDatosRecepcion
             }
             catch (Exception ex)
             {
-                new Exception(ex.Message);
-                return dt;
+                throw new Exception(ex.Message);
             }
         }
         public DataTable SacarKardexArt(string art,string oficina,string idbodega, string compania, string sucursal)
@@ -690,8 +664,7 @@ namespace LogicaDatosRecepcion
             }
             catch (Exception ex)
             {
-                new Exception(ex.Message);
-                return dt;
+                throw new Exception(ex.Message);
             }
 
         }
@@ -713,8 +686,7 @@ namespace LogicaDatosRecepcion
             }
             catch (Exception ex)
             {
-                new Exception(ex.Message);
-                return "Error";
+                throw new Exception(ex.Message);
             }
         }
 
@@ -732,8 +704,7 @@ namespace LogicaDatosRecepcion
             }
             catch (Exception ex)
             {
-                new Exception(ex.Message);
-                return null;
+                throw new Exception(ex.Message);
             }
         }
         public DataTable SacarOficinasTOD(string oficina)
@@ -754,8 +725,7 @@ namespace LogicaDatosRecepcion
             }
             catch (Exception ex)
             {
-                new Exception(ex.Message);
-                return null;
+                throw new Exception(ex.Message);
             }
         }
 
@@ -776,8 +746,7 @@ namespace LogicaDatosRecepcion
             }
             catch (Exception ex)
             {
-                new Exception(ex.Message);
-                return null;
+                throw new Exception(ex.Message);
             }
         }
         
@@ -807,8 +776,7 @@ namespace LogicaDatosRecepcion
             }
             catch (Exception ex)
             {
-                new Exception(ex.Message);
-                return null;
+                throw new Exception(ex.Message);
             }
         }
         public DataTable SacarOficinas(string sucursal, string oficina, string idbodega)
@@ -834,8 +802,7 @@ namespace LogicaDatosRecepcion
             }
             catch (Exception ex)
             {
-                new Exception(ex.Message);
-                return null;
+                throw new Exception(ex.Message);
             }
         }
 
@@ -855,8 +822,7 @@ namespace LogicaDatosRecepcion
             }
             catch (Exception ex)
             {
-                new Exception(ex.Message);
-                return null;
+                throw new Exception(ex.Message);
             }
         }
 
@@ -874,8 +840,7 @@ namespace LogicaDatosRecepcion
             }
             catch (Exception ex)
             {
-                new Exception(ex.Message);
-                return null;
+                throw new Exception(ex.Message);
             }
         }
         public DataTable SacarKardexCaus(string caus)
@@ -892,8 +857,7 @@ namespace LogicaDatosRecepcion
             }
             catch (Exception ex)
             {
-                new Exception(ex.Message);
-                return null;
+                throw new Exception(ex.Message);
             }
         }
         public string SacarSiguienteidDesgCanc()
@@ -909,8 +873,7 @@ namespace LogicaDatosRecepcion
             }
             catch (Exception ex)
             {
-                new Exception(ex.Message);
-                return "Error";
+                throw new Exception(ex.Message);
             }
         }
         public DataTable SacarMovimentoKardex(string compania,string sucursal, string oficina, string id_bodega, string movimiento, string fechai,string fechaf, string articulo)
@@ -1024,8 +987,7 @@ namespace LogicaDatosRecepcion
             }
             catch (Exception ex)
             {
-                new Exception(ex.Message);
-                return null;
+                throw new Exception(ex.Message);
             }
         }
 
@@ -1091,8 +1053,7 @@ namespace LogicaDatosRecepcion
             }
             catch (Exception ex)
             {
-                new Exception(ex.Message);
-                return null;
+                throw new Exception(ex.Message);
             }
         }
 
@@ -1109,8 +1070,7 @@ namespace LogicaDatosRecepcion
             }
             catch (Exception ex)
             {
-                new Exception(ex.Message);
-                return dt;
+                throw new Exception(ex.Message);
             }
         }
         public Int64 SacarSecuenciaMovInvent(string compania, string sucursal, string oficina, string idbodega)
@@ -1126,8 +1086,7 @@ namespace LogicaDatosRecepcion
             }
             catch (Exception ex)
             {
-                new Exception(ex.Message);
-                return -1;
+                throw new Exception(ex.Message);
             }
         }
 
@@ -1144,8 +1103,7 @@ namespace LogicaDatosRecepcion
             }
             catch (Exception ex)
             {
-                new Exception(ex.Message);
-                return -1;
+                throw new Exception(ex.Message);
             }
         }
         public DataTable SacarArticulos(string descrip, string codigo, string cla, string lin, bool kit)
@@ -1168,8 +1126,7 @@ namespace LogicaDatosRecepcion
             }
             catch (Exception ex)
             {
-                new Exception(ex.Message);
-                return dt;
+                throw new Exception(ex.Message);
             }
         }
 
@@ -1199,8 +1156,7 @@ namespace LogicaDatosRecepcion
             }
             catch (Exception ex)
             {
-                new Exception(ex.Message);
-                return dt;
+                throw new Exception(ex.Message);
             }
         }
 
@@ -1474,9 +1430,7 @@ namespace LogicaDatosRecepcion
             }
             catch (Exception ex)
             {
-                new Exception(ex.Message);
-
-                return dt;
+                throw new Exception(ex.Message);
             }
            
         }
@@ -1500,8 +1454,7 @@ namespace LogicaDatosRecepcion
             }
             catch (Exception ex)
             {
-                new Exception(ex.Message);
-                return dt;
+                throw new Exception(ex.Message);
             }
          
         }
@@ -1524,8 +1477,7 @@ namespace LogicaDatosRecepcion
             }
             catch (Exception ex)
             {
-                new Exception(ex.Message);
-                return dt;
+                throw new Exception(ex.Message);
             }
 
         }
@@ -1575,8 +1527,7 @@ namespace LogicaDatosRecepcion
             }
             catch (Exception ex)
             {
-                new Exception(ex.Message);
-                return dt;
+                throw new Exception(ex.Message);
             }
 
         }
@@ -1594,8 +1545,7 @@ namespace LogicaDatosRecepcion
             }
             catch (Exception ex)
             {
-                new Exception(ex.Message);
-                return dt;
+                throw new Exception(ex.Message);
             }
         }
         public DataTable sacarArticulosKit(string compania, string articulo)
@@ -1614,8 +1564,7 @@ namespace LogicaDatosRecepcion
             }
             catch (Exception ex)
             {
-                new Exception(ex.Message);
-                return dt;
+                throw new Exception(ex.Message);
             }
         }
 
@@ -1633,8 +1582,7 @@ namespace LogicaDatosRecepcion
             }
             catch (Exception ex)
             {
-                new Exception(ex.Message);
-                return dt;
+                throw new Exception(ex.Message);
             }
         }
 
@@ -1651,8 +1599,7 @@ namespace LogicaDatosRecepcion
             }
             catch (Exception ex)
             {
-                new Exception(ex.Message);
-                return dt;
+                throw new Exception(ex.Message);
             }
         }
 
@@ -1673,8 +1620,7 @@ namespace LogicaDatosRecepcion
             }
             catch (Exception ex)
             {
-                new Exception(ex.Message);
-                return dt;
+                throw new Exception(ex.Message);
             }
         }
 
@@ -2206,8 +2152,7 @@ namespace LogicaDatosRecepcion
             }
             catch(Exception ex)
             {
-                new Exception(ex.Message);
-                return null;
+                throw new Exception(ex.Message);
             }
         }
 
@@ -2225,8 +2170,7 @@ namespace LogicaDatosRecepcion
             }
             catch (Exception ex)
             {
-                new Exception(ex.Message);
-                return dt;
+                throw new Exception(ex.Message);
             }
         }
         public bool grabarPedidosValravioEasySoft(DataSet dsPedido, DataSet dsArtElimi)
@@ -2285,8 +2229,7 @@ namespace LogicaDatosRecepcion
             }
             catch (Exception ex)
             {
-                new Exception(ex.Message);
-                return 0;
+                throw new Exception(ex.Message);
             }        
         }
 
@@ -2303,8 +2246,7 @@ namespace LogicaDatosRecepcion
             }
             catch (Exception ex)
             {
-                new Exception(ex.Message);
-                return dt;
+                throw new Exception(ex.Message);
             }
         }
 
@@ -2320,8 +2262,7 @@ namespace LogicaDatosRecepcion
             }
             catch (Exception ex)
             {
-                new Exception(ex.Message);
-                return dt;
+                throw new Exception(ex.Message);
             }
         }
 
@@ -2343,8 +2284,7 @@ namespace LogicaDatosRecepcion
             }
             catch (Exception ex)
             {
-                new Exception(ex.Message);
-                return 0;
+                throw new Exception(ex.Message);
             }
         }
 
@@ -2417,8 +2357,7 @@ namespace LogicaDatosRecepcion
             }
             catch (Exception ex)
             {
-                new Exception(ex.Message);
-                return null;
+                throw new Exception(ex.Message);
             }
         }
 
@@ -2460,8 +2399,7 @@ namespace LogicaDatosRecepcion
             }
             catch (Exception ex)
             {
-                new Exception(ex.Message);
-                return null;
+                throw new Exception(ex.Message);
             }
         }
         public System.Data.DataTable CargarBodegasTodos()
@@ -2478,8 +2416,7 @@ namespace LogicaDatosRecepcion
             }
             catch (Exception ex)
             {
-                new Exception(ex.Message);
-                return null;
+                throw new Exception(ex.Message);
             }
         }
         public System.Data.DataTable stockProductos(string codigoArticulos, string oficina, string sucursal, string idBodega)
@@ -2499,8 +2436,7 @@ namespace LogicaDatosRecepcion
             }
             catch (Exception ex)
             {
-                new Exception(ex.Message);
-                return null;
+                throw new Exception(ex.Message);
             }        
         }
         public long stockProductoRemoto(string codigoArticulo, string oficina, string sucursal, string idBodega, string ipWebService)

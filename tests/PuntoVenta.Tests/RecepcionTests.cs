@@ -332,6 +332,17 @@ namespace PuntoVenta.Tests
         }
 
         [Fact]
+        public void Recepcion_UnErrorDeLaBaseLlegaAlQueConsultaEnVezDeUnaRespuestaVacia()
+        {
+            // The turn server's database has no offices, articles or movements: each of these queries fails there.
+            LogicaDatosRecepcion.ADRecepcion ad = new LogicaDatosRecepcion.ADRecepcion("RECEPCION", "CONEXIONBDDTUR");
+
+            Assert.ThrowsAny<Exception>(() => ad.SacarOficinasTOD("%"));
+            Assert.ThrowsAny<Exception>(() => ad.sacarArticulos("01", "'K1'"));
+            Assert.ThrowsAny<Exception>(() => ad.SacarNumMaestroMovInvent("01", "02", "O1", "B1", "AJUSMAS"));
+        }
+
+        [Fact]
         public void CodigosDeBarra_DelArticuloSoloLosDeCaja()
         {
             BaseDatos.Ejecutar(Db, "INSERT INTO tbl_articulos_codigosbarra (codigo, codigo_barra, es_principal, estado, es_caja) VALUES ('R94', '7861', 'S', 'A', 'N'), ('R94', '7862', 'N', 'A', 'S')");
