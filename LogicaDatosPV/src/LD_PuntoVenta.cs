@@ -30,7 +30,7 @@ namespace LogicaDatos_PV
             }
             catch (Exception e)
             {
-                new Exception(e.Message);
+                throw new Exception(e.Message);
                 return dt;
             }
         }
@@ -52,7 +52,7 @@ namespace LogicaDatos_PV
             }
             catch (Exception e)
             {
-                new Exception(e.Message);
+                throw new Exception(e.Message);
                 return dt;
             }
         }
@@ -74,7 +74,7 @@ namespace LogicaDatos_PV
             }
             catch (Exception e)
             {
-                new Exception(e.Message);
+                throw new Exception(e.Message);
                 return dt;
             }
         }
@@ -100,7 +100,7 @@ namespace LogicaDatos_PV
             }
             catch (Exception e)
             {
-                new Exception(e.Message);
+                throw new Exception(e.Message);
                 return dt;
             }
         }
@@ -122,7 +122,7 @@ namespace LogicaDatos_PV
             }
             catch (Exception e)
             {
-                new Exception(e.Message);
+                throw new Exception(e.Message);
                 return dt;
             }
         }
@@ -146,7 +146,7 @@ namespace LogicaDatos_PV
             }
             catch (Exception e)
             {
-                new Exception(e.Message);
+                throw new Exception(e.Message);
                 return dt;
             }
         }
@@ -173,7 +173,7 @@ namespace LogicaDatos_PV
             }
             catch (Exception e)
             {
-                new Exception(e.Message);
+                throw new Exception(e.Message);
                 return dt;
             }
         }
@@ -202,7 +202,7 @@ namespace LogicaDatos_PV
             }
             catch (Exception e)
             {
-                new Exception(e.Message);
+                throw new Exception(e.Message);
                 return dt;
             }
         }
@@ -251,7 +251,7 @@ namespace LogicaDatos_PV
             }
             catch (Exception e)
             {
-                new Exception(e.Message);
+                throw new Exception(e.Message);
                 return dt;
             }
         }
@@ -275,7 +275,7 @@ namespace LogicaDatos_PV
             }
             catch (Exception e)
             {
-                new Exception(e.Message);
+                throw new Exception(e.Message);
                 return dt;
             }
         }
@@ -299,7 +299,7 @@ namespace LogicaDatos_PV
             }
             catch (Exception e)
             {
-                new Exception(e.Message);
+                throw new Exception(e.Message);
                 return dt;
             }
         }
@@ -344,7 +344,7 @@ namespace LogicaDatos_PV
             }
             catch (Exception e)
             {
-                new Exception(e.Message);
+                throw new Exception(e.Message);
                 return dt;
             }
         }
@@ -366,7 +366,7 @@ namespace LogicaDatos_PV
             }
             catch (Exception e)
             {
-                new Exception(e.Message);
+                throw new Exception(e.Message);
                 return dt;
             }
         }
@@ -466,7 +466,7 @@ namespace LogicaDatos_PV
             }
             catch (Exception e)
             {
-                new Exception(e.Message);
+                throw new Exception(e.Message);
                 return dt;
             }
         }
@@ -1111,7 +1111,7 @@ namespace LogicaDatos_PV
             }
             catch (Exception e)
             {
-                new Exception(e.Message);
+                throw new Exception(e.Message);
                 return dt;
             }
         }
@@ -1132,7 +1132,7 @@ namespace LogicaDatos_PV
             }
             catch (Exception e)
             {
-                new Exception(e.Message);
+                throw new Exception(e.Message);
                 return dt;
             }
         }
@@ -1154,7 +1154,7 @@ namespace LogicaDatos_PV
             }
             catch (Exception e)
             {
-                new Exception(e.Message);
+                throw new Exception(e.Message);
                 return dt;
             }
         }
@@ -1215,7 +1215,7 @@ namespace LogicaDatos_PV
             }
             catch (Exception e)
             {
-                new Exception(e.Message);
+                throw new Exception(e.Message);
                 return dt;
             }
         }
@@ -1267,7 +1267,7 @@ namespace LogicaDatos_PV
             }
             catch (Exception e)
             {
-                new Exception(e.Message);
+                throw new Exception(e.Message);
                 return dt;
             }
         }
@@ -1295,7 +1295,7 @@ namespace LogicaDatos_PV
             }
             catch (Exception e)
             {
-                new Exception(e.Message);
+                throw new Exception(e.Message);
                 return dt;
             }
 
@@ -1320,7 +1320,7 @@ namespace LogicaDatos_PV
             }
             catch (Exception e)
             {
-                new Exception(e.Message);
+                throw new Exception(e.Message);
                 return dt;
             }
         }
@@ -1342,7 +1342,7 @@ namespace LogicaDatos_PV
             }
             catch (Exception e)
             {
-                new Exception(e.Message);
+                throw new Exception(e.Message);
                 return dt;
             }
         }
@@ -1365,7 +1365,7 @@ namespace LogicaDatos_PV
             }
             catch (Exception e)
             {
-                new Exception(e.Message);
+                throw new Exception(e.Message);
                 return dt;
             }
         }
@@ -1442,7 +1442,7 @@ namespace LogicaDatos_PV
             }
             catch (Exception e)
             {
-                new Exception(e.Message);
+                throw new Exception(e.Message);
                 return dt;
             }
         }
@@ -1465,7 +1465,7 @@ namespace LogicaDatos_PV
             }
             catch (Exception e)
             {
-                new Exception(e.Message);
+                throw new Exception(e.Message);
                 return dt;
             }
         }
@@ -1498,7 +1498,7 @@ namespace LogicaDatos_PV
             }
             catch (Exception e)
             {
-                new Exception(e.Message);
+                throw new Exception(e.Message);
                 return dt;
             }
         }
@@ -1518,7 +1518,7 @@ namespace LogicaDatos_PV
             }
             catch (Exception e)
             {
-                new Exception(e.Message);
+                throw new Exception(e.Message);
                 return dt;
             }
         }
@@ -1535,7 +1535,7 @@ namespace LogicaDatos_PV
             }
             catch (Exception e)
             {
-                new Exception(e.Message);
+                throw new Exception(e.Message);
                 return dt;
             }
         }
@@ -1586,7 +1586,7 @@ namespace LogicaDatos_PV
 
             catch (Exception e)
             {
-                new Exception(e.Message);
+                throw new Exception(e.Message);
                 return dt;
             }
         }
@@ -1607,7 +1607,7 @@ namespace LogicaDatos_PV
 
             catch (Exception e)
             {
-                new Exception(e.Message);
+                throw new Exception(e.Message);
                 return dt;
             }
         }

@@ -89,6 +89,19 @@ namespace PuntoVenta.Tests
             Assert.Equal(16L, BaseDatos.Consultar(Db, "SELECT existencias FROM tbl_bodegaproducto WHERE codigo = 'V23'").Rows[0][0]);
         }
         [Fact]
+        public void PuntoVenta_LaConsultaQueFallaDaSuErrorYNoUnaTablaVacia()
+        {
+            BaseDatos.Ejecutar(Db, "INSERT INTO tbl_formapago (forma_pago, descripcion, estado, abreviatura) VALUES (983, 'Cupon 83', 'ACTIVO', 'CUP83')");
+            BaseDatos.Ejecutar(Db, "INSERT INTO tbl_tarjetas (tarjeta, nombre, forma_pago, codigo_alterno) VALUES ('T83', 'Cupon MF 83', 983, 'CPMF83')");
+            LD_PuntoVenta pv = new LD_PuntoVenta("PUNTOVENTA", "CONPVEASY");
+
+            Assert.Equal("Cupon MF 83", pv.ObtenerFPagoSinConvenios("FP.abreviatura='CUP83' AND t.codigo_alterno='CPMF83'").Rows[0]["nombre"]);
+            // This database has no PV_DENOMINACIONES, and no table has the filter's column: both queries fail.
+            Assert.ThrowsAny<Exception>(() => pv.ObtenerDenominacion());
+            Assert.ThrowsAny<Exception>(() => pv.ObtenerFPagoSinConvenios("fp.sin_columna = 1"));
+        }
+
+        [Fact]
         public void Caja_AperturaGuardadaQuedaActivaParaElCajero()
         {
             LD_PuntoVenta pv = new LD_PuntoVenta("PUNTOVENTA", "CONPVEASY");
