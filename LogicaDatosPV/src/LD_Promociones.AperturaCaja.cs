@@ -972,12 +972,13 @@ namespace LogicaDatos_PV
                                             Grabar(dtActualizarSec);
                                         }
                                     }
-                                    // trn is committed before trnMastroFact. Nothing after this point rolls
-                                    // the sale back: promotion failures below are only logged or
-                                    // swallowed.
-                                    trn.Commit();
+                                    // trnMastroFact and trnMedicacion are committed before trn, so a
+                                    // failed head-office commit still rolls the sale back. Nothing
+                                    // after this point rolls the sale back: promotion failures below
+                                    // are only logged or swallowed.
                                     if (trnMastroFact != null) trnMastroFact.Commit();
                                     if (trnMedicacion != null) trnMedicacion.Commit();
+                                    trn.Commit();
 
                                     #region EdicionRetail01102013
                                     // This runs after the commit. Any error here, including a
@@ -1070,19 +1071,20 @@ namespace LogicaDatos_PV
                 }
                 else
                 {
-                    trn.Commit();
                     if (trnMastroFact != null) trnMastroFact.Commit();
                     if (trnMedicacion != null) trnMedicacion.Commit();
+                    trn.Commit();
                 }
                 return true;
             }
             catch (Exception ex)
             {
                 // All open transactions are rolled back before the error is wrapped, and the original
-                // exception is kept as the inner one.
-                if (trn != null) trn.Rollback();
-                if (trnMastroFact != null) trnMastroFact.Rollback();
-                if (trnMedicacion != null) trnMedicacion.Rollback();
+                // exception is kept as the inner one. One already finished (its Connection is null)
+                // is not rolled back, so the error reported is the one that happened.
+                if (trn != null && trn.Connection != null) trn.Rollback();
+                if (trnMastroFact != null && trnMastroFact.Connection != null) trnMastroFact.Rollback();
+                if (trnMedicacion != null && trnMedicacion.Connection != null) trnMedicacion.Rollback();
                 log.WriteEntry("Error: " + ex.Message, EventLogEntryType.Warning);
                 throw new EasyExcepcion("G: Error al Guardar la Factura", ex);
             }

@@ -114,8 +114,8 @@ namespace LogicaDatos_PV
                         dtMedicacionFrecuente.TableName = "EasyGestionEmpresarial.dbo.tbl_maestrofact_auxiliar";
                     
                     // A non-null result is an open transaction on the head-office database. It
-                    // stays open until the local transaction commits, and both are rolled back
-                    // together on any failure. Null means the head-office save failed, so the
+                    // stays open until it commits just before the local transaction, and both are
+                    // rolled back together on any failure. Null means the head-office save failed, so the
                     // local work is undone and the sale returns false.
                     dbTransaccionMF = new ADM_MF().Guarda_Facturas_MastroFactAuxiliar(dtMedicacionFrecuente);
                     dtMedicacionFrecuente.DefaultView.RowFilter = "Oficina='" + dtSistemaFacturacion.Rows[0]["Oficina"].ToString() + "'";
@@ -374,10 +374,11 @@ namespace LogicaDatos_PV
                                             Grabar(dtSecuencia);
                                         }
 
-                                    // The local transaction commits before the head-office one.
-                                    dbTransaccion.Commit();
+                                    // The head-office transaction commits before the local one, so a
+                                    // failed head-office commit still rolls the local sale back.
                                     if (dbTransaccionMF != null)
                                         dbTransaccionMF.Commit();
+                                    dbTransaccion.Commit();
                                 }
                                 else
                                 {
@@ -418,9 +419,11 @@ namespace LogicaDatos_PV
             }
             catch (Exception ex)
             {
-                if (dbTransaccion != null)
+                // A transaction already finished (its Connection is null) is not rolled back, so
+                // the error reported is the one that happened.
+                if (dbTransaccion != null && dbTransaccion.Connection != null)
                     dbTransaccion.Rollback();
-                if (dbTransaccionMF != null)
+                if (dbTransaccionMF != null && dbTransaccionMF.Connection != null)
                     dbTransaccionMF.Rollback();
                 Evento.WriteEntry("Error: " + ex.Message, EventLogEntryType.Warning);
                 throw new EasyExcepcion("Error al Guardar el Tipo de Promoción", ex);

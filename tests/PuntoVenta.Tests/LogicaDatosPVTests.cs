@@ -88,6 +88,96 @@ namespace PuntoVenta.Tests
             Assert.True(grabada, resultado);
             Assert.Equal(16L, BaseDatos.Consultar(Db, "SELECT existencias FROM tbl_bodegaproducto WHERE codigo = 'V23'").Rows[0][0]);
         }
+        /// <summary>Makes t the sale's frequent-medication purchase, which the head office keeps (tbl_maestrofact_auxiliar).</summary>
+        static void CompraMedicacionFrecuente(DataTable t, string oficina, string factura, string codigo)
+        {
+            t.TableName = "cambiar_nombre_tabla";
+            foreach (DataColumn c in BaseDatos.Consultar(Db, "SELECT TOP 0 * FROM tbl_maestrofact_auxiliar").Columns)
+                t.Columns.Add(c.ColumnName, c.DataType);
+            DataRow compra = t.Rows.Add("01", "02", oficina, factura, codigo, "B1", "ANA PEREZ", "C");
+            compra["ESTADO"] = "NOPROCESADA";
+            compra["FECHA_FACTURA"] = new DateTime(2024, 5, 2);
+        }
+
+        /// <summary>An electronic prescription's sale with a frequent-medication purchase, in the order guardarAperturaCajaRecetaElect
+        /// reads its tables: sequence (4), invoice (5, 6, 7), purchase (8), reprint (9), dispatch order (14) and its lines (15).</summary>
+        static DataSet VentaRecetaElectronica(string oficina, long numero, string codigo)
+        {
+            if (BaseDatos.Consultar(Db, "SELECT 1 FROM tbl_tipomov WHERE TIPO_MOV = 'OE'").Rows.Count == 0)
+                BaseDatos.Ejecutar(Db, "INSERT INTO tbl_tipomov (TIPO_MOV, DESCRIPCION, ESTADO, naturaleza, afecta_costo, tipo_costo) VALUES ('OE', 'Orden de entrega', 'ACTIVO', 'E', 'N', 'M')");
+            DataSet venta = Venta(oficina, numero, codigo, 4, true), ds = new DataSet();
+            foreach (int i in new[] { 0, 1, 2, 3, 6, 7, 8, 9, 10, 11, 12, 13, 14, 15, 16, 17, 18 })
+                ds.Tables.Add(venta.Tables[i].Copy());
+            CompraMedicacionFrecuente(ds.Tables[8], oficina, ds.Tables[5].Rows[0]["Serie_Factura"].ToString(), codigo);
+            DataTable orden = ds.Tables[14], lineas = ds.Tables[15];
+            orden.Columns.Add("roe_id_orden"); orden.Columns.Add("roe_orden_entrega");
+            orden.Rows.Add(numero, numero);
+            lineas.Columns.Add("rod_codigo"); lineas.Columns.Add("rod_cantidad"); lineas.Columns.Add("rod_pvp");
+            lineas.Rows.Add(codigo, 4, 2.5m);
+            // The dispatch order and its lines as they were read: the sale does not save them again.
+            orden.AcceptChanges();
+            lineas.AcceptChanges();
+            return ds;
+        }
+
+        /// <summary>Runs guardar while the head office's connection drops after it saved and before its commit.</summary>
+        static void SinMatrizAlConfirmar(Action guardar)
+        {
+            bool guardando = true;
+            System.Threading.Thread corte = new System.Threading.Thread(() =>
+            {
+                // The head office's is the newest transaction that has written to tbl_maestrofact_auxiliar.
+                while (System.Threading.Volatile.Read(ref guardando) && BaseDatos.Consultar(Db, "SELECT pg_terminate_backend(pid) FROM (SELECT TOP 1 l.pid FROM pg_locks l "
+                    + "JOIN pg_class c ON c.oid = l.relation JOIN pg_stat_activity a ON a.pid = l.pid WHERE c.relname = 'tbl_maestrofact_auxiliar' "
+                    + "AND l.mode = 'RowExclusiveLock' ORDER BY a.xact_start DESC) m").Rows.Count == 0)
+                    System.Threading.Thread.Sleep(10);
+            });
+            corte.Start();
+            try { guardar(); }
+            finally
+            {
+                System.Threading.Volatile.Write(ref guardando, false);
+                corte.Join();
+                // The sale does not close the dropped connection: it must not go back to the pool.
+                System.Data.SqlClient.SqlConnection.ClearAllPools();
+            }
+        }
+
+        [Fact]
+        public void Venta_SiLaMatrizNoConfirmaLaVentaNoQuedaYSeInformaSuError()
+        {
+            RecepcionTests.TiposDeMovimiento();
+            RecepcionTests.Articulo("V88", "O88", 20);
+            FacturacionTests.FormasDePago();
+            BaseDatos.Ejecutar(Db, "INSERT INTO PV_IPSERVIDOR (ipServidor, ipcomponente, sucursal, oficina) VALUES ('pos88', '127.0.0.1:8082', '02', 'O88')");
+            DataSet venta = Venta("O88", 12, "V88", 4, true);
+            CompraMedicacionFrecuente(venta.Tables[10], "O88", "0788003000000012", "V88");
+            string resultado = "";
+
+            SinMatrizAlConfirmar(() => Assert.Throws<EasySoft.Excepciones.EasyExcepcion>(() =>
+                new LD_Promociones("PUNTOVENTA", "CONPVEASY").guardarAperturaCaja(venta, new DataSet(), false, "pos88", "N", "10.0.0.88", ref resultado)));
+
+            Assert.Equal(20L, BaseDatos.Consultar(Db, "SELECT existencias FROM tbl_bodegaproducto WHERE codigo = 'V88'").Rows[0][0]);
+            Assert.Empty(BaseDatos.Consultar(Db, "SELECT 1 FROM tbl_maestromovinvent WHERE oficina = 'O88'").Rows);
+        }
+
+        [Fact]
+        public void VentaConRecetaElectronica_SiLaMatrizNoConfirmaLaVentaNoQuedaYSeInformaSuError()
+        {
+            RecepcionTests.TiposDeMovimiento();
+            RecepcionTests.Articulo("V89", "O89", 20);
+            FacturacionTests.FormasDePago();
+            BaseDatos.Ejecutar(Db, "INSERT INTO PV_IPSERVIDOR (ipServidor, ipcomponente, sucursal, oficina) VALUES ('pos89', '127.0.0.1:8082', '02', 'O89')");
+            DataSet venta = VentaRecetaElectronica("O89", 13, "V89");
+            string resultado = "";
+
+            SinMatrizAlConfirmar(() => Assert.Throws<EasySoft.Excepciones.EasyExcepcion>(() =>
+                new LD_Promociones("PUNTOVENTA", "CONPVEASY").guardarAperturaCajaRecetaElect(venta, new DataSet(), false, "pos89", "N", "10.0.0.89", ref resultado)));
+
+            Assert.Equal(20L, BaseDatos.Consultar(Db, "SELECT existencias FROM tbl_bodegaproducto WHERE codigo = 'V89'").Rows[0][0]);
+            Assert.Empty(BaseDatos.Consultar(Db, "SELECT 1 FROM tbl_maestromovinvent WHERE oficina = 'O89'").Rows);
+        }
+
         [Fact]
         public void PuntoVenta_LaConsultaQueFallaDaSuErrorYNoUnaTablaVacia()
         {
