@@ -522,6 +522,7 @@ namespace LogicaDatos_PV
                         {
                             row.SetModified();
                         }
+                        Grabar(dt);
                     }
                     if (trnMastroFact == null)
                     {
