@@ -183,7 +183,7 @@ namespace LogicaDatos_PV
 
 
                 // The commits run in this order. A commit that has already completed is not undone
-                // by the rollbacks in the catch block.
+                // by the rollbacks in the catch block, which skip it (its Connection is null).
                 tranEMPRESARIAL.Commit();
                 tranMastroFact.Commit();
                 tran.Commit();
@@ -191,11 +191,11 @@ namespace LogicaDatos_PV
             }
             catch (Exception ex)
             {
-                if (tran != null)
+                if (tran != null && tran.Connection != null)
                     tran.Rollback();
-                if (tranEMPRESARIAL != null)
+                if (tranEMPRESARIAL != null && tranEMPRESARIAL.Connection != null)
                     tranEMPRESARIAL.Rollback();
-                if (tranMastroFact != null)
+                if (tranMastroFact != null && tranMastroFact.Connection != null)
                     tranMastroFact.Rollback();
                 throw new EasyExcepcion("Error al Actualizar clientes", ex);
             }

@@ -569,8 +569,8 @@ namespace LogicaDatos_PV
                             //generamos el xml
                             if (generaXML(dtPuntoVenta08, dtPuntoVenta09, dtPuntoVenta10, stripServer, notacred, ip_cliente))
                             {
-                                Transaccion.Commit();
                                 if (TransaccionMF != null) TransaccionMF.Commit();
+                                Transaccion.Commit();
                             }
                             else
                             {
@@ -606,8 +606,10 @@ namespace LogicaDatos_PV
             }
             catch (Exception ex)
             {
-                if(Transaccion!=null) Transaccion.Rollback();
-                if (TransaccionMF != null) TransaccionMF.Rollback();
+                // A transaction already finished (its Connection is null) is not rolled back, so
+                // the error reported is the one that happened.
+                if(Transaccion!=null && Transaccion.Connection!=null) Transaccion.Rollback();
+                if (TransaccionMF != null && TransaccionMF.Connection != null) TransaccionMF.Rollback();
                 MyEventLog.WriteEntry("Error: " + ex.Message, System.Diagnostics.EventLogEntryType.Warning);
                 throw new EasyExcepcion("Error al Guardar el Tipo de Promoción", ex);
             }

@@ -733,13 +733,13 @@ namespace LogicaDatos_PV
                 {
                     regLogFAC.WriteEntry("antes xml", EventLogEntryType.Warning);
                     // Nothing is committed until the electronic invoice data is generated; on
-                    // false both transactions roll back. On success the main transaction commits
-                    // before the auxiliary one.
+                    // false both transactions roll back. On success the auxiliary transaction
+                    // commits before the main one.
                     if (generaXML(dtCabFacFel, dtDetFacFel, dtImportes, stripServer, notacred, ip_cliente))
                     {
-                        trans.Commit();
                         if (transMastroFact != null)
                             transMastroFact.Commit();
+                        trans.Commit();
                     }
                     else
                     {
@@ -761,10 +761,11 @@ namespace LogicaDatos_PV
             {
 
                 // Both transactions are rolled back and the message is logged. The error is
-                // rethrown as EasyExcepcion with the original as inner exception.
-                if (trans != null)
+                // rethrown as EasyExcepcion with the original as inner exception. One already
+                // finished (its Connection is null) is not rolled back.
+                if (trans != null && trans.Connection != null)
                     trans.Rollback();
-                if (transMastroFact != null)
+                if (transMastroFact != null && transMastroFact.Connection != null)
                     transMastroFact.Rollback();
 
                 regLogFAC.WriteEntry("Error: " + ex.Message, EventLogEntryType.Warning);
